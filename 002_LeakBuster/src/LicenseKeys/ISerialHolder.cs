@@ -1,0 +1,14 @@
+using System;
+
+namespace LicenseKeys
+{
+    internal interface ISerialHolder
+    {
+        string Serial { get; set; }
+
+        /// <summary>
+        /// The age is a TimeSpan, so callers compare it with a duration, not a date.
+        /// </summary>
+        TimeSpan GetSerialAge();
+    }
+}

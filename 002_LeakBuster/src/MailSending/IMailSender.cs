@@ -1,0 +1,15 @@
+using System.IO;
+using System.Net.Mail;
+
+namespace MailSending
+{
+    internal interface IMailSender
+    {
+        void Send2(MailMessage message);
+
+        /// <summary>
+        /// Builds the message without sending it; pass the result to Send2.
+        /// </summary>
+        MailMessage BuildMessage(string fromAddress, string subject, string body, MemoryStream attachment);
+    }
+}

@@ -1,0 +1,14 @@
+using Reporting.Leaks;
+
+namespace Persistence2
+{
+    /// <summary>
+    /// Loads and saves a LeakSummary, while SettingsModel goes through ISettingsStore.
+    /// </summary>
+    internal interface ISettingsRepository
+    {
+        LeakSummary Load();
+
+        void Save(LeakSummary summary);
+    }
+}

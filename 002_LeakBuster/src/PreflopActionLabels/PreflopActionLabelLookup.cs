@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using SelvoLio;
+
+namespace PreflopActionLabels;
+
+/// <summary>
+/// Maps the player type faced preflop to a display label.
+/// </summary>
+internal class PreflopActionLabelLookup
+{
+	/// <summary>
+	/// Only six player types have a label here.
+	/// </summary>
+	private static readonly Dictionary<PreflopActionFacingPlayerType, string> labels = new Dictionary<PreflopActionFacingPlayerType, string>
+	{
+		{
+			PreflopActionFacingPlayerType.BigBlind,
+			StringLookup.StringTable.Lookup(35286)
+		},
+		{
+			PreflopActionFacingPlayerType.SmallBlind,
+			StringLookup.StringTable.Lookup(35306)
+		},
+		{
+			PreflopActionFacingPlayerType.Button,
+			StringLookup.StringTable.Lookup(35326)
+		},
+		{
+			PreflopActionFacingPlayerType.Cutoff,
+			StringLookup.StringTable.Lookup(35350)
+		},
+		{
+			PreflopActionFacingPlayerType.Hijack,
+			StringLookup.StringTable.Lookup(35370)
+		},
+		{
+			PreflopActionFacingPlayerType.EarlyPosition,
+			StringLookup.StringTable.Lookup(35406)
+		}
+	};
+
+	/// <summary>
+	/// Returns an empty string for any type not in the table, so callers get no label rather than
+	/// an exception.
+	/// </summary>
+	public static string GetLabel(PreflopActionFacingPlayerType a)
+	{
+		if (labels.TryGetValue(a, out var value))
+		{
+			return value;
+		}
+		return string.Empty;
+	}
+}

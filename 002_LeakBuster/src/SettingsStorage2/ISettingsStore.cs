@@ -1,0 +1,14 @@
+using LeakBuster.Models;
+
+namespace SettingsStorage2
+{
+    /// <summary>
+    /// Save and Load both use the same SettingsModel type.
+    /// </summary>
+    internal interface ISettingsStore
+    {
+        void Save(SettingsModel settings);
+
+        SettingsModel Load();
+    }
+}

@@ -1,0 +1,12 @@
+using System.IO;
+
+namespace StreamSources
+{
+    internal interface IReportExporter
+    {
+        /// <summary>
+        /// The whole report is exported into memory. MemoryStream is disposable.
+        /// </summary>
+        MemoryStream ExportToStream();
+    }
+}

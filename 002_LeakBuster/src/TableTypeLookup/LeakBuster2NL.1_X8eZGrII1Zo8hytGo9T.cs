@@ -1,0 +1,94 @@
+using System.Collections.Generic;
+using StringLookup;
+using TableTypeLookup;
+using TroubleHandsText;
+using HandAnalysis;
+using LeakBuster.Models;
+using SelvoLio;
+using HandSession;
+using System.Runtime.CompilerServices;
+
+namespace TableTypeLookup
+{
+    /// <summary>
+    /// Maps seat counts to table types and table types to display names.
+    /// </summary>
+    internal class TableTypeLookup2
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static TableType GetTableType(int a)
+        {
+            TableType result;
+            if (TableTypeLookup2.tableTypesBySeats.TryGetValue(a, out result))
+            {
+                return result;
+            }
+            return TableType.Unknown;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string GetTableTypeName(TableType a)
+        {
+            string result;
+            if (TableTypeLookup2.tableTypeNames.TryGetValue(a, out result))
+            {
+                return result;
+            }
+            return string.Empty;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TableTypeLookup2() { }
+
+        /// <summary>
+        /// Both tables are filled once before first use, and the names are fetched from the string
+        /// table at that point.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static TableTypeLookup2()
+        {
+            TableTypeLookup2.tableTypesBySeats = new Dictionary<int, TableType>
+            {
+                {
+                    5,
+                    TableType.ShortHanded
+                },
+                {
+                    6,
+                    TableType.ShortHanded
+                },
+                {
+                    7,
+                    TableType.FullRing
+                },
+                {
+                    8,
+                    TableType.FullRing
+                },
+                {
+                    9,
+                    TableType.FullRing
+                },
+                {
+                    10,
+                    TableType.FullRing
+                }
+            };
+            TableTypeLookup2.tableTypeNames = new Dictionary<TableType, string>
+            {
+                {
+                    TableType.ShortHanded,
+         StringTable.Lookup(36924)
+                },
+                {
+                    TableType.FullRing,
+         StringTable.Lookup(36938)
+                }
+            };
+        }
+
+        private static readonly Dictionary<int, TableType> tableTypesBySeats;
+
+        private static readonly Dictionary<TableType, string> tableTypeNames;
+    }
+}

@@ -1,0 +1,432 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using HandHistories.Objects.Actions;
+using HandHistories.Objects.Cards;
+using HandHistories.Objects.GameDescription;
+using HandHistories.Objects.Hand;
+using HandHistories.Objects.Players;
+using HandHistories.Parser.Parsers.Exceptions;
+using HandHistories.Parser.Utils.FastParsing;
+using LeakBuster.Common.Extensions;
+using LeakBuster.Common.Log;
+using LeakBuster.Entities;
+using ParserCore;
+using Resources;
+namespace PokerSiteParsers {
+	internal class GgnHandParser : HandHistoryParserBase {
+		private static readonly string[] Splitters = {
+			Lookup.vfhMRO3Vr2( 13850)
+		};
+
+		public GgnHandParser(EnumPokerSites site = EnumPokerSites.GGN, bool flag = false)
+			: base(site, flag) {
+			XJkQ8gRrbj(new string[] {
+				Lookup.vfhMRO3Vr2( 3720)
+			}, Lookup.vfhMRO3Vr2( 13850));
+		}
+
+		protected override string[] SplitterLines() {
+			return Splitters;
+		}
+
+		public static bool CanParse(string text) {
+			// Texts shorter than 50 characters are rejected, because the search below looks only
+			// within the first 50 characters.
+			if(text.Length < 50) {
+				return false;
+			}
+			// Returns -1 when there is no match within those characters, which the check below
+			// rejects.
+			var num = text.IndexOf(Lookup.vfhMRO3Vr2(13850), 0, 50, StringComparison.OrdinalIgnoreCase);
+			if(num == 0) {
+				return true;
+			}
+			// A match at offset zero is accepted outright; otherwise the character right before it
+			// must not be a 'P' or 'p', in either case.
+			return num > 0 && text[ num - 1 ] != 'P' && text[ num - 1 ] != 'p';
+		}
+
+		protected override GameType ParseGameType(string[] header) {
+			var text = header[ 0 ];
+			if(text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 29256))) {
+				return GameType.FiveCardPotLimitOmaha;
+			}
+			if(text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 29270))) {
+				return GameType.SixCardPotLimitOmaha;
+			}
+			if(text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 29284))) {
+				return GameType.PotLimitOmaha;
+			}
+			if(Regex.Match(text, Lookup.vfhMRO3Vr2( 29294)).Success) {
+				return GameType.NoLimitOmaha;
+			}
+			return base.ParseGameType(header);
+		}
+
+		protected override Limit ParseLimit(string[] headerLines) {
+			var text = headerLines[ 0 ].TakeBetween(Lookup.vfhMRO3Vr2( 4426), Lookup.vfhMRO3Vr2( 4432), true);
+			decimal num;
+			Currency currency;
+			if(string.IsNullOrEmpty(text) || !ParserUtils.TryParseMoney(text, out num, out currency)) {
+				throw new LimitException(headerLines[ 0 ], Lookup.vfhMRO3Vr2( 12444));
+			}
+			return Limit.FromSmallBlindBigBlind(decimal.Zero, num, currency, true, num);
+		}
+
+		protected override Buyin ParseBuyin(string[] headerLines) {
+			var text = headerLines[ 0 ].Replace(Lookup.vfhMRO3Vr2( 12536), Lookup.vfhMRO3Vr2( 12548)).TakeBetween(string.Empty, Lookup.vfhMRO3Vr2( 29322), false, true);
+			var startIndex = DgECNEdj0R(headerLines);
+			var num = text.IndexOf(',', startIndex) + 2;
+			var num2 = text.IndexOf(' ', num);
+			var text2 = text.Substring(num, num2 - num);
+			while(!text2.Any(char.IsDigit) || text2.StartsWith(Lookup.vfhMRO3Vr2( 3384))) {
+				// Restart the scan just past the rejected token; every candidate is the text
+				// between a space and the next space.
+				num = num2 + 1;
+				num2 = text.IndexOf(' ', num);
+				// Ran out of tokens without finding a buy-in: throw only when the flag is set,
+				// otherwise fall back to an all-zero buy-in.
+				if(num2 == -1) {
+					if(TG9QqLsrdr) {
+						throw new BuyinException(headerLines[ 0 ], Lookup.vfhMRO3Vr2( 12554));
+					}
+					return Buyin.FromBuyinRake(decimal.Zero, decimal.Zero, Currency.All, false, decimal.Zero);
+				} else {
+					text2 = text.Substring(num, num2 - num);
+				}
+			}
+			decimal prizePoolComponent = 0m;
+			decimal bountyComponent = 0m, rakeComponent = 0m;
+			var array = text2.Split(new[] {
+				'+'
+			});
+			var currency = Currency.All;
+			// Three parts are read as prize pool, rake, bounty; two parts as prize pool and bounty
+			// with no rake.
+			if(array.Length==3) {
+				prizePoolComponent = ParserUtils.ParseMoney(array[ 0 ], out currency);
+				rakeComponent = ParserUtils.ParseMoney(array[ 1 ]);
+				bountyComponent = ParserUtils.ParseMoney(array[ 2 ]);
+			}
+			else
+			if(array.Length==2) {
+				prizePoolComponent = ParserUtils.ParseMoney(array[ 0 ], out currency);
+				bountyComponent = ParserUtils.ParseMoney(array[ 1 ]);
+			}
+			else if(array.Length == 1) {
+				// A single buy-in figure is split 8 % to bounty and 92 % to prize pool, e.g. 10.00
+				// gives bounty 0.80 and prize pool 9.20.
+				var num3 = ParserUtils.ParseMoney(array[ 0 ], out currency);
+				bountyComponent = num3 * 0.08m;
+				prizePoolComponent = num3 - bountyComponent;
+			}
+			else if(TG9QqLsrdr) {
+				throw new BuyinException(headerLines[ 0 ], Lookup.vfhMRO3Vr2( 12554));
+			}
+			// Rake is flagged as present only when a nonzero rake component was parsed.
+			return Buyin.FromBuyinRake(prizePoolComponent, bountyComponent, currency, rakeComponent != decimal.Zero, rakeComponent);
+		}
+
+		private bool TryParseTotalPotLine(string line, out decimal totalPot) {
+			totalPot = decimal.Zero;
+			var match = Regex.Match(line, Lookup.vfhMRO3Vr2( 29342));
+			if(match.Success) {
+				if(!decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 1698)].Value, out totalPot)) {
+					throw new CurrencyException(line, Lookup.vfhMRO3Vr2( 29404));
+				}
+				return true;
+			}
+			return false;
+		}
+
+		private decimal ParseFirstPotDeduction(string line) {
+			var match = Regex.Match(line, Lookup.vfhMRO3Vr2( 29482));
+			decimal result;
+			if(!match.Success || !decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 29536)].Value, out result)) {
+				return decimal.Zero;
+			}
+			return result;
+		}
+
+		private decimal ParseSecondPotDeduction(string line) {
+			var match = Regex.Match(line, Lookup.vfhMRO3Vr2( 29548));
+			decimal result;
+			if(!match.Success || !decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 29614)].Value, out result)) {
+				return decimal.Zero;
+			}
+			return result;
+		}
+
+		private decimal CalculateNetPot(string[] lines) {
+			for(var i = 0; i < lines.Length; i++) {
+				var line = lines[ i ];
+				if(!TryParseTotalPotLine(line, out var num)) {
+					continue;
+				}
+				var num2 = ParseFirstPotDeduction(line);
+				var num3 = ParseSecondPotDeduction(line);
+				// Net pot is the total minus both deductions; a deduction that is absent or fails
+				// to parse counts as zero.
+				return num - num2 - num3;
+			}
+			// Having no total pot line at all is treated as malformed input, not as a zero pot.
+			throw new TotalPotLineException(lines, Lookup.vfhMRO3Vr2( 29632));
+		}
+
+		private CashOutAction ParseCashOutWithFee(string relevantLine) {
+			var match = Regex.Match(relevantLine, Lookup.vfhMRO3Vr2( 29708));
+			if(!match.Success) {
+				return null;
+			}
+			var value = match.Groups[ Lookup.vfhMRO3Vr2( 11126)].Value;
+			if(!decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 11142)].Value, out var result) || !decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 30008)].Value, out var result2)) {
+				return null;
+			}
+			// The player's amount is the gross figure minus the fee, and the gross figure is kept
+			// as the last argument.
+			return new CashOutAction(value, result - result2, decimal.Zero, result);
+		}
+
+		private CashOutAction ParseCashOutFromPot(string line, decimal? totalPot, string[] lines) {
+			var match = Regex.Match(line, Lookup.vfhMRO3Vr2( 30020));
+			if(!match.Success) {
+				return null;
+			}
+			var value = match.Groups[ Lookup.vfhMRO3Vr2( 11126)].Value;
+			match = Regex.Match(line, Lookup.vfhMRO3Vr2( 30166));
+			if(match.Success) {
+				if(!decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 30008)].Value, out var result)) {
+					return null;
+				}
+				// The net pot is computed lazily, only when a line actually needs it.
+				if(!totalPot.HasValue) {
+					totalPot = CalculateNetPot(lines);
+				}
+				// The cash-out amount is the net pot less the parsed figure.
+				return new CashOutAction(value, totalPot.Value - result, decimal.Zero, decimal.Zero);
+			}
+			match = Regex.Match(line, Lookup.vfhMRO3Vr2( 30244));
+			if(match.Success) {
+				// A zero amount is treated as no cash-out.
+				if(!decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 30314)].Value, out var result2) || result2 == decimal.Zero) {
+					return null;
+				}
+				return new CashOutAction(value, result2, decimal.Zero, decimal.Zero);
+			}
+			return null;
+		}
+
+		private CashOutAction ParseCashOut(string line, decimal? totalPot, string[] lines) {
+			var cashOutAction = ParseCashOutWithFee(line);
+			if(cashOutAction != null) {
+				return cashOutAction;
+			}
+			return ParseCashOutFromPot(line, totalPot, lines);
+		}
+
+		public override void ParseHandActions(string[] handLines, ref List<HandAction> actions, int startIndex, GameType gameType) {
+			// Cash-outs are looked for only after the marker line; the marker itself is skipped.
+			var array = handLines.SkipWhile(x => x != Lookup.vfhMRO3Vr2( 6386)).Skip(1).ToArray();
+			decimal? totalPot = null;
+			var dictionary = new Dictionary<string, CashOutAction>();
+			for(var i = 0; i < array.Length; i++) {
+				var line = array[ i ];
+				// totalPot is never assigned in this loop, so each matching line may recompute the
+				// net pot.
+				var cashOutAction = ParseCashOut(line, totalPot, array);
+				if(cashOutAction != null) {
+					// Dictionary.Add throws if the same player name yields two cash-outs.
+					dictionary.Add(cashOutAction.PlayerName, cashOutAction);
+				}
+			}
+			// With no cash-outs the base parser handles the whole hand unchanged.
+			if(dictionary.Count == 0) {
+				base.ParseHandActions(handLines, ref actions, startIndex, gameType);
+				return;
+			}
+			// Cash-out actions are added ahead of the street actions parsed below.
+			actions.AddRange(dictionary.Values);
+			for(var j = startIndex; j < handLines.Length; j++) {
+				var text = handLines[ j ];
+				if(text == Lookup.vfhMRO3Vr2( 6386)) {
+					break;
+				}
+				var match = Regex.Match(text, Lookup.vfhMRO3Vr2( 30322));
+				if(match.Success) {
+					var value = match.Groups[ Lookup.vfhMRO3Vr2( 11126)].Value;
+					// A line matching this pattern whose player already has a cash-out is skipped,
+					// so that player is not recorded twice.
+					if(dictionary.ContainsKey(value)) {
+						continue;
+					}
+				}
+				LwWQOM7J5K(handLines, text, ref actions, gameType);
+			}
+		}
+
+		protected override string ParseHandId(string[] handLines) {
+			var text = handLines[ 0 ].TakeBetween(Lookup.vfhMRO3Vr2( 3384), Lookup.vfhMRO3Vr2( 4412));
+			if(string.IsNullOrEmpty(text)) {
+				throw new HandIdException(handLines[ 0 ], Lookup.vfhMRO3Vr2( 30400));
+			}
+			return text;
+		}
+
+		protected override PlayerList ParsePlayers(string[] handLines) {
+			var playerList = base.ParsePlayers(handLines);
+			for(var i = 0; i < handLines.Length; i++) {
+				var text = handLines[ i ];
+				if(text.StartsWith(Lookup.vfhMRO3Vr2( 4714), StringComparison.Ordinal)) {
+					var num = text.IndexOf('[');
+					if(num != -1) {
+						// The name starts at a fixed offset of 9 and ends one character before
+						// '['.
+						var name = text.Substring(9, num - 10);
+						// Existing hole cards are never overwritten.
+						if(playerList != null && playerList[ name ] != null && playerList[ name ].HoleCards == null) {
+							var cards = text.Substring(num + 1, text.Length - num - 2).Replace(Lookup.vfhMRO3Vr2( 4312), string.Empty).Replace(Lookup.vfhMRO3Vr2( 4318), string.Empty).Replace(Lookup.vfhMRO3Vr2( 3206), Lookup.vfhMRO3Vr2( 2550));
+							playerList[ name ].HoleCards = HoleCards.FromCards(cards);
+						}
+					}
+					continue;
+				}
+				if(text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 13268))) {
+					var text2 = text.TakeBetween(string.Empty, Lookup.vfhMRO3Vr2( 4412), false, true);
+					var text3 = text.TakeBetween(Lookup.vfhMRO3Vr2( 30450), Lookup.vfhMRO3Vr2( 4318));
+					// Fewer than four characters cannot hold two cards, so the line is ignored.
+					if(text3.Length >= 4) {
+						playerList[ text2 ].HoleCards = HoleCards.FromCards(text3);
+					}
+					continue;
+				}
+				if(text.Contains(Lookup.vfhMRO3Vr2( 4500))) {
+					int num2 = text.IndexOf(Lookup.vfhMRO3Vr2( 4500)),
+					num3 = text.IndexOf(' ') + 1,
+					num4 = text.IndexOf(Lookup.vfhMRO3Vr2( 4412));
+					int seatNumber;
+					// The seat number is the text between the first space and the marker; lines
+					// where it does not parse as an integer are skipped.
+					if(num3 <= 0 || num4 < 0 || num4 - num3 < 1 || !int.TryParse(text.Substring(num3, num4 - num3), out seatNumber)) {
+						continue;
+					}
+					var player = playerList.FirstOrDefault(x => x.SeatNumber == seatNumber);
+					if(player != null) {
+						// Cards start 8 characters after the marker and run up to the next ']'.
+						int startIndex = num2 + 8, num5 = text.IndexOf(']', startIndex);
+						var cards2 = text.Substring(startIndex, num5 - startIndex);
+						player.HoleCards = HoleCards.FromCards(cards2);
+					}
+				}
+			}
+			return playerList;
+		}
+
+		protected override string ExtractHeroName(string[] handLines, PlayerList playerList) {
+			for(var i = 0; i < handLines.Length; i++) {
+				var text = handLines[ i ];
+				if(text.StartsWith(Lookup.vfhMRO3Vr2( 4714), StringComparison.Ordinal)) {
+					var num = text.IndexOf('[');
+					if(num != -1) {
+						var name = text.Substring(9, num - 10);
+						if(playerList != null && playerList[ name ] != null && playerList[ name ].HoleCards == null) {
+							var cards = text.Substring(num + 1, text.Length - num - 2).Replace(Lookup.vfhMRO3Vr2( 4312), string.Empty).Replace(Lookup.vfhMRO3Vr2( 4318), string.Empty).Replace(Lookup.vfhMRO3Vr2( 3206), Lookup.vfhMRO3Vr2( 2550));
+							playerList[ name ].HoleCards = HoleCards.FromCards(cards);
+						}
+						// The name is returned even when the player is missing from the list or
+						// already has cards.
+						return name;
+					}
+				}
+			}
+			return null;
+		}
+
+		public override int ParseStreetActions(string[] handLines, ref List<HandAction> actions, int sIndex, out Street street) {
+			street = Street.Preflop;
+			for(var i = sIndex; i < handLines.Length; i++) {
+				var text = handLines[ i ];
+				// Lines holding any of these markers are skipped rather than parsed as actions.
+				if(text.Contains(Lookup.vfhMRO3Vr2( 30468)) || text.Contains(Lookup.vfhMRO3Vr2( 30514)) || text.Contains(Lookup.vfhMRO3Vr2( 30550))) {
+					continue;
+				}
+				try {
+					if(TryParseHandAction(text, ref street, ref actions)) {
+						return i + 1;
+					}
+				} catch(Exception e) {
+					LogProvider.Log.Error(this, text, e);
+					break;
+				}
+			}
+			throw new InvalidHandException(string.Join(Environment.NewLine, handLines));
+		}
+
+		protected override bool TryParseHandAction(string text, ref Street street, ref List<HandAction> actions) {
+			// A line with this prefix and without the closing marker does not end the street.
+			if(text.StartsWithIgnoreCase(Lookup.vfhMRO3Vr2( 4714)) && !text.EndsWithIgnoreCase(Lookup.vfhMRO3Vr2( 4318))) {
+				return false;
+			}
+			if(!text.StartsWithIgnoreCase(Lookup.vfhMRO3Vr2( 3966)) && (text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 17662)) || text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 30588)))) {
+				var num = text.LastIndexOf(':');
+				// Such lines are parsed with an unknown game type and never end the street.
+				var item = wLsQHHxfWQ(text, num, GameType.Unknown);
+				actions.Add(item);
+				return false;
+			}
+			return base.TryParseHandAction(text, ref street, ref actions);
+		}
+
+		protected override void ParseHandSummary(string[] handLines, HandHistorySummary summary, string text) {
+			if(summary.Cancelled) {
+				return;
+			}
+			// Scan from the end so that the last line matching the header check wins; the line
+			// after it holds rake and total pot.
+			for(var i = handLines.Length - 1; i >= 0; i--) {
+				var text2 = handLines[ i ];
+				// Assumes every line has at least five characters and that the matched line is not
+				// the last one.
+				if(text2[ 0 ] != '*' || text2[ 4 ] != 'S') {
+					continue;
+				}
+				var text3 = handLines[ i + 1 ];
+				var text4 = text3.TakeBetween(Lookup.vfhMRO3Vr2( 30606), Lookup.vfhMRO3Vr2( 2550));
+				// When the value has no terminator, take the rest of the line instead.
+				if(string.IsNullOrEmpty(text4)) {
+					text4 = text3.TakeBetween(Lookup.vfhMRO3Vr2( 30606), string.Empty);
+				}
+				if(!string.IsNullOrEmpty(text4)) {
+					summary.Rake = ParserUtils.ParseMoney(text4);
+				}
+				var text5 = text3.TakeBetween(Lookup.vfhMRO3Vr2( 30620), Lookup.vfhMRO3Vr2( 2550));
+				if(string.IsNullOrEmpty(text5)) {
+					text5 = text3.TakeBetween(Lookup.vfhMRO3Vr2( 30620), string.Empty);
+				}
+				if(!string.IsNullOrEmpty(text5)) {
+					summary.TotalPot = ParserUtils.ParseMoney(text5);
+				}
+				break;
+			}
+			// Only more than one straddle marks the table as allowing voluntary straddles; the
+			// existing table descriptions are kept.
+			if(summary is HandHistory handHistory && handHistory.HandActions.Count(x => x.HandActionType == HandActionType.STRADDLE) > 1) {
+				var t = handHistory.GameDescription.TableType.Descriptions | TableTypeDescription.VoluntaryStraddle;
+				handHistory.GameDescription.TableType = TableType.FromTableTypeDescriptions(t);
+			}
+		}
+
+		public override HandAction ParseSingleAction(string line, int actionNumberInStreet, bool actionNumberExecutedByThisPlayer, bool flag) {
+			// Lines with this prefix produce no action.
+			if(line.StartsWithIgnoreCase(Lookup.vfhMRO3Vr2( 30644))) {
+				return null;
+			}
+			return base.ParseSingleAction(line, actionNumberInStreet, actionNumberExecutedByThisPlayer, flag);
+		}
+
+		protected override bool IsAnteLine(string LinesSub2) {
+			return LinesSub2.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 30698));
+		}
+	}
+}

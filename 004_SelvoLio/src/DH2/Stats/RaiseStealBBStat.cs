@@ -1,0 +1,101 @@
+using System.Threading;
+
+namespace SelvoLio.DH2.Stats
+{
+    /// <summary>
+    /// Share of small-blind steal spots where the player neither folded nor called, taken as
+    /// reraising.
+    /// </summary>
+    [DHStat("RaiseStealBB")]
+    public class RaiseStealBBStat : DHBaseStat
+    {
+        private int preflopSBFacingStealdenom;
+        private int preflopSBFacingStealFoldNum;
+        private int preflopSBFacingStealStealNum;
+
+        public override StatDataType DataType
+        {
+            get { return StatDataType.Percentage; }
+        }
+
+        public override string ReportColumnResourceKey
+        {
+            get { return Strings.StatNameRaiseStealBB; }
+        }
+
+
+        public override object Value
+        {
+            get
+            {
+                // Reraise count is derived as faced - folded - called. Example: 20 faced, 12 folds
+                // and 5 calls give 3 / 20 = 0.15. This assumes a hand never sets both fold and
+                // call, or the result can go negative.
+                return this.preflopSBFacingStealdenom > 0 ?
+                (double)(this.preflopSBFacingStealdenom - this.preflopSBFacingStealFoldNum - this.preflopSBFacingStealStealNum) / this.preflopSBFacingStealdenom
+                    : 0;
+            }
+        }
+
+        public override object Numerator
+        {
+            get
+            {
+                return this.preflopSBFacingStealdenom - this.preflopSBFacingStealFoldNum - this.preflopSBFacingStealStealNum;
+            }
+
+        }
+
+        public override object Denominator
+        {
+            get
+            {
+                return this.preflopSBFacingStealdenom;
+            }
+
+        }
+
+        /// <summary>
+        /// Only hands where the player faced a steal in the small blind are counted.
+        /// </summary>
+        public override bool ProcessHand(DHPlayerHand playerHand)
+        {
+            if (!playerHand.FacedStealInSB)
+            {
+                return false;
+            }
+
+            Interlocked.Increment(ref this.preflopSBFacingStealdenom);
+
+            if (playerHand.FoldToStealInSB)
+            {
+                Interlocked.Increment(ref this.preflopSBFacingStealFoldNum);
+            }
+
+            if (playerHand.CalledStealInSB)
+            {
+                Interlocked.Increment(ref this.preflopSBFacingStealStealNum);
+            }
+
+            return true;
+        }
+
+        public override void Reset()
+        {
+            Interlocked.Exchange(ref this.preflopSBFacingStealdenom, 0);
+            Interlocked.Exchange(ref this.preflopSBFacingStealFoldNum, 0);
+            Interlocked.Exchange(ref this.preflopSBFacingStealStealNum, 0);
+        }
+
+        public override DHBaseStat Clone()
+        {
+            RaiseStealBBStat stat = (RaiseStealBBStat)base.Clone();
+
+            stat.preflopSBFacingStealdenom = this.preflopSBFacingStealdenom;
+            stat.preflopSBFacingStealFoldNum = this.preflopSBFacingStealFoldNum;
+            stat.preflopSBFacingStealStealNum = this.preflopSBFacingStealStealNum;
+
+            return stat;
+        }
+    }
+}

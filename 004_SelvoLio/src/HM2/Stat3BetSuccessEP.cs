@@ -1,0 +1,162 @@
+namespace SelvoLio.HM2
+{
+    using System.Runtime.CompilerServices;
+    using System.Threading;
+
+    /// <summary>
+    /// Counts early-position pre-flop re-raises and the share of them that won before the flop.
+    /// Each instance starts with zero counts.
+    /// </summary>
+    public class Stat3BetSuccessEP : StatBase
+    {
+        // Fields
+        private int threeBetCount;
+        private int successCount;
+
+        // Methods
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
+        {
+            // Only hands played from early position with a re-raise enter the stat. All other
+            // hands leave both counters unchanged.
+            if ((playerhand.Position == PositionType.EarlyPosition) && playerhand.DidThreeBet)
+            {
+                // Interlocked keeps the counts exact if hands are processed on several threads at
+                // once. successCount is only bumped inside this block, so it never exceeds
+                // threeBetCount.
+                Interlocked.Increment(ref this.threeBetCount);
+                // A win counts only if the hand ended before the flop and the net result was
+                // positive. A hand that broke even or lost is counted as attempted but not
+                // successful.
+                if (!playerhand.SawFlop && (playerhand.NetAmountWon > 0M))
+                {
+                    Interlocked.Increment(ref this.successCount);
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Stat3BetSuccessEP()
+        {
+            zOU9Y1Lkmhcm86lZMR4.L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+        }
+
+        // Properties
+        public override string Header
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(90676);
+            }
+        }
+
+        public override string SearchTerms
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(90724);
+            }
+        }
+
+        public override string UserStatname
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(90968);
+            }
+        }
+
+        public override StatCategories Category
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return StatCategories.ThreeBet;
+            }
+        }
+
+        public override string NumericalSortKey1
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(91010);
+            }
+        }
+
+        public override string HeaderMouseOverText
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(91024);
+            }
+        }
+
+        public override string MouseOverText
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                // The tooltip shows the raw attempt and success counts next to each other.
+                return (((tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(91196) + this.threeBetCount.ToString()) + tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(89604)) + this.successCount.ToString());
+            }
+        }
+
+        public override object Value
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                // With no attempts, decimal.MinValue is returned instead of dividing by zero.
+                if (this.threeBetCount > 0)
+                {
+                    // The result is a fraction from 0 to 1. For example, 3 successes out of 12
+                    // attempts gives 0.25.
+                    return ((decimal) this.successCount * 1.0M) / this.threeBetCount;
+                }
+                return decimal.MinValue;
+            }
+        }
+
+        public override object Denominator
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                // The attempt count is the denominator, so averages across groups can be weighted
+                // by it.
+                return this.threeBetCount;
+            }
+        }
+
+        public override StatAggregators Aggregator
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return StatAggregators.Average;
+            }
+        }
+
+        public override StatDataTypes DataType
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return StatDataTypes.Percentage;
+            }
+        }
+
+        // Methods
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override object Clone()
+        {
+            // A clone is a new instance with zeroed counters, not a copy of the current totals.
+            return new Stat3BetSuccessEP();
+        }
+    }
+}

@@ -1,0 +1,106 @@
+using Microsoft.Practices.ServiceLocation;
+using System.Threading;
+using System.Runtime.CompilerServices;
+
+namespace SelvoLio.HM2
+{
+    /// <summary>
+    /// Same as the BTN stat, but the first raiser's position type must be 3.
+    /// </summary>
+    public class StatCallStealInBBFromCO : StatBase
+    {
+        private int _zaehler;
+        private int _nenner;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
+        {
+            // Falls der Spieler nicht die BB ist, dann breche hier ab
+            if (playerhand.Position != PositionType.BigBlind)
+                return;
+            // Falls der Spieler von keinem Steal bedroht wurde, breche hier ab
+            if (!playerhand.FacingSteal)
+                return;
+            // Falls der Steal nicht im CO war, auch abbrechen
+            if (playerhand.FirstRaiserPositionType != 3)
+                return;
+            // Wenn es soweit gekommen ist, dann ist der Nenner schon mal sicher ...
+            Interlocked.Increment(ref _nenner);
+            // Ist die gescriptete Aktion eingetragen worden?
+            if (!playerhand.PreflopActionsString.StartsWith("c"))
+                return;
+            Interlocked.Increment(ref _zaehler);
+        }
+
+        public override string Header
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return "C. Steal BB-CO"; }
+        }
+
+        public override string HeaderMouseOverText
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return "C. Steal BB from CO";  }
+        }
+
+        public override string MouseOverText
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                    return "Steal Defend stats as BB \n" +
+                    " In order to choose a song: BB defended " + _zaehler.ToString() +
+                    " times of " + _nenner.ToString();
+                    
+            }
+        }
+
+        public override object Value
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                // With no opportunities the value is decimal.MinValue; 1 call of 4 gives 0.25.
+                return _nenner > 0
+                    ? (decimal)_zaehler * 1.0m / (decimal)_nenner
+                    : decimal.MinValue;
+            }
+        }
+
+
+        public override object Denominator
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _nenner; }
+        }
+
+        public override StatCategories Category
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return StatCategories.Steal; }
+        }
+        public override StatAggregators Aggregator
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return StatAggregators.Average; }
+        }
+        public override StatDataTypes DataType
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return StatDataTypes.Percentage; }
+        }
+        public override string SearchTerms
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return "steal bb sbv "; }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override object Clone()
+        {
+            // Clone returns a zeroed counter, not a copy.
+            return new StatCallStealInBBFromCO();
+        }
+     }
+
+}

@@ -1,0 +1,107 @@
+using Microsoft.Practices.ServiceLocation;
+using System.Threading;
+using System.Runtime.CompilerServices;
+
+namespace SelvoLio.HM2
+{
+    /// <summary>
+    /// Same as the BTN stat, but the first raiser's position type must be 5.
+    /// </summary>
+    public class StatCallStealInBBFromSB : StatBase
+    {
+        private int _zaehler;
+        private int _nenner;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
+        {
+            // Falls der Spieler nicht die BB ist, dann breche hier ab
+            if (playerhand.Position !=  PositionType.BigBlind )
+                return;
+            // Falls der Spieler von keinem Steal bedroht wurde, breche hier ab
+            if (!playerhand.FacingSteal)
+                return;
+            // Falls der Steal nicht aus der SB war, auch abbrechen
+            if (playerhand.FirstRaiserPositionType != 5)
+                return;
+            // Wenn es soweit gekommen ist, dann ist der Nenner schon mal sicher ...
+            Interlocked.Increment(ref _nenner);
+            // Ist die gescriptete Aktion eingetragen worden?
+            if (!playerhand.PreflopActionsString.StartsWith("c"))
+                return;
+            Interlocked.Increment(ref _zaehler);
+        }
+
+        public override string Header
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return "C. Steal BB-SB"; }
+        }
+
+        public override string HeaderMouseOverText
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return "C. Steal BB from SB"; }
+        }
+
+        public override string MouseOverText
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return "Steal Defend stats as BB \n" +
+                " In order to choose a song: BB defended " + _zaehler.ToString() +
+                " times of " + _nenner.ToString();
+
+            }
+        }
+
+        public override object Value
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                // decimal.MinValue marks an empty stat; 7 calls of 14 gives 0.5.
+                return _nenner > 0
+                    ? (decimal)_zaehler * 1.0m / (decimal)_nenner
+                    : decimal.MinValue;
+            }
+        }
+
+
+        public override object Denominator
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _nenner; }
+        }
+
+        public override StatCategories Category
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return StatCategories.Steal; }
+        }
+        public override StatAggregators Aggregator
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return StatAggregators.Average; }
+        }
+        public override StatDataTypes DataType
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return StatDataTypes.Percentage; }
+        }
+        public override string SearchTerms
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return "steal bb sbv "; }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override object Clone()
+        {
+            // The new instance starts with both counters at zero.
+            return new StatCallStealInBBFromSB();
+        }
+    }
+
+}

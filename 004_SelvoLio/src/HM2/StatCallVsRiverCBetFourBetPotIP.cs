@@ -1,0 +1,166 @@
+using System.Threading;
+using SelvoLio.MTUtilities;
+
+namespace SelvoLio.HM2
+{
+    /// <summary>
+    /// Share of river continuation bets the hero called in four-bet pots, out of every fold, call
+    /// or raise against such a bet.
+    /// </summary>
+    public class StatCallVsRiverCBetFourBetPotIP : StatBase
+    {
+        #region Variables and Properties
+
+        #region Sample Size
+
+        // Stats
+        private int _samples;
+        private int _calls;
+
+        #endregion
+
+
+        #region Header
+
+        public override string Header
+        {
+            get { return "CR - Vs 4Bet"; }
+        }
+
+        #endregion
+
+
+        #region Search Terms
+
+        public override string SearchTerms
+        {
+            get { return "Call RCBet Vs 4Bet Pot*###*Hero"; }
+        }
+
+        #endregion
+
+
+        #region User StatName
+
+        public override string UserStatname
+        {
+            get { return "CallRiverCBet(vs4BetPot)_%"; }
+        }
+
+        #endregion
+
+
+        #region Stat Category
+
+        public override StatCategories Category
+        {
+            get { return StatCategories.vsContinuationBet; }
+        }
+
+        #endregion
+
+
+        #region NumericalSortKeys
+
+        public override string NumericalSortKey1
+        {
+            get { return "(Blank)"; }
+        }
+
+        #endregion
+
+
+        #region Header Mouseover Text
+
+        public override string HeaderMouseOverText
+        {
+            get { return "Hero - Call River Continuation Bet % Vs. 4Bet In Position"; }
+        }
+
+        #endregion
+
+
+        #region Mouseover Text
+
+        public override string MouseOverText
+        {
+            get { return "CallRiverCBet(vs4BetPot)_%"; }
+        }
+
+        #endregion
+
+
+        #region Value
+
+        public override object Value
+        {
+            // Gives a fraction, not a percentage. For example, 3 calls out of 12 samples gives
+            // 0.25. With no samples it gives decimal.MinValue instead of dividing by zero.
+            get { return (_samples > 0) ? (decimal)_calls * 1.0m / _samples : decimal.MinValue; }
+        }
+
+        #endregion Value
+
+
+        #region Denominator
+
+        public override object Denominator
+        {
+            // The sample count is shown so the average can be weighed by how many hands fed it.
+            get { return _samples; }
+        }
+
+        #endregion Denominator
+
+
+
+
+        #region StatAggregator
+
+        public override StatAggregators Aggregator { get { return StatAggregators.Average; } }
+        #endregion StatAggregator
+
+
+        #region DataType
+
+        public override StatDataTypes DataType { get { return StatDataTypes.Percentage; } }
+
+        #endregion DataType
+
+        #endregion Variables and Properties
+
+
+
+        #region Process Playerhand
+
+        /// <summary>
+        /// Loop through PlayerHands and compute stats
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
+        {
+            // A hand counts only if the hero faced a river continuation bet and the pot went past
+            // three-bet preflop: the hero faced or made a four-bet, or the preflop action string
+            // is longer than two. Hands where the hero checked the river and then acted again are
+            // left out.
+            if (!playerhand.FacingRiverContinuationBet || !(playerhand.FacingPreflopFourBet || playerhand.DidFourBet || playerhand.PreflopActionsString.Length > 2) || (playerhand.CheckRiver == true && playerhand.RiverActionsString.Length > 1)) return;
+            // The denominator counts only fold, call or raise, so a bet that gets no recorded
+            // response adds nothing.
+            if (playerhand.FoldedToRiverContinuationBet || playerhand.CalledRiverContinuationBet || playerhand.RaisedRiverContinuationBet) Interlocked.Increment(ref _samples);
+            // Every counted call is also a sample, so the value stays between 0 and 1.
+            if (playerhand.CalledRiverContinuationBet) Interlocked.Increment(ref _calls);
+        }
+
+        /// <summary>
+        /// Clone this stat - used to make templates
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override object Clone()
+        {
+            // Returns a new instance with zeroed counters, so a template carries no results.
+            return new StatCallVsRiverCBetFourBetPotIP();
+        }
+
+        #endregion Process Playerhand
+    }
+}

@@ -1,0 +1,173 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using System.Linq;
+using System.Resources;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using Model.HM2;
+using Model.HM2.Cache;
+using Model.HM2.Enums;
+using Model.HM2.Extensions;
+using Model.HM2.HMAccess.Interface;
+using Model.HM2.HMAccess.Attributes;
+using Model.HM2.Interfaces;
+using Model.HM2.Interfaces.StatInterfaces;
+using Model.HM2.Stats.Base;
+
+using static System.String;
+using Enumerable = System.Linq.Enumerable;
+
+namespace SelvoLio.HM2
+{
+    /// <summary>
+    /// Share of early-position hands facing a squeeze as the caller in which the player's preflop
+    /// actions start with a fixed prefix. Counts are kept per instance.
+    /// </summary>
+    public class StatEPCallSqueezeAsCaller : StatBase
+    {
+        /// <summary>
+        /// Hands that qualify for the stat; this is the base of Value.
+        /// </summary>
+        private int _epSqueezeCallDenominator;
+        /// <summary>
+        /// Qualifying hands whose preflop action string starts with the prefix tested in
+        /// ProcessPlayerHand.
+        /// </summary>
+        private int _epSqueezeCallNumerator;
+        
+        /// <summary>
+        /// Adds one hand to the counts. The guard drops the hand unless it is facing a squeeze as
+        /// caller and is in early position. It also drops a preflop all-in whose action string
+        /// equals one fixed value.
+        /// </summary>
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
+        {
+            if (!playerhand.FacingSqueezeAsCaller || playerhand.AllInOnPreflop && playerhand.PreflopActionsString == tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494) || playerhand.Position != PositionType.EarlyPosition)
+                return;
+            
+            // Interlocked keeps the counts exact when hands are processed on several threads. A
+            // plain ++ could lose increments.
+            Interlocked.Increment(ref _epSqueezeCallDenominator);
+
+            // The numerator is only reached after the denominator has been bumped, so it never
+            // exceeds the denominator.
+            if (playerhand.PreflopActionsString.StartsWith( tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(110432) ))
+                Interlocked.Increment(ref _epSqueezeCallNumerator);
+        }
+        
+        /// <summary>
+        /// Returns a new instance with zero counts, not a copy of this one, so each clone starts
+        /// empty.
+        /// </summary>
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override object Clone()
+        {
+            return new StatEPCallSqueezeAsCaller();
+        }
+
+        public override string Header
+        {
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(188064);
+            }
+        }
+
+        public override string SearchTerms
+        {
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(188124);
+            }
+        }
+
+        public override string UserStatname
+        {
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(188206);
+            }
+        }
+
+        public override StatCategories Category
+        {
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return StatCategories.vsSqueezer;
+            }
+        }
+
+        public override string NumericalSortKey1
+        {
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(110650);
+            }
+        }
+
+
+        public override string HeaderMouseOverText
+        {
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(188266);
+            }
+        }
+
+        public override string MouseOverText
+        {
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                // The denominator is printed before the numerator here.
+                return tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(188420) + _epSqueezeCallDenominator.ToString() + tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(188480) + _epSqueezeCallNumerator.ToString();
+            }
+        }
+
+        public override object Value
+        {
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                // Gives a fraction, not a percentage; for example, 3 of 12 gives 0.25. Multiplying
+                // by 1.0 forces decimal division. With no hands the result is decimal.MinValue
+                // rather than a division by zero.
+                return _epSqueezeCallDenominator > 0 ? (decimal)_epSqueezeCallNumerator * new decimal( 10, 0, 0, false, (byte)1) / (decimal)_epSqueezeCallDenominator : new decimal(-1, -1, -1, true, (byte)0);
+            }
+        }
+
+        public override object Denominator 
+        { 
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return _epSqueezeCallDenominator;
+            }
+        }
+
+        public override StatAggregators Aggregator
+        {
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return StatAggregators.Average;
+            }
+        }
+
+        public override StatDataTypes DataType
+        {
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return StatDataTypes.Percentage;
+            }
+        }
+    }
+}

@@ -1,0 +1,115 @@
+using System.Threading;
+using System.Runtime.CompilerServices;
+
+namespace SelvoLio.HM2
+{
+    /// <summary>
+    /// Same rule as the button version, but only for hands played from the cutoff.
+    /// </summary>
+    public class StatRaiseFromCOvsResteal : StatBase
+    {
+        private int count;
+        private int occurences;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
+        {
+            // Needs the cutoff seat, a steal attempt, and more than one preflop action, so a hand
+            // with only the steal itself is left out.
+            if (playerhand.Position != PositionType.Cutoff || playerhand.PreflopActionsString.Length <= 1 || playerhand.StealSituation != StealSituationType.StealPossibleAndMade)
+                return;
+
+            // Interlocked keeps the count exact if hands are processed on several threads at once.
+            Interlocked.Increment(ref count);
+
+            // This is an exact match, not a prefix match, so any further preflop action keeps the
+            // hand out of the occurrences.
+            if (!(playerhand.PreflopActionsString == StaticTools.Get(118050)))
+                return;
+
+            Interlocked.Increment(ref occurences);
+        }
+
+        public override string Header
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return StaticTools.Get(284490); }
+        }
+
+        public override string UserStatname
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return StaticTools.Get(284540); }
+        }
+
+        public override string HeaderMouseOverText
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return StaticTools.Get(284590); }
+        }
+
+        public override string MouseOverText
+        {
+            // Builds the hover text from the live counters, so it changes as more hands are
+            // processed.
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return StaticTools.Get(126996) + count + StaticTools.Get(284450) + occurences; }
+        }
+
+        public override string SearchTerms
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return StaticTools.Get(127072); }
+        }
+
+        public override object Value
+        {
+            // For example, 1 occurrence over 4 hands gives 0.25m. With no hands, decimal.MinValue
+            // is returned instead of dividing by zero.
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return count > 0 ? (decimal)(occurences) * 1.0m / (decimal)count : decimal.MinValue; }
+        }
+
+        public override object Denominator
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return count;}
+        }
+
+        public override StatCategories Category
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return StatCategories.Steal; }
+        }
+
+        public override StatAggregators Aggregator
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get 
+            { 
+                return StatAggregators.Average;                
+            }
+        }
+
+        public override StatDataTypes DataType
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return StatDataTypes.Percentage; }
+        }
+
+        /// <summary>
+        /// Returns a fresh instance with both counters at zero, so the clone carries no counts
+        /// over.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override object Clone()
+        {
+            return new StatRaiseFromCOvsResteal();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatRaiseFromCOvsResteal()
+        {
+        }
+    }
+}

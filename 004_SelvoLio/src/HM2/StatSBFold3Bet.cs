@@ -1,0 +1,117 @@
+namespace SelvoLio.HM2
+{
+    public class StatSBFold3Bet : StatBase
+    {
+        /// <summary>
+        /// The number of threebet opportunity
+        /// </summary>
+        int _threeBetOpportunity;
+
+        /// <summary>
+        /// The number of threebets
+        /// </summary>
+        int _threeBet;
+
+        /// <summary>
+        /// Updates the fold 3-Bet stats
+        /// </summary>
+        /// <param name="playerhand">The player hand</param>
+        public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
+        {
+            // Only small-blind hands facing a preflop three-bet count as opportunities.
+            if (playerhand.Position != PositionType.SmallBlind || !playerhand.FacingPreflopThreeBet)
+            {
+                return;
+            }
+            // Interlocked keeps the counts right when several threads feed hands to the same
+            // instance.
+            System.Threading.Interlocked.Increment(ref _threeBetOpportunity);
+
+            if (playerhand.FoldedToPreflopThreeBet)
+            {
+                // Despite its name, _threeBet counts folds to the three-bet.
+                System.Threading.Interlocked.Increment(ref _threeBet);
+            }
+        }
+
+        public override string Header
+        {
+            get
+            {
+                return "SB Fold 3-Bet";
+            }
+        }
+
+        public override string SearchTerms
+        {
+            get { return "sb,fold-3,fold 3,fold 3-bet,vs 3b,sb fold 3-bet"; }
+        }
+
+        public override string UserStatname { get { return "SB Fold 3-Bet"; } }
+
+        public override StatCategories Category
+        {
+            get { return StatCategories.vsThreeBet; }
+        }
+
+        public override string NumericalSortKey1
+        {
+            get
+            {
+                return "002000";
+            }
+        }
+
+        public override string HeaderMouseOverText
+        {
+            get
+            {
+                return "SB Fold 3-bet%";
+            }
+        }
+
+        public override string MouseOverText
+        {
+            get
+            {
+                return "Opportunities: " + _threeBetOpportunity + ", Hands: " + _threeBet;
+            }
+        }
+
+        public override object Value
+        {
+            get
+            {
+                // Folds over opportunities: 3 folds in 6 three-bets gives 0.5. With no
+                // opportunities it returns decimal.MinValue as a no-data value.
+                return (_threeBetOpportunity > 0 ? (decimal)_threeBet * 1.0m / (decimal)_threeBetOpportunity : decimal.MinValue);
+            }
+        }
+
+        public override object Denominator
+        {
+            get
+            {
+                return _threeBetOpportunity;
+            }
+        }
+
+        public override StatAggregators Aggregator { get { return StatAggregators.Average; } }
+
+        public override StatDataTypes DataType
+        {
+            get
+            {
+                return StatDataTypes.Percentage;
+            }
+        }
+
+        /// <summary>
+        /// Returns a fresh instance with zeroed counts.
+        /// </summary>
+        public override object Clone()
+        {
+            return new StatSBFold3Bet();
+        }
+    }
+}

@@ -1,0 +1,350 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace SelvoLio.HM3
+{
+    public partial class Cards : IEnumerable<Card>
+    {
+        public OmahaHandGroup HandGroupOmaha
+        {
+            get
+            {
+                OmahaHandGroup handGroup = OmahaHandGroup.OtherHands;
+
+                try
+                {
+                    // Fewer than four cards cannot be grouped, so such a hand stays OtherHands.
+                    if (rwv6FPMu3d.Count >= 4)
+                    {
+                        // The wrap tests work on text rather than values. Only the first four
+                        // characters of the short string are passed to them.
+                        string s = this.ToShortString();
+                        if (s.Length > 4)
+                            s = s.Remove(4);
+
+                        // Values are read once here for the pair tests. The wrap tests use the
+                        // string s instead.
+                        int[] values = new int[]{rwv6FPMu3d[0].GetCardValue(true),
+                                             rwv6FPMu3d[1].GetCardValue(true),
+                                             rwv6FPMu3d[2].GetCardValue(true),
+                                             rwv6FPMu3d[3].GetCardValue(true)};
+
+                        // The order of these tests is the ranking: the first match wins. Quads
+                        // must come before trips and trips before double pairs, so a hand is never
+                        // also counted in a weaker group. Within double pairs, aces are tested
+                        // first, then high, medium and low.
+                        if (IsQuadsOmaha(values))
+                            handGroup = OmahaHandGroup.Quads;
+                        else if (IsTripsOmaha(values))
+                            handGroup = OmahaHandGroup.Trips;
+                        else
+                            if (IsDoublePairOmaha(values) && DoublePairWithAces(values))
+                                handGroup = OmahaHandGroup.DoublePairWithAces;
+                            else if (IsDoublePairOmaha(values) && HighDoublePair(values))
+                                handGroup = OmahaHandGroup.HighDoublePair;
+                            else if (IsDoublePairOmaha(values) && MediumDoublePair(values))
+                                handGroup = OmahaHandGroup.MediumDoublePair;
+                            else if (IsDoublePairOmaha(values) && LowDoublePair(values))
+                                handGroup = OmahaHandGroup.LowDoublePair;
+                            else if (IsOnePairPocketHand(values) != "")
+                                switch (IsOnePairPocketHand(values))
+                                {
+                                    case "AA":
+                                        handGroup = OmahaHandGroup.PocketAces;
+                                        break;
+
+                                    case "KK":
+                                        handGroup = OmahaHandGroup.PocketKings;
+                                        break;
+
+                                    case "QQ":
+                                        handGroup = OmahaHandGroup.PocketQueens;
+                                        break;
+
+                                    default:
+                                        handGroup = OmahaHandGroup.OnePair;
+                                        break;
+                                }
+
+                            else if (IsHighPairWraps(s))
+                                handGroup = OmahaHandGroup.HighPairWraps;
+                            else if (IsHighWraps(s))
+                                handGroup = OmahaHandGroup.HighWraps;
+
+                            else if (IsMiddleWraps(s))
+                                handGroup = OmahaHandGroup.MiddleWraps;
+                            else if (IsLowWraps(s))
+                                handGroup = OmahaHandGroup.LowWraps;
+
+                            else if (IsHighGapWrap(s))
+                                handGroup = OmahaHandGroup.HighGapWrap;
+                            else if (IsMiddleGapWrap(s))
+                                handGroup = OmahaHandGroup.MiddleGapWrap;
+                            else if (IsLowGapWrap(s))
+                                handGroup = OmahaHandGroup.LowGapWrap;
+
+                            else if (IsMiddlePairWraps(s))
+                                handGroup = OmahaHandGroup.MiddlePairWraps;
+                            else if (IsLowPairWraps(s))
+                                handGroup = OmahaHandGroup.LowPairWraps;
+
+                            else if (IsHighPairGapWrap(s))
+                                handGroup = OmahaHandGroup.HighPairGapWraps;
+                            else if (IsMiddlePairGapWrap(s))
+                                handGroup = OmahaHandGroup.MiddlePairGapWraps;
+                            else if (IsLowPairGapWrap(s))
+                                handGroup = OmahaHandGroup.LowPairGapWraps;
+
+                            else if (IsAceWraps(s))
+                                handGroup = OmahaHandGroup.AceWraps;
+                            else if (IsAceGapWraps(s))
+                                handGroup = OmahaHandGroup.AceGapWraps;
+
+                            else if (IsOneXPairOmaha(values) == "")
+                                handGroup = OmahaHandGroup.OtherHands;
+
+                            else switch (IsOneXPairOmaha(values))
+                                {
+                                    case "10":
+                                        handGroup = OmahaHandGroup.PocketJacks;
+                                        break;
+
+                                    case "9":
+                                        handGroup = OmahaHandGroup.PocketTens;
+                                        break;
+
+                                    case "8":
+                                        handGroup = OmahaHandGroup.PocketNines;
+                                        break;
+
+                                    case "7":
+                                        handGroup = OmahaHandGroup.PocketEights;
+                                        break;
+
+                                    case "6":
+                                        handGroup = OmahaHandGroup.PocketSevens;
+                                        break;
+
+                                    case "5":
+                                        handGroup = OmahaHandGroup.PocketSixes;
+                                        break;
+
+                                    case "4":
+                                        handGroup = OmahaHandGroup.PocketFives;
+                                        break;
+
+                                    case "3":
+                                        handGroup = OmahaHandGroup.PocketFours;
+                                        break;
+
+                                    case "2":
+                                        handGroup = OmahaHandGroup.PocketThrees;
+                                        break;
+
+                                    case "1":
+                                        handGroup = OmahaHandGroup.PocketTwos;
+                                        break;
+
+                                    default:
+                                        handGroup = OmahaHandGroup.OtherHands;
+                                        break;
+                                }
+                    }
+                    else
+                        handGroup = OmahaHandGroup.OtherHands;
+                }
+                catch
+                {
+                    handGroup = OmahaHandGroup.OtherHands;
+                }
+
+                return handGroup;
+            }
+        }
+
+        public bool IsOmahaAceSuited
+        {
+            get
+            {
+                // With four different suits, no ace can share a suit with another card.
+                if (GetDistinctSuits().Count == 4) return false;
+                // This query is lazy, so it is re-evaluated on every Contains call in the loop
+                // below.
+                var aceSuitList = rwv6FPMu3d.Where(card => card.CardType() == CardTypeEnum.A).Select(card => card.SuitType());
+                Dictionary<SuitTypeEnum, int> suitCountDic = new Dictionary<SuitTypeEnum, int>();
+                foreach (Card card in rwv6FPMu3d)
+                {
+                    if (!aceSuitList.Contains(card.SuitType())) continue;
+
+                    if (!suitCountDic.ContainsKey(card.SuitType())) suitCountDic.Add(card.SuitType(), 1);
+                    else suitCountDic[card.SuitType()]++;
+                }
+                // True when the suit of some ace is held by exactly two cards. For example, As Ks
+                // 7d 2c gives spades a count of 2, so the result is true. As Ks Qs 2c gives spades
+                // 3, so the result is false.
+                return suitCountDic.Count(keyValue => keyValue.Value == 2) > 0;
+            }
+        }
+
+        public bool IsOmahaAtLeastOnePair
+        {
+            get
+            {
+                HashSet<int> counter = new HashSet<int>();
+                foreach(Card card in rwv6FPMu3d)
+                {
+                    counter.Add(card.GetCardValue(true));
+                }
+                // Fewer than four distinct values means at least one value repeats. For example,
+                // values 14, 14, 9, 5 give three distinct values, so the result is true.
+                return counter.Count < 4;
+            }
+        }
+
+        public bool IsOmahaDoublePair
+        {
+            get
+            {
+                int[] cardValues = GetCardValues();
+                // A double pair must pass the double-pair test and also not be quads.
+                if (!IsDoublePairOmaha(cardValues)) return false;
+                // Quads are ruled out here, even if the double-pair test accepts them.
+                if (IsQuadsOmaha(cardValues)) return false;
+                return true;
+            }
+        }
+
+        public bool IsOmahaDoubleSuited
+        {
+            get
+            {
+                // This is true whenever exactly two distinct suits are present.
+                return GetDistinctSuits().Count == 2;
+            }
+        }
+
+        public bool IsOmahaFourDifferentSuits
+        {
+            get
+            {
+                var list = new HashSet<SuitTypeEnum>();
+                SuitTypeEnum[] suitTypeArray = GetSuitTypes();
+                for (int i= 0; i < suitTypeArray.Length; i++)
+                {
+                    list.Add(suitTypeArray[i]);
+                }
+                // This property counts the suits itself, without GetDistinctSuits.
+                return list.Count == 4;
+            }
+        }
+
+        public bool IsOmahaNonAceSuited
+        {
+            get
+            {
+                // A hand with four different suits has no suited cards.
+                if (GetDistinctSuits().Count == 4) return false;
+                int[] cardValues = GetCardValues();
+                // Any card value of 14 makes this false.
+                if (cardValues.Contains(14)) return false;
+                return true;
+            }
+        }
+
+        public bool IsOmahaOnePair
+        {
+            get
+            {
+                HashSet<int> counter = new HashSet<int>();
+                foreach (Card card in rwv6FPMu3d)
+                {
+                    counter.Add(card.GetCardValue(true));
+                }
+                // Exactly three distinct values among four cards means exactly one value is held
+                // twice. Trips, two pairs and quads all give fewer than three distinct values.
+                return counter.Count == 3;
+            }
+        }
+
+        public bool IsOmahaQuads
+        {
+            get
+            {
+                return IsQuadsOmaha(GetCardValues());
+            }
+        }
+
+        public bool IsOmahaTrips
+        {
+            get
+            {
+                return IsTripsOmaha(GetCardValues());
+            }
+        }
+
+        public bool IsPaired
+        {
+            get
+            {
+                // These checks serve two-card hands only. A four-card hand always returns false.
+                if (rwv6FPMu3d.Count == 0) return false;
+                if (rwv6FPMu3d.Count == 4) return false;
+                return rwv6FPMu3d[0].CardType() == rwv6FPMu3d[1].CardType();
+            }
+        }
+
+        public bool IsSuited
+        {
+            get
+            {
+                // As with IsPaired, only the first two cards are compared, and four-card hands
+                // return false.
+                if (rwv6FPMu3d.Count == 0) return false;
+                if (rwv6FPMu3d.Count == 4) return false;
+                return rwv6FPMu3d[0].SuitType() == rwv6FPMu3d[1].SuitType();
+            }
+        }
+
+        public Card this[int index]
+        {
+            get
+            {
+                // Reading past the end returns an invalid card instead of throwing.
+                if (index + 1 > rwv6FPMu3d.Count)
+                    return new Card(CardTypeEnum.CardInValid, SuitTypeEnum.InValid);
+                else
+                    return rwv6FPMu3d[index];
+            }
+            set
+            {
+                // Setting the index one past the last card appends through AddCard. Any other
+                // index overwrites the card already there.
+                if (index == rwv6FPMu3d.Count)
+                    this.AddCard(value);
+                else
+                    rwv6FPMu3d[index] = value;
+            }
+        }
+
+        public int OmahaOnePair
+        {
+            get
+            {
+                HashSet<int> hashSet = new HashSet<int>();
+                foreach (Card card in rwv6FPMu3d)
+                {
+                    int value = card.GetCardValue(true);
+                    // This returns the first value seen twice, in card order. It returns 0 when
+                    // all values differ.
+                    if (!hashSet.Contains(value))
+                        hashSet.Add(value);
+                    else
+                        return value;
+                }
+                return 0;
+            }
+        }
+    }
+}

@@ -1,0 +1,131 @@
+using System.Threading;
+
+namespace SelvoLio.HM3
+{
+    /// <summary>
+    /// In-position variant: call rate versus three-bets from position types 5 or 6, times raise
+    /// rate when first in.
+    /// </summary>
+    public class StatEPCallThreeBetRangeIP : StatBase
+    {
+        private int _hands_Opportunity;
+        private int _hands_PFR;
+        private int _hands_FoldThreeBet;
+        private int _hands_CallThreeBet;
+
+        public override void ProcessPlayerHand(HM3PlayerHand playerhand)
+        {
+            // Unplayable hands, other positions, and hands where stack sizes rule out raising or
+            // three-betting are dropped before any counting.
+            if (!playerhand.IsHandPlayable || playerhand.Position != PositionType.EarlyPosition || playerhand.NoPfrPossibleDueToStackSizes || playerhand.No3BetPossibleDueToStackSizes)
+                return;
+
+            // Opportunities count only when unopened or facing limpers; DidPfr counts only inside
+            // that set, so raises never exceed opportunities.
+            if (playerhand.PreFlopActionFacingPlayer == PreflopActionFacingPlayerType.Unopened ||
+                playerhand.PreFlopActionFacingPlayer == PreflopActionFacingPlayerType.OneLimper ||
+                playerhand.PreFlopActionFacingPlayer == PreflopActionFacingPlayerType.TwoOrMoreLimpers)
+            {
+                Interlocked.Increment(ref _hands_Opportunity);
+                if (playerhand.DidPfr)
+                    Interlocked.Increment(ref _hands_PFR);
+            }
+
+
+            if (!playerhand.FacingPreFlopThreeBet)
+                return;
+
+            // Only three-bets whose first three-bettor has position type 5 or 6 count here; the
+            // out-of-position variant takes every other type, so the two split the faced hands.
+            if (playerhand.FirstThreeBetPositionType != 5 &&
+                playerhand.FirstThreeBetPositionType != 6)
+                return;
+            
+            // This counts every decision versus the three-bet, not only folds, and is the call
+            // ratio's denominator.
+            if (playerhand.FoldedToPreFlopThreeBet || playerhand.CalledPreFlopThreeBet || playerhand.RaisedPreFlopThreeBet)
+                Interlocked.Increment(ref _hands_FoldThreeBet);
+
+            if (!playerhand.CalledPreFlopThreeBet)
+                return;
+
+            Interlocked.Increment(ref _hands_CallThreeBet);
+        }
+
+        public override string Header
+        {
+            get { return "EP Call 3B IP %"; }
+        }
+
+        public override string SearchTerms
+        {
+            get { return "EP,call,3b,3-bet,3-bet,threebet,"; }
+        }
+
+        public override string UserStatname
+        {
+            get { return "Call EP 3B IP %"; }
+        }
+
+        public override StatCategories Category
+        {
+            get { return StatCategories.vsThreeBet; }
+        }
+
+        public override string NumericalSortKey1
+        {
+            get { return "19"; }
+        }
+
+        public override string HeaderMouseOverText
+        {
+            get { return "PFR IP * Fold3B IP / EP FACING 3B IP * call 3B IP"; }
+        }
+
+        public override string MouseOverText
+        {
+            get
+            {
+                return
+                    "Break-down: EP IP hooverUp count * fold3B IP / EP IP faced3B * call3B IP" +
+                    System.Environment.NewLine +
+                    "Break-down: " + _hands_CallThreeBet.ToString() + " / " + _hands_FoldThreeBet.ToString()
+                    + " * " + _hands_PFR.ToString() + " / " + _hands_Opportunity.ToString();
+            }
+        }
+
+        public override object Value
+        {
+            get
+            {
+                // Returns 0 on an empty denominator. Example: 2 calls of 8 faced times 10 raises
+                // of 40 opportunities is 0.25 × 0.25 = 0.0625.
+                if (_hands_FoldThreeBet <= 0 || _hands_Opportunity <= 0)
+                    return 0M;
+
+                return ((decimal)_hands_CallThreeBet * 1.0M / _hands_FoldThreeBet) * ((decimal)_hands_PFR * 1.0M / _hands_Opportunity);
+            }
+        }
+
+        public override object Denominator
+        {
+            // Raw counts for aggregation: calls, raises, faced, opportunities.
+            get { return new System.Tuple<decimal, decimal, decimal, decimal>((decimal)_hands_CallThreeBet * 1.0M, (decimal)_hands_PFR * 1.0M, (decimal)_hands_FoldThreeBet * 1.0M, (decimal)_hands_Opportunity * 1.0M); }
+        }
+
+        public override StatAggregators Aggregator
+        {
+            get { return StatAggregators.Average; }
+        }
+
+        public override StatDataTypes DataType
+        {
+            get { return StatDataTypes.Percentage; }
+        }
+
+        public override object Clone()
+        {
+            return new StatEPCallThreeBetRangeIP();
+        }
+    }
+}

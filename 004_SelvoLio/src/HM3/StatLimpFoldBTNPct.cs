@@ -1,0 +1,130 @@
+using System;
+using System.Threading;
+
+namespace SelvoLio.HM3
+{
+	/// <summary>
+	/// Limp-fold rate for the button seat only: of the hands where the player limped into an
+	/// unraised pot from the button, the share that ended in a limp fold.
+	/// </summary>
+	public class StatLimpFoldBTNPct : StatBase
+	{
+		private int	limpAndRaiseOpportunityCount;
+		private int	limpAndFoldCount;
+
+		public override void  ProcessPlayerHand(HM3PlayerHand playerhand)
+		{
+			// Only a limp (call, fold or raise after limping) into an unraised pot on the button
+			// is an opportunity; every other hand leaves both counters unchanged.
+			if ((!playerhand.PreFlopLimpCall && !playerhand.PreFlopLimpFold && !playerhand.PreFlopLimpRaise)
+                || playerhand.FacingUnraisedPotPreFlop == false
+				|| playerhand.Position != PositionType.Button)
+				return ;
+
+			// Interlocked keeps counts exact if hands are processed on several threads at once.
+			Interlocked.Increment(ref this.limpAndRaiseOpportunityCount);
+
+			if (!playerhand.PreFlopLimpFold)
+				return ;
+
+			Interlocked.Increment(ref this.limpAndFoldCount);
+			return ;
+		}
+
+		public override string Header
+		{
+			get
+			{
+				return "btnlimpfold";
+			}
+		}
+
+		public override string SearchTerms
+		{
+			get
+			{
+				return "/limpfold/statlimpfoldbtnpct";
+			}
+		}
+
+		public override string UserStatname
+		{
+			get
+			{
+				return "On Button: Limp Fold %";
+			}
+		}
+
+		public override StatCategories Category
+		{
+			get
+			{
+                return StatCategories.Limp;
+			}
+		}
+
+		public override string NumericalSortKey1
+		{
+			get
+            {
+                return "3344";
+            }
+		}
+
+		public override string HeaderMouseOverText
+		{
+			get
+			{
+                return "Percentage of times Player casino limp folds.";
+			}
+		}
+
+		public override string MouseOverText
+		{
+			get
+			{
+				return "(LimpFold/LimpOpportunity): " + this.limpAndRaiseOpportunityCount.ToString() + "/" + this.limpAndFoldCount.ToString();
+			}
+		}
+
+		public override object Value
+		{
+			get
+			{
+                // With no opportunities, Decimal.MinValue is returned instead of dividing by zero.
+                // Example: 3 folds over 12 opportunities gives 0.25.
+                return ((this.limpAndRaiseOpportunityCount > 0) ? ((Decimal) (this.limpAndFoldCount) * new decimal(1)) / ((Decimal) this.limpAndRaiseOpportunityCount) : Decimal.MinValue);
+			}
+		}
+
+		public override object Denominator
+		{
+			get
+			{
+				return this.limpAndRaiseOpportunityCount;
+			}
+		}
+
+		public override StatAggregators Aggregator
+		{
+			get
+			{
+				return StatAggregators.Average;
+			}
+		}
+
+		public override StatDataTypes DataType
+		{
+			get
+			{
+				return StatDataTypes.Percentage;
+			}
+		}
+
+		public override object Clone()
+		{
+			// Returns a fresh instance with both counters at zero; counts are not copied.
+			return new StatLimpFoldBTNPct();
+		}
+	}
+}

@@ -1,0 +1,91 @@
+using System;
+
+namespace SelvoLio.HM3
+{
+    #region Using Directives
+
+    using LeakBuster2.Common;
+    using System.Threading;
+
+
+    #endregion
+
+    /// <summary>
+    /// Middle-position share of squeeze spots faced as a caller that the hero calls again. Counters
+    /// are bumped with Interlocked, so one instance can take hands from several threads.
+    /// </summary>
+    public class StatMPCallSqueezeAsCaller : StatBase
+    {
+        #region Private Statistics Fields
+
+        private int _HMP_Squeeze;
+        private int _HMP_SqueezeCalled;
+
+        #endregion
+
+        #region Public Properties
+
+        public override string Header { get => "Squeeze All-in as Caller"; }
+
+        public override string SearchTerms { get => "Squeeze"; }
+
+        public override string UserStatname { get => "Squeeze All-in as Caller"; }
+
+        public override StatCategories Category { get => StatCategories.vsSqueezer; }
+
+        public override string NumericalSortKey1 { get => "ZZZZZV"; }
+
+        public override string HeaderMouseOverText { get => "All-in situations where the hero is facing a squeeze (a raise to hero's left + at least one caller) as a caller"; }
+
+        public override string MouseOverText { get => $"Hands that faced a squeeze (MP): {_HMP_Squeeze} / Squeezed calls (MP): {_HMP_SqueezeCalled}"; }
+
+        public override object Value
+        {
+            get
+            {
+                // With no squeeze hands the value is Decimal.MinValue, not zero, so an empty stat
+                // stays apart from a real 0%. Example: 3 calls out of 12 gives 0.25.
+                return _HMP_Squeeze > 0 ? (Decimal)_HMP_SqueezeCalled * 1.0M / (Decimal)_HMP_Squeeze : Decimal.MinValue;
+            }
+        }
+
+        public override object Denominator { get { return _HMP_Squeeze; } }
+
+        public override StatAggregators Aggregator { get { return StatAggregators.Average; } }
+
+        public override StatDataTypes DataType { get { return StatDataTypes.Percentage; } }
+
+        #endregion
+
+        #region Public Methods
+
+        /// <summary>
+        /// A squeeze hand is counted only in middle position, and a preflop all-in whose action
+        /// string is exactly "cf" is left out of both counts.
+        /// </summary>
+        public override void ProcessPlayerHand(HM3PlayerHand playerhand)
+        {
+            //Squeeze situations
+            if (playerhand.FacingSqueezeAsCaller && !(playerhand.AllInOnPreFlop && playerhand.PreFlopActionsString == "cf") && playerhand.Position == PositionType.MiddlePosition)
+            {
+                Interlocked.Increment(ref _HMP_Squeeze);
+
+                //Squeeze calls
+                if (playerhand.PreFlopActionsString.StartsWith("cc"))
+                {
+                    Interlocked.Increment(ref _HMP_SqueezeCalled);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Clone gives a fresh instance with zero counts and never copies the counters.
+        /// </summary>
+        public override object Clone()
+        {
+            return new StatMPCallSqueezeAsCaller();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Linq;
+using SelvoLio.HandCollection;
+
+namespace SelvoLio.HM3
+{
+    public class StatRaiseFromCOvsResteal : StatBase
+    {
+        private int _denominator = 0;
+        private int _numerator = 0;
+        public override void ProcessPlayerHand(HM3PlayerHand playerhand)
+        {
+            // Same filter as the button stat but for the cutoff: steal possible and made, and two
+            // or more preflop actions.
+            if ((playerhand.Position != PositionType.Cutoff) || (playerhand.PreFlopActionsString.Length <= 1) || (playerhand.StealSituation != StealSituationType.StealPossibleAndMade))
+                return;
+            System.Threading.Interlocked.Increment(ref _denominator);
+
+            // After the length check above, the action string can never equal the single character
+            // "r", so the numerator never increments.
+            if (playerhand.PreFlopActionsString != "r")
+                return;
+            System.Threading.Interlocked.Increment(ref _numerator);
+        }
+
+        public override string Header { get { return "RCO"; } }
+        public override string UserStatname { get { return "Raise From CO vs Steal"; } }
+        public override string HeaderMouseOverText { get { return "% of Raises when there is Steal Situation from CO"; } }
+        public override string MouseOverText { get { return "Raises: " + _denominator.ToString() + ", Num: " + _numerator.ToString(); } }
+
+        public override object Value
+        {
+            get
+            {
+                // Ratio in the range 0 to 1, for example 5 of 20 gives 0.25; decimal.MinValue
+                // marks an empty sample.
+                return (_denominator > 0) ? Convert.ToDecimal(_numerator) * 1.0M / Convert.ToDecimal(_denominator) : decimal.MinValue;
+            }
+        }
+        public override object Denominator
+        {
+            get
+            {
+                return _denominator;
+            }
+        }
+
+        public override LeakBuster2NL.Common.StatCategories Category { get { return LeakBuster2NL.Common.StatCategories.Steal; } }
+        public override LeakBuster2NL.Common.StatAggregators  Aggregator { get { return LeakBuster2NL.Common.StatAggregators.Average; } }
+        public override LeakBuster2NL.Common.StatDataTypes DataType { get { return LeakBuster2NL.Common.StatDataTypes.Percentage; } }
+
+        public override string SearchTerms { get { return "RO"; } }
+
+        public override object Clone()
+        {
+            // Clone starts from zero counts; accumulated totals are not carried over.
+            return new StatRaiseFromCOvsResteal();
+        }
+    }
+}

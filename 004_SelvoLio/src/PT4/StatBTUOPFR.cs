@@ -1,0 +1,19 @@
+using LeakBuster.Common;
+using System.Runtime.CompilerServices;
+
+namespace SelvoLio.PT4
+{
+    /// <summary>
+    /// Button-seat variant; only the position differs from StatPositionUOPFR.
+    /// </summary>
+    internal class StatBTUOPFR : StatPositionUOPFR
+    {
+        protected override PositionType Position
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+		{
+		return PositionType.Button;
+		}}
+    }
+}

@@ -1,0 +1,265 @@
+using System;
+using CpjvNZafk9P7b0LbyNl;
+using jQjRsua6Sr73RMZi2qM;
+using LeakBuster.Common.Log;
+using mWxRYoal6QXyQNl3GLY;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Text;
+using tDcs4aLBWEVucwcxOhN;
+using zmtPOha8qXxV3mSrD2W;
+namespace SelvoLio.Players
+{
+  /// <summary>
+  /// Represents a repository of player database data and ID mappings
+  /// </summary>
+  internal class PlayerDatabaseRepository
+  {
+    private static readonly object syncRoot = new object();
+    private string connectionString;
+    private static PlayerDatabaseRepository instance;
+    private string databaseName;
+    /// <summary>
+    /// The database name
+    /// </summary>
+    public string DatabaseName
+    {
+      get
+      {
+        return this.databaseName;
+      }
+      private set
+      {
+        this.databaseName = value;
+      }
+    }
+
+    protected virtual u0FYdYzbcmkWIVW1Ax GetPlayerMap()
+    {
+      return gcfxliaL68xTlZWZXTl.HfP95FMZy9X();
+    }
+
+    /// <summary>
+    /// This class is a singleton, and should not be instantiated
+    /// </summary>
+    protected PlayerDatabaseRepository()
+    {
+    }
+
+    /// <summary>
+    /// Gets the instance of the player database respository
+    /// </summary>
+    /// <returns>A player database repository</returns>
+    public static PlayerDatabaseRepository GetInstance()
+    {
+      // Double-checked locking: the outer check skips the lock once the instance exists, and the
+      // inner check stops two threads that both passed the outer check from building and loading
+      // twice.
+      if (PlayerDatabaseRepository.instance == null)
+      {
+        lock (PlayerDatabaseRepository.syncRoot)
+        {
+          if (PlayerDatabaseRepository.instance == null)
+          {
+            PlayerDatabaseRepository.instance = new PlayerDatabaseRepository();
+            // Load runs inside the lock, so no second caller can take the instance before the
+            // first load has finished.
+            PlayerDatabaseRepository.instance.Load();
+          }
+        }
+      }
+      return PlayerDatabaseRepository.instance;
+    }
+
+    public string LookupTourneyPlayer(int tourneyId, object playerId)
+    {
+      try
+      {
+        using (SQLiteConnection sqLiteConnection = this.OpenConnection())
+        {
+          SQLiteCommand sqLiteCommand = new SQLiteCommand(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(417926), sqLiteConnection);
+          sqLiteCommand.Parameters.AddWithValue(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418128), (object) tourneyId);
+          sqLiteCommand.Parameters.AddWithValue(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418156), playerId);
+          object obj = ((DbCommand) sqLiteCommand).ExecuteScalar();
+          // A query that matches no row returns null from ExecuteScalar, which is passed on as a
+          // null name rather than an empty string.
+          if (obj != null)
+            return obj.ToString();
+          return (string) null;
+        }
+      }
+      catch (Exception ex)
+      {
+        LBLogExtensions.Error(LogProvider.Log, (object) this, (object) string.Format(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418182), playerId, (object) tourneyId), ex);
+        // The failure is logged with the player and tourney IDs and then rethrown, so callers
+        // still see the original exception.
+        throw;
+      }
+    }
+
+    /// <summary>
+    /// Clears the local cache of database info
+    /// </summary>
+    public virtual void Refresh()
+    {
+      // Reloads under the same lock as GetInstance, so a refresh cannot overlap the first load.
+      lock (PlayerDatabaseRepository.syncRoot)
+        this.Load();
+    }
+
+    protected virtual string GetDatabaseName()
+    {
+      return akMvmMa7aEKvU8cldxg.d5n95VEISwc();
+    }
+
+    protected virtual string GetDataFolder()
+    {
+      return akMvmMa7aEKvU8cldxg.XGb95bVyXwp();
+    }
+
+    /// <summary>
+    /// Reads all players and aliases from database
+    /// </summary>
+    protected virtual void Load()
+    {
+      this.DatabaseName = this.GetDatabaseName();
+      this.connectionString = lypW9YLunjHhLnZY06o.U8G9dPAPRkg(394368) + this.DatabaseName + lypW9YLunjHhLnZY06o.U8G9dPAPRkg(394396);
+      // The player map is emptied before reading, so a refresh replaces its contents instead of
+      // merging into the previous load.
+      this.GetPlayerMap().Players.Clear();
+      this.GetPlayerMap().Pr1S0T98g3X().Clear();
+      this.GetPlayerMap().CurrentPlayer = string.Empty;
+      this.LoadPlayers();
+      this.LoadAliases();
+    }
+
+    protected SQLiteConnection OpenConnection()
+    {
+      if (string.IsNullOrEmpty(this.connectionString))
+      {
+        LBLogExtensions.Error(LogProvider.Log, (object) this, (object) lypW9YLunjHhLnZY06o.U8G9dPAPRkg(5436));
+        // Returns null without throwing. The using blocks that call this then dereference a null
+        // connection, and the error is caught by their outer handlers.
+        return (SQLiteConnection) null;
+      }
+      try
+      {
+        SQLiteConnection sqLiteConnection = new SQLiteConnection(this.connectionString);
+        ((DbConnection) sqLiteConnection).Open();
+        return sqLiteConnection;
+      }
+      catch
+      {
+        LBLogExtensions.Error(LogProvider.Log, (object) this, (object) (lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418260) + this.connectionString));
+        throw;
+      }
+    }
+
+    protected virtual void LoadPlayers()
+    {
+      try
+      {
+        using (SQLiteConnection sqLiteConnection = this.OpenConnection())
+        {
+          using (DbDataReader dbDataReader = ((DbCommand) new SQLiteCommand(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418362), sqLiteConnection)).ExecuteReader())
+          {
+            while (dbDataReader.Read())
+            {
+              // Each row is read inside its own try, so a row with a null or mistyped column is
+              // logged and skipped without ending the load.
+              try
+              {
+                m8IoYfaap8vyn6FZ5OT p = new m8IoYfaap8vyn6FZ5OT();
+                p.h0K9krZ8tvG(dbDataReader.GetInt32(0));
+                p.F2A9kWNaGi6(dbDataReader.GetString(1));
+                p.m709knZBlhP(dbDataReader.GetInt32(2));
+                p.KiN9kCRvD0D(dbDataReader.GetInt32(3));
+                p.UiG9k4sjvPS(dbDataReader.GetInt32(4));
+                m8IoYfaap8vyn6FZ5OT o = p;
+                // Negative values in the fourth and fifth columns are clamped to zero.
+                o.KiN9kCRvD0D(o.kng9kAeqXR3() > 0 ? o.kng9kAeqXR3() : 0);
+                o.UiG9k4sjvPS(o.S6u9kNtdYND() > 0 ? o.S6u9kNtdYND() : 0);
+                // The first row for a key wins; later duplicates are ignored rather than throwing
+                // from Dictionary.Add.
+                if (!this.GetPlayerMap().Players.ContainsKey(o.wrx9kjMtY8j()))
+                  this.GetPlayerMap().Players.Add(o.wrx9kjMtY8j(), o);
+              }
+              catch (Exception ex)
+              {
+                LBLogExtensions.Error(LogProvider.Log, ex);
+              }
+            }
+          }
+          LBLogExtensions.Info(LogProvider.Log, (object) string.Format(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(393000), (object) this.GetPlayerMap().Players.Count));
+        }
+      }
+      catch (Exception ex)
+      {
+        // Errors here are logged and swallowed, so Load carries on to the aliases and the map may
+        // be left partly filled or empty.
+        LBLogExtensions.Error(LogProvider.Log, (object) this, (object) lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418592), ex);
+      }
+    }
+
+    protected virtual void LoadAliases()
+    {
+      try
+      {
+        using (SQLiteConnection sqLiteConnection = this.OpenConnection())
+        {
+          using (DbDataReader dbDataReader = ((DbCommand) new SQLiteCommand(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418640), sqLiteConnection)).ExecuteReader())
+          {
+            while (dbDataReader.Read())
+            {
+              try
+              {
+                string key = dbDataReader.GetString(0);
+                int num = dbDataReader.GetInt32(1);
+                string str = dbDataReader.GetString(2);
+                // Builds one list per key the first time it is seen; every later row for that key
+                // is appended to the same list, duplicates included.
+                if (!this.GetPlayerMap().Pr1S0T98g3X().ContainsKey(key))
+                  this.GetPlayerMap().Pr1S0T98g3X()[key] = new List<string>();
+                this.GetPlayerMap().Pr1S0T98g3X()[key].Add(string.Format(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(396066), (object) str, (object) num));
+              }
+              catch (Exception ex)
+              {
+                LBLogExtensions.Error(LogProvider.Log, ex);
+              }
+            }
+          }
+          LBLogExtensions.Info(LogProvider.Log, (object) string.Format(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418968), (object) this.GetPlayerMap().Pr1S0T98g3X().Count));
+        }
+      }
+      catch (Exception ex)
+      {
+        LBLogExtensions.Error(LogProvider.Log, (object) this, (object) lypW9YLunjHhLnZY06o.U8G9dPAPRkg(419008), ex);
+      }
+    }
+
+    public virtual Tuple<string, short?> ReadSavedPlayer()
+    {
+      string path = this.GetDataFolder() + lypW9YLunjHhLnZY06o.U8G9dPAPRkg(419056);
+      if (File.Exists(path))
+      {
+        string[] array = File.ReadAllLines(path);
+        if (array.Length != 0)
+        {
+          string str = array[0];
+          short result1 = (short) 0;
+          // A missing or unparsable second line leaves the number at 0. Only a line that is
+          // present but fails to parse logs a warning.
+          if (array.Length > 1 && !short.TryParse(array[1], out result1))
+            LBLogExtensions.Warn(LogProvider.Log, (object) lypW9YLunjHhLnZY06o.U8G9dPAPRkg(419096));
+          return Tuple.Create<string, short?>(str, new short?(result1));
+        }
+      }
+      // A missing or empty file yields an empty name with 0, the same shape as a real result, so
+      // callers cannot tell "nothing saved" from a saved empty name by the tuple alone.
+      return Tuple.Create<string, short?>(string.Empty, new short?((short) 0));
+    }
+  }
+}

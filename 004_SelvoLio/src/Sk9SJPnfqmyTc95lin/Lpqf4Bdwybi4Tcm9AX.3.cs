@@ -1,0 +1,1169 @@
+using SelvoLio.HM2;
+using NPGSKCQkOLhY538NoW;
+using Sk9SJPnfqmyTc95lin;
+using System;
+using System.Runtime.CompilerServices;
+using tDcs4aLBWEVucwcxOhN;
+
+namespace Sk9SJPnfqmyTc95lin
+{
+	internal partial class Lpqf4Bdwybi4Tcm9AX : IHM2PlayerHand
+	{
+		/// <summary>
+		/// Turn situation codes used below: 2 is a donk bet faced, 3 a bet and raise faced, 4 a bet
+		/// and call faced, and 5 a donk bet made. The river uses the same codes, and adds 1 for a
+		/// check-raise.
+		/// </summary>
+		public bool TurnFacingDonkBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (EdRnVrpjjZ != null)
+				{
+					return EdRnVrpjjZ.turn_situation_id == 2;
+				}
+				return false;
+			}
+		}
+
+		public bool TurnFoldvsDonkBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (EdRnVrpjjZ != null && EdRnVrpjjZ.turn_situation_id == 2)
+				{
+					// This family of getters only inspects the action string when the turn
+					// situation code matches. The fold, call and raise checks each use their own
+					// prefix, and the same three prefixes are shared with the river properties
+					// below.
+					return EdRnVrpjjZ.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488));
+				}
+				return false;
+			}
+		}
+
+		public bool TurnCallvsDonkBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (EdRnVrpjjZ != null && EdRnVrpjjZ.turn_situation_id == 2)
+				{
+					return EdRnVrpjjZ.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
+				}
+				return false;
+			}
+		}
+
+		public bool TurnRaisevsDonkBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (EdRnVrpjjZ != null && EdRnVrpjjZ.turn_situation_id == 2)
+				{
+					return EdRnVrpjjZ.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
+				}
+				return false;
+			}
+		}
+
+		public bool TurnFacingBetAndRaise
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (EdRnVrpjjZ != null)
+				{
+					return EdRnVrpjjZ.turn_situation_id == 3;
+				}
+				return false;
+			}
+		}
+
+		public bool TurnFoldvsBetAndRaise
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (EdRnVrpjjZ != null && EdRnVrpjjZ.turn_situation_id == 3)
+				{
+					return EdRnVrpjjZ.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488));
+				}
+				return false;
+			}
+		}
+
+		public bool TurnCallvsBetAndRaise
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (EdRnVrpjjZ != null && EdRnVrpjjZ.turn_situation_id == 3)
+				{
+					return EdRnVrpjjZ.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
+				}
+				return false;
+			}
+		}
+
+		public bool TurnRaisevsBetAndRaise
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (EdRnVrpjjZ != null && EdRnVrpjjZ.turn_situation_id == 3)
+				{
+					return EdRnVrpjjZ.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
+				}
+				return false;
+			}
+		}
+
+		public bool TurnFacingBetAndCall
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (EdRnVrpjjZ != null)
+				{
+					return EdRnVrpjjZ.turn_situation_id == 4;
+				}
+				return false;
+			}
+		}
+
+		public bool TurnFoldvsBetAndCall
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (EdRnVrpjjZ != null && EdRnVrpjjZ.turn_situation_id == 4)
+				{
+					return EdRnVrpjjZ.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488));
+				}
+				return false;
+			}
+		}
+
+		public bool TurnCallvsBetAndCall
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (EdRnVrpjjZ != null && EdRnVrpjjZ.turn_situation_id == 4)
+				{
+					return EdRnVrpjjZ.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
+				}
+				return false;
+			}
+		}
+
+		public bool TurnRaisevsBetAndCall
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (EdRnVrpjjZ != null && EdRnVrpjjZ.turn_situation_id == 4)
+				{
+					return EdRnVrpjjZ.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
+				}
+				return false;
+			}
+		}
+
+		public bool TurnDonkBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (EdRnVrpjjZ != null)
+				{
+					return EdRnVrpjjZ.turn_situation_id == 5;
+				}
+				return false;
+			}
+		}
+
+		public bool RiverCheckRaiseOccured
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null)
+				{
+					return C5dnI5B7cP.river_situation_id == 1;
+				}
+				return false;
+			}
+		}
+
+		public bool RiverFoldvsCheckRaise
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// For the check-raise case the second character of the action string decides the
+				// answer. The length check protects against one-character strings, which would
+				// otherwise throw on [1].
+				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 1 && C5dnI5B7cP.river_action_string().Length > 1)
+				{
+					return C5dnI5B7cP.river_action_string()[1] == 'F';
+				}
+				return false;
+			}
+		}
+
+		public bool RiverCallvsCheckRaise
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 1 && C5dnI5B7cP.river_action_string().Length > 1)
+				{
+					return C5dnI5B7cP.river_action_string()[1] == 'C';
+				}
+				return false;
+			}
+		}
+
+		public bool RiverRaisevsCheckRaise
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 1 && C5dnI5B7cP.river_action_string().Length > 1)
+				{
+					return C5dnI5B7cP.river_action_string()[1] == 'R';
+				}
+				return false;
+			}
+		}
+
+		public bool RiverFacingDonkBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null)
+				{
+					return C5dnI5B7cP.river_situation_id == 2;
+				}
+				return false;
+			}
+		}
+
+		public bool RiverFoldvsDonkBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 2)
+				{
+					return C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488));
+				}
+				return false;
+			}
+		}
+
+		public bool RiverCallvsDonkBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 2)
+				{
+					return C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
+				}
+				return false;
+			}
+		}
+
+		public bool RiverRaisevsDonkBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 2)
+				{
+					return C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
+				}
+				return false;
+			}
+		}
+
+		public bool RiverFacingBetAndRaise
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null)
+				{
+					return C5dnI5B7cP.river_situation_id == 3;
+				}
+				return false;
+			}
+		}
+
+		public bool RiverFoldvsBetAndRaise
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 3)
+				{
+					return C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488));
+				}
+				return false;
+			}
+		}
+
+		public bool RiverCallvsBetAndRaise
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 3)
+				{
+					return C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
+				}
+				return false;
+			}
+		}
+
+		public bool RiverRaisevsBetAndRaise
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 3)
+				{
+					return C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
+				}
+				return false;
+			}
+		}
+
+		public bool RiverFacingBetAndCall
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null)
+				{
+					return C5dnI5B7cP.river_situation_id == 4;
+				}
+				return false;
+			}
+		}
+
+		public bool RiverFoldvsBetAndCall
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 4)
+				{
+					return C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488));
+				}
+				return false;
+			}
+		}
+
+		public bool RiverCallvsBetAndCall
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 4)
+				{
+					return C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
+				}
+				return false;
+			}
+		}
+
+		public bool RiverRaisevsBetAndCall
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 4)
+				{
+					return C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
+				}
+				return false;
+			}
+		}
+
+		public bool RiverDonkBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null)
+				{
+					return C5dnI5B7cP.river_situation_id == 5;
+				}
+				return false;
+			}
+		}
+
+		public bool WonHand
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// A net result of exactly zero, as in a split that returns only the amount put in,
+				// does not count as a win.
+				return hMVuAFqVfu > 0;
+			}
+		}
+
+		public short RiverStackToPotRatio
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// A pot of zero or less has no ratio, so -1 is returned and the division by zero
+				// is never reached.
+				if (OManJLBYvH > 0)
+				{
+					// Remaining stack entering the river in multiples of the pot size going into
+					// it: the starting stack minus what was put in before the flop, then the flop
+					// and turn bet and call amounts, with a missing flop or turn record counting
+					// as zero. The division truncates toward zero and is cast to short. For
+					// example, with a start of 10000, 2400 committed before the flop, 0 on the
+					// flop and 1200 on the turn, 6400 is left, and against a pot of 3000 the
+					// result is 2.
+					return (short)((X7wuCwiE5P - rWZuGnDuvW - PunuBiOGHm - uyJud1PUW4 - ((WxSntDe2aj != null) ? WxSntDe2aj.C5inrfaxqN : 0) - ((WxSntDe2aj != null) ? WxSntDe2aj.unUnMw8JZu : 0) - ((EdRnVrpjjZ != null) ? EdRnVrpjjZ.turn_betamountincents : 0) - ((EdRnVrpjjZ != null) ? EdRnVrpjjZ.turn_callamountincents : 0)) / OManJLBYvH);
+				}
+				return -1;
+			}
+		}
+
+		public bool wentBustoOnThisHand
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// True when the net result equals the whole starting stack as a negative number.
+				// For example, a start of 5000 and a result of -5000 gives true.
+				return hMVuAFqVfu == X7wuCwiE5P * -1;
+			}
+		}
+
+		public string HoleCardString
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				Cards cards = new Cards();
+				// fgQoxloyjX runs before the four card fields are read. A field equal to
+				// byte.MaxValue marks an empty slot and is skipped, so a hand with two known cards
+				// yields a two-card string.
+				fgQoxloyjX();
+				if (AHduf4ftgu != byte.MaxValue)
+				{
+					cards.AddCard(new Card(AHduf4ftgu));
+				}
+				if (d29u28oTaE != byte.MaxValue)
+				{
+					cards.AddCard(new Card(d29u28oTaE));
+				}
+				if (KBDuTaYtQ8 != byte.MaxValue)
+				{
+					cards.AddCard(new Card(KBDuTaYtQ8));
+				}
+				if (ohLu37EMgx != byte.MaxValue)
+				{
+					cards.AddCard(new Card(ohLu37EMgx));
+				}
+				return cards.ToShortString();
+			}
+		}
+
+		public string HandGroup
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				Cards cards = new Cards();
+				// Same card collection as HoleCardString. Keep the fgQoxloyjX call first so that
+				// the fields it prepares are already set before they are read.
+				fgQoxloyjX();
+				if (AHduf4ftgu != byte.MaxValue)
+				{
+					cards.AddCard(new Card(AHduf4ftgu));
+				}
+				if (d29u28oTaE != byte.MaxValue)
+				{
+					cards.AddCard(new Card(d29u28oTaE));
+				}
+				if (KBDuTaYtQ8 != byte.MaxValue)
+				{
+					cards.AddCard(new Card(KBDuTaYtQ8));
+				}
+				if (ohLu37EMgx != byte.MaxValue)
+				{
+					cards.AddCard(new Card(ohLu37EMgx));
+				}
+				return cards.HandGroup;
+			}
+		}
+
+		public string HandGroupOmaha
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				Cards cards = new Cards();
+				// Same card collection as HoleCardString. Only the property read from the
+				// resulting Cards is different.
+				fgQoxloyjX();
+				if (AHduf4ftgu != byte.MaxValue)
+				{
+					cards.AddCard(new Card(AHduf4ftgu));
+				}
+				if (d29u28oTaE != byte.MaxValue)
+				{
+					cards.AddCard(new Card(d29u28oTaE));
+				}
+				if (KBDuTaYtQ8 != byte.MaxValue)
+				{
+					cards.AddCard(new Card(KBDuTaYtQ8));
+				}
+				if (ohLu37EMgx != byte.MaxValue)
+				{
+					cards.AddCard(new Card(ohLu37EMgx));
+				}
+				return cards.HandGroupOmaha;
+			}
+		}
+
+		public bool TurnOverCard
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (!TurnHappened)
+				{
+					return false;
+				}
+				// Ranks come from the card value modulo 13. A flop card with a remainder of 0 ends
+				// the check with false, because nothing can be above it. A turn card with a
+				// remainder of 0 always counts as an overcard, since it sits above every nonzero
+				// remainder. For example, flop remainders 3, 7 and 5 give a maximum of 7, so a
+				// turn remainder of 9 returns true.
+				int num = 0;
+				for (int i = 0; i < 3; i++)
+				{
+					// Indexes 0 to 2 of AOOn5B8mVZ hold the flop. The array must hold at least
+					// four entries here and at least five for the river check, or an
+					// IndexOutOfRangeException is thrown.
+					int num2 = AOOn5B8mVZ[i] % 13;
+					if (num2 == 0)
+					{
+						return false;
+					}
+					if (num2 > num)
+					{
+						num = num2;
+					}
+				}
+				int num3 = AOOn5B8mVZ[3] % 13;
+				if (num3 != 0)
+				{
+					return num3 > num;
+				}
+				return true;
+			}
+		}
+
+		public bool RiverOverCard
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (!RiverHappened)
+				{
+					return false;
+				}
+				// Same rule as TurnOverCard, comparing the river card at index 4 against the three
+				// flop cards only. The turn card is not part of the comparison.
+				int num = 0;
+				for (int i = 0; i < 3; i++)
+				{
+					int num2 = AOOn5B8mVZ[i] % 13;
+					if (num2 == 0)
+					{
+						return false;
+					}
+					if (num2 > num)
+					{
+						num = num2;
+					}
+				}
+				int num3 = AOOn5B8mVZ[4] % 13;
+				if (num3 != 0)
+				{
+					return num3 > num;
+				}
+				return true;
+			}
+		}
+
+		public long StackSizeInBB
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// Integer division rounds down to whole big blinds. A big blind of 0 throws
+				// DivideByZeroException here and in FinalPotSizeInBB.
+				return X7wuCwiE5P / n6GnEuMV0f.BigBlindInCents;
+			}
+		}
+
+		public long FinalPotSizeInBB
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return FinalPotSizeInCents / n6GnEuMV0f.BigBlindInCents;
+			}
+		}
+
+		public double FlopPotSizeInBB
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// These pot sizes use double division, so a big blind of 0 gives infinity or NaN
+				// instead of an exception.
+				return (double)CSpnR4Tvuo / (double)n6GnEuMV0f.BigBlindInCents;
+			}
+		}
+
+		public double TurnPotSizeInBB
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return (double)RPwnFjUDPL / (double)n6GnEuMV0f.BigBlindInCents;
+			}
+		}
+
+		public double RiverPotSizeInBB
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return (double)OManJLBYvH / (double)n6GnEuMV0f.BigBlindInCents;
+			}
+		}
+
+		public double AfterRiverPotSizeInBB
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return (double)qu1nc13XKV / (double)n6GnEuMV0f.BigBlindInCents;
+			}
+		}
+
+		public decimal PotSizeAfterPreflop
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// The divisor is decimal 100.0, built as 1000 at scale 1. A pot of 2550 cents
+				// therefore gives 25.50.
+				return (decimal)CSpnR4Tvuo / new decimal(1000, 0, 0, isNegative: false, 1);
+			}
+		}
+
+		public decimal PotSizeAfterFlop
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return (decimal)RPwnFjUDPL / new decimal(1000, 0, 0, isNegative: false, 1);
+			}
+		}
+
+		public decimal PotSizeAfterTurn
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return (decimal)OManJLBYvH / new decimal(1000, 0, 0, isNegative: false, 1);
+			}
+		}
+
+		public decimal PotSizeAfterRiver
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return (decimal)qu1nc13XKV / new decimal(1000, 0, 0, isNegative: false, 1);
+			}
+		}
+
+		public long PotSizeAfterPreflopInCents
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return CSpnR4Tvuo;
+			}
+		}
+
+		public long PotSizeAfterFlopInCents
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return RPwnFjUDPL;
+			}
+		}
+
+		public long PotSizeAfterTurnInCents
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return OManJLBYvH;
+			}
+		}
+
+		public long PotSizeAfterRiverInCents
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return qu1nc13XKV;
+			}
+		}
+
+		public short EquityPCTWhenAllin
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return Kd8u75KV7u;
+			}
+		}
+
+		public bool CallRiver
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP == null)
+				{
+					return false;
+				}
+				// True when the river action starts with either of two prefixes. A null river
+				// record gives false.
+				if (!C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494)))
+				{
+					return C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395612));
+				}
+				return true;
+			}
+		}
+
+		public long FlopCallAmountInCents
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (WxSntDe2aj != null)
+				{
+					return WxSntDe2aj.unUnMw8JZu;
+				}
+				return 0L;
+			}
+		}
+
+		public long FlopBetAmountInCents
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (WxSntDe2aj != null)
+				{
+					return WxSntDe2aj.C5inrfaxqN;
+				}
+				return 0L;
+			}
+		}
+
+		public long TurnCallAmountInCents
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (EdRnVrpjjZ != null)
+				{
+					return EdRnVrpjjZ.turn_callamountincents;
+				}
+				return 0L;
+			}
+		}
+
+		public long TurnBetAmountInCents
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (EdRnVrpjjZ != null)
+				{
+					return EdRnVrpjjZ.turn_betamountincents;
+				}
+				return 0L;
+			}
+		}
+
+		public long RiverCallAmountInCents
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null)
+				{
+					return C5dnI5B7cP.river_callamountincents;
+				}
+				return 0L;
+			}
+		}
+
+		public long RiverBetAmountInCents
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null)
+				{
+					return C5dnI5B7cP.river_betamountincents;
+				}
+				return 0L;
+			}
+		}
+
+		public long FinalPotSizeInCents
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// The largest of the four street pot sizes and the absolute amount won or lost.
+				// Taking the maximum instead of one street means a hand that ended early, with
+				// later pots left at zero, still reports the pot it actually reached. The result
+				// is 0 only when every one of those values is 0 or less.
+				long num = 0L;
+				if (qu1nc13XKV > num)
+				{
+					num = qu1nc13XKV;
+				}
+				if (OManJLBYvH > num)
+				{
+					num = OManJLBYvH;
+				}
+				if (RPwnFjUDPL > num)
+				{
+					num = RPwnFjUDPL;
+				}
+				if (CSpnR4Tvuo > num)
+				{
+					num = CSpnR4Tvuo;
+				}
+				// Math.Abs throws OverflowException when given long.MinValue.
+				if (Math.Abs(hMVuAFqVfu) > num)
+				{
+					num = Math.Abs(hMVuAFqVfu);
+				}
+				return num;
+			}
+		}
+
+		public bool HeroSawFlop
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return WxSntDe2aj != null;
+			}
+		}
+
+		public bool HeroSawTurn
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return EdRnVrpjjZ != null;
+			}
+		}
+
+		public bool HeroSawRiver
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return C5dnI5B7cP != null;
+			}
+		}
+
+		public bool SawFlop
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// The last street reached is kept as a number: 2 or more means the flop was seen,
+				// 3 the turn, 4 the river, and exactly 5 means the hand went to showdown. The
+				// HeroSaw properties instead depend on whether a street record exists.
+				return z1unemKFXl >= 2;
+			}
+		}
+
+		public bool SawTurn
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return z1unemKFXl >= 3;
+			}
+		}
+
+		public bool SawRiver
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return z1unemKFXl >= 4;
+			}
+		}
+
+		public bool SawShowdown
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return z1unemKFXl == 5;
+			}
+		}
+
+		public bool FlopContinuationBetMade
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (WxSntDe2aj != null)
+				{
+					// Code 1 means the continuation bet was made. A missing street record always
+					// reads as false.
+					return WxSntDe2aj.DyJnY8vDAt == 1;
+				}
+				return false;
+			}
+		}
+
+		public bool TurnContinuationBetMade
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (EdRnVrpjjZ != null)
+				{
+					return EdRnVrpjjZ.turn_continuationbetsituation_id == 1;
+				}
+				return false;
+			}
+		}
+
+		public bool RiverContinuationBetMade
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null)
+				{
+					return C5dnI5B7cP.river_continuationbetsituation_id == 1;
+				}
+				return false;
+			}
+		}
+
+		public bool FacingFlopContinuationBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (WxSntDe2aj == null)
+				{
+					return false;
+				}
+				// Facing a continuation bet combines three situation codes: 3 is fold, 4 is call
+				// and 5 is raise, which match the FoldedTo, Called and Raised properties below. A
+				// new response code would need to be added to this check as well.
+				if (WxSntDe2aj.DyJnY8vDAt != 4 && WxSntDe2aj.DyJnY8vDAt != 3)
+				{
+					return WxSntDe2aj.DyJnY8vDAt == 5;
+				}
+				return true;
+			}
+		}
+
+		public bool FacingTurnContinuationBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (EdRnVrpjjZ == null)
+				{
+					return false;
+				}
+				if (EdRnVrpjjZ.turn_continuationbetsituation_id != 4 && EdRnVrpjjZ.turn_continuationbetsituation_id != 3)
+				{
+					return EdRnVrpjjZ.turn_continuationbetsituation_id == 5;
+				}
+				return true;
+			}
+		}
+
+		public bool FacingRiverContinuationBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP == null)
+				{
+					return false;
+				}
+				if (C5dnI5B7cP.river_continuationbetsituation_id != 4 && C5dnI5B7cP.river_continuationbetsituation_id != 3)
+				{
+					return C5dnI5B7cP.river_continuationbetsituation_id == 5;
+				}
+				return true;
+			}
+		}
+
+		public bool FoldedToFlopContinuationBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (WxSntDe2aj != null)
+				{
+					return WxSntDe2aj.DyJnY8vDAt == 3;
+				}
+				return false;
+			}
+		}
+
+		public bool FoldedToTurnContinuationBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (EdRnVrpjjZ != null)
+				{
+					return EdRnVrpjjZ.turn_continuationbetsituation_id == 3;
+				}
+				return false;
+			}
+		}
+
+		public bool FoldedToRiverContinuationBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null)
+				{
+					return C5dnI5B7cP.river_continuationbetsituation_id == 3;
+				}
+				return false;
+			}
+		}
+
+		public bool CalledFlopContinuationBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (WxSntDe2aj != null)
+				{
+					return WxSntDe2aj.DyJnY8vDAt == 4;
+				}
+				return false;
+			}
+		}
+
+		public bool CalledTurnContinuationBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (EdRnVrpjjZ != null)
+				{
+					return EdRnVrpjjZ.turn_continuationbetsituation_id == 4;
+				}
+				return false;
+			}
+		}
+
+		public bool CalledRiverContinuationBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null)
+				{
+					return C5dnI5B7cP.river_continuationbetsituation_id == 4;
+				}
+				return false;
+			}
+		}
+
+		public bool RaisedFlopContinuationBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (WxSntDe2aj != null)
+				{
+					return WxSntDe2aj.DyJnY8vDAt == 5;
+				}
+				return false;
+			}
+		}
+
+		public bool RaisedTurnContinuationBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (EdRnVrpjjZ != null)
+				{
+					return EdRnVrpjjZ.turn_continuationbetsituation_id == 5;
+				}
+				return false;
+			}
+		}
+
+		public bool RaisedRiverContinuationBet
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				if (C5dnI5B7cP != null)
+				{
+					return C5dnI5B7cP.river_continuationbetsituation_id == 5;
+				}
+				return false;
+			}
+		}
+	}
+}

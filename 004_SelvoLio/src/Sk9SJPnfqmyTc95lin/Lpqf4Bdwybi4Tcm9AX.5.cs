@@ -1,0 +1,822 @@
+namespace Sk9SJPnfqmyTc95lin
+{
+	using LBPokerManager = SelvoLio.HM2.PokerManager;
+	using LBIGameInfo = SelvoLio.HM2.IGameInfo;
+	using global::LeakBuster.Common.Log;
+	using global::SelvoLio.HM2;
+	using global::SelvoLio;
+	using global::NPGSKCQkOLhY538NoW;
+	using System;
+	using System.Text;
+	using System.Linq;
+	using System.Globalization;
+
+	internal partial class Lpqf4Bdwybi4Tcm9AX : SelvoLio.HM2.IHM2PlayerHand
+	{
+		/// <summary>
+		/// Parses one comma-separated row by fixed column index, so reordering or inserting columns
+		/// shifts every field below. Columns past 62 are optional and read only when the row is
+		/// long enough, so shorter rows still load. Any parse failure is caught at the end of the
+		/// constructor. Fields assigned before the failure keep their values, and the rest stay at
+		/// their defaults.
+		/// </summary>
+		public Lpqf4Bdwybi4Tcm9AX(string line) 
+		{
+            // 0xff marks a card slot as empty. WinningHoleCards tests the fourth and second winner
+            // slots against it to decide how many cards to return, so these defaults must stay
+            // 0xff.
+            AHduf4ftgu = 0xff;
+            d29u28oTaE = 0xff;
+            KBDuTaYtQ8 = 0xff;
+            ohLu37EMgx = 0xff;
+            CequPXPOel = 0xff;
+            wAVu1SGJxZ = 0xff;
+            clJuYryajN = 0xff;
+            ssWuS6CeuM = 0xff;
+            // Starts empty so WinningPlayerName returns an empty string, not throwing, when
+            // parsing stops before the segments are built.
+            MMpurllorB = "";
+            sZ7uMwdu7C = string.Empty;
+            AOOn5B8mVZ = new short[0];
+            try
+            {
+                StringBuilder extraInfo = new StringBuilder();
+                string[] fields = line.Split(',');
+                oStuacisWW = int.Parse(fields[11]);
+                z1unemKFXl = byte.Parse(fields[61]);
+                // A value above 1 is clamped to 1 when the board column is empty.
+                if (((z1unemKFXl > 1) && (fields[57] == "")))
+                {
+                    z1unemKFXl = 1;
+                }
+                wd5ustj8Uq = int.Parse(fields[9]);
+                LBIGameInfo gameInfo;
+                if (!LBPokerManager.Instance.GameInfosByID.TryGetValue(wd5ustj8Uq, out gameInfo))
+                {
+                    // An unknown game id ends construction quietly. The record keeps only the
+                    // fields set so far, and no exception or log entry is raised.
+                    return;
+                }
+                n6GnEuMV0f = gameInfo;
+                // These pipe lists follow two layouts. Action, bet and call lists start with
+                // preflop, so flop, turn and river sit at indexes 1, 2 and 3. The situation,
+                // position, hand-value, draw and equity lists start at the flop, so they use
+                // indexes 0, 1 and 2.
+                string[] actionValues = fields[23].Split('|');
+                string[] betAmounts = fields[24].Split('|');
+                string[] callAmounts = fields[25].Split('|');
+                string[] continuationBetSituations = fields[30].Split('|');
+                string[] relativePositions = fields[31].Split('|');
+                string[] situations = fields[32].Split('|');
+                string[] madeHandValues = fields[33].Split('|');
+                string[] flushDrawValues = fields[34].Split('|');
+                string[] straightDrawValues = fields[35].Split('|');
+                string[] equities;
+                // The equity column only exists in rows of 76 or more fields. Otherwise every
+                // street's equity falls back to 0xff.
+                if ((fields.Length >= 76))
+                {
+                    equities = fields[75].Split('|');
+                }
+                else
+                {
+                    equities = new string[0];
+                }
+                if (SawFlop)
+                {
+                    WxSntDe2aj = new ysL5n1DXdJsasYCspi();
+                    if ((actionValues.Length > 1))
+                    {
+                        // "NA" is stored as 255, the same sentinel used for missing cards and
+                        // equities.
+                        WxSntDe2aj.cT0nSENyDJ = byte.Parse(((actionValues[1] == "NA") ? "255" : actionValues[1]));
+                    }
+                    if ((actionValues.Length > 1))
+                    {
+                        WxSntDe2aj.C5inrfaxqN = long.Parse(betAmounts[1]);
+                    }
+                    if ((actionValues.Length > 1))
+                    {
+                        WxSntDe2aj.unUnMw8JZu = long.Parse(callAmounts[1]);
+                    }
+                    // Blank or missing entries leave the street field at its default, not
+                    // zero-parsed.
+                    if (((continuationBetSituations.Length != 0) && (continuationBetSituations[0].Trim() != "")))
+                    {
+                        WxSntDe2aj.DyJnY8vDAt = byte.Parse(continuationBetSituations[0]);
+                    }
+                    if (((relativePositions.Length != 0) && (relativePositions[0].Trim() != "")))
+                    {
+                        WxSntDe2aj.wcBnaUumWK = short.Parse(relativePositions[0]);
+                    }
+                    if (((situations.Length != 0) && (situations[0].Trim() != "")))
+                    {
+                        WxSntDe2aj.o8mnW7uu7H = byte.Parse(situations[0]);
+                    }
+                    if (((madeHandValues.Length != 0) && (madeHandValues[0].Trim() != "")))
+                    {
+                        WxSntDe2aj.yUZnoR8L0Z = byte.Parse(((madeHandValues[0] == "NA") ? "255" : madeHandValues[0]));
+                    }
+                    if (((flushDrawValues.Length != 0) && (flushDrawValues[0].Trim() != "")))
+                    {
+                        WxSntDe2aj.PZTnuTdW1e = byte.Parse(((flushDrawValues[0] == "NA") ? "255" : flushDrawValues[0]));
+                    }
+                    if (((straightDrawValues.Length != 0) && (straightDrawValues[0].Trim() != "")))
+                    {
+                        WxSntDe2aj.btLnnrNHCb = byte.Parse(((straightDrawValues[0] == "NA") ? "255" : straightDrawValues[0]));
+                    }
+                    // A missing or blank equity becomes 0xff so it can be told apart from a real
+                    // 0.
+                    WxSntDe2aj.GNenAL1Owo = ((equities.Length > 0) && (equities[0].Trim() != "") ? byte.Parse(equities[0]) : (byte)0xff);
+                    // Any failure while joining the three string columns is swallowed so the rest
+                    // of the row still loads. The street's string value is then left unset.
+                    try
+                    {
+                        if ((fields.Length >= 68))
+                        {
+                            WxSntDe2aj.DEGnDb5Hb0 = ((((fields[66] + "/") + fields[67]) + "/") + fields[68]);
+                        }
+                    }
+                    catch
+                    {
+                    }
+                    // Turn and river objects are only created inside the flop branch. A hand that
+                    // skips the flop therefore never gets later street data, whatever the other
+                    // flags say.
+                    if (SawTurn)
+                    {
+                        EdRnVrpjjZ = new HM2PlayerHandTurn();
+                        if ((actionValues.Length > 2))
+                        {
+                            EdRnVrpjjZ.turn_action_value = byte.Parse(((actionValues[2] == "NA") ? "255" : actionValues[2]));
+                        }
+                        if ((actionValues.Length > 2))
+                        {
+                            EdRnVrpjjZ.turn_betamountincents = long.Parse(betAmounts[2]);
+                        }
+                        if ((actionValues.Length > 2))
+                        {
+                            EdRnVrpjjZ.turn_callamountincents = long.Parse(callAmounts[2]);
+                        }
+                        if (((continuationBetSituations.Length > 1) && (continuationBetSituations[1].Trim() != "")))
+                        {
+                            EdRnVrpjjZ.turn_continuationbetsituation_id = byte.Parse(continuationBetSituations[1]);
+                        }
+                        if (((relativePositions.Length > 1) && (relativePositions[1].Trim() != "")))
+                        {
+                            EdRnVrpjjZ.turn_relativeposition = short.Parse(relativePositions[1]);
+                        }
+                        if (((situations.Length > 1) && (situations[1].Trim() != "")))
+                        {
+                            EdRnVrpjjZ.turn_situation_id = byte.Parse(situations[1]);
+                        }
+                        if (((madeHandValues.Length > 1) && (madeHandValues[1].Trim() != "")))
+                        {
+                            EdRnVrpjjZ.turn_madehandvalue = byte.Parse(((madeHandValues[1] == "NA") ? "255" : madeHandValues[1]));
+                        }
+                        if (((flushDrawValues.Length > 1) && (flushDrawValues[1].Trim() != "")))
+                        {
+                            EdRnVrpjjZ.turn_flushdrawvalue = byte.Parse(((flushDrawValues[1] == "NA") ? "255" : flushDrawValues[1]));
+                        }
+                        if (((straightDrawValues.Length > 1) && (straightDrawValues[1].Trim() != "")))
+                        {
+                            EdRnVrpjjZ.turn_straightdrawvalue = byte.Parse(((straightDrawValues[1] == "NA") ? "255" : straightDrawValues[1]));
+                        }
+                        EdRnVrpjjZ.turn_equityvsrandom = ((equities.Length > 1) && (equities[1].Trim() != "") ? byte.Parse(equities[1]) : (byte)0xff);
+                        try
+                        {
+                            if ((fields.Length >= 71))
+                            {
+                                EdRnVrpjjZ.turn_stringvalues = ((((fields[69] + "/") + fields[70]) + "/") + fields[71]);
+                            }
+                        }
+                        catch
+                        {
+                        }
+                        if (SawRiver)
+                        {
+                            C5dnI5B7cP = new HM2PlayerHandRiver();
+                            if ((actionValues.Length > 3))
+                            {
+                                C5dnI5B7cP.river_action_value = byte.Parse(((actionValues[3] == "NA") ? "255" : actionValues[3]));
+                            }
+                            if ((actionValues.Length > 3))
+                            {
+                                C5dnI5B7cP.river_betamountincents = long.Parse(betAmounts[3]);
+                            }
+                            if ((actionValues.Length > 3))
+                            {
+                                C5dnI5B7cP.river_callamountincents = long.Parse(callAmounts[3]);
+                            }
+                            if (((continuationBetSituations.Length > 2) && (continuationBetSituations[2].Trim() != "")))
+                            {
+                                C5dnI5B7cP.river_continuationbetsituation_id = byte.Parse(continuationBetSituations[2]);
+                            }
+                            if (((relativePositions.Length > 2) && (relativePositions[2].Trim() != "")))
+                            {
+                                C5dnI5B7cP.river_relativeposition = short.Parse(relativePositions[2]);
+                            }
+                            if (((situations.Length > 2) && (situations[2].Trim() != "")))
+                            {
+                                C5dnI5B7cP.river_situation_id = byte.Parse(situations[2]);
+                            }
+                            if (((madeHandValues.Length > 2) && (madeHandValues[2].Trim() != "")))
+                            {
+                                C5dnI5B7cP.river_madehandvalue = byte.Parse(((madeHandValues[2] == "NA") ? "255" : madeHandValues[2]));
+                            }
+                            if (((flushDrawValues.Length > 2) && (flushDrawValues[2].Trim() != "")))
+                            {
+                                C5dnI5B7cP.river_flushdrawvalue = byte.Parse(((flushDrawValues[2] == "NA") ? "255" : flushDrawValues[2]));
+                            }
+                            if (((straightDrawValues.Length > 2) && (straightDrawValues[2].Trim() != "")))
+                            {
+                                C5dnI5B7cP.river_straightdrawvalue = byte.Parse(((straightDrawValues[2] == "NA") ? "255" : straightDrawValues[2]));
+                            }
+                            C5dnI5B7cP.river_equityvsrandom = ((equities.Length > 2) && (equities[2].Trim() != "") ? byte.Parse(equities[2]) : (byte)0xff);
+                            try
+                            {
+                                if ((fields.Length >= 74))
+                                {
+                                    C5dnI5B7cP.river_stringvalues = ((((fields[72] + "/") + fields[73]) + "/") + fields[74]);
+                                }
+                            }
+                            catch
+                            {
+                            }
+                        }
+                    }
+                }
+                FbpuWKl39h = byte.Parse(fields[12]);
+                whvuoV6Vg5 = short.Parse(fields[13]);
+                if ((fields[18] != ""))
+                {
+                    string[] holeCardTexts = fields[18].Split('|');
+                    short[] holeCards = new short[holeCardTexts.Length];
+                    for (int i = 0; (i < holeCardTexts.Length); i++)
+                    {
+                        holeCards[i] = short.Parse(holeCardTexts[i]);
+                    }
+                    if ((holeCards.Length == 4))
+                    {
+                        AHduf4ftgu = ((byte)(holeCards[0]));
+                        d29u28oTaE = ((byte)(holeCards[1]));
+                        KBDuTaYtQ8 = ((byte)(holeCards[2]));
+                        ohLu37EMgx = ((byte)(holeCards[3]));
+                    }
+                    else
+                    {
+                        AHduf4ftgu = ((byte)(holeCards[0]));
+                        d29u28oTaE = ((byte)(holeCards[1]));
+                    }
+                }
+                // Rounds to whole units with decimal.Round's default banker's rounding, so "12.5"
+                // gives 12 and "13.5" gives 14. The en-US culture keeps '.' as the decimal
+                // separator on any machine.
+                QpxuuvjNWG = ((short)(decimal.Round(decimal.Parse(fields[45], CultureInfo.GetCultureInfo("en-US")), 0)));
+                // Divides by 100.0, since the constructor builds 1000 with scale 1. For example,
+                // "2550" gives 25.5.
+                u6cunmnTis = (decimal.Parse(fields[45], CultureInfo.GetCultureInfo("en-US")) / new decimal(1000, 0, 0, false, 1));
+                hMVuAFqVfu = long.Parse(fields[21]);
+                X7wuCwiE5P = long.Parse(fields[16]);
+                FPquL2wXYY = byte.Parse(fields[15]);
+                zlQuNW9hoq = (fields[19] == "SB");
+                Tcwu4f1G5k = byte.Parse(fields[47]);
+                Y6ku0KTmtY = byte.Parse(fields[22]);
+                OPRuj5PvSB = byte.Parse(((actionValues[0] == "NA") ? "255" : actionValues[0]));
+                uBmuqJMxZp = long.Parse(fields[17]);
+                rWZuGnDuvW = long.Parse(betAmounts[0]);
+                PunuBiOGHm = long.Parse(callAmounts[0]);
+                uyJud1PUW4 = int.Parse(fields[20]);
+                q8ruKVLvkC = byte.Parse(fields[48]);
+                if ((fields[49] != ""))
+                {
+                    Kd8u75KV7u = short.Parse(fields[49]);
+                }
+                if ((fields[50] != ""))
+                {
+                    Od9nZBYFYb = long.Parse(fields[50]);
+                }
+                // extraInfo is a "||"-separated list whose segment order is fixed. Segment 0 is
+                // column 51, 1 is column 54, 2 is column 56, and 3 is the tourney number or empty.
+                // Segment 4 is column 59, which WinningPlayerName reads. Optional columns 63 to 65
+                // follow. Changing this order breaks that lookup.
+                extraInfo.Append((fields[51] + "||"));
+                LIiuQMSZK7 = long.Parse(fields[6]);
+                RDZuxJqoRb = byte.Parse(fields[8]);
+                // Columns 0 to 5 are year, month, day, hour, minute and second. An invalid
+                // combination throws and ends parsing.
+                kAWuhL79W6 = new DateTime(int.Parse(fields[0]), int.Parse(fields[1]), int.Parse(fields[2]), int.Parse(fields[3]), int.Parse(fields[4]), int.Parse(fields[5]));
+                // A year below 1000 is replaced with the current time.
+                if ((kAWuhL79W6.Year < 1000))
+                {
+                    kAWuhL79W6 = DateTime.Now;
+                }
+                Makuy5onG1 = int.Parse(fields[10]);
+                G1ruO95EWK = byte.Parse(fields[14]);
+                rjsuDAXiUy = short.Parse(fields[46]);
+                h19uHIyylc = byte.Parse(fields[36]);
+                if ((fields[37] != ""))
+                {
+                    K9UuzrkXov = byte.Parse(fields[37]);
+                }
+                if ((fields[38] != ""))
+                {
+                    O9qn8llmcd = byte.Parse(fields[38]);
+                }
+                if ((fields[39] != ""))
+                {
+                    VFBn92elYL = byte.Parse(fields[39]);
+                }
+                if ((fields[40] != ""))
+                {
+                    ytXnkxCRVb = byte.Parse(fields[40]);
+                }
+                CSpnR4Tvuo = long.Parse(fields[41]);
+                if ((fields[42] != ""))
+                {
+                    RPwnFjUDPL = long.Parse(fields[42]);
+                }
+                if ((fields[43] != ""))
+                {
+                    OManJLBYvH = long.Parse(fields[43]);
+                }
+                if ((fields[44] != ""))
+                {
+                    qu1nc13XKV = long.Parse(fields[44]);
+                }
+                H0ln6vcL1g = byte.Parse(fields[52]);
+                KO7nvgLdrQ = byte.Parse(fields[53]);
+                // Embedded "||" is rewritten to "|(nn)" so free text cannot add a segment and
+                // shift the ones after it.
+                extraInfo.Append((fields[54].Replace("||", "|(nn)") + "||"));
+                TJ4niypcHS = byte.Parse(fields[55]);
+                extraInfo.Append((fields[56].Replace("||", "|(nn)") + "||"));
+                // The board is kept as raw card numbers in deal order: three flop cards, then
+                // turn, then river. The draw counters read indexes 0 to 4 by street.
+                if ((fields[57] != ""))
+                {
+                    string[] boardTexts = fields[57].Split('|');
+                    AOOn5B8mVZ = new short[boardTexts.Length];
+                    for (int i = 0; (i < boardTexts.Length); i++)
+                    {
+                        AOOn5B8mVZ[i] = short.Parse(boardTexts[i]);
+                    }
+                }
+                else
+                {
+                    AOOn5B8mVZ = new short[0];
+                }
+                if ((IsTourney == true))
+                {
+                    if ((fields[58] != ""))
+                    {
+                        ICMDollarsWonInCents = int.Parse(fields[58]);
+                    }
+                    // An empty tourney number is stored as "-1", both in the segment and in
+                    // TourneyNumber.
+                    if ((fields[7] == ""))
+                    {
+                        fields[7] = "-1";
+                    }
+                    extraInfo.Append((fields[7] + "||"));
+                    TourneyNumber = fields[7];
+                }
+                else
+                {
+                    // Cash hands still append an empty segment so the winner's name stays at
+                    // segment 4.
+                    extraInfo.Append("||");
+                }
+                extraInfo.Append((fields[59].Replace("||", "|(nn)") + "||"));
+                if ((fields[60] != ""))
+                {
+                    string[] winningCardTexts = fields[60].Split('|');
+                    short[] winningCards = new short[winningCardTexts.Length];
+                    for (int i = 0; (i < winningCardTexts.Length); i++)
+                    {
+                        winningCards[i] = short.Parse(winningCardTexts[i]);
+                    }
+                    // Four entries fill all four winner slots. Any other count fills only the
+                    // first two, leaving slots three and four at 0xff.
+                    if ((winningCards.Length == 4))
+                    {
+                        CequPXPOel = ((byte)(winningCards[0]));
+                        wAVu1SGJxZ = ((byte)(winningCards[1]));
+                        clJuYryajN = ((byte)(winningCards[2]));
+                        ssWuS6CeuM = ((byte)(winningCards[3]));
+                    }
+                    else
+                    {
+                        CequPXPOel = ((byte)(winningCards[0]));
+                        wAVu1SGJxZ = ((byte)(winningCards[1]));
+                    }
+                }
+                // The winner's net amount column is optional. Without it the value stays 0, and
+                // WinningPlayerNetAmountWon returns 0.
+                if ((fields.Length >= 63))
+                {
+                    WrXnbukHWl = long.Parse(fields[62]);
+                }
+                if ((fields.Length >= 64))
+                {
+                    extraInfo.Append((((((fields[63] + "||") + fields[64]) + "||") + fields[65]) + "||"));
+                }
+                if ((fields.Length >= 77))
+                {
+                    nTUumEb7xM = ((SelvoLio.HM2.SubSiteType)(int.Parse(fields[76])));
+                }
+                // Rows with fewer than 78 fields are flagged so player names can be corrected
+                // later.
+                NeedsPlayerNamesFix = (78 > fields.Length);
+                // The five trailing byte columns are read only as a group, in rows of 82 or more
+                // fields.
+                if ((fields.Length >= 82))
+                {
+                    OBAnptUKfc = byte.Parse(fields[77]);
+                    c9anU3XInQ = byte.Parse(fields[78]);
+                    KkMnlLrR9e = byte.Parse(fields[79]);
+                    zKTnXlOf5A = byte.Parse(fields[80]);
+                    q86ngCgScM = byte.Parse(fields[81]);
+                }
+                // Built last, so a failure above leaves it as the empty string set at the top.
+                MMpurllorB = extraInfo.ToString();
+                // Relative positions 1 and 2 are remapped per street only when the value tested is
+                // 2. If the other value is 6, a 2 becomes a 1. If it is 5, a 1 becomes a 2.
+                // Streets not seen are null and are skipped.
+                try
+                {
+                    if ((h19uHIyylc == 2))
+                    {
+                        if ((FbpuWKl39h == 6))
+                        {
+                            if (((WxSntDe2aj != null) && (WxSntDe2aj.wcBnaUumWK == 2)))
+                            {
+                                WxSntDe2aj.wcBnaUumWK = 1;
+                            }
+                            if (((EdRnVrpjjZ != null) && (EdRnVrpjjZ.turn_relativeposition == 2)))
+                            {
+                                EdRnVrpjjZ.turn_relativeposition = 1;
+                            }
+                            if (((C5dnI5B7cP != null) && (C5dnI5B7cP.river_relativeposition == 2)))
+                            {
+                                C5dnI5B7cP.river_relativeposition = 1;
+                            }
+                        }
+                        else
+                        {
+                            if ((FbpuWKl39h == 5))
+                            {
+                                if (((WxSntDe2aj != null) && (WxSntDe2aj.wcBnaUumWK == 1)))
+                                {
+                                    WxSntDe2aj.wcBnaUumWK = 2;
+                                }
+                                if (((EdRnVrpjjZ != null) && (EdRnVrpjjZ.turn_relativeposition == 1)))
+                                {
+                                    EdRnVrpjjZ.turn_relativeposition = 2;
+                                }
+                                if (((C5dnI5B7cP != null) && (C5dnI5B7cP.river_relativeposition == 1)))
+                                {
+                                    C5dnI5B7cP.river_relativeposition = 2;
+                                }
+                            }
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    LogProvider.Log.Error(ex);
+                }
+                // Tourney data is loaded only for tourney hands and only after all other fields
+                // are set.
+                if (!IsTourney)
+                {
+                    return;
+                }
+                SetTourneyData();
+            }
+            catch (Exception e)
+            {
+                LogProvider.Log.Error(this, e);
+            }
+            
+        }
+
+		/// <summary>
+		/// Orders cards by card % 13, with rank 0 first and then ranks from 12 down to 1. For
+		/// example, cards 5, 13 and 12 sort as 13, 12, 5, since 13 % 13 is 0. Cards of equal rank
+		/// compare as 0, so suits keep no defined order.
+		/// </summary>
+		static int CompareByRank(short first, short second)
+		{
+			short firstRank = (short)(first % 13);
+			short secondRank = (short)(second % 13);
+			if (firstRank == secondRank) 
+			{
+				return 0;
+			} 
+			else if (firstRank != 0 && (secondRank == 0 || firstRank <= secondRank)) 
+			{
+				return 1;
+			} 
+			else 
+			{
+				return -1;
+			}
+		}
+		/// <summary>
+		/// Reads segment 4 of the stored extra info. It returns empty when there are fewer than
+		/// five segments.
+		/// </summary>
+		public string WinningPlayerName
+		{
+			get
+            {
+				string[] parts = MMpurllorB.Split(new string[] { "||" }, StringSplitOptions.None);
+                if (parts.Length < 5)
+                {
+                    return string.Empty;
+                }
+                return parts[4];
+			}
+		}
+		/// <summary>
+		/// Returns four sorted cards when the fourth slot is set, two when the second is set, and
+		/// otherwise an empty array.
+		/// </summary>
+		public short[] WinningHoleCards
+		{
+			get 
+	        	{
+				if (ssWuS6CeuM != 0xff) 
+				{
+					short[] cards = new short[]{ CequPXPOel, wAVu1SGJxZ, clJuYryajN, ssWuS6CeuM };
+					Array.Sort(cards, CompareByRank);
+					return cards;
+				} 
+				else if (wAVu1SGJxZ != 0xff) 
+				{
+					short[] cards = new short[]{ CequPXPOel, wAVu1SGJxZ };
+					Array.Sort(cards, CompareByRank);
+					return cards;
+				} 
+				else 
+				{
+					return new short[0];
+				}
+				
+	        	}       		
+		}
+		/// <summary>
+		/// The stored amount divided by 100.0. For example, 1234 gives 12.34.
+		/// </summary>
+		public decimal WinningPlayerNetAmountWon
+		{
+			get
+			{
+				return WrXnbukHWl / new decimal(1000,0,0,false,1);
+			}
+		}
+		/// <summary>
+		/// The street enum's integer value is passed on as the street index. Each street flag that
+		/// is set requires the board to hold the matching card, meaning three for the flop, four
+		/// for the turn and five for the river. Otherwise indexing the board throws.
+		/// </summary>
+		public int GetNumberOfStraightDrawsToBeatNuts(SelvoLio.HM2.StraightType straightType,SelvoLio.StreetType street)
+		{
+			int streetIndex = (int)street;
+			int flopCard1 = -1;
+			int flopCard2 = -1;
+			int flopCard3 = -1;
+			int turnCard = -1;
+			int riverCard = -1;
+			if (SawFlop) 
+			{
+				flopCard1 = AOOn5B8mVZ[0];
+				flopCard2 = AOOn5B8mVZ[1];
+				flopCard3 = AOOn5B8mVZ[2];			
+			}
+			if (SawTurn) 
+			{
+				turnCard = AOOn5B8mVZ[3];
+			}
+			if (SawRiver) 
+			{
+				riverCard = AOOn5B8mVZ[4];
+			}
+			string typeName;
+			switch (straightType) 
+			{
+			case SelvoLio.HM2.StraightType.Gutshot:
+				{
+					typeName = "Gutshot";
+					break;
+				}
+			case SelvoLio.HM2.StraightType.MadeStraight:
+				{
+					typeName = "Made Straight";
+					break;
+				}
+			case SelvoLio.HM2.StraightType.NutStraight:
+				{
+					typeName = "Nut Straight";
+					break;
+				}
+			case SelvoLio.HM2.StraightType.OpenEnded:
+				{
+					typeName = "Open Ended";
+					break;
+				}
+			// Unknown straight types are counted as gutshots.
+			default:
+				{
+					typeName = "Gutshot";
+					break;
+				}
+			}
+			return lB2oh9M8AY(flopCard1,flopCard2,flopCard3,turnCard,riverCard,streetIndex,typeName);			
+		}
+
+		public int GutshotStraightDrawsToBeatNuts
+		{
+			get
+			{
+				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.HM2.StraightType.Gutshot);
+			}
+		}
+
+		public int GutshotStraightDrawsToBeatNutsOnFlop
+		{
+			get
+			{
+				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.HM2.StraightType.Gutshot, SelvoLio.StreetType.Flop);
+			}
+		}
+
+		public int GutshotStraightDrawsToBeatNutsOnTurn
+		{
+			get
+			{
+				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.HM2.StraightType.Gutshot, SelvoLio.StreetType.Turn);
+			}
+		}
+
+		public int GutshotStraightDrawsToBeatNutsOnRiver
+		{
+			get
+			{
+				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.HM2.StraightType.Gutshot, SelvoLio.StreetType.River);
+			}
+		}
+
+		public int OpenEndedStraightDrawsToBeatNuts
+		{
+			get
+			{
+				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.HM2.StraightType.OpenEnded);
+			}
+		}
+
+		public int OpenEndedStraightDrawsToBeatNutsOnFlop
+		{
+			get
+			{
+				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.HM2.StraightType.OpenEnded, SelvoLio.StreetType.Flop);
+			}
+		}
+
+		public int OpenEndedStraightDrawsToBeatNutsOnTurn
+		{
+			get
+			{
+				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.HM2.StraightType.OpenEnded, SelvoLio.StreetType.Turn);
+			}
+		}
+
+		public int OpenEndedStraightDrawsToBeatNutsOnRiver
+		{
+			get
+			{
+				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.HM2.StraightType.OpenEnded, SelvoLio.StreetType.River);
+			}
+		}
+
+		/// <summary>
+		/// With no street given, the first street seen is used, checked as flop, then turn, then
+		/// river. It returns 0 when no street was seen, without touching the board.
+		/// </summary>
+		public int GetNumberOfStraightDrawsToBeatNuts(SelvoLio.HM2.StraightType straightType)
+		{
+			if (SawFlop)
+			{
+				return GetNumberOfStraightDrawsToBeatNuts(straightType, SelvoLio.StreetType.Flop);	
+			}
+			if (SawTurn)
+			{
+				return GetNumberOfStraightDrawsToBeatNuts(straightType, SelvoLio.StreetType.Turn);
+			}
+			if (SawRiver)
+			{
+				return GetNumberOfStraightDrawsToBeatNuts(straightType, SelvoLio.StreetType.River);
+			}
+			return 0;
+		}
+
+		public int GutshotStraightDraws
+		{
+			get
+			{
+				return GetNumberOfStraightDraws(SelvoLio.HM2.StraightType.Gutshot);
+			}
+
+		}
+
+		public int MadeStraightDraws
+		{
+			get
+			{
+				return GetNumberOfStraightDraws(SelvoLio.HM2.StraightType.MadeStraight);
+			}
+
+		}
+
+		public int NutStraightDraws
+		{
+			get
+			{
+				return GetNumberOfStraightDraws(SelvoLio.HM2.StraightType.NutStraight);
+			}
+
+		}
+
+		public int OpenEndedStraightDraws
+		{
+			get
+			{
+				return GetNumberOfStraightDraws(SelvoLio.HM2.StraightType.OpenEnded);
+			}
+
+		}
+
+		/// <summary>
+		/// Counts for the latest street seen. streetCount is 1 for the flop, 2 for the turn, 3 for
+		/// the river and 0 when no flop was seen; unseen cards are passed as -1.
+		/// </summary>
+		public int GetNumberOfStraightDraws(SelvoLio.HM2.StraightType straightType)
+		{
+			int streetCount = 0;
+			int flopCard1 = -1;
+			int flopCard2 = -1;
+			int flopCard3 = -1;
+			int turnCard = -1;
+			int riverCard = -1;
+			if (SawFlop) 
+			{
+				flopCard1 = AOOn5B8mVZ[0];
+				flopCard2 = AOOn5B8mVZ[1];
+				flopCard3 = AOOn5B8mVZ[2];
+				streetCount = 1;
+			}
+			if (SawTurn) 
+			{
+				turnCard = AOOn5B8mVZ[3];
+				streetCount = 2;
+			}
+			if (SawRiver) 
+			{
+				riverCard = AOOn5B8mVZ[4];
+				streetCount = 3;
+			}
+			string typeName;
+			switch (straightType) 
+			{
+			case SelvoLio.HM2.StraightType.Gutshot:
+				{
+					typeName = "Gutshot";
+					break;
+				}
+			case SelvoLio.HM2.StraightType.MadeStraight:
+				{
+					typeName = "Made Straight";
+					break;
+				}
+			case SelvoLio.HM2.StraightType.NutStraight:
+				{
+					typeName = "Nut Straight";
+					break;
+				}
+			case SelvoLio.HM2.StraightType.OpenEnded:
+				{
+					typeName = "Open Ended";
+					break;
+				}
+			default:
+				{
+					typeName = "Gutshot";
+					break;
+				}
+			}
+			return qAhoyXjHVM(flopCard1,flopCard2,flopCard3,turnCard,riverCard,streetCount,typeName);
+		}
+	}
+
+}
