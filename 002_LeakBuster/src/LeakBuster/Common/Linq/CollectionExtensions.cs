@@ -1,0 +1,26 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace LeakBuster.Common.Linq
+{
+    /// <summary>
+    /// Sequence helpers the framework's Linq lacks.
+    /// </summary>
+    public static class CollectionExtensions
+    {
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+        {
+            foreach (var item in source)
+            {
+                action(item);
+            }
+        }
+
+        public static TResult MaxOrDefault<T, TResult>(this IEnumerable<T> source, Func<T, TResult> selector)
+        {
+            var values = source.Select(selector).ToList();
+            return values.Count == 0 ? default(TResult) : values.Max();
+        }
+    }
+}
