@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Net.Mail;
 using System.Windows.Forms;
 
 namespace LeakBuster.Common.Utils
@@ -23,6 +24,12 @@ namespace LeakBuster.Common.Utils
             {
                 return graphics.DpiX / 96.0;
             }
+        }
+
+        public static bool IsValidEmail(this string email)
+        {
+            MailAddress address;
+            return MailAddress.TryCreate(email, out address) && address.Address == email;
         }
 
         public static string GenerateRandomPlayerName(int seatNumber)
