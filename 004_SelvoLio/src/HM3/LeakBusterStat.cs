@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using SelvoLio.HM3;
 
-namespace SelvoLio.HM3
+namespace SelvoLio
 {
 	/// <summary>
 	/// Snapshot of a stat's class name, value and data type, detached from the live stat object.
