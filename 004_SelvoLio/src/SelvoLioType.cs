@@ -9,6 +9,6 @@ namespace SelvoLio
         DH,
         PT4,
         HM3,
-        DH2
+        DH_20_3
     }
 }
