@@ -1,0 +1,45 @@
+using HoldemHand;
+using Xunit;
+
+namespace LeakBuster.Tests.HoldemHandTests
+{
+    public class HandEvaluationTests
+    {
+        [Fact]
+        public void HandRanksOrdinaryHoldemHands()
+        {
+            var flush = new Hand("AhKh", "2h7h9hQcQd");
+            var fullHouse = new Hand("QhQs", "2h7h9hQc 9d");
+            var wheel = new Hand("Ah2c", "3d4s5hKcKd");
+
+            Assert.Equal(Hand.HandTypes.Flush, flush.HandTypeValue);
+            Assert.Equal(Hand.HandTypes.FullHouse, fullHouse.HandTypeValue);
+            Assert.Equal(Hand.HandTypes.Straight, wheel.HandTypeValue);
+            Assert.True(fullHouse.HandValue > flush.HandValue);
+            Assert.True(new Hand("AsKc", "2d7h9sQcJd").HandValue > new Hand("AsQd", "2d7h9sJcTd").HandValue);
+        }
+
+        [Fact]
+        public void ShortDeckFlushBeatsFullHouse()
+        {
+            var flush = new HandSixPlusLite("AhKh", "6h7h9hQcQd");
+            var fullHouse = new HandSixPlusLite("QhQs", "6h7h9hQc9d");
+
+            Assert.Equal(Hand.HandTypes.Flush, flush.HandTypeValue);
+            Assert.Equal(Hand.HandTypes.FullHouse, fullHouse.HandTypeValue);
+            Assert.True(flush.HandValue > fullHouse.HandValue);
+        }
+
+        [Fact]
+        public void ShortDeckAceSixToNineIsAStraight()
+        {
+            var lite = new HandSixPlusLite("Ah6c", "7d8s9hKcJd");
+            var std = new HandSixPlusStd("Ah6c", "7d8s9hKcJd");
+
+            Assert.Equal(Hand.HandTypes.Straight, lite.HandTypeValue);
+            Assert.Equal(Hand.HandTypes.Straight, std.HandTypeValue);
+            Assert.True(lite.HandValue > new HandSixPlusLite("KhKc", "7d8sKsAcJd").HandValue);
+            Assert.True(std.HandValue < new HandSixPlusStd("KhKc", "7d8sKsAcJd").HandValue);
+        }
+    }
+}
