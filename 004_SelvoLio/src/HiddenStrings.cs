@@ -86,3 +86,11 @@ namespace LeakBusterCommon
         public static string x202 { get { return "#x202"; } }
     }
 }
+
+namespace kdslkm4qqXXaYO1kOw
+{
+    public static class T71jr5HdrGYxFf1Cr0
+    {
+        public static string fKNoVOru4U(int id) { return "#" + id; }
+    }
+}

@@ -1,7 +1,4 @@
 using System.Runtime.CompilerServices;
-using Vir2lDNOkX7w3455OiJ;
-using FiokgJ0Yw7ge6C8Rk21D;
-using ZKGlcmkWF3gYNgsaWBc;
 
 namespace SelvoLio.NlSrc
 {

@@ -1,6 +1,7 @@
 namespace PlayerTracking
 {
     using System.Collections.Generic;
+    using SelvoLio.Core;
 
     /// <summary>
     /// Session holding the known players and the current player

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using LeakBuster2NL.Common;
 namespace SelvoLio.Runtime
 {
 	/// <summary>
