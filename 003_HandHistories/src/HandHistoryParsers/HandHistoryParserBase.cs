@@ -1,6 +1,6 @@
 #region using directives
 
-using ZalvoTra.Common.Extensions;
+using LeakBuster.Common.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -13,9 +13,8 @@ using HandHistories.Objects.Hand;
 using HandHistories.Objects.Players;
 using HandHistories.Parser.Parsers.Base;
 using HandHistories.Parser.Parsers.Exceptions;
-using HandHistories.Parser.Utils.FastParsing;
-using ZalvoTra.Common.Log;
-using ZalvoTra.Entities;
+using LeakBuster.Common.Log;
+using LeakBuster.Entities;
 
 #endregion
 

@@ -20,7 +20,7 @@ namespace IPokerParsers
             "{\"game\":"
         };
 
-        protected override string[] GetHandStartMarkers()
+        protected override string[] GetSplitMarkers()
         {
             return HandStartMarkers;
         }

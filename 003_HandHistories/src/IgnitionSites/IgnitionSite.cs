@@ -3,14 +3,12 @@ using HandHistories.Objects.Actions;
 using HandHistories.Objects.Cards;
 using HandHistories.Objects.GameDescription;
 using HandHistories.Objects.Hand;
-using HandHistories.Objects.HandView;
 using HandHistories.Objects.Players;
 using HandHistories.Parser;
 using HandHistories.Parser.Utils;
 using LeakBuster;
 using LeakBuster.Common.Extensions;
 using LeakBuster.Entities;
-using Utilities.HandHistories.Objects.Actions;
 using xMVJQY4mWixJds1Pco3;
 
 namespace IgnitionSites

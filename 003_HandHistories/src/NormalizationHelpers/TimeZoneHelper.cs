@@ -42,7 +42,7 @@ namespace NormalizationHelpers
                         id = "Eastern Standard Time";
                         break;
                     case TimeZoneName.PST:
-                        id = "Pacific  Standard Time";
+                        id = "Pacific Standard Time";
                         break;
                     case TimeZoneName.CET:
                         id = "Swedish Standard Time";

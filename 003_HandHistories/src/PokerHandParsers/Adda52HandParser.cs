@@ -13,7 +13,7 @@ namespace PokerHandParsers
     using System.Linq;
     using System.Text.RegularExpressions;
 
-    using HandHistories.Parser.Utils.FastParsing;
+    using UJYGlR48dv5kpGWXF1N;
 
     using HandHistories.Objects.Hand;
     using HandHistories.Objects.Players;

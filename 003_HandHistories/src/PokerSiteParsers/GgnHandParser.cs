@@ -8,7 +8,6 @@ using HandHistories.Objects.GameDescription;
 using HandHistories.Objects.Hand;
 using HandHistories.Objects.Players;
 using HandHistories.Parser.Parsers.Exceptions;
-using HandHistories.Parser.Utils.FastParsing;
 using LeakBuster.Common.Extensions;
 using LeakBuster.Common.Log;
 using LeakBuster.Entities;
@@ -27,7 +26,7 @@ namespace PokerSiteParsers {
 			}, Lookup.vfhMRO3Vr2( 13850));
 		}
 
-		protected override string[] SplitterLines() {
+		protected override string[] GetSplitMarkers() {
 			return Splitters;
 		}
 
@@ -226,7 +225,7 @@ namespace PokerSiteParsers {
 			return ParseCashOutFromPot(line, totalPot, lines);
 		}
 
-		public override void ParseHandActions(string[] handLines, ref List<HandAction> actions, int startIndex, GameType gameType) {
+		public override void ParseShowdownActions(string[] handLines, ref List<HandAction> actions, int startIndex, GameType gameType) {
 			// Cash-outs are looked for only after the marker line; the marker itself is skipped.
 			var array = handLines.SkipWhile(x => x != Lookup.vfhMRO3Vr2( 6386)).Skip(1).ToArray();
 			decimal? totalPot = null;
@@ -243,7 +242,7 @@ namespace PokerSiteParsers {
 			}
 			// With no cash-outs the base parser handles the whole hand unchanged.
 			if(dictionary.Count == 0) {
-				base.ParseHandActions(handLines, ref actions, startIndex, gameType);
+				base.ParseShowdownActions(handLines, ref actions, startIndex, gameType);
 				return;
 			}
 			// Cash-out actions are added ahead of the street actions parsed below.
@@ -323,7 +322,7 @@ namespace PokerSiteParsers {
 			return playerList;
 		}
 
-		protected override string ExtractHeroName(string[] handLines, PlayerList playerList) {
+		protected override string ParseHeroName(string[] handLines, PlayerList playerList) {
 			for(var i = 0; i < handLines.Length; i++) {
 				var text = handLines[ i ];
 				if(text.StartsWith(Lookup.vfhMRO3Vr2( 4714), StringComparison.Ordinal)) {
@@ -343,7 +342,7 @@ namespace PokerSiteParsers {
 			return null;
 		}
 
-		public override int ParseStreetActions(string[] handLines, ref List<HandAction> actions, int sIndex, out Street street) {
+		public override int ParseStreets(string[] handLines, ref List<HandAction> actions, int sIndex, out Street street) {
 			street = Street.Preflop;
 			for(var i = sIndex; i < handLines.Length; i++) {
 				var text = handLines[ i ];
@@ -363,7 +362,7 @@ namespace PokerSiteParsers {
 			throw new InvalidHandException(string.Join(Environment.NewLine, handLines));
 		}
 
-		protected override bool TryParseHandAction(string text, ref Street street, ref List<HandAction> actions) {
+		protected override bool TryParseActionLine(string text, ref Street street, ref List<HandAction> actions) {
 			// A line with this prefix and without the closing marker does not end the street.
 			if(text.StartsWithIgnoreCase(Lookup.vfhMRO3Vr2( 4714)) && !text.EndsWithIgnoreCase(Lookup.vfhMRO3Vr2( 4318))) {
 				return false;
@@ -375,10 +374,10 @@ namespace PokerSiteParsers {
 				actions.Add(item);
 				return false;
 			}
-			return base.TryParseHandAction(text, ref street, ref actions);
+			return base.TryParseActionLine(text, ref street, ref actions);
 		}
 
-		protected override void ParseHandSummary(string[] handLines, HandHistorySummary summary, string text) {
+		protected override void ParseTotals(string[] handLines, HandHistorySummary summary, string text) {
 			if(summary.Cancelled) {
 				return;
 			}
@@ -417,12 +416,12 @@ namespace PokerSiteParsers {
 			}
 		}
 
-		public override HandAction ParseSingleAction(string line, int actionNumberInStreet, bool actionNumberExecutedByThisPlayer, bool flag) {
+		public override HandAction ParseBetAction(string line, int actionNumberInStreet, bool actionNumberExecutedByThisPlayer, bool flag) {
 			// Lines with this prefix produce no action.
 			if(line.StartsWithIgnoreCase(Lookup.vfhMRO3Vr2( 30644))) {
 				return null;
 			}
-			return base.ParseSingleAction(line, actionNumberInStreet, actionNumberExecutedByThisPlayer, flag);
+			return base.ParseBetAction(line, actionNumberInStreet, actionNumberExecutedByThisPlayer, flag);
 		}
 
 		protected override bool IsAnteLine(string LinesSub2) {

@@ -11,7 +11,7 @@ namespace PokerSiteReaders
             // The first argument is an array of header patterns and the second a single string;
             // each is fetched from the resource lookup, so the patterns are only fixed once the
             // lookup returns.
-            SetHeaderRegexes(new string[] { Resources.Lookup.GetString(30720) }, Resources.Lookup.GetString(30768));
+            SetTournamentMarkers(new string[] { Resources.Lookup.GetString(30720) }, Resources.Lookup.GetString(30768));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         static PokerSiteReader()

@@ -23,7 +23,7 @@ namespace RoomMappedParsers
                     "{"
                 };
 
-        protected override string[] GetHandStartMarkers()
+        protected override string[] GetSplitMarkers()
         {
             return HandStartMarkers;
         }
@@ -62,9 +62,9 @@ namespace RoomMappedParsers
             return hh;
         }
 
-        protected override void ApplyRoomMetadata(string[] handLines, HandHistorySummary handHistorySummary, string pokersite)
+        protected override void ParseTotals(string[] handLines, HandHistorySummary handHistorySummary, string pokersite)
         {
-            base.ApplyRoomMetadata(handLines, handHistorySummary, pokersite);
+            base.ParseTotals(handLines, handHistorySummary, pokersite);
             for (var i = 0; i < handLines.Length; i++)
             {
                 var line = handLines[i];

@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using HandHistories.Objects.Cards;
 using HandHistories.Objects.Hand;
 using HandHistories.Objects.Players;
-using HandHistories.Parser.Utils.Extensions;
 using HandHistories.Parser.Parsers.Exceptions;
 
 namespace RunItOnceParsers
@@ -15,14 +14,14 @@ namespace RunItOnceParsers
         public RunItOnceHandHistoryParser(LeakBuster.Entities.EnumPokerSites enumPokerSite = LeakBuster.Entities.EnumPokerSites.RunItOnce, bool autoDetectPokerSite = false)
             : base(enumPokerSite, autoDetectPokerSite)
         {
-            RegisterSiteHeaders(new string[] { "RUN_IT_ONCE_HEADER" }, "RUN_IT_ONCE_SITE");
+            SetTournamentMarkers(new string[] { "RUN_IT_ONCE_HEADER" }, "RUN_IT_ONCE_SITE");
         }
 
         private static readonly string[] HandStartMarkers = {
                     "\norigserver="
                 };
 
-        protected override string[] GetHandStartMarkers()
+        protected override string[] GetSplitMarkers()
         {
             return HandStartMarkers;
         }

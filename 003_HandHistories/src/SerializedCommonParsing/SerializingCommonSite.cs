@@ -1,12 +1,8 @@
 using HandHistories.Objects.Actions;
-using HandHistories.Objects.Ante;
 using HandHistories.Objects.Cards;
 using HandHistories.Objects.GameDescription;
 using HandHistories.Objects.Hand;
-using HandHistories.Objects.HandView;
 using HandHistories.Objects.Players;
-using HandHistories.Objects.Replayer;
-using HandHistories.Objects.Streets;
 using LeakBuster.Entities;
 using SiteCommon;
 

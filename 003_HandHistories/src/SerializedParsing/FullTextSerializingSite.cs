@@ -1,10 +1,8 @@
 using LeakBuster.Entities;
 using LeakBuster;
 using LeakBuster.Common.Extensions;
-using HandHistories.Parser.Objects.Hand;
 using HandHistories.Objects.Actions;
 using HandHistories.Objects.Cards;
-using HandHistories.Objects.Date;
 using HandHistories.Objects.GameDescription;
 using HandHistories.Objects.Hand;
 using HandHistories.Objects.Players;

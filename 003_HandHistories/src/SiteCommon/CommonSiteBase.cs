@@ -1,13 +1,9 @@
 using System.Linq;
 using HandHistories.Objects.Actions;
-using HandHistories.Objects.Ante;
 using HandHistories.Objects.Cards;
 using HandHistories.Objects.GameDescription;
 using HandHistories.Objects.Hand;
-using HandHistories.Objects.HandView;
 using HandHistories.Objects.Players;
-using HandHistories.Objects.Replayer;
-using HandHistories.Objects.Streets;
 using LeakBuster.Entities;
 using IPokerParsing;
 using IgnitionSites;
@@ -16,7 +12,6 @@ using LeakBuster.Common.Extensions;
 using LeakBuster;
 using HandHistories.Parser.Utils;
 using HandHistories.Parser;
-using Utilities.HandHistories.Objects.Actions;
 
 namespace SiteCommon
 {

@@ -1,0 +1,6 @@
+namespace rV2ojX4rDSljRfxEPrE
+{
+    internal interface IHandParser
+    {
+    }
+}
