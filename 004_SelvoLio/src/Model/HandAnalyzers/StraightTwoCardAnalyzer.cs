@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using HandHistories.Objects.Cards;
 using Model.Enums;
-using HandEvaluator;
 using HoldemHand;
 
 namespace Model.HandAnalyzers
