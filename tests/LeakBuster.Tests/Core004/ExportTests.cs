@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using SelvoLio;
+using Xunit;
+
+namespace LeakBuster.Tests.Core004
+{
+    public class ExportTests
+    {
+        [Fact]
+        public void ToCsvWritesOneLabelledRowPerHand()
+        {
+            var hands = new List<ILeakBusterHand>
+            {
+                new LeakBusterHand { GameNumber = 1001, DidVPIP = true, HoleCardString = "AKs", StakesString = "NL50", GameTypeDescription = "NL Holdem", GameInfo = new GameInfo { BigBlindInCents = 50, SmallBlindInCents = 25 }, StreetWentAllIn = StreetType.Turn },
+                new LeakBusterHand { GameNumber = 1002, DidVPIP = false, HoleCardString = "72o", StakesString = "NL50", GameInfo = new GameInfo { BigBlindInCents = 50, SmallBlindInCents = 25 } },
+            };
+            string path = Path.Combine(Path.GetTempPath(), "core004-export-" + Guid.NewGuid() + ".csv");
+            try
+            {
+                Export.ToCsv(hands, path);
+
+                string[] lines = File.ReadAllLines(path);
+                Assert.Equal(3, lines.Length);
+                var header = new List<string>(lines[0].Split(';'));
+                string[] first = lines[1].Split(';');
+                string[] second = lines[2].Split(';');
+                Assert.Equal(header.Count, first.Length);
+                Assert.Equal(header.Count, second.Length);
+                Assert.Equal("1001", first[header.IndexOf("Game number")]);
+                Assert.Equal("True", first[header.IndexOf("Did VPIP")]);
+                Assert.Equal("AKs", first[header.IndexOf("Card string")]);
+                Assert.Equal("NL Holdem", first[header.IndexOf("Game type description")]);
+                Assert.Equal("50", first[header.IndexOf("Big blind in cents")]);
+                Assert.Equal("NL50", first[header.IndexOf("Stakes string")]);
+                Assert.Equal("Turn", first[header.IndexOf("Street went all-in")]);
+                Assert.Equal("72o", second[header.IndexOf("Card string")]);
+                Assert.Equal("False", second[header.IndexOf("Did VPIP")]);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    }
+}
