@@ -6,7 +6,7 @@ using System.Linq;
 using LeakBuster.Common.SimpleInvocations;
 using PositionMapping;
 
-namespace HandHistory
+namespace HandSummaries
 {
     /// <summary>
     /// Read-only display form of one hand; the card, street, EV and position strings are worked out

@@ -13,6 +13,7 @@ using HandHistories.Objects.Hand;
 using HandHistories.Objects.Players;
 using HandHistories.Parser.Parsers.Base;
 using HandHistories.Parser.Parsers.Exceptions;
+using HandHistories.Parser.Utils.FastParsing;
 using LeakBuster.Common.Log;
 using LeakBuster.Entities;
 
@@ -229,7 +230,7 @@ namespace HandHistoryParsers
             var buttonLine = handLines[1];
             var positionPosition = buttonLine.LastIndexOf('#') + 1;
 
-            return C5vOQr4IXGl8S3bJ0yx.NumberParsing.hK2WAPjUFu(buttonLine, positionPosition);
+            return NumberParsing.hK2WAPjUFu(buttonLine, positionPosition);
         }
        
         /// <summary>
@@ -582,12 +583,12 @@ namespace HandHistoryParsers
             var tableTypeNumberStart = handLines[1].LastIndexOf(" max ", StringComparison.OrdinalIgnoreCase);
             if (tableTypeNumberStart > 0)
             {
-                maxPlayers = C5vOQr4IXGl8S3bJ0yx.NumberParsing.biMWshnx7u(handLines[1][tableTypeNumberStart - 1], 1);
+                maxPlayers = NumberParsing.biMWshnx7u(handLines[1][tableTypeNumberStart - 1], 1);
             }
             else
             {
                 var tableTypeNumberEnd = handLines[1].LastIndexOf('\'');
-                maxPlayers = C5vOQr4IXGl8S3bJ0yx.NumberParsing.biMWshnx7u(handLines[1][tableTypeNumberEnd + 2], 1);
+                maxPlayers = NumberParsing.biMWshnx7u(handLines[1][tableTypeNumberEnd + 2], 1);
             }
 
             if (maxPlayers <= 1)
@@ -1606,7 +1607,7 @@ namespace HandHistoryParsers
                 // stack runs from the last '(' to the next space.
                 var playerStart = line.IndexOf(' ', 4); // Start after Seat number
                 var playerNameEnd = line.IndexOf(':', playerStart + 1);
-                var seatNumber = C5vOQr4IXGl8S3bJ0yx.NumberParsing.hK2WAPjUFu(line, playerStart + 1);
+                var seatNumber = NumberParsing.hK2WAPjUFu(line, playerStart + 1);
 
                 var openingParensPos = line.LastIndexOf('(');
 

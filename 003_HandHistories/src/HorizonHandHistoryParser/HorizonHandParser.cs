@@ -10,6 +10,7 @@ using HandHistories.Objects.Players;
 using HandHistories.Parser.Parsers.Base;
 using HandHistories.Parser.Parsers.Exceptions;
 using System.Text.RegularExpressions;
+using HandHistories.Parser.Utils.FastParsing;
 using LeakBuster.Entities;
 using LeakBuster.Common.Extensions;
 using LeakBuster.Common.Linq;

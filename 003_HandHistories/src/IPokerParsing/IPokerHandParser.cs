@@ -11,6 +11,7 @@ using HandHistories.Objects.Players;
 using HandHistories.Parser.Parsers.Base;
 using HandHistories.Parser.Parsers.Exceptions;
 using HandHistories.Parser.Utils;
+using HandHistories.Parser.Utils.FastParsing;
 using LeakBuster.Common.Extensions;
 using LeakBuster.Common.Linq;
 using LeakBuster.Common.Log;

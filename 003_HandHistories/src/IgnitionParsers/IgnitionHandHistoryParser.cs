@@ -10,6 +10,7 @@ using HandHistories.Objects.Hand;
 using HandHistories.Objects.Players;
 using HandHistories.Parser.Converters;
 using HandHistories.Parser.Parsers.Exceptions;
+using HandHistories.Parser.Utils.FastParsing;
 using UJYGlR48dv5kpGWXF1N;
 using Microsoft.Practices.ServiceLocation;
 using LeakBuster.Common.Entities;

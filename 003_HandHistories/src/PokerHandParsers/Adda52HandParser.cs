@@ -13,6 +13,8 @@ namespace PokerHandParsers
     using System.Linq;
     using System.Text.RegularExpressions;
 
+    using HandHistories.Parser.Utils.FastParsing;
+
     using UJYGlR48dv5kpGWXF1N;
 
     using HandHistories.Objects.Hand;
@@ -266,7 +268,7 @@ namespace PokerHandParsers
             }).ElementAtOrDefault(4);
             if (timeZoneText != null)
             {
-                string newValue = TimeZoneHelper.NormalizeTimeZone(timeZoneText);
+                string newValue = TimeZoneHelper.ResolveTimeZoneId(timeZoneText);
                 dateLine = dateLine.Replace(timeZoneText, newValue);
             }
             DateTime date;

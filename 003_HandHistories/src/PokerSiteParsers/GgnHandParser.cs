@@ -8,6 +8,7 @@ using HandHistories.Objects.GameDescription;
 using HandHistories.Objects.Hand;
 using HandHistories.Objects.Players;
 using HandHistories.Parser.Parsers.Exceptions;
+using HandHistories.Parser.Utils.FastParsing;
 using LeakBuster.Common.Extensions;
 using LeakBuster.Common.Log;
 using LeakBuster.Entities;
@@ -21,7 +22,7 @@ namespace PokerSiteParsers {
 
 		public GgnHandParser(EnumPokerSites site = EnumPokerSites.GGN, bool flag = false)
 			: base(site, flag) {
-			XJkQ8gRrbj(new string[] {
+			SetTournamentMarkers(new string[] {
 				Lookup.vfhMRO3Vr2( 3720)
 			}, Lookup.vfhMRO3Vr2( 13850));
 		}
@@ -76,7 +77,7 @@ namespace PokerSiteParsers {
 
 		protected override Buyin ParseBuyin(string[] headerLines) {
 			var text = headerLines[ 0 ].Replace(Lookup.vfhMRO3Vr2( 12536), Lookup.vfhMRO3Vr2( 12548)).TakeBetween(string.Empty, Lookup.vfhMRO3Vr2( 29322), false, true);
-			var startIndex = DgECNEdj0R(headerLines);
+			var startIndex = GetTournamentInfoOffset(headerLines);
 			var num = text.IndexOf(',', startIndex) + 2;
 			var num2 = text.IndexOf(' ', num);
 			var text2 = text.Substring(num, num2 - num);
@@ -88,7 +89,7 @@ namespace PokerSiteParsers {
 				// Ran out of tokens without finding a buy-in: throw only when the flag is set,
 				// otherwise fall back to an all-zero buy-in.
 				if(num2 == -1) {
-					if(TG9QqLsrdr) {
+					if(StrictBuyin) {
 						throw new BuyinException(headerLines[ 0 ], Lookup.vfhMRO3Vr2( 12554));
 					}
 					return Buyin.FromBuyinRake(decimal.Zero, decimal.Zero, Currency.All, false, decimal.Zero);
@@ -121,7 +122,7 @@ namespace PokerSiteParsers {
 				bountyComponent = num3 * 0.08m;
 				prizePoolComponent = num3 - bountyComponent;
 			}
-			else if(TG9QqLsrdr) {
+			else if(StrictBuyin) {
 				throw new BuyinException(headerLines[ 0 ], Lookup.vfhMRO3Vr2( 12554));
 			}
 			// Rake is flagged as present only when a nonzero rake component was parsed.
@@ -261,7 +262,7 @@ namespace PokerSiteParsers {
 						continue;
 					}
 				}
-				LwWQOM7J5K(handLines, text, ref actions, gameType);
+				ParseSummaryLine(handLines, text, ref actions, gameType);
 			}
 		}
 
@@ -351,7 +352,7 @@ namespace PokerSiteParsers {
 					continue;
 				}
 				try {
-					if(TryParseHandAction(text, ref street, ref actions)) {
+					if(TryParseActionLine(text, ref street, ref actions)) {
 						return i + 1;
 					}
 				} catch(Exception e) {
@@ -370,7 +371,7 @@ namespace PokerSiteParsers {
 			if(!text.StartsWithIgnoreCase(Lookup.vfhMRO3Vr2( 3966)) && (text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 17662)) || text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 30588)))) {
 				var num = text.LastIndexOf(':');
 				// Such lines are parsed with an unknown game type and never end the street.
-				var item = wLsQHHxfWQ(text, num, GameType.Unknown);
+				var item = ParseShowOrMuck(text, num, GameType.Unknown);
 				actions.Add(item);
 				return false;
 			}

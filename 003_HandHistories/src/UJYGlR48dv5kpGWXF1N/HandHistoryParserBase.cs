@@ -9,6 +9,7 @@ using HandHistories.Objects.Players;
 using HandHistories.Parser.Parsers.Base;
 using HandHistories.Parser.Parsers.Exceptions;
 using HandHistories.Parser.Utils;
+using HandHistories.Parser.Utils.FastParsing;
 using LeakBuster.Entities;
 
 namespace UJYGlR48dv5kpGWXF1N

@@ -1,5 +1,7 @@
 // Stand-in for the HandHistories library's hand actions (HandHistories.Objects.Actions), not served
 // by NuGet; written from the callers in 002_LeakBuster, 003_HandHistories and 004_SelvoLio.
+using System.Collections.Generic;
+using System.Linq;
 using HandHistories.Objects.Cards;
 
 namespace HandHistories.Objects.Actions
@@ -75,17 +77,81 @@ namespace HandHistories.Objects.Actions
         public bool IsAllIn { get; set; }
 
         public int ActionNumber { get; set; }
+
+        public bool IsFold
+        {
+            get { return HandActionType == HandActionType.FOLD; }
+        }
+
+        public bool IsBlinds
+        {
+            get
+            {
+                return HandActionType == HandActionType.SMALL_BLIND || HandActionType == HandActionType.BIG_BLIND
+                    || HandActionType == HandActionType.POSTS || HandActionType == HandActionType.STRADDLE
+                    || HandActionType == HandActionType.BLIND_OR_STRADDLE || HandActionType == HandActionType.BIG_BLIND_AND_STRADDLE
+                    || HandActionType == HandActionType.SMALL_AND_BIG_BLINDS;
+            }
+        }
+
+        public bool IsAggressiveAction
+        {
+            get { return HandActionType == HandActionType.BET || HandActionType == HandActionType.RAISE || (IsAllIn && Amount > 0m && !IsBlinds); }
+        }
+
+        public bool IsWinningsAction
+        {
+            get
+            {
+                return HandActionType == HandActionType.WINS || HandActionType == HandActionType.WIN || HandActionType == HandActionType.WINS_SIDE_POT
+                    || HandActionType == HandActionType.COLLECTED || HandActionType == HandActionType.COLLECT_FROM_POT;
+            }
+        }
+
+        public bool IsCashOutAction
+        {
+            get { return HandActionType == HandActionType.CHECKCASHOUT; }
+        }
+
+        /// <summary>A decision at the table: fold, check, call, bet, raise or all-in.</summary>
+        public bool IsGameAction
+        {
+            get
+            {
+                return HandActionType == HandActionType.FOLD || HandActionType == HandActionType.CHECK || HandActionType == HandActionType.CALL
+                    || HandActionType == HandActionType.BET || HandActionType == HandActionType.RAISE || HandActionType == HandActionType.ALL_IN
+                    || HandActionType == HandActionType.ALLIN || HandActionType == HandActionType.ALL_IN_ACTION;
+            }
+        }
+    }
+
+    public static class HandActionExtensions
+    {
+        /// <summary>The actions of one street, in order.</summary>
+        public static IEnumerable<HandAction> Street(this IEnumerable<HandAction> actions, Street street)
+        {
+            return actions.Where(a => a.Street == street);
+        }
     }
 
     public class AllInAction : HandAction
     {
         public AllInAction(string playerName, decimal amount, Street street, bool isRaiseAllIn, int actionNumber = 0)
+            : this(playerName, amount, street, isRaiseAllIn, HandActionType.ALL_IN, actionNumber)
+        {
+        }
+
+        /// <summary>An all-in that is also the given action (a call, bet or raise for all the chips).</summary>
+        public AllInAction(string playerName, decimal amount, Street street, bool isRaiseAllIn, HandActionType sourceActionType, int actionNumber = 0)
             : base(playerName, HandActionType.ALL_IN, amount, street, true, actionNumber)
         {
             IsRaiseAllIn = isRaiseAllIn;
+            SourceActionType = sourceActionType;
         }
 
         public bool IsRaiseAllIn { get; set; }
+
+        public HandActionType SourceActionType { get; set; }
     }
 
     public class WinningsAction : HandAction

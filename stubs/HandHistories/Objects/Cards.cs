@@ -212,14 +212,34 @@ namespace HandHistories.Objects.Cards
     /// <summary>A player's hole cards.</summary>
     public class HoleCards : CardGroup
     {
-        public static HoleCards NoHolecards()
+        /// <summary>The player the cards belong to, where the parser tells it.</summary>
+        public string PlayerName { get; set; }
+
+        /// <summary>True when the cards were shown at the table (not only dealt to the hero).</summary>
+        public bool IsShown { get; set; }
+
+        public static HoleCards NoHolecards(string playerName = null)
         {
-            return new HoleCards();
+            return new HoleCards { PlayerName = playerName };
         }
 
         public static HoleCards FromCards(string cards)
         {
             return FromCards(CardGroup.Parse(cards));
+        }
+
+        public static HoleCards FromCards(string cards, bool isShown)
+        {
+            HoleCards holeCards = FromCards(cards);
+            holeCards.IsShown = isShown;
+            return holeCards;
+        }
+
+        public static HoleCards FromCards(string playerName, string cards)
+        {
+            HoleCards holeCards = FromCards(cards);
+            holeCards.PlayerName = playerName;
+            return holeCards;
         }
 
         public static HoleCards FromCards(params Card[] cards)

@@ -2,6 +2,7 @@
 // not served by NuGet; written from the callers in 002_LeakBuster, 003_HandHistories and 004_SelvoLio.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using LeakBuster.Common.Entities;
 using LeakBuster.Entities;
@@ -38,17 +39,18 @@ namespace HandHistories.Objects.GameDescription
         HyperTurbo,
     }
 
+    [Flags]
     public enum TableTypeDescription
     {
-        Unknown,
-        Regular,
-        FastFold,
-        Cap,
-        Deep,
-        Jackpot,
-        Trophy,
-        BombPot,
-        VoluntaryStraddle,
+        Unknown = 0,
+        Regular = 1,
+        FastFold = 2,
+        Cap = 4,
+        Deep = 8,
+        Jackpot = 16,
+        Trophy = 32,
+        BombPot = 64,
+        VoluntaryStraddle = 128,
     }
 
     public enum GameType
@@ -100,7 +102,15 @@ namespace HandHistories.Objects.GameDescription
 
         public override string ToString()
         {
-            return SmallBlind.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture) + "-" + BigBlind.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture);
+            return ToString(CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>"$0.5-$1"; with extendedFormat the ante too: "$0.5-$1-$0.1".</summary>
+        public string ToString(IFormatProvider format, bool appendCurrencySymbol = true, bool extendedFormat = false)
+        {
+            string symbol = appendCurrencySymbol ? Buyin.FromBuyinRake(0m, 0m, Currency).GetCurrencySymbol() : string.Empty;
+            string text = symbol + SmallBlind.ToString("0.##", format) + "-" + symbol + BigBlind.ToString("0.##", format);
+            return extendedFormat && IsAnteTable ? text + "-" + symbol + Ante.ToString("0.##", format) : text;
         }
     }
 
@@ -117,9 +127,9 @@ namespace HandHistories.Objects.GameDescription
 
         public Currency Currency { get; set; }
 
-        public decimal TotalBuyin
+        public decimal TotalBuyin()
         {
-            get { return PrizePoolValue + Rake + KnockoutValue; }
+            return PrizePoolValue + Rake + KnockoutValue;
         }
 
         public static Buyin AllBuyin()
@@ -160,10 +170,13 @@ namespace HandHistories.Objects.GameDescription
             return new SeatType();
         }
 
-        public static SeatType FromMaxPlayers(int maxPlayers)
+        public static SeatType FromMaxPlayers(int maxPlayers, bool isFixed = true)
         {
-            return new SeatType { MaxPlayers = maxPlayers };
+            return new SeatType { MaxPlayers = maxPlayers, IsFixed = isFixed };
         }
+
+        /// <summary>False when the seat count is only guessed from the players seen.</summary>
+        public bool IsFixed { get; private set; }
 
         public override string ToString()
         {
@@ -174,9 +187,10 @@ namespace HandHistories.Objects.GameDescription
     /// <summary>The descriptions of a table (regular, fast fold, ...).</summary>
     public class TableType : List<TableTypeDescription>
     {
-        public IEnumerable<TableTypeDescription> Descriptions
+        /// <summary>All the descriptions, as one set of flags.</summary>
+        public TableTypeDescription Descriptions
         {
-            get { return this; }
+            get { return this.Aggregate(TableTypeDescription.Unknown, (all, d) => all | d); }
         }
 
         public static TableType FromTableTypeDescriptions(params TableTypeDescription[] descriptions)
@@ -217,6 +231,20 @@ namespace HandHistories.Objects.GameDescription
         public string Summary { get; set; }
 
         public TournamentsTags? TournamentsTags { get; set; }
+
+        public string TournamentInGameId { get; set; }
+
+        public TournamentPlayer[] TournamentPlayers { get; set; }
+    }
+
+    /// <summary>A player's finish in a tournament.</summary>
+    public class TournamentPlayer
+    {
+        public string PlayerName { get; set; }
+
+        public int FinishPosition { get; set; }
+
+        public decimal Prize { get; set; }
     }
 
     public class GameDescriptor
@@ -256,6 +284,9 @@ namespace HandHistories.Objects.GameDescription
         public SeatType SeatType { get; set; }
 
         public TournamentDescriptor Tournament { get; set; }
+
+        /// <summary>The site's id of the game or table session.</summary>
+        public string Identifier { get; set; }
 
         public bool IsTournament
         {

@@ -23,6 +23,9 @@ namespace HandHistories.Objects.Players
 
         public string PlayerNick { get; set; }
 
+        /// <summary>The site's id of the player, where the text gives one.</summary>
+        public int PlayerId { get; set; }
+
         public decimal StartingStack { get; set; }
 
         public int SeatNumber { get; set; }
@@ -49,6 +52,11 @@ namespace HandHistories.Objects.Players
 
         public PlayerList(IEnumerable<Player> players) : base(players)
         {
+        }
+
+        public bool Contains(string playerName)
+        {
+            return this[playerName] != null;
         }
 
         /// <summary>The player of that name, or null.</summary>

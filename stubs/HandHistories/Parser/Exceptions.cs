@@ -27,7 +27,12 @@ namespace HandHistories.Parser.Parsers.Exceptions
 
     public class HandIdException : HandParseException { public HandIdException(string handText, string message) : base(handText, message) { } }
 
-    public class InvalidHandException : HandParseException { public InvalidHandException(string handText, string message) : base(handText, message) { } }
+    public class InvalidHandException : HandParseException
+    {
+        public InvalidHandException(string handText) : this(handText, "Invalid hand.") { }
+
+        public InvalidHandException(string handText, string message) : base(handText, message) { }
+    }
 
     public class LimitException : HandParseException { public LimitException(string handText, string message) : base(handText, message) { } }
 
@@ -39,7 +44,12 @@ namespace HandHistories.Parser.Parsers.Exceptions
 
     public class TableNameException : HandParseException { public TableNameException(string handText, string message) : base(handText, message) { } }
 
-    public class TotalPotLineException : HandParseException { public TotalPotLineException(string handText, string message) : base(handText, message) { } }
+    public class TotalPotLineException : HandParseException
+    {
+        public TotalPotLineException(string handText, string message) : base(handText, message) { }
+
+        public TotalPotLineException(string[] handLines, string message) : base(string.Join(Environment.NewLine, handLines), message) { }
+    }
 
     public class TournamentIdException : HandParseException { public TournamentIdException(string handText, string message) : base(handText, message) { } }
 

@@ -10,6 +10,7 @@ using HandHistories.Objects.Hand;
 using HandHistories.Objects.Players;
 using HandHistories.Parser.Parsers.Exceptions;
 using HandHistories.Parser.Utils;
+using HandHistories.Parser.Utils.FastParsing;
 using LeakBuster.Common.Entities;
 using LeakBuster.Common.Extensions;
 using LeakBuster.Common.Linq;

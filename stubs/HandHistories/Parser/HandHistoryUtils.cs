@@ -1,4 +1,4 @@
-// Stand-in for the HandHistories library's parser utilities (HandHistories.Parser.Utils), not served
+// Stand-in for the HandHistories library's parser utilities (HandHistories.Parser.Utils and .FastParsing), not served
 // by NuGet; written from the callers in 003_HandHistories.
 using System;
 using System.Collections.Generic;
@@ -12,83 +12,6 @@ using HandHistories.Objects.Hand;
 
 namespace HandHistories.Parser.Utils
 {
-    public static class ParserUtils
-    {
-        private static readonly Regex HandSeparator = new Regex(@"\r?\n\s*\r?\n", RegexOptions.Compiled);
-
-        /// <summary>An amount such as "$1,234.50", "€2", "1 000" or "12.5 USD".</summary>
-        public static decimal ParseMoney(string money)
-        {
-            Currency currency;
-            return ParseMoney(money, out currency);
-        }
-
-        public static decimal ParseMoney(string money, out Currency currency)
-        {
-            decimal amount;
-            if (!TryParseMoney(money, out amount, out currency))
-                throw new FormatException("Not an amount: " + money);
-            return amount;
-        }
-
-        public static bool TryParseMoney(string money, out decimal amount)
-        {
-            Currency currency;
-            return TryParseMoney(money, out amount, out currency);
-        }
-
-        private static bool TryParseMoney(string money, out decimal amount, out Currency currency)
-        {
-            currency = ParseCurrency(money);
-            string digits = new string((money ?? string.Empty).Where(c => char.IsDigit(c) || c == '.' || c == '-').ToArray());
-            return decimal.TryParse(digits, NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out amount);
-        }
-
-        /// <summary>The currency a symbol or code in the text names; USD when none does.</summary>
-        public static Currency ParseCurrency(string text)
-        {
-            string value = (text ?? string.Empty).Trim();
-            if (value.Contains("€") || value.IndexOf("EUR", StringComparison.OrdinalIgnoreCase) >= 0)
-                return Currency.EURO;
-            if (value.Contains("£") || value.IndexOf("GBP", StringComparison.OrdinalIgnoreCase) >= 0)
-                return Currency.GBP;
-            if (value.Contains("₹") || value.IndexOf("INR", StringComparison.OrdinalIgnoreCase) >= 0)
-                return Currency.INR;
-            if (value.IndexOf("CAD", StringComparison.OrdinalIgnoreCase) >= 0)
-                return Currency.CAD;
-            return Currency.USD;
-        }
-
-        public static TournamentSpeed ParseTournamentSpeed(string text)
-        {
-            string value = text ?? string.Empty;
-            if (value.IndexOf("hyper", StringComparison.OrdinalIgnoreCase) >= 0)
-                return TournamentSpeed.HyperTurbo;
-            if (value.IndexOf("super", StringComparison.OrdinalIgnoreCase) >= 0)
-                return TournamentSpeed.SuperTurbo;
-            if (value.IndexOf("turbo", StringComparison.OrdinalIgnoreCase) >= 0)
-                return TournamentSpeed.Turbo;
-            return TournamentSpeed.Regular;
-        }
-
-        /// <summary>The hands of a text, separated by blank lines.</summary>
-        public static IEnumerable<string> SplitUpMultipleHands(string rawHandHistories)
-        {
-            return HandSeparator.Split(rawHandHistories ?? string.Empty).Select(h => h.Trim()).Where(h => h.Length > 0);
-        }
-
-        public static string GetFirstHand(string rawHandHistories)
-        {
-            return SplitUpMultipleHands(rawHandHistories).FirstOrDefault() ?? string.Empty;
-        }
-
-        /// <summary>True for the first line of a tournament summary rather than a hand.</summary>
-        public static bool IsWpnSummaryHand(string firstLine)
-        {
-            return firstLine != null && firstLine.TrimStart().StartsWith("Tournament Summary", StringComparison.OrdinalIgnoreCase);
-        }
-    }
-
     /// <summary>Pot arithmetic over the parsed actions.</summary>
     public static class HandHistoryUtils
     {
