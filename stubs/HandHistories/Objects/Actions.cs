@@ -83,6 +83,22 @@ namespace HandHistories.Objects.Actions
             get { return HandActionType == HandActionType.FOLD; }
         }
 
+        public bool IsCheck
+        {
+            get { return HandActionType == HandActionType.CHECK; }
+        }
+
+        public bool IsCall
+        {
+            get { return HandActionType == HandActionType.CALL; }
+        }
+
+        /// <summary>An action of one of the all-in types (as opposed to IsAllIn, a call, bet or raise that put the player all in).</summary>
+        public bool IsAllInAction
+        {
+            get { return HandActionType == HandActionType.ALL_IN || HandActionType == HandActionType.ALLIN || HandActionType == HandActionType.ALL_IN_ACTION; }
+        }
+
         public bool IsBlinds
         {
             get
@@ -125,8 +141,26 @@ namespace HandHistories.Objects.Actions
         }
     }
 
+    /// <summary>A marker in the action list where a new street begins.</summary>
+    public class StreetAction : HandAction
+    {
+        public StreetAction(Street street) : base(string.Empty, HandActionType.UNKNOWN, 0m, street)
+        {
+        }
+    }
+
     public static class HandActionExtensions
     {
+        public static bool IsRaise(this HandAction action)
+        {
+            return action.HandActionType == HandActionType.RAISE || (action is AllInAction && ((AllInAction)action).SourceActionType == HandActionType.RAISE);
+        }
+
+        public static bool IsBet(this HandAction action)
+        {
+            return action.HandActionType == HandActionType.BET || (action is AllInAction && ((AllInAction)action).SourceActionType == HandActionType.BET);
+        }
+
         /// <summary>The actions of one street, in order.</summary>
         public static IEnumerable<HandAction> Street(this IEnumerable<HandAction> actions, Street street)
         {

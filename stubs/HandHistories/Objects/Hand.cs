@@ -2,6 +2,7 @@
 // NuGet; written from the callers in 002_LeakBuster, 003_HandHistories and 004_SelvoLio.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using HandHistories.Objects.Actions;
 using HandHistories.Objects.Cards;
 using HandHistories.Objects.GameDescription;
@@ -61,5 +62,17 @@ namespace HandHistories.Objects.Hand
         public BoardCards[] CommunityCardsMultipleRun { get; set; }
 
         public Player Hero { get; set; }
+
+        /// <summary>The board as text, two characters a card ("AsKd7h").</summary>
+        public string CommunityCardsString
+        {
+            get { return CommunityCards.ToString(); }
+        }
+
+        /// <summary>The actions that take money from the pot.</summary>
+        public IEnumerable<HandAction> WinningActions
+        {
+            get { return HandActions.Where(a => a.IsWinningsAction); }
+        }
     }
 }
