@@ -1076,7 +1076,7 @@ namespace HandHistoryParsers
             for (var i = handActionStarting; i < HandHistory.Length; ++i)
             {
                 var line = HandHistory[i];
-                if (line == "*** SUMMARY *** ")
+                if (line == "*** SUMMARY ***")
                     return;
 
                 ParseSummaryLine(HandHistory, line, ref handActions, gameType);

@@ -120,8 +120,6 @@ namespace UJYGlR48dv5kpGWXF1N
             handHistory.Players = ParsePlayers(handLines);
             handHistory.NumPlayersSeated = handHistory.Players.Count;
             handHistory.DealerButtonPosition = ParseDealerPosition(handLines);
-            if (isCancelled)
-                return handHistory;
 
             if (handLines.Length > 0 && handLines[0].StartsWith("{", StringComparison.Ordinal))
                 return ParseJsonHand(handLines, handHistory);

@@ -13,7 +13,7 @@ namespace HandHistories.Parser.Parsers.Factory
     /// whatever site the tracker names; a site without a parser of its own gets the PokerStars-style
     /// text parser, under its own name.
     /// </summary>
-    internal class HandHistoryParserFactoryImpl : IHandHistoryParserFactory
+    public class HandHistoryParserFactoryImpl : IHandHistoryParserFactory
     {
         public IHandHistoryParser GetFullHandHistoryParser(EnumPokerSites site, string handText)
         {

@@ -8,7 +8,7 @@ namespace HandHistories.Parser.Parsers.Factory
     /// HM3): as the base factory, but the Ignition family and the iPoker-style sites keep the
     /// serialized parsed hand as the hand's full text.
     /// </summary>
-    internal class PT4HandHistoryParserFactory : HandHistoryParserFactoryImpl
+    public class PT4HandHistoryParserFactory : HandHistoryParserFactoryImpl
     {
         protected override IHandHistoryParser GetSiteFileParser(EnumPokerSites site)
         {
