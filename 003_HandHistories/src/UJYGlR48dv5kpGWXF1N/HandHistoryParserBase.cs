@@ -9,6 +9,7 @@ using HandHistories.Objects.Players;
 using HandHistories.Parser.Parsers.Base;
 using HandHistories.Parser.Parsers.Exceptions;
 using HandHistories.Parser.Utils;
+using HandHistories.Parser.Utils.FastParsing;
 using LeakBuster.Entities;
 
 namespace UJYGlR48dv5kpGWXF1N
@@ -119,8 +120,6 @@ namespace UJYGlR48dv5kpGWXF1N
             handHistory.Players = ParsePlayers(handLines);
             handHistory.NumPlayersSeated = handHistory.Players.Count;
             handHistory.DealerButtonPosition = ParseDealerPosition(handLines);
-            if (isCancelled)
-                return handHistory;
 
             if (handLines.Length > 0 && handLines[0].StartsWith("{", StringComparison.Ordinal))
                 return ParseJsonHand(handLines, handHistory);
