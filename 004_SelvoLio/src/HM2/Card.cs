@@ -2,6 +2,7 @@ namespace SelvoLio.HM2
 {
 #pragma warning disable IDE1006 // Naming Styles
     using System.Collections.Generic;
+    using SelvoLio.HM3;
     using System.Runtime.CompilerServices;
 
     public class Card

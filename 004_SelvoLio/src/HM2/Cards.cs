@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using LeakBuster2NL.Common;
+using SelvoLio.HM3;
 using System.Runtime.CompilerServices;
 
 namespace SelvoLio.HM2

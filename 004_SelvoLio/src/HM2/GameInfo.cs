@@ -21,7 +21,7 @@ namespace SelvoLio.HM2 {
                                                     , CurrencyType_ID
                                                     , PokerGameType_ID
                                                     , TableSize
-                                                    , IsTourney ? ((int)GameType.Tournament).ToString() : ((int)GameType.CashGame).ToString());
+                                                    , IsTourney ? ((int)CashTournamentType.Tournament).ToString() : ((int)CashTournamentType.Cash).ToString());
         public int AnteInCents { get; set; }
         public int BigBlindInCents { get; set; }
         public short CurrencyType_ID { get; set; }

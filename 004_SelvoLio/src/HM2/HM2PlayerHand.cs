@@ -1,10 +1,8 @@
-using HandEvaluator;
-using SelvoLio.HM2.HandSummaryLogics;
 using SelvoLio.HM2;
 
 namespace SelvoLio.HM2
 {
-    partial class HM2PlayerHand : IHM2PlayerHand
+    internal partial class HM2PlayerHand : IHM2PlayerHand
     {
         /// <summary>
         /// This scores two-flag windows the same way the potential scorer does, but with each flag

@@ -1,9 +1,6 @@
 using System;
 using LeakBuster;
 
-using NPoker.General;
-using ValueType = NPoker.General.ValueType;
-using CardValue = NPoker.General.CardValue;
 
 namespace SelvoLio.HM2
     {

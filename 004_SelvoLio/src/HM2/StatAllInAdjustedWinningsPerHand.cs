@@ -92,7 +92,7 @@ internal class StatAllInAdjustedWinningsPerHand : SelvoLio.HM2.StatBase {
 	}
 	public override StatDataTypes DataType {
 		get {
-			return SelvoLio.HM2.StatDataTypes.Currency;
+			return SelvoLio.StatDataTypes.Currency;
 		}
 	}
 	public override StatCashTourneyFilter CashTourneyFilter {

@@ -78,7 +78,7 @@ public class StatWTSDAfterCallingPFRAndSawFlopOOP : SelvoLio.HM2.StatBase {
 	}
 	public override StatDataTypes DataType {
 		get {
-			return SelvoLio.HM2.StatDataTypes.Percentage;
+			return SelvoLio.StatDataTypes.Percentage;
 		}
 	}
 	public override object Clone() {

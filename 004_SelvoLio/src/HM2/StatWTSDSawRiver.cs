@@ -75,7 +75,7 @@ public class StatWTSDSawRiver : SelvoLio.HM2.StatBase {
 	}
 	public override StatDataTypes DataType {
 		get {
-			return SelvoLio.HM2.StatDataTypes.Percentage;
+			return SelvoLio.StatDataTypes.Percentage;
 		}
 	}
 	public override object Clone() {

@@ -2,9 +2,9 @@ using System;
 using System.Linq;
 using SelvoLio.HM2;
 
-namespace Sk9SJPnfqmyTc95lin
+namespace SelvoLio.HM2
 {
-    internal partial class Lpqf4Bdwybi4Tcm9AX : IHM2PlayerHand
+    internal partial class HM2PlayerHand : IHM2PlayerHand
     {
         public bool PreflopCallFirst
         {
@@ -26,7 +26,7 @@ namespace Sk9SJPnfqmyTc95lin
             {
                 // Situation code 1 is the only value treated as an unopened pot. The other preflop
                 // properties split codes 2 to 6 between limped, raised and multi-raiser spots.
-                return this.Y6ku0KTmtY == 1;
+                return this.preflopSituation == 1;
             }
         }
         public bool CouldLimpUnopenedPot
@@ -80,17 +80,17 @@ namespace Sk9SJPnfqmyTc95lin
             {
                 // Codes 2 and 3 both count as a limped pot. This keeps them separate from code 1,
                 // so a hand is never both unopened and limped.
-                return this.Y6ku0KTmtY == 2 || this.Y6ku0KTmtY == 3;
+                return this.preflopSituation == 2 || this.preflopSituation == 3;
             }
         }
         public bool FacingPreflopLimpRaise
         {
             get
             {
-                // The limp-raise is identified by TJ4niypcHS being 0, while FacingPreflopThreeBet
+                // The limp-raise is identified by firstThreebetPositionType being 0, while FacingPreflopThreeBet
                 // requires it to be above 0. Only that field separates two situations that share
                 // the same action prefix.
-                return this.FacingLimpedPotPreflop && this.preflop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500)) && this.preflop_action_string().Length > 1 && this.TJ4niypcHS == 0;
+                return this.FacingLimpedPotPreflop && this.preflop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500)) && this.preflop_action_string().Length > 1 && this.firstThreebetPositionType == 0;
             }
         }
         public bool RaiseFirstAction
@@ -114,7 +114,7 @@ namespace Sk9SJPnfqmyTc95lin
                 // The 3-bet opportunity covers codes 4 and 5, and code 5 alone is also the squeeze
                 // spot. Every squeeze therefore also counts as a 3-bet, unless the stack-size flag
                 // blocks it.
-                return this.Y6ku0KTmtY == 4 || this.Y6ku0KTmtY == 5;
+                return this.preflopSituation == 4 || this.preflopSituation == 5;
             }
         }
         public bool DidThreeBet
@@ -129,9 +129,9 @@ namespace Sk9SJPnfqmyTc95lin
             get
             {
                 // Besides the matching first action, this requires a later preflop action and a
-                // positive TJ4niypcHS. Without the length check, a single raise that ended the
+                // positive firstThreebetPositionType. Without the length check, a single raise that ended the
                 // hand would be counted as facing a 3-bet.
-                return FacingUnraisedPotPreflop && this.preflop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500)) && this.preflop_action_string().Length > 1 && this.TJ4niypcHS > 0;
+                return FacingUnraisedPotPreflop && this.preflop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500)) && this.preflop_action_string().Length > 1 && this.firstThreebetPositionType > 0;
             }
         }
         public bool FoldedToPreflopThreeBet
@@ -161,14 +161,14 @@ namespace Sk9SJPnfqmyTc95lin
             {
                 // This omits the No3BetPossibleDueToStackSizes check that CouldSqueeze applies. A
                 // hand can therefore report DidSqueeze while CouldSqueeze is false.
-                return this.Y6ku0KTmtY == 5 && this.preflop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
+                return this.preflopSituation == 5 && this.preflop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
             }
         }
         public bool CouldSqueeze
         {
             get
             {
-                return !No3BetPossibleDueToStackSizes && this.Y6ku0KTmtY == 5;
+                return !No3BetPossibleDueToStackSizes && this.preflopSituation == 5;
             }
         }
         public bool CouldColdCall
@@ -178,7 +178,7 @@ namespace Sk9SJPnfqmyTc95lin
                 // Cold-call opportunities are codes 4 and 6, and they overlap the 3-bet codes only
                 // at 4. Code 5 is excluded here, so a squeeze spot is never counted as a cold-call
                 // opportunity.
-                return this.Y6ku0KTmtY == 4 || this.Y6ku0KTmtY == 6;
+                return this.preflopSituation == 4 || this.preflopSituation == 6;
             }
         }
         public bool DidColdCall
@@ -220,7 +220,7 @@ namespace Sk9SJPnfqmyTc95lin
             {
                 // Code 6 is the same value that FacingPreflopTwoOrMoreRaisers uses below, so these
                 // two properties always agree.
-                return this.Y6ku0KTmtY == 6;
+                return this.preflopSituation == 6;
             }
         }
         public bool FoldedToPreflopFourBet
@@ -252,7 +252,7 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                return this.Y6ku0KTmtY == 6;
+                return this.preflopSituation == 6;
             }
         }
         public bool FoldedToPreflopTwoOrMoreRaisers
@@ -337,157 +337,157 @@ namespace Sk9SJPnfqmyTc95lin
             {
                 // A null street record means the player never reached that street, so every flop,
                 // turn and river property returns false rather than throwing.
-                return this.WxSntDe2aj != null && this.WxSntDe2aj.QR7n14pCwY().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(5692));
+                return this.flop != null && this.flop.flop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(5692));
             }
         }
         public bool CheckFlop
         {
             get
             {
-                return this.WxSntDe2aj != null && this.WxSntDe2aj.QR7n14pCwY().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(105632));
+                return this.flop != null && this.flop.flop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(105632));
             }
         }
         public bool BetTurn
         {
             get
             {
-                return this.EdRnVrpjjZ != null && this.EdRnVrpjjZ.turn_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(5692));
+                return this.turn != null && this.turn.turn_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(5692));
             }
         }
         public bool CheckTurn
         {
             get
             {
-                return this.EdRnVrpjjZ != null && this.EdRnVrpjjZ.turn_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(105632));
+                return this.turn != null && this.turn.turn_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(105632));
             }
         }
         public bool BetRiver
         {
             get
             {
-                return this.C5dnI5B7cP != null && this.C5dnI5B7cP.river_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(5692));
+                return this.river != null && this.river.river_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(5692));
             }
         }
         public bool CheckRiver
         {
             get
             {
-                return this.C5dnI5B7cP != null && this.C5dnI5B7cP.river_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(105632));
+                return this.river != null && this.river.river_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(105632));
             }
         }
         public bool BetOrRaisedFlop
         {
             get
             {
-                if (this.WxSntDe2aj == null)
+                if (this.flop == null)
                 {
                     return false;
                 }
                 // This uses Contains rather than StartsWith, so a bet or raise anywhere in the
                 // street's action string counts, not only as the first action.
-                if (this.WxSntDe2aj.QR7n14pCwY().Contains(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(5692)))
+                if (this.flop.flop_action_string().Contains(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(5692)))
                 {
                     return true;
                 }
-                return this.WxSntDe2aj.QR7n14pCwY().Contains(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
+                return this.flop.flop_action_string().Contains(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
             }
         }
         public bool BetOrRaisedTurn
         {
             get
             {
-                if (this.EdRnVrpjjZ == null)
+                if (this.turn == null)
                 {
                     return false;
                 }
-                if (this.EdRnVrpjjZ.turn_action_string().Contains(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(5692)))
+                if (this.turn.turn_action_string().Contains(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(5692)))
                 {
                     return true;
                 }
-                return this.EdRnVrpjjZ.turn_action_string().Contains(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
+                return this.turn.turn_action_string().Contains(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
             }
         }
         public bool BetOrRaisedRiver
         {
             get
             {
-                if (this.C5dnI5B7cP == null)
+                if (this.river == null)
                 {
                     return false;
                 }
-                if (this.C5dnI5B7cP.river_action_string().Contains(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(5692)))
+                if (this.river.river_action_string().Contains(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(5692)))
                 {
                     return true;
                 }
-                return this.C5dnI5B7cP.river_action_string().Contains(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
+                return this.river.river_action_string().Contains(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
             }
         }
         public bool FlopContinuationBetPossible
         {
             get
             {
-                if (this.WxSntDe2aj == null)
+                if (this.flop == null)
                 {
                     return false;
                 }
-                if (this.WxSntDe2aj.DyJnY8vDAt == 1)
+                if (this.flop.flop_continuationbetsituation_id == 1)
                 {
                     return true;
                 }
                 // The possible check accepts codes 1 and 2, but the success checks further down
                 // accept only code 1.
-                return this.WxSntDe2aj.DyJnY8vDAt == 2;
+                return this.flop.flop_continuationbetsituation_id == 2;
             }
         }
         public bool TurnContinuationBetPossible
         {
             get
             {
-                if (this.EdRnVrpjjZ == null)
+                if (this.turn == null)
                 {
                     return false;
                 }
-                if (this.EdRnVrpjjZ.turn_continuationbetsituation_id == 1)
+                if (this.turn.turn_continuationbetsituation_id == 1)
                 {
                     return true;
                 }
-                return this.EdRnVrpjjZ.turn_continuationbetsituation_id == 2;
+                return this.turn.turn_continuationbetsituation_id == 2;
             }
         }
         public bool RiverContinuationBetPossible
         {
             get
             {
-                if (this.C5dnI5B7cP == null)
+                if (this.river == null)
                 {
                     return false;
                 }
-                if (this.C5dnI5B7cP.river_continuationbetsituation_id == 1)
+                if (this.river.river_continuationbetsituation_id == 1)
                 {
                     return true;
                 }
-                return this.C5dnI5B7cP.river_continuationbetsituation_id == 2;
+                return this.river.river_continuationbetsituation_id == 2;
             }
         }
         public bool CheckRaiseFlop
         {
             get
             {
-                return this.WxSntDe2aj != null && this.WxSntDe2aj.QR7n14pCwY().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(217336));
+                return this.flop != null && this.flop.flop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(217336));
             }
         }
         public bool CheckRaiseTurn
         {
             get
             {
-                return this.EdRnVrpjjZ != null && this.EdRnVrpjjZ.turn_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(217336));
+                return this.turn != null && this.turn.turn_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(217336));
             }
         }
         public bool CheckRaiseRiver
         {
             get
             {
-                return this.C5dnI5B7cP != null && this.C5dnI5B7cP.river_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(217336));
+                return this.river != null && this.river.river_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(217336));
             }
         }
         public bool CheckFoldFlop
@@ -496,21 +496,21 @@ namespace Sk9SJPnfqmyTc95lin
             {
                 // This is an exact equality, not a prefix test. Any extra action after the
                 // matching sequence makes it false.
-                return this.WxSntDe2aj != null && this.WxSntDe2aj.QR7n14pCwY() == tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395604);
+                return this.flop != null && this.flop.flop_action_string() == tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395604);
             }
         }
         public bool CheckFoldTurn
         {
             get
             {
-                return this.EdRnVrpjjZ != null && this.EdRnVrpjjZ.turn_action_string() == tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395604);
+                return this.turn != null && this.turn.turn_action_string() == tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395604);
             }
         }
         public bool CheckFoldRiver
         {
             get
             {
-                return this.C5dnI5B7cP != null && this.C5dnI5B7cP.river_action_string() == tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395604);
+                return this.river != null && this.river.river_action_string() == tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395604);
             }
         }
         public bool CheckCallFlop
@@ -518,21 +518,21 @@ namespace Sk9SJPnfqmyTc95lin
             get
             {
                 // As with CheckFoldFlop, the whole street string must match exactly.
-                return this.WxSntDe2aj != null && this.WxSntDe2aj.QR7n14pCwY() == tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395612);
+                return this.flop != null && this.flop.flop_action_string() == tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395612);
             }
         }
         public bool CheckCallTurn
         {
             get
             {
-                return this.EdRnVrpjjZ != null && this.EdRnVrpjjZ.turn_action_string() == tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395612);
+                return this.turn != null && this.turn.turn_action_string() == tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395612);
             }
         }
         public bool CheckCallRiver
         {
             get
             {
-                return this.C5dnI5B7cP != null && this.C5dnI5B7cP.river_action_string() == tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395612);
+                return this.river != null && this.river.river_action_string() == tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395612);
             }
         }
         public bool FlopContinuationBetSuccess
@@ -540,28 +540,28 @@ namespace Sk9SJPnfqmyTc95lin
             get
             {
                 // A flop c-bet counts as successful only when all three hold: the situation code
-                // is 1, z1unemKFXl equals 2, and the player made exactly one flop action.
+                // is 1, maxStreetSeen equals 2, and the player made exactly one flop action.
                 // Situation code 2 counts toward FlopContinuationBetPossible but never toward
                 // success.
-                return this.WxSntDe2aj != null && this.WxSntDe2aj.DyJnY8vDAt == 1 && this.z1unemKFXl == 2 && this.WxSntDe2aj.QR7n14pCwY().Length == 1;
+                return this.flop != null && this.flop.flop_continuationbetsituation_id == 1 && this.maxStreetSeen == 2 && this.flop.flop_action_string().Length == 1;
             }
         }
         public bool TurnContinuationBetSuccess
         {
             get
             {
-                // The turn uses the same rule as the flop, but with z1unemKFXl equal to 3. A
+                // The turn uses the same rule as the flop, but with maxStreetSeen equal to 3. A
                 // stored value of 2 will not match here even if the other two conditions hold.
-                return this.EdRnVrpjjZ != null && this.EdRnVrpjjZ.turn_continuationbetsituation_id == 1 && this.z1unemKFXl == 3 && this.EdRnVrpjjZ.turn_action_string().Length == 1;
+                return this.turn != null && this.turn.turn_continuationbetsituation_id == 1 && this.maxStreetSeen == 3 && this.turn.turn_action_string().Length == 1;
             }
         }
         public bool RiverContinuationBetSuccess
         {
             get
             {
-                // The river uses the same rule, with z1unemKFXl equal to 4. These per-street
+                // The river uses the same rule, with maxStreetSeen equal to 4. These per-street
                 // constants must stay in step if the stored values change.
-                return this.C5dnI5B7cP != null && this.C5dnI5B7cP.river_continuationbetsituation_id == 1 && this.z1unemKFXl == 4 && this.C5dnI5B7cP.river_action_string().Length == 1;
+                return this.river != null && this.river.river_continuationbetsituation_id == 1 && this.maxStreetSeen == 4 && this.river.river_action_string().Length == 1;
             }
         }
         public int NumberOfPlayers
@@ -570,7 +570,7 @@ namespace Sk9SJPnfqmyTc95lin
             {
                 // These counts pass the stored values through unchanged, with no recalculation
                 // from the action strings.
-                return this.h19uHIyylc;
+                return this.numberOfPlayers;
             }
         }
         public int NumberOfPlayersSawFlop
@@ -605,7 +605,7 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                if (this.WxSntDe2aj == null)
+                if (this.flop == null)
                 {
                     return false;
                 }
@@ -613,13 +613,13 @@ namespace Sk9SJPnfqmyTc95lin
                 // starts with the check prefix and has more than one action; it starts with the
                 // raise prefix; or it starts with the call prefix. A lone check on its own is not
                 // treated as facing a bet.
-                if (!(this.WxSntDe2aj.QR7n14pCwY() == tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488)))
+                if (!(this.flop.flop_action_string() == tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488)))
                 {
-                    if (!this.WxSntDe2aj.QR7n14pCwY().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(105632)) || this.WxSntDe2aj.QR7n14pCwY().Length <= 1)
+                    if (!this.flop.flop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(105632)) || this.flop.flop_action_string().Length <= 1)
                     {
-                        if (!this.WxSntDe2aj.QR7n14pCwY().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500)))
+                        if (!this.flop.flop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500)))
                         {
-                            return this.WxSntDe2aj.QR7n14pCwY().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
+                            return this.flop.flop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
                         }
                     }
                 }
@@ -630,45 +630,45 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                if (this.WxSntDe2aj == null)
+                if (this.flop == null)
                 {
                     return false;
                 }
-                if (this.WxSntDe2aj.QR7n14pCwY().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(217336)))
+                if (this.flop.flop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(217336)))
                 {
                     return true;
                 }
-                return this.WxSntDe2aj.QR7n14pCwY().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
+                return this.flop.flop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
             }
         }
         public bool FlopFacingBetFold
         {
             get
             {
-                if (this.WxSntDe2aj == null)
+                if (this.flop == null)
                 {
                     return false;
                 }
-                if (this.WxSntDe2aj.QR7n14pCwY().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488)))
+                if (this.flop.flop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488)))
                 {
                     return true;
                 }
-                return this.WxSntDe2aj.QR7n14pCwY().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395604));
+                return this.flop.flop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395604));
             }
         }
         public bool FlopFacingBetCall
         {
             get
             {
-                if (this.WxSntDe2aj == null)
+                if (this.flop == null)
                 {
                     return false;
                 }
-                if (this.WxSntDe2aj.QR7n14pCwY().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494)))
+                if (this.flop.flop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494)))
                 {
                     return true;
                 }
-                return this.WxSntDe2aj.QR7n14pCwY().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395612));
+                return this.flop.flop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395612));
             }
         }
         public bool FlopFacingRaise
@@ -677,46 +677,46 @@ namespace Sk9SJPnfqmyTc95lin
             {
                 // A bet followed by any further action is read as having faced a raise. A single
                 // bet with no later action stays false.
-                return this.WxSntDe2aj != null && this.WxSntDe2aj.QR7n14pCwY().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(5692)) && this.WxSntDe2aj.QR7n14pCwY().Length > 1;
+                return this.flop != null && this.flop.flop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(5692)) && this.flop.flop_action_string().Length > 1;
             }
         }
         public bool FlopFacingRaiseRaise
         {
             get
             {
-                return this.WxSntDe2aj != null && this.WxSntDe2aj.QR7n14pCwY().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(396100));
+                return this.flop != null && this.flop.flop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(396100));
             }
         }
         public bool FlopFacingRaiseFold
         {
             get
             {
-                return this.WxSntDe2aj != null && this.WxSntDe2aj.QR7n14pCwY().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(396092));
+                return this.flop != null && this.flop.flop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(396092));
             }
         }
         public bool FlopFacingRaiseCall
         {
             get
             {
-                return this.WxSntDe2aj != null && this.WxSntDe2aj.QR7n14pCwY().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(396084));
+                return this.flop != null && this.flop.flop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(396084));
             }
         }
         public bool TurnFacingBet
         {
             get
             {
-                if (this.EdRnVrpjjZ == null)
+                if (this.turn == null)
                 {
                     return false;
                 }
                 // This applies the same four-way rule as FlopFacingBet to the turn action string.
-                if (!(this.EdRnVrpjjZ.turn_action_string() == tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488)))
+                if (!(this.turn.turn_action_string() == tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488)))
                 {
-                    if (!this.EdRnVrpjjZ.turn_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(105632)) || this.EdRnVrpjjZ.turn_action_string().Length <= 1)
+                    if (!this.turn.turn_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(105632)) || this.turn.turn_action_string().Length <= 1)
                     {
-                        if (!this.EdRnVrpjjZ.turn_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500)))
+                        if (!this.turn.turn_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500)))
                         {
-                            return this.EdRnVrpjjZ.turn_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
+                            return this.turn.turn_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
                         }
                     }
                 }

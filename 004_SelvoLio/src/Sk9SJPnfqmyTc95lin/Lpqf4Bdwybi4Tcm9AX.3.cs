@@ -1,13 +1,11 @@
 using SelvoLio.HM2;
-using NPGSKCQkOLhY538NoW;
-using Sk9SJPnfqmyTc95lin;
 using System;
 using System.Runtime.CompilerServices;
 using tDcs4aLBWEVucwcxOhN;
 
-namespace Sk9SJPnfqmyTc95lin
+namespace SelvoLio.HM2
 {
-	internal partial class Lpqf4Bdwybi4Tcm9AX : IHM2PlayerHand
+	internal partial class HM2PlayerHand : IHM2PlayerHand
 	{
 		/// <summary>
 		/// Turn situation codes used below: 2 is a donk bet faced, 3 a bet and raise faced, 4 a bet
@@ -19,9 +17,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (EdRnVrpjjZ != null)
+				if (turn != null)
 				{
-					return EdRnVrpjjZ.turn_situation_id == 2;
+					return turn.turn_situation_id == 2;
 				}
 				return false;
 			}
@@ -32,13 +30,13 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (EdRnVrpjjZ != null && EdRnVrpjjZ.turn_situation_id == 2)
+				if (turn != null && turn.turn_situation_id == 2)
 				{
 					// This family of getters only inspects the action string when the turn
 					// situation code matches. The fold, call and raise checks each use their own
 					// prefix, and the same three prefixes are shared with the river properties
 					// below.
-					return EdRnVrpjjZ.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488));
+					return turn.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488));
 				}
 				return false;
 			}
@@ -49,9 +47,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (EdRnVrpjjZ != null && EdRnVrpjjZ.turn_situation_id == 2)
+				if (turn != null && turn.turn_situation_id == 2)
 				{
-					return EdRnVrpjjZ.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
+					return turn.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
 				}
 				return false;
 			}
@@ -62,9 +60,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (EdRnVrpjjZ != null && EdRnVrpjjZ.turn_situation_id == 2)
+				if (turn != null && turn.turn_situation_id == 2)
 				{
-					return EdRnVrpjjZ.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
+					return turn.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
 				}
 				return false;
 			}
@@ -75,9 +73,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (EdRnVrpjjZ != null)
+				if (turn != null)
 				{
-					return EdRnVrpjjZ.turn_situation_id == 3;
+					return turn.turn_situation_id == 3;
 				}
 				return false;
 			}
@@ -88,9 +86,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (EdRnVrpjjZ != null && EdRnVrpjjZ.turn_situation_id == 3)
+				if (turn != null && turn.turn_situation_id == 3)
 				{
-					return EdRnVrpjjZ.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488));
+					return turn.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488));
 				}
 				return false;
 			}
@@ -101,9 +99,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (EdRnVrpjjZ != null && EdRnVrpjjZ.turn_situation_id == 3)
+				if (turn != null && turn.turn_situation_id == 3)
 				{
-					return EdRnVrpjjZ.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
+					return turn.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
 				}
 				return false;
 			}
@@ -114,9 +112,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (EdRnVrpjjZ != null && EdRnVrpjjZ.turn_situation_id == 3)
+				if (turn != null && turn.turn_situation_id == 3)
 				{
-					return EdRnVrpjjZ.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
+					return turn.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
 				}
 				return false;
 			}
@@ -127,9 +125,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (EdRnVrpjjZ != null)
+				if (turn != null)
 				{
-					return EdRnVrpjjZ.turn_situation_id == 4;
+					return turn.turn_situation_id == 4;
 				}
 				return false;
 			}
@@ -140,9 +138,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (EdRnVrpjjZ != null && EdRnVrpjjZ.turn_situation_id == 4)
+				if (turn != null && turn.turn_situation_id == 4)
 				{
-					return EdRnVrpjjZ.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488));
+					return turn.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488));
 				}
 				return false;
 			}
@@ -153,9 +151,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (EdRnVrpjjZ != null && EdRnVrpjjZ.turn_situation_id == 4)
+				if (turn != null && turn.turn_situation_id == 4)
 				{
-					return EdRnVrpjjZ.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
+					return turn.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
 				}
 				return false;
 			}
@@ -166,9 +164,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (EdRnVrpjjZ != null && EdRnVrpjjZ.turn_situation_id == 4)
+				if (turn != null && turn.turn_situation_id == 4)
 				{
-					return EdRnVrpjjZ.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
+					return turn.turn_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
 				}
 				return false;
 			}
@@ -179,9 +177,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (EdRnVrpjjZ != null)
+				if (turn != null)
 				{
-					return EdRnVrpjjZ.turn_situation_id == 5;
+					return turn.turn_situation_id == 5;
 				}
 				return false;
 			}
@@ -192,9 +190,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null)
+				if (river != null)
 				{
-					return C5dnI5B7cP.river_situation_id == 1;
+					return river.river_situation_id == 1;
 				}
 				return false;
 			}
@@ -208,9 +206,9 @@ namespace Sk9SJPnfqmyTc95lin
 				// For the check-raise case the second character of the action string decides the
 				// answer. The length check protects against one-character strings, which would
 				// otherwise throw on [1].
-				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 1 && C5dnI5B7cP.river_action_string().Length > 1)
+				if (river != null && river.river_situation_id == 1 && river.river_action_string().Length > 1)
 				{
-					return C5dnI5B7cP.river_action_string()[1] == 'F';
+					return river.river_action_string()[1] == 'F';
 				}
 				return false;
 			}
@@ -221,9 +219,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 1 && C5dnI5B7cP.river_action_string().Length > 1)
+				if (river != null && river.river_situation_id == 1 && river.river_action_string().Length > 1)
 				{
-					return C5dnI5B7cP.river_action_string()[1] == 'C';
+					return river.river_action_string()[1] == 'C';
 				}
 				return false;
 			}
@@ -234,9 +232,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 1 && C5dnI5B7cP.river_action_string().Length > 1)
+				if (river != null && river.river_situation_id == 1 && river.river_action_string().Length > 1)
 				{
-					return C5dnI5B7cP.river_action_string()[1] == 'R';
+					return river.river_action_string()[1] == 'R';
 				}
 				return false;
 			}
@@ -247,9 +245,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null)
+				if (river != null)
 				{
-					return C5dnI5B7cP.river_situation_id == 2;
+					return river.river_situation_id == 2;
 				}
 				return false;
 			}
@@ -260,9 +258,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 2)
+				if (river != null && river.river_situation_id == 2)
 				{
-					return C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488));
+					return river.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488));
 				}
 				return false;
 			}
@@ -273,9 +271,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 2)
+				if (river != null && river.river_situation_id == 2)
 				{
-					return C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
+					return river.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
 				}
 				return false;
 			}
@@ -286,9 +284,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 2)
+				if (river != null && river.river_situation_id == 2)
 				{
-					return C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
+					return river.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
 				}
 				return false;
 			}
@@ -299,9 +297,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null)
+				if (river != null)
 				{
-					return C5dnI5B7cP.river_situation_id == 3;
+					return river.river_situation_id == 3;
 				}
 				return false;
 			}
@@ -312,9 +310,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 3)
+				if (river != null && river.river_situation_id == 3)
 				{
-					return C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488));
+					return river.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488));
 				}
 				return false;
 			}
@@ -325,9 +323,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 3)
+				if (river != null && river.river_situation_id == 3)
 				{
-					return C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
+					return river.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
 				}
 				return false;
 			}
@@ -338,9 +336,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 3)
+				if (river != null && river.river_situation_id == 3)
 				{
-					return C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
+					return river.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
 				}
 				return false;
 			}
@@ -351,9 +349,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null)
+				if (river != null)
 				{
-					return C5dnI5B7cP.river_situation_id == 4;
+					return river.river_situation_id == 4;
 				}
 				return false;
 			}
@@ -364,9 +362,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 4)
+				if (river != null && river.river_situation_id == 4)
 				{
-					return C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488));
+					return river.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488));
 				}
 				return false;
 			}
@@ -377,9 +375,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 4)
+				if (river != null && river.river_situation_id == 4)
 				{
-					return C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
+					return river.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494));
 				}
 				return false;
 			}
@@ -390,9 +388,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null && C5dnI5B7cP.river_situation_id == 4)
+				if (river != null && river.river_situation_id == 4)
 				{
-					return C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
+					return river.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
 				}
 				return false;
 			}
@@ -403,9 +401,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null)
+				if (river != null)
 				{
-					return C5dnI5B7cP.river_situation_id == 5;
+					return river.river_situation_id == 5;
 				}
 				return false;
 			}
@@ -438,7 +436,7 @@ namespace Sk9SJPnfqmyTc95lin
 					// example, with a start of 10000, 2400 committed before the flop, 0 on the
 					// flop and 1200 on the turn, 6400 is left, and against a pot of 3000 the
 					// result is 2.
-					return (short)((X7wuCwiE5P - rWZuGnDuvW - PunuBiOGHm - uyJud1PUW4 - ((WxSntDe2aj != null) ? WxSntDe2aj.C5inrfaxqN : 0) - ((WxSntDe2aj != null) ? WxSntDe2aj.unUnMw8JZu : 0) - ((EdRnVrpjjZ != null) ? EdRnVrpjjZ.turn_betamountincents : 0) - ((EdRnVrpjjZ != null) ? EdRnVrpjjZ.turn_callamountincents : 0)) / OManJLBYvH);
+					return (short)((stackSizeInCents - preflopBetAmountInCents - preflopCallAmountInCents - preflopPostedAmountInCents - ((flop != null) ? flop.flop_betamountincents : 0) - ((flop != null) ? flop.flop_callamountincents : 0) - ((turn != null) ? turn.turn_betamountincents : 0) - ((turn != null) ? turn.turn_callamountincents : 0)) / OManJLBYvH);
 				}
 				return -1;
 			}
@@ -451,7 +449,7 @@ namespace Sk9SJPnfqmyTc95lin
 			{
 				// True when the net result equals the whole starting stack as a negative number.
 				// For example, a start of 5000 and a result of -5000 gives true.
-				return hMVuAFqVfu == X7wuCwiE5P * -1;
+				return hMVuAFqVfu == stackSizeInCents * -1;
 			}
 		}
 
@@ -461,25 +459,25 @@ namespace Sk9SJPnfqmyTc95lin
 			get
 			{
 				Cards cards = new Cards();
-				// fgQoxloyjX runs before the four card fields are read. A field equal to
+				// SortHoleCards runs before the four card fields are read. A field equal to
 				// byte.MaxValue marks an empty slot and is skipped, so a hand with two known cards
 				// yields a two-card string.
-				fgQoxloyjX();
-				if (AHduf4ftgu != byte.MaxValue)
+				SortHoleCards();
+				if (holeCard1 != byte.MaxValue)
 				{
-					cards.AddCard(new Card(AHduf4ftgu));
+					cards.AddCard(new Card(holeCard1));
 				}
-				if (d29u28oTaE != byte.MaxValue)
+				if (holeCard2 != byte.MaxValue)
 				{
-					cards.AddCard(new Card(d29u28oTaE));
+					cards.AddCard(new Card(holeCard2));
 				}
-				if (KBDuTaYtQ8 != byte.MaxValue)
+				if (holeCard3 != byte.MaxValue)
 				{
-					cards.AddCard(new Card(KBDuTaYtQ8));
+					cards.AddCard(new Card(holeCard3));
 				}
-				if (ohLu37EMgx != byte.MaxValue)
+				if (holeCard4 != byte.MaxValue)
 				{
-					cards.AddCard(new Card(ohLu37EMgx));
+					cards.AddCard(new Card(holeCard4));
 				}
 				return cards.ToShortString();
 			}
@@ -491,24 +489,24 @@ namespace Sk9SJPnfqmyTc95lin
 			get
 			{
 				Cards cards = new Cards();
-				// Same card collection as HoleCardString. Keep the fgQoxloyjX call first so that
+				// Same card collection as HoleCardString. Keep the SortHoleCards call first so that
 				// the fields it prepares are already set before they are read.
-				fgQoxloyjX();
-				if (AHduf4ftgu != byte.MaxValue)
+				SortHoleCards();
+				if (holeCard1 != byte.MaxValue)
 				{
-					cards.AddCard(new Card(AHduf4ftgu));
+					cards.AddCard(new Card(holeCard1));
 				}
-				if (d29u28oTaE != byte.MaxValue)
+				if (holeCard2 != byte.MaxValue)
 				{
-					cards.AddCard(new Card(d29u28oTaE));
+					cards.AddCard(new Card(holeCard2));
 				}
-				if (KBDuTaYtQ8 != byte.MaxValue)
+				if (holeCard3 != byte.MaxValue)
 				{
-					cards.AddCard(new Card(KBDuTaYtQ8));
+					cards.AddCard(new Card(holeCard3));
 				}
-				if (ohLu37EMgx != byte.MaxValue)
+				if (holeCard4 != byte.MaxValue)
 				{
-					cards.AddCard(new Card(ohLu37EMgx));
+					cards.AddCard(new Card(holeCard4));
 				}
 				return cards.HandGroup;
 			}
@@ -522,22 +520,22 @@ namespace Sk9SJPnfqmyTc95lin
 				Cards cards = new Cards();
 				// Same card collection as HoleCardString. Only the property read from the
 				// resulting Cards is different.
-				fgQoxloyjX();
-				if (AHduf4ftgu != byte.MaxValue)
+				SortHoleCards();
+				if (holeCard1 != byte.MaxValue)
 				{
-					cards.AddCard(new Card(AHduf4ftgu));
+					cards.AddCard(new Card(holeCard1));
 				}
-				if (d29u28oTaE != byte.MaxValue)
+				if (holeCard2 != byte.MaxValue)
 				{
-					cards.AddCard(new Card(d29u28oTaE));
+					cards.AddCard(new Card(holeCard2));
 				}
-				if (KBDuTaYtQ8 != byte.MaxValue)
+				if (holeCard3 != byte.MaxValue)
 				{
-					cards.AddCard(new Card(KBDuTaYtQ8));
+					cards.AddCard(new Card(holeCard3));
 				}
-				if (ohLu37EMgx != byte.MaxValue)
+				if (holeCard4 != byte.MaxValue)
 				{
-					cards.AddCard(new Card(ohLu37EMgx));
+					cards.AddCard(new Card(holeCard4));
 				}
 				return cards.HandGroupOmaha;
 			}
@@ -622,7 +620,7 @@ namespace Sk9SJPnfqmyTc95lin
 			{
 				// Integer division rounds down to whole big blinds. A big blind of 0 throws
 				// DivideByZeroException here and in FinalPotSizeInBB.
-				return X7wuCwiE5P / n6GnEuMV0f.BigBlindInCents;
+				return stackSizeInCents / gameInfo.BigBlindInCents;
 			}
 		}
 
@@ -631,7 +629,7 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return FinalPotSizeInCents / n6GnEuMV0f.BigBlindInCents;
+				return FinalPotSizeInCents / gameInfo.BigBlindInCents;
 			}
 		}
 
@@ -642,7 +640,7 @@ namespace Sk9SJPnfqmyTc95lin
 			{
 				// These pot sizes use double division, so a big blind of 0 gives infinity or NaN
 				// instead of an exception.
-				return (double)CSpnR4Tvuo / (double)n6GnEuMV0f.BigBlindInCents;
+				return (double)CSpnR4Tvuo / (double)gameInfo.BigBlindInCents;
 			}
 		}
 
@@ -651,7 +649,7 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return (double)RPwnFjUDPL / (double)n6GnEuMV0f.BigBlindInCents;
+				return (double)RPwnFjUDPL / (double)gameInfo.BigBlindInCents;
 			}
 		}
 
@@ -660,7 +658,7 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return (double)OManJLBYvH / (double)n6GnEuMV0f.BigBlindInCents;
+				return (double)OManJLBYvH / (double)gameInfo.BigBlindInCents;
 			}
 		}
 
@@ -669,7 +667,7 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return (double)qu1nc13XKV / (double)n6GnEuMV0f.BigBlindInCents;
+				return (double)qu1nc13XKV / (double)gameInfo.BigBlindInCents;
 			}
 		}
 
@@ -761,15 +759,15 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP == null)
+				if (river == null)
 				{
 					return false;
 				}
 				// True when the river action starts with either of two prefixes. A null river
 				// record gives false.
-				if (!C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494)))
+				if (!river.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4494)))
 				{
-					return C5dnI5B7cP.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395612));
+					return river.river_action_string().StartsWith(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395612));
 				}
 				return true;
 			}
@@ -780,9 +778,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (WxSntDe2aj != null)
+				if (flop != null)
 				{
-					return WxSntDe2aj.unUnMw8JZu;
+					return flop.flop_callamountincents;
 				}
 				return 0L;
 			}
@@ -793,9 +791,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (WxSntDe2aj != null)
+				if (flop != null)
 				{
-					return WxSntDe2aj.C5inrfaxqN;
+					return flop.flop_betamountincents;
 				}
 				return 0L;
 			}
@@ -806,9 +804,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (EdRnVrpjjZ != null)
+				if (turn != null)
 				{
-					return EdRnVrpjjZ.turn_callamountincents;
+					return turn.turn_callamountincents;
 				}
 				return 0L;
 			}
@@ -819,9 +817,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (EdRnVrpjjZ != null)
+				if (turn != null)
 				{
-					return EdRnVrpjjZ.turn_betamountincents;
+					return turn.turn_betamountincents;
 				}
 				return 0L;
 			}
@@ -832,9 +830,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null)
+				if (river != null)
 				{
-					return C5dnI5B7cP.river_callamountincents;
+					return river.river_callamountincents;
 				}
 				return 0L;
 			}
@@ -845,9 +843,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null)
+				if (river != null)
 				{
-					return C5dnI5B7cP.river_betamountincents;
+					return river.river_betamountincents;
 				}
 				return 0L;
 			}
@@ -893,7 +891,7 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return WxSntDe2aj != null;
+				return flop != null;
 			}
 		}
 
@@ -902,7 +900,7 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return EdRnVrpjjZ != null;
+				return turn != null;
 			}
 		}
 
@@ -911,7 +909,7 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return C5dnI5B7cP != null;
+				return river != null;
 			}
 		}
 
@@ -923,7 +921,7 @@ namespace Sk9SJPnfqmyTc95lin
 				// The last street reached is kept as a number: 2 or more means the flop was seen,
 				// 3 the turn, 4 the river, and exactly 5 means the hand went to showdown. The
 				// HeroSaw properties instead depend on whether a street record exists.
-				return z1unemKFXl >= 2;
+				return maxStreetSeen >= 2;
 			}
 		}
 
@@ -932,7 +930,7 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return z1unemKFXl >= 3;
+				return maxStreetSeen >= 3;
 			}
 		}
 
@@ -941,7 +939,7 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return z1unemKFXl >= 4;
+				return maxStreetSeen >= 4;
 			}
 		}
 
@@ -950,7 +948,7 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return z1unemKFXl == 5;
+				return maxStreetSeen == 5;
 			}
 		}
 
@@ -959,11 +957,11 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (WxSntDe2aj != null)
+				if (flop != null)
 				{
 					// Code 1 means the continuation bet was made. A missing street record always
 					// reads as false.
-					return WxSntDe2aj.DyJnY8vDAt == 1;
+					return flop.flop_continuationbetsituation_id == 1;
 				}
 				return false;
 			}
@@ -974,9 +972,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (EdRnVrpjjZ != null)
+				if (turn != null)
 				{
-					return EdRnVrpjjZ.turn_continuationbetsituation_id == 1;
+					return turn.turn_continuationbetsituation_id == 1;
 				}
 				return false;
 			}
@@ -987,9 +985,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null)
+				if (river != null)
 				{
-					return C5dnI5B7cP.river_continuationbetsituation_id == 1;
+					return river.river_continuationbetsituation_id == 1;
 				}
 				return false;
 			}
@@ -1000,16 +998,16 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (WxSntDe2aj == null)
+				if (flop == null)
 				{
 					return false;
 				}
 				// Facing a continuation bet combines three situation codes: 3 is fold, 4 is call
 				// and 5 is raise, which match the FoldedTo, Called and Raised properties below. A
 				// new response code would need to be added to this check as well.
-				if (WxSntDe2aj.DyJnY8vDAt != 4 && WxSntDe2aj.DyJnY8vDAt != 3)
+				if (flop.flop_continuationbetsituation_id != 4 && flop.flop_continuationbetsituation_id != 3)
 				{
-					return WxSntDe2aj.DyJnY8vDAt == 5;
+					return flop.flop_continuationbetsituation_id == 5;
 				}
 				return true;
 			}
@@ -1020,13 +1018,13 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (EdRnVrpjjZ == null)
+				if (turn == null)
 				{
 					return false;
 				}
-				if (EdRnVrpjjZ.turn_continuationbetsituation_id != 4 && EdRnVrpjjZ.turn_continuationbetsituation_id != 3)
+				if (turn.turn_continuationbetsituation_id != 4 && turn.turn_continuationbetsituation_id != 3)
 				{
-					return EdRnVrpjjZ.turn_continuationbetsituation_id == 5;
+					return turn.turn_continuationbetsituation_id == 5;
 				}
 				return true;
 			}
@@ -1037,13 +1035,13 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP == null)
+				if (river == null)
 				{
 					return false;
 				}
-				if (C5dnI5B7cP.river_continuationbetsituation_id != 4 && C5dnI5B7cP.river_continuationbetsituation_id != 3)
+				if (river.river_continuationbetsituation_id != 4 && river.river_continuationbetsituation_id != 3)
 				{
-					return C5dnI5B7cP.river_continuationbetsituation_id == 5;
+					return river.river_continuationbetsituation_id == 5;
 				}
 				return true;
 			}
@@ -1054,9 +1052,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (WxSntDe2aj != null)
+				if (flop != null)
 				{
-					return WxSntDe2aj.DyJnY8vDAt == 3;
+					return flop.flop_continuationbetsituation_id == 3;
 				}
 				return false;
 			}
@@ -1067,9 +1065,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (EdRnVrpjjZ != null)
+				if (turn != null)
 				{
-					return EdRnVrpjjZ.turn_continuationbetsituation_id == 3;
+					return turn.turn_continuationbetsituation_id == 3;
 				}
 				return false;
 			}
@@ -1080,9 +1078,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null)
+				if (river != null)
 				{
-					return C5dnI5B7cP.river_continuationbetsituation_id == 3;
+					return river.river_continuationbetsituation_id == 3;
 				}
 				return false;
 			}
@@ -1093,9 +1091,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (WxSntDe2aj != null)
+				if (flop != null)
 				{
-					return WxSntDe2aj.DyJnY8vDAt == 4;
+					return flop.flop_continuationbetsituation_id == 4;
 				}
 				return false;
 			}
@@ -1106,9 +1104,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (EdRnVrpjjZ != null)
+				if (turn != null)
 				{
-					return EdRnVrpjjZ.turn_continuationbetsituation_id == 4;
+					return turn.turn_continuationbetsituation_id == 4;
 				}
 				return false;
 			}
@@ -1119,9 +1117,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null)
+				if (river != null)
 				{
-					return C5dnI5B7cP.river_continuationbetsituation_id == 4;
+					return river.river_continuationbetsituation_id == 4;
 				}
 				return false;
 			}
@@ -1132,9 +1130,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (WxSntDe2aj != null)
+				if (flop != null)
 				{
-					return WxSntDe2aj.DyJnY8vDAt == 5;
+					return flop.flop_continuationbetsituation_id == 5;
 				}
 				return false;
 			}
@@ -1145,9 +1143,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (EdRnVrpjjZ != null)
+				if (turn != null)
 				{
-					return EdRnVrpjjZ.turn_continuationbetsituation_id == 5;
+					return turn.turn_continuationbetsituation_id == 5;
 				}
 				return false;
 			}
@@ -1158,9 +1156,9 @@ namespace Sk9SJPnfqmyTc95lin
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (C5dnI5B7cP != null)
+				if (river != null)
 				{
-					return C5dnI5B7cP.river_continuationbetsituation_id == 5;
+					return river.river_continuationbetsituation_id == 5;
 				}
 				return false;
 			}

@@ -7,9 +7,9 @@ using LeakBuster.Common.Log;
 using SelvoLio;
 using SelvoLio.HM2;
 
-namespace Sk9SJPnfqmyTc95lin
+namespace SelvoLio.HM2
 {
-    internal partial class Lpqf4Bdwybi4Tcm9AX : IHM2PlayerHand
+    internal partial class HM2PlayerHand : IHM2PlayerHand
     {
         public bool OpponentCheckedFlopContinuationBetAndPlayerIsOutOfPosition
         {
@@ -18,8 +18,8 @@ namespace Sk9SJPnfqmyTc95lin
                 // This is false when there is no flop record, so a hand that never reached the
                 // flop is never counted here. The turn and river versions below follow the same
                 // rule.
-                if (this.WxSntDe2aj != null)
-                    return this.WxSntDe2aj.DyJnY8vDAt == (byte)6;
+                if (this.flop != null)
+                    return this.flop.flop_continuationbetsituation_id == (byte)6;
                 return false;
             }
         }
@@ -28,8 +28,8 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                if (this.WxSntDe2aj != null)
-                    return this.WxSntDe2aj.DyJnY8vDAt == (byte)7;
+                if (this.flop != null)
+                    return this.flop.flop_continuationbetsituation_id == (byte)7;
                 return false;
             }
         }
@@ -38,8 +38,8 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                if (this.EdRnVrpjjZ != null)
-                    return (int)this.EdRnVrpjjZ.turn_continuationbetsituation_id == 6;
+                if (this.turn != null)
+                    return (int)this.turn.turn_continuationbetsituation_id == 6;
                 return false;
             }
         }
@@ -48,8 +48,8 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                if (this.EdRnVrpjjZ != null)
-                    return (int)this.EdRnVrpjjZ.turn_continuationbetsituation_id == 7;
+                if (this.turn != null)
+                    return (int)this.turn.turn_continuationbetsituation_id == 7;
                 return false;
             }
         }
@@ -58,8 +58,8 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                if (this.C5dnI5B7cP != null)
-                    return (int)this.C5dnI5B7cP.river_continuationbetsituation_id == 6;
+                if (this.river != null)
+                    return (int)this.river.river_continuationbetsituation_id == 6;
                 return false;
             }
         }
@@ -68,8 +68,8 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                if (this.C5dnI5B7cP != null)
-                    return (int)this.C5dnI5B7cP.river_continuationbetsituation_id == 7;
+                if (this.river != null)
+                    return (int)this.river.river_continuationbetsituation_id == 7;
                 return false;
             }
         }
@@ -78,7 +78,7 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                return (int)this.Y6ku0KTmtY;
+                return (int)this.preflopSituation;
             }
         }
 
@@ -89,7 +89,7 @@ namespace Sk9SJPnfqmyTc95lin
                 // Enum.ToObject does not check that the value is defined, so an unknown stored
                 // value passes through as an unnamed enum value. The same holds for the other
                 // Enum.ToObject conversions here.
-                return (PreflopActionFacingPlayerType)Enum.ToObject(typeof(PreflopActionFacingPlayerType), this.Y6ku0KTmtY);
+                return (PreflopActionFacingPlayerType)Enum.ToObject(typeof(PreflopActionFacingPlayerType), this.preflopSituation);
             }
         }
 
@@ -97,7 +97,7 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                return (int)this.FbpuWKl39h;
+                return (int)this.positionType;
             }
         }
 
@@ -105,7 +105,7 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                return (PositionType)Enum.ToObject(typeof(PositionType), this.FbpuWKl39h);
+                return (PositionType)Enum.ToObject(typeof(PositionType), this.positionType);
             }
         }
 
@@ -136,7 +136,7 @@ namespace Sk9SJPnfqmyTc95lin
             {
                 // Both values are in the same hundredths, so the units cancel. 2000 won at a big
                 // blind of 200 gives 10 big blinds. A zero big blind throws DivideByZeroException.
-                return (Decimal)this.hMVuAFqVfu / (Decimal)this.n6GnEuMV0f.BigBlindInCents;
+                return (Decimal)this.hMVuAFqVfu / (Decimal)this.gameInfo.BigBlindInCents;
             }
         }
 
@@ -163,11 +163,11 @@ namespace Sk9SJPnfqmyTc95lin
             {
                 // No all-in street, or EquityPCTWhenAllin equal to -1000, gives a difference of 0
                 // rather than a value built from the EV field.
-                if (this.StreetWentAllIn == StreetType.None || (int)this.EquityPCTWhenAllin == -1000)
+                if (this.StreetWentAllIn == StreetType.NoStreetType || (int)this.EquityPCTWhenAllin == -1000)
                     return 0L;
                 // This is expected all-in earnings minus actual winnings, both in hundredths. For
                 // example, 5000 - 3000 = 2000 means the player won 20.00 less than expected.
-                return this.Od9nZBYFYb - this.hMVuAFqVfu;
+                return this.sklanskyBucksInCents - this.hMVuAFqVfu;
             }
         }
 
@@ -185,7 +185,7 @@ namespace Sk9SJPnfqmyTc95lin
             {
                 // All street amounts are added as long before the single division, so nothing is
                 // rounded before the total is formed. A missing street record adds 0.
-                return (Decimal)((long)this.rWZuGnDuvW + (long)this.PunuBiOGHm + (long)this.uyJud1PUW4 + (this.WxSntDe2aj == null ? 0L : this.WxSntDe2aj.unUnMw8JZu) + (this.WxSntDe2aj == null ? 0L : this.WxSntDe2aj.C5inrfaxqN) + (this.EdRnVrpjjZ == null ? 0L : this.EdRnVrpjjZ.turn_callamountincents + this.EdRnVrpjjZ.turn_betamountincents) + (this.C5dnI5B7cP == null ? 0L : this.C5dnI5B7cP.river_callamountincents + this.C5dnI5B7cP.river_betamountincents)) / new Decimal(1000, 0, 0, false, (byte)1);
+                return (Decimal)((long)this.preflopBetAmountInCents + (long)this.preflopCallAmountInCents + (long)this.preflopPostedAmountInCents + (this.flop == null ? 0L : this.flop.flop_callamountincents) + (this.flop == null ? 0L : this.flop.flop_betamountincents) + (this.turn == null ? 0L : this.turn.turn_callamountincents + this.turn.turn_betamountincents) + (this.river == null ? 0L : this.river.river_callamountincents + this.river.river_betamountincents)) / new Decimal(1000, 0, 0, false, (byte)1);
             }
         }
 
@@ -205,7 +205,7 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                return (CurrencyType)Enum.ToObject(typeof(CurrencyType), this.n6GnEuMV0f.CurrencyType_ID);
+                return (CurrencyType)Enum.ToObject(typeof(CurrencyType), this.gameInfo.CurrencyType_ID);
             }
         }
 
@@ -213,7 +213,7 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                return this.n6GnEuMV0f.CurrencyType_ID;
+                return this.gameInfo.CurrencyType_ID;
             }
         }
 
@@ -221,7 +221,7 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                return (Decimal)this.n6GnEuMV0f.BigBlindInCents / new Decimal(1000, 0, 0, false, (byte)1);
+                return (Decimal)this.gameInfo.BigBlindInCents / new Decimal(1000, 0, 0, false, (byte)1);
             }
         }
 
@@ -229,7 +229,7 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                return (Decimal)this.n6GnEuMV0f.SmallBlindInCents / new Decimal(1000, 0, 0, false, (byte)1);
+                return (Decimal)this.gameInfo.SmallBlindInCents / new Decimal(1000, 0, 0, false, (byte)1);
             }
         }
 
@@ -237,7 +237,7 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                return (Decimal)this.n6GnEuMV0f.AnteInCents / new Decimal(1000, 0, 0, false, (byte)1);
+                return (Decimal)this.gameInfo.AnteInCents / new Decimal(1000, 0, 0, false, (byte)1);
             }
         }
 
@@ -245,7 +245,7 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                return this.n6GnEuMV0f.GameType;
+                return this.gameInfo.GameType;
             }
         }
 
@@ -253,7 +253,7 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                return this.n6GnEuMV0f.PokerGameType_ID;
+                return this.gameInfo.PokerGameType_ID;
             }
         }
 
@@ -274,20 +274,20 @@ namespace Sk9SJPnfqmyTc95lin
                 this.SortHoleCards();
                 // byte.MaxValue marks an empty card slot. A filled fourth slot means four hole
                 // cards, and an empty second slot means no known cards.
-                if ((int)this.ohLu37EMgx != (int)byte.MaxValue)
+                if ((int)this.holeCard4 != (int)byte.MaxValue)
                     return new short[4]
                     {
-            (short) this.AHduf4ftgu,
-            (short) this.d29u28oTaE,
-            (short) this.KBDuTaYtQ8,
-            (short) this.ohLu37EMgx
+            (short) this.holeCard1,
+            (short) this.holeCard2,
+            (short) this.holeCard3,
+            (short) this.holeCard4
                     };
-                if ((int)this.d29u28oTaE == (int)byte.MaxValue)
+                if ((int)this.holeCard2 == (int)byte.MaxValue)
                     return new short[0];
                 return new short[2]
                 {
-          (short) this.AHduf4ftgu,
-          (short) this.d29u28oTaE
+          (short) this.holeCard1,
+          (short) this.holeCard2
                 };
             }
         }
@@ -298,28 +298,28 @@ namespace Sk9SJPnfqmyTc95lin
             // SHfnfsWOd4 makes the sort run at most once for this object.
             if (this.SHfnfsWOd4)
                 return;
-            if ((int)this.ohLu37EMgx != (int)byte.MaxValue)
+            if ((int)this.holeCard4 != (int)byte.MaxValue)
             {
                 short[] numArray = new short[4]
                 {
-          (short) this.AHduf4ftgu,
-          (short) this.d29u28oTaE,
-          (short) this.KBDuTaYtQ8,
-          (short) this.ohLu37EMgx
+          (short) this.holeCard1,
+          (short) this.holeCard2,
+          (short) this.holeCard3,
+          (short) this.holeCard4
                 };
-                // The order comes from pm4omLGVTi. The sorted values are written back into the
+                // The order comes from CompareByRank. The sorted values are written back into the
                 // same four fields.
-                System.Array.Sort<short>(numArray, new System.Comparison<short>(this.pm4omLGVTi));
-                this.AHduf4ftgu = (byte)numArray[0];
-                this.d29u28oTaE = (byte)numArray[1];
-                this.KBDuTaYtQ8 = (byte)numArray[2];
-                this.ohLu37EMgx = (byte)numArray[3];
+                System.Array.Sort<short>(numArray, new System.Comparison<short>(CompareByRank));
+                this.holeCard1 = (byte)numArray[0];
+                this.holeCard2 = (byte)numArray[1];
+                this.holeCard3 = (byte)numArray[2];
+                this.holeCard4 = (byte)numArray[3];
             }
-            else if ((int)this.d29u28oTaE != (int)byte.MaxValue && this.pm4omLGVTi((short)this.AHduf4ftgu, (short)this.d29u28oTaE) > 0)
+            else if ((int)this.holeCard2 != (int)byte.MaxValue && CompareByRank((short)this.holeCard1, (short)this.holeCard2) > 0)
             {
-                byte num = this.AHduf4ftgu;
-                this.AHduf4ftgu = this.d29u28oTaE;
-                this.d29u28oTaE = num;
+                byte num = this.holeCard1;
+                this.holeCard1 = this.holeCard2;
+                this.holeCard2 = num;
             }
             this.SHfnfsWOd4 = true;
         }
@@ -381,7 +381,7 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                return (Decimal)this.QpxuuvjNWG / new Decimal(1000, 0, 0, false, (byte)1);
+                return (Decimal)this.rakeAmountInCents / new Decimal(1000, 0, 0, false, (byte)1);
             }
         }
 
@@ -389,7 +389,7 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                return (Decimal)this.X7wuCwiE5P / new Decimal(1000, 0, 0, false, (byte)1);
+                return (Decimal)this.stackSizeInCents / new Decimal(1000, 0, 0, false, (byte)1);
             }
         }
 
@@ -413,7 +413,7 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                return (StreetType)Enum.ToObject(typeof(StreetType), this.Tcwu4f1G5k);
+                return (StreetType)Enum.ToObject(typeof(StreetType), this.allInStreet);
             }
         }
 
@@ -421,7 +421,7 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                return (int)this.Tcwu4f1G5k;
+                return (int)this.allInStreet;
             }
         }
 
@@ -429,7 +429,7 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                return (Decimal)this.uyJud1PUW4 / new Decimal(1000, 0, 0, false, (byte)1);
+                return (Decimal)this.preflopPostedAmountInCents / new Decimal(1000, 0, 0, false, (byte)1);
             }
         }
 
@@ -437,7 +437,7 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                return this.n6GnEuMV0f.GameTypeDescription;
+                return this.gameInfo.GameTypeDescription;
             }
         }
 
@@ -445,7 +445,7 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                return this.n6GnEuMV0f.ShortGameTypeDescription;
+                return this.gameInfo.ShortGameTypeDescription;
             }
         }
 
@@ -453,7 +453,7 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                return (Decimal)this.Od9nZBYFYb / new Decimal(1000, 0, 0, false, (byte)1);
+                return (Decimal)this.sklanskyBucksInCents / new Decimal(1000, 0, 0, false, (byte)1);
             }
         }
 
@@ -557,10 +557,10 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                // This reads WxSntDe2aj without a null check, so it relies on that record being
+                // This reads flop without a null check, so it relies on that record being
                 // present whenever SawFlop is true.
                 if (this.SawFlop)
-                    return (int)this.WxSntDe2aj.wcBnaUumWK == (int)this.K9UuzrkXov;
+                    return (int)this.flop.flop_relativeposition == (int)this.K9UuzrkXov;
                 return false;
             }
         }
@@ -572,7 +572,7 @@ namespace Sk9SJPnfqmyTc95lin
                 // Out of position means the relative position is strictly below K9UuzrkXov. A
                 // value above it makes both this and InPositionOnFlop false.
                 if (this.SawFlop)
-                    return (int)this.WxSntDe2aj.wcBnaUumWK < (int)this.K9UuzrkXov;
+                    return (int)this.flop.flop_relativeposition < (int)this.K9UuzrkXov;
                 return false;
             }
         }
@@ -581,9 +581,9 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                // This relies on EdRnVrpjjZ being set whenever SawTurn is true.
+                // This relies on turn being set whenever SawTurn is true.
                 if (this.SawTurn)
-                    return (int)this.EdRnVrpjjZ.turn_relativeposition == (int)this.O9qn8llmcd;
+                    return (int)this.turn.turn_relativeposition == (int)this.O9qn8llmcd;
                 return false;
             }
         }
@@ -593,7 +593,7 @@ namespace Sk9SJPnfqmyTc95lin
             get
             {
                 if (this.SawTurn)
-                    return (int)this.EdRnVrpjjZ.turn_relativeposition < (int)this.O9qn8llmcd;
+                    return (int)this.turn.turn_relativeposition < (int)this.O9qn8llmcd;
                 return false;
             }
         }
@@ -602,9 +602,9 @@ namespace Sk9SJPnfqmyTc95lin
         {
             get
             {
-                // This relies on C5dnI5B7cP being set whenever SawRiver is true.
+                // This relies on river being set whenever SawRiver is true.
                 if (this.SawRiver)
-                    return (int)this.C5dnI5B7cP.river_relativeposition == (int)this.VFBn92elYL;
+                    return (int)this.river.river_relativeposition == (int)this.VFBn92elYL;
                 return false;
             }
         }
@@ -614,7 +614,7 @@ namespace Sk9SJPnfqmyTc95lin
             get
             {
                 if (this.SawRiver)
-                    return (int)this.C5dnI5B7cP.river_relativeposition < (int)this.VFBn92elYL;
+                    return (int)this.river.river_relativeposition < (int)this.VFBn92elYL;
                 return false;
             }
         }
@@ -626,7 +626,7 @@ namespace Sk9SJPnfqmyTc95lin
             {
                 // Everything after the first "!Hero Collected " is dropped, and the rest is read
                 // as '|'-separated tokens that alternate between an opponent name and an amount.
-                string[] strArray1 = this.MMpurllorB.Split(new string[1]
+                string[] strArray1 = this.preflopStringValues.Split(new string[1]
                 {
           "!Hero Collected "
                 }, StringSplitOptions.None)[0].Split('|');
@@ -699,7 +699,7 @@ namespace Sk9SJPnfqmyTc95lin
             // display name and an exact decimal amount.
             return this.PlayerVsPlayerResults.Any<IPVPResultInHand>((Func<IPVPResultInHand, bool>)(p =>
             {
-                if (p.Opponent.DisplayName == playerDisplayName)
+                if (p.Opponent.PlayerName == playerDisplayName)
                     return p.AmountWon == amountWon;
                 return false;
             }));

@@ -1,17 +1,16 @@
-namespace Sk9SJPnfqmyTc95lin
+namespace SelvoLio.HM2
 {
 	using LBPokerManager = SelvoLio.HM2.PokerManager;
 	using LBIGameInfo = SelvoLio.HM2.IGameInfo;
 	using global::LeakBuster.Common.Log;
 	using global::SelvoLio.HM2;
 	using global::SelvoLio;
-	using global::NPGSKCQkOLhY538NoW;
 	using System;
 	using System.Text;
 	using System.Linq;
 	using System.Globalization;
 
-	internal partial class Lpqf4Bdwybi4Tcm9AX : SelvoLio.HM2.IHM2PlayerHand
+	internal partial class HM2PlayerHand : SelvoLio.HM2.IHM2PlayerHand
 	{
 		/// <summary>
 		/// Parses one comma-separated row by fixed column index, so reordering or inserting columns
@@ -20,34 +19,34 @@ namespace Sk9SJPnfqmyTc95lin
 		/// constructor. Fields assigned before the failure keep their values, and the rest stay at
 		/// their defaults.
 		/// </summary>
-		public Lpqf4Bdwybi4Tcm9AX(string line) 
+		public HM2PlayerHand(string line) 
 		{
             // 0xff marks a card slot as empty. WinningHoleCards tests the fourth and second winner
             // slots against it to decide how many cards to return, so these defaults must stay
             // 0xff.
-            AHduf4ftgu = 0xff;
-            d29u28oTaE = 0xff;
-            KBDuTaYtQ8 = 0xff;
-            ohLu37EMgx = 0xff;
+            holeCard1 = 0xff;
+            holeCard2 = 0xff;
+            holeCard3 = 0xff;
+            holeCard4 = 0xff;
             CequPXPOel = 0xff;
             wAVu1SGJxZ = 0xff;
             clJuYryajN = 0xff;
             ssWuS6CeuM = 0xff;
             // Starts empty so WinningPlayerName returns an empty string, not throwing, when
             // parsing stops before the segments are built.
-            MMpurllorB = "";
+            preflopStringValues = "";
             sZ7uMwdu7C = string.Empty;
             AOOn5B8mVZ = new short[0];
             try
             {
                 StringBuilder extraInfo = new StringBuilder();
                 string[] fields = line.Split(',');
-                oStuacisWW = int.Parse(fields[11]);
-                z1unemKFXl = byte.Parse(fields[61]);
+                playerId = int.Parse(fields[11]);
+                maxStreetSeen = byte.Parse(fields[61]);
                 // A value above 1 is clamped to 1 when the board column is empty.
-                if (((z1unemKFXl > 1) && (fields[57] == "")))
+                if (((maxStreetSeen > 1) && (fields[57] == "")))
                 {
-                    z1unemKFXl = 1;
+                    maxStreetSeen = 1;
                 }
                 wd5ustj8Uq = int.Parse(fields[9]);
                 LBIGameInfo gameInfo;
@@ -57,7 +56,7 @@ namespace Sk9SJPnfqmyTc95lin
                     // fields set so far, and no exception or log entry is raised.
                     return;
                 }
-                n6GnEuMV0f = gameInfo;
+                this.gameInfo = gameInfo;
                 // These pipe lists follow two layouts. Action, bet and call lists start with
                 // preflop, so flop, turn and river sit at indexes 1, 2 and 3. The situation,
                 // position, hand-value, draw and equity lists start at the flop, so they use
@@ -84,57 +83,57 @@ namespace Sk9SJPnfqmyTc95lin
                 }
                 if (SawFlop)
                 {
-                    WxSntDe2aj = new ysL5n1DXdJsasYCspi();
+                    flop = new HM2PlayerHandFlop();
                     if ((actionValues.Length > 1))
                     {
                         // "NA" is stored as 255, the same sentinel used for missing cards and
                         // equities.
-                        WxSntDe2aj.cT0nSENyDJ = byte.Parse(((actionValues[1] == "NA") ? "255" : actionValues[1]));
+                        flop.flop_action_value = byte.Parse(((actionValues[1] == "NA") ? "255" : actionValues[1]));
                     }
                     if ((actionValues.Length > 1))
                     {
-                        WxSntDe2aj.C5inrfaxqN = long.Parse(betAmounts[1]);
+                        flop.flop_betamountincents = long.Parse(betAmounts[1]);
                     }
                     if ((actionValues.Length > 1))
                     {
-                        WxSntDe2aj.unUnMw8JZu = long.Parse(callAmounts[1]);
+                        flop.flop_callamountincents = long.Parse(callAmounts[1]);
                     }
                     // Blank or missing entries leave the street field at its default, not
                     // zero-parsed.
                     if (((continuationBetSituations.Length != 0) && (continuationBetSituations[0].Trim() != "")))
                     {
-                        WxSntDe2aj.DyJnY8vDAt = byte.Parse(continuationBetSituations[0]);
+                        flop.flop_continuationbetsituation_id = byte.Parse(continuationBetSituations[0]);
                     }
                     if (((relativePositions.Length != 0) && (relativePositions[0].Trim() != "")))
                     {
-                        WxSntDe2aj.wcBnaUumWK = short.Parse(relativePositions[0]);
+                        flop.flop_relativeposition = short.Parse(relativePositions[0]);
                     }
                     if (((situations.Length != 0) && (situations[0].Trim() != "")))
                     {
-                        WxSntDe2aj.o8mnW7uu7H = byte.Parse(situations[0]);
+                        flop.flop_situation_id = byte.Parse(situations[0]);
                     }
                     if (((madeHandValues.Length != 0) && (madeHandValues[0].Trim() != "")))
                     {
-                        WxSntDe2aj.yUZnoR8L0Z = byte.Parse(((madeHandValues[0] == "NA") ? "255" : madeHandValues[0]));
+                        flop.flop_madehandvalue = byte.Parse(((madeHandValues[0] == "NA") ? "255" : madeHandValues[0]));
                     }
                     if (((flushDrawValues.Length != 0) && (flushDrawValues[0].Trim() != "")))
                     {
-                        WxSntDe2aj.PZTnuTdW1e = byte.Parse(((flushDrawValues[0] == "NA") ? "255" : flushDrawValues[0]));
+                        flop.flop_flushdrawvalue = byte.Parse(((flushDrawValues[0] == "NA") ? "255" : flushDrawValues[0]));
                     }
                     if (((straightDrawValues.Length != 0) && (straightDrawValues[0].Trim() != "")))
                     {
-                        WxSntDe2aj.btLnnrNHCb = byte.Parse(((straightDrawValues[0] == "NA") ? "255" : straightDrawValues[0]));
+                        flop.flop_straightdrawvalue = byte.Parse(((straightDrawValues[0] == "NA") ? "255" : straightDrawValues[0]));
                     }
                     // A missing or blank equity becomes 0xff so it can be told apart from a real
                     // 0.
-                    WxSntDe2aj.GNenAL1Owo = ((equities.Length > 0) && (equities[0].Trim() != "") ? byte.Parse(equities[0]) : (byte)0xff);
+                    flop.flop_equityvsrandom = ((equities.Length > 0) && (equities[0].Trim() != "") ? byte.Parse(equities[0]) : (byte)0xff);
                     // Any failure while joining the three string columns is swallowed so the rest
                     // of the row still loads. The street's string value is then left unset.
                     try
                     {
                         if ((fields.Length >= 68))
                         {
-                            WxSntDe2aj.DEGnDb5Hb0 = ((((fields[66] + "/") + fields[67]) + "/") + fields[68]);
+                            flop.flop_stringvalues = ((((fields[66] + "/") + fields[67]) + "/") + fields[68]);
                         }
                     }
                     catch
@@ -145,49 +144,49 @@ namespace Sk9SJPnfqmyTc95lin
                     // flags say.
                     if (SawTurn)
                     {
-                        EdRnVrpjjZ = new HM2PlayerHandTurn();
+                        turn = new HM2PlayerHandTurn();
                         if ((actionValues.Length > 2))
                         {
-                            EdRnVrpjjZ.turn_action_value = byte.Parse(((actionValues[2] == "NA") ? "255" : actionValues[2]));
+                            turn.turn_action_value = byte.Parse(((actionValues[2] == "NA") ? "255" : actionValues[2]));
                         }
                         if ((actionValues.Length > 2))
                         {
-                            EdRnVrpjjZ.turn_betamountincents = long.Parse(betAmounts[2]);
+                            turn.turn_betamountincents = long.Parse(betAmounts[2]);
                         }
                         if ((actionValues.Length > 2))
                         {
-                            EdRnVrpjjZ.turn_callamountincents = long.Parse(callAmounts[2]);
+                            turn.turn_callamountincents = long.Parse(callAmounts[2]);
                         }
                         if (((continuationBetSituations.Length > 1) && (continuationBetSituations[1].Trim() != "")))
                         {
-                            EdRnVrpjjZ.turn_continuationbetsituation_id = byte.Parse(continuationBetSituations[1]);
+                            turn.turn_continuationbetsituation_id = byte.Parse(continuationBetSituations[1]);
                         }
                         if (((relativePositions.Length > 1) && (relativePositions[1].Trim() != "")))
                         {
-                            EdRnVrpjjZ.turn_relativeposition = short.Parse(relativePositions[1]);
+                            turn.turn_relativeposition = short.Parse(relativePositions[1]);
                         }
                         if (((situations.Length > 1) && (situations[1].Trim() != "")))
                         {
-                            EdRnVrpjjZ.turn_situation_id = byte.Parse(situations[1]);
+                            turn.turn_situation_id = byte.Parse(situations[1]);
                         }
                         if (((madeHandValues.Length > 1) && (madeHandValues[1].Trim() != "")))
                         {
-                            EdRnVrpjjZ.turn_madehandvalue = byte.Parse(((madeHandValues[1] == "NA") ? "255" : madeHandValues[1]));
+                            turn.turn_madehandvalue = byte.Parse(((madeHandValues[1] == "NA") ? "255" : madeHandValues[1]));
                         }
                         if (((flushDrawValues.Length > 1) && (flushDrawValues[1].Trim() != "")))
                         {
-                            EdRnVrpjjZ.turn_flushdrawvalue = byte.Parse(((flushDrawValues[1] == "NA") ? "255" : flushDrawValues[1]));
+                            turn.turn_flushdrawvalue = byte.Parse(((flushDrawValues[1] == "NA") ? "255" : flushDrawValues[1]));
                         }
                         if (((straightDrawValues.Length > 1) && (straightDrawValues[1].Trim() != "")))
                         {
-                            EdRnVrpjjZ.turn_straightdrawvalue = byte.Parse(((straightDrawValues[1] == "NA") ? "255" : straightDrawValues[1]));
+                            turn.turn_straightdrawvalue = byte.Parse(((straightDrawValues[1] == "NA") ? "255" : straightDrawValues[1]));
                         }
-                        EdRnVrpjjZ.turn_equityvsrandom = ((equities.Length > 1) && (equities[1].Trim() != "") ? byte.Parse(equities[1]) : (byte)0xff);
+                        turn.turn_equityvsrandom = ((equities.Length > 1) && (equities[1].Trim() != "") ? byte.Parse(equities[1]) : (byte)0xff);
                         try
                         {
                             if ((fields.Length >= 71))
                             {
-                                EdRnVrpjjZ.turn_stringvalues = ((((fields[69] + "/") + fields[70]) + "/") + fields[71]);
+                                turn.turn_stringvalues = ((((fields[69] + "/") + fields[70]) + "/") + fields[71]);
                             }
                         }
                         catch
@@ -195,49 +194,49 @@ namespace Sk9SJPnfqmyTc95lin
                         }
                         if (SawRiver)
                         {
-                            C5dnI5B7cP = new HM2PlayerHandRiver();
+                            river = new HM2PlayerHandRiver();
                             if ((actionValues.Length > 3))
                             {
-                                C5dnI5B7cP.river_action_value = byte.Parse(((actionValues[3] == "NA") ? "255" : actionValues[3]));
+                                river.river_action_value = byte.Parse(((actionValues[3] == "NA") ? "255" : actionValues[3]));
                             }
                             if ((actionValues.Length > 3))
                             {
-                                C5dnI5B7cP.river_betamountincents = long.Parse(betAmounts[3]);
+                                river.river_betamountincents = long.Parse(betAmounts[3]);
                             }
                             if ((actionValues.Length > 3))
                             {
-                                C5dnI5B7cP.river_callamountincents = long.Parse(callAmounts[3]);
+                                river.river_callamountincents = long.Parse(callAmounts[3]);
                             }
                             if (((continuationBetSituations.Length > 2) && (continuationBetSituations[2].Trim() != "")))
                             {
-                                C5dnI5B7cP.river_continuationbetsituation_id = byte.Parse(continuationBetSituations[2]);
+                                river.river_continuationbetsituation_id = byte.Parse(continuationBetSituations[2]);
                             }
                             if (((relativePositions.Length > 2) && (relativePositions[2].Trim() != "")))
                             {
-                                C5dnI5B7cP.river_relativeposition = short.Parse(relativePositions[2]);
+                                river.river_relativeposition = short.Parse(relativePositions[2]);
                             }
                             if (((situations.Length > 2) && (situations[2].Trim() != "")))
                             {
-                                C5dnI5B7cP.river_situation_id = byte.Parse(situations[2]);
+                                river.river_situation_id = byte.Parse(situations[2]);
                             }
                             if (((madeHandValues.Length > 2) && (madeHandValues[2].Trim() != "")))
                             {
-                                C5dnI5B7cP.river_madehandvalue = byte.Parse(((madeHandValues[2] == "NA") ? "255" : madeHandValues[2]));
+                                river.river_madehandvalue = byte.Parse(((madeHandValues[2] == "NA") ? "255" : madeHandValues[2]));
                             }
                             if (((flushDrawValues.Length > 2) && (flushDrawValues[2].Trim() != "")))
                             {
-                                C5dnI5B7cP.river_flushdrawvalue = byte.Parse(((flushDrawValues[2] == "NA") ? "255" : flushDrawValues[2]));
+                                river.river_flushdrawvalue = byte.Parse(((flushDrawValues[2] == "NA") ? "255" : flushDrawValues[2]));
                             }
                             if (((straightDrawValues.Length > 2) && (straightDrawValues[2].Trim() != "")))
                             {
-                                C5dnI5B7cP.river_straightdrawvalue = byte.Parse(((straightDrawValues[2] == "NA") ? "255" : straightDrawValues[2]));
+                                river.river_straightdrawvalue = byte.Parse(((straightDrawValues[2] == "NA") ? "255" : straightDrawValues[2]));
                             }
-                            C5dnI5B7cP.river_equityvsrandom = ((equities.Length > 2) && (equities[2].Trim() != "") ? byte.Parse(equities[2]) : (byte)0xff);
+                            river.river_equityvsrandom = ((equities.Length > 2) && (equities[2].Trim() != "") ? byte.Parse(equities[2]) : (byte)0xff);
                             try
                             {
                                 if ((fields.Length >= 74))
                                 {
-                                    C5dnI5B7cP.river_stringvalues = ((((fields[72] + "/") + fields[73]) + "/") + fields[74]);
+                                    river.river_stringvalues = ((((fields[72] + "/") + fields[73]) + "/") + fields[74]);
                                 }
                             }
                             catch
@@ -246,7 +245,7 @@ namespace Sk9SJPnfqmyTc95lin
                         }
                     }
                 }
-                FbpuWKl39h = byte.Parse(fields[12]);
+                positionType = byte.Parse(fields[12]);
                 whvuoV6Vg5 = short.Parse(fields[13]);
                 if ((fields[18] != ""))
                 {
@@ -258,43 +257,43 @@ namespace Sk9SJPnfqmyTc95lin
                     }
                     if ((holeCards.Length == 4))
                     {
-                        AHduf4ftgu = ((byte)(holeCards[0]));
-                        d29u28oTaE = ((byte)(holeCards[1]));
-                        KBDuTaYtQ8 = ((byte)(holeCards[2]));
-                        ohLu37EMgx = ((byte)(holeCards[3]));
+                        holeCard1 = ((byte)(holeCards[0]));
+                        holeCard2 = ((byte)(holeCards[1]));
+                        holeCard3 = ((byte)(holeCards[2]));
+                        holeCard4 = ((byte)(holeCards[3]));
                     }
                     else
                     {
-                        AHduf4ftgu = ((byte)(holeCards[0]));
-                        d29u28oTaE = ((byte)(holeCards[1]));
+                        holeCard1 = ((byte)(holeCards[0]));
+                        holeCard2 = ((byte)(holeCards[1]));
                     }
                 }
                 // Rounds to whole units with decimal.Round's default banker's rounding, so "12.5"
                 // gives 12 and "13.5" gives 14. The en-US culture keeps '.' as the decimal
                 // separator on any machine.
-                QpxuuvjNWG = ((short)(decimal.Round(decimal.Parse(fields[45], CultureInfo.GetCultureInfo("en-US")), 0)));
+                rakeAmountInCents = ((short)(decimal.Round(decimal.Parse(fields[45], CultureInfo.GetCultureInfo("en-US")), 0)));
                 // Divides by 100.0, since the constructor builds 1000 with scale 1. For example,
                 // "2550" gives 25.5.
-                u6cunmnTis = (decimal.Parse(fields[45], CultureInfo.GetCultureInfo("en-US")) / new decimal(1000, 0, 0, false, 1));
+                accurateRakeAmount = (decimal.Parse(fields[45], CultureInfo.GetCultureInfo("en-US")) / new decimal(1000, 0, 0, false, 1));
                 hMVuAFqVfu = long.Parse(fields[21]);
-                X7wuCwiE5P = long.Parse(fields[16]);
+                stackSizeInCents = long.Parse(fields[16]);
                 FPquL2wXYY = byte.Parse(fields[15]);
                 zlQuNW9hoq = (fields[19] == "SB");
-                Tcwu4f1G5k = byte.Parse(fields[47]);
-                Y6ku0KTmtY = byte.Parse(fields[22]);
-                OPRuj5PvSB = byte.Parse(((actionValues[0] == "NA") ? "255" : actionValues[0]));
-                uBmuqJMxZp = long.Parse(fields[17]);
-                rWZuGnDuvW = long.Parse(betAmounts[0]);
-                PunuBiOGHm = long.Parse(callAmounts[0]);
-                uyJud1PUW4 = int.Parse(fields[20]);
-                q8ruKVLvkC = byte.Parse(fields[48]);
+                allInStreet = byte.Parse(fields[47]);
+                preflopSituation = byte.Parse(fields[22]);
+                preflopActionValue = byte.Parse(((actionValues[0] == "NA") ? "255" : actionValues[0]));
+                effectiveStackSizeInCents = long.Parse(fields[17]);
+                preflopBetAmountInCents = long.Parse(betAmounts[0]);
+                preflopCallAmountInCents = long.Parse(callAmounts[0]);
+                preflopPostedAmountInCents = int.Parse(fields[20]);
+                stealSituation = byte.Parse(fields[48]);
                 if ((fields[49] != ""))
                 {
                     Kd8u75KV7u = short.Parse(fields[49]);
                 }
                 if ((fields[50] != ""))
                 {
-                    Od9nZBYFYb = long.Parse(fields[50]);
+                    sklanskyBucksInCents = long.Parse(fields[50]);
                 }
                 // extraInfo is a "||"-separated list whose segment order is fixed. Segment 0 is
                 // column 51, 1 is column 54, 2 is column 56, and 3 is the tourney number or empty.
@@ -302,19 +301,19 @@ namespace Sk9SJPnfqmyTc95lin
                 // follow. Changing this order breaks that lookup.
                 extraInfo.Append((fields[51] + "||"));
                 LIiuQMSZK7 = long.Parse(fields[6]);
-                RDZuxJqoRb = byte.Parse(fields[8]);
+                pokerSite = byte.Parse(fields[8]);
                 // Columns 0 to 5 are year, month, day, hour, minute and second. An invalid
                 // combination throws and ends parsing.
-                kAWuhL79W6 = new DateTime(int.Parse(fields[0]), int.Parse(fields[1]), int.Parse(fields[2]), int.Parse(fields[3]), int.Parse(fields[4]), int.Parse(fields[5]));
+                timestamp = new DateTime(int.Parse(fields[0]), int.Parse(fields[1]), int.Parse(fields[2]), int.Parse(fields[3]), int.Parse(fields[4]), int.Parse(fields[5]));
                 // A year below 1000 is replaced with the current time.
-                if ((kAWuhL79W6.Year < 1000))
+                if ((timestamp.Year < 1000))
                 {
-                    kAWuhL79W6 = DateTime.Now;
+                    timestamp = DateTime.Now;
                 }
-                Makuy5onG1 = int.Parse(fields[10]);
+                pokerTableId = int.Parse(fields[10]);
                 G1ruO95EWK = byte.Parse(fields[14]);
-                rjsuDAXiUy = short.Parse(fields[46]);
-                h19uHIyylc = byte.Parse(fields[36]);
+                handRakeAmountInCents = short.Parse(fields[46]);
+                numberOfPlayers = byte.Parse(fields[36]);
                 if ((fields[37] != ""))
                 {
                     K9UuzrkXov = byte.Parse(fields[37]);
@@ -344,12 +343,12 @@ namespace Sk9SJPnfqmyTc95lin
                 {
                     qu1nc13XKV = long.Parse(fields[44]);
                 }
-                H0ln6vcL1g = byte.Parse(fields[52]);
-                KO7nvgLdrQ = byte.Parse(fields[53]);
+                firstLimperPositionType = byte.Parse(fields[52]);
+                firstRaiserPositionType = byte.Parse(fields[53]);
                 // Embedded "||" is rewritten to "|(nn)" so free text cannot add a segment and
                 // shift the ones after it.
                 extraInfo.Append((fields[54].Replace("||", "|(nn)") + "||"));
-                TJ4niypcHS = byte.Parse(fields[55]);
+                firstThreebetPositionType = byte.Parse(fields[55]);
                 extraInfo.Append((fields[56].Replace("||", "|(nn)") + "||"));
                 // The board is kept as raw card numbers in deal order: three flop cards, then
                 // turn, then river. The draw counters read indexes 0 to 4 by street.
@@ -423,7 +422,7 @@ namespace Sk9SJPnfqmyTc95lin
                 }
                 if ((fields.Length >= 77))
                 {
-                    nTUumEb7xM = ((SelvoLio.HM2.SubSiteType)(int.Parse(fields[76])));
+                    subSiteType = ((SelvoLio.HM3.SubSiteType)(int.Parse(fields[76])));
                 }
                 // Rows with fewer than 78 fields are flagged so player names can be corrected
                 // later.
@@ -439,44 +438,44 @@ namespace Sk9SJPnfqmyTc95lin
                     q86ngCgScM = byte.Parse(fields[81]);
                 }
                 // Built last, so a failure above leaves it as the empty string set at the top.
-                MMpurllorB = extraInfo.ToString();
+                preflopStringValues = extraInfo.ToString();
                 // Relative positions 1 and 2 are remapped per street only when the value tested is
                 // 2. If the other value is 6, a 2 becomes a 1. If it is 5, a 1 becomes a 2.
                 // Streets not seen are null and are skipped.
                 try
                 {
-                    if ((h19uHIyylc == 2))
+                    if ((numberOfPlayers == 2))
                     {
-                        if ((FbpuWKl39h == 6))
+                        if ((positionType == 6))
                         {
-                            if (((WxSntDe2aj != null) && (WxSntDe2aj.wcBnaUumWK == 2)))
+                            if (((flop != null) && (flop.flop_relativeposition == 2)))
                             {
-                                WxSntDe2aj.wcBnaUumWK = 1;
+                                flop.flop_relativeposition = 1;
                             }
-                            if (((EdRnVrpjjZ != null) && (EdRnVrpjjZ.turn_relativeposition == 2)))
+                            if (((turn != null) && (turn.turn_relativeposition == 2)))
                             {
-                                EdRnVrpjjZ.turn_relativeposition = 1;
+                                turn.turn_relativeposition = 1;
                             }
-                            if (((C5dnI5B7cP != null) && (C5dnI5B7cP.river_relativeposition == 2)))
+                            if (((river != null) && (river.river_relativeposition == 2)))
                             {
-                                C5dnI5B7cP.river_relativeposition = 1;
+                                river.river_relativeposition = 1;
                             }
                         }
                         else
                         {
-                            if ((FbpuWKl39h == 5))
+                            if ((positionType == 5))
                             {
-                                if (((WxSntDe2aj != null) && (WxSntDe2aj.wcBnaUumWK == 1)))
+                                if (((flop != null) && (flop.flop_relativeposition == 1)))
                                 {
-                                    WxSntDe2aj.wcBnaUumWK = 2;
+                                    flop.flop_relativeposition = 2;
                                 }
-                                if (((EdRnVrpjjZ != null) && (EdRnVrpjjZ.turn_relativeposition == 1)))
+                                if (((turn != null) && (turn.turn_relativeposition == 1)))
                                 {
-                                    EdRnVrpjjZ.turn_relativeposition = 2;
+                                    turn.turn_relativeposition = 2;
                                 }
-                                if (((C5dnI5B7cP != null) && (C5dnI5B7cP.river_relativeposition == 1)))
+                                if (((river != null) && (river.river_relativeposition == 1)))
                                 {
-                                    C5dnI5B7cP.river_relativeposition = 2;
+                                    river.river_relativeposition = 2;
                                 }
                             }
                         }
@@ -531,7 +530,7 @@ namespace Sk9SJPnfqmyTc95lin
 		{
 			get
             {
-				string[] parts = MMpurllorB.Split(new string[] { "||" }, StringSplitOptions.None);
+				string[] parts = preflopStringValues.Split(new string[] { "||" }, StringSplitOptions.None);
                 if (parts.Length < 5)
                 {
                     return string.Empty;
@@ -581,7 +580,7 @@ namespace Sk9SJPnfqmyTc95lin
 		/// is set requires the board to hold the matching card, meaning three for the flop, four
 		/// for the turn and five for the river. Otherwise indexing the board throws.
 		/// </summary>
-		public int GetNumberOfStraightDrawsToBeatNuts(SelvoLio.HM2.StraightType straightType,SelvoLio.StreetType street)
+		public int GetNumberOfStraightDrawsToBeatNuts(SelvoLio.StraightType straightType,SelvoLio.StreetType street)
 		{
 			int streetIndex = (int)street;
 			int flopCard1 = -1;
@@ -606,22 +605,22 @@ namespace Sk9SJPnfqmyTc95lin
 			string typeName;
 			switch (straightType) 
 			{
-			case SelvoLio.HM2.StraightType.Gutshot:
+			case SelvoLio.StraightType.Gutshot:
 				{
 					typeName = "Gutshot";
 					break;
 				}
-			case SelvoLio.HM2.StraightType.MadeStraight:
+			case SelvoLio.StraightType.MadeStraight:
 				{
 					typeName = "Made Straight";
 					break;
 				}
-			case SelvoLio.HM2.StraightType.NutStraight:
+			case SelvoLio.StraightType.NutStraight:
 				{
 					typeName = "Nut Straight";
 					break;
 				}
-			case SelvoLio.HM2.StraightType.OpenEnded:
+			case SelvoLio.StraightType.OpenEnded:
 				{
 					typeName = "Open Ended";
 					break;
@@ -633,14 +632,14 @@ namespace Sk9SJPnfqmyTc95lin
 					break;
 				}
 			}
-			return lB2oh9M8AY(flopCard1,flopCard2,flopCard3,turnCard,riverCard,streetIndex,typeName);			
+			return ScoreStraightDraws(flopCard1,flopCard2,flopCard3,turnCard,riverCard,streetIndex,typeName);			
 		}
 
 		public int GutshotStraightDrawsToBeatNuts
 		{
 			get
 			{
-				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.HM2.StraightType.Gutshot);
+				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.StraightType.Gutshot);
 			}
 		}
 
@@ -648,7 +647,7 @@ namespace Sk9SJPnfqmyTc95lin
 		{
 			get
 			{
-				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.HM2.StraightType.Gutshot, SelvoLio.StreetType.Flop);
+				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.StraightType.Gutshot, SelvoLio.StreetType.Flop);
 			}
 		}
 
@@ -656,7 +655,7 @@ namespace Sk9SJPnfqmyTc95lin
 		{
 			get
 			{
-				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.HM2.StraightType.Gutshot, SelvoLio.StreetType.Turn);
+				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.StraightType.Gutshot, SelvoLio.StreetType.Turn);
 			}
 		}
 
@@ -664,7 +663,7 @@ namespace Sk9SJPnfqmyTc95lin
 		{
 			get
 			{
-				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.HM2.StraightType.Gutshot, SelvoLio.StreetType.River);
+				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.StraightType.Gutshot, SelvoLio.StreetType.River);
 			}
 		}
 
@@ -672,7 +671,7 @@ namespace Sk9SJPnfqmyTc95lin
 		{
 			get
 			{
-				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.HM2.StraightType.OpenEnded);
+				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.StraightType.OpenEnded);
 			}
 		}
 
@@ -680,7 +679,7 @@ namespace Sk9SJPnfqmyTc95lin
 		{
 			get
 			{
-				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.HM2.StraightType.OpenEnded, SelvoLio.StreetType.Flop);
+				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.StraightType.OpenEnded, SelvoLio.StreetType.Flop);
 			}
 		}
 
@@ -688,7 +687,7 @@ namespace Sk9SJPnfqmyTc95lin
 		{
 			get
 			{
-				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.HM2.StraightType.OpenEnded, SelvoLio.StreetType.Turn);
+				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.StraightType.OpenEnded, SelvoLio.StreetType.Turn);
 			}
 		}
 
@@ -696,7 +695,7 @@ namespace Sk9SJPnfqmyTc95lin
 		{
 			get
 			{
-				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.HM2.StraightType.OpenEnded, SelvoLio.StreetType.River);
+				return GetNumberOfStraightDrawsToBeatNuts(SelvoLio.StraightType.OpenEnded, SelvoLio.StreetType.River);
 			}
 		}
 
@@ -704,7 +703,7 @@ namespace Sk9SJPnfqmyTc95lin
 		/// With no street given, the first street seen is used, checked as flop, then turn, then
 		/// river. It returns 0 when no street was seen, without touching the board.
 		/// </summary>
-		public int GetNumberOfStraightDrawsToBeatNuts(SelvoLio.HM2.StraightType straightType)
+		public int GetNumberOfStraightDrawsToBeatNuts(SelvoLio.StraightType straightType)
 		{
 			if (SawFlop)
 			{
@@ -725,7 +724,7 @@ namespace Sk9SJPnfqmyTc95lin
 		{
 			get
 			{
-				return GetNumberOfStraightDraws(SelvoLio.HM2.StraightType.Gutshot);
+				return GetNumberOfStraightDraws(SelvoLio.StraightType.Gutshot);
 			}
 
 		}
@@ -734,7 +733,7 @@ namespace Sk9SJPnfqmyTc95lin
 		{
 			get
 			{
-				return GetNumberOfStraightDraws(SelvoLio.HM2.StraightType.MadeStraight);
+				return GetNumberOfStraightDraws(SelvoLio.StraightType.MadeStraight);
 			}
 
 		}
@@ -743,7 +742,7 @@ namespace Sk9SJPnfqmyTc95lin
 		{
 			get
 			{
-				return GetNumberOfStraightDraws(SelvoLio.HM2.StraightType.NutStraight);
+				return GetNumberOfStraightDraws(SelvoLio.StraightType.NutStraight);
 			}
 
 		}
@@ -752,7 +751,7 @@ namespace Sk9SJPnfqmyTc95lin
 		{
 			get
 			{
-				return GetNumberOfStraightDraws(SelvoLio.HM2.StraightType.OpenEnded);
+				return GetNumberOfStraightDraws(SelvoLio.StraightType.OpenEnded);
 			}
 
 		}
@@ -761,7 +760,7 @@ namespace Sk9SJPnfqmyTc95lin
 		/// Counts for the latest street seen. streetCount is 1 for the flop, 2 for the turn, 3 for
 		/// the river and 0 when no flop was seen; unseen cards are passed as -1.
 		/// </summary>
-		public int GetNumberOfStraightDraws(SelvoLio.HM2.StraightType straightType)
+		public int GetNumberOfStraightDraws(SelvoLio.StraightType straightType)
 		{
 			int streetCount = 0;
 			int flopCard1 = -1;
@@ -789,22 +788,22 @@ namespace Sk9SJPnfqmyTc95lin
 			string typeName;
 			switch (straightType) 
 			{
-			case SelvoLio.HM2.StraightType.Gutshot:
+			case SelvoLio.StraightType.Gutshot:
 				{
 					typeName = "Gutshot";
 					break;
 				}
-			case SelvoLio.HM2.StraightType.MadeStraight:
+			case SelvoLio.StraightType.MadeStraight:
 				{
 					typeName = "Made Straight";
 					break;
 				}
-			case SelvoLio.HM2.StraightType.NutStraight:
+			case SelvoLio.StraightType.NutStraight:
 				{
 					typeName = "Nut Straight";
 					break;
 				}
-			case SelvoLio.HM2.StraightType.OpenEnded:
+			case SelvoLio.StraightType.OpenEnded:
 				{
 					typeName = "Open Ended";
 					break;
@@ -815,7 +814,7 @@ namespace Sk9SJPnfqmyTc95lin
 					break;
 				}
 			}
-			return qAhoyXjHVM(flopCard1,flopCard2,flopCard3,turnCard,riverCard,streetCount,typeName);
+			return ScoreStraightPotential(flopCard1,flopCard2,flopCard3,turnCard,riverCard,streetCount,typeName);
 		}
 	}
 

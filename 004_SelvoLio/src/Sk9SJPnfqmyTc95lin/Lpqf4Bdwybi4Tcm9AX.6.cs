@@ -3,9 +3,9 @@ using SelvoLio;
 using SelvoLio.HM2;
 using System.Runtime.CompilerServices;
 
-namespace Sk9SJPnfqmyTc95lin
+namespace SelvoLio.HM2
 {
-    internal partial class Lpqf4Bdwybi4Tcm9AX : IHM2PlayerHand
+    internal partial class HM2PlayerHand : IHM2PlayerHand
     {
         /// <summary>
         /// Maps the all-in street to a display name; any value outside the four streets gives an

@@ -3,83 +3,82 @@ using System;
 using System.Globalization;
 using tDcs4aLBWEVucwcxOhN;
 using kdslkm4qqXXaYO1kOw;
-using NPGSKCQkOLhY538NoW;
 using static kdslkm4qqXXaYO1kOw.T71jr5HdrGYxFf1Cr0;
-using static kdslkm4qqXXaYO1kOw.TwtjnyA1qv17L5hwom;
 using SelvoLio.HM2;
+using SelvoLio.HM3;
 
-namespace Sk9SJPnfqmyTc95lin
+namespace SelvoLio.HM2
 {
-    internal partial class Lpqf4Bdwybi4Tcm9AX : IHM2PlayerHand
+    internal partial class HM2PlayerHand : IHM2PlayerHand
     {
       private byte holeCard1;
       private byte holeCard2;
       private byte holeCard3;
       private byte holeCard4;
-      private byte byteValue1;
-      private byte byteValue2;
-      private byte byteValue3;
-      private byte byteValue4;
+      private byte numberOfPlayers;
+      private byte firstLimperPositionType;
+      private byte firstRaiserPositionType;
+      private byte firstThreebetPositionType;
       private string preflopStringValues;
       public string sZ7uMwdu7C;
-      private int intValue1;
-      private byte byteValue5;
-      private short shortValue1;
+      private int playerId;
+      private byte allInStreet;
+      private short whvuoV6Vg5;
       private short rakeAmountInCents;
       private decimal accurateRakeAmount;
       private short handRakeAmountInCents;
-      private long longValue1;
-      private long longValue2;
-      private byte byteValue6;
-      private bool boolValue1;
-      private byte byteValue7;
-      private byte byteValue8;
+      private long preflopBetAmountInCents;
+      private long preflopCallAmountInCents;
+      private byte preflopSituation;
+      private bool SHfnfsWOd4;
+      private byte maxStreetSeen;
+      private byte positionType;
       private byte preflopActionValue;
-      private long longValue3;
-      private long longValue4;
-      private long longValue5;
+      private long effectiveStackSizeInCents;
+      private long stackSizeInCents;
+      private long sklanskyBucksInCents;
       private int preflopPostedAmountInCents;
-      private byte byteValue9;
-      private short shortValue2;
-      private long longValue6;
+      private byte stealSituation;
+      private short Kd8u75KV7u;
+      private long hMVuAFqVfu;
       private byte pokerSite;
       private SubSiteType subSiteType;
       private DateTime timestamp;
       private int pokerTableId;
-      private int intValue2;
-      private byte byteValue10;
-      private byte byteValue11;
-      private byte byteValue12;
-      private byte byteValue13;
-      private byte byteValue14;
-      private byte byteValue15;
-      private long longValue7;
-      private long longValue8;
-      private long longValue9;
-      private long longValue10;
-      private byte byteValue16;
-      private byte byteValue17;
-      private byte byteValue18;
-      private short[] shortValues;
-      private long longValue11;
-      private byte byteValue19;
-      private byte byteValue20;
-      private byte byteValue21;
-      private byte byteValue22;
-      private byte byteValue23;
-      private byte byteValue24;
-      private long longValue12;
+      private int wd5ustj8Uq;
+      private byte CequPXPOel;
+      private byte wAVu1SGJxZ;
+      private byte clJuYryajN;
+      private byte ssWuS6CeuM;
+      private byte FPquL2wXYY;
+      private byte G1ruO95EWK;
+      private long LIiuQMSZK7;
+      private long CSpnR4Tvuo;
+      private long RPwnFjUDPL;
+      private long OManJLBYvH;
+      private byte K9UuzrkXov;
+      private byte O9qn8llmcd;
+      private byte VFBn92elYL;
+      private short[] AOOn5B8mVZ;
+      private long qu1nc13XKV;
+      private byte ytXnkxCRVb;
+      private byte OBAnptUKfc;
+      private byte c9anU3XInQ;
+      private byte KkMnlLrR9e;
+      private byte zKTnXlOf5A;
+      private byte q86ngCgScM;
+      private long WrXnbukHWl;
       private IGameInfo gameInfo;
-      private ysL5n1DXdJsasYCspi flop;
+      private HM2PlayerHandFlop flop;
       private HM2PlayerHandTurn turn;
       private HM2PlayerHandRiver river;
       private ITournament tournament;
-      private bool boolValue2;
+      private bool zlQuNW9hoq;
       private string tourneyNumber;
       private int icmDollarsWonInCents;
       private bool needsReimportOfHands;
       private bool needsPlayerNamesFix;
-        public byte HoleCard1 { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { fgQoxloyjX(); return holeCard1; } }
+        public byte HoleCard1 { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { SortHoleCards(); return holeCard1; } }
         public byte HoleCard2 { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return holeCard2; } }
         public byte HoleCard3 { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return holeCard3; } }
         public byte HoleCard4 { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return holeCard4; } }
@@ -270,7 +269,7 @@ namespace Sk9SJPnfqmyTc95lin
                 {
                     // The flop record string is split on '~' into pot sizes [0], bets faced [1]
                     // and player amounts [2]; each section is '|'-separated per action.
-                    string[] all_values = flop.DEGnDb5Hb0.Split('~')[1].Split('|');
+                    string[] all_values = flop.flop_stringvalues.Split('~')[1].Split('|');
                     decimal result = 0;
                     decimal.TryParse(all_values[all_values.Length - 1], System.Globalization.NumberStyles.Any, CultureInfo.GetCultureInfo(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395590)), out result);
                     return (PreflopCallAmountInCents + PreflopBetAmountInCents + preflopPostedAmountInCents + FlopCallAmountInCents + FlopBetAmountInCents) + (result * HandBigBlindSize * 100) >= StackSize * 100;
@@ -344,11 +343,11 @@ namespace Sk9SJPnfqmyTc95lin
         {
             // flop is checked for null before its string is split, but the length check on
             // FlopActionsString runs first.
-            if (FlopActionsString.Length - 1 >= actionIndex && flop != null && flop.DEGnDb5Hb0.Split('~')[0] != "")
+            if (FlopActionsString.Length - 1 >= actionIndex && flop != null && flop.flop_stringvalues.Split('~')[0] != "")
             {
                 try
                 {
-                    double i = double.Parse(flop.DEGnDb5Hb0.Split('~')[0].Split('|')[actionIndex], CultureInfo.GetCultureInfo(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395590)));
+                    double i = double.Parse(flop.flop_stringvalues.Split('~')[0].Split('|')[actionIndex], CultureInfo.GetCultureInfo(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395590)));
                     // The first stored flop pot already includes the first bet faced, so it is
                     // subtracted to give the pot before that bet; e.g. stored 12 BB with a 4 BB
                     // bet faced gives 8 BB.
@@ -370,11 +369,11 @@ namespace Sk9SJPnfqmyTc95lin
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public double FlopBetOrRaisedFacingPlayerPerActionInBBs(int actionIndex)
         {
-            if (FlopActionsString.Length - 1 >= actionIndex && flop != null && flop.DEGnDb5Hb0.Split('~')[1] != "")
+            if (FlopActionsString.Length - 1 >= actionIndex && flop != null && flop.flop_stringvalues.Split('~')[1] != "")
             {
                 try
                 {
-                    return double.Parse(flop.DEGnDb5Hb0.Split('~')[1].Split('|')[actionIndex], CultureInfo.GetCultureInfo(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395590)));
+                    return double.Parse(flop.flop_stringvalues.Split('~')[1].Split('|')[actionIndex], CultureInfo.GetCultureInfo(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395590)));
                 }
                 catch
                 {
@@ -419,11 +418,11 @@ namespace Sk9SJPnfqmyTc95lin
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public double FlopPlayerActionAmountInBBs(int actionIndex)
         {
-            if (FlopActionsString.Length - 1 >= actionIndex && flop != null && flop.DEGnDb5Hb0.Split('~')[2] != "")
+            if (FlopActionsString.Length - 1 >= actionIndex && flop != null && flop.flop_stringvalues.Split('~')[2] != "")
             {
                 try
                 {
-                    return double.Parse(flop.DEGnDb5Hb0.Split('~')[2].Split('|')[actionIndex], CultureInfo.GetCultureInfo(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395590)));
+                    return double.Parse(flop.flop_stringvalues.Split('~')[2].Split('|')[actionIndex], CultureInfo.GetCultureInfo(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395590)));
                 }
                 catch
                 {
@@ -458,8 +457,8 @@ namespace Sk9SJPnfqmyTc95lin
                 {
                     // 0xFF marks equity as not available and maps to -1; a missing flop record
                     // also ends in -1 through the catch.
-                    if (flop.GNenAL1Owo != 0xFF)
-                        return flop.GNenAL1Owo;
+                    if (flop.flop_equityvsrandom != 0xFF)
+                        return flop.flop_equityvsrandom;
                     else return -1;
                 }
                 catch

@@ -1,21 +1,22 @@
 using SelvoLio;
 using SelvoLio.HM2;
+using SelvoLio.HM3;
 using System;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
 using System.Runtime.CompilerServices;
 
-namespace App.PlayerHands
+namespace SelvoLio.HM2
 {
-	internal partial class PlayerHandView : IHM2PlayerHand
+	internal partial class HM2PlayerHand : IHM2PlayerHand
 	{
 		public SubSiteType PokerSubSite
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return this.pokerSubSite;
+				return this.subSiteType;
 			}
 		}
 
@@ -24,7 +25,7 @@ namespace App.PlayerHands
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return (int)this.pokerSubSite;
+				return (int)this.subSiteType;
 			}
 		}
 
@@ -35,7 +36,7 @@ namespace App.PlayerHands
 			{
 				// DateTime.ToString uses the current culture, so the text depends on the machine's
 				// settings.
-				return this.handTimestamp.ToString();
+				return this.timestamp.ToString();
 			}
 		}
 
@@ -53,7 +54,7 @@ namespace App.PlayerHands
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return this.gameType.TableSize;
+				return this.gameInfo.TableSize;
 			}
 		}
 
@@ -128,7 +129,7 @@ namespace App.PlayerHands
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return this.gameType.ShortGameTypeDescription;
+				return this.gameInfo.ShortGameTypeDescription;
 			}
 		}
 
@@ -146,7 +147,7 @@ namespace App.PlayerHands
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return (double)this.stackSizeInCents / (double)this.gameType.BigBlindInCents;
+				return (double)this.stackSizeInCents / (double)this.gameInfo.BigBlindInCents;
 			}
 		}
 
@@ -156,7 +157,7 @@ namespace App.PlayerHands
 			get
 			{
 				// Blinds count here. The flop and turn totals below add only calls and bets.
-				return (double)(this.preflopBetAmountInCents + this.preflopCallAmountInCents + this.preflopBlindAmountInCents);
+				return (double)(this.preflopBetAmountInCents + this.preflopCallAmountInCents + this.preflopPostedAmountInCents);
 			}
 		}
 
@@ -165,11 +166,11 @@ namespace App.PlayerHands
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (this.flopData == null)
+				if (this.flop == null)
 				{
 					return 0.0;
 				}
-				return (double)(this.flopData.flop_callamountincents + this.flopData.flop_betamountincents);
+				return (double)(this.flop.flop_callamountincents + this.flop.flop_betamountincents);
 			}
 		}
 
@@ -178,11 +179,11 @@ namespace App.PlayerHands
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (this.turnData == null)
+				if (this.turn == null)
 				{
 					return 0.0;
 				}
-				return (double)(this.turnData.turn_callamountincents + this.turnData.turn_betamountincents);
+				return (double)(this.turn.turn_callamountincents + this.turn.turn_betamountincents);
 			}
 		}
 
@@ -263,7 +264,7 @@ namespace App.PlayerHands
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return (double)this.effectiveStackSizeInCents / (double)this.gameType.BigBlindInCents;
+				return (double)this.effectiveStackSizeInCents / (double)this.gameInfo.BigBlindInCents;
 			}
 		}
 
@@ -274,7 +275,7 @@ namespace App.PlayerHands
 			{
 				// M here uses the effective stack. The blinds plus one ante per player make one
 				// orbit's cost. For example, 3000 / (100 + 50 + 10 * 9) = 12.5.
-				return (double)this.effectiveStackSizeInCents / (double)(this.gameType.BigBlindInCents + this.gameType.SmallBlindInCents + this.gameType.AnteInCents * this.numberOfPlayers);
+				return (double)this.effectiveStackSizeInCents / (double)(this.gameInfo.BigBlindInCents + this.gameInfo.SmallBlindInCents + this.gameInfo.AnteInCents * this.numberOfPlayers);
 			}
 		}
 
@@ -284,7 +285,7 @@ namespace App.PlayerHands
 			get
 			{
 				// The same orbit cost, but it divides the player's own stack.
-				return (double)this.stackSizeInCents / (double)(this.gameType.BigBlindInCents + this.gameType.SmallBlindInCents + this.gameType.AnteInCents * this.numberOfPlayers);
+				return (double)this.stackSizeInCents / (double)(this.gameInfo.BigBlindInCents + this.gameInfo.SmallBlindInCents + this.gameInfo.AnteInCents * this.numberOfPlayers);
 			}
 		}
 
@@ -382,16 +383,16 @@ namespace App.PlayerHands
 				// Lazy lookup. While no tournament is found, every read of TourneyData runs
 				// SetTourneyData again, so a cash-game hand pays for the split and lookup on each
 				// access.
-				if (this.tourneyData == null)
+				if (this.tournament == null)
 				{
 					this.SetTourneyData();
 				}
-				return this.tourneyData;
+				return this.tournament;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				this.tourneyData = value;
+				this.tournament = value;
 			}
 		}
 
@@ -403,7 +404,7 @@ namespace App.PlayerHands
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetTourneyData()
 		{
-			string[] array = this.actionPlayersString.Split(new string[]
+			string[] array = this.preflopStringValues.Split(new string[]
 			{
 				StringResources.Lookup.GetString(395580)
 			}, StringSplitOptions.None);
@@ -426,7 +427,7 @@ namespace App.PlayerHands
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return this.handTimestamp;
+				return this.timestamp;
 			}
 		}
 
@@ -518,11 +519,11 @@ namespace App.PlayerHands
 			get
 			{
 				// 0 is returned both for a missed street and for a stored relative position of 0.
-				if (this.flopData == null)
+				if (this.flop == null)
 				{
 					return 0;
 				}
-				return this.flopData.flop_relativeposition;
+				return this.flop.flop_relativeposition;
 			}
 		}
 
@@ -531,11 +532,11 @@ namespace App.PlayerHands
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (this.turnData == null)
+				if (this.turn == null)
 				{
 					return 0;
 				}
-				return this.turnData.turn_relativeposition;
+				return this.turn.turn_relativeposition;
 			}
 		}
 
@@ -544,11 +545,11 @@ namespace App.PlayerHands
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (this.riverData == null)
+				if (this.river == null)
 				{
 					return 0;
 				}
-				return this.riverData.river_relativeposition;
+				return this.river.river_relativeposition;
 			}
 		}
 
@@ -599,7 +600,7 @@ namespace App.PlayerHands
 				// gives 3.0.
 				if (this.FacingUnraisedPotPreflop && this.preflop_action_string().StartsWith(StringResources.Lookup.GetString(4500)))
 				{
-					return (double)this.preflopBetAmountInCents * 1.0 / (double)this.gameType.BigBlindInCents;
+					return (double)this.preflopBetAmountInCents * 1.0 / (double)this.gameInfo.BigBlindInCents;
 				}
 				return 0.0;
 			}
@@ -655,13 +656,13 @@ namespace App.PlayerHands
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (this.flopData == null)
+				if (this.flop == null)
 				{
 					// A missed street gives an empty string, so the StartsWith and EndsWith checks
 					// fail.
 					return "";
 				}
-				return this.flopData.flop_action_string();
+				return this.flop.flop_action_string();
 			}
 		}
 
@@ -670,11 +671,11 @@ namespace App.PlayerHands
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (this.turnData == null)
+				if (this.turn == null)
 				{
 					return "";
 				}
-				return this.turnData.turn_action_string();
+				return this.turn.turn_action_string();
 			}
 		}
 
@@ -683,11 +684,11 @@ namespace App.PlayerHands
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (this.riverData == null)
+				if (this.river == null)
 				{
 					return "";
 				}
-				return this.riverData.river_action_string();
+				return this.river.river_action_string();
 			}
 		}
 
@@ -698,7 +699,7 @@ namespace App.PlayerHands
 			{
 				// Field 1 of the action-players string. With fewer than two fields this throws
 				// IndexOutOfRangeException.
-				return this.actionPlayersString.Split(new string[]
+				return this.preflopStringValues.Split(new string[]
 				{
 					StringResources.Lookup.GetString(395580)
 				}, StringSplitOptions.None)[1];
@@ -711,7 +712,7 @@ namespace App.PlayerHands
 			get
 			{
 				// Field 2 of the action-players string, which needs at least three fields.
-				return this.actionPlayersString.Split(new string[]
+				return this.preflopStringValues.Split(new string[]
 				{
 					StringResources.Lookup.GetString(395580)
 				}, StringSplitOptions.None)[2];
@@ -723,13 +724,13 @@ namespace App.PlayerHands
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (this.flopData == null)
+				if (this.flop == null)
 				{
 					// byte.MaxValue marks a missed street, which keeps it apart from every stored
 					// action value, 0 included.
 					return byte.MaxValue;
 				}
-				return this.flopData.flop_action_value;
+				return this.flop.flop_action_value;
 			}
 		}
 
@@ -738,11 +739,11 @@ namespace App.PlayerHands
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (this.turnData == null)
+				if (this.turn == null)
 				{
 					return byte.MaxValue;
 				}
-				return this.turnData.turn_action_value;
+				return this.turn.turn_action_value;
 			}
 		}
 
@@ -751,11 +752,11 @@ namespace App.PlayerHands
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				if (this.riverData == null)
+				if (this.river == null)
 				{
 					return byte.MaxValue;
 				}
-				return this.riverData.river_action_value;
+				return this.river.river_action_value;
 			}
 		}
 

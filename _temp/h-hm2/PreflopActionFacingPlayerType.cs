@@ -1,0 +1,23 @@
+namespace SelvoLio
+{
+    /// <summary>
+    /// FoldedToPlayerInBigBlind is 0 and is therefore the default when the field is never set.
+    /// </summary>
+    public enum PreflopActionFacingPlayerType
+    {
+        FoldedToPlayerInBigBlind = 0,
+        Unopened = 1, 
+        OneLimper = 2, 
+        TwoOrMoreLimpers = 3,
+        Raiser = 4, 
+        RaiserPlusCallers = 5,
+        TwoOrMoreRaisers = 6,
+        None = -1,
+        Open = 7,
+        ColdCall = 8,
+        Iso = 9,
+        Threebet = 10,
+        Squeeze = 11,
+        Fourbet = 12
+    }
+}

@@ -1,0 +1,14 @@
+namespace SelvoLio
+{
+    /// <summary>
+    /// Ordered from weakest draw to nut straight.
+    /// </summary>
+    public enum StraightType
+    {
+        OpenEnded,
+        Gutshot,
+        MadeStraight,
+        NutStraight
+
+    }
+}
