@@ -11,6 +11,8 @@ namespace SelvoLio
         TwoOrMoreLimpers = 3,
         Raiser = 4, 
         RaiserPlusCallers = 5,
-        TwoOrMoreRaisers = 6
+        TwoOrMoreRaisers = 6,
+        // The player's own preflop line, as HM2PlayerHand.GetPreflopActionAbbreviation names it.
+        None = -1, Open = 7, ColdCall = 8, Iso = 9, Threebet = 10, Squeeze = 11, Fourbet = 12
     }
 }
