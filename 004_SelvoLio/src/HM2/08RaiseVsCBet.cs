@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using LeakBuster2NL.Common;
 using System;
 using System.Collections.Concurrent;
@@ -5,7 +6,6 @@ using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Xml.Serialization;
-using static SelvoLio.HM2.LeakBusterHM2Lib;
 
 namespace SelvoLio.HM2
 {

@@ -1,6 +1,5 @@
+using SelvoLio.HM3;
 using System;
-using LeakBuster2NL.Common.Common;
-using LeakBuster2NL.Common.Common.LeakBusterAttributes;
 
 namespace SelvoLio.HM2
 {

@@ -1,7 +1,6 @@
-using HandEvaluator;
+using SelvoLio.HM3;
 using LeakBuster2NL.Common;
 using System;
-using Repository2;
 using System.Data.SQLite;
 using System.Linq;
 

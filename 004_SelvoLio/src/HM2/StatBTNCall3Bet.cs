@@ -1,6 +1,6 @@
+using SelvoLio.HM3;
 using System.Threading;
 using System.Collections.Concurrent;
-using HandEvaluator;
 using System.Runtime.CompilerServices;
 
 namespace SelvoLio.HM2

@@ -1,7 +1,7 @@
+using SelvoLio.HM3;
 using System;
 using System.Threading;
 using System.Collections.Concurrent;
-using HandEvaluator;
 using System.Runtime.CompilerServices;
 
 namespace SelvoLio.HM2

@@ -1,13 +1,9 @@
+using SelvoLio.HM3;
 using System;
 using System.Threading;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using HandEvaluator;
 using LeakBuster;
-using SelvoLio.HandEvaluators;
-using LeakBuster2NL.Common.Enums;
-using LeakBuster2NL.Common.Interfaces;
-using LeakBuster2NL.Common.Models;
 
 namespace SelvoLio.HM2
 {

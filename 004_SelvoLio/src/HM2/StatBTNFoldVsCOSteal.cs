@@ -1,12 +1,9 @@
+using SelvoLio.HM3;
 using System;
 using System.Threading;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using HandEvaluator;
 using LeakBuster;
-using SelvoLio.HandEvaluators;
-using LeakBuster2NL.Common.Enums;
-using LeakBuster2NL.Common.Interfaces;
 
 namespace SelvoLio.HM2
 {

@@ -1,5 +1,4 @@
-using LeakBuster2NL.Common.Common;
-using LeakBuster2NL.Common.Common.LeakBusterAttributes;
+using SelvoLio.HM3;
 
 namespace SelvoLio.HM2
 {

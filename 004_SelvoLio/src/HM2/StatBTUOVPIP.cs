@@ -1,4 +1,4 @@
-using HandHistories.Objects.Cards;
+using SelvoLio.HM3;
 using HandHistories.Objects.Hand;
 
 namespace SelvoLio.HM2

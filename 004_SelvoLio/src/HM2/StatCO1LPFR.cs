@@ -1,5 +1,5 @@
+using SelvoLio.HM3;
 using System.Threading;
-using Common;
 
 namespace SelvoLio.HM2
 {

@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System.Threading;
 using static tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o;
 

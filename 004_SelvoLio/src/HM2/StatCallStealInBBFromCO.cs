@@ -1,4 +1,4 @@
-using Microsoft.Practices.ServiceLocation;
+using SelvoLio.HM3;
 using System.Threading;
 using System.Runtime.CompilerServices;
 

@@ -1,5 +1,5 @@
+using SelvoLio.HM3;
 using System.Threading;
-using SelvoLio.MTUtilities;
 
 namespace SelvoLio.HM2
 {

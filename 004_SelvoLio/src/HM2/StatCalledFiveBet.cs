@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using HandHistories.Objects.Hand;
 
 namespace SelvoLio.HM2

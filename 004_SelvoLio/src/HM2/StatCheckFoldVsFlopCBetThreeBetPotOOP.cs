@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 #region
 
 using Npgsql;

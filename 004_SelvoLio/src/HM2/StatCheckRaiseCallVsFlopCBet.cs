@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System.Runtime.CompilerServices;
 using System.Threading;
 

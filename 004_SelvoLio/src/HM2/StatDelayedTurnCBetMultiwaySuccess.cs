@@ -1,5 +1,5 @@
+using SelvoLio.HM3;
 using LeakBuster2NL.Common;
-using Microsoft.Practices.ServiceLocation;
 using System.Threading;
 
 namespace SelvoLio.HM2

@@ -1,6 +1,6 @@
+using SelvoLio.HM3;
 using System.Threading;
 using LeakBuster2NL.Common;
-using Microsoft.Practices.ServiceLocation;
 
 namespace SelvoLio.HM2
 {

@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 namespace SelvoLio.HM2
 {
     /// <summary>

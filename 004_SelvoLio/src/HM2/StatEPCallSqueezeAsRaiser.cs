@@ -1,17 +1,10 @@
+using SelvoLio.HM3;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Resources;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using Model.HM2;
-using Model.HM2.Cache;
-using Model.HM2.Enums;
-using Model.HM2.Extensions;
-using Model.HM2.HMAccess.Interface;
-using Model.HM2.HMAccess.Attributes;
-using Model.HM2.Interfaces.StatInterfaces;
-using Model.HM2.Stats.Base;
 
 using static System.String;
 using Enumerable = System.Linq.Enumerable;

@@ -1,5 +1,5 @@
+using SelvoLio.HM3;
 using System.Threading;
-using PracticeModifiers;
 namespace SelvoLio.HM2;
 
 /// <summary>

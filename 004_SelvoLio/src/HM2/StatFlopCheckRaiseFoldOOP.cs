@@ -1,5 +1,4 @@
-using Holdem.Data;
-using Holdem.Interfaces;
+using SelvoLio.HM3;
 using System;
 using System.Runtime.CompilerServices;
 

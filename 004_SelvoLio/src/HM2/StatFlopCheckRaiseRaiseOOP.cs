@@ -1,7 +1,4 @@
-using Holdem.Data;
-using Holdem.Enums;
-using Holdem.Interfaces;
-using Holdem.Types;
+using SelvoLio.HM3;
 using System;
 
 namespace SelvoLio.HM2

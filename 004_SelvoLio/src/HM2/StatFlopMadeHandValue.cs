@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System;
 using System.Runtime.CompilerServices;
 
@@ -164,16 +165,16 @@ namespace SelvoLio.HM2
             get { return null; }
         }
 
-        public override StatBase.StatAggregators Aggregator
+        public override StatAggregators Aggregator
         {
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
-            get { return StatBase.StatAggregators.None; }
+            get { return StatAggregators.None; }
         }
 
-        public override StatBase.StatDataTypes DataType
+        public override StatDataTypes DataType
         {
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
-            get { return StatBase.StatDataTypes.Text; }
+            get { return StatDataTypes.Text; }
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]

@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -94,16 +95,16 @@ namespace SelvoLio.HM2
             get { return _C1; }
         }
 
-        public override StatBase.StatAggregators Aggregator
+        public override StatAggregators Aggregator
         {
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
-            get { return StatBase.StatAggregators.Average; }
+            get { return StatAggregators.Average; }
         }
 
-        public override StatBase.StatDataTypes DataType
+        public override StatDataTypes DataType
         {
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
-            get { return StatBase.StatDataTypes.Percentage; }
+            get { return StatDataTypes.Percentage; }
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]

@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -125,16 +126,16 @@ namespace SelvoLio.HM2
             get { return (_modFlopFoldToRaise + _modFlopCallToRaise + _modFlopRaise) - _modFlopBorderLineStackArounds; }
         }
 
-        public override StatBase.StatAggregators Aggregator
+        public override StatAggregators Aggregator
         {
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
-            get { return StatBase.StatAggregators.Average; }
+            get { return StatAggregators.Average; }
         }
 
-        public override StatBase.StatDataTypes DataType
+        public override StatDataTypes DataType
         {
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
-            get { return StatBase.StatDataTypes.Percentage; }
+            get { return StatDataTypes.Percentage; }
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]

@@ -1,8 +1,7 @@
+using SelvoLio.HM3;
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using db0;
-using zOU9Y1Lkmhcm86lZMR4;
 
 namespace SelvoLio.HM2;
 

@@ -1,5 +1,4 @@
-using db0;
-using zOU9Y1Lkmhcm86lZMR4;
+using SelvoLio.HM3;
 using System.Threading;
 using System.Runtime.CompilerServices;
 namespace SelvoLio.HM2;

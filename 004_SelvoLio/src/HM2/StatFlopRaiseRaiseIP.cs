@@ -1,7 +1,6 @@
-using db0;
+using SelvoLio.HM3;
 using System;
 using System.Threading;
-using zOU9Y1Lkmhcm86lZMR4;
 using System.Runtime.CompilerServices;
 namespace SelvoLio.HM2;
 

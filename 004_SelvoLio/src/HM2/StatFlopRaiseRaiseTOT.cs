@@ -1,5 +1,4 @@
-using db0;
-using zOU9Y1Lkmhcm86lZMR4;
+using SelvoLio.HM3;
 using System;
 using System.Threading;
 using System.Runtime.CompilerServices;

@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System;
 using System.Threading;
 
@@ -79,7 +80,7 @@ namespace SelvoLio.HM2
         /// <summary>
         /// Category of statistic
         /// </summary>
-        public override StatBase.StatCategories Category
+        public override StatCategories Category
         {
             get
             {

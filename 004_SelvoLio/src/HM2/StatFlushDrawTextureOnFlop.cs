@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System;
 
 namespace SelvoLio.HM2
@@ -87,7 +88,7 @@ namespace SelvoLio.HM2
         /// <summary>
         /// Category of statistic
         /// </summary>
-        public override StatBase.StatCategories Category
+        public override StatCategories Category
         {
             get
             {

@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System.Threading;
 using LeakBuster;
 using System.Runtime.CompilerServices;

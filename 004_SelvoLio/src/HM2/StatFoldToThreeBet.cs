@@ -1,4 +1,4 @@
-using SelvoLio.HM2.Base;
+using SelvoLio.HM3;
 using System.Runtime.CompilerServices;
 using System.Threading;
 namespace SelvoLio.HM2

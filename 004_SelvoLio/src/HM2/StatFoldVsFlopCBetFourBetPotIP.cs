@@ -1,7 +1,7 @@
+using SelvoLio.HM3;
 using System.Threading;
 using System.Runtime.CompilerServices;
 using LeakBuster2NL.Common;
-using Microsoft.Practices.ServiceLocation;
 using SelvoLio;
 
 namespace SelvoLio.HM2

@@ -1,8 +1,8 @@
+using SelvoLio.HM3;
 using System;
 using System.Threading;
 using System.Runtime.CompilerServices;
 using LeakBuster2NL.Common;
-using Microsoft.Practices.ServiceLocation;
 using SelvoLio;
 
 namespace SelvoLio.HM2

@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using LeakBuster2NL.Common;
 
 namespace SelvoLio.HM2

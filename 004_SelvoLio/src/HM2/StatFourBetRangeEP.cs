@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 #region Using Directives
 using System;
 using System.Runtime.CompilerServices;

@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System.ComponentModel.DataAnnotations;
 using tDcs4aLBWEVucwcxOhN;
 

@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using SelvoLio;

@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System.Collections.Concurrent;
 
 namespace SelvoLio.HM2

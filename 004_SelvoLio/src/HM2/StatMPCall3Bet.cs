@@ -1,8 +1,7 @@
+using SelvoLio.HM3;
 using LeakBuster2NL.Common;
 using System;
 using System.Threading;
-using LeakBuster2NL.Common.Enums;
-using LeakBuster2NL.Common.Model.HM2;
 
 namespace SelvoLio.HM2
 {

@@ -1,8 +1,6 @@
+using SelvoLio.HM3;
 using LeakBuster2NL.Common;
 using System;
-using LeakBuster2NL.Common.Constants;
-using LeakBuster2NL.Common.Enums;
-using LeakBuster2NL.Common.Model.HM2;
 
 namespace SelvoLio.HM2
 {
@@ -15,7 +13,7 @@ namespace SelvoLio.HM2
 		private int _potentialHands;
 		private int _actualHands;
 
-		public override void ProcessPlayerHand(LeakBuster2NL.Common.Model.HM2.IHM2PlayerHand playerhand)
+		public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
 		{
 			// Same exclusions as the caller variant: no squeeze faced as raiser, all in with the
 			// all-in-fold action string, or not middle position.

@@ -1,8 +1,6 @@
+using SelvoLio.HM3;
 using System;
 using System.Threading;
-using LeakBuster2NL.Common.Constants;
-using LeakBuster2NL.Common.Enums;
-using LeakBuster2NL.Common.Model.HM2;
 
 namespace SelvoLio.HM2
 {
@@ -16,7 +14,7 @@ namespace SelvoLio.HM2
 		private int _potentialFacings3BetHands;
 		private int _actualFacings3BetHands;
 
-		public override void ProcessPlayerHand(LeakBuster2NL.Common.Model.HM2.IHM2PlayerHand playerhand)
+		public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
 		{
 			// Hands not playable, outside middle position, or where stack sizes rule out a raise
 			// or a three-bet are skipped for both rates.

@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -44,22 +45,16 @@ namespace SelvoLio.HM2
 
         [MethodImpl(MethodImplOptions.NoInlining)] public override object Clone() { return new StatRaiseFlopCBet3BetPot(); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string Header { get { return "R-vC-3B"; } }
+        public override string Header { [MethodImpl(MethodImplOptions.NoInlining)] get { return "R-vC-3B"; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string SearchTerms { get { return "R-vC-3BX raise-vs-continuation-bet-3bet-pot"; } }
+        public override string SearchTerms { [MethodImpl(MethodImplOptions.NoInlining)] get { return "R-vC-3BX raise-vs-continuation-bet-3bet-pot"; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string UserStatname { get { return "Raise vs Continuation-bet\n3-bet Pot"; } }
+        public override string UserStatname { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Raise vs Continuation-bet\n3-bet Pot"; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override StatCategories Category { get { return StatCategories.ThreeBetPots; } }
+        public override StatCategories Category { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatCategories.ThreeBetPots; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string NumericalSortKey1 { get { return "100001"; } }
+        public override string NumericalSortKey1 { [MethodImpl(MethodImplOptions.NoInlining)] get { return "100001"; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string HeaderMouseOverText
         {
             get
@@ -68,7 +63,6 @@ namespace SelvoLio.HM2
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string MouseOverText
         {
             get
@@ -84,16 +78,12 @@ namespace SelvoLio.HM2
         /// With no opportunities, decimal.MinValue is returned in place of dividing by zero.
         /// Otherwise the result is a fraction, for example 3 raises over 12 spots gives 0.25.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override object Value { get { return _denom == 0 ? decimal.MinValue : (decimal)_num * 1.0m / (decimal)_denom; } }
+        public override object Value { [MethodImpl(MethodImplOptions.NoInlining)] get { return _denom == 0 ? decimal.MinValue : (decimal)_num * 1.0m / (decimal)_denom; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override object Denominator { get { return _denom; } }
+        public override object Denominator { [MethodImpl(MethodImplOptions.NoInlining)] get { return _denom; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override StatAggregators Aggregator { get { return StatAggregators.Average; } }
+        public override StatAggregators Aggregator { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatAggregators.Average; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override StatDataTypes DataType { get { return StatDataTypes.Percentage; } }
+        public override StatDataTypes DataType { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatDataTypes.Percentage; } }
     }
 }

@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System.Runtime.CompilerServices;
 using System.Threading;
 
@@ -32,22 +33,16 @@ namespace SelvoLio.HM2
 
         [MethodImpl(MethodImplOptions.NoInlining)] public override object Clone() { return new StatRaiseFlopCBetOOP(); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string Header { get { return "R-vC-BTN"; } }
+        public override string Header { [MethodImpl(MethodImplOptions.NoInlining)] get { return "R-vC-BTN"; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string SearchTerms { get { return "R-vC-BTN raise-vs-cbet-btn raise-vs-continuation-bet-btn"; } }
+        public override string SearchTerms { [MethodImpl(MethodImplOptions.NoInlining)] get { return "R-vC-BTN raise-vs-cbet-btn raise-vs-continuation-bet-btn"; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string UserStatname { get { return "Raise vs OOP Continuation\n-bet On Flop as Pfr"; } }
+        public override string UserStatname { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Raise vs OOP Continuation\n-bet On Flop as Pfr"; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override StatCategories Category { get { return StatCategories.vsContinuationBet; } }
+        public override StatCategories Category { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatCategories.vsContinuationBet; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string NumericalSortKey1 { get { return "130001"; } }
+        public override string NumericalSortKey1 { [MethodImpl(MethodImplOptions.NoInlining)] get { return "130001"; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string HeaderMouseOverText
         {
             get
@@ -56,7 +51,6 @@ namespace SelvoLio.HM2
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string MouseOverText
         {
             get
@@ -71,16 +65,12 @@ namespace SelvoLio.HM2
         /// decimal.MinValue is returned when the denominator is zero; otherwise, for example, 1
         /// raise in 4 spots gives 0.25.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override object Value { get { return _denom == 0 ? decimal.MinValue : (decimal)_num * 1.0m / (decimal)_denom; } }
+        public override object Value { [MethodImpl(MethodImplOptions.NoInlining)] get { return _denom == 0 ? decimal.MinValue : (decimal)_num * 1.0m / (decimal)_denom; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override object Denominator { get { return _denom; } }
+        public override object Denominator { [MethodImpl(MethodImplOptions.NoInlining)] get { return _denom; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override StatAggregators Aggregator { get { return StatAggregators.Average; } }
+        public override StatAggregators Aggregator { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatAggregators.Average; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override StatDataTypes DataType { get { return StatDataTypes.Percentage; } }
+        public override StatDataTypes DataType { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatDataTypes.Percentage; } }
     }
 }

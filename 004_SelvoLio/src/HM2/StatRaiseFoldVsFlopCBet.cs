@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -33,22 +34,16 @@ namespace SelvoLio.HM2
 
         [MethodImpl(MethodImplOptions.NoInlining)] public override object Clone() { return new StatRaiseFoldVsFlopCBet(); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string Header { get { return "R-vC-F"; } }
+        public override string Header { [MethodImpl(MethodImplOptions.NoInlining)] get { return "R-vC-F"; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string SearchTerms { get { return "R-vC-F raisefoldvscbet raisefoldvscontinuationbet fightpostflop"; } }
+        public override string SearchTerms { [MethodImpl(MethodImplOptions.NoInlining)] get { return "R-vC-F raisefoldvscbet raisefoldvscontinuationbet fightpostflop"; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string UserStatname { get { return "Raise Fold\nvs Continuation Bet"; } }
+        public override string UserStatname { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Raise Fold\nvs Continuation Bet"; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override StatCategories Category { get { return StatCategories.vsContinuationBet; } }
+        public override StatCategories Category { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatCategories.vsContinuationBet; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string NumericalSortKey1 { get { return "160001"; } }
+        public override string NumericalSortKey1 { [MethodImpl(MethodImplOptions.NoInlining)] get { return "160001"; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string HeaderMouseOverText
         {
             get
@@ -57,7 +52,6 @@ namespace SelvoLio.HM2
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string MouseOverText
         {
             get
@@ -70,16 +64,12 @@ namespace SelvoLio.HM2
         /// Zero opportunities returns decimal.MinValue; otherwise, for example, 3 folds out of 6
         /// raises gives 0.5.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override object Value { get { return _denom == 0 ? decimal.MinValue : (decimal)_num * 1.0m / (decimal)_denom; } }
+        public override object Value { [MethodImpl(MethodImplOptions.NoInlining)] get { return _denom == 0 ? decimal.MinValue : (decimal)_num * 1.0m / (decimal)_denom; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override object Denominator { get { return _denom; } }
+        public override object Denominator { [MethodImpl(MethodImplOptions.NoInlining)] get { return _denom; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override StatAggregators Aggregator { get { return StatAggregators.Average; } }
+        public override StatAggregators Aggregator { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatAggregators.Average; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override StatDataTypes DataType { get { return StatDataTypes.Percentage; } }
+        public override StatDataTypes DataType { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatDataTypes.Percentage; } }
     }
 }

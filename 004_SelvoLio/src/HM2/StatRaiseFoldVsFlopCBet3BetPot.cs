@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -34,26 +35,20 @@ namespace SelvoLio.HM2
 
         [MethodImpl(MethodImplOptions.NoInlining)] public override object Clone() { return new StatRaiseFoldVsFlopCBet3BetPot(); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string Header { get { return "R-vC3B-F"; } }
+        public override string Header { [MethodImpl(MethodImplOptions.NoInlining)] get { return "R-vC3B-F"; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string SearchTerms { get { return "R-vC3B-F raisefoldvscontinuationbet 3bet raise3betpot raisefoldvscontinuationbet3betpot raisefoldvscontinuationbetthreebetpot"; } }
+        public override string SearchTerms { [MethodImpl(MethodImplOptions.NoInlining)] get { return "R-vC3B-F raisefoldvscontinuationbet 3bet raise3betpot raisefoldvscontinuationbet3betpot raisefoldvscontinuationbetthreebetpot"; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string UserStatname { get { return "Raise Fold vs\nContinuation Bet in\n3-bet Pot"; } }
+        public override string UserStatname { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Raise Fold vs\nContinuation Bet in\n3-bet Pot"; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override StatCategories Category { get { return StatCategories.vsContinuationBet; } }
+        public override StatCategories Category { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatCategories.vsContinuationBet; } }
 
         /// <summary>
         /// Shares its sort key with the 4-bet-pot stat, so the order between those two is not fixed
         /// by this key.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string NumericalSortKey1 { get { return "161001"; } }
+        public override string NumericalSortKey1 { [MethodImpl(MethodImplOptions.NoInlining)] get { return "161001"; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string HeaderMouseOverText
         {
             get
@@ -62,7 +57,6 @@ namespace SelvoLio.HM2
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string MouseOverText
         {
             get
@@ -75,16 +69,12 @@ namespace SelvoLio.HM2
         /// decimal.MinValue stands for no data; otherwise, for example, 1 fold in 5 raises gives
         /// 0.2.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override object Value { get { return _denom == 0 ? decimal.MinValue : (decimal)_num * 1.0m / (decimal)_denom; } }
+        public override object Value { [MethodImpl(MethodImplOptions.NoInlining)] get { return _denom == 0 ? decimal.MinValue : (decimal)_num * 1.0m / (decimal)_denom; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override object Denominator { get { return _denom; } }
+        public override object Denominator { [MethodImpl(MethodImplOptions.NoInlining)] get { return _denom; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override StatAggregators Aggregator { get { return StatAggregators.Average; } }
+        public override StatAggregators Aggregator { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatAggregators.Average; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override StatDataTypes DataType { get { return StatDataTypes.Percentage; } }
+        public override StatDataTypes DataType { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatDataTypes.Percentage; } }
     }
 }

@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -33,25 +34,19 @@ namespace SelvoLio.HM2
 
         [MethodImpl(MethodImplOptions.NoInlining)] public override object Clone() { return new StatRaiseFoldVsFlopCBet4BetPot(); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string Header { get { return "R-vC4B-F"; } }
+        public override string Header { [MethodImpl(MethodImplOptions.NoInlining)] get { return "R-vC4B-F"; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string SearchTerms { get { return "R-vC4B-F raisefoldvscontinuationbet 4bet raise4betpot raisefoldvscontinuationbet4betpot raisefoldvscontinuationbetfourbetpot"; } }
+        public override string SearchTerms { [MethodImpl(MethodImplOptions.NoInlining)] get { return "R-vC4B-F raisefoldvscontinuationbet 4bet raise4betpot raisefoldvscontinuationbet4betpot raisefoldvscontinuationbetfourbetpot"; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string UserStatname { get { return "Raise Fold vs\nContinuation Bet\nin 4-bet Pot"; } }
+        public override string UserStatname { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Raise Fold vs\nContinuation Bet\nin 4-bet Pot"; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override StatCategories Category { get { return StatCategories.vsContinuationBet; } }
+        public override StatCategories Category { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatCategories.vsContinuationBet; } }
 
         /// <summary>
         /// The key is the same value the 3-bet-pot stat uses.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string NumericalSortKey1 { get { return "161001"; } }
+        public override string NumericalSortKey1 { [MethodImpl(MethodImplOptions.NoInlining)] get { return "161001"; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string HeaderMouseOverText
         {
             get
@@ -60,7 +55,6 @@ namespace SelvoLio.HM2
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string MouseOverText
         {
             get
@@ -73,16 +67,12 @@ namespace SelvoLio.HM2
         /// decimal.MinValue is returned for an empty sample; otherwise, for example, 2 folds in 4
         /// raises gives 0.5.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override object Value { get { return _denom == 0 ? decimal.MinValue : (decimal)_num * 1.0m / (decimal)_denom; } }
+        public override object Value { [MethodImpl(MethodImplOptions.NoInlining)] get { return _denom == 0 ? decimal.MinValue : (decimal)_num * 1.0m / (decimal)_denom; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override object Denominator { get { return _denom; } }
+        public override object Denominator { [MethodImpl(MethodImplOptions.NoInlining)] get { return _denom; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override StatAggregators Aggregator { get { return StatAggregators.Average; } }
+        public override StatAggregators Aggregator { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatAggregators.Average; } }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public override StatDataTypes DataType { get { return StatDataTypes.Percentage; } }
+        public override StatDataTypes DataType { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatDataTypes.Percentage; } }
     }
 }

@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System;
 using LeakBuster2NL.Common;
 using System.Threading;
@@ -51,7 +52,7 @@ namespace SelvoLio.HM2
         public override object Denominator { [MethodImpl(MethodImplOptions.NoInlining)] get { return StealRaised; } }
         public override StatCategories Category { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatCategories.Steal; } }
         public override StatAggregators Aggregator { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatAggregators.Average; } }
-        public override Definitions.StatDataTypes DataType { [MethodImpl(MethodImplOptions.NoInlining)] get { return Definitions.StatDataTypes.Percentage; } }
+        public override StatDataTypes DataType { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatDataTypes.Percentage; } }
         public override string SearchTerms { [MethodImpl(MethodImplOptions.NoInlining)] get { return "NameHere"; } }
     }
 }

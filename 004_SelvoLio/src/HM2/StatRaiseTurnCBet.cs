@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System;
 using LeakBuster2NL.Common;
 using System.Threading;
@@ -59,6 +60,6 @@ namespace SelvoLio.HM2
         public override object Value { [MethodImpl(MethodImplOptions.NoInlining)] get { return TotalFacingTurnCb > 0 ? ((decimal)RaisedTurnCb * 1.0m) / (decimal)TotalFacingTurnCb : decimal.MinValue; } }
         public override object Denominator { [MethodImpl(MethodImplOptions.NoInlining)] get { return TotalFacingTurnCb; } }
         public override StatAggregators Aggregator { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatAggregators.Average; } }
-        public override Definitions.StatDataTypes DataType { [MethodImpl(MethodImplOptions.NoInlining)] get { return Definitions.StatDataTypes.Percentage; } }
+        public override StatDataTypes DataType { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatDataTypes.Percentage; } }
     }
 }

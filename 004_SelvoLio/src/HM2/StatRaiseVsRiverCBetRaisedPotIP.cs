@@ -1,6 +1,6 @@
+using SelvoLio.HM3;
 using Npgsql;
 using System.Data.SQLite;
-using Microsoft.Practices.ServiceLocation;
 using LeakBuster2NL.Common;
 
 namespace SelvoLio.HM2

@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using SelvoLio;
 using LeakBuster2NL.Common;
 using SelvoLio.HM2;

@@ -1,6 +1,6 @@
+using SelvoLio.HM3;
 using System.Threading;
 using SelvoLio.HM2;
-using SelvoLio.Utilities;
 namespace SelvoLio.HM2
 {
 	/// <summary>

@@ -1,8 +1,7 @@
+using SelvoLio.HM3;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using LeakBuster;
-using StringProtection;
-using RuntimeProtection;
 
 namespace SelvoLio.HM2
 {

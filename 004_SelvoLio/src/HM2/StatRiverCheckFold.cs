@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using SelvoLio.HM2;
 
 namespace SelvoLio.HM2

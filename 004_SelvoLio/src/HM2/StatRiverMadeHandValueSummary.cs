@@ -1,5 +1,5 @@
+using SelvoLio.HM3;
 using System.Runtime.CompilerServices;
-using ZalvoTra2NL.Common;
 using SelvoLio;
 
 namespace SelvoLio.HM2

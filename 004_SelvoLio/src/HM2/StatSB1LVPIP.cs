@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System.Windows;
 using System.Threading;
 

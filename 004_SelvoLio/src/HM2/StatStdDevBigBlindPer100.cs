@@ -1,5 +1,5 @@
+using SelvoLio.HM3;
 using LeakBuster;
-using LeakBuster2NL.Common.HM2;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-using LeakBusterNL.Users.General;
+using SelvoLio.HM3;
 using System.Data.SQLite;
 
 namespace SelvoLio.HM2

@@ -1,5 +1,5 @@
+using SelvoLio.HM3;
 using System.Collections.Concurrent;
-using LeakBusterNL.Users.General;
 
 namespace SelvoLio.HM2
 {

@@ -1,4 +1,4 @@
-using HandEvaluator;
+using SelvoLio.HM3;
 using LeakBuster2NL.Common;
 using System;
 using System.Linq;

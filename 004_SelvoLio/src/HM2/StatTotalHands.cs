@@ -1,8 +1,7 @@
+using SelvoLio.HM3;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using _5uqYVf_YNCpxv3C8btJ;
 using tDcs4aLBWEVucwcxOhN;
-using QTiCVfsyVmxcE1T0C0W;
 
 namespace SelvoLio.HM2
 {

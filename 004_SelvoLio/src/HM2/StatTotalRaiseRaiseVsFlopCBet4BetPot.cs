@@ -1,4 +1,4 @@
-using LeakBuster2NL.DbRepository;
+using SelvoLio.HM3;
 using System;
 
 namespace SelvoLio.HM2

@@ -1,14 +1,11 @@
+using SelvoLio.HM3;
 #region naked using
 
 using System;
 using System.Threading;
 
-using HM.HM2BusinessLogic.MWCLogic.BusinessData;
-using HM.HM2Constants;
-using HM.HM2BusinessLogic.MWCLogic.UserInterface.Interfaces;
 
 using SelvoLio.HM2;
-using LeaderboardConstants;
 
 #endregion
 

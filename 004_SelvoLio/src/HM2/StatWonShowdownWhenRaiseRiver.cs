@@ -1,5 +1,4 @@
-using LeakBusterBLL;
-using LeakBusterBLL.HandHistories;
+using SelvoLio.HM3;
 using SelvoLio;
 using System;
 using System.Runtime.CompilerServices;

@@ -1,6 +1,6 @@
+using SelvoLio.HM3;
 using System;
 using System.Threading;
-using Cards;
 
 namespace SelvoLio.HM2
 {
