@@ -1,28 +1,6 @@
-using LeakBuster.Common.AutoUpdate;
-using LeakBuster.Common.Cache;
-using LeakBuster.Common.Controls;
-using LeakBuster.Common.DataTransport;
 using LeakBuster.Common.Extensions;
 using LeakBuster.Common.Log;
-using LeakBuster.Common.Logic;
-using LeakBuster.Common.Logic.Analyze_Hands;
-using LeakBuster.Common.Logic.Analyze_Hands.Statistics;
-using LeakBuster.Common.Logic.Analyze_Hands.Statistics.BarChart;
-using LeakBuster.Common.Logic.Filters;
-using LeakBuster.Common.Logic.Parse_Hands;
-using LeakBuster.Common.Logic.Parse_Hands.Variable_Games;
-using LeakBuster.Common.Query;
-using LeakBuster.Common.Text;
-using LeakBuster.Common.Util;
-using LeakBuster2NL.Common.Features;
-using LeakBuster2NL.Common.Features.Hand_History;
-using LeakBuster2NL.Common.Features.Hand_History.Analyzed_Hand;
-using LeakBuster2NL.Common.Features2;
-using SelvoLio.Interfaces;
-using SelvoLio.LeakbusterDB;
-using Microsoft.Practices.ServiceLocation;
 using Npgsql;
-using PokerLibrary;
 using System;
 using System.Collections.Concurrent;
 using System.Data;
@@ -79,13 +57,13 @@ namespace SelvoLio.HM2
         /// </summary>
         public void Initialize()
         {
-            // Registry.GetValue returns null when the key path does not exist, and the supplied
-            // default when only the value is missing. The ?? covers the first case.
-            var host = Microsoft.Win32.Registry.GetValue(@"HKEY_CURRENT_USER\Software\Dortemex - Tournament Management System\Database", @"Host", @"localhost")?.ToString() ?? @"localhost";
+            // Each value comes from the registry, or without one from an HM2_DB_ environment
+            // variable (GetDatabaseSetting); a missing value gives the default.
+            var host = GetDatabaseSetting(@"Host", @"localhost");
             var database = GetHomeViewModelDatabaseName();
-            var port = Microsoft.Win32.Registry.GetValue(@"HKEY_CURRENT_USER\Software\Dortemex - Tournament Management System\Database", @"Port", @"5432")?.ToString() ?? @"5432";
-            var username = Microsoft.Win32.Registry.GetValue(@"HKEY_CURRENT_USER\Software\Dortemex - Tournament Management System\Database", @"UserName", @"admin")?.ToString() ?? @"admin";
-            var password = Microsoft.Win32.Registry.GetValue(@"HKEY_CURRENT_USER\Software\Dortemex - Tournament Management System\Database", @"UserPassword", @"DB_PASSWORD_PLACEHOLDER")?.ToString() ?? @"DB_PASSWORD_PLACEHOLDER";
+            var port = GetDatabaseSetting(@"Port", @"5432");
+            var username = GetDatabaseSetting(@"UserName", @"admin");
+            var password = GetDatabaseSetting(@"UserPassword", @"DB_PASSWORD_PLACEHOLDER");
 
             var connectionString = @"Server=" + host + @";Password=" + password + @";Database=" + database + @";Port=" + port + @";User Id=" + username + @"";
             // An unchanged connection string returns early. The cache is kept as is and nothing is
@@ -377,6 +355,20 @@ namespace SelvoLio.HM2
         }
 
         /// <summary>
+        /// Reads one database setting from the registry key the tracker writes. Where there is no
+        /// registry (Linux), the environment variable HM2_DB_ + name (HM2_DB_Host, HM2_DB_Port,
+        /// HM2_DB_UserName, HM2_DB_UserPassword, HM2_DB_Name) gives it, else the default.
+        /// </summary>
+        private static string GetDatabaseSetting(string name, string defaultValue)
+        {
+            // Registry.GetValue returns null when the key path does not exist, and the supplied
+            // default when only the value is missing. The ?? covers the first case.
+            if (OperatingSystem.IsWindows())
+                return Microsoft.Win32.Registry.GetValue(@"HKEY_CURRENT_USER\Software\Dortemex - Tournament Management System\Database", name, defaultValue)?.ToString() ?? defaultValue;
+            return Environment.GetEnvironmentVariable("HM2_DB_" + name) ?? defaultValue;
+        }
+
+        /// <summary>
         /// The database name is resolved in this order: the config file entry, then the registry
         /// value Name, then the default TMSDB. An exception at any step also falls back to TMSDB.
         /// </summary>
@@ -408,7 +400,7 @@ namespace SelvoLio.HM2
                     }
                 }
 
-                return Microsoft.Win32.Registry.GetValue(@"HKEY_CURRENT_USER\Software\Dortemex - Tournament Management System\Database", @"Name", @"TMSDB")?.ToString() ?? @"TMSDB";
+                return GetDatabaseSetting(@"Name", @"TMSDB");
             }
             catch (Exception e)
             {

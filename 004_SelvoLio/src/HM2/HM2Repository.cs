@@ -5,12 +5,6 @@ using HandHistories.Objects.Players;
 using HandHistories.Parser.Parsers.Factory;
 using LeakBuster.Common.Log;
 using LeakBuster.Common.Resources;
-using LeakBuster.Entities.Actions;
-using LeakBuster.Entities.Cards;
-using LeakBuster.Entities.Hand;
-using LeakBuster.Entities.Stats;
-using SelvoLio.HM2.Converters;
-using SelvoLio.HM2.Enums;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -439,14 +433,14 @@ namespace SelvoLio.HM2
             private string GetStatClassFullName(string cls)
             {
                 cls = cls.Trim();
-                // A short name such as "Foo" becomes "LeakBuster.Entities.Stats.Foo".
-                if (!cls.StartsWith("LeakBuster.Entities.Stats."))
+                // A short name such as "Foo" becomes "SelvoLio.HM2.Foo".
+                if (!cls.StartsWith("SelvoLio.HM2."))
                 {
-                    return "LeakBuster.Entities.Stats." + cls;
+                    return "SelvoLio.HM2." + cls;
                 }
                 else
                 {
-                    return cls.Replace("LeakBuster.Entities.Stats.", string.Empty);
+                    return cls;
                 }
             }
 

@@ -97,7 +97,7 @@ namespace SelvoLio.HM2
 
         public string PlayerNameAndSiteIdentifier {
             get {
-                return PlayerName + " (" + PokerSite_ID.ToString();
+                return PlayerName + "_" + PokerSite_ID.ToString();
                 }
             }
 

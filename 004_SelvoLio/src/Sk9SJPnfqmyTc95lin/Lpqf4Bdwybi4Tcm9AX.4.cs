@@ -673,10 +673,10 @@ namespace SelvoLio.HM2
                     string str = array2[index];
                     PVPResultInHand pvpResultInHand = new PVPResultInHand();
                     IPlayer player = (IPlayer)null;
-                    // Players are looked up by "name|site". An opponent who is not in the loaded
+                    // Players are looked up by "name_site". An opponent who is not in the loaded
                     // player set is skipped silently, so the result can be shorter than the number
                     // of opponents in the text.
-                    if (PokerManager.Instance.Players.TryGetValue(strOpponentName + "|" + (object)this.PokerSite, out player))
+                    if (PokerManager.Instance.Players.TryGetValue(strOpponentName + "_" + (object)this.PokerSite, out player))
                     {
                         pvpResultInHand.Opponent = player;
                         Decimal result = new Decimal(0);
