@@ -35,9 +35,9 @@ namespace SelvoLio.HM3
                         // must come before trips and trips before double pairs, so a hand is never
                         // also counted in a weaker group. Within double pairs, aces are tested
                         // first, then high, medium and low.
-                        if (IsQuadsOmaha(values))
+                        if (IsQuads(values))
                             handGroup = OmahaHandGroup.Quads;
-                        else if (IsTripsOmaha(values))
+                        else if (IsSet(values))
                             handGroup = OmahaHandGroup.Trips;
                         else
                             if (IsDoublePairOmaha(values) && DoublePairWithAces(values))
@@ -169,10 +169,10 @@ namespace SelvoLio.HM3
             get
             {
                 // With four different suits, no ace can share a suit with another card.
-                if (GetDistinctSuits().Count == 4) return false;
+                if (GetSuitCounts().Count == 4) return false;
                 // This query is lazy, so it is re-evaluated on every Contains call in the loop
                 // below.
-                var aceSuitList = rwv6FPMu3d.Where(card => card.CardType() == CardTypeEnum.A).Select(card => card.SuitType());
+                var aceSuitList = rwv6FPMu3d.Where(card => card.CardType() == CardTypeEnum.CardAce).Select(card => card.SuitType());
                 Dictionary<SuitTypeEnum, int> suitCountDic = new Dictionary<SuitTypeEnum, int>();
                 foreach (Card card in rwv6FPMu3d)
                 {
@@ -207,11 +207,11 @@ namespace SelvoLio.HM3
         {
             get
             {
-                int[] cardValues = GetCardValues();
+                int[] cardValues = GetSortedIntValues();
                 // A double pair must pass the double-pair test and also not be quads.
                 if (!IsDoublePairOmaha(cardValues)) return false;
                 // Quads are ruled out here, even if the double-pair test accepts them.
-                if (IsQuadsOmaha(cardValues)) return false;
+                if (IsQuads(cardValues)) return false;
                 return true;
             }
         }
@@ -221,7 +221,7 @@ namespace SelvoLio.HM3
             get
             {
                 // This is true whenever exactly two distinct suits are present.
-                return GetDistinctSuits().Count == 2;
+                return GetSuitCounts().Count == 2;
             }
         }
 
@@ -230,7 +230,7 @@ namespace SelvoLio.HM3
             get
             {
                 var list = new HashSet<SuitTypeEnum>();
-                SuitTypeEnum[] suitTypeArray = GetSuitTypes();
+                SuitTypeEnum[] suitTypeArray = GetSortedSuitTypes();
                 for (int i= 0; i < suitTypeArray.Length; i++)
                 {
                     list.Add(suitTypeArray[i]);
@@ -245,8 +245,8 @@ namespace SelvoLio.HM3
             get
             {
                 // A hand with four different suits has no suited cards.
-                if (GetDistinctSuits().Count == 4) return false;
-                int[] cardValues = GetCardValues();
+                if (GetSuitCounts().Count == 4) return false;
+                int[] cardValues = GetSortedIntValues();
                 // Any card value of 14 makes this false.
                 if (cardValues.Contains(14)) return false;
                 return true;
@@ -272,7 +272,7 @@ namespace SelvoLio.HM3
         {
             get
             {
-                return IsQuadsOmaha(GetCardValues());
+                return IsQuads(GetSortedIntValues());
             }
         }
 
@@ -280,7 +280,7 @@ namespace SelvoLio.HM3
         {
             get
             {
-                return IsTripsOmaha(GetCardValues());
+                return IsSet(GetSortedIntValues());
             }
         }
 
@@ -346,5 +346,81 @@ namespace SelvoLio.HM3
                 return 0;
             }
         }
+
+        // Helpers of HandGroupOmaha. A double pair is every value held an even number of times
+        // (quads pass too; the callers test quads first).
+        private bool IsDoublePairOmaha(int[] values)
+        {
+            return values.GroupBy(v => v).All(g => g.Count() % 2 == 0);
+        }
+
+        private bool DoublePairWithAces(int[] values)
+        {
+            return values.Contains(14);
+        }
+
+        // Double pairs by their lower pair: ten or better is high, six to nine medium, below low.
+        private bool HighDoublePair(int[] values)
+        {
+            return values.Min() >= 10;
+        }
+
+        private bool MediumDoublePair(int[] values)
+        {
+            return values.Min() >= 6 && values.Min() < 10;
+        }
+
+        private bool LowDoublePair(int[] values)
+        {
+            return values.Min() < 6;
+        }
+
+        // Exactly one pair, queens or better: its two letters ("AA", "KK", "QQ"); else "".
+        private string IsOnePairPocketHand(int[] values)
+        {
+            int pair = OnePairValue(values);
+            return pair >= 12 ? GetCardStringFromInt(pair) + GetCardStringFromInt(pair) : "";
+        }
+
+        // Exactly one pair below queens: its value less one ("10" for jacks ... "1" for deuces); else "".
+        private string IsOneXPairOmaha(int[] values)
+        {
+            int pair = OnePairValue(values);
+            return pair > 0 && pair < 12 ? (pair - 1).ToString() : "";
+        }
+
+        private int OnePairValue(int[] values)
+        {
+            var groups = values.GroupBy(v => v).ToList();
+            return groups.Count == 3 ? groups.First(g => g.Count() == 2).Key : 0;
+        }
+
+        // Wraps: four ranks running (gap 0) or with one missing rank (gap 1); pair wraps: a pair
+        // and three running ranks. s is the short string; its lowest rank sorts a wrap into high
+        // (ten or better), middle (six to nine) or low. Hands holding an ace are ace wraps.
+        private bool IsWrap(string s, bool paired, int gap, int fromRank, int toRank)
+        {
+            var ranks = s.Select(c => "23456789TJQKA".IndexOf(c) + 2).Where(r => r >= 2).ToList();
+            if (ranks.Count == 0 || ranks.Contains(14) != (fromRank == 14))
+                return false;
+            int low = fromRank == 14 ? 14 : ranks.Min();
+            return (OnePairValue(GetSortedIntValues()) > 0) == paired && IsOmahaWrap(paired ? 3 : 4, gap)
+                && low >= fromRank && low <= toRank;
+        }
+
+        private bool IsHighPairWraps(string s) { return IsWrap(s, true, 0, 10, 13); }
+        private bool IsMiddlePairWraps(string s) { return IsWrap(s, true, 0, 6, 9); }
+        private bool IsLowPairWraps(string s) { return IsWrap(s, true, 0, 2, 5); }
+        private bool IsHighPairGapWrap(string s) { return IsWrap(s, true, 1, 10, 13); }
+        private bool IsMiddlePairGapWrap(string s) { return IsWrap(s, true, 1, 6, 9); }
+        private bool IsLowPairGapWrap(string s) { return IsWrap(s, true, 1, 2, 5); }
+        private bool IsHighWraps(string s) { return IsWrap(s, false, 0, 10, 13); }
+        private bool IsMiddleWraps(string s) { return IsWrap(s, false, 0, 6, 9); }
+        private bool IsLowWraps(string s) { return IsWrap(s, false, 0, 2, 5); }
+        private bool IsHighGapWrap(string s) { return IsWrap(s, false, 1, 10, 13); }
+        private bool IsMiddleGapWrap(string s) { return IsWrap(s, false, 1, 6, 9); }
+        private bool IsLowGapWrap(string s) { return IsWrap(s, false, 1, 2, 5); }
+        private bool IsAceWraps(string s) { return IsWrap(s, false, 0, 14, 14) || IsWrap(s, true, 0, 14, 14); }
+        private bool IsAceGapWraps(string s) { return IsWrap(s, false, 1, 14, 14) || IsWrap(s, true, 1, 14, 14); }
     }
 }

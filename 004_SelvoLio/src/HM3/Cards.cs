@@ -33,7 +33,7 @@ namespace SelvoLio.HM3
         /// <summary>
         /// Internal collection of Card
         /// </summary>
-        List<Card> lstCards;
+        List<Card> lstCards => _myCards;
 
         /// <summary>
         /// Number of cards in hand ( 2 for single individual hand )

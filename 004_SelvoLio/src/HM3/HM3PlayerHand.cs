@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Globalization;
 using System.Linq;
-using SelvoLio.PartyPoker;
-using SelvoLio.PokerMath;
 
 namespace SelvoLio.HM3
 {
@@ -2202,7 +2200,7 @@ namespace SelvoLio.HM3
             {
                 // A value of 0 is reported when no all-in street is recorded or the equity holds
                 // the marker -1000.
-                if (StreetWentAllIn == StreetType.UNKNOWN ||
+                if (StreetWentAllIn == StreetType.NoStreetType ||
                     EquityPctWhenAllIn == -1000)
                     return 0;
 
