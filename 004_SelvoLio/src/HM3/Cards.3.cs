@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using _2NL_Common.HandEvaluator;
 
 namespace SelvoLio.HM3
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Collections;
-using static LeakBuster2NL.Common.Strings.Strings;
 using System.Runtime.CompilerServices;
 
 namespace SelvoLio.HM3

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using LeakBuster2NL.Common.General;
 
 namespace SelvoLio.HM3
 {

@@ -1,7 +1,6 @@
 namespace SelvoLio.HM3
 {
     using LeakBuster.Common.Log;
-    using Microsoft.Win32;
     using System;
     using System.Collections.Generic;
     using System.Data.SQLite;

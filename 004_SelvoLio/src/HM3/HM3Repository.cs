@@ -6,8 +6,6 @@ using LeakBuster.Common;
 using LeakBuster.Common.Exceptions;
 using LeakBuster.Common.Log;
 using LeakBuster.Common.Resources;
-using LeakBuster.Entities;
-using Microsoft.Practices.ServiceLocation;
 using HandHistories.Objects.Hand;
 using Npgsql;
 

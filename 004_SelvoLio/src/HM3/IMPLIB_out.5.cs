@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ProtoBuf;
 using System.ComponentModel.DataAnnotations;
-using SelvoLio.Interfaces;
 using System.Runtime.CompilerServices;
 namespace SelvoLio.HM3
 {

@@ -1,5 +1,4 @@
 using System.Linq.Expressions;
-using HandEvaluator;
 
 using ProtoBuf;
 

@@ -249,7 +249,7 @@ namespace SelvoLio.HM3
 			}
 			foreach (IStat item in allStats[key])
 			{
-				item.ProcessPlayerHand(hand);
+				((StatBase)item).ProcessPlayerHand(hand);
 			}
 		}
 
@@ -267,7 +267,7 @@ namespace SelvoLio.HM3
 				int index = StatList.IndexOf(statGroup);
 				// Runs the template stat on this hand alone to read its value, so grouping stats
 				// must yield a value that reflects this hand when used as a key.
-				Stats[index].ProcessPlayerHand(handToAddTo);
+				((StatBase)Stats[index]).ProcessPlayerHand(handToAddTo);
 				if (stringBuilder.Length > 0)
 				{
 					stringBuilder.Append("|");

@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using Holdem.Calculation;
 
 namespace SelvoLio.HM3
 {

@@ -1,4 +1,3 @@
-using HandEvaluator;
 using System.Threading;
 using System.Runtime.CompilerServices;
 

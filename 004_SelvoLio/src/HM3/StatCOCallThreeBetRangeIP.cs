@@ -1,5 +1,3 @@
-using LeakbusterChartEngine;
-using LeakBuster2NL.Common.Interfaces;
 using System;
 using System.Linq;
 

@@ -1,4 +1,3 @@
-using SelvoLio.Utils;
 using System;
 
 namespace SelvoLio.HM3

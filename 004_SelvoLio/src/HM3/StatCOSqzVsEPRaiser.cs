@@ -1,4 +1,3 @@
-using SelvoLio.Utils;
 
 namespace SelvoLio.HM3
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using LeakBuster2NL;
 
 namespace SelvoLio.HM3
 {

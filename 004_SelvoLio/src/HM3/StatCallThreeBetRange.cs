@@ -1,4 +1,3 @@
-using LeakBuster2NL;
 
 namespace SelvoLio.HM3
 {

@@ -3,10 +3,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using ZalvoTra2NL.Common;
-using HandEvaluatorNS;
 using Npgsql;
-using Microsoft.Practices.ServiceLocation;
 
 namespace SelvoLio.HM3
 {

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 
 using LeakBuster.Common;
-using LeakBuster.Common.Enumerations;
 
 namespace SelvoLio.HM3
 {

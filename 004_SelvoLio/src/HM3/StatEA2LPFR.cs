@@ -1,6 +1,5 @@
 using System;
 using System.Data.Common;
-using System.Data.SqlClient;
 using System.Threading;
 using System.Runtime.CompilerServices;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using tDcs4aLBWEVucwcxOhN;
-using zOU9Y1Lkmhcm86lZMR4;
 
 namespace SelvoLio.HM3
 {

@@ -1,6 +1,5 @@
 using System;
 using HoldemHand;
-using Holdem.Interfaces;
 
 
 namespace SelvoLio.HM3

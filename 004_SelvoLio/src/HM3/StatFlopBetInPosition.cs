@@ -1,5 +1,4 @@
 using System;
-using LeakBuster2NL.Common;
 
 namespace SelvoLio.HM3
 {

@@ -1,11 +1,10 @@
-using LeakBuster2NL.Common;
 
 namespace SelvoLio.HM3
 {
     /// <summary>
     /// track the percent of flop bets where the player bet between 60% and 70% of the pot size
     /// </summary>
-    public class StatFlopBetSizeTwoThirdsPot : Common.StatBase
+    public class StatFlopBetSizeTwoThirdsPot : StatBase
   {
 
     /// <summary>

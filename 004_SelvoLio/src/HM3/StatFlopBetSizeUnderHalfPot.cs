@@ -1,11 +1,10 @@
-using LeakBuster2NL.Common;
 
 namespace SelvoLio.HM3
 {
     /// <summary>
     /// track the percent of flop bets where the player bet under 45% of the pot size
     /// </summary>
-    public class StatFlopBetSizeUnderHalfPot : Common.StatBase
+    public class StatFlopBetSizeUnderHalfPot : StatBase
   {
 
     /// <summary>

@@ -1,11 +1,10 @@
-using LeakBuster2NL.Common;
 
 namespace SelvoLio.HM3
 {
     /// <summary>
     /// track the percent of time the player continues (with any bet size) relative to when continuation bets are missed
     /// </summary>
-    public class StatFlopBetVsMissedCBetRaisedPotIP : Common.StatBase
+    public class StatFlopBetVsMissedCBetRaisedPotIP : StatBase
   {
 
     /// <summary>

@@ -1,4 +1,3 @@
-using LeakBusterCommon.HM3;
 
 namespace SelvoLio.HM3
 {
@@ -47,11 +46,11 @@ namespace SelvoLio.HM3
                 return "Flop CBet Success Vs 2 Opps";
             }
         }
-        public override LeakBusterCommon.HM3.StatCategories Category
+        public override StatCategories Category
         {
             get
             {
-                return LeakBusterCommon.HM3.StatCategories.CBetSuccess;
+                return StatCategories.CBetSuccess;
             }
         }
         public override string NumericalSortKey1

@@ -1,4 +1,3 @@
-using LeakBusterCommon.HM3;
 
 namespace SelvoLio.HM3
 {
@@ -49,11 +48,11 @@ namespace SelvoLio.HM3
                 return "Flop CBet vs Hero Player 3BP IP";
             }
         }
-        public override LeakBusterCommon.HM3.StatCategories Category
+        public override StatCategories Category
         {
             get
             {
-                return LeakBusterCommon.HM3.StatCategories.vsHero;
+                return StatCategories.vsHero;
             }
         }
         public override string NumericalSortKey1

@@ -1,6 +1,5 @@
 namespace SelvoLio.HM3 {
     using System.Threading;
-    using LeakBuster2NL.Common;
 
     /// <summary>
     /// Counts flop continuation-bet chances taken by an opponent of the hero in heads-up flops,

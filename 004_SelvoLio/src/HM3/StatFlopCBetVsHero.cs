@@ -1,6 +1,5 @@
 namespace SelvoLio.HM3 {
     using System.Threading;
-    using LeakBuster2NL.Common;
 
     /// <summary>
     /// Counts how often an opponent of the hero continuation-bets the flop when two players saw it

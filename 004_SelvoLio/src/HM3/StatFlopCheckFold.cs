@@ -1,7 +1,6 @@
 namespace SelvoLio.HM3 {
     using System.Data.SQLite;
     using System.Threading;
-    using LeakBuster2NL.Common;
 
     /// <summary>
     /// Counts how often a player who checked out of position on the flop and then faced a bet

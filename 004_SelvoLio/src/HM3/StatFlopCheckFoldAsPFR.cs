@@ -2,7 +2,6 @@ namespace SelvoLio.HM3 {
     using System;
     using System.Data.SQLite;
     using System.Threading;
-    using LeakBuster2NL.Common;
 
     /// <summary>
     /// Counts check-folds on the flop out of position in hands where a c-bet was possible and the

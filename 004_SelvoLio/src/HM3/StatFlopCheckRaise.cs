@@ -1,4 +1,3 @@
-using MobileToolsCommon;
 
 namespace SelvoLio.HM3
 {

@@ -1,4 +1,3 @@
-using MobileToolsCommon;
 using System;
 
 namespace SelvoLio.HM3

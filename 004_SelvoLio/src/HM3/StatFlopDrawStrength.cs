@@ -1,4 +1,3 @@
-using Microsoft.Practices.ServiceLocation;
 
 namespace SelvoLio.HM3
 {

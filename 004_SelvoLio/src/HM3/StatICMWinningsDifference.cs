@@ -1,6 +1,5 @@
 using System.Threading;
 using SelvoLio;
-using POGOBase;
 
 namespace SelvoLio.HM3
 {

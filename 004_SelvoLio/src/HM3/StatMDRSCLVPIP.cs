@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Threading;
-using LeakBuster2NL.Common;
 
 namespace SelvoLio.HM3
 {

@@ -1,13 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
-using ECT.Core.Utility;
-using HandReplay;
-using PokerHand;
 using System.Threading;
 using LeakBuster;
 using System.Collections.Concurrent;
-using StringProtection;
-using RuntimeProtection;
 
 namespace SelvoLio.HM3 {
 	/// <summary>

@@ -1,12 +1,7 @@
 using System.Runtime.CompilerServices;
-using ECT.Core.Utility;
-using HandReplay;
-using PokerHand;
 using System.Threading;
 using LeakBuster;
 using System.Collections.Concurrent;
-using StringProtection;
-using RuntimeProtection;
 
 namespace SelvoLio.HM3 {
 	/// <summary>

@@ -4,7 +4,6 @@ namespace SelvoLio.HM3
 {
     #region Using Directives
 
-    using LeakBuster2.Common;
     using System.Threading;
 
 

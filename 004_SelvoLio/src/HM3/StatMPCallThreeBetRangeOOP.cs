@@ -5,7 +5,6 @@ namespace SelvoLio.HM3
     #region Using Directives
 
     using System.Threading;
-    using LeakBuster2.Common;
 
     #endregion
 

@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using ECT.Core.Utility;
-using HandReplay;
-using PokerHand;
 using System.Threading;
 using LeakBuster;
 using System.Collections.Concurrent;
-using StringProtection;
-using RuntimeProtection;
 
 namespace SelvoLio.HM3 {
 	/// <summary>

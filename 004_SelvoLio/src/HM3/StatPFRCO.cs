@@ -1,4 +1,3 @@
-using LeakBuster.Common.XsL;
 using System.Runtime.CompilerServices;
 using System.Threading;
 

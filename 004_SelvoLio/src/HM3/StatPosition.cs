@@ -1,4 +1,3 @@
-using LeakBuster.Common.XsL;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.CompilerServices;

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using LeakBuster.Common.XsL;
 
 using System.ComponentModel.DataAnnotations;
 using System.Windows.Forms;

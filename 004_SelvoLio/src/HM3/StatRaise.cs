@@ -38,34 +38,23 @@ namespace SelvoLio.HM3
             System.Threading.Interlocked.Increment(ref bets);
         }
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string Header { get { return "Flop Call+Raise IP"; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string SearchTerms { get { return "Flop Bet"; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string UserStatname { get { return "Flop_Raise_Call_IP"; } }
+		public override string Header { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "Flop Call+Raise IP"; } }
+		public override string SearchTerms { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "Flop Bet"; } }
+		public override string UserStatname { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "Flop_Raise_Call_IP"; } }
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override StatCategories Category { get { return StatCategories.Flop; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string NumericalSortKey1 { get { return "01DE"; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string HeaderMouseOverText { get { return "When you check and your opponent bets, how often do you raise."; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public override StatCategories Category { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return StatCategories.Flop; } }
+		public override string NumericalSortKey1 { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "01DE"; } }
+		public override string HeaderMouseOverText { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "When you check and your opponent bets, how often do you raise."; } }
 		public override string MouseOverText
-         { get
+         { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get
                 { return "This counts only hands where you checked on Flop and a bet came to you. "
                      + "\r\n  You: " + this.handsPlayedFlop + "." 
                      + "\r\n  Your opponent: " + this.bets; } }
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override object Value { get { return this.handsPlayedFlop > 0 ? (decimal)this.bets * 1.0M / (decimal)this.handsPlayedFlop : decimal.MinValue; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override object Denominator { get { return this.handsPlayedFlop; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override StatAggregators Aggregator { get { return StatAggregators.Average; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override StatDataTypes DataType { get { return StatDataTypes.Percentage; } }
+		public override object Value { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return this.handsPlayedFlop > 0 ? (decimal)this.bets * 1.0M / (decimal)this.handsPlayedFlop : decimal.MinValue; } }
+		public override object Denominator { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return this.handsPlayedFlop; } }
+		public override StatAggregators Aggregator { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return StatAggregators.Average; } }
+		public override StatDataTypes DataType { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return StatDataTypes.Percentage; } }
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override object Clone() { return new StatFlopRaiseCallIP(); }
     }
@@ -103,22 +92,15 @@ namespace SelvoLio.HM3
             }
         }
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string Header { get { return "Flop Call+Raise TOT"; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string SearchTerms { get { return "Flop Bet"; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string UserStatname { get { return "Flop_Raise_Call_TOTAL"; } }
+		public override string Header { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "Flop Call+Raise TOT"; } }
+		public override string SearchTerms { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "Flop Bet"; } }
+		public override string UserStatname { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "Flop_Raise_Call_TOTAL"; } }
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override StatCategories Category { get { return StatCategories.Flop; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string NumericalSortKey1 { get { return "01DE"; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string HeaderMouseOverText { get { return "When you check and your opponent bets, how often do you raise."; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public override StatCategories Category { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return StatCategories.Flop; } }
+		public override string NumericalSortKey1 { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "01DE"; } }
+		public override string HeaderMouseOverText { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "When you check and your opponent bets, how often do you raise."; } }
 		public override string MouseOverText
-         { get
+         { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get
                 { return "This counts only hands where you checked on Flop and a bet came to you. "
                      + "\r\n  You: " + this.handsPlayedFlop + "." 
                      + "\r\n  Your opponent: " + this.bets; } }
@@ -127,14 +109,10 @@ namespace SelvoLio.HM3
 		/// Same zero-sample rule as the IP stat. With the "KC" hands added, for example 5 raises
 		/// over 20 hands gives 0.25.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override object Value { get { return this.handsPlayedFlop > 0 ? (decimal)this.bets * 1.0M / (decimal)this.handsPlayedFlop : decimal.MinValue; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override object Denominator { get { return this.handsPlayedFlop; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override StatAggregators Aggregator { get { return StatAggregators.Average; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override StatDataTypes DataType { get { return StatDataTypes.Percentage; } }
+		public override object Value { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return this.handsPlayedFlop > 0 ? (decimal)this.bets * 1.0M / (decimal)this.handsPlayedFlop : decimal.MinValue; } }
+		public override object Denominator { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return this.handsPlayedFlop; } }
+		public override StatAggregators Aggregator { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return StatAggregators.Average; } }
+		public override StatDataTypes DataType { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return StatDataTypes.Percentage; } }
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override object Clone() { return new StatFlopRaiseCallTOT(); }
     }
@@ -184,21 +162,14 @@ namespace SelvoLio.HM3
             }
         }
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string Header { get { return "Flop RaiseFCK:RaiseCKContinue"; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string SearchTerms { get { return "Flop Bet"; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string UserStatname { get { return "Fl_Raise_CheckRaise"; } }
+		public override string Header { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "Flop RaiseFCK:RaiseCKContinue"; } }
+		public override string SearchTerms { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "Flop Bet"; } }
+		public override string UserStatname { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "Fl_Raise_CheckRaise"; } }
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override StatCategories Category { get { return StatCategories.Flop; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string NumericalSortKey1 { get { return "01DP"; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string HeaderMouseOverText { get { return "After you Bet after checking and your Opponent Checkraised, how often do you Bet again, Call, or Fold when you still have the option."; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string MouseOverText { get { return ""; } }
+		public override StatCategories Category { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return StatCategories.Flop; } }
+		public override string NumericalSortKey1 { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "01DP"; } }
+		public override string HeaderMouseOverText { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "After you Bet after checking and your Opponent Checkraised, how often do you Bet again, Call, or Fold when you still have the option."; } }
+		public override string MouseOverText { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return ""; } }
 
 		/// <summary>
 		/// Denominator is folds + calls + raises minus the fold/call hands where no second raise
@@ -206,18 +177,14 @@ namespace SelvoLio.HM3
 		/// 0.25. Unlike the other stats here, this one returns a double, with double.MinValue as
 		/// the zero-sample marker.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override object Value { get { return this.flopFolds + this.flopCalls + this.flopBets - this.couldNotContinue > 0 ? (double)this.flopBets / (this.flopFolds + this.flopCalls + this.flopBets - this.couldNotContinue) : double.MinValue ; } }
+		public override object Value { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return this.flopFolds + this.flopCalls + this.flopBets - this.couldNotContinue > 0 ? (double)this.flopBets / (this.flopFolds + this.flopCalls + this.flopBets - this.couldNotContinue) : double.MinValue ; } }
 		/// <summary>
 		/// Has to use the same expression as Value, so the reported sample size matches the divisor
 		/// actually used.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override object Denominator { get { return this.flopFolds + this.flopCalls + this.flopBets - this.couldNotContinue; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override StatAggregators Aggregator { get { return StatAggregators.Average; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override StatDataTypes DataType { get { return StatDataTypes.Percentage; } }
+		public override object Denominator { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return this.flopFolds + this.flopCalls + this.flopBets - this.couldNotContinue; } }
+		public override StatAggregators Aggregator { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return StatAggregators.Average; } }
+		public override StatDataTypes DataType { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return StatDataTypes.Percentage; } }
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override object Clone() { return new StatFlopRaiseCheckRaise(); }
 
@@ -248,22 +215,15 @@ namespace SelvoLio.HM3
             System.Threading.Interlocked.Increment(ref folds);
         }
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string Header { get { return "Flop Fold vs Raises IP"; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string SearchTerms { get { return "Flop Bet"; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string UserStatname { get { return "Flop_Raise_Fold_IP"; } }
+		public override string Header { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "Flop Fold vs Raises IP"; } }
+		public override string SearchTerms { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "Flop Bet"; } }
+		public override string UserStatname { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "Flop_Raise_Fold_IP"; } }
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override StatCategories Category { get { return StatCategories.Flop; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string NumericalSortKey1 { get { return "01DE"; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string HeaderMouseOverText { get { return "When you check and your opponent bets, this is how often you fold."; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public override StatCategories Category { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return StatCategories.Flop; } }
+		public override string NumericalSortKey1 { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "01DE"; } }
+		public override string HeaderMouseOverText { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "When you check and your opponent bets, this is how often you fold."; } }
 		public override string MouseOverText
-         { get
+         { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get
                 { return "This counts only hands where you checked on Flop and a bet came to you. "
                      + "\r\n  You: " + this.handsPlayedFlop + "." 
                      + "\r\n  Your opponent: " + this.folds; } }
@@ -272,14 +232,10 @@ namespace SelvoLio.HM3
 		/// For example, 6 folds over 24 hands gives 0.25. decimal.MinValue is returned when no hand
 		/// qualified.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override object Value { get {return this.handsPlayedFlop > 0 ? (decimal)this.folds * 1.0M / (decimal)this.handsPlayedFlop : decimal.MinValue; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override object Denominator { get { return this.handsPlayedFlop; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override StatAggregators Aggregator { get { return StatAggregators.Average; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override StatDataTypes DataType { get { return StatDataTypes.Percentage; } }
+		public override object Value { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {return this.handsPlayedFlop > 0 ? (decimal)this.folds * 1.0M / (decimal)this.handsPlayedFlop : decimal.MinValue; } }
+		public override object Denominator { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return this.handsPlayedFlop; } }
+		public override StatAggregators Aggregator { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return StatAggregators.Average; } }
+		public override StatDataTypes DataType { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return StatDataTypes.Percentage; } }
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override object Clone() { return new StatFlopRaiseFoldIP(); }
     }
@@ -316,34 +272,23 @@ namespace SelvoLio.HM3
             }
         }
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string Header { get { return "Flop Fold vs Raises TOT"; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string SearchTerms { get { return "Flop Bet"; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string UserStatname { get { return "Flop_Raise_Fold_TOTAL"; } }
+		public override string Header { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "Flop Fold vs Raises TOT"; } }
+		public override string SearchTerms { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "Flop Bet"; } }
+		public override string UserStatname { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "Flop_Raise_Fold_TOTAL"; } }
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override StatCategories Category { get { return StatCategories.Flop; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string NumericalSortKey1 { get { return "01DE"; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string HeaderMouseOverText { get { return "When you check and your opponent bets, this is how often you fold."; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public override StatCategories Category { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return StatCategories.Flop; } }
+		public override string NumericalSortKey1 { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "01DE"; } }
+		public override string HeaderMouseOverText { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "When you check and your opponent bets, this is how often you fold."; } }
 		public override string MouseOverText
-         { get
+         { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get
                 { return "This counts only hands where you checked on Flop and a bet came to you. "
                      + "\r\n  You: " + this.handsPlayedFlop + "." 
                      + "\r\n  Your opponent: " + this.folds; } }
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override object Value { get { return this.handsPlayedFlop > 0 ? (decimal)this.folds * 1.0M / (decimal)this.handsPlayedFlop : decimal.MinValue; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override object Denominator { get { return this.handsPlayedFlop; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override StatAggregators Aggregator { get { return StatAggregators.Average; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override StatDataTypes DataType { get { return StatDataTypes.Percentage; } }
+		public override object Value { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return this.handsPlayedFlop > 0 ? (decimal)this.folds * 1.0M / (decimal)this.handsPlayedFlop : decimal.MinValue; } }
+		public override object Denominator { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return this.handsPlayedFlop; } }
+		public override StatAggregators Aggregator { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return StatAggregators.Average; } }
+		public override StatDataTypes DataType { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return StatDataTypes.Percentage; } }
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override object Clone() { return new StatFlopRaiseFoldTOT(); }
     }
@@ -372,23 +317,16 @@ namespace SelvoLio.HM3
             }
         }
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string Header { get { return "Raise In Position Flop"; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string SearchTerms { get { return "Flop Bet"; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string UserStatname { get { return "Flop_Raise_InPosition"; } }
+		public override string Header { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "Raise In Position Flop"; } }
+		public override string SearchTerms { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "Flop Bet"; } }
+		public override string UserStatname { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "Flop_Raise_InPosition"; } }
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override StatCategories Category { get { return StatCategories.Flop; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string NumericalSortKey1 { get { return "01DN"; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override string HeaderMouseOverText { get { return "When your opponent checks and you are in Position, this is how often you bet."; } }
+		public override StatCategories Category { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return StatCategories.Flop; } }
+		public override string NumericalSortKey1 { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "01DN"; } }
+		public override string HeaderMouseOverText { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "When your opponent checks and you are in Position, this is how often you bet."; } }
 		
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override string MouseOverText
-         { get{ return "This counts only hands where they checked the Flop to you with stack size to potentially bet. "
+         { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get{ return "This counts only hands where they checked the Flop to you with stack size to potentially bet. "
                      + "\r\n  You: " + this.bettors + "." 
                      + "\r\n  Your raise: " + this.raisers; } }
 
@@ -396,17 +334,13 @@ namespace SelvoLio.HM3
 		/// For example, 2 raises over 10 qualifying hands gives 0.2. decimal.MinValue is returned
 		/// when no hand qualified.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override object Value { get { return this.bettors > 0 ?  (decimal)this.raisers * 1.0M / (decimal)this.bettors : decimal.MinValue;} }
+		public override object Value { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return this.bettors > 0 ?  (decimal)this.raisers * 1.0M / (decimal)this.bettors : decimal.MinValue;} }
 		/// <summary>
 		/// The int count returned here is the sample size behind Value.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override object Denominator { get { return this.bettors ; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override StatAggregators Aggregator { get { return StatAggregators.Average; } }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override StatDataTypes DataType { get { return StatDataTypes.Percentage; } }
+		public override object Denominator { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return this.bettors ; } }
+		public override StatAggregators Aggregator { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return StatAggregators.Average; } }
+		public override StatDataTypes DataType { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return StatDataTypes.Percentage; } }
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override object Clone() { return new StatFlopRaiseInPosition(); }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using SelvoLio.HandCollection;
 
 namespace SelvoLio.HM3
 {
@@ -46,9 +45,9 @@ namespace SelvoLio.HM3
             }
         }
 
-        public override LeakBuster2NL.Common.StatCategories Category { get { return LeakBuster2NL.Common.StatCategories.Steal; } }
-        public override LeakBuster2NL.Common.StatAggregators  Aggregator { get { return LeakBuster2NL.Common.StatAggregators.Average; } }
-        public override LeakBuster2NL.Common.StatDataTypes DataType { get { return LeakBuster2NL.Common.StatDataTypes.Percentage; } }
+        public override StatCategories Category { get { return StatCategories.Steal; } }
+        public override StatAggregators  Aggregator { get { return StatAggregators.Average; } }
+        public override StatDataTypes DataType { get { return StatDataTypes.Percentage; } }
 
         public override string SearchTerms { get { return "RO"; } }
 

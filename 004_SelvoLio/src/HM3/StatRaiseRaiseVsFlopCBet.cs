@@ -1,5 +1,4 @@
 using System;
-using SelvoLio.HandCollection;
 
 namespace SelvoLio.HM3
 {
@@ -28,7 +27,7 @@ namespace SelvoLio.HM3
         public override string SearchTerms { get { return "r-flopcbet"; } }
 
         public override string UserStatname { get { return "Raise Raise vs C-Bet on Flop"; } }
-        public override LeakBuster2NL.Common.StatCategories Category { get { return LeakBuster2NL.Common.StatCategories.vsContinuationBet; } }
+        public override StatCategories Category { get { return StatCategories.vsContinuationBet; } }
 
         public override string NumericalSortKey1 { get { return "0027"; } }
         public override string HeaderMouseOverText { get { return "Raise Raise vs C-Bet on Flop"; } }
@@ -51,8 +50,8 @@ namespace SelvoLio.HM3
             }
         }
 
-        public override LeakBuster2NL.Common.StatAggregators Aggregator { get { return LeakBuster2NL.Common.StatAggregators.Average; } }
-        public override LeakBuster2NL.Common.StatDataTypes DataType { get { return LeakBuster2NL.Common.StatDataTypes.Percentage; } }
+        public override StatAggregators Aggregator { get { return StatAggregators.Average; } }
+        public override StatDataTypes DataType { get { return StatDataTypes.Percentage; } }
 
         public override object Clone()
         {

@@ -1,5 +1,4 @@
 using System;
-using SelvoLio.HandCollection;
 
 namespace SelvoLio.HM3
 {
@@ -27,7 +26,7 @@ namespace SelvoLio.HM3
         public override string Header { get { return "R-FlopCbet 3Bet Pot"; } }
         public override string SearchTerms { get { return "r-flopcbet 3bet pot"; } }
         public override string UserStatname { get { return "Raise Raise vs C-Bet on Flop 3Bet Pot"; } }
-        public override LeakBuster2NL.Common.StatCategories Category { get { return LeakBuster2NL.Common.StatCategories.vsContinuationBet; } }
+        public override StatCategories Category { get { return StatCategories.vsContinuationBet; } }
 
         /// <summary>
         /// The four-bet pot stat uses the same sort key, so the two share one sort position.
@@ -53,8 +52,8 @@ namespace SelvoLio.HM3
             }
         }
 
-        public override LeakBuster2NL.Common.StatAggregators Aggregator { get { return LeakBuster2NL.Common.StatAggregators.Average; } }
-        public override LeakBuster2NL.Common.StatDataTypes DataType { get { return LeakBuster2NL.Common.StatDataTypes.Percentage; } }
+        public override StatAggregators Aggregator { get { return StatAggregators.Average; } }
+        public override StatDataTypes DataType { get { return StatDataTypes.Percentage; } }
 
         public override object Clone()
         {

@@ -1,5 +1,4 @@
 using System;
-using SelvoLio.HandCollection;
 
 namespace SelvoLio.HM3
 {
@@ -24,7 +23,7 @@ namespace SelvoLio.HM3
         public override string Header { get { return "R-FlopCbet 4Bet Pot"; } }
         public override string SearchTerms { get { return "r-flopcbet 4bet pot"; } }
         public override string UserStatname { get { return "Raise Raise vs C-Bet on Flop 4Bet Pot"; } }
-        public override LeakBuster2NL.Common.StatCategories Category { get { return LeakBuster2NL.Common.StatCategories.vsContinuationBet; } }
+        public override StatCategories Category { get { return StatCategories.vsContinuationBet; } }
 
         /// <summary>
         /// Shares sort key "0032" with the three-bet pot stat, so their relative order depends on
@@ -50,8 +49,8 @@ namespace SelvoLio.HM3
             }
         }
 
-        public override LeakBuster2NL.Common.StatAggregators Aggregator { get { return LeakBuster2NL.Common.StatAggregators.Average; } }
-        public override LeakBuster2NL.Common.StatDataTypes DataType { get { return LeakBuster2NL.Common.StatDataTypes.Percentage; } }
+        public override StatAggregators Aggregator { get { return StatAggregators.Average; } }
+        public override StatDataTypes DataType { get { return StatDataTypes.Percentage; } }
 
         public override object Clone()
         {

@@ -1,4 +1,3 @@
-using SelvoLio.Common;
 namespace SelvoLio.HM3
 {
 /// <summary>

@@ -1,15 +1,11 @@
-using EntityObject = LeakBuster2NL.Common.EntityObject;
-using Singleton = LeakBuster2NL.Common.Singleton;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Threading;
 using System.Runtime.CompilerServices;
-using Microsoft.Practices.ServiceLocation;
 using System.Data.Common;
 using Npgsql;
 using NpgsqlTypes;
 using System.Data.SQLite;
-using HandEvaluator;
 using ProtoBuf;
 
 namespace SelvoLio.HM3

@@ -1,7 +1,4 @@
 using System.Runtime.CompilerServices;
-using LeakBuster2;
-using SelvoLio.SharedGUI;
-using LeakBuster2.Helpers;
 
 namespace SelvoLio.HM3
 {

@@ -1,5 +1,4 @@
 using System.Threading;
-using SelvoLio.Util;
 
 namespace SelvoLio.HM3
 {

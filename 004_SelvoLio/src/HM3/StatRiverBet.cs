@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using SelvoLio.Util;
 
 namespace SelvoLio.HM3
 {

@@ -1,5 +1,4 @@
 using System.Threading;
-using StringProtection;
 
 namespace SelvoLio.HM3
 {

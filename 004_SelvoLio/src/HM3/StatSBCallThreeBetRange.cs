@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using StringProtection;
 
 namespace SelvoLio.HM3
 {

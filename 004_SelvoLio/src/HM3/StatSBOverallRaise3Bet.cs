@@ -1,8 +1,6 @@
 using System.ComponentModel;
-using LBetl.Common.HM3;
 using System.Threading;
 using System.Runtime.CompilerServices;
-using LBetl.Common;
 
 namespace SelvoLio.HM3
 {

@@ -1,4 +1,3 @@
-using SelvoLio.HandEvaluator;
 using System;
 using System.Threading;
 

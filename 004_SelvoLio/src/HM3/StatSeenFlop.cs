@@ -1,4 +1,3 @@
-using SelvoLio.HandEvaluator;
 using System.Threading;
 
 namespace SelvoLio.HM3

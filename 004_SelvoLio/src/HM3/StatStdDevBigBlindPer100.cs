@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
-using Flobbster.HandEvaluator;
 using System.Runtime.CompilerServices;
 
 namespace SelvoLio.HM3

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Threading;
-using Flobbster.HandEvaluator;
 using System.Runtime.CompilerServices;
 
 namespace SelvoLio.HM3

@@ -1,4 +1,3 @@
-using HandEvaluator;
 using System.Runtime.CompilerServices;
 using System.Threading;
 

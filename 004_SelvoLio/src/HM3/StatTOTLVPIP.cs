@@ -1,5 +1,4 @@
 using System.Threading;
-using HandHQHelper;
 
 namespace SelvoLio.HM3
 {

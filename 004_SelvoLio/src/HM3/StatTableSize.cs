@@ -1,4 +1,3 @@
-using HandEvaluator;
 using System;
 using System.Runtime.CompilerServices;
 

@@ -1,5 +1,4 @@
 using System.Threading;
-using MobileSearch;
 
 namespace SelvoLio.HM3
 {
@@ -114,7 +113,7 @@ namespace SelvoLio.HM3
             }
         }
 
-        public override MobileSearch.StatAggregators Aggregator
+        public override StatAggregators Aggregator
         {
             get { return StatAggregators.Average; }
         }

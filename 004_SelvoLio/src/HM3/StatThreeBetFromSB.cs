@@ -1,5 +1,4 @@
 using System.Threading;
-using MobileSearch;
 
 namespace SelvoLio.HM3
 {

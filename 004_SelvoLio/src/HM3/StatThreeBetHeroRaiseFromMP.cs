@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using MobileSearch;
 
 namespace SelvoLio.HM3
 {

@@ -1,8 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Threading;
-using HandEvaluator;
-using LeakBuster2NL.Common;
-using SelvoLio.DatabaseUtilities;
 using SelvoLio.HM3;
 
 namespace SelvoLio.HM3
