@@ -5,6 +5,7 @@ namespace SelvoLio.HM3
     using System.Collections.Generic;
     using System.Data.SQLite;
     using System.Runtime.CompilerServices;
+    using Microsoft.Win32;
  
     /// <summary>
     /// Process-wide access to the tracker's SQLite database. It fills the shared in-memory store
@@ -120,12 +121,12 @@ namespace SelvoLio.HM3
                             var gi = new GameInfo()
                             {
                                 AnteInCents = r.GetInt32(0),
-                                BigBlindInCents = r.GetInt32(1),
-                                CurrencyTypeId = r.GetInt16(2),
+                                BigBlindInCents = r.GetInt32(2),
+                                CurrencyTypeId = r.GetInt16(6),
                                 GameTypeId = r.GetInt32(3),
                                 IsTournament = r.GetBoolean(4),
                                 PokerGameTypeId = r.GetInt16(5),
-                                SmallBlindInCents = r.GetInt32(6),
+                                SmallBlindInCents = r.GetInt32(1),
                                 TableSize = r.GetInt16(7),
                             };
                             // This loop has no per-row catch. A bad value or a duplicate
@@ -257,7 +258,8 @@ namespace SelvoLio.HM3
             string dbPath = string.Empty;
             // GetValue returns null when the key is missing and "" when only the value is missing.
             // Either way the path becomes empty, which still gives a non-empty connection string.
-            var pathFromRegistry = Registry.GetValue(@"HKEY_CURRENT_USER\Software\Holdem Manager", "DBPath", "");
+            // HM3_DB_PATH, when set, names the database file instead (the registry exists only on Windows).
+            var pathFromRegistry = Environment.GetEnvironmentVariable("HM3_DB_PATH") ?? Registry.GetValue(@"HKEY_CURRENT_USER\Software\Holdem Manager", "DBPath", "");
             if (pathFromRegistry != null)
             {
                 dbPath = pathFromRegistry.ToString();

@@ -116,7 +116,7 @@ namespace SelvoLio.HM3
 				// ambiguous.
 				string playerName = PlayerName;
 				short pokerSiteId = PokerSiteId;
-				return playerName + "|" + pokerSiteId;
+				return playerName + "_" + pokerSiteId;
 			}
 		}
 
