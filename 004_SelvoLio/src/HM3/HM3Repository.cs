@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using LeakBuster.Common;
+using LeakBuster.Entities;
 using LeakBuster.Common.Exceptions;
 using LeakBuster.Common.Log;
 using LeakBuster.Common.Resources;
