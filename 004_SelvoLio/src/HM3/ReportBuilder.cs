@@ -295,11 +295,11 @@ namespace SelvoLio.HM3
 		private string FullyQualifiedStatName(string statName)
 		{
 			statName = statName.Trim();
-			// "Foo" becomes "SelvoLio.Stats.Foo", while an already-qualified
-			// "SelvoLio.Stats.Foo" is moved into the CashStats namespace.
-			if (!statName.StartsWith("SelvoLio.Stats."))
+			// "Foo" becomes "SelvoLio.HM3.Foo", the namespace the stat classes stand in; an
+			// already-qualified "SelvoLio.HM3.Foo" is kept.
+			if (!statName.StartsWith("SelvoLio.HM3."))
 			{
-				return "SelvoLio.Stats." + statName;
+				return "SelvoLio.HM3." + statName;
 			}
 			return statName.Replace("SelvoLio.Stats.", "SelvoLio.Stats.CashStats.");
 		}
