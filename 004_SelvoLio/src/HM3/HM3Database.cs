@@ -120,13 +120,13 @@ namespace SelvoLio.HM3
                         {
                             var gi = new GameInfo()
                             {
-                                AnteInCents = r.GetInt32(0),
-                                BigBlindInCents = r.GetInt32(2),
+                                AnteInCents = Convert.ToInt32(r.GetDouble(0)),
+                                BigBlindInCents = Convert.ToInt32(r.GetDouble(2)),
                                 CurrencyTypeId = r.GetInt16(6),
                                 GameTypeId = r.GetInt32(3),
                                 IsTournament = r.GetBoolean(4),
                                 PokerGameTypeId = r.GetInt16(5),
-                                SmallBlindInCents = r.GetInt32(1),
+                                SmallBlindInCents = Convert.ToInt32(r.GetDouble(1)),
                                 TableSize = r.GetInt16(7),
                             };
                             // This loop has no per-row catch. A bad value or a duplicate

@@ -4,6 +4,7 @@ using System.Linq;
 
 using LeakBuster.Common;
 using LeakBuster.Entities;
+using Microsoft.Practices.ServiceLocation;
 using LeakBuster.Common.Exceptions;
 using LeakBuster.Common.Log;
 using LeakBuster.Common.Resources;
