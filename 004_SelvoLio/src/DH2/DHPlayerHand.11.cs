@@ -1,9 +1,7 @@
 using System;
 using System.ComponentModel;
-using LeakBuster2NL;
 using ProtoBuf;
 using HandHistories.Objects.Cards;
-using LbCommon;
 using System.Runtime.CompilerServices;
 
 
@@ -21,12 +19,12 @@ namespace SelvoLio.DH2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return t8Z950HRVAo;
+				return playerId;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				t8Z950HRVAo = value;
+				playerId = value;
 			}
 		}
 
@@ -36,12 +34,12 @@ namespace SelvoLio.DH2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return Eqe95jYLJgf;
+				return gameNumber;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				Eqe95jYLJgf = value;
+				gameNumber = value;
 			}
 		}
 
@@ -51,12 +49,12 @@ namespace SelvoLio.DH2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return Xyb95qaUNjB;
+				return pokersiteId;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				Xyb95qaUNjB = value;
+				pokersiteId = value;
 			}
 		}
 
@@ -70,12 +68,12 @@ namespace SelvoLio.DH2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return gh795GJAxhw;
+				return numberOfPlayersBitMask;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				gh795GJAxhw = value;
+				numberOfPlayersBitMask = value;
 			}
 		}
 
@@ -85,12 +83,12 @@ namespace SelvoLio.DH2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return OjL95BYCayo;
+				return gametypeId;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				OjL95BYCayo = value;
+				gametypeId = value;
 			}
 		}
 
@@ -100,12 +98,12 @@ namespace SelvoLio.DH2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return pB995dZCTBN;
+				return boardCards;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				pB995dZCTBN = value;
+				boardCards = value;
 			}
 		}
 
@@ -115,12 +113,12 @@ namespace SelvoLio.DH2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return QQU95KMCbS6;
+				return holeCards;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				QQU95KMCbS6 = value;
+				holeCards = value;
 			}
 		}
 
@@ -130,12 +128,12 @@ namespace SelvoLio.DH2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return w959575qLSB;
+				return handTimestamp;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				w959575qLSB = value;
+				handTimestamp = value;
 			}
 		}
 
@@ -145,12 +143,12 @@ namespace SelvoLio.DH2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return duD95Q4LKfK;
+				return tournamentId;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				duD95Q4LKfK = value;
+				tournamentId = value;
 			}
 		}
 
@@ -164,12 +162,12 @@ namespace SelvoLio.DH2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return LsZ95x5VrqT;
+				return startingStackInCents;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				LsZ95x5VrqT = value;
+				startingStackInCents = value;
 			}
 		}
 
@@ -179,12 +177,12 @@ namespace SelvoLio.DH2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return NOD95mfISK1;
+				return position;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				NOD95mfISK1 = value;
+				position = value;
 			}
 		}
 
@@ -194,12 +192,12 @@ namespace SelvoLio.DH2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return bVk95hXWx0t;
+				return preflopFacingAction;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				bVk95hXWx0t = value;
+				preflopFacingAction = value;
 			}
 		}
 
@@ -209,12 +207,12 @@ namespace SelvoLio.DH2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return Ud195y4EqSJ;
+				return preflopActions;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				Ud195y4EqSJ = value;
+				preflopActions = value;
 			}
 		}
 
@@ -224,12 +222,12 @@ namespace SelvoLio.DH2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return bxh95sf3PKr;
+				return betAmountPreflopInCents;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				bxh95sf3PKr = value;
+				betAmountPreflopInCents = value;
 			}
 		}
 
@@ -239,12 +237,12 @@ namespace SelvoLio.DH2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return r1f95OBGVBU;
+				return callAmountPreflopInCents;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				r1f95OBGVBU = value;
+				callAmountPreflopInCents = value;
 			}
 		}
 
@@ -258,12 +256,12 @@ namespace SelvoLio.DH2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return Vtf95HSm7cO;
+				return totalAmountWonInCents;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				Vtf95HSm7cO = value;
+				totalAmountWonInCents = value;
 			}
 		}
 
@@ -273,12 +271,12 @@ namespace SelvoLio.DH2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return cLv95zEEbQe;
+				return stealSituation;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				cLv95zEEbQe = value;
+				stealSituation = value;
 			}
 		}
 
@@ -288,12 +286,12 @@ namespace SelvoLio.DH2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return fq59Z8oaw5Y;
+				return maxStreetSeen;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				fq59Z8oaw5Y = value;
+				maxStreetSeen = value;
 			}
 		}
 
@@ -309,12 +307,12 @@ namespace SelvoLio.DH2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return d489Z9JK9Yx;
+				return firstRaiserPosition;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				d489Z9JK9Yx = value;
+				firstRaiserPosition = value;
 			}
 		}
 

@@ -1,8 +1,5 @@
 using System.ComponentModel;
-using HandHistories.Objects.Actions;
 using HandHistories.Objects.Cards;
-using HandHistories.Objects.Players;
-using LeakBuster2NL.Common.Classes;
 using ProtoBuf;
 
 namespace SelvoLio.DH2

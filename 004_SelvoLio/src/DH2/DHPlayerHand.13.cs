@@ -1,5 +1,3 @@
-using HandEvaluator;
-using LeakBusterCommon;
 using ProtoBuf;
 using System;
 using System.ComponentModel;
@@ -11,13 +9,13 @@ namespace SelvoLio.DH2
 	{
 		public DHPlayerHand()
 		{
-			Ud195y4EqSJ = String.Empty;
-			d489Z9JK9Yx = EnumPosition.Undefined;
-			sPB9ZkmA3cy = EnumPosition.Undefined;
-			UEd9ZRwB1yl = EnumPosition.Undefined;
+			preflopActions = String.Empty;
+			firstRaiserPosition = EnumPosition.Undefined;
+			ThreeBettorPosition = EnumPosition.Undefined;
+			FourBettorPosition = EnumPosition.Undefined;
 			// This stores 12 * 256 + 12 * 17 = 3072 + 204 = 3276 as the starting aggressor
 			// position.
-			ORq9ZsQZ9yF = 12 * 256 + 12 * 17;
+			agressorPosition = 12 * 256 + 12 * 17;
 		}
 
 		/// <summary>
@@ -28,80 +26,80 @@ namespace SelvoLio.DH2
 
 		public int NumberOfActivePlayersBitMask
 		{
-			get { return GR29Zx1ftoe; }
-			set { GR29Zx1ftoe = value; }
+			get { return numberOfActivePlayersBitMask; }
+			set { numberOfActivePlayersBitMask = value; }
 		}
 
 		[ProtoMember(73)]
 
 		public double[] PreflopRaiseToOpponentRaiseRatio
 		{
-			get { return Xqp9ZmdBeWA; }
-			set { Xqp9ZmdBeWA = value; }
+			get { return preflopRaiseToOpponentRaiseRatio; }
+			set { preflopRaiseToOpponentRaiseRatio = value; }
 		}
 
 		[ProtoMember(74)]
 		public bool IsHero
 		{
-			get { return rl79Zhus5ih; }
-			set { rl79Zhus5ih = value; }
+			get { return isHero; }
+			set { isHero = value; }
 		}
 
 		[ProtoMember(75)]
 		public bool IsRelativePosition
 		{
-			get { return xKR9Zy18uvN; }
-			set { xKR9Zy18uvN = value; }
+			get { return isRelativePosition; }
+			set { isRelativePosition = value; }
 		}
 
 		[ProtoMember(76)]
 		[DefaultValue(402653184)]
 		public int AgressorPosition
 		{
-			get { return ORq9ZsQZ9yF; }
-			set { ORq9ZsQZ9yF = value; }
+			get { return agressorPosition; }
+			set { agressorPosition = value; }
 		}
 
 		[ProtoMember(77)]
 		public int PreviousStreetAgressorRelativePosition
 		{
-			get { return gWt9ZODgQss; }
-			set { gWt9ZODgQss = value; }
+			get { return previousStreetAgressorRelativePosition; }
+			set { previousStreetAgressorRelativePosition = value; }
 		}
 
 		[ProtoMember(78)]
 		public int PostFlopFirstAgressorRelativePosition
 		{
-			get { return IU79ZHIOZYp; }
-			set { IU79ZHIOZYp = value; }
+			get { return postFlopFirstAgressorRelativePosition; }
+			set { postFlopFirstAgressorRelativePosition = value; }
 		}
 
 		[ProtoMember(79)]
 		public Tuple<long, EnumPosition>[] PreflopRaisesAmountInCentsByPositions
 		{
-			get { return scB9ZzPba0P; }
-			set { scB9ZzPba0P = value; }
+			get { return preflopRaisesAmountInCentsByPositions; }
+			set { preflopRaisesAmountInCentsByPositions = value; }
 		}
 
 		[ProtoMember(80)]
 		public long BiggestOpponentStackSizeInCents
 		{
-			get { return K9X9e8TWDLb; }
-			set { K9X9e8TWDLb = value; }
+			get { return biggestOpponentStackSizeInCents; }
+			set { biggestOpponentStackSizeInCents = value; }
 		}
 
 		[ProtoMember(81)]
 		public long HighestStraddleInCents
 		{
-			get { return txn9e9uWtxC; }
-			set { txn9e9uWtxC = value; }
+			get { return highestStraddleInCents; }
+			set { highestStraddleInCents = value; }
 		}
 
 		/// <summary>
 		/// STRDL always maps to 2. Other positions above 1 move up by one to leave 2 free for it,
 		/// so 0 -&gt; 0, 1 -&gt; 1, 2 -&gt; 3 and 5 -&gt; 6.
 		/// </summary>
-		public static int PositionToInt(EnumPosition position)
+		public int PositionToInt(EnumPosition position)
 		{
 			if(position == EnumPosition.STRDL)
 			{
@@ -115,26 +113,26 @@ namespace SelvoLio.DH2
 
 		public Gametypes GameType
 		{
-			get { return fJ39eka8U8p; }
-			set { fJ39eka8U8p = value; }
+			get { return gameType; }
+			set { gameType = value; }
 		}
 
 		public string SessionCode
 		{
-			get { return oUo9eRwT9lg; }
-			set { oUo9eRwT9lg = value; }
+			get { return sessionCode; }
+			set { sessionCode = value; }
 		}
 
 		public string PlayerName
 		{
-			get { return dkN9eFk2llb; }
-			set { dkN9eFk2llb = value; }
+			get { return playerName; }
+			set { playerName = value; }
 		}
 
 		public decimal SumOfStackSOfAllPlayers
 		{
-			get { return UYE9eJrda3u; }
-			set { UYE9eJrda3u = value; }
+			get { return sumOfStackSOfAllPlayers; }
+			set { sumOfStackSOfAllPlayers = value; }
 		}
 
 		/// <summary>

@@ -1,21 +1,6 @@
-using HandEvaluator.Hands;
-using HandHistories.Objects.Actions;
 using HandHistories.Objects.Cards;
-using HandHistories.Objects.GameDescription;
-using HandHistories.Objects.Players;
-using LeakBuster2NL.Entities.Math.Distributions;
-using LeakBuster2NL.Entities.Math.Equity;
-using LeakBuster2NL.Entities.ValueObjects.Hands;
-using LeakBusterCommon.Entities;
 using ProtoBuf;
 using System;
-using Entity = LeakBuster2NL.Entities.Documents.Entity;
-using HandHistories.Objects.Hand;
-using LeakBusterCommon;
-using LeakBusterCommon.ValueObjects.Helpers;
-using System.Windows.Forms;
-using HandHistories.Parser.Utils.FastParsing;
-using static LeakBuster2NL.Entities.Documents.Entity;
 using WelleRiaDataProxy;
 namespace SelvoLio.DH2
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using LeakBuster2NL.Common;
 
 namespace SelvoLio.DH2
 {

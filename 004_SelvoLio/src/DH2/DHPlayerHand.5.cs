@@ -147,9 +147,9 @@ namespace SelvoLio.DH2
         /// Relies on the EnumStreet values being ordered by street, so integer comparison means
         /// "reached at least".
         /// </summary>
-        public bool SawFlop => (int)MaxStreetSeen >= (int)EnumStreet.Flop;
-        public bool SawTurn => (int)MaxStreetSeen >= (int)EnumStreet.Turn;
-        public bool SawRiver => (int)MaxStreetSeen >= (int)EnumStreet.River;
+        public bool SawFlop => (int)MaxStreetSeen >= (int)HandHistories.Objects.Cards.Street.Flop;
+        public bool SawTurn => (int)MaxStreetSeen >= (int)HandHistories.Objects.Cards.Street.Turn;
+        public bool SawRiver => (int)MaxStreetSeen >= (int)HandHistories.Objects.Cards.Street.River;
 
 
         /// <summary>

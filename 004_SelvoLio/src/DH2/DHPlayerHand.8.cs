@@ -1,4 +1,3 @@
-using LeakBuster2NL.Common;
 using System;
 using System.Runtime.CompilerServices;
 

@@ -92,6 +92,18 @@ namespace SelvoLio.DH2
         private string tournamentId;
         private string tournamentName;
         private decimal exchangeRate;
+        private int gametypeId;
+        private string boardCards;
+        private double[] preflopRaiseToOpponentRaiseRatio;
+        private bool isRelativePosition;
+        private int agressorPosition;
+        private int previousStreetAgressorRelativePosition;
+        private int postFlopFirstAgressorRelativePosition;
+        private System.Tuple<long, EnumPosition>[] preflopRaisesAmountInCentsByPositions;
+        private long biggestOpponentStackSizeInCents;
+        private long highestStraddleInCents;
+        private string sessionCode;
+        private decimal sumOfStackSOfAllPlayers;
         /// <summary>
         /// The action line is the non-empty street strings joined by one separator, stopping at the
         /// last street that has actions; an empty river but non-empty turn gives three parts, and a
