@@ -18,5 +18,13 @@ namespace SelvoLio.DH2
         public static bool IsMP(this EnumPosition position) => position >= EnumPosition.MP && position <= EnumPosition.MP3;
 
         public static bool IsEP(this EnumPosition position) => position >= EnumPosition.EP && position <= EnumPosition.UTG_2;
+
+        /// <summary>
+        /// The seat name as American players write it: UTG_1 gives "UTG+1", Undefined gives "".
+        /// </summary>
+        public static string ToAmericanString(this EnumPosition position)
+        {
+            return position == EnumPosition.Undefined ? string.Empty : position.ToString().Replace('_', '+');
+        }
     }
 }

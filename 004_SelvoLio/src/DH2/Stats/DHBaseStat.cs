@@ -7,6 +7,7 @@ namespace SelvoLio.DH2.Stats
     /// Base of every stat: counters are fed one hand at a time by ProcessHand, read back as Value,
     /// Numerator and Denominator, and cleared by Reset.
     /// </summary>
+    [ProtoContract]
     public abstract class DHBaseStat
     {
         /// <summary>

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Threading;
-using SelvoLio.DH2.Hands;
 using tDcs4aLBWEVucwcxOhN;
 
 namespace SelvoLio.DH2.Stats

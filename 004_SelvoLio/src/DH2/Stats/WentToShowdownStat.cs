@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using SelvoLio.DH2.Hands;
 using tDcs4aLBWEVucwcxOhN;
 
 namespace SelvoLio.DH2.Stats
