@@ -1,5 +1,6 @@
 using LeakBuster.Common;
 using System.Runtime.CompilerServices;
+using SelvoLio.Stats;
 
 namespace SelvoLio.PT4
 {

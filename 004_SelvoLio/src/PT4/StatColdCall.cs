@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using LeakBuster.Common;
+using SelvoLio.Stats;
 
 namespace SelvoLio.PT4
 {

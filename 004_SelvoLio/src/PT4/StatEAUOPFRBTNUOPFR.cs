@@ -1,5 +1,6 @@
 using SelvoLio.PT4;
 using System;
+using SelvoLio.Stats;
 
 namespace SelvoLio.PT4
 {

@@ -1,4 +1,5 @@
 using SelvoLio.PT4;
+using SelvoLio.Stats;
 
 namespace SelvoLio.PT4
 {

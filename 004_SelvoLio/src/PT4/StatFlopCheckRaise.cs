@@ -1,3 +1,4 @@
+using SelvoLio.Stats;
 namespace SelvoLio.PT4
 {
     class StatFlopCheckRaise : StatBase

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using SelvoLio.Stats;
 
 namespace SelvoLio.PT4
 {

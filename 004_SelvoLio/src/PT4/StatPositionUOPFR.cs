@@ -1,4 +1,5 @@
 using System;
+using SelvoLio.Stats;
 
 namespace SelvoLio.PT4
 {

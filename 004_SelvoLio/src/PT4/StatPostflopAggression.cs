@@ -1,5 +1,4 @@
 using System;
-using LeakBuster2NL.Common;
 using SelvoLio;
 using SelvoLio.Extensions;
 using SelvoLio.Stats;

@@ -1,6 +1,3 @@
-using LeakBuster2NL.Common;
-using LeakBuster2NL.Common.Util;
-using LeakBuster2NL.HHParser;
 using SelvoLio;
 using SelvoLio.Stats;
 

@@ -1,4 +1,3 @@
-using LeakBuster2NL.Common;
 using SelvoLio;
 using SelvoLio.Stats;
 

@@ -1,5 +1,4 @@
-using LeakBuster2NL.Common;
-using HandEvaluator.Shared.Response.Shortcode;
+using SelvoLio.Stats;
 
 namespace SelvoLio.PT4
 {
