@@ -1,5 +1,6 @@
 using SelvoLio.PT4;
 using SelvoLio.Stats;
+using SelvoLio.Extensions;
 
 namespace SelvoLio.PT4
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using SelvoLio.Stats;
+using SelvoLio.Extensions;
 
 namespace SelvoLio.PT4
 {
@@ -14,7 +15,7 @@ namespace SelvoLio.PT4
         public override void ProcessPlayerHand(ILeakBusterHand currentHand)
         {
             // Only pots where nobody raised or three-bet preflop are counted.
-            if ((currentHand.FirstRaiserPositionType) != PositionType.Unknown || (currentHand.FirstThreebetPositionType) != PositionType.Unknown)
+            if ((currentHand.FirstRaiserPositionType) != PositionType.NoPositionType || ((PositionType)currentHand.FirstThreebetPositionType) != PositionType.NoPositionType)
             { return; }
 
             // Flop, turn and river are counted separately, so one hand adds up to three chances. A

@@ -1,4 +1,5 @@
 using SelvoLio.Stats;
+using SelvoLio.Extensions;
 namespace SelvoLio.PT4
 {
     class StatRiverBetSizeOverbet : StatBase

@@ -1,5 +1,6 @@
 using System;
 using SelvoLio.Stats;
+using SelvoLio.Extensions;
 
 namespace SelvoLio.PT4
 {
