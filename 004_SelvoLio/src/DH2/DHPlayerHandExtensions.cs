@@ -63,7 +63,7 @@ namespace SelvoLio.DH2
                 SawTurn = a.SawTurn ? 1 : 0,
                 SawRiver = a.SawRiver ? 1 : 0,
                 Sawshowdown = a.Sawshowdown ? 1 : 0,
-                Allin = a.Allin == HandHistories.Objects.Cards.Street.Null ? string.Empty : ((StreetType)(int)a.Allin).ToString(),
+                Allin = a.Allin >= HandHistories.Objects.Cards.Street.Preflop && a.Allin <= HandHistories.Objects.Cards.Street.Showdown ? ((StreetType)(int)a.Allin).ToString() : string.Empty,
                 Line = a.Line ?? string.Empty
             };
         }

@@ -8,7 +8,7 @@ namespace SelvoLio.DH2.Stats
     /// Numerator and Denominator, and cleared by Reset.
     /// </summary>
     [ProtoContract]
-    public abstract class DHBaseStat
+    public abstract partial class DHBaseStat
     {
         /// <summary>
         /// Guards only the lazy name lookup; the counters in derived classes use Interlocked
