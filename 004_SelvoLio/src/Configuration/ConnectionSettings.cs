@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using SelvoLio.Models;
 using SelvoLio.Settings;
-using SelvoLio.Strings;
 
 namespace SelvoLio.Configuration
 {

@@ -47,7 +47,3 @@ namespace SelvoLio.Models
         }
     }
 }
-
-namespace SelvoLio.Strings
-{
-}

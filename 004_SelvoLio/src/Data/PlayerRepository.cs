@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SelvoLio.Configuration;
-using SelvoLio.Strings;
 using Npgsql;
 
 namespace SelvoLio.Data
