@@ -11,11 +11,11 @@ using HandHistories.Objects.GameDescription;
 using HandHistories.Objects.Hand;
 using LeakBuster.Common;
 using LeakBuster.Common.Exceptions;
-using LeakBuster.Common.InlineDependency.LBRepositoryInterface;
 using LeakBuster.Common.Log;
 using LeakBuster.Entities;
 using Microsoft.Practices.ServiceLocation;
 using ProtoBuf;
+using SelvoLio.DH.Extensions;
 
 namespace SelvoLio.DH
 {

@@ -50,7 +50,7 @@ namespace SelvoLio.DH2
                 // The site id is narrowed to short before it becomes EnumPokerSites. Values
                 // outside the short range wrap instead of failing here. The parser comes from the
                 // factory registered under the DH2 name.
-                IHandHistoryParser parser = ServiceLocator.Current.GetInstance<IHandHistoryParserFactory>(SelvoLioType.DH2.ToString()).GetFullHandHistoryParser((EnumPokerSites)(int)(short)pokerSiteId, handText);
+                IHandHistoryParser parser = ServiceLocator.Current.GetInstance<IHandHistoryParserFactory>(SelvoLioType.DH_20_3.ToString()).GetFullHandHistoryParser((EnumPokerSites)(int)(short)pokerSiteId, handText);
                 return parser.ParseFullHandHistory(handText, null, true, false);
             }
             catch (Exception ex)

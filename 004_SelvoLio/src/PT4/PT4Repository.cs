@@ -11,9 +11,10 @@ using LeakBuster.Common.Log;
 using LeakBuster.Common.Resources;
 using LeakBuster.Entities;
 using Microsoft.Practices.ServiceLocation;
-using ILeakBusterHand = LeakBuster.Common.ILeakBusterHand;
-using ILeakBusterStat = LeakBuster.Common.ILeakBusterStat;
-using ISelvoLio = LeakBuster.Common.ISelvoLio;
+using SelvoLio.Stats;
+using ILeakBusterHand = SelvoLio.ILeakBusterHand;
+using ILeakBusterStat = SelvoLio.ILeakBusterStat;
+using ISelvoLio = SelvoLio.ISelvoLio;
 
 namespace SelvoLio.PT4
 {
@@ -64,7 +65,7 @@ namespace SelvoLio.PT4
 			public string GetCurrentPlayerName()
         {
             // The query returns a tuple, and only its first item is the name.
-            return PT4Query.Instance().GetCurrentPlayerName().Item1;
+            return Data.PlayerRepository.GetInstance().ReloadCurrentPlayer().Item1;
         }
 
         /// <summary>
@@ -76,7 +77,7 @@ namespace SelvoLio.PT4
         {
             // Deferred: a new LeakBusterHand is built for each row every time the result is
             // enumerated.
-            return PT4Query.Instance().GetCurrentPlayerHands().Select(x => new LeakBusterHand(x));
+            return Data.PlayerRepository.GetInstance().GetCurrentPlayerData().Select(x => new LeakBusterHand(x));
         }
 
         /// <summary>
@@ -91,7 +92,7 @@ namespace SelvoLio.PT4
         {
             // lightMode is checked per hand, choosing between the reduced HudLeakBusterHand and
             // the full LeakBusterHand. This is also deferred.
-            return PT4Query.Instance().GetPlayerHands(playerName, pokerSiteId).Select(x => lightMode ? new HudLeakBusterHand(x) : new LeakBusterHand(x));
+            return Data.PlayerRepository.GetInstance().GetPlayerData(playerName, pokerSiteId).Select(x => lightMode ? new HudLeakBusterHand(x) : new LeakBusterHand(x));
         }
 
         /// <summary>
@@ -104,7 +105,7 @@ namespace SelvoLio.PT4
 			public string GetHandHistoryText(int pokerSiteId, object gameNumber)
         {
             // A null gameNumber throws NullReferenceException here.
-            return PT4Query.Instance().GetHandHistoryText(pokerSiteId, gameNumber.ToString());
+            return Data.PlayerRepository.GetInstance().GetPlayerValue(pokerSiteId, gameNumber.ToString());
         }
 
         /// <summary>
