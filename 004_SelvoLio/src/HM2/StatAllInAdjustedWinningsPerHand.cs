@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System.Threading;
 using SelvoLio.HM2;
 using SelvoLio;
@@ -92,7 +93,7 @@ internal class StatAllInAdjustedWinningsPerHand : SelvoLio.HM2.StatBase {
 	}
 	public override StatDataTypes DataType {
 		get {
-			return SelvoLio.HM2.StatDataTypes.Currency;
+			return SelvoLio.StatDataTypes.Currency;
 		}
 	}
 	public override StatCashTourneyFilter CashTourneyFilter {

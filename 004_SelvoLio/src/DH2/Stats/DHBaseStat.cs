@@ -7,7 +7,8 @@ namespace SelvoLio.DH2.Stats
     /// Base of every stat: counters are fed one hand at a time by ProcessHand, read back as Value,
     /// Numerator and Denominator, and cleared by Reset.
     /// </summary>
-    public abstract class DHBaseStat
+    [ProtoContract]
+    public abstract partial class DHBaseStat
     {
         /// <summary>
         /// Guards only the lazy name lookup; the counters in derived classes use Interlocked
