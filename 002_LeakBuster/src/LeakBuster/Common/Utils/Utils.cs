@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Net.Mail;
 using System.Windows.Forms;
+using DeployLX.Licensing.v5;
 
 namespace LeakBuster.Common.Utils
 {
@@ -24,6 +25,11 @@ namespace LeakBuster.Common.Utils
             {
                 return graphics.DpiX / 96.0;
             }
+        }
+
+        public static string[] GetErrorCodes(NoLicenseException exception)
+        {
+            return exception.GetErrorCodes();
         }
 
         public static bool IsValidEmail(this string email)
