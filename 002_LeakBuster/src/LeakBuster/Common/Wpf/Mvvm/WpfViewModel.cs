@@ -23,10 +23,10 @@ namespace LeakBuster.Common.Wpf.Mvvm
             IReactiveObjectExtensions.RaisePropertyChanged(this, propertyName);
         }
 
-        protected Task StartAsyncOperation(Action operation, Action<Exception> completed)
+        protected void StartAsyncOperation(Action operation, Action<Exception> completed)
         {
             var context = SynchronizationContext.Current;
-            return Task.Run(() =>
+            Task.Run(() =>
             {
                 Exception error = null;
                 try
