@@ -46,8 +46,8 @@ public class ReactiveCommand : ReactiveUI.ReactiveCommand<Unit, Unit>
         }, canExecute);
     }
 
-    public static ReactiveUI.ReactiveCommand<ReactiveUI.Primitives.RxVoid, TResult> Create<TResult>(Func<TResult> execute)
+    public static ReactiveCommand Create<TResult>(Func<TResult> execute)
     {
-        return ReactiveUI.ReactiveCommand.Create(execute);
+        return new ReactiveCommand(() => execute(), null);
     }
 }
