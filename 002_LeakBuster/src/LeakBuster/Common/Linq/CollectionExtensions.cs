@@ -33,6 +33,11 @@ namespace LeakBuster.Common.Linq
             return -1;
         }
 
+        public static bool IsNullOrEmpty<T>(this IEnumerable<T> source)
+        {
+            return source == null || !source.Any();
+        }
+
         public static TResult MaxOrDefault<T, TResult>(this IEnumerable<T> source, Func<T, TResult> selector)
         {
             var values = source.Select(selector).ToList();
