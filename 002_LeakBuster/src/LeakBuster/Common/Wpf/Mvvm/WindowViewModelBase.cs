@@ -11,9 +11,10 @@ namespace LeakBuster.Common.Wpf.Mvvm
     /// <summary>
     /// The view model of a dialog window: configured by the request that opens it, raising
     /// Initialized when ready and Closed to close its window, validated by the rules its type adds
-    /// to Rules (each rule is applied again when its property changes).
+    /// to Rules (each rule is applied again when its property changes). Dispose drops the window's
+    /// handlers.
     /// </summary>
-    public abstract class WindowViewModelBase<T> : WpfViewModel<T>, IWindowViewModelBase, INotifyDataErrorInfo where T : WindowViewModelBase<T>
+    public abstract class WindowViewModelBase<T> : WpfViewModel<T>, IWindowViewModelBase, INotifyDataErrorInfo, IDisposable where T : WindowViewModelBase<T>
     {
         protected static readonly List<DelegateRule<T>> Rules = new List<DelegateRule<T>>();
 
@@ -56,6 +57,12 @@ namespace LeakBuster.Common.Wpf.Mvvm
         public virtual bool OnClosing()
         {
             return true;
+        }
+
+        public virtual void Dispose()
+        {
+            Initialized = null;
+            Closed = null;
         }
 
         public IEnumerable GetErrors(string propertyName)
