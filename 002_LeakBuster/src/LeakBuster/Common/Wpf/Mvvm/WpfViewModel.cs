@@ -2,13 +2,15 @@ using System;
 using System.Linq.Expressions;
 using System.Threading;
 using System.Threading.Tasks;
+using LeakBuster.Common.Log;
 using ReactiveUI;
 
 namespace LeakBuster.Common.Wpf.Mvvm
 {
     /// <summary>
     /// A reactive view model. StartAsyncOperation runs work off the calling thread and reports the
-    /// outcome (the exception, or null) back on the calling thread's context where it has one.
+    /// outcome (the exception, or null) back on the calling thread's context where it has one; the
+    /// form without an exception argument logs a failure and then completes.
     /// </summary>
     public abstract class WpfViewModel<T> : ReactiveObject where T : WpfViewModel<T>
     {
@@ -21,6 +23,19 @@ namespace LeakBuster.Common.Wpf.Mvvm
         protected void RaisePropertyChanged(string propertyName)
         {
             IReactiveObjectExtensions.RaisePropertyChanged(this, propertyName);
+        }
+
+        protected void StartAsyncOperation(Action operation, Action completed)
+        {
+            StartAsyncOperation(operation, error =>
+            {
+                if (error != null)
+                {
+                    LogProvider.Log.Error(this, error);
+                }
+
+                completed();
+            });
         }
 
         protected void StartAsyncOperation(Action operation, Action<Exception> completed)
