@@ -1,8 +1,7 @@
 using HandHistories.Objects.Cards;
-using HandHistories.Parser.Parsers.FastParser.SiteSpecialized.DH.Entities;
-using HandHistories.Parser.Parsers.FastParser.SiteSpecialized.DH2;
-using SelvoLio.Common.Enums;
-using SelvoLio.Common.Models;
+using SelvoLio.DH;
+using SelvoLio.DH2;
+using SelvoLio.Filtering;
 using SelvoLio.DH.Extensions;
 using SelvoLio.HM2;
 using SelvoLio.HM3;
@@ -402,7 +401,7 @@ namespace SelvoLio
 
                     FlopFlushDrawValue = cards.GetFlushDrawType(boardFlop);
                     FlopStraightDrawValue = cards.GetStraightDrawType(boardFlop);
-                    FlopMadeHandValue = cards.GetMadeHand(boardFlop);
+                    FlopMadeHandValue = cards.GetMadeHandType(boardFlop);
                 }
 
                 if (boardCards.Street >= Street.Turn)
@@ -410,7 +409,7 @@ namespace SelvoLio
                     var boardTurn = boardCards.GetBoardOnStreet(Street.Turn);
                     TurnFlushDrawValue = cards.GetFlushDrawType(boardTurn);
                     TurnStraightDrawValue = cards.GetStraightDrawType(boardTurn);
-                    TurnMadeHandValue = cards.GetMadeHand(boardTurn);
+                    TurnMadeHandValue = cards.GetMadeHandType(boardTurn);
                 }
 
                 // Draws are not computed on the river, since no cards remain to come. Only the
@@ -418,7 +417,7 @@ namespace SelvoLio
                 if (boardCards.Street >= Street.River)
                 {
                     var boardRiver = boardCards.GetBoardOnStreet(Street.River);
-                    RiverMadeHandValue = cards.GetMadeHand(boardRiver);
+                    RiverMadeHandValue = cards.GetMadeHandType(boardRiver);
                 }
 
                 // These int copies must come after the street blocks above. Otherwise they would
@@ -537,7 +536,7 @@ namespace SelvoLio
 
                     FlopFlushDrawValue = cards.GetFlushDrawType(boardFlop);
                     FlopStraightDrawValue = cards.GetStraightDrawType(boardFlop);
-                    FlopMadeHandValue = cards.GetMadeHand(boardFlop);
+                    FlopMadeHandValue = cards.GetMadeHandType(boardFlop);
                 }
 
                 if (boardCards.Street >= Street.Turn)
@@ -545,13 +544,13 @@ namespace SelvoLio
                     var boardTurn = boardCards.GetBoardOnStreet(Street.Turn);
                     TurnFlushDrawValue = cards.GetFlushDrawType(boardTurn);
                     TurnStraightDrawValue = cards.GetStraightDrawType(boardTurn);
-                    TurnMadeHandValue = cards.GetMadeHand(boardTurn);
+                    TurnMadeHandValue = cards.GetMadeHandType(boardTurn);
                 }
 
                 if (boardCards.Street >= Street.River)
                 {
                     var boardRiver = boardCards.GetBoardOnStreet(Street.River);
-                    RiverMadeHandValue = cards.GetMadeHand(boardRiver);
+                    RiverMadeHandValue = cards.GetMadeHandType(boardRiver);
                 }
 
                 // These must follow the evaluation above so that the int copies match the enums.
@@ -667,7 +666,7 @@ namespace SelvoLio
 
                     FlopFlushDrawValue = cards.GetFlushDrawType(boardFlop);
                     FlopStraightDrawValue = cards.GetStraightDrawType(boardFlop);
-                    FlopMadeHandValue = cards.GetMadeHand(boardFlop);
+                    FlopMadeHandValue = cards.GetMadeHandType(boardFlop);
                 }
 
                 if (boardCards.Street >= Street.Turn)
@@ -675,13 +674,13 @@ namespace SelvoLio
                     var boardTurn = boardCards.GetBoardOnStreet(Street.Turn);
                     TurnFlushDrawValue = cards.GetFlushDrawType(boardTurn);
                     TurnStraightDrawValue = cards.GetStraightDrawType(boardTurn);
-                    TurnMadeHandValue = cards.GetMadeHand(boardTurn);
+                    TurnMadeHandValue = cards.GetMadeHandType(boardTurn);
                 }
 
                 if (boardCards.Street >= Street.River)
                 {
                     var boardRiver = boardCards.GetBoardOnStreet(Street.River);
-                    RiverMadeHandValue = cards.GetMadeHand(boardRiver);
+                    RiverMadeHandValue = cards.GetMadeHandType(boardRiver);
                 }
 
                 // These must follow the evaluation above so that the int copies match the enums.

@@ -281,28 +281,28 @@ namespace SelvoLio.Filtering
                     return GameType.OmahaPL;
                 case HandGameType.PotLimitHoldem:
                     return GameType.HoldemPL;
-                case HandGameType.PotLimitHiLoOmaha:
+                case HandGameType.PotLimitOmahaHiLo:
                     return GameType.OmahaHiLoPL;
-                case HandGameType.CapPotLimitHoldem:
+                case HandGameType.NoLimitHoldemCap:
                     // Cap pot-limit hold'em is filed under the NL cap bucket, HoldemNLCAP.
                     return GameType.HoldemNLCAP;
-                case HandGameType.CapPotLimitOmaha:
+                case HandGameType.PotLimitOmahaCap:
                     return GameType.OmahaPLCAP;
-                // Several source variants collapse into one filter value: PotLimitOEL counts as
-                // OmahaPL, PotLimitOEHL as OmahaHiLoPL, and FixedLimitHaha as HoldemFL.
-                case HandGameType.PotLimitOEL:
+                // Several source variants collapse into one filter value: PotLimitOmahaPair counts as
+                // OmahaPL, PotLimitOmahaPairHiLo as OmahaHiLoPL, and FixedLimitHoldemPokerFives as HoldemFL.
+                case HandGameType.PotLimitOmahaPair:
                     return GameType.OmahaPL;
-                case HandGameType.PotLimitOEHL:
+                case HandGameType.PotLimitOmahaPairHiLo:
                     return GameType.OmahaHiLoPL;
                 case HandGameType.NoLimitOmaha:
                     return GameType.OmahaNL;
-                case HandGameType.NoLimitHiLoOmaha:
+                case HandGameType.NoLimitOmahaHiLo:
                     return GameType.OmahaHiLoNL;
                 case HandGameType.FixedLimitOmaha:
                     return GameType.OmahaFL;
-                case HandGameType.FixedLimitHiLoOmaha:
+                case HandGameType.FixedLimitOmahaHiLo:
                     return GameType.OmahaHiLoFL;
-                case HandGameType.FixedLimitHaha:
+                case HandGameType.FixedLimitHoldemPokerFives:
                     return GameType.HoldemFL;
                 default:
                     // Unmapped game types become AllGames.
@@ -372,7 +372,7 @@ namespace SelvoLio.Filtering
         };
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static FlushDrawType GetFlushDrawType(IEnumerable<Card> holeCards, BoardCards board)
+        public static FlushDrawType GetFlushDrawType(this IEnumerable<Card> holeCards, BoardCards board)
         {
             // A new analyser is built on every call, so each call repeats the setup work.
             HandAnalyzer handAnalyzer = new HandAnalyzer(HandAnalyzer.GetFlushDrawAnalyzers(false));
@@ -482,7 +482,7 @@ namespace SelvoLio.Filtering
         };
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static MadeHandType GetMadeHandType(Card[] holeCards, BoardCards board)
+        public static MadeHandType GetMadeHandType(this Card[] holeCards, BoardCards board)
         {
             HandAnalyzer handAnalyzer = new HandAnalyzer(HandAnalyzer.GetHandValuesAnalyzers());
 
@@ -516,7 +516,7 @@ namespace SelvoLio.Filtering
         };
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static StraightDrawType GetStraightDrawType(IEnumerable<Card> holeCards, BoardCards board)
+        public static StraightDrawType GetStraightDrawType(this IEnumerable<Card> holeCards, BoardCards board)
         {
             HandAnalyzer handAnalyzer = new HandAnalyzer(HandAnalyzer.GetStraightDrawAnalyzers(false));
 
