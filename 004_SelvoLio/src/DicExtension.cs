@@ -20,7 +20,7 @@ namespace SelvoLio
             return hand.OriginalHand as Dictionary<string, object>;
         }
 
-        private static int GetGameTypeId(this Dictionary<string, object> dic)
+        public static int GetGameTypeId(this Dictionary<string, object> dic)
         {
             // The column is read through the enum member name, so renaming the member breaks the
             // lookup.
@@ -297,6 +297,11 @@ namespace SelvoLio
         public static bool GetFlgVpip(Dictionary<string, object> dic)
         {
             return dic.GetFlg(SQL_COLUMN_TYPE.flg_vpip);
+        }
+
+        public static bool GetFlgColdCall(Dictionary<string, object> dic)
+        {
+            return dic.GetFlg(SQL_COLUMN_TYPE.flg_p_ccall);
         }
 
         public static bool GetFlgPreFlopRaised(Dictionary<string, object> dic)

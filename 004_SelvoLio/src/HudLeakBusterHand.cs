@@ -35,100 +35,100 @@ namespace SelvoLio
         {
             OriginalHand = hand;
 
-            HandPokerGame = (PreflopHandEnum)hand.GetHandPokerGame();
-            GameTypeID = hand.GetGameTypeID();
-            GameNumberString = hand.GetGameNumberString();
-            PokerSite = (PokerSites)hand.GetPokerSite();
-            HandTimestamp = hand.GetHandTimestamp();
+            HandPokerGame = (GameType)DicExtension.GetGameType(hand);
+            GameTypeID = hand.GetGameTypeId();
+            GameNumberString = DicExtension.GetHandNumber(hand);
+            PokerSite = (short)DicExtension.GetSiteId(hand);
+            HandTimestamp = DicExtension.GetDatePlayed(hand);
             // Hands built from a field dictionary are always treated as cash games, whatever the
             // dictionary holds.
             IsTourney = false;
-            NumberOfPlayers = hand.GetNumberOfPlayers();
-            NumberOfPlayersSawFlop = hand.GetNumberOfPlayersSawFlop();
-            GameTypeDescription = hand.GetGameTypeDescription();
-            StakesString = hand.GetStakesString();
+            NumberOfPlayers = DicExtension.GetPlayerCount(hand);
+            NumberOfPlayersSawFlop = DicExtension.GetFlopPlayerCount(hand);
+            GameTypeDescription = DicExtension.GetTournamentBuyin(hand);
+            StakesString = DicExtension.GetLimitName(hand);
 
             // Blinds and ante are converted to whole cents, rounding to even at half a cent, so
             // 0.025 becomes 2 cents, not 3.
             GameInfo = new GameInfo()
             {
-                AnteInCents = Convert.ToInt32(hand.GetAnte() * 100),
-                BigBlindInCents = Convert.ToInt32(hand.GetBigBlind() * 100),
-                SmallBlindInCents = Convert.ToInt32(hand.GetSmallBlind() * 100),
-                TableSize = hand.GetTableSize()
+                AnteInCents = Convert.ToInt32(DicExtension.GetAmountAnte(hand) * 100),
+                BigBlindInCents = Convert.ToInt32(DicExtension.GetAmountBigBlind(hand) * 100),
+                SmallBlindInCents = Convert.ToInt32(DicExtension.GetAmountSmallBlind(hand) * 100),
+                TableSize = DicExtension.GetCardCount(hand)
             };
-            HoleCardString = hand.GetHoleCardString();
+            HoleCardString = DicExtension.GetHoleCardString(hand);
 
-            HoleCardsAsIntArray = hand.GetHoleCardsAsIntArray();
-            FlopCardsAsIntArray = hand.GetFlopCardsAsIntArray();
-            TurnCard = hand.GetTurnCard();
-            RiverCard = hand.GetRiverCard();
-            DidVPIP = hand.GetDidVPIP();
-            DidPFR = hand.GetDidPFR();
-            DidColdCall = hand.GetDidColdCall();
-            MaxStreetSeen = hand.GetMaxStreetSeen();
-            SawShowdown = hand.GetSawShowdown();
+            HoleCardsAsIntArray = DicExtension.GetHoleCardValues(hand);
+            FlopCardsAsIntArray = DicExtension.GetBoardCards(hand);
+            TurnCard = DicExtension.GetFlopCards(hand);
+            RiverCard = DicExtension.GetRiverCards(hand);
+            DidVPIP = DicExtension.GetFlgVpip(hand);
+            DidPFR = DicExtension.GetFlgPreFlopRaised(hand);
+            DidColdCall = DicExtension.GetFlgColdCall(hand);
+            MaxStreetSeen = DicExtension.GetStreetHandLeft(hand);
+            SawShowdown = DicExtension.GetFlgShowdown(hand);
             // Assumes the flop array has at least one element; First() throws on an empty array. A
             // first card of 0 or less means no flop was dealt.
             FlopHappened = FlopCardsAsIntArray.First() > 0;
             TurnHappened = TurnCard > 0;
             RiverHappened = RiverCard > 0;
 
-            PreflopActionsString = hand.GetPreflopActionsString();
-            FlopActionsString = hand.GetFlopActionsString();
-            TurnActionsString = hand.GetTurnActionsString();
-            RiverActionsString = hand.GetRiverActionsString();
-            FlopContinuationBetPossible = hand.GetFlopContinuationBetPossible();
-            FlopContinuationBetMade = hand.GetFlopContinuationBetMade();
-            TurnContinuationBetPossible = hand.GetTurnContinuationBetPossible();
-            TurnContinuationBetMade = hand.GetTurnContinuationBetMade();
+            PreflopActionsString = DicExtension.GetPreFlopActionString(hand);
+            FlopActionsString = DicExtension.GetFlopActionString(hand);
+            TurnActionsString = DicExtension.GetTurnActionString(hand);
+            RiverActionsString = DicExtension.GetRiverActionString(hand);
+            FlopContinuationBetPossible = DicExtension.GetFlgFlopCBetOpportunity(hand);
+            FlopContinuationBetMade = DicExtension.GetFlgFlopCBet(hand);
+            TurnContinuationBetPossible = DicExtension.GetFlgTurnCBetOpportunity(hand);
+            TurnContinuationBetMade = DicExtension.GetFlgTurnCBet(hand);
 
-            RiverContinuationBetPossible = hand.GetRiverContinuationBetPossible();
-            RiverContinuationBetMade = hand.GetRiverContinuationBetMade();
-            FacingFlopContinuationBet = hand.GetFacingFlopContinuationBet();
-            FoldedToFlopContinuationBet = hand.GetFoldedToFlopContinuationBet();
-            CalledFlopContinuationBet = hand.GetCalledFlopContinuationBet();
-            DidThreeBet = hand.GetDidThreeBet();
-            DidSqueeze = hand.GetDidSqueeze();
-            DidFourBet = hand.GetDidFourBet();
-            FacingPreflopThreeBet = hand.GetFacingPreflopThreeBet();
-            FoldedToPreflopThreeBet = hand.GetFoldedToPreflopThreeBet();
-            CalledPreflopThreeBet = hand.GetCalledPreflopThreeBet();
-            RaisedPreflopThreeBet = hand.GetRaisedPreflopThreeBet();
-            FacingPreflopFourBet = hand.GetFacingPreflopFourBet();
+            RiverContinuationBetPossible = DicExtension.GetFlgRiverCBetOpportunity(hand);
+            RiverContinuationBetMade = DicExtension.GetFlgRiverCBet(hand);
+            FacingFlopContinuationBet = DicExtension.GetFlgFlopCBetDefenseOpportunity(hand);
+            FoldedToFlopContinuationBet = DicExtension.GetFlgFlopCBetDefenseFold(hand);
+            CalledFlopContinuationBet = DicExtension.GetFlgFlopCBetDefenseCall(hand);
+            DidThreeBet = DicExtension.GetFlg3Bet(hand);
+            DidSqueeze = DicExtension.GetFlgSqueeze(hand);
+            DidFourBet = DicExtension.GetFlg4Bet(hand);
+            FacingPreflopThreeBet = DicExtension.GetFlgFirstRaiseDefenseOpportunity(hand);
+            FoldedToPreflopThreeBet = DicExtension.GetFlgPreFlop3BetFold(hand);
+            CalledPreflopThreeBet = DicExtension.GetFlgPreFlop3BetCall(hand);
+            RaisedPreflopThreeBet = DicExtension.GetFlgPreFlop3BetRaise(hand);
+            FacingPreflopFourBet = DicExtension.GetFlg4BetDefenseOpportunity(hand);
 
-            FirstRaiserPositionType = (byte)hand.GetFirstRaiserPositionType();
+            FirstRaiserPositionType = (PositionType)DicExtension.GetFirst2BetPositionType(hand);
 
-            FirstThreebetPositionType = (byte)hand.GetFirstThreebetPositionType();
+            FirstThreebetPositionType = (byte)DicExtension.GetFirst3BetPositionType(hand);
 
-            HandBigBlindSize = hand.GetHandBigBlindSize();
-            NetAmountWon = hand.GetNetAmountWon();
+            HandBigBlindSize = DicExtension.GetBigBlindAmount(hand);
+            NetAmountWon = DicExtension.GetWonAmount(hand);
             // Net result in big blinds: 150 won with a big blind of 50 gives 3; a zero big blind
             // gives 0 rather than a division by zero.
             NetBigBlindsWon = HandBigBlindSize != 0 ? NetAmountWon / HandBigBlindSize : 0;
-            HandCurrency = hand.GetHandCurrency();
-            PreflopActionFacingPlayer = hand.GetPreflopActionFacingPlayer();
+            HandCurrency = DicExtension.GetCurrencyType(hand);
+            PreflopActionFacingPlayer = DicExtension.GetPreflopActionFacingPlayerType(hand);
 
-            Position = hand.GetPosition();
-            InPositionOnFlop = hand.GetInPositionOnFlop();
+            Position = DicExtension.GetPositionType(hand);
+            InPositionOnFlop = DicExtension.GetFlgFlopHasPosition(hand);
             // Out of position only when the flop was seen and the player was not in position; a
             // hand ending preflop is neither.
-            OutOfPositionOnFlop = MaxStreetSeen >= Street.Flop && !InPositionOnFlop;
-            FlopFacingRaise = hand.GetFlopFacingRaise();
-            FlopFacingRaiseFold = hand.GetFlopFacingRaiseFold();
-            StreetWentAllIn = (AllinEnum)hand.GetStreetWentAllIn();
+            OutOfPositionOnFlop = MaxStreetSeen >= StreetType.Flop && !InPositionOnFlop;
+            FlopFacingRaise = DicExtension.GetFlgFlopFaceARaise(hand);
+            FlopFacingRaiseFold = DicExtension.GetFlgPreflopFoldToRaise(hand);
+            StreetWentAllIn = (StreetType)DicExtension.GetAllinStreetType(hand);
             StreetWentAllInAsInt = (int)StreetWentAllIn;
-            // Relies on the AllinEnum order running Preflop through Turn, so any value between
+            // Relies on the StreetType order running Preflop through Turn, so any value between
             // them counts as an all-in on the turn or earlier.
-            AllInOnTurnOrEarlier = StreetWentAllIn >= AllinEnum.Preflop && StreetWentAllIn <= AllinEnum.Turn;
-            EquityPCTWhenAllin = hand.GetEquityPCTWhenAllin();
-            EVDifferenceInCents = hand.GetEVDifferenceInCents();
+            AllInOnTurnOrEarlier = StreetWentAllIn >= StreetType.Preflop && StreetWentAllIn <= StreetType.Turn;
+            EquityPCTWhenAllin = DicExtension.GetEquityPercentage(hand);
+            EVDifferenceInCents = DicExtension.GetLuckAmount(hand);
 
-            StackSize = hand.GetStackSize();
-            EffectiveStackSizeInCents = hand.GetEffectiveStackSizeInCents();
-            RiverStackToPotRatio = hand.GetRiverStackToPotRatio();
-            FlopMadeBetPctOfPot = hand.GetFlopMadeBetPctOfPot();
-            RiverMadeBetPctOfPot = hand.GetRiverMadeBetPctOfPot();
+            StackSize = DicExtension.GetAfterAmount(hand);
+            EffectiveStackSizeInCents = DicExtension.GetPlayerStackSize(hand);
+            RiverStackToPotRatio = DicExtension.GetPlayerBigBlindEffectiveStackAmount(hand);
+            FlopMadeBetPctOfPot = DicExtension.GetFlopBetOutSize(hand);
+            RiverMadeBetPctOfPot = DicExtension.GetRiverBetOutSize(hand);
         }
 
         /// <summary>

@@ -444,32 +444,32 @@ namespace SelvoLio
             try
             {
                 OriginalHand = hand;
-                HandPokerGame = hand.GetHandPokerGame();
+                HandPokerGame = DicExtension.GetGameType(hand);
                 GameTypeID = hand.GetGameTypeId();
-                GameNumberString = hand.GetGameNumber();
-                PokerSite = hand.GetPokerSite();
-                HandTimestamp = hand.GetTimestamp();
+                GameNumberString = DicExtension.GetHandNumber(hand);
+                PokerSite = DicExtension.GetSiteId(hand);
+                HandTimestamp = DicExtension.GetDatePlayed(hand);
 
                 // Every hand built from the dictionary is recorded as a cash game, whatever the
                 // source says.
                 IsTourney = false;
-                NumberOfPlayers = hand.GetNumberOfPlayers();
-                NumberOfPlayersSawFlop = hand.GetNumberOfPlayersSawFlop();
-                GameTypeDescription = hand.GetGameType();
-                StakesString = hand.GetStakesString();
+                NumberOfPlayers = DicExtension.GetPlayerCount(hand);
+                NumberOfPlayersSawFlop = DicExtension.GetFlopPlayerCount(hand);
+                GameTypeDescription = DicExtension.GetTournamentBuyin(hand);
+                StakesString = DicExtension.GetLimitName(hand);
                 // The getters return doubles, so the cents conversion can pick up binary rounding.
                 // Convert.ToInt32 rounds to the nearest whole cent.
-                GameInfo = new GameInfo() { AnteInCents = Convert.ToInt32(hand.GetAnte() * 100d), BigBlindInCents = Convert.ToInt32(hand.GetBigBlind() * 100d), SmallBlindInCents = Convert.ToInt32(hand.GetSmallBlind() * 100d), TableSize = hand.GetTableSize() };
-                HoleCardString = hand.GetHoleCardsRange();
-                HoleCardsAsIntArray = hand.GetHoleCardsAsIntArray();
-                FlopCardsAsIntArray = hand.GetFlopCardsAsIntArray();
-                TurnCard = hand.GetTurnCardAsInt();
-                RiverCard = hand.GetRiverCardAsInt();
-                DidVPIP = hand.GetDidVPIP();
-                DidPFR = hand.GetDidPfr();
-                DidColdCall = hand.GetDidColdCall();
-                MaxStreetSeen = hand.GetMaxStreetSeen();
-                SawShowdown = hand.GetSawShowdown();
+                GameInfo = new GameInfo() { AnteInCents = Convert.ToInt32(DicExtension.GetAmountAnte(hand) * 100d), BigBlindInCents = Convert.ToInt32(DicExtension.GetAmountBigBlind(hand) * 100d), SmallBlindInCents = Convert.ToInt32(DicExtension.GetAmountSmallBlind(hand) * 100d), TableSize = DicExtension.GetCardCount(hand) };
+                HoleCardString = Helper.CardsAsRange(DicExtension.GetHoleCardString(hand));
+                HoleCardsAsIntArray = DicExtension.GetHoleCardValues(hand);
+                FlopCardsAsIntArray = DicExtension.GetBoardCards(hand);
+                TurnCard = DicExtension.GetFlopCards(hand);
+                RiverCard = DicExtension.GetRiverCards(hand);
+                DidVPIP = DicExtension.GetFlgVpip(hand);
+                DidPFR = DicExtension.GetFlgPreFlopRaised(hand);
+                DidColdCall = DicExtension.GetFlgColdCall(hand);
+                MaxStreetSeen = DicExtension.GetStreetHandLeft(hand);
+                SawShowdown = DicExtension.GetFlgShowdown(hand);
                 // First() throws on an empty array, and a null array throws as well. Either way
                 // the hand ends up invalid, so the dictionary helper must always return at least
                 // one flop slot.
@@ -478,58 +478,58 @@ namespace SelvoLio
                 // depend on that encoding.
                 TurnHappened = TurnCard > 0;
                 RiverHappened = RiverCard > 0;
-                PreflopActionsString = hand.GetPreflopActionsString();
-                FlopActionsString = hand.GetFlopActionsString();
-                TurnActionsString = hand.GetTurnActionsString();
-                RiverActionsString = hand.GetRiverActionsString();
-                FlopContinuationBetPossible = hand.GetFlopContinuationBetPossible();
-                FlopContinuationBetMade = hand.GetFlopContinuationBetMade();
-                TurnContinuationBetPossible = hand.GetTurnContinuationBetPossible();
-                TurnContinuationBetMade = hand.GetTurnContinuationBetMade();
-                RiverContinuationBetPossible = hand.GetRiverContinuationBetPossible();
-                RiverContinuationBetMade = hand.GetRiverContinuationBetMade();
-                FacingFlopContinuationBet = hand.GetFacingFlopContinuationBet();
-                FoldedToFlopContinuationBet = hand.GetFoldedToFlopContinuationBet();
-                CalledFlopContinuationBet = hand.GetCalledFlopContinuationBet();
-                DidThreeBet = hand.GetDidThreeBet();
-                DidSqueeze = hand.GetDidSqueeze();
-                DidFourBet = hand.GetDidFourBet();
-                FacingPreflopThreeBet = hand.GetFacingPreflopThreeBet();
-                FoldedToPreflopThreeBet = hand.GetFoldedToPreflopThreeBet();
-                CalledPreflopThreeBet = hand.GetCalledPreflopThreeBet();
-                RaisedPreflopThreeBet = hand.GetRaisedPreflopThreeBet();
-                FacingPreflopFourBet = hand.GetFacingPreflopFourBet();
-                FirstRaiserPositionType = hand.GetFirstRaiserPositionType();
-                FirstThreebetPositionType = hand.GetFirstThreebetPositionType();
-                HandBigBlindSize = hand.GetBigBlind();
-                NetAmountWon = hand.GetNetWon();
+                PreflopActionsString = DicExtension.GetPreFlopActionString(hand);
+                FlopActionsString = DicExtension.GetFlopActionString(hand);
+                TurnActionsString = DicExtension.GetTurnActionString(hand);
+                RiverActionsString = DicExtension.GetRiverActionString(hand);
+                FlopContinuationBetPossible = DicExtension.GetFlgFlopCBetOpportunity(hand);
+                FlopContinuationBetMade = DicExtension.GetFlgFlopCBet(hand);
+                TurnContinuationBetPossible = DicExtension.GetFlgTurnCBetOpportunity(hand);
+                TurnContinuationBetMade = DicExtension.GetFlgTurnCBet(hand);
+                RiverContinuationBetPossible = DicExtension.GetFlgRiverCBetOpportunity(hand);
+                RiverContinuationBetMade = DicExtension.GetFlgRiverCBet(hand);
+                FacingFlopContinuationBet = DicExtension.GetFlgFlopCBetDefenseOpportunity(hand);
+                FoldedToFlopContinuationBet = DicExtension.GetFlgFlopCBetDefenseFold(hand);
+                CalledFlopContinuationBet = DicExtension.GetFlgFlopCBetDefenseCall(hand);
+                DidThreeBet = DicExtension.GetFlg3Bet(hand);
+                DidSqueeze = DicExtension.GetFlgSqueeze(hand);
+                DidFourBet = DicExtension.GetFlg4Bet(hand);
+                FacingPreflopThreeBet = DicExtension.GetFlgFirstRaiseDefenseOpportunity(hand);
+                FoldedToPreflopThreeBet = DicExtension.GetFlgPreFlop3BetFold(hand);
+                CalledPreflopThreeBet = DicExtension.GetFlgPreFlop3BetCall(hand);
+                RaisedPreflopThreeBet = DicExtension.GetFlgPreFlop3BetRaise(hand);
+                FacingPreflopFourBet = DicExtension.GetFlg4BetDefenseOpportunity(hand);
+                FirstRaiserPositionType = DicExtension.GetFirst2BetPositionType(hand);
+                FirstThreebetPositionType = DicExtension.GetFirst3BetPositionType(hand);
+                HandBigBlindSize = DicExtension.GetBigBlindAmount(hand);
+                NetAmountWon = DicExtension.GetWonAmount(hand);
                 // This depends on HandBigBlindSize and NetAmountWon being assigned above, so those
                 // lines must stay before this one. A zero big blind gives 0 rather than a
                 // DivideByZeroException.
                 NetBigBlindsWon = HandBigBlindSize != 0m ? NetAmountWon / HandBigBlindSize : 0m;
-                HandCurrency = hand.GetHandCurrency();
-                PreflopActionFacingPlayer = hand.GetPreflopActionFacingPlayer();
-                Position = hand.GetPosition();
-                InPositionOnFlop = hand.GetInPositionOnFlop();
+                HandCurrency = DicExtension.GetCurrencyType(hand);
+                PreflopActionFacingPlayer = DicExtension.GetPreflopActionFacingPlayerType(hand);
+                Position = DicExtension.GetPositionType(hand);
+                InPositionOnFlop = DicExtension.GetFlgFlopHasPosition(hand);
                 // This is derived rather than read, so MaxStreetSeen and InPositionOnFlop must
                 // already be set. A hand that ended preflop is neither in nor out of position.
                 OutOfPositionOnFlop = MaxStreetSeen >= StreetType.Flop && !InPositionOnFlop;
-                FlopFacingRaise = hand.GetFlopFacingRaise();
-                FlopFacingRaiseFold = hand.GetFlopFacingRaiseFold();
-                StreetWentAllIn = hand.GetStreetWentAllIn();
+                FlopFacingRaise = DicExtension.GetFlgFlopFaceARaise(hand);
+                FlopFacingRaiseFold = DicExtension.GetFlgPreflopFoldToRaise(hand);
+                StreetWentAllIn = DicExtension.GetAllinStreetType(hand);
                 StreetWentAllInAsInt = (int)StreetWentAllIn;
                 AllInOnTurnOrEarlier = StreetWentAllIn >= StreetType.Preflop && StreetWentAllIn <= StreetType.Turn;
-                EquityPCTWhenAllin = hand.GetEquityPCTWhenAllin();
-                EVDifferenceInCents = hand.GetEVDifferenceInCents();
-                StackSize = hand.GetStackSize();
-                EffectiveStackSizeInCents = hand.GetEffectiveStackSizeInCents();
-                RiverStackToPotRatio = hand.GetRiverStackToPotRatio();
-                FlopMadeBetPctOfPot = hand.GetFlopMadeBetPctOfPot();
-                RiverMadeBetPctOfPot = hand.GetRiverMadeBetPctOfPot();
-                var cards = CardGroup.Parse(hand.GetHoleCards());
+                EquityPCTWhenAllin = DicExtension.GetEquityPercentage(hand);
+                EVDifferenceInCents = DicExtension.GetLuckAmount(hand);
+                StackSize = DicExtension.GetAfterAmount(hand);
+                EffectiveStackSizeInCents = DicExtension.GetPlayerStackSize(hand);
+                RiverStackToPotRatio = DicExtension.GetPlayerBigBlindEffectiveStackAmount(hand);
+                FlopMadeBetPctOfPot = DicExtension.GetFlopBetOutSize(hand);
+                RiverMadeBetPctOfPot = DicExtension.GetRiverBetOutSize(hand);
+                var cards = CardGroup.Parse(DicExtension.GetHoleCardString(hand));
                 // Same per-street evaluation as the DH1 constructor. Streets not dealt leave their
                 // values at default.
-                var boardCards = BoardCards.FromCards(hand.GetBoardCards());
+                var boardCards = BoardCards.FromCards(DicExtension.GetBoardCardString(hand));
                 if (boardCards.Street >= Street.Flop)
                 {
                     var boardFlop = boardCards.GetBoardOnStreet(Street.Flop);
