@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System;
 using System.Threading;
 using SelvoLio.HM2;
@@ -75,7 +76,7 @@ public class StatWTSDSawTurn : SelvoLio.HM2.StatBase {
 	}
 	public override StatDataTypes DataType {
 		get {
-			return SelvoLio.HM2.StatDataTypes.Percentage;
+			return SelvoLio.StatDataTypes.Percentage;
 		}
 	}
 	public override object Clone() {
