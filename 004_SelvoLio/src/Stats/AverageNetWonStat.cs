@@ -1,12 +1,13 @@
 using System.Threading;
 using SelvoLio.HM2;
+using SelvoLio.HM3;
 using tDcs4aLBWEVucwcxOhN;
 namespace SelvoLio.Stats
 {
   /// <summary>
   /// Generates the stat for the average net amount won per hand
   /// </summary>
-  internal class AverageNetWonStat: StatBase
+  internal class AverageNetWonStat: HM2.StatBase
   {
     private int handCount;
     private double totalNetWon;
