@@ -4,6 +4,7 @@ using HandHistories.Objects.Actions;
 using HandHistories.Objects.Cards;
 using HandHistories.Objects.GameDescription;
 using HandHistories.Objects.Hand;
+using HandHistories.Parser.Parsers.Exceptions;
 using HandHistories.Parser.Parsers.Factory;
 using LeakBuster.Entities;
 using Xunit;
@@ -18,13 +19,11 @@ namespace LeakBuster.Tests.HandHistories
             return new HandHistoryParserFactoryImpl().GetFullHandHistoryParser(site, text).ParseFullHandHistory(text, null, true, false);
         }
 
-        [Fact]
-        public void PokerStarsStyleHandParses()
+        /// <summary>A hand in the PokerStars-style text the ParserCore family reads, under the given first two lines.</summary>
+        private static string StarsStyleHand(string header, string tableLine)
         {
-            const string text =
-@"PokerStars Game #2001: No Limit Hold'em ($0.01/$0.02 USD) - 10:11:12 UTC 2020/01/02
-Table 'Alpha' 6-max Seat #1 is the button
-Seat 1: Alice ($2.00 in chips)
+            return header + "\n" + tableLine + "\n" +
+@"Seat 1: Alice ($2.00 in chips)
 Seat 2: Bob ($2.00 in chips)
 Seat 3: Carol ($2.00 in chips)
 Bob: posts small blind $0.01
@@ -46,17 +45,87 @@ Board [2c 7h Qs]
 Seat 1: Alice (button) collected ($0.13)
 Seat 2: Bob (small blind) folded before Flop
 Seat 3: Carol (big blind) folded on the Flop";
+        }
 
-            HandHistory hand = Parse(EnumPokerSites.PokerStars, text);
-
-            Assert.Equal("2001", hand.HandId);
-            Assert.Equal("Alpha", hand.TableName);
+        private static void AssertStarsStyleHand(HandHistory hand, string handId)
+        {
+            Assert.Equal(handId, hand.HandId);
             Assert.Equal(3, hand.Players.Count);
             Assert.Equal(1, hand.DealerButtonPosition);
             Assert.Equal(0.02m, hand.GameDescription.Limit.BigBlind);
             Assert.Equal("2c7hQs", hand.CommunityCardsString);
+            Assert.Equal("Alice", hand.HeroName);
             Assert.Contains(hand.HandActions, a => a.PlayerName == "Alice" && a.HandActionType == HandActionType.RAISE);
             Assert.Contains(hand.HandActions, a => a.PlayerName == "Carol" && a.HandActionType == HandActionType.FOLD && a.Street == Street.Flop);
+        }
+
+        [Fact]
+        public void PokerStarsStyleHandParses()
+        {
+            string text = StarsStyleHand("PokerStars Game #2001: No Limit Hold'em ($0.01/$0.02 USD) - 10:11:12 UTC 2020/01/02",
+                "Table 'Alpha' 6-max Seat #1 is the button");
+
+            HandHistory hand = Parse(EnumPokerSites.PokerStars, text);
+
+            AssertStarsStyleHand(hand, "2001");
+            Assert.Equal("Alpha", hand.TableName);
+            Assert.Equal(new DateTime(2020, 1, 2, 10, 11, 12), hand.DateOfHandUtc);
+        }
+
+        [Fact]
+        public void RunItOnceHandParses()
+        {
+            string text = StarsStyleHand("PokerStars Game #2002: No Limit Hold'em ($0.01/$0.02 USD) - 20200102 1011:America/Adak",
+                "Table #12 Beta' 6-max Seat #1 is the button");
+
+            HandHistory hand = Parse(EnumPokerSites.RunItOnce, text);
+
+            AssertStarsStyleHand(hand, "2002");
+            Assert.Equal("Beta", hand.TableName);
+            Assert.Equal(new DateTime(2020, 1, 2, 10, 11, 0), hand.DateOfHandUtc);
+        }
+
+        [Fact]
+        public void Pocket52HandParses()
+        {
+            const string text =
+@"Game Hand #1001 - Hold'em No Limit - Blind 5/10) - 2020/01/02 10:11:12]}
+Table: Delhi (6-max)
+Hand Id [1001
+Seat button number is Seat Alice
+Seat 1: Alice (1000.0 in chips) Ali) : 1000 (
+Seat 2: Bob (1000.0 in chips) Bobby) : 1000 (
+Alice: posted small blind [5
+Bob: posted big blind [10
+Alice: raises [30
+Bob: has called [30
+*** FLOP *** [2c 7h Qs
+Bob: checks
+Alice: bets [40
+Bob: folds
+Alice: wins [60";
+
+            HandHistory hand = Parse(EnumPokerSites.Pocket52, text);
+
+            Assert.Equal("1001", hand.HandId);
+            Assert.Equal("Delhi", hand.TableName);
+            Assert.Equal(1, hand.DealerButtonPosition);
+            Assert.Equal(new[] { "Ali", "Bobby" }, hand.Players.Select(p => p.PlayerName));
+            Assert.Equal(25m, hand.HandActions.Single(a => a.HandActionType == HandActionType.RAISE).Amount);
+            Assert.Equal(60m, hand.TotalPot);
+            Assert.Equal(60m, hand.WinningActions.Single(a => a.PlayerName == "Ali").Amount);
+        }
+    
+        [Fact]
+        public void MalformedBlindsGiveTheLimitException()
+        {
+            const string text =
+@"Game Hand #1002 - Hold'em No Limit - Blind 5-10) - 2020/01/02 10:11:12]}
+Table: Delhi (6-max)";
+            var parser = new HandHistoryParserFactoryImpl().GetFullHandHistoryParser(EnumPokerSites.Pocket52, text);
+
+            Assert.Throws<LimitException>(() => parser.ParseFullHandHistory(text, null, true, false));
+            Assert.IsType<LimitException>(parser.ParseFullHandHistory(text, null, false, false).Exception);
         }
     }
 }
