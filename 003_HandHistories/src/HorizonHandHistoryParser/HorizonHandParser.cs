@@ -96,7 +96,7 @@ namespace HorizonHandHistoryParser
             if (dateStringPosition < 0)
                 throw new ParseHandDateException(handLines[0], "Failed to parse hand date.");
 
-            string[] dateParts = handLines[0].Substring(dateStringPosition + 3).Trim().Split(new[] { ": " }, StringSplitOptions.None);
+            string[] dateParts = handLines[0].Substring(dateStringPosition + 5).Trim().Split(new[] { ": " }, StringSplitOptions.None);
             if (dateParts.Length != 2)
                 throw new ParseHandDateException(handLines[0], "Failed to parse local hand date. Invalid string format.");
 

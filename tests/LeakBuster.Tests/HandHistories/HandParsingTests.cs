@@ -127,5 +127,42 @@ Table: Delhi (6-max)";
             Assert.Throws<LimitException>(() => parser.ParseFullHandHistory(text, null, true, false));
             Assert.IsType<LimitException>(parser.ParseFullHandHistory(text, null, false, false).Exception);
         }
+    
+        [Fact]
+        public void HorizonHandParses()
+        {
+            const string text =
+@"Hand:4001 Game: ""Holdem - No Limit - Paris - $0.01/$0.02 USD - CEST[2020/01/02: 10:11:12
+Button at seat 1
+Seat 1: Alice ($2.00)
+Seat 2: Bob ($2.00)
+Seat 3: Carol ($2.00)
+Bob: posts the small blind $0.01
+Carol: posts the big blind $0.02
+Dealt to Alice [As Kd]
+*** HOLE CARDS ***
+Alice: raises $0.06
+Bob folds
+Carol: calls $0.04
+*** FLOP *** [2c 7h Qs]
+Carol checks
+Alice: bets $0.08
+Carol folds
+Alice Uncalled bet ($0.08)
+Alice collected $0.13";
+
+            HandHistory hand = Parse(EnumPokerSites.Horizon, text);
+
+            Assert.Equal("4001", hand.HandId);
+            Assert.Equal("Paris", hand.TableName);
+            Assert.Equal(new DateTime(2020, 1, 2, 10, 11, 12), hand.DateOfHandUtc);
+            Assert.Equal(1, hand.DealerButtonPosition);
+            Assert.Equal(GameType.NoLimitHoldem, hand.GameDescription.GameType);
+            Assert.Equal(0.02m, hand.GameDescription.Limit.BigBlind);
+            Assert.Equal("Alice", hand.HeroName);
+            Assert.Equal("2c7hQs", hand.CommunityCardsString);
+            Assert.Contains(hand.HandActions, a => a.PlayerName == "Carol" && a.HandActionType == HandActionType.CALL && a.Amount == 0.04m);
+            Assert.Equal(0.13m, hand.WinningActions.Single().Amount);
+        }
     }
 }
