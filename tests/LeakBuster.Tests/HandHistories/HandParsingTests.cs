@@ -164,5 +164,19 @@ Alice collected $0.13";
             Assert.Contains(hand.HandActions, a => a.PlayerName == "Carol" && a.HandActionType == HandActionType.CALL && a.Amount == 0.04m);
             Assert.Equal(0.13m, hand.WinningActions.Single().Amount);
         }
+    
+        [Fact]
+        public void RoomMappedHandTakesNicknamesAndSiteFromItsMetadata()
+        {
+            string text = StarsStyleHand("PokerStars Game #2004: No Limit Hold'em ($0.01/$0.02 USD) - 10:11:12 UTC 2020/01/02",
+                "Table 'Delta' 6-max Seat #1 is the button").Replace("Bob: posts small blind",
+                "#{\"jso\":{\"de\":{\"pn\":{\"pn\":{\"0\":\"Ali\",\"2\":\"Caro\"},\"room\":\"owse_3R3_4_6044\"}\nBob: posts small blind");
+
+            HandHistory hand = Parse(EnumPokerSites.PokerKai, text);
+
+            AssertStarsStyleHand(hand, "2004");
+            Assert.Equal(EnumPokerSites.IvyPoker, hand.GameDescription.Site);
+            Assert.Equal(new[] { "Ali", null, "Caro" }, hand.Players.Select(p => p.PlayerNick));
+        }
     }
 }
