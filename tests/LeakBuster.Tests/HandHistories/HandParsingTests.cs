@@ -178,5 +178,39 @@ Alice collected $0.13";
             Assert.Equal(EnumPokerSites.IvyPoker, hand.GameDescription.Site);
             Assert.Equal(new[] { "Ali", null, "Caro" }, hand.Players.Select(p => p.PlayerNick));
         }
+    
+        [Fact]
+        public void BossMediaHandParses()
+        {
+            const string text =
+@"10:11 AM ET - Thursday, January 02, 2020 Full Tilt Poker Game #5001: Table Oslo [6] - Hold'em 1/2<br> starts at the table with $<br>
+<font color='#FFFFFF'>&nbsp;Alice[Seat: 0<br>[Stack: 200<br>
+<font color='#FFFFFF'>&nbsp;Bob[Seat: 1<br>[Stack: 200<br>
+<font color='#FFFFFF'>&nbsp;Carol[Seat: 2<br>[Stack: 200<br>
+** Dealing down cards **
+Game info - Dealer: Seat 0<br>
+&nbsp;Bob<b> ** Small Blind [ ) 1<br>
+&nbsp;Carol<b> ** Big Blind [ ) 2<br>
+** Dealing Pre-Flop **
+&nbsp;Alice<b> (raise) 6<br>
+&nbsp;Bob<b> (fold)<br>
+&nbsp;Carol<b> (call) 4<br>
+** Board ** &nbsp;2c 7h Qs<font>
+&nbsp;Alice<b> collected) 13<br>
+Full Tilt Poker Game ID 5001";
+
+            HandHistory hand = Parse(EnumPokerSites.BossMedia, text);
+
+            Assert.Equal("5001", hand.HandId);
+            Assert.Equal("Oslo", hand.TableName);
+            Assert.Equal(new DateTime(2020, 1, 2, 10, 11, 0), hand.DateOfHandUtc.ToLocalTime());
+            Assert.Equal(1, hand.DealerButtonPosition);
+            Assert.Equal(0.02m, hand.GameDescription.Limit.BigBlind);
+            Assert.Equal(new[] { 1, 2, 3 }, hand.Players.Select(p => p.SeatNumber));
+            Assert.Equal(2m, hand.Players[0].StartingStack);
+            Assert.Equal("2c7hQs", hand.CommunityCardsString);
+            Assert.Contains(hand.HandActions, a => a.PlayerName == "Alice" && a.HandActionType == HandActionType.RAISE && a.Amount == 0.06m);
+            Assert.Equal(0.13m, hand.WinningActions.Single().Amount);
+        }
     }
 }
