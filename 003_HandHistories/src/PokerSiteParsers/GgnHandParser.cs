@@ -22,12 +22,12 @@ namespace PokerSiteParsers {
 
 		public GgnHandParser(EnumPokerSites site = EnumPokerSites.GGN, bool flag = false)
 			: base(site, flag) {
-			XJkQ8gRrbj(new string[] {
+			SetTournamentMarkers(new string[] {
 				Lookup.vfhMRO3Vr2( 3720)
 			}, Lookup.vfhMRO3Vr2( 13850));
 		}
 
-		protected override string[] SplitterLines() {
+		protected override string[] GetSplitMarkers() {
 			return Splitters;
 		}
 
@@ -77,7 +77,7 @@ namespace PokerSiteParsers {
 
 		protected override Buyin ParseBuyin(string[] headerLines) {
 			var text = headerLines[ 0 ].Replace(Lookup.vfhMRO3Vr2( 12536), Lookup.vfhMRO3Vr2( 12548)).TakeBetween(string.Empty, Lookup.vfhMRO3Vr2( 29322), false, true);
-			var startIndex = DgECNEdj0R(headerLines);
+			var startIndex = GetTournamentInfoOffset(headerLines);
 			var num = text.IndexOf(',', startIndex) + 2;
 			var num2 = text.IndexOf(' ', num);
 			var text2 = text.Substring(num, num2 - num);
@@ -89,7 +89,7 @@ namespace PokerSiteParsers {
 				// Ran out of tokens without finding a buy-in: throw only when the flag is set,
 				// otherwise fall back to an all-zero buy-in.
 				if(num2 == -1) {
-					if(TG9QqLsrdr) {
+					if(StrictBuyin) {
 						throw new BuyinException(headerLines[ 0 ], Lookup.vfhMRO3Vr2( 12554));
 					}
 					return Buyin.FromBuyinRake(decimal.Zero, decimal.Zero, Currency.All, false, decimal.Zero);
@@ -122,7 +122,7 @@ namespace PokerSiteParsers {
 				bountyComponent = num3 * 0.08m;
 				prizePoolComponent = num3 - bountyComponent;
 			}
-			else if(TG9QqLsrdr) {
+			else if(StrictBuyin) {
 				throw new BuyinException(headerLines[ 0 ], Lookup.vfhMRO3Vr2( 12554));
 			}
 			// Rake is flagged as present only when a nonzero rake component was parsed.
@@ -226,7 +226,7 @@ namespace PokerSiteParsers {
 			return ParseCashOutFromPot(line, totalPot, lines);
 		}
 
-		public override void ParseHandActions(string[] handLines, ref List<HandAction> actions, int startIndex, GameType gameType) {
+		public override void ParseShowdownActions(string[] handLines, ref List<HandAction> actions, int startIndex, GameType gameType) {
 			// Cash-outs are looked for only after the marker line; the marker itself is skipped.
 			var array = handLines.SkipWhile(x => x != Lookup.vfhMRO3Vr2( 6386)).Skip(1).ToArray();
 			decimal? totalPot = null;
@@ -243,7 +243,7 @@ namespace PokerSiteParsers {
 			}
 			// With no cash-outs the base parser handles the whole hand unchanged.
 			if(dictionary.Count == 0) {
-				base.ParseHandActions(handLines, ref actions, startIndex, gameType);
+				base.ParseShowdownActions(handLines, ref actions, startIndex, gameType);
 				return;
 			}
 			// Cash-out actions are added ahead of the street actions parsed below.
@@ -262,7 +262,7 @@ namespace PokerSiteParsers {
 						continue;
 					}
 				}
-				LwWQOM7J5K(handLines, text, ref actions, gameType);
+				ParseSummaryLine(handLines, text, ref actions, gameType);
 			}
 		}
 
@@ -323,7 +323,7 @@ namespace PokerSiteParsers {
 			return playerList;
 		}
 
-		protected override string ExtractHeroName(string[] handLines, PlayerList playerList) {
+		protected override string ParseHeroName(string[] handLines, PlayerList playerList) {
 			for(var i = 0; i < handLines.Length; i++) {
 				var text = handLines[ i ];
 				if(text.StartsWith(Lookup.vfhMRO3Vr2( 4714), StringComparison.Ordinal)) {
@@ -343,7 +343,7 @@ namespace PokerSiteParsers {
 			return null;
 		}
 
-		public override int ParseStreetActions(string[] handLines, ref List<HandAction> actions, int sIndex, out Street street) {
+		public override int ParseStreets(string[] handLines, ref List<HandAction> actions, int sIndex, out Street street) {
 			street = Street.Preflop;
 			for(var i = sIndex; i < handLines.Length; i++) {
 				var text = handLines[ i ];
@@ -352,7 +352,7 @@ namespace PokerSiteParsers {
 					continue;
 				}
 				try {
-					if(TryParseHandAction(text, ref street, ref actions)) {
+					if(TryParseActionLine(text, ref street, ref actions)) {
 						return i + 1;
 					}
 				} catch(Exception e) {
@@ -363,7 +363,7 @@ namespace PokerSiteParsers {
 			throw new InvalidHandException(string.Join(Environment.NewLine, handLines));
 		}
 
-		protected override bool TryParseHandAction(string text, ref Street street, ref List<HandAction> actions) {
+		protected override bool TryParseActionLine(string text, ref Street street, ref List<HandAction> actions) {
 			// A line with this prefix and without the closing marker does not end the street.
 			if(text.StartsWithIgnoreCase(Lookup.vfhMRO3Vr2( 4714)) && !text.EndsWithIgnoreCase(Lookup.vfhMRO3Vr2( 4318))) {
 				return false;
@@ -371,14 +371,14 @@ namespace PokerSiteParsers {
 			if(!text.StartsWithIgnoreCase(Lookup.vfhMRO3Vr2( 3966)) && (text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 17662)) || text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 30588)))) {
 				var num = text.LastIndexOf(':');
 				// Such lines are parsed with an unknown game type and never end the street.
-				var item = wLsQHHxfWQ(text, num, GameType.Unknown);
+				var item = ParseShowOrMuck(text, num, GameType.Unknown);
 				actions.Add(item);
 				return false;
 			}
-			return base.TryParseHandAction(text, ref street, ref actions);
+			return base.TryParseActionLine(text, ref street, ref actions);
 		}
 
-		protected override void ParseHandSummary(string[] handLines, HandHistorySummary summary, string text) {
+		protected override void ParseTotals(string[] handLines, HandHistorySummary summary, string text) {
 			if(summary.Cancelled) {
 				return;
 			}
@@ -417,12 +417,12 @@ namespace PokerSiteParsers {
 			}
 		}
 
-		public override HandAction ParseSingleAction(string line, int actionNumberInStreet, bool actionNumberExecutedByThisPlayer, bool flag) {
+		public override HandAction ParseBetAction(string line, int actionNumberInStreet, bool actionNumberExecutedByThisPlayer, bool flag) {
 			// Lines with this prefix produce no action.
 			if(line.StartsWithIgnoreCase(Lookup.vfhMRO3Vr2( 30644))) {
 				return null;
 			}
-			return base.ParseSingleAction(line, actionNumberInStreet, actionNumberExecutedByThisPlayer, flag);
+			return base.ParseBetAction(line, actionNumberInStreet, actionNumberExecutedByThisPlayer, flag);
 		}
 
 		protected override bool IsAnteLine(string LinesSub2) {
