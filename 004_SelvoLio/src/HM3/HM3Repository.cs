@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 
 using LeakBuster.Common;
+using LeakBuster.Entities;
+using Microsoft.Practices.ServiceLocation;
 using LeakBuster.Common.Exceptions;
 using LeakBuster.Common.Log;
 using LeakBuster.Common.Resources;
-using LeakBuster.Entities;
-using Microsoft.Practices.ServiceLocation;
 using HandHistories.Objects.Hand;
 using Npgsql;
 

@@ -249,7 +249,7 @@ namespace SelvoLio.HM3
 			}
 			foreach (IStat item in allStats[key])
 			{
-				item.ProcessPlayerHand(hand);
+				((StatBase)item).ProcessPlayerHand(hand);
 			}
 		}
 
@@ -267,7 +267,7 @@ namespace SelvoLio.HM3
 				int index = StatList.IndexOf(statGroup);
 				// Runs the template stat on this hand alone to read its value, so grouping stats
 				// must yield a value that reflects this hand when used as a key.
-				Stats[index].ProcessPlayerHand(handToAddTo);
+				((StatBase)Stats[index]).ProcessPlayerHand(handToAddTo);
 				if (stringBuilder.Length > 0)
 				{
 					stringBuilder.Append("|");
@@ -295,11 +295,11 @@ namespace SelvoLio.HM3
 		private string FullyQualifiedStatName(string statName)
 		{
 			statName = statName.Trim();
-			// "Foo" becomes "SelvoLio.Stats.Foo", while an already-qualified
-			// "SelvoLio.Stats.Foo" is moved into the CashStats namespace.
-			if (!statName.StartsWith("SelvoLio.Stats."))
+			// "Foo" becomes "SelvoLio.HM3.Foo", the namespace the stat classes stand in; an
+			// already-qualified "SelvoLio.HM3.Foo" is kept.
+			if (!statName.StartsWith("SelvoLio.HM3."))
 			{
-				return "SelvoLio.Stats." + statName;
+				return "SelvoLio.HM3." + statName;
 			}
 			return statName.Replace("SelvoLio.Stats.", "SelvoLio.Stats.CashStats.");
 		}
