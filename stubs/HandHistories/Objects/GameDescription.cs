@@ -78,6 +78,11 @@ namespace HandHistories.Objects.GameDescription
         SixCardFixedLimitOmaha,
         SixCardPotLimitOmahaHiLo,
         SixCardFixedLimitOmahaHiLo,
+        NoLimitHoldemCap,
+        PotLimitOmahaCap,
+        PotLimitOmahaPair,
+        PotLimitOmahaPairHiLo,
+        FixedLimitHoldemPokerFives,
     }
 
     /// <summary>Small blind, big blind, ante and currency of a game.</summary>
