@@ -15,6 +15,7 @@ namespace LeakBuster.Tests.HandHistories
     /// The BetOnline parser hands each parsed hand to the registered IHandHistoryToIPokerConverter
     /// and keeps the iPoker XML as the hand's text.
     /// </summary>
+    [Collection("ServiceLocator")]
     public class IPokerConversionTests
     {
         private sealed class ConverterLocator : ServiceLocatorImplBase
