@@ -24,7 +24,7 @@ public override void ProcessPlayerHand(SelvoLio.HM3.HM3PlayerHand playerHand)
             Interlocked.Increment(ref _handsCounter);
 
             // If this hand had an all-in that went to showdown, add this to the totals used for EV adjustment calculations
-            if (playerHand.StreetWentAllIn != SelvoLio.HM3.Streets.None && playerHand.EquityPctWhenAllIn != -1000)
+            if (playerHand.StreetWentAllIn != SelvoLio.StreetType.NoStreetType && playerHand.EquityPctWhenAllIn != -1000)
             {
 
                 Interlocked.Increment(ref _numAllInHands);
@@ -39,7 +39,7 @@ public override void ProcessPlayerHand(SelvoLio.HM3.HM3PlayerHand playerHand)
                     origVal = _EVhandsNet;
                     // An all-in hand adds its expected earnings instead of its actual result. That
                     // replacement is what makes the total adjusted for all-in luck.
-                    newVal = origVal + playerHand.ExpectedAllInEarningsForHand;
+                    newVal = origVal + (double)playerHand.ExpectedAllInEarningsForHand;
                 } while (origVal != Interlocked.CompareExchange(ref _EVhandsNet, newVal, origVal));
 
                 do
@@ -47,7 +47,7 @@ public override void ProcessPlayerHand(SelvoLio.HM3.HM3PlayerHand playerHand)
                     origVal = _allInEquityPctSum;
                     // The actual result of an all-in hand is kept separately and is only shown in
                     // the mouse-over text. It never enters Value.
-                    newVal = origVal + playerHand.NetAmountWon;
+                    newVal = origVal + (double)playerHand.NetAmountWon;
                 } while (origVal != Interlocked.CompareExchange(ref _allInEquityPctSum, newVal, origVal));
             }
             else
@@ -58,7 +58,7 @@ public override void ProcessPlayerHand(SelvoLio.HM3.HM3PlayerHand playerHand)
                 {
                     origVal = _nonEVhandsNet;
                     // A hand without a qualifying all-in adds its real result.
-                    newVal = origVal + playerHand.NetAmountWon;
+                    newVal = origVal + (double)playerHand.NetAmountWon;
                 } while (origVal != Interlocked.CompareExchange(ref _nonEVhandsNet, newVal, origVal));
             }
 
@@ -155,7 +155,7 @@ public override void ProcessPlayerHand(SelvoLio.HM3.HM3PlayerHand playerHand)
             }
 
             // If this hand had an all-in that went to showdown, add this to the totals used for EV adjustment calculations
-            if (playerHand.StreetWentAllIn != SelvoLio.HM3.Streets.None && playerHand.EquityPctWhenAllIn != -1000)
+            if (playerHand.StreetWentAllIn != SelvoLio.StreetType.NoStreetType && playerHand.EquityPctWhenAllIn != -1000)
             {
                 // This count is shown in the mouse-over text only. Value does not use it.
                 Interlocked.Increment(ref _numAllInHands);
@@ -165,13 +165,13 @@ public override void ProcessPlayerHand(SelvoLio.HM3.HM3PlayerHand playerHand)
                 do
                 {
                     origVal = _sumOfAllInEVwinnings;
-                    newVal = origVal + playerHand.ExpectedAllInEarningsForHand;
+                    newVal = origVal + (double)playerHand.ExpectedAllInEarningsForHand;
                 } while (origVal != Interlocked.CompareExchange(ref _sumOfAllInEVwinnings, newVal, origVal));
 
                 do
                 {
                     origVal = _sumOfNetWinnings;
-                    newVal = origVal + playerHand.NetAmountWon;
+                    newVal = origVal + (double)playerHand.NetAmountWon;
                 } while (origVal != Interlocked.CompareExchange(ref _sumOfNetWinnings, newVal, origVal));
             }
             else
@@ -181,7 +181,7 @@ public override void ProcessPlayerHand(SelvoLio.HM3.HM3PlayerHand playerHand)
                 do
                 {
                     origVal = _sumOfNonEVwinnings;
-                    newVal = origVal + playerHand.NetAmountWon;
+                    newVal = origVal + (double)playerHand.NetAmountWon;
                 } while (origVal != Interlocked.CompareExchange(ref _sumOfNonEVwinnings, newVal, origVal));
             }
 
@@ -266,7 +266,7 @@ public override SelvoLio.HM3.StatCashTourneyFilter CashTourneyFilter { [MethodIm
             {
                 initialVal = _handsNet;
                 // NetAmountWon is summed as given. Value reports its average per hand.
-                newVal = initialVal + playerHand.NetAmountWon;
+                newVal = initialVal + (double)playerHand.NetAmountWon;
             } while (initialVal != Interlocked.CompareExchange(ref _handsNet, newVal, initialVal));          
         } 
 
