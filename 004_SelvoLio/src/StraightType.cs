@@ -8,7 +8,8 @@ namespace SelvoLio
         OpenEnded,
         Gutshot,
         MadeStraight,
-        NutStraight
+        NutStraight,
+        Any
 
     }
 }

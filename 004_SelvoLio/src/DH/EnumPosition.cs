@@ -18,6 +18,12 @@ namespace SelvoLio.DH
         CO,
         BTN,
         Undefined,
-        STRDL
+        STRDL,
+        HJ,
+        LJ,
+        EP1,
+        EP2,
+        MP4,
+        STRDL3
     }
 }
