@@ -5,6 +5,7 @@ using System.Data.SQLite;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using Microsoft.Practices.ServiceLocation;
 using Npgsql;
 using NpgsqlTypes;
 using ProtoBuf;
