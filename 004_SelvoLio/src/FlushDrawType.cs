@@ -21,6 +21,7 @@ namespace SelvoLio
         TwoCardBackdoorNutFlushDraw = 7, // 2,0 - Jd9d - Jc3c9hTh 
         TwoCardBackdoorFlushDraw = 8, // 3,0 - Kd5d - 6sAdKcTh 
         OneCardBackDoorNutFlushDraw = 9, // 2,-2 - KcTc - QcAc4hqs
-        OneCardBackDoorFlushDraw = 10 // 3,-3 - 7c4c - Ad8c7h  KhQhTs8cQs
+        OneCardBackDoorFlushDraw = 10, // 3,-3 - 7c4c - Ad8c7h  KhQhTs8cQs
+        FlushDraw = 11, OpenEnded = 12, FD_FD = 13, FD_FD_BDFD = 14, FD_FD_NBDFD = 15
     }
 }

@@ -20,6 +20,7 @@ namespace SelvoLio
         DateTime,
         TimeSpan,
         RightAlignedText,
-        Chips
+        Chips,
+        Winrate
     }
 }
