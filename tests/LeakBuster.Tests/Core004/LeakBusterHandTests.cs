@@ -1,0 +1,26 @@
+using SelvoLio;
+using SelvoLio.DH;
+using Xunit;
+
+namespace LeakBuster.Tests.Core004
+{
+    public class LeakBusterHandTests
+    {
+        [Fact]
+        public void TrackerHandGetsStreetStrengthFromTheAnalyzers()
+        {
+            // K-J on K-8-3, then 7 and 2: top pair with a decent kicker on every street.
+            var hand = new LeakBusterHand(new Playerstatistic { GameNumber = 7, Cards = "KhJd", Board = "Ks8c3d7h2s", Allin = string.Empty, Line = string.Empty });
+
+            Assert.False(hand.Invalid);
+            Assert.Equal(MadeHandType.TopPairGoodKicker, hand.FlopMadeHandValue);
+            Assert.Equal((int)MadeHandType.TopPairGoodKicker, hand.FlopMadeHandValueInt);
+            Assert.Equal(MadeHandType.TopPairGoodKicker, hand.RiverMadeHandValue);
+            Assert.Equal(FlushDrawType.NoFlushDraw, hand.FlopFlushDrawValue);
+
+            var draw = new LeakBusterHand(new Playerstatistic { GameNumber = 8, Cards = "9c8d", Board = "7h6s2c", Allin = string.Empty, Line = string.Empty });
+            Assert.Equal(StraightDrawType.TwoCardOpenEndedStraightDraw, draw.FlopStraightDrawValue);
+            Assert.Equal(MadeHandType.TwoOvercards, draw.FlopMadeHandValue);
+        }
+    }
+}
