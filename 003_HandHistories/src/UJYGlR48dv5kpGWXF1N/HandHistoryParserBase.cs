@@ -77,14 +77,19 @@ namespace UJYGlR48dv5kpGWXF1N
         }
 
         /// <summary>
-        /// Parses one hand. A failure is rethrown when asked; otherwise the hand comes back empty,
+        /// Parses one hand: first its header (ParseHandText), then, unless the text is a tournament
+        /// summary, its body. A failure is rethrown when asked; otherwise the hand comes back empty,
         /// carrying the exception.
         /// </summary>
         public virtual HandHistory ParseFullHandHistory(string handText, string fileName = null, bool rethrowExceptions = false, bool quickParse = false)
         {
             try
             {
-                return ParseHandText(handText);
+                HandHistory handHistory = ParseHandText(handText);
+                string[] handLines = SplitIntoLines(dIEChuMisv(handText));
+                if (!MJGCL7Mdul(handLines))
+                    ParseHandBody(handLines, handHistory, handText);
+                return handHistory;
             }
             catch (Exception ex)
             {
@@ -99,14 +104,21 @@ namespace UJYGlR48dv5kpGWXF1N
             return ParseSingleHand(handText);
         }
 
-        /// <summary>The parse driver: header, game, players, actions, board, hero, totals, then the site's post-processing.</summary>
+        /// <summary>
+        /// The header of one hand: id, table, date, game and dealer; the sites' parsers keep this
+        /// hand and read it while its body is parsed. A tournament summary is parsed whole here.
+        /// </summary>
         protected virtual HandHistory ParseSingleHand(string handText)
         {
             string[] handLines = SplitIntoLines(dIEChuMisv(handText));
             HandHistory handHistory = SetHandText(handText);
 
             if (MJGCL7Mdul(handLines))
-                return ParseTournamentHand(handLines, handHistory);
+            {
+                return handLines.Length > 0 && handLines[0].StartsWith("{", StringComparison.Ordinal)
+                    ? ParseJsonHand(handLines, handHistory)
+                    : ParseTournamentHand(handLines, handHistory);
+            }
 
             bool isCancelled;
             if (!IsValidOrCanceledHand(handLines, out isCancelled))
@@ -117,13 +129,15 @@ namespace UJYGlR48dv5kpGWXF1N
             handHistory.TableName = ParseTableName(handLines);
             handHistory.DateOfHandUtc = ParseDateUtc(handLines);
             handHistory.GameDescription = ParseGameDescriptor(handLines);
+            handHistory.DealerButtonPosition = ParseDealerPosition(handLines);
+            return handHistory;
+        }
+
+        /// <summary>The body of one hand: players, actions, board, hero, totals, then the site's post-processing.</summary>
+        private void ParseHandBody(string[] handLines, HandHistory handHistory, string handText)
+        {
             handHistory.Players = ParsePlayers(handLines);
             handHistory.NumPlayersSeated = handHistory.Players.Count;
-            handHistory.DealerButtonPosition = ParseDealerPosition(handLines);
-
-            if (handLines.Length > 0 && handLines[0].StartsWith("{", StringComparison.Ordinal))
-                return ParseJsonHand(handLines, handHistory);
-
             handHistory.HandActions = ParseHandActions(handLines, handHistory.GameDescription.GameType);
             handHistory.CommunityCards = ParseCommunityCards(handLines);
             handHistory.CommunityCardsMultipleRun = ParseRunItBoards(handLines, handHistory.CommunityCards);
@@ -150,7 +164,6 @@ namespace UJYGlR48dv5kpGWXF1N
             PostProcessSummary(handLines, handHistory, handText);
             PostProcessHand(handLines, handHistory);
             PostProcessHand(handLines, handHistory, handHistory.HeroName);
-            return handHistory;
         }
 
         protected virtual HandHistory SetHandText(string handText)

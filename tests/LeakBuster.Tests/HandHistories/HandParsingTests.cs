@@ -212,5 +212,37 @@ Full Tilt Poker Game ID 5001";
             Assert.Contains(hand.HandActions, a => a.PlayerName == "Alice" && a.HandActionType == HandActionType.RAISE && a.Amount == 0.06m);
             Assert.Equal(0.13m, hand.WinningActions.Single().Amount);
         }
+    
+        [Fact]
+        public void Adda52HandParsesAndKeepsItselfAsJson()
+        {
+            const string text =
+@"GAME #5001
+2020/01/02 10:11:12 ET
+Table ID - Delhi 6-max #12
+Game - TexasHoldem
+Stakes - ₹1/₹2
+gamecode: GAME-5001
+Bob is the button
+Bob : Small blind of ₹1
+Carol : Big blind of ₹2
+*** HOLE CARDS *** [hA dK]
+Alice: raises ₹6
+Bob: folds
+Carol: folds
+(Alice collects ₹9";
+
+            HandHistory hand = Parse(EnumPokerSites.Adda52, text);
+
+            Assert.Equal("5001", hand.HandId);
+            Assert.Equal("Delhi 6-max #12", hand.TableName);
+            Assert.Equal(6, hand.GameDescription.SeatType.MaxPlayers);
+            Assert.Equal(2m, hand.GameDescription.Limit.BigBlind);
+            Assert.Equal(new[] { "Bob", "Carol", "Alice" }, hand.Players.Select(p => p.PlayerName));
+            Assert.Equal(200m, hand.Players[2].StartingStack);
+            Assert.Equal(1, hand.DealerButtonPosition);
+            Assert.Equal(9m, hand.WinningActions.Single(a => a.PlayerName == "Alice").Amount);
+            Assert.Contains("\"HandId\":\"5001\"", hand.FullHandHistoryText);
+        }
     }
 }
