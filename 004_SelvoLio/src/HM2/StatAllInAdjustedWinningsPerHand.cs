@@ -53,7 +53,7 @@ internal class StatAllInAdjustedWinningsPerHand : SelvoLio.HM2.StatBase {
 	}
 	public override StatCategories Category {
 		get {
-			return SelvoLio.HM2.StatCategories.AllInEquity;
+			return SelvoLio.HM3.StatCategories.AllInEquity;
 		}
 	}
 	public override string NumericalSortKey1 {
@@ -88,7 +88,7 @@ internal class StatAllInAdjustedWinningsPerHand : SelvoLio.HM2.StatBase {
 	}
 	public override StatAggregators Aggregator {
 		get {
-			return SelvoLio.HM2.StatAggregators.Average;
+			return SelvoLio.HM3.StatAggregators.Average;
 		}
 	}
 	public override StatDataTypes DataType {
@@ -98,7 +98,7 @@ internal class StatAllInAdjustedWinningsPerHand : SelvoLio.HM2.StatBase {
 	}
 	public override StatCashTourneyFilter CashTourneyFilter {
 		get {
-			return SelvoLio.HM2.StatCashTourneyFilter.CashOnly;
+			return SelvoLio.HM3.StatCashTourneyFilter.CashOnly;
 		}
 	}
 	public override CurrencyType CurrencyType {

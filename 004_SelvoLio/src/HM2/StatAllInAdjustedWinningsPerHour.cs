@@ -78,7 +78,7 @@ internal class StatAllInAdjustedWinningsPerHour : SelvoLio.HM2.StatBase {
 	}
 	public override StatCategories Category {
 		get {
-			return SelvoLio.HM2.StatCategories.AllInEquity;
+			return SelvoLio.HM3.StatCategories.AllInEquity;
 		}
 	}
 	public override string NumericalSortKey1 {
@@ -114,7 +114,7 @@ internal class StatAllInAdjustedWinningsPerHour : SelvoLio.HM2.StatBase {
 	public override StatAggregators Aggregator {
 		get {
 			// The value is a rate over a time span, so Aggregator is None rather than Average.
-			return SelvoLio.HM2.StatAggregators.None;
+			return SelvoLio.HM3.StatAggregators.None;
 		}
 	}
 	public override StatDataTypes DataType {
@@ -124,7 +124,7 @@ internal class StatAllInAdjustedWinningsPerHour : SelvoLio.HM2.StatBase {
 	}
 	public override StatCashTourneyFilter CashTourneyFilter {
 		get {
-			return SelvoLio.HM2.StatCashTourneyFilter.CashOnly;
+			return SelvoLio.HM3.StatCashTourneyFilter.CashOnly;
 		}
 	}
 	public override object Clone() {

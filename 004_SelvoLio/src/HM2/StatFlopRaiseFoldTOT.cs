@@ -3,6 +3,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
 
+using zOU9Y1Lkmhcm86lZMR4;
 namespace SelvoLio.HM2;
 
 public class StatFlopRaiseFoldTOT : StatBase

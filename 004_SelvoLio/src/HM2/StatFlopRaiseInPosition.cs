@@ -1,6 +1,7 @@
 using SelvoLio.HM3;
 using System.Threading;
 using System.Runtime.CompilerServices;
+using zOU9Y1Lkmhcm86lZMR4;
 namespace SelvoLio.HM2;
 
 public class StatFlopRaiseInPosition : StatBase

@@ -2,6 +2,7 @@ using SelvoLio.HM3;
 using System;
 using System.Threading;
 using System.Runtime.CompilerServices;
+using zOU9Y1Lkmhcm86lZMR4;
 namespace SelvoLio.HM2;
 
 public class StatFlopRaiseRaiseIP : StatBase

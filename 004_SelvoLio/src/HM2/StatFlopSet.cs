@@ -3,6 +3,7 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Runtime.CompilerServices;
+using zOU9Y1Lkmhcm86lZMR4;
 namespace SelvoLio.HM2;
 
 public class StatFlopSet : StatBase

@@ -3,6 +3,7 @@ using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
+using static SelvoLio.StringResources.Lookup;
 
 namespace SelvoLio.HM2
 {

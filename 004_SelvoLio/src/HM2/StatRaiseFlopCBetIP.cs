@@ -1,6 +1,7 @@
 using SelvoLio.HM3;
 using System.Runtime.CompilerServices;
 using System.Threading;
+using static SelvoLio.StringResources.Lookup;
 
 namespace SelvoLio.HM2
 {

@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using LeakBuster;
 
+using RuntimeProtection;
 namespace SelvoLio.HM2
 {
 	/// <summary>

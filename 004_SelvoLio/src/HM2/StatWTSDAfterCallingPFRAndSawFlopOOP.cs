@@ -38,7 +38,7 @@ public class StatWTSDAfterCallingPFRAndSawFlopOOP : SelvoLio.HM2.StatBase {
 	}
 	public override StatCategories Category {
 		get {
-			return SelvoLio.HM2.StatCategories.Showdown;
+			return SelvoLio.HM3.StatCategories.Showdown;
 		}
 	}
 	public override string NumericalSortKey1 {
@@ -74,7 +74,7 @@ public class StatWTSDAfterCallingPFRAndSawFlopOOP : SelvoLio.HM2.StatBase {
 	}
 	public override StatAggregators Aggregator {
 		get {
-			return SelvoLio.HM2.StatAggregators.Average;
+			return SelvoLio.HM3.StatAggregators.Average;
 		}
 	}
 	public override StatDataTypes DataType {

@@ -36,7 +36,7 @@ public class StatWTSDSawRiver : SelvoLio.HM2.StatBase {
 	}
 	public override StatCategories Category {
 		get {
-			return SelvoLio.HM2.StatCategories.Showdown;
+			return SelvoLio.HM3.StatCategories.Showdown;
 		}
 	}
 	public override string NumericalSortKey1 {
@@ -71,7 +71,7 @@ public class StatWTSDSawRiver : SelvoLio.HM2.StatBase {
 	}
 	public override StatAggregators Aggregator {
 		get {
-			return SelvoLio.HM2.StatAggregators.Average;
+			return SelvoLio.HM3.StatAggregators.Average;
 		}
 	}
 	public override StatDataTypes DataType {
