@@ -19,7 +19,7 @@ namespace SelvoLio.HM2
         {
             // A hand enters only if it had an all-in and its equity is not exactly -1000. Hands
             // with -1000 change neither the count nor the sum.
-            if ((playerhand.StreetWentAllIn != StreetType.NoAllin) && (playerhand.EquityPCTWhenAllin != -1000))
+            if ((playerhand.StreetWentAllIn != StreetType.NoStreetType) && (playerhand.EquityPCTWhenAllin != -1000))
             {
                 double current;
                 // The count is incremented before the sign check below, so a hand with a negative

@@ -28,7 +28,7 @@ namespace SelvoLio.HM2
             // An all-in hand with a usable equity adds to the expected and actual all-in totals.
             // Any other tournament hand, including an all-in with equity -1000, adds its result to
             // nonAllInWinnings.
-            if ((playerhand.StreetWentAllIn != StreetType.NoAllin) && (playerhand.EquityPCTWhenAllin != -1000))
+            if ((playerhand.StreetWentAllIn != StreetType.NoStreetType) && (playerhand.EquityPCTWhenAllin != -1000))
             {
                 double expectedCurrent;
                 double actualCurrent;

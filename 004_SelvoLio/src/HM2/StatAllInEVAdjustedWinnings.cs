@@ -104,7 +104,7 @@ namespace SelvoLio.HM2
         {
             // -1000 marks a hand with no equity figure; such hands go to the else branch and count
             // at their actual net amount.
-            if ((playerhand.StreetWentAllIn != StreetType.NA)
+            if ((playerhand.StreetWentAllIn != StreetType.NoStreetType)
                 && playerhand.EquityPCTWhenAllin != -1000)
                 {
                     // Each running total is updated on its own, so a reader between these steps

@@ -22,8 +22,8 @@ namespace SelvoLio.HM2
             // either count.
             if (playerhand.Position != PositionType.Button) return;
             if (playerhand.PreflopActionFacingPlayer != PreflopActionFacingPlayerType.Raiser) return;
-            if (playerhand.FirstLimperPositionType != PositionType.SmallBlind) return;
-            if (playerhand.FirstRaiserPositionType != PositionType.CutOff) return;
+            if (playerhand.FirstLimperPositionType != (short)PositionType.SmallBlind) return;
+            if (playerhand.FirstRaiserPositionType != (short)PositionType.Cutoff) return;
 
             Interlocked.Increment(ref _plays);
             // Only an action string beginning with "C" counts as a call, so raising over the open

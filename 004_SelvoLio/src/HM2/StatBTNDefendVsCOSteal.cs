@@ -21,8 +21,8 @@ namespace SelvoLio.HM2
             // for the same hands.
             if (playerhand.Position != PositionType.Button) return;
             if (playerhand.PreflopActionFacingPlayer != PreflopActionFacingPlayerType.Raiser) return;
-            if (playerhand.FirstLimperPositionType != PositionType.SmallBlind) return;
-            if (playerhand.FirstRaiserPositionType != PositionType.CutOff) return;
+            if (playerhand.FirstLimperPositionType != (short)PositionType.SmallBlind) return;
+            if (playerhand.FirstRaiserPositionType != (short)PositionType.Cutoff) return;
 
             Interlocked.Increment(ref _plays);
             // A hand counts as defended when its action string begins with "C" or "R". Anything

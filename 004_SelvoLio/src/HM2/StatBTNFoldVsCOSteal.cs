@@ -27,7 +27,7 @@ namespace SelvoLio.HM2
         {
             // Requires an unopened pot raised by the cutoff: no limper, and the first raiser is
             // the cutoff. Limped pots or other openers fall outside this stat.
-            if (playerhand.Position != PositionType.Button || playerhand.PreflopActionFacingPlayer != PreflopActionFacingPlayerType.Raiser || playerhand.FirstLimperPositionType != PositionType.None || playerhand.FirstRaiserPositionType != PositionType.CutOff)
+            if (playerhand.Position != PositionType.Button || playerhand.PreflopActionFacingPlayer != PreflopActionFacingPlayerType.Raiser || playerhand.FirstLimperPositionType != (short)PositionType.NoPositionType || playerhand.FirstRaiserPositionType != (short)PositionType.Cutoff)
             {
                 return;
             }

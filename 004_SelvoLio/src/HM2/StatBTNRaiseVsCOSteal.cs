@@ -119,7 +119,7 @@ namespace SelvoLio.HM2
 			// raise, no limper came first, the first raiser sat in the cutoff, and stacks allow a
 			// 3-bet. Each condition narrows the denominator.
 			if ( playerhand.Position == PositionType.Button &&  playerhand.PreflopActionFacingPlayer == PreflopActionFacingPlayerType.Raiser 
-				&& playerhand.FirstLimperPositionType == PositionType.Undefined && playerhand.FirstRaiserPositionType == PositionType.CutOff
+				&& playerhand.FirstLimperPositionType == (short)PositionType.NoPositionType && playerhand.FirstRaiserPositionType == (short)PositionType.Cutoff
 				&& ! playerhand.No3BetPossibleDueToStackSizes)
 			{
 				Interlocked.Increment(ref this._numRSPossibleFromBTN);

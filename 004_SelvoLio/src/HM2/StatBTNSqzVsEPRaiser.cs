@@ -3,7 +3,7 @@ using SelvoLio.HM3;
 namespace SelvoLio.HM2
 {   
     /// <summary>
-    /// Counts button hands where the first raiser is FirstRaiserPositionType.third and a squeeze
+    /// Counts button hands where the first raiser is PositionType.EarlyPosition and a squeeze
     /// was possible; the stat is the share of those hands in which the player squeezed.
     /// </summary>
     public class StatBTNSqzVsEPRaiser : StatBase 
@@ -63,7 +63,7 @@ namespace SelvoLio.HM2
         /// </summary>
         public override void ProcessPlayerHand(SelvoLio.HM2.IHM2PlayerHand playerhand)
         {
-            if (playerhand.Position == PositionType.Button && playerhand.FirstRaiserPositionType == FirstRaiserPositionType.third && playerhand.CouldSqueeze)
+            if (playerhand.Position == PositionType.Button && playerhand.FirstRaiserPositionType == (short)PositionType.EarlyPosition && playerhand.CouldSqueeze)
             {
                 System.Threading.Interlocked.Increment(ref de);
                 if (playerhand.DidSqueeze)

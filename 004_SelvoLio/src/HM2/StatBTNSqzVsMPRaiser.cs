@@ -3,7 +3,7 @@ using SelvoLio.HM3;
 namespace SelvoLio.HM2
 {
     /// <summary>
-    /// Same as the early position version, but it filters on FirstRaiserPositionType.second and
+    /// Same as the early position version, but it filters on PositionType.MiddlePosition and
     /// uses the middle position strings.
     /// </summary>
     public class StatBTNSqzVsMPRaiser : StatBase
@@ -59,7 +59,7 @@ namespace SelvoLio.HM2
         {
             // Only hands where CouldSqueeze is true are counted, so button hands with no squeeze
             // chance do not lower the rate.
-            if (playerhand.Position == PositionType.Button && playerhand.FirstRaiserPositionType == FirstRaiserPositionType.second && playerhand.CouldSqueeze)
+            if (playerhand.Position == PositionType.Button && playerhand.FirstRaiserPositionType == (short)PositionType.MiddlePosition && playerhand.CouldSqueeze)
             {
                 System.Threading.Interlocked.Increment(ref de);
                 if (playerhand.DidSqueeze)

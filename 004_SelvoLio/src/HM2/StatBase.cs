@@ -203,6 +203,27 @@ namespace SelvoLio.HM2
         }
 
         /// <summary>
+        /// The separator of the parts of a NumericalSortKey1 (character code 4).
+        /// </summary>
+        protected const char Chr004 = '\u0004';
+
+        /// <summary>
+        /// A number as a part of a NumericalSortKey1.
+        /// </summary>
+        protected static string ToString(int value)
+        {
+            return value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// The mouse-over text of a ratio stat: the hits over the chances, e.g. "3/12".
+        /// </summary>
+        protected string BuildMouseOverPercString(int numerator, int denominator)
+        {
+            return numerator.ToString() + "/" + denominator.ToString();
+        }
+
+        /// <summary>
         /// Uses the runtime type, so a subclass reports its own name.
         /// </summary>
         public virtual string ClassName

@@ -26,7 +26,7 @@ namespace SelvoLio.HM2
         {
             // All three tests must hold before anything counts, so a hand with no squeeze chance
             // never touches either counter and cannot drag the ratio down.
-            if ((playerhand.Position == PositionType.Cutoff) && (playerhand.FirstRaiserPositionType == HM2FirstRaiserPositionType.EP1) && playerhand.CouldSqueeze)
+            if ((playerhand.Position == PositionType.Cutoff) && (playerhand.FirstRaiserPositionType == (short)PositionType.EarlyPosition) && playerhand.CouldSqueeze)
             {
                 // The chance counter always moves before the success counter, so squeezeCount can
                 // never exceed squeezeOpportunityCount and the ratio stays between 0 and 1.

@@ -26,7 +26,7 @@ namespace SelvoLio.HM2
         {
             // Only hands where the cutoff could squeeze against an MP2 opener count, so every
             // other hand leaves both counters unchanged.
-            if ((playerhand.Position == PositionType.Cutoff) && (playerhand.FirstRaiserPositionType == HM2FirstRaiserPositionType.MP2) && playerhand.CouldSqueeze)
+            if ((playerhand.Position == PositionType.Cutoff) && (playerhand.FirstRaiserPositionType == (short)PositionType.MiddlePosition) && playerhand.CouldSqueeze)
             {
                 // The chance is counted before the squeeze, which keeps squeezeCount at or below
                 // squeezeOpportunityCount for the ratio.

@@ -26,7 +26,7 @@ namespace SelvoLio.HM2
         {
             // The big blind seat, a steal, and a button first raiser must all hold; a steal from
             // any other seat is ignored.
-            if (((playerhand.Position == PositionType.BigBlind) && playerhand.FacingSteal) && (playerhand.FirstRaiserPositionType == HM2FirstRaiserPositionType.BTN))
+            if (((playerhand.Position == PositionType.BigBlind) && playerhand.FacingSteal) && (playerhand.FirstRaiserPositionType == (short)PositionType.Button))
             {
                 // The facing count moves first, so defendedCount can never exceed
                 // facingStealCount.

@@ -28,7 +28,7 @@ namespace SelvoLio.HM2
                 do
                 {
                     unused = mTotalProfit;
-                    value = unused + playerhand.NetAmountWon/playerhand.HandBigBlindSize;
+                    value = unused + (double)(playerhand.NetAmountWon/playerhand.HandBigBlindSize);
                 } while (unused != Interlocked.CompareExchange(ref mTotalProfit, value, unused));
             }
             else
@@ -40,7 +40,7 @@ namespace SelvoLio.HM2
                     unused = mTotalProfit;
                     // The new total is built from a fresh read of the field, not the snapshot the
                     // exchange compares against.
-                    value = mTotalProfit + playerhand.ExpectedAllInEarningsForHand/playerhand.HandBigBlindSize;
+                    value = mTotalProfit + (double)(playerhand.ExpectedAllInEarningsForHand/playerhand.HandBigBlindSize);
                 } while (unused != Interlocked.CompareExchange(ref mTotalProfit, value, unused));
             }
         }

@@ -26,7 +26,7 @@ namespace SelvoLio.HM2
                 do
                 {
                     unused = mTotalProfit;
-                    value = unused + playerhand.NetAmountWon/playerhand.HandBigBlindSize;
+                    value = unused + (double)(playerhand.NetAmountWon/playerhand.HandBigBlindSize);
                 } while (unused != Interlocked.CompareExchange(ref mTotalProfit, value, unused));
             }
             else
@@ -38,7 +38,7 @@ namespace SelvoLio.HM2
                     unused = mTotalProfit;
                     // Built from the same snapshot that is compared, so a lost race just
                     // recomputes.
-                    value = unused + playerhand.ExpectedAllInEarningsForHand/playerhand.HandBigBlindSize;
+                    value = unused + (double)(playerhand.ExpectedAllInEarningsForHand/playerhand.HandBigBlindSize);
                 } while (unused != Interlocked.CompareExchange(ref mTotalProfit, value, unused));
             }
         }

@@ -18,7 +18,7 @@ namespace SelvoLio.HM2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
-            if (playerhand.PokerSite != PokerSites.FullTilt)
+            if (playerhand.PokerSite != (short)PokerSiteType.FullTiltPoker)
                 return;
             // Per-hand rake cap in dollars: 0 unless at least two players saw the flop; otherwise
             // it depends on the big blind tier (up to 0.10, up to 0.25, higher) and the number of

@@ -20,7 +20,7 @@ namespace SelvoLio.HM2
             // Requiring exactly two players on the flop makes the hero the only opponent.
             if (playerhand.NumberOfPlayersSawFlop != 2) return;
             // The hero's opponent must have seen a street beyond the flop.
-            if (playerhand.MaxStreetSeenByOpponentHero <= CurrentStreet.Flop) return;
+            if (playerhand.MaxStreetSeenByOpponentHero <= StreetType.Flop) return;
             // Only the hero's opponents are measured, never the hero.
             if (playerhand.IsHero) return;
             if (!playerhand.FlopContinuationBetPossible) return;

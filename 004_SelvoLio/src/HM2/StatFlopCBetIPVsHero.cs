@@ -19,7 +19,7 @@ namespace SelvoLio.HM2
             // Exactly two players on the flop, so the other one is the hero.
             if (playerhand.NumberOfPlayersSawFlop != 2) return;
             // The hand is skipped unless the hero's opponent reached a street past the flop.
-            if (playerhand.MaxStreetSeenByOpponentHero <= CurrentStreet.Flop) return;
+            if (playerhand.MaxStreetSeenByOpponentHero <= StreetType.Flop) return;
             // The hero's own hands are not counted.
             if (playerhand.IsHero) return;
             if (!playerhand.FlopContinuationBetPossible) return;

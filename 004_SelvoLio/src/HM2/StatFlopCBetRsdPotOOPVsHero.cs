@@ -16,7 +16,7 @@ namespace SelvoLio.HM2
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
             //player hasn't folded
-            if ((playerhand.NumberOfPlayersSawFlop == 2) && (playerhand.MaxStreetSeenByOpponentHero > Street.Preflop) && (!playerhand.IsHero))
+            if ((playerhand.NumberOfPlayersSawFlop == 2) && (playerhand.MaxStreetSeenByOpponentHero > StreetType.Preflop) && (!playerhand.IsHero))
             {
                 //player has option to cbet and is not in position
                 if ((playerhand.FlopContinuationBetPossible) && (playerhand.OutOfPositionOnFlop))

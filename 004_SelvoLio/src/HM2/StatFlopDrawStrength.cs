@@ -34,9 +34,9 @@ namespace SelvoLio.HM2
                 return;
             }
             else
-            if ((playerhand.FlopFlushDrawValue == FlushDrawType.NoDraw || playerhand.FlopFlushDrawValue == FlushDrawType.OneCardHighFlushDraw || playerhand.FlopFlushDrawValue == FlushDrawType.OneCardLowFlushDraw ||
+            if ((playerhand.FlopFlushDrawValue == FlushDrawType.NoFlushDraw || playerhand.FlopFlushDrawValue == FlushDrawType.OneCardHighFlushDraw || playerhand.FlopFlushDrawValue == FlushDrawType.OneCardLowFlushDraw ||
                 playerhand.FlopFlushDrawValue == FlushDrawType.TwoCardBackdoorNutFlushDraw || playerhand.FlopFlushDrawValue == FlushDrawType.TwoCardBackdoorFlushDraw || playerhand.FlopFlushDrawValue == FlushDrawType.OneCardBackDoorNutFlushDraw)
-                && (playerhand.FlopStraightDrawValue == StraightDrawType.NoDraw || playerhand.FlopStraightDrawValue == StraightDrawType.OneCardOpenEndedStraightDraw || playerhand.FlopStraightDrawValue == StraightDrawType.OneCardGutshotStraightDraw || playerhand.FlopStraightDrawValue == StraightDrawType.TwoCardBackdoorStraightDraw))
+                && (playerhand.FlopStraightDrawValue == StraightDrawType.NoStraightDraw || playerhand.FlopStraightDrawValue == StraightDrawType.OneCardOpenEndedStraightDraw || playerhand.FlopStraightDrawValue == StraightDrawType.OneCardGutshotStraightDraw || playerhand.FlopStraightDrawValue == StraightDrawType.TwoCardBackdoorStraightDraw))
             {
                 // Covers weak or backdoor draws, and also hands with no draw at all.
                 this.value = HMConstants.FlopDrawStrengthGutshot;

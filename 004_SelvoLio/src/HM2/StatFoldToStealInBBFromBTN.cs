@@ -20,7 +20,7 @@ namespace SelvoLio.HM2
             // is facing a steal, and the first raiser sat on the button.
             if (playerhand.Position != PositionType.BigBlind) return;
             if (!playerhand.FacingSteal) return;
-            if (playerhand.FirstRaiserPositionType != PositionType.Button) return;
+            if (playerhand.FirstRaiserPositionType != (short)PositionType.Button) return;
             // The chance is recorded before the fold check, so every hand that passes the filters
             // adds to the denominator whether or not it ends in a fold.
             System.Threading.Interlocked.Increment(ref nbBTN);

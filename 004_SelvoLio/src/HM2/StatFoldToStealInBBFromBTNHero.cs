@@ -19,7 +19,7 @@ namespace SelvoLio.HM2
         {
             if (playerhand.Position != PositionType.BigBlind) return;
             if (!playerhand.FacingSteal) return;
-            if (playerhand.FirstRaiserPositionType != PositionType.Button) return;
+            if (playerhand.FirstRaiserPositionType != (short)PositionType.Button) return;
             // The raiser is matched by building the text FirstRaiserPlayerName + " (F2P" + site +
             // ")" and searching CurrentPlayer for it. A name stored in any other format never
             // matches, so the hand is not counted.

@@ -20,7 +20,7 @@ namespace SelvoLio.HM2
             // raiser sitting in the cutoff; any other hand is skipped without being counted.
             if (playerhand.Position != PositionType.BigBlind) return;
             if (!playerhand.FacingSteal) return;
-            if (playerhand.FirstRaiserPositionType != PositionType.Cutoff) return;
+            if (playerhand.FirstRaiserPositionType != (short)PositionType.Cutoff) return;
             // The chance is counted before the fold check, so folds stay a subset of chances.
             System.Threading.Interlocked.Increment(ref nbCO);
 

@@ -20,7 +20,7 @@ namespace SelvoLio.HM2
             // these checks; everything else leaves both counters untouched.
             if (playerhand.Position != PositionType.BigBlind) return;
             if (!playerhand.FacingSteal) return;
-            if (playerhand.FirstRaiserPositionType != PositionType.SmallBlind) return;
+            if (playerhand.FirstRaiserPositionType != (short)PositionType.SmallBlind) return;
             // The chance is counted first, so the fold count can never exceed it.
             System.Threading.Interlocked.Increment(ref nbSB);
 

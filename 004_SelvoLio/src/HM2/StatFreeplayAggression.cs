@@ -24,7 +24,7 @@ namespace SelvoLio.HM2
         {
             // Skips any hand where a first raiser or a three-bettor position is known, so only
             // hands without preflop raising reach the street loops.
-            if (playerhand.FirstRaiserPositionType != PositionType.Unknown || playerhand.FirstThreebetPositionType != PositionType.Unknown)
+            if (playerhand.FirstRaiserPositionType != (short)PositionType.NoPositionType || playerhand.FirstThreebetPositionType != (short)PositionType.NoPositionType)
                 return;
             string text;
             int i;

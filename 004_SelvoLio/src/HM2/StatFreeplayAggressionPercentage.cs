@@ -20,7 +20,7 @@ namespace SelvoLio.HM2
         {
             // Uses the same hand filter as the aggression factor statistic, so both describe the
             // same set of hands.
-            if (playerhand.FirstRaiserPositionType != PositionType.Unknown || playerhand.FirstThreebetPositionType != PositionType.Unknown)
+            if (playerhand.FirstRaiserPositionType != (short)PositionType.NoPositionType || playerhand.FirstThreebetPositionType != (short)PositionType.NoPositionType)
                 return;
             // Each seen street adds one to the total and at most one aggressive action, however
             // many bets or raises happened on it.

@@ -49,8 +49,8 @@ namespace SelvoLio.HM2
 
                 /* Facing 3bet */
                 if (playerhand.FacingPreflopThreeBet &&
-                    (playerhand.FirstThreebetPositionType == PositionType.SmallBlind ||
-                     playerhand.FirstThreebetPositionType == PositionType.BigBlind))
+                    (playerhand.FirstThreebetPositionType == (short)PositionType.SmallBlind ||
+                     playerhand.FirstThreebetPositionType == (short)PositionType.BigBlind))
                 {
                     // A three-bet only counts as a decision when the player folded, called or
                     // raised against it; a hand facing one with none of these is left out.

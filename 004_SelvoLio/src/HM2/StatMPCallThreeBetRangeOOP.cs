@@ -48,8 +48,8 @@ namespace SelvoLio.HM2
 
                 /* Facing 3bet */
                 if (playerhand.FacingPreflopThreeBet &&
-                    (playerhand.FirstThreebetPositionType != PositionType.SmallBlind &&
-                     playerhand.FirstThreebetPositionType != PositionType.BigBlind))
+                    (playerhand.FirstThreebetPositionType != (short)PositionType.SmallBlind &&
+                     playerhand.FirstThreebetPositionType != (short)PositionType.BigBlind))
                 {
                     // Only hands where the player folded, called or raised against the three-bet
                     // count as decisions.

@@ -20,7 +20,7 @@ namespace SelvoLio.HM2
       // Requires hero in middle position, an early-position first raiser and a squeeze
       // opportunity. Any other hand is ignored.
       if (playerhand.Position != PositionType.MiddlePosition
-        || playerhand.FirstRaiserPositionType != FirstRaiserPositionType.EarlyPosition
+        || playerhand.FirstRaiserPositionType != (short)PositionType.EarlyPosition
         || !playerhand.CouldSqueeze)
       {
         return;

@@ -20,7 +20,7 @@ namespace SelvoLio.HM2
       // Only middle-position hands facing a middle-position first raiser with a squeeze
       // opportunity pass.
       if (playerhand.Position != PositionType.MiddlePosition
-        || playerhand.FirstRaiserPositionType != FirstRaiserPositionType.MiddlePosition
+        || playerhand.FirstRaiserPositionType != (short)PositionType.MiddlePosition
         || !playerhand.CouldSqueeze)
       {
         return;

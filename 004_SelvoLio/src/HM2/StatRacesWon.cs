@@ -23,7 +23,7 @@ namespace SelvoLio.HM2
         {
             // Hands without an all-in street or with unknown equity (-1000) are not races and
             // leave all counters untouched.
-            if ((playerhand.StreetWentAllIn == StreetType.Unknown) || (playerhand.EquityPCTWhenAllin == -1000))
+            if ((playerhand.StreetWentAllIn == StreetType.NoStreetType) || (playerhand.EquityPCTWhenAllin == -1000))
             {
                 return;
             }

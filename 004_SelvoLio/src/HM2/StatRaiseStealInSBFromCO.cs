@@ -18,7 +18,7 @@ namespace SelvoLio.HM2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ProcessPlayerHand(SelvoLio.HM2.IHM2PlayerHand playerhand)
         {
-            if (playerhand.Position != LeakBuster2NL.Common.Definitions.PositionType.SmallBlind) { return; }
+            if (playerhand.Position != PositionType.SmallBlind) { return; }
             if (!playerhand.FacingSteal) { return; }
             // Position is compared as a raw number here, not as a PositionType, so the check
             // depends on the numbering used for FirstRaiserPositionType.

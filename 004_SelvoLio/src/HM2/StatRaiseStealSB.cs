@@ -17,7 +17,7 @@ namespace SelvoLio.HM2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ProcessPlayerHand(SelvoLio.HM2.IHM2PlayerHand playerhand)
         {
-            if (playerhand.Position != LeakBuster2NL.Common.Definitions.PositionType.SmallBlind) { return; }
+            if (playerhand.Position != PositionType.SmallBlind) { return; }
             if (!playerhand.FacingSteal) { return; }
             // Hands where a three-bet was not possible are left out of both counts, so the stat
             // measures a choice the player actually had.

@@ -17,7 +17,7 @@ namespace SelvoLio.HM2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ProcessPlayerHand(SelvoLio.HM2.IHM2PlayerHand playerhand)
         {
-            if (playerhand.Position != LeakBuster2NL.Common.Definitions.PositionType.SmallBlind) { return; }
+            if (playerhand.Position != PositionType.SmallBlind) { return; }
             if (!playerhand.FacingSteal) { return; }   
             // Unlike the raise stats, CouldThreeBet is not checked, because the denominator here
             // is hands where the three-bet was actually made.

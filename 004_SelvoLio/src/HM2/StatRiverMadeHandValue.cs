@@ -236,7 +236,7 @@ namespace SelvoLio.HM2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override object Clone()
 		{
-			IHM2Stat userStat;
+			IStat userStat;
 			userStat = new StatRiverMadeHandValue();
 			return userStat;
 		}

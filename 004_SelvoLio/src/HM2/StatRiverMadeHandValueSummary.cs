@@ -161,7 +161,7 @@ namespace SelvoLio.HM2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override object Clone()
 		{
-			IHM2Stat userStat;
+			IStat userStat;
 			userStat = new StatRiverMadeHandValueSummary();
 			return userStat;
 		}

@@ -19,9 +19,9 @@ namespace SelvoLio.HM2
             if (!PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "|" + playerhand.PokerSite.ToString())) return;
 
 
-            if ((playerhand.FirstRaiserPositionType != PositionType.EarlyPosition &&
-                playerhand.FirstRaiserPositionType != PositionType.MiddlePosition  &&
-                playerhand.FirstRaiserPositionType != PositionType.Cutoff)
+            if ((playerhand.FirstRaiserPositionType != (short)PositionType.EarlyPosition &&
+                playerhand.FirstRaiserPositionType != (short)PositionType.MiddlePosition  &&
+                playerhand.FirstRaiserPositionType != (short)PositionType.Cutoff)
                 || playerhand.Position != PositionType.Button 
                 || !playerhand.CouldThreeBet)
                 return;
@@ -30,7 +30,7 @@ namespace SelvoLio.HM2
             System.Threading.Interlocked.Increment(ref denom);
 
             // A three-bet is inferred when the preflop action string begins with the hero's name.
-            if (playerhand.PreflopActionsString.StartsWith(PokerManager.Instance.HeroName))
+            if (playerhand.PreflopActionsString.StartsWith(PokerManager.Instance.CurrentPlayer))
             {
                 System.Threading.Interlocked.Increment(ref num);
             }

@@ -18,8 +18,8 @@ namespace SelvoLio.HM2
             // "|".
             if (!PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "|" + playerhand.PokerSite.ToString())) return;
 
-            if ((playerhand.FirstRaiserPositionType != PositionType.EarlyPosition &&
-                playerhand.FirstRaiserPositionType != PositionType.MiddlePosition)
+            if ((playerhand.FirstRaiserPositionType != (short)PositionType.EarlyPosition &&
+                playerhand.FirstRaiserPositionType != (short)PositionType.MiddlePosition)
                 || playerhand.Position != PositionType.Cutoff
                 || !playerhand.CouldThreeBet)
                 return;
@@ -29,7 +29,7 @@ namespace SelvoLio.HM2
 
             // Counted as a three-bet only when the preflop action string starts with the hero's
             // name.
-            if (playerhand.PreflopActionsString.StartsWith(PokerManager.Instance.HeroName))
+            if (playerhand.PreflopActionsString.StartsWith(PokerManager.Instance.CurrentPlayer))
             {
                 System.Threading.Interlocked.Increment(ref num);
             }

@@ -20,8 +20,8 @@ namespace SelvoLio.HM2
                 return;
 
             // A middle-position opener is accepted here as well as an early one.
-            if ((playerhand.FirstRaiserPositionType != PositionType.EarlyPosition &&
-                playerhand.FirstRaiserPositionType != PositionType.MiddlePosition)
+            if ((playerhand.FirstRaiserPositionType != (short)PositionType.EarlyPosition &&
+                playerhand.FirstRaiserPositionType != (short)PositionType.MiddlePosition)
                 || playerhand.Position != PositionType.MiddlePosition
                 || !playerhand.CouldThreeBet)
                 return;
@@ -31,7 +31,7 @@ namespace SelvoLio.HM2
 
             // Whether a three-bet happened is judged by the action string beginning with the
             // hero's name.
-            if (playerhand.PreflopActionsString.StartsWith(PokerManager.Instance.HeroName))
+            if (playerhand.PreflopActionsString.StartsWith(PokerManager.Instance.CurrentPlayer))
             {
                 System.Threading.Interlocked.Increment(ref num);
             }

@@ -19,10 +19,10 @@ namespace SelvoLio.HM2
 
             // Opens from any non-blind position count; the hand's owner must be in the small blind
             // with a three-bet option.
-            if ((playerhand.FirstRaiserPositionType != PositionType.EarlyPosition &&
-                playerhand.FirstRaiserPositionType != PositionType.MiddlePosition &&
-                playerhand.FirstRaiserPositionType != PositionType.Cutoff &&
-                playerhand.FirstRaiserPositionType != PositionType.Button)
+            if ((playerhand.FirstRaiserPositionType != (short)PositionType.EarlyPosition &&
+                playerhand.FirstRaiserPositionType != (short)PositionType.MiddlePosition &&
+                playerhand.FirstRaiserPositionType != (short)PositionType.Cutoff &&
+                playerhand.FirstRaiserPositionType != (short)PositionType.Button)
                 || playerhand.Position != PositionType.SmallBlind
                 || !playerhand.CouldThreeBet)
                 return;
@@ -32,7 +32,7 @@ namespace SelvoLio.HM2
 
             // The hero is taken to have three-bet when the preflop action string starts with its
             // name.
-            if (playerhand.PreflopActionsString.StartsWith(PokerManager.Instance.HeroName))
+            if (playerhand.PreflopActionsString.StartsWith(PokerManager.Instance.CurrentPlayer))
             {
                 System.Threading.Interlocked.Increment(ref num);
             }

@@ -153,7 +153,7 @@ namespace SelvoLio.HM2
         {
             // A FirstThreebetPositionType other than noPosition limits this stat to pots with a
             // three-bet.
-            if (playerhand.OpponentCheckedRiverContinuationBetAndPlayerIsInPosition && playerhand.FirstThreebetPositionType != (int)PositionTypes.noPosition)
+            if (playerhand.OpponentCheckedRiverContinuationBetAndPlayerIsInPosition && playerhand.FirstThreebetPositionType != (int)PositionType.NoPositionType)
             {
                 Interlocked.Increment(ref numRiverB);
                 if (playerhand.BetRiver)
@@ -161,7 +161,7 @@ namespace SelvoLio.HM2
             }
             // The river and turn conditions are tested independently, so one hand meeting both
             // adds 2 to the denominator and can add 2 to the numerator.
-            if (playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsOutOfPosition && playerhand.FirstThreebetPositionType != (int)PositionTypes.noPosition)
+            if (playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsOutOfPosition && playerhand.FirstThreebetPositionType != (int)PositionType.NoPositionType)
             {
                 Interlocked.Increment(ref numRiverB);
                 if (playerhand.BetRiver)
@@ -192,14 +192,14 @@ namespace SelvoLio.HM2
         {
             // Equality with noPosition limits this stat to pots with no three-bet, the complement
             // of the three-bet pot stat above.
-            if (playerhand.OpponentCheckedRiverContinuationBetAndPlayerIsInPosition && playerhand.FirstThreebetPositionType == (int)PositionTypes.noPosition)
+            if (playerhand.OpponentCheckedRiverContinuationBetAndPlayerIsInPosition && playerhand.FirstThreebetPositionType == (int)PositionType.NoPositionType)
             {
                 Interlocked.Increment(ref numCBetR);
                 if (playerhand.BetRiver)
                     Interlocked.Increment(ref numCBetRF);
             }
             // As in the three-bet version, a hand meeting both conditions is counted twice.
-            if (playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsOutOfPosition && playerhand.FirstThreebetPositionType == (int)PositionTypes.noPosition)
+            if (playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsOutOfPosition && playerhand.FirstThreebetPositionType == (int)PositionType.NoPositionType)
             {
                 Interlocked.Increment(ref numCBetR);
                 if (playerhand.BetRiver)
@@ -233,7 +233,7 @@ namespace SelvoLio.HM2
         {
             // Only the in-position river condition is counted here, so each hand adds at most 1 to
             // the denominator.
-            if (playerhand.OpponentCheckedRiverContinuationBetAndPlayerIsInPosition && playerhand.FirstThreebetPositionType != (int)PositionTypes.noPosition)
+            if (playerhand.OpponentCheckedRiverContinuationBetAndPlayerIsInPosition && playerhand.FirstThreebetPositionType != (int)PositionType.NoPositionType)
             {
                 Interlocked.Increment(ref numRiverHU);
                 if (playerhand.BetRiver)
