@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Npgsql;
+using SelvoLio;
+using SelvoLio.HM2;
+using Xunit;
+
+namespace LeakBuster.Tests.HM2
+{
+    /// <summary>
+    /// An HM2 database in the local PostgreSQL (the shipped schema, two players) and a backup file of
+    /// four made-up hands of the current player plus one malformed line, read through ISelvoLio "HM2".
+    /// </summary>
+    public class HM2RepositoryTests
+    {
+        private const string Database = "leakbuster_hm2_tests";
+        private static readonly object setUpLock = new object();
+        private static bool setUp;
+
+        // position (3 cutoff, 4 button, 6 big blind), preflop situation (1 unopened, 4 raiser),
+        // preflop bet and call in cents
+        private static readonly int[][] heroHands =
+        {
+            new[] { 3, 1, 300, 0 },   // cutoff opens: VPIP, steal
+            new[] { 4, 1, 0, 0 },     // button folds
+            new[] { 6, 4, 0, 200 },   // big blind calls a raise: VPIP
+            new[] { 3, 1, 0, 0 },     // cutoff folds: a steal chance not taken
+        };
+
+        private static ISelvoLio Repository()
+        {
+            lock (setUpLock)
+            {
+                if (!setUp)
+                {
+                    CreateDatabase();
+                    setUp = true;
+                }
+            }
+            return new HM2Repository();
+        }
+
+        private static void CreateDatabase()
+        {
+            string server = "Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres;";
+            using (var con = new NpgsqlConnection(server + "Database=postgres"))
+            {
+                con.Open();
+                new NpgsqlCommand("DROP DATABASE IF EXISTS " + Database + " WITH (FORCE)", con).ExecuteNonQuery();
+                new NpgsqlCommand("CREATE DATABASE " + Database, con).ExecuteNonQuery();
+            }
+            string backupFolder = Path.Combine(Path.GetTempPath(), "leakbuster-hm2-tests");
+            string handsFolder = Path.Combine(backupFolder, Database, "HandHistories", "2", "Hero");
+            if (Directory.Exists(backupFolder))
+            {
+                Directory.Delete(backupFolder, true);
+            }
+            Directory.CreateDirectory(handsFolder);
+            File.WriteAllLines(Path.Combine(handsFolder, "hands.txt"),
+                heroHands.Select((h, i) => HandLine(i, h[0], h[1], h[2], h[3])).Concat(new[] { "not,a,hand" }));
+
+            using (var con = new NpgsqlConnection(server + "Database=" + Database))
+            {
+                con.Open();
+                using (var schema = typeof(HM2Repository).Assembly.GetManifestResourceStream("SelvoLio.HM2.HM2Schema.sql"))
+                {
+                    new NpgsqlCommand(new StreamReader(schema).ReadToEnd(), con).ExecuteNonQuery();
+                }
+                var insert = new NpgsqlCommand(
+                    "INSERT INTO settings VALUES ('CurrentPlayer', 'Hero_2'), ('BackupFolder', @folder);" +
+                    "INSERT INTO Tables VALUES (1, 'Table 1');" +
+                    "INSERT INTO GameInfos VALUES (1, 0, 100, 0, false, 0, 50, 6);" +
+                    "INSERT INTO Players VALUES (1, 'Hero', 2, 4, 0, 0), (2, 'Villain', 2, 4, 0, 0);", con);
+                insert.Parameters.AddWithValue("folder", backupFolder);
+                insert.ExecuteNonQuery();
+            }
+
+            Environment.SetEnvironmentVariable("HM2_DB_Host", "127.0.0.1");
+            Environment.SetEnvironmentVariable("HM2_DB_Port", "5432");
+            Environment.SetEnvironmentVariable("HM2_DB_UserName", "postgres");
+            Environment.SetEnvironmentVariable("HM2_DB_UserPassword", "postgres");
+            Environment.SetEnvironmentVariable("HM2_DB_Name", Database);
+        }
+
+        /// <summary>
+        /// One backup-file line of a preflop-only cash hand at game type 1 (0.50/1 NL), site 2.
+        /// </summary>
+        private static string HandLine(int index, int position, int situation, int betInCents, int callInCents)
+        {
+            var fields = Enumerable.Repeat(string.Empty, 62).ToArray();
+            new[] { "2024", "1", "2", "12", "0", index.ToString() }.CopyTo(fields, 0);
+            fields[6] = (1000 + index).ToString();
+            fields[8] = "2";
+            fields[9] = "1";
+            fields[10] = "1";
+            fields[11] = "1";
+            fields[12] = position.ToString();
+            fields[13] = fields[14] = fields[20] = fields[21] = fields[45] = fields[46] = fields[47] = fields[48] = "0";
+            fields[15] = "1";
+            fields[16] = fields[17] = "10000";
+            fields[18] = "0|13";
+            fields[22] = situation.ToString();
+            fields[23] = "1";
+            fields[24] = betInCents.ToString();
+            fields[25] = callInCents.ToString();
+            fields[36] = "6";
+            fields[41] = "150";
+            fields[52] = fields[53] = fields[55] = "0";
+            fields[61] = "1";
+            return string.Join(",", fields);
+        }
+
+        [Fact]
+        public void CurrentPlayerHandsGiveVpipAndSteal()
+        {
+            ISelvoLio repository = Repository();
+
+            List<ILeakBusterHand> hands = repository.GetCurrentPlayerHands().ToList();
+            List<Tuple<string, List<ILeakBusterStat>>> report = repository.ProcessPlayerHands(hands, "STATS=StatVPIP,StatCOSteal\nREPORTTYPE=c").ToList();
+
+            Assert.Equal("Hero", repository.GetCurrentPlayerName());
+            Assert.Equal(4, hands.Count);
+            Assert.Single(report);
+            Assert.Equal(new object[] { 0.5m, 0.5m }, report[0].Item2.Select(s => s.Value).ToArray());
+        }
+
+        [Fact]
+        public void UnknownPlayerHasNoHands()
+        {
+            ISelvoLio repository = Repository();
+            repository.GetCurrentPlayerHands().ToList();
+
+            Assert.Empty(repository.GetPlayerHands("Nobody", 2, false));
+        }
+    }
+}
