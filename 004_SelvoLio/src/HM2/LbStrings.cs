@@ -1,4 +1,5 @@
-// Temporary (h-hm2) until h-core004's LbStrings lands: opaque tokens, no text.
+// The hidden table of hand-group names that HM2's Cards.HandGroup switches on. Opaque like the program's
+// other string tables: it holds no text, each name answers with a token naming it.
 namespace LeakBuster2NL.Common
 {
     public static class LbStrings
