@@ -18,7 +18,7 @@ namespace SelvoLio.HM2
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
             // Hands failing this filter add to neither counter.
-            if (playerhand.FirstThreebetPositionType != (short)PositionType.Blinds)
+            if (playerhand.FirstThreebetPositionType != (short)PositionType.SmallBlind && playerhand.FirstThreebetPositionType != (short)PositionType.BigBlind)
                 return;
 
             // Each branch is tested independently, so one hand can add as many as five to the

@@ -17,7 +17,7 @@ namespace SelvoLio.HM2
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
             // Hands whose first three-bet was not from the blinds are ignored entirely.
-            if (playerhand.FirstThreebetPositionType != (short)PositionType.Blinds)
+            if (playerhand.FirstThreebetPositionType != (short)PositionType.SmallBlind && playerhand.FirstThreebetPositionType != (short)PositionType.BigBlind)
                 return;
 
             // Each street is checked on its own. A hand with missed continuation bets on flop,
