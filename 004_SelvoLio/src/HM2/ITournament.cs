@@ -5,9 +5,7 @@ namespace SelvoLio
     /// </summary>
     public interface ITournament
     {
-        string TourneyNumber { get; }
         string TournamentNumber { get; }
-        int TourneySize { get; }
         int TournamentSeats { get; }
         int TableSize { get; }
         short CurrencyID { get; }

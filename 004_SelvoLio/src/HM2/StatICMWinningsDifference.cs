@@ -33,7 +33,7 @@ namespace SelvoLio.HM2
             // Skips cash hands, hands without tournament data, and fields over ten players, so
             // TourneyData is never dereferenced when null. A field of exactly ten is still
             // counted.
-            if ((!playerhand.IsTourney) || (playerhand.TourneyData == null) || (playerhand.TourneyData.TourneySize > 10)) return;
+            if ((!playerhand.IsTourney) || (playerhand.TourneyData == null) || (playerhand.TourneyData.TournamentSeats > 10)) return;
 
             var oldvalue = 0.0;
             var newvalue = 0.0;

@@ -25,7 +25,7 @@ namespace SelvoLio.HM2
 			if (playerhand.PokerSite != 19 ||
 				!playerhand.IsTourney ||
 				playerhand.TourneyData == null ||
-				!_handsProcessed.TryAdd(playerhand.TourneyData.TourneyNumber, true))
+				!_handsProcessed.TryAdd(playerhand.TourneyData.TournamentNumber, true))
 			{
 				return;
 			}
