@@ -10,6 +10,10 @@ namespace SelvoLio.HM3
         public partial class hand_info :
           IExtensible
         {
+            private byte[] _m_winningHand2;
+            private int? _m_winningHandLow;
+            private int? _m_winningHandLow2;
+            private global::ProtoBuf.IExtension extensionObject;
             /// <summary>
             /// Field 45 is written only while the backing array is non-null; an empty array still
             /// counts as set, so it is written with zero length, whereas null omits the field.
@@ -20,12 +24,12 @@ namespace SelvoLio.HM3
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return this.mg591vV9G6D;
+                    return this._m_winningHand2;
                 }
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
-                    this.mg591vV9G6D = value;
+                    this._m_winningHand2 = value;
                 }
             }
 
@@ -39,14 +43,14 @@ namespace SelvoLio.HM3
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return this.U5Y916plZwq.GetValueOrDefault();
+                    return this._m_winningHandLow.GetValueOrDefault();
                 }
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
                     // Any assignment, including 0, marks the field as present, so it will be
                     // written on the next serialize until Resetm_winningHandLow clears it.
-                    this.U5Y916plZwq = new int?(value);
+                    this._m_winningHandLow = new int?(value);
                 }
             }
 
@@ -60,12 +64,12 @@ namespace SelvoLio.HM3
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return this.fWk91isQQMv.GetValueOrDefault();
+                    return this._m_winningHandLow2.GetValueOrDefault();
                 }
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
-                    this.fWk91isQQMv = new int?(value);
+                    this._m_winningHandLow2 = new int?(value);
                 }
             }
 
@@ -99,7 +103,7 @@ namespace SelvoLio.HM3
             {
                 // The storage field is passed by ref so the extension object can be created lazily
                 // on first use and kept for later calls.
-                return Extensible.GetExtensionObject(ref this.tbS9PQ1KiOR, createIfMissing);
+                return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
             }
 
             /// <summary>
@@ -110,25 +114,25 @@ namespace SelvoLio.HM3
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_amt_ante()
             {
-                this.Onn91beX9A0 = new long?();
+                this._m_amt_ante = new long?();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_amt_starting_pot()
             {
-                this.L2491TQi7sV = new long?();
+                this._m_amt_starting_pot = new long?();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_betting_capped()
             {
-                this.bEx91InxFtr = new bool?();
+                this._m_betting_capped = new bool?();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_cap()
             {
-                this.iFU91Vjs4Ba = new int?();
+                this._m_cap = new int?();
             }
 
             /// <summary>
@@ -139,7 +143,7 @@ namespace SelvoLio.HM3
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_card1()
             {
-                this.Of39PycRLKI = (byte[])null;
+                this._m_card1 = (byte[])null;
             }
 
             /// <summary>
@@ -149,163 +153,163 @@ namespace SelvoLio.HM3
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_card1b2()
             {
-                this.EVM918FmOuZ = (byte[])null;
+                this._m_card1b2 = (byte[])null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_card2()
             {
-                this.aZM9PsbGVXh = (byte[])null;
+                this._m_card2 = (byte[])null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_card2b2()
             {
-                this.ltO919iojw1 = (byte[])null;
+                this._m_card2b2 = (byte[])null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_card3()
             {
-                this.H9g9POVCsEx = (byte[])null;
+                this._m_card3 = (byte[])null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_card3b2()
             {
-                this.EPn91kTJ2MG = (byte[])null;
+                this._m_card3b2 = (byte[])null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_card4()
             {
-                this.k2s9PHcVUlU = (byte[])null;
+                this._m_card4 = (byte[])null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_card4b2()
             {
-                this.BRn91RFvSKi = (byte[])null;
+                this._m_card4b2 = (byte[])null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_card5()
             {
-                this.xGw9PzcUhaX = (byte[])null;
+                this._m_card5 = (byte[])null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_card5b2()
             {
-                this.biA91Fg60sV = (byte[])null;
+                this._m_card5b2 = (byte[])null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_fast()
             {
-                this.DrC91fDieuC = new bool?();
+                this._m_fast = new bool?();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_final_hand()
             {
-                this.d9M91Eja8Zs = new bool?();
+                this._m_final_hand = new bool?();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_game_type()
             {
-                this.jnc9PhnAtBw = (byte[])null;
+                this._m_game_type = (byte[])null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_hasAllin()
             {
-                this.Y9T91pWty7G = new bool?();
+                this._m_hasAllin = new bool?();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_ignoreInHud()
             {
-                this.wGe91XvyNQQ = new bool?();
+                this._m_ignoreInHud = new bool?();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_ignoreSeatInSession()
             {
-                this.rYU91gmK0n7 = new bool?();
+                this._m_ignoreSeatInSession = new bool?();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_includesUncalled()
             {
-                this.oPj91UlUVLx = new bool?();
+                this._m_includesUncalled = new bool?();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_lastStreet()
             {
-                this.H0391Jpffyr = new int?();
+                this._m_lastStreet = new int?();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_limit_type()
             {
-                this.BpV91tAyGRx = new int?();
+                this._m_limit_type = new int?();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_max_seats_limit()
             {
-                this.sBx91wcDIvi = new int?();
+                this._m_max_seats_limit = new int?();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_observed()
             {
-                this.zVM91eu9seH = new bool?();
+                this._m_observed = new bool?();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_pfr()
             {
-                this.wsF915QtIJN = (byte[])null;
+                this._m_pfr = (byte[])null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_seats()
             {
-                this.hMR91ZXOkkf = new int?();
+                this._m_seats = new int?();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_shouldImport()
             {
-                this.e7R91ltvvgP = new bool?();
+                this._m_shouldImport = new bool?();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_six_plus()
             {
-                this.ApC912bmOKp = new bool?();
+                this._m_six_plus = new bool?();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_tourneyBuyin()
             {
-                this.bou9PmZxOlb = (byte[])null;
+                this._m_tourneyBuyin = (byte[])null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_tourneyNo()
             {
-                this.bVE9Pxri4Bw = (byte[])null;
+                this._m_tourneyNo = (byte[])null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_winningHand()
             {
-                this.euW91cgh7ta = (byte[])null;
+                this._m_winningHand = (byte[])null;
             }
 
             /// <summary>
@@ -315,7 +319,7 @@ namespace SelvoLio.HM3
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_winningHand2()
             {
-                this.mg591vV9G6D = (byte[])null;
+                this._m_winningHand2 = (byte[])null;
             }
 
             /// <summary>
@@ -325,13 +329,13 @@ namespace SelvoLio.HM3
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_winningHandLow()
             {
-                this.U5Y916plZwq = new int?();
+                this._m_winningHandLow = new int?();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Resetm_winningHandLow2()
             {
-                this.fWk91isQQMv = new int?();
+                this._m_winningHandLow2 = new int?();
             }
 
             /// <summary>
@@ -342,25 +346,25 @@ namespace SelvoLio.HM3
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_amt_ante()
             {
-                return this.Onn91beX9A0.HasValue;
+                return this._m_amt_ante.HasValue;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_amt_starting_pot()
             {
-                return this.L2491TQi7sV.HasValue;
+                return this._m_amt_starting_pot.HasValue;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_betting_capped()
             {
-                return this.bEx91InxFtr.HasValue;
+                return this._m_betting_capped.HasValue;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_cap()
             {
-                return this.iFU91Vjs4Ba.HasValue;
+                return this._m_cap.HasValue;
             }
 
             /// <summary>
@@ -370,175 +374,175 @@ namespace SelvoLio.HM3
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_card1()
             {
-                return this.Of39PycRLKI != null;
+                return this._m_card1 != null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_card1b2()
             {
-                return this.EVM918FmOuZ != null;
+                return this._m_card1b2 != null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_card2()
             {
-                return this.aZM9PsbGVXh != null;
+                return this._m_card2 != null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_card2b2()
             {
-                return this.ltO919iojw1 != null;
+                return this._m_card2b2 != null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_card3()
             {
-                return this.H9g9POVCsEx != null;
+                return this._m_card3 != null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_card3b2()
             {
-                return this.EPn91kTJ2MG != null;
+                return this._m_card3b2 != null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_card4()
             {
-                return this.k2s9PHcVUlU != null;
+                return this._m_card4 != null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_card4b2()
             {
-                return this.BRn91RFvSKi != null;
+                return this._m_card4b2 != null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_card5()
             {
-                return this.xGw9PzcUhaX != null;
+                return this._m_card5 != null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_card5b2()
             {
-                return this.biA91Fg60sV != null;
+                return this._m_card5b2 != null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_fast()
             {
-                return this.DrC91fDieuC.HasValue;
+                return this._m_fast.HasValue;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_final_hand()
             {
-                return this.d9M91Eja8Zs.HasValue;
+                return this._m_final_hand.HasValue;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_game_type()
             {
-                return this.jnc9PhnAtBw != null;
+                return this._m_game_type != null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_hasAllin()
             {
-                return this.Y9T91pWty7G.HasValue;
+                return this._m_hasAllin.HasValue;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_ignoreInHud()
             {
-                return this.wGe91XvyNQQ.HasValue;
+                return this._m_ignoreInHud.HasValue;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_ignoreSeatInSession()
             {
-                return this.rYU91gmK0n7.HasValue;
+                return this._m_ignoreSeatInSession.HasValue;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_includesUncalled()
             {
-                return this.oPj91UlUVLx.HasValue;
+                return this._m_includesUncalled.HasValue;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_lastStreet()
             {
-                return this.H0391Jpffyr.HasValue;
+                return this._m_lastStreet.HasValue;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_limit_type()
             {
-                return this.BpV91tAyGRx.HasValue;
+                return this._m_limit_type.HasValue;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_max_seats_limit()
             {
-                return this.sBx91wcDIvi.HasValue;
+                return this._m_max_seats_limit.HasValue;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_observed()
             {
-                return this.zVM91eu9seH.HasValue;
+                return this._m_observed.HasValue;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_pfr()
             {
-                return this.wsF915QtIJN != null;
+                return this._m_pfr != null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_seats()
             {
-                return this.hMR91ZXOkkf.HasValue;
+                return this._m_seats.HasValue;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_shouldImport()
             {
-                return this.e7R91ltvvgP.HasValue;
+                return this._m_shouldImport.HasValue;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_six_plus()
             {
-                return this.ApC912bmOKp.HasValue;
+                return this._m_six_plus.HasValue;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_tourneyBuyin()
             {
-                return this.bou9PmZxOlb != null;
+                return this._m_tourneyBuyin != null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_tourneyNo()
             {
-                return this.bVE9Pxri4Bw != null;
+                return this._m_tourneyNo != null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_winningHand()
             {
-                return this.euW91cgh7ta != null;
+                return this._m_winningHand != null;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_winningHand2()
             {
-                return this.mg591vV9G6D != null;
+                return this._m_winningHand2 != null;
             }
 
             /// <summary>
@@ -548,13 +552,13 @@ namespace SelvoLio.HM3
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_winningHandLow()
             {
-                return this.U5Y916plZwq.HasValue;
+                return this._m_winningHandLow.HasValue;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ShouldSerializem_winningHandLow2()
             {
-                return this.fWk91isQQMv.HasValue;
+                return this._m_winningHandLow2.HasValue;
             }
         }
 

@@ -8,6 +8,64 @@ namespace SelvoLio.HM3
 	{
 		public partial class player_info : global::ProtoBuf.IExtensible
 		{
+			private long? _m_amt_ante;
+			private long? _m_amt_before;
+			private long? _m_amt_bet_f;
+			private long? _m_amt_bet_f_atl;
+			private long? _m_amt_bet_p;
+			private long? _m_amt_bet_p_atl;
+			private long? _m_amt_bet_r;
+			private long? _m_amt_bet_r_atl;
+			private long? _m_amt_bet_t;
+			private long? _m_amt_bet_t_atl;
+			private long? _m_amt_bet_ttl;
+			private long? _m_amt_blind;
+			private long? _m_amt_effstack_f;
+			private long? _m_amt_effstack_p;
+			private long? _m_amt_effstack_r;
+			private long? _m_amt_effstack_t;
+			private double? _m_amt_expected_won;
+			private long? _m_amt_jackpot_contrib;
+			private long? _m_amt_payout;
+			private long? _m_amt_payout_fee;
+			private long? _m_amt_won;
+			private bool? _m_blind_steal_att;
+			private bool? _m_blind_steal_def;
+			private bool? _m_blind_steal_fold;
+			private bool? _m_blind_steal_opp;
+			private e_blind_type? _m_blind_type;
+			private byte[] _m_card1;
+			private byte[] _m_card2;
+			private byte[] _m_card3;
+			private byte[] _m_card4;
+			private byte[] _m_finalHand;
+			private byte[] _m_finalHand2;
+			private int? _m_finalHandLow;
+			private int? _m_finalHandLow2;
+			private int? _m_finalHandType;
+			private int? _m_finalHandType2;
+			private bool? _m_folded;
+			private hand_analysis _m_handAnalysis;
+			private hand_analysis _m_handAnalysis2;
+			private bool? _m_hero;
+			private bool? _m_isAnonymous;
+			private long? _m_lastRaiseUncalled;
+			private bool? _m_logicalWinner;
+			private byte[] _m_name;
+			private int _m_position;
+			private List<round_info> _m_rnd_f = new List<round_info>();
+			private bool? _m_rnd_f_first;
+			private bool? _m_rnd_f_has_pos;
+			private List<round_info> _m_rnd_p = new List<round_info>();
+			private int? _m_rnd_p_face_limpers;
+			private bool? _m_rnd_p_first;
+			private bool? _m_rnd_p_folded_to;
+			private bool? _m_rnd_p_has_pos;
+			private bool? _m_rnd_p_limp;
+			private List<round_info> _m_rnd_r = new List<round_info>();
+			private bool? _m_rnd_r_donk;
+			private bool? _m_rnd_r_donk_opp;
+			private bool? _m_rnd_r_facing_donk;
 			/// <summary>
 			/// Every nullable-backed scalar here returns its type's default (0, false, 0.0) when
 			/// the field was never set, so an unset value cannot be told apart from a real zero

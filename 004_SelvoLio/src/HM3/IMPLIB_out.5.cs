@@ -8,6 +8,30 @@ namespace SelvoLio.HM3
   {
     public partial class player_info : global::ProtoBuf.IExtensible
     {
+        private global::ProtoBuf.IExtension extensionObject;
+        private long? _m_amt_after;
+        private bool? _m_rnd_r_first;
+        private bool? _m_rnd_r_float;
+        private int? _m_rnd_r_float_btr;
+        private bool? _m_rnd_r_float_opp;
+        private bool? _m_rnd_r_float_req;
+        private bool? _m_rnd_r_has_pos;
+        private global::System.Collections.Generic.List<round_info> _m_rnd_t = new global::System.Collections.Generic.List<round_info>();
+        private bool? _m_rnd_t_donk;
+        private bool? _m_rnd_t_donk_opp;
+        private bool? _m_rnd_t_facing_donk;
+        private bool? _m_rnd_t_first;
+        private bool? _m_rnd_t_float;
+        private int? _m_rnd_t_float_btr;
+        private bool? _m_rnd_t_float_opp;
+        private bool? _m_rnd_t_float_req;
+        private bool? _m_rnd_t_has_pos;
+        private bool? _m_sawShowdown;
+        private int _m_seat;
+        private bool? _m_showed;
+        private global::System.Collections.Generic.List<special_bounty_info> _m_special_bounty = new global::System.Collections.Generic.List<special_bounty_info>();
+        private double? _m_val_equity;
+        private bool? _m_vsAllin;
               
       /// <summary>
       /// Every optional flag follows one pattern: a nullable backing field, a getter that reports

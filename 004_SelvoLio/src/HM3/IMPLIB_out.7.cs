@@ -197,6 +197,25 @@ namespace SelvoLio.HM3
 
         public partial class round_info : global::ProtoBuf.IExtensible
         {
+            private bool _m_facing_3bet;
+            private bool _m_facing_5bet;
+            private bool _m_facing_allin;
+            private bool _m_facing_cbet;
+            private bool _m_facing_float;
+            private bool _m_facing_raise;
+            private bool _m_facing_raise_pc;
+            private bool _m_facing_squeeze;
+            private bool _m_flg_allin;
+            private bool _m_flg_bet;
+            private bool _m_flg_call;
+            private bool _m_flg_check;
+            private bool _m_flg_fold;
+            private bool _m_flg_open;
+            private bool _m_flg_open_opp;
+            private bool _m_position_on_raiser;
+            private bool _m_prior_player_went_allin;
+            private int _m_raiser;
+            private bool _m_vs_allin;
             /// <summary>
             /// The numeric values are what travel on the wire. The ProtoEnum names only set the
             /// names used in a generated schema, so renumbering a member changes the meaning of
@@ -240,127 +259,127 @@ namespace SelvoLio.HM3
             [global::ProtoBuf.ProtoMember(8, IsRequired = true)]
             public bool m_facing_3bet
             {
-                get { return eJ79S4BgSsS; }
-                set { eJ79S4BgSsS = value; }
+                get { return _m_facing_3bet; }
+                set { _m_facing_3bet = value; }
             }
 
             [global::ProtoBuf.ProtoMember(9, IsRequired = true)]
             public bool m_facing_4bet
             {
-                get { return irr9S0YqFbi; }
-                set { irr9S0YqFbi = value; }
+                get { return _m_facing_4bet; }
+                set { _m_facing_4bet = value; }
             }
 
             [global::ProtoBuf.ProtoMember(10, IsRequired = true)]
             public bool m_facing_5bet
             {
-                get { return YV49SjCUury; }
-                set { YV49SjCUury = value; }
+                get { return _m_facing_5bet; }
+                set { _m_facing_5bet = value; }
             }
 
             [global::ProtoBuf.ProtoMember(13, IsRequired = true)]
             public bool m_facing_allin
             {
-                get { return kqf9Sq8hF4H; }
-                set { kqf9Sq8hF4H = value; }
+                get { return _m_facing_allin; }
+                set { _m_facing_allin = value; }
             }
 
             [global::ProtoBuf.ProtoMember(11, IsRequired = true)]
             public bool m_facing_cbet
             {
-                get { return zgQ9SG2Lkdc; }
-                set { zgQ9SG2Lkdc = value; }
+                get { return _m_facing_cbet; }
+                set { _m_facing_cbet = value; }
             }
 
             [global::ProtoBuf.ProtoMember(16, IsRequired = true)]
             public bool m_facing_float
             {
-                get { return HWi9SBNQSD7; }
-                set { HWi9SBNQSD7 = value; }
+                get { return _m_facing_float; }
+                set { _m_facing_float = value; }
             }
 
             [global::ProtoBuf.ProtoMember(4, IsRequired = true)]
             public bool m_facing_raise
             {
-                get { return sU99Sdlcis3; }
-                set { sU99Sdlcis3 = value; }
+                get { return _m_facing_raise; }
+                set { _m_facing_raise = value; }
             }
 
             [global::ProtoBuf.ProtoMember(5, IsRequired = true)]
             public bool m_facing_raise_pc
             {
-                get { return c3t9SK8YkrC; }
-                set { c3t9SK8YkrC = value; }
+                get { return _m_facing_raise_pc; }
+                set { _m_facing_raise_pc = value; }
             }
 
             [global::ProtoBuf.ProtoMember(12, IsRequired = true)]
             public bool m_facing_squeeze
             {
-                get { return Mmp9S7JgAiQ; }
-                set { Mmp9S7JgAiQ = value; }
+                get { return _m_facing_squeeze; }
+                set { _m_facing_squeeze = value; }
             }
 
             [global::ProtoBuf.ProtoMember(34, IsRequired = true)]
             public bool m_flg_allin
             {
-                get { return XT29SQ3Iwgi; }
-                set { XT29SQ3Iwgi = value; }
+                get { return _m_flg_allin; }
+                set { _m_flg_allin = value; }
             }
 
             [global::ProtoBuf.ProtoMember(25, IsRequired = true)]
             public bool m_flg_bet
             {
-                get { return fuw9SxVi8E9; }
-                set { fuw9SxVi8E9 = value; }
+                get { return _m_flg_bet; }
+                set { _m_flg_bet = value; }
             }
 
             [global::ProtoBuf.ProtoMember(28, IsRequired = true)]
             public bool m_flg_call
             {
-                get { return aRs9SmJ2P1L; }
-                set { aRs9SmJ2P1L = value; }
+                get { return _m_flg_call; }
+                set { _m_flg_call = value; }
             }
 
             [global::ProtoBuf.ProtoMember(31, IsRequired = true)]
             public bool m_flg_check
             {
-                get { return zPx9ShF2EvG; }
-                set { zPx9ShF2EvG = value; }
+                get { return _m_flg_check; }
+                set { _m_flg_check = value; }
             }
 
             [global::ProtoBuf.ProtoMember(30, IsRequired = true)]
             public bool m_flg_fold
             {
-                get { return K2p9SynwKaK; }
-                set { K2p9SynwKaK = value; }
+                get { return _m_flg_fold; }
+                set { _m_flg_fold = value; }
             }
 
             [global::ProtoBuf.ProtoMember(32, IsRequired = true)]
             public bool m_flg_open
             {
-                get { return nbx9SsbHl56; }
-                set { nbx9SsbHl56 = value; }
+                get { return _m_flg_open; }
+                set { _m_flg_open = value; }
             }
 
             [global::ProtoBuf.ProtoMember(33, IsRequired = true)]
             public bool m_flg_open_opp
             {
-                get { return ODi9SOf1Pcr; }
-                set { ODi9SOf1Pcr = value; }
+                get { return _m_flg_open_opp; }
+                set { _m_flg_open_opp = value; }
             }
 
             [global::ProtoBuf.ProtoMember(18, IsRequired = true)]
             public bool m_position_on_raiser
             {
-                get { return qmc9SHVXvbY; }
-                set { qmc9SHVXvbY = value; }
+                get { return _m_position_on_raiser; }
+                set { _m_position_on_raiser = value; }
             }
 
             [global::ProtoBuf.ProtoMember(15, IsRequired = true)]
             public bool m_prior_player_went_allin
             {
-                get { return T9H9SzXxOWu; }
-                set { T9H9SzXxOWu = value; }
+                get { return _m_prior_player_went_allin; }
+                set { _m_prior_player_went_allin = value; }
             }
 
             /// <summary>
@@ -370,15 +389,15 @@ namespace SelvoLio.HM3
             [global::ProtoBuf.ProtoMember(36, IsRequired = true)]
             public int m_raiser
             {
-                get { return zCs9r8YKIeV; }
-                set { zCs9r8YKIeV = value; }
+                get { return _m_raiser; }
+                set { _m_raiser = value; }
             }
 
             [global::ProtoBuf.ProtoMember(17, IsRequired = true)]
             public bool m_vs_allin
             {
-                get { return LnS9r9qX2t3; }
-                set { LnS9r9qX2t3 = value; }
+                get { return _m_vs_allin; }
+                set { _m_vs_allin = value; }
             }
 
             /// <summary>
@@ -388,7 +407,7 @@ namespace SelvoLio.HM3
             /// </summary>
             global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             {
-                return global::ProtoBuf.Extensible.GetExtensionObject(ref C7g9STapyAC, createIfMissing);
+                return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
             }
         }
 

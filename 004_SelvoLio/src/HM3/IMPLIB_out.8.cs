@@ -8,6 +8,14 @@ namespace SelvoLio.HM3
     {
         public partial class table_window : global::ProtoBuf.IExtensible
         {
+            private global::ProtoBuf.IExtension extensionObject;
+            private bool _m_scaleY;
+            private int _m_seats;
+            private bool _m_sessionOnly;
+            private byte[] _m_tableType;
+            private byte[] _m_titleBar;
+            private global::System.Collections.Generic.List<byte[]> _m_uniqueDescs = new global::System.Collections.Generic.List<byte[]>();
+            private long _m_window_id;
             /// <summary>
             /// Pre-creates both lists, so a fresh instance has empty collections rather than null
             /// before any field is read or written.
@@ -24,22 +32,22 @@ namespace SelvoLio.HM3
             [global::ProtoBuf.ProtoMember(21, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
             public bool m_scaleY
             {
-                get { return MxI9r2SfGlr; }
-                set { MxI9r2SfGlr = value; }
+                get { return _m_scaleY; }
+                set { _m_scaleY = value; }
             }
 
             [global::ProtoBuf.ProtoMember(10, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
             public int m_seats
             {
-                get { return qv59rT91dwg; }
-                set { qv59rT91dwg = value; }
+                get { return _m_seats; }
+                set { _m_seats = value; }
             }
 
             [global::ProtoBuf.ProtoMember(24, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
             public bool m_sessionOnly
             {
-                get { return B3G9r32HMvO; }
-                set { B3G9r32HMvO = value; }
+                get { return _m_sessionOnly; }
+                set { _m_sessionOnly = value; }
             }
 
             /// <summary>
@@ -49,15 +57,15 @@ namespace SelvoLio.HM3
             [global::ProtoBuf.ProtoMember(6, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
             public byte[] m_tableType
             {
-                get { return mfD9rPkMbL1; }
-                set { mfD9rPkMbL1 = value; }
+                get { return _m_tableType; }
+                set { _m_tableType = value; }
             }
 
             [global::ProtoBuf.ProtoMember(5, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.Default)]
             public byte[] m_titleBar
             {
-                get { return DLu9r1bmdOH; }
-                set { DLu9r1bmdOH = value; }
+                get { return _m_titleBar; }
+                set { _m_titleBar = value; }
             }
 
             /// <summary>
@@ -67,8 +75,8 @@ namespace SelvoLio.HM3
             [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.Default)]
             public global::System.Collections.Generic.List<byte[]> m_uniqueDescs
             {
-                get { return Ea19rYAwwbW; }
-                set { Ea19rYAwwbW = value; }
+                get { return _m_uniqueDescs; }
+                set { _m_uniqueDescs = value; }
             }
 
             /// <summary>
@@ -78,15 +86,15 @@ namespace SelvoLio.HM3
             [global::ProtoBuf.ProtoMember(26, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
             public long m_window_id
             {
-                get { return GmC9rSo3AAJ; }
-                set { GmC9rSo3AAJ = value; }
+                get { return _m_window_id; }
+                set { _m_window_id = value; }
             }
             /// <summary>
             /// Keeps any fields this contract does not declare. Messages from a newer schema can
             /// then pass through a read and write without losing data.
             /// </summary>
             global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-            { return global::ProtoBuf.Extensible.GetExtensionObject(ref n9p9rJ06twr, createIfMissing); }
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
         }
 
         /// <summary>
