@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System;
 using System.Threading;
 using SelvoLio.HM2;
@@ -77,7 +78,7 @@ internal class StatAllInAdjustedWinningsPerHour : SelvoLio.HM2.StatBase {
 	}
 	public override StatCategories Category {
 		get {
-			return SelvoLio.HM2.StatCategories.AllInEquity;
+			return SelvoLio.HM3.StatCategories.AllInEquity;
 		}
 	}
 	public override string NumericalSortKey1 {
@@ -113,7 +114,7 @@ internal class StatAllInAdjustedWinningsPerHour : SelvoLio.HM2.StatBase {
 	public override StatAggregators Aggregator {
 		get {
 			// The value is a rate over a time span, so Aggregator is None rather than Average.
-			return SelvoLio.HM2.StatAggregators.None;
+			return SelvoLio.HM3.StatAggregators.None;
 		}
 	}
 	public override StatDataTypes DataType {
@@ -123,7 +124,7 @@ internal class StatAllInAdjustedWinningsPerHour : SelvoLio.HM2.StatBase {
 	}
 	public override StatCashTourneyFilter CashTourneyFilter {
 		get {
-			return SelvoLio.HM2.StatCashTourneyFilter.CashOnly;
+			return SelvoLio.HM3.StatCashTourneyFilter.CashOnly;
 		}
 	}
 	public override object Clone() {

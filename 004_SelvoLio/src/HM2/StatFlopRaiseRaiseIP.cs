@@ -1,8 +1,8 @@
-using db0;
+using SelvoLio.HM3;
 using System;
 using System.Threading;
-using zOU9Y1Lkmhcm86lZMR4;
 using System.Runtime.CompilerServices;
+using zOU9Y1Lkmhcm86lZMR4;
 namespace SelvoLio.HM2;
 
 public class StatFlopRaiseRaiseIP : StatBase

@@ -1,9 +1,9 @@
-using db0;
-using zOU9Y1Lkmhcm86lZMR4;
+using SelvoLio.HM3;
 using System;
 using System.Linq;
 using System.Threading;
 using System.Runtime.CompilerServices;
+using zOU9Y1Lkmhcm86lZMR4;
 namespace SelvoLio.HM2;
 
 public class StatFlopSet : StatBase

@@ -1,9 +1,9 @@
+using SelvoLio.HM3;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using LeakBuster;
-using StringProtection;
-using RuntimeProtection;
 
+using RuntimeProtection;
 namespace SelvoLio.HM2
 {
 	/// <summary>

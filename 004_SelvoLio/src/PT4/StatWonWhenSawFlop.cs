@@ -1,5 +1,5 @@
-using LeakBuster2NL.Common;
-using HandEvaluator.Shared.Response.Shortcode;
+using SelvoLio.Stats;
+using SelvoLio.Extensions;
 
 namespace SelvoLio.PT4
 {
