@@ -54,7 +54,7 @@ namespace SelvoLio
         public static string Get(int id) { return "#" + id; }
     }
 
-    public static class Localization
+    public static partial class Localization
     {
         public static string GetUIString(int id) { return "#" + id; }
     }

@@ -3,8 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 
 using LeakBuster.Common;
+using LeakBuster.Common.Exceptions;
+using LeakBuster.Common.Log;
+using LeakBuster.Common.Resources;
 using LeakBuster.Entities;
 using Microsoft.Practices.ServiceLocation;
+using HandHistories.Objects.Hand;
 using LeakBuster.Common.Exceptions;
 using LeakBuster.Common.Log;
 using LeakBuster.Common.Resources;

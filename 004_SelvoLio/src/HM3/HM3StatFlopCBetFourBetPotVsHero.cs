@@ -20,7 +20,7 @@ namespace SelvoLio.HM3
             if (playerhand.NumberOfPlayersSawFlop != 2) return;
 			// Street.One and earlier are rejected, so the user must have reached at least the
 			// street after it in this hand.
-			if( playerhand.MaxStreetSeenByOpponentHero <= Street.One) return;
+			if( playerhand.MaxStreetSeenByOpponentHero <= StreetType.Preflop) return;
             // The user's own hands are skipped so the stat describes opponents only.
             if (playerhand.IsHero) return;
 			if( playerhand.FlopContinuationBetPossible == false ) return;
@@ -148,7 +148,7 @@ namespace SelvoLio.HM3
         public override void ProcessPlayerHand(HM3PlayerHand playerhand)
         {
             if (playerhand.NumberOfPlayersSawFlop != 2) return;
-			if( playerhand.MaxStreetSeenByOpponentHero <= Street.One) return;
+			if( playerhand.MaxStreetSeenByOpponentHero <= StreetType.Preflop) return;
             if (playerhand.IsHero) return;
 			if( playerhand.FlopContinuationBetPossible == false ) return;
 			if( playerhand.InPositionOnFlop == false ) return;
@@ -202,7 +202,7 @@ namespace SelvoLio.HM3
         public override void ProcessPlayerHand(HM3PlayerHand playerhand)
         {
             if (playerhand.NumberOfPlayersSawFlop != 2) return;
-			if( playerhand.MaxStreetSeenByOpponentHero <= Street.One) return;
+			if( playerhand.MaxStreetSeenByOpponentHero <= StreetType.Preflop) return;
             if (playerhand.IsHero) return;
 			if( playerhand.FlopContinuationBetPossible == false ) return;
 			// This uses OutOfPositionOnFlop rather than negating InPositionOnFlop, so a hand
@@ -258,7 +258,7 @@ namespace SelvoLio.HM3
         public override void ProcessPlayerHand(HM3PlayerHand playerhand)
         {
             if (playerhand.NumberOfPlayersSawFlop != 2) return;
-			if( playerhand.MaxStreetSeenByOpponentHero <= Street.One) return;
+			if( playerhand.MaxStreetSeenByOpponentHero <= StreetType.Preflop) return;
             if (playerhand.IsHero) return;
 			if( playerhand.FlopContinuationBetPossible == false ) return;
 			if( playerhand.InPositionOnFlop == false ) return;
@@ -322,7 +322,7 @@ namespace SelvoLio.HM3
         public override void ProcessPlayerHand(HM3PlayerHand playerhand)
         {
             if (playerhand.NumberOfPlayersSawFlop != 2) return;
-			if( playerhand.MaxStreetSeenByOpponentHero <= Street.One) return;
+			if( playerhand.MaxStreetSeenByOpponentHero <= StreetType.Preflop) return;
             if (playerhand.IsHero) return;
 			if( playerhand.FlopContinuationBetPossible == false ) return;
 			if( playerhand.OutOfPositionOnFlop == false ) return;

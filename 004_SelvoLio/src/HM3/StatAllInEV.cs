@@ -13,7 +13,7 @@ namespace SelvoLio.HM3
         /// </summary>
         public override void ProcessPlayerHand(HM3PlayerHand playerhand)
         {
-            if ((playerhand.StreetWentAllIn != StreetType.None) && playerhand.EquityPctWhenAllIn != -1000)
+            if ((playerhand.StreetWentAllIn != StreetType.NoStreetType) && playerhand.EquityPctWhenAllIn != -1000)
             {
                 // The count is incremented before the negative check, so a hand with negative
                 // equity still adds to the denominator but adds nothing to the sum, which lowers

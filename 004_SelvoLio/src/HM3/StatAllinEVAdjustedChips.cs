@@ -19,7 +19,7 @@ namespace SelvoLio.HM3
                 // This test splits hands into two groups. Qualifying all-in hands contribute their
                 // expected earnings, and all other hands contribute their actual net result. This
                 // way, each hand enters the total exactly once.
-                if ((playerhand.StreetWentAllIn != StreetType.None) && playerhand.EquityPctWhenAllIn != -1000)
+                if ((playerhand.StreetWentAllIn != StreetType.NoStreetType) && playerhand.EquityPctWhenAllIn != -1000)
                 {
                     // Only the MouseOverText reads this count. Value does not use it.
                     System.Threading.Interlocked.Increment(ref _DealtAllinCounts);

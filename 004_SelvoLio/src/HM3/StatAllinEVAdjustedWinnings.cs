@@ -17,7 +17,7 @@ namespace SelvoLio.HM3
         {
             // Hands whose equity equals -1000 are routed to the non-equity branch and count at
             // their actual result.
-            if ((playerhand.StreetWentAllIn != StreetType.None) && playerhand.EquityPctWhenAllIn != -1000)
+            if ((playerhand.StreetWentAllIn != StreetType.NoStreetType) && playerhand.EquityPctWhenAllIn != -1000)
             {
                 // This count appears only in the MouseOverText.
                 System.Threading.Interlocked.Increment(ref _DealtAllinCounts);

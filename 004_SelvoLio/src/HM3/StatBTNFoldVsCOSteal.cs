@@ -17,7 +17,7 @@ namespace SelvoLio.HM3
         {
             // All four conditions must hold: button seat, facing a raiser, no limper, and the
             // cutoff as first raiser. Otherwise the hand is outside the sample.
-            if (playerhand.Position != PositionType.Button || playerhand.PreFlopActionFacingPlayer !=PreflopActionFacingPlayerType.Raiser || playerhand.FirstLimperPositionType != PositionType.Undefined || playerhand.FirstRaiserPositionType != PositionType.Cutoff) return;
+            if (playerhand.Position != PositionType.Button || playerhand.PreFlopActionFacingPlayer !=PreflopActionFacingPlayerType.Raiser || playerhand.FirstLimperPositionType != 0 || playerhand.FirstRaiserPositionType != PositionType.Cutoff) return;
 
             // Interlocked keeps the opportunity count exact under concurrent processing.
             System.Threading.Interlocked.Increment(ref opportunity);

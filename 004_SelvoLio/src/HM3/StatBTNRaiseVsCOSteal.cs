@@ -18,7 +18,7 @@ namespace SelvoLio.HM3
             // the chance count.
             if (playerhand.Position == PositionType.Button &&
                 playerhand.PreFlopActionFacingPlayer == PreflopActionFacingPlayerType.Raiser &&
-                playerhand.FirstLimperPositionType == PositionType.NONE &&
+                playerhand.FirstLimperPositionType == 0 &&
                 playerhand.FirstRaiserPositionType == PositionType.Cutoff &&
                 !playerhand.No3BetPossibleDueToStackSizes
                 )

@@ -93,7 +93,7 @@ namespace SelvoLio.HM3
         {
             get
             {
-                return Aggregators.StatAggregators.Average;
+                return StatAggregators.Average;
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using tDcs4aLBWEVucwcxOhN;
+using zOU9Y1Lkmhcm86lZMR4;
 
 namespace SelvoLio.HM3
 {

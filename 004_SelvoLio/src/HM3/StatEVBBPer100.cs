@@ -17,7 +17,7 @@ namespace SelvoLio.HM3
             System.Threading.Interlocked.Increment(ref _num);
             // An all-in street of None, or equity of -1000, routes the hand to the actual-result
             // branch.
-            if (playerhand.StreetWentAllIn == AllInStreet.None || playerhand.EquityPctWhenAllIn == -1000)
+            if (playerhand.StreetWentAllIn == StreetType.NoStreetType || playerhand.EquityPctWhenAllIn == -1000)
             {
                 //there are some hand histories (I saw some GG data recently) that show only one person at the end of a hand with not cards,
                 //and the pot shows won .. unfortunatley it looks the same as a complete walk No-Flop no-showdown so we just treat it the same

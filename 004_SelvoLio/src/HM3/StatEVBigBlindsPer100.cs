@@ -17,7 +17,7 @@ namespace SelvoLio.HM3
             //there are some hand histories (I saw some GG data recently) that show only one person at the end of a hand with not cards,
             //and the pot shows won .. unfortunatley it looks the same as a complete walk No-Flop no-showdown so we just treat it the same
             //in reality, the hero probably won a big pot and we are missing out (and the hud number is just wrong forever)
-            if (playerhand.StreetWentAllIn == AllInStreet.None || playerhand.EquityPctWhenAllIn == -1000)
+            if (playerhand.StreetWentAllIn == StreetType.NoStreetType || playerhand.EquityPctWhenAllIn == -1000)
             {
                 // A compare-exchange retry loop gives an atomic add on a double; a plain += could
                 // lose updates from other threads.

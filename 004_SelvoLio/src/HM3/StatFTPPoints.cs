@@ -19,7 +19,7 @@ namespace SelvoLio.HM3
         {
             // Hands from any other site are ignored, and the CashOnly filter keeps tournament
             // hands out.
-            if (playerhand.PokerSite == PokerSite.FullTilt)
+            if (playerhand.PokerSite == (short)PokerSiteType.FullTiltPoker)
             {
                 double num2;
                 double num;

@@ -19,7 +19,7 @@ namespace SelvoLio.HM3
         {
             // TryAdd succeeds only the first time a tournament number is seen. Later hands from
             // the same tournament add nothing, so the fee is not counted once per hand.
-            if ((((playerhand.PokerSite == PokerSite.FullTilt) && playerhand.IsTournament) && (playerhand.TournamentData != null)) && this.countedTournaments.TryAdd(playerhand.TournamentData.TournamentNumber, true))
+            if ((((playerhand.PokerSite == (short)PokerSiteType.FullTiltPoker) && playerhand.IsTournament) && (playerhand.TournamentData != null)) && this.countedTournaments.TryAdd(playerhand.TournamentData.TournamentNumber, true))
             {
                 double location;
                 // The fee in cents is divided by 10. For example, 1100 cents adds 110 to the

@@ -21,7 +21,7 @@ namespace SelvoLio.HM3
             // A 3-bet position other than None marks the pot as 3-bet.
             // StatFlopBetAfterMissedFlopCBetRaisedPotIP uses the opposite test, so a hand counts
             // in at most one of the two stats.
-            if (playerhand.FirstThreeBetPositionType == HoldemPokerPosition.None) return;
+            if (playerhand.FirstThreeBetPositionType == 0) return;
 
             //The opponent checked flop continuation bet and player is in position and pot is 3-bet
 
@@ -44,7 +44,7 @@ namespace SelvoLio.HM3
         {
             get
             {
-                return $"{nameof(HM3PlayerHand.SawFlop)} && {nameof(HM3PlayerHand.OpponentCheckedFlopContinuationBetAndPlayerIsInPosition)} && {nameof(HM3PlayerHand.FirstThreeBetPositionType)} != {nameof(HoldemPokerPosition.None)}";
+                return $"{nameof(HM3PlayerHand.SawFlop)} && {nameof(HM3PlayerHand.OpponentCheckedFlopContinuationBetAndPlayerIsInPosition)} && {nameof(HM3PlayerHand.FirstThreeBetPositionType)} != 0";
             }
         }
 
@@ -68,7 +68,7 @@ namespace SelvoLio.HM3
         {
             get
             {
-                return $"{nameof(HM3PlayerHand.RandomOrder)}";
+                return "RandomOrder";
             }
         }
 

@@ -20,7 +20,7 @@ namespace SelvoLio.HM3
             if (!playerhand.OpponentCheckedFlopContinuationBetAndPlayerIsInPosition) return;
             // A 3-bet position of None is what separates raised pots from the 3-bet pots counted
             // by StatFlopBetAfterMissedFlopCBet3BPotIP, so no hand is counted by both.
-            if (playerhand.FirstThreeBetPositionType != HoldemPokerPosition.None) return;
+            if (playerhand.FirstThreeBetPositionType != 0) return;
 
             //The opponent checked flop continuation bet and player is in position and pot is raised (not 3-bet)
 
@@ -43,7 +43,7 @@ namespace SelvoLio.HM3
         {
             get
             {
-                return $"{nameof(HM3PlayerHand.SawFlop)} && {nameof(HM3PlayerHand.OpponentCheckedFlopContinuationBetAndPlayerIsInPosition)} && {nameof(HM3PlayerHand.FirstThreeBetPositionType)} != {nameof(HoldemPokerPosition.None)}";
+                return $"{nameof(HM3PlayerHand.SawFlop)} && {nameof(HM3PlayerHand.OpponentCheckedFlopContinuationBetAndPlayerIsInPosition)} && {nameof(HM3PlayerHand.FirstThreeBetPositionType)} != 0";
             }
         }
 
@@ -67,7 +67,7 @@ namespace SelvoLio.HM3
         {
             get
             {
-                return $"{nameof(HM3PlayerHand.RandomOrder)}";
+                return "RandomOrder";
             }
         }
 

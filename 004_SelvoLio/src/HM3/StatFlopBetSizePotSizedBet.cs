@@ -68,7 +68,7 @@ namespace SelvoLio.HM3
         {
             get
             {
-                return $"{nameof(HM3PlayerHand.RandomOrder)}";
+                return "RandomOrder";
             }
         }
 

@@ -38,7 +38,7 @@ namespace SelvoLio.HM3
 
             //collect total # of hands for this player in this category where CBetting stats are relevant
             // ... this player would be open-raising a pot and not be in the blinds
-            if (playerhand.FirstThreeBetPositionType == FirstThreeBetPositionTypes.UNOPENED_POT)
+            if (playerhand.FirstThreeBetPositionType == 0)
             {
                 //track against flop check
                 if (playerhand.OpponentCheckedFlopContinuationBetAndPlayerIsInPosition)

@@ -18,7 +18,7 @@ namespace SelvoLio.HM3
             // reached at least the flop. The player is not the hero. A continuation bet was
             // possible. The player is in position.
             if (playerhand.NumberOfPlayersSawFlop == 2
-                && playerhand.MaxStreetSeenByOpponentHero > HM3Street.PREFLOP
+                && playerhand.MaxStreetSeenByOpponentHero > StreetType.Preflop
                 && !playerhand.IsHero
                 && playerhand.FlopContinuationBetPossible
                 && playerhand.InPositionOnFlop

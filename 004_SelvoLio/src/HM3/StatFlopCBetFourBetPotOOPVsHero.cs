@@ -19,7 +19,7 @@ namespace SelvoLio.HM3
             // checks OutOfPositionOnFlop. Keep the two filters in step so the pair stays
             // comparable.
             if (playerhand.NumberOfPlayersSawFlop == 2
-                && playerhand.MaxStreetSeenByOpponentHero > HM3Street.PREFLOP
+                && playerhand.MaxStreetSeenByOpponentHero > StreetType.Preflop
                 && !playerhand.IsHero
                 && playerhand.FlopContinuationBetPossible
                 && playerhand.OutOfPositionOnFlop

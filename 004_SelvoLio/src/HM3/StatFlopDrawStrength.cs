@@ -46,7 +46,7 @@ namespace SelvoLio.HM3
             }
             // Weak needs a weak or absent flush draw together with a weak or absent straight draw;
             // both sets must hold.
-            if (playerhand.FlopFlushDrawValue == FlushDrawType.NoDraw || playerhand.FlopFlushDrawValue == FlushDrawType.OneCardHighFlushDraw || playerhand.FlopFlushDrawValue == FlushDrawType.OneCardLowFlushDraw || playerhand.FlopFlushDrawValue == FlushDrawType.TwoCardBackdoorNutFlushDraw || playerhand.FlopFlushDrawValue == FlushDrawType.TwoCardBackdoorFlushDraw || playerhand.FlopFlushDrawValue == FlushDrawType.OneCardBackDoorNutFlushDraw)
+            if (playerhand.FlopFlushDrawValue == FlushDrawType.NoFlushDraw || playerhand.FlopFlushDrawValue == FlushDrawType.OneCardHighFlushDraw || playerhand.FlopFlushDrawValue == FlushDrawType.OneCardLowFlushDraw || playerhand.FlopFlushDrawValue == FlushDrawType.TwoCardBackdoorNutFlushDraw || playerhand.FlopFlushDrawValue == FlushDrawType.TwoCardBackdoorFlushDraw || playerhand.FlopFlushDrawValue == FlushDrawType.OneCardBackDoorNutFlushDraw)
             {
                 if (playerhand.FlopStraightDrawValue == StraightDrawType.NoStraightDraw || playerhand.FlopStraightDrawValue == StraightDrawType.OneCardOpenEndedStraightDraw || playerhand.FlopStraightDrawValue == StraightDrawType.OneCardGutshotStraightDraw || playerhand.FlopStraightDrawValue == StraightDrawType.TwoCardBackdoorStraightDraw)
                 {

@@ -26,7 +26,7 @@ namespace SelvoLio.HM3
             // test without the other breaks the split.
             if (playerhand.Position == PositionType.SmallBlind)
                 return;
-            if (playerhand.FirstThreeBetPositionType != PositionType.Cutoff && playerhand.FirstThreeBetPositionType != PositionType.Button)
+            if (playerhand.FirstThreeBetPositionType != (short)PositionType.Cutoff && playerhand.FirstThreeBetPositionType != (short)PositionType.Button)
                 return;
 
 

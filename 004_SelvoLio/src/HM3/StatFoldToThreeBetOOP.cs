@@ -24,7 +24,7 @@ namespace SelvoLio.HM3
                 return;
             // This is the negation of the two IP filters combined; keep the two in step so each
             // three-bet hand lands in exactly one of IP and OOP.
-            if (playerhand.Position != PositionType.SmallBlind && (playerhand.FirstThreeBetPositionType == PositionType.Cutoff || playerhand.FirstThreeBetPositionType == PositionType.Button))
+            if (playerhand.Position != PositionType.SmallBlind && (playerhand.FirstThreeBetPositionType == (short)PositionType.Cutoff || playerhand.FirstThreeBetPositionType == (short)PositionType.Button))
                 return;
 
 

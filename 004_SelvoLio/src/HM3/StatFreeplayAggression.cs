@@ -19,13 +19,13 @@ namespace SelvoLio.HM3
         public override void ProcessPlayerHand(HM3PlayerHand playerhand)
         {
             // Any preflop raise excludes the hand, so only limped or walked pots are counted.
-            if (playerhand.FirstRaiserPositionType != PositionType.None)
+            if (playerhand.FirstRaiserPositionType != PositionType.NoPositionType)
             {
                 return;
             }
             // A three-bet implies a first raiser, so this test never rejects a hand that passed
             // the one above. Keep both if the first condition is ever relaxed.
-            if (playerhand.FirstThreeBetPositionType == PositionType.None)
+            if (playerhand.FirstThreeBetPositionType == 0)
             {
                 string str;
                 int num;

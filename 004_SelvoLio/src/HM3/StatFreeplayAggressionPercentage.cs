@@ -16,8 +16,8 @@ namespace SelvoLio.HM3
         {
             // PositionType.Unknown for both the first raiser and the first three-better is taken
             // to mean nobody raised preflop.
-            if (playerhand.FirstRaiserPositionType != PositionType.Unknown) return;
-            if (playerhand.FirstThreeBetPositionType != PositionType.Unknown) return;
+            if (playerhand.FirstRaiserPositionType != PositionType.NoPositionType) return;
+            if (playerhand.FirstThreeBetPositionType != 0) return;
 
             if (playerhand.SawFlop)
             {

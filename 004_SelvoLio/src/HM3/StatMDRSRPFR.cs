@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using LeakBuster;
 using System.Collections.Concurrent;
+using RuntimeProtection;
 
 namespace SelvoLio.HM3 {
 	/// <summary>

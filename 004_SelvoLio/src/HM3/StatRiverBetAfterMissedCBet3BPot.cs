@@ -24,7 +24,7 @@ namespace SelvoLio.HM3
                 // A known first three-bet position marks the pot as re-raised; the RaisedPot
                 // variant uses the opposite test, so the two stats split these hands with no
                 // overlap.
-                if (playerhand.FirstThreeBetPositionType != PreflopRaisePositionType.Unknown)
+                if (playerhand.FirstThreeBetPositionType != 0)
                 {
                     // Interlocked keeps the counts right if one instance is fed hands from several
                     // threads.
@@ -40,7 +40,7 @@ namespace SelvoLio.HM3
 
             if (playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsOutOfPosition)
             {
-                if (playerhand.FirstThreeBetPositionType != PreflopRaisePositionType.Unknown)
+                if (playerhand.FirstThreeBetPositionType != 0)
                 {
                     Interlocked.Increment(ref this.oopCBet3BPots);
                     if (playerhand.BetRiver)

@@ -21,7 +21,7 @@ namespace SelvoLio.HM3
             {
                 // Equality to Unknown is the test for a single-raised pot; it is the exact
                 // complement of the 3B pot stat's filter.
-                if (playerhand.FirstThreeBetPositionType == PreflopRaisePositionType.Unknown)
+                if (playerhand.FirstThreeBetPositionType == 0)
                 {
                     // Counted with Interlocked so that concurrent ProcessPlayerHand calls do not
                     // lose increments.
@@ -35,7 +35,7 @@ namespace SelvoLio.HM3
 
             if (playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsOutOfPosition)
             {
-                if (playerhand.FirstThreeBetPositionType == PreflopRaisePositionType.Unknown)
+                if (playerhand.FirstThreeBetPositionType == 0)
                 {
                     Interlocked.Increment(ref this.oopCBetRaisedPots);
                     if (playerhand.BetRiver)

@@ -22,7 +22,7 @@ namespace SelvoLio.HM3
             if (playerhand.OpponentCheckedRiverContinuationBetAndPlayerIsInPosition)
             {
                 // A known first three-bet position limits this stat to re-raised pots.
-                if (playerhand.FirstThreeBetPositionType != PreflopRaisePositionType.Unknown)
+                if (playerhand.FirstThreeBetPositionType != 0)
                 {
                     // The numerator only rises after the denominator has, so the value can never
                     // be greater than 1.

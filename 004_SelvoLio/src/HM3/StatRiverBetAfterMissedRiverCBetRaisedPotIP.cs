@@ -22,7 +22,7 @@ namespace SelvoLio.HM3
             {
                 // Unknown three-bet position is the test for a single-raised pot, and it excludes
                 // every hand the 3B pot IP stat counts.
-                if (playerhand.FirstThreeBetPositionType == PreflopRaisePositionType.Unknown)
+                if (playerhand.FirstThreeBetPositionType == 0)
                 {
                     // Interlocked makes each increment atomic when hands are processed in
                     // parallel.

@@ -23,7 +23,7 @@ namespace SelvoLio.HM3
             {
                 // A known first three-bet position limits this stat to re-raised pots, the
                 // complement of the RaisedPot OOP stat.
-                if (playerhand.FirstThreeBetPositionType != PreflopRaisePositionType.Unknown)
+                if (playerhand.FirstThreeBetPositionType != 0)
                 {
                     // Interlocked increments keep the counts exact under concurrent calls.
                     Interlocked.Increment(ref this.oopCBet3BPots);

@@ -22,7 +22,7 @@ namespace SelvoLio.HM3
             {
                 // Unknown three-bet position picks out single-raised pots, so no hand counted by
                 // the 3B pot OOP stat is counted here.
-                if (playerhand.FirstThreeBetPositionType == PreflopRaisePositionType.Unknown)
+                if (playerhand.FirstThreeBetPositionType == 0)
                 {
                     // The numerator is incremented only inside this branch, which keeps the ratio
                     // between 0 and 1.

@@ -17,7 +17,7 @@ namespace SelvoLio.HM3
 		{
 			// All three conditions must hold for the hand to count at all. Hands with no 3-bet go
 			// to the raised-pot OOP stat instead.
-			if (playerhand.SawFlop && playerhand.OpponentCheckedFlopContinuationBetAndPlayerIsOutOfPosition && playerhand.FirstThreeBetPositionType != PositionTypes.Noneexistent)
+			if (playerhand.SawFlop && playerhand.OpponentCheckedFlopContinuationBetAndPlayerIsOutOfPosition && playerhand.FirstThreeBetPositionType != 0)
 			{
 				// Interlocked keeps the counts exact when ProcessPlayerHand runs on several
 				// threads at once.

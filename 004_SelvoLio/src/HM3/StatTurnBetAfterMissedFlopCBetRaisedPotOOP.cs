@@ -14,7 +14,7 @@ namespace SelvoLio.HM3
 
 		public override void ProcessPlayerHand(HM3PlayerHand playerhand)
 		{
-			if (playerhand.SawFlop && playerhand.OpponentCheckedFlopContinuationBetAndPlayerIsOutOfPosition && playerhand.FirstThreeBetPositionType == PositionTypes.Noneexistent)
+			if (playerhand.SawFlop && playerhand.OpponentCheckedFlopContinuationBetAndPlayerIsOutOfPosition && playerhand.FirstThreeBetPositionType == 0)
 			{
 				// Interlocked keeps the counts exact when several threads process hands at once.
 				Interlocked.Increment(ref _denominator);

@@ -16,7 +16,7 @@ namespace SelvoLio.HM3
 		{
 			// Since the second branch is an else-if, a hand that meets both conditions is still
 			// counted once.
-			if (playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsInPosition && playerhand.FirstThreeBetPositionType != PositionTypes.Noneexistent)
+			if (playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsInPosition && playerhand.FirstThreeBetPositionType != 0)
 			{
 				Interlocked.Increment(ref _denominator);
 				if (playerhand.BetTurn)
@@ -24,7 +24,7 @@ namespace SelvoLio.HM3
 					Interlocked.Increment(ref _numerator);
 				}
 			}
-			else if (playerhand.OpponentCheckedFlopContinuationBetAndPlayerIsOutOfPosition && playerhand.FirstThreeBetPositionType != PositionTypes.Noneexistent)
+			else if (playerhand.OpponentCheckedFlopContinuationBetAndPlayerIsOutOfPosition && playerhand.FirstThreeBetPositionType != 0)
 			{
 				Interlocked.Increment(ref this._denominator);
 				if (playerhand.BetTurn)

@@ -29,7 +29,7 @@ namespace SelvoLio.HM3
         public override string UserStatname => "HMChkRaiseTurn";
         public override StatCategories Category => StatCategories.Turn;
         public override string NumericalSortKey1 => "0000";
-        public override string HeaderMouseOverText => StatTurnCheckRaiseSpecialHeaderMouseOver;
+        public override string HeaderMouseOverText => Resources.StatTurnCheckRaiseSpecialHeaderMouseOver;
 
         public override string MouseOverText => "Check checks = " + oppsCard.ToString() + "\r\nCheck raise checks = " + actCard.ToString();
         /// <summary>

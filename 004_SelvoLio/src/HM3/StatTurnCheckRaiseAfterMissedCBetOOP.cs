@@ -23,7 +23,7 @@ namespace SelvoLio.HM3
         public override string UserStatname => "HMChkRaiseTurnVsMissedCBetOOP";
         public override StatCategories Category => StatCategories.Turn;
         public override string NumericalSortKey1 => "0025";
-        public override string HeaderMouseOverText => StatTurnCheckRaiseAfterMissedCBetOOPSpecialHeaderMouseOver;
+        public override string HeaderMouseOverText => Resources.StatTurnCheckRaiseAfterMissedCBetOOPSpecialHeaderMouseOver;
         public override string MouseOverText => "";
         /// <summary>
         /// Same shape as the other ratios: 2 of 8 gives 0.25, and decimal.MinValue stands for "no

@@ -25,7 +25,7 @@ namespace SelvoLio.HM3
         public override string UserStatname => "HMChkThruTurn";
         public override StatCategories Category => StatCategories.Turn;
         public override string NumericalSortKey1 => "0200";
-        public override string HeaderMouseOverText => StatTurnCheckThroughSpecialHeaderMouseOver;
+        public override string HeaderMouseOverText => Resources.StatTurnCheckThroughSpecialHeaderMouseOver;
 
         public override string MouseOverText => "Check-throughs = " + Counter.ToString() + "\nChances to Check-Through = " + TotThru.ToString();
         /// <summary>

@@ -30,7 +30,7 @@ namespace SelvoLio.HM3
         public override string UserStatname => "HMFoldTurnVsMissedFlopCBetIP";
         public override StatCategories Category => StatCategories.Turn;
         public override string NumericalSortKey1 => "0050";
-        public override string HeaderMouseOverText => StatTurnFoldAfterMissedFlopCBetIPSpecialHeaderMouseOver;
+        public override string HeaderMouseOverText => Resources.StatTurnFoldAfterMissedFlopCBetIPSpecialHeaderMouseOver;
         public override string MouseOverText => "";
         public override object Value => oppsBet > 0 ? (Decimal)(act) * 1.0M / oppsBet : Decimal.MinValue;
         public override object Denominator => oppsBet;

@@ -25,7 +25,7 @@ namespace SelvoLio.HM3
         public override string UserStatname => "HMFoldToTurnIPFacingBet";
         public override StatCategories Category => StatCategories.Turn;
         public override string NumericalSortKey1 => "0300";
-        public override string HeaderMouseOverText => StatTurnFoldInPositionSpecialHeaderMouseOver;
+        public override string HeaderMouseOverText => Resources.StatTurnFoldInPositionSpecialHeaderMouseOver;
 
         public override string MouseOverText => "Folds to turn bet = " + oppsFold.ToString() + "\nFolds to turn checkraise = " + actFold.ToString();
         /// <summary>

@@ -25,7 +25,7 @@ namespace SelvoLio.HM3
         public override string UserStatname => "HMFoldToTurnIPCRaise";
         public override StatCategories Category => StatCategories.Turn;
         public override string NumericalSortKey1 => "0350";
-        public override string HeaderMouseOverText => StatTurnFoldToCheckRaiseSpecialHeaderMouseOver;
+        public override string HeaderMouseOverText => Resources.StatTurnFoldToCheckRaiseSpecialHeaderMouseOver;
         public override string MouseOverText => "";
         /// <summary>
         /// Unlike the sibling stats, this divides in double and returns double.MinValue for no

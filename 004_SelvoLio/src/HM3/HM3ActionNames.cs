@@ -1,0 +1,69 @@
+namespace SelvoLio.HM3
+{
+    // The action letters and position labels the HM3 stats compare action strings and positions
+    // with, under the names they call them by. The letters are those HandActionConvert writes:
+    // F fold, X check, C call, B bet, R raise.
+
+    public static class ActionString
+    {
+        public const string Fold = "F";
+        public const string Check = "X";
+        public const string Call = "C";
+        public const string Raise = "R";
+    }
+
+    public static class ExtractedActionType
+    {
+        public const string Check = "X";
+        public const string Call = "C";
+    }
+
+    public static class Actions
+    {
+        public const string Check = "X";
+        public const string Bet = "B";
+        public const string Raise = "R";
+    }
+
+    public static class ActionInterpreter
+    {
+        public static class BetStrings
+        {
+            public const string B = "B";
+        }
+
+        public static class RaiseStrings
+        {
+            public const string R = "R";
+        }
+    }
+
+    public static class CommonRepositoryHM3
+    {
+        public const string VB_ACTION_BET_RAISE = "R";
+    }
+
+    public enum PlayerActionType
+    {
+        Raised
+    }
+
+    public static class PlayerActionTypeExtensions
+    {
+        public static string GetShortString(this PlayerActionType action)
+        {
+            return "R";
+        }
+    }
+
+    public static class HM3Constants
+    {
+        public const string PlayerActionR = "R";
+        public const string BB = "BB";
+        public const string SB = "SB";
+        public const string UTG = "UTG";
+        public const string MP = "MP";
+        public const string CO = "CO";
+        public const string BU = "BU";
+    }
+}
