@@ -142,8 +142,8 @@ namespace SelvoLio.HM3
         public IEnumerable<ILeakBusterHand> GetPlayerHands(string playerName, int pokerSiteId, bool lightMode)
         {
             // Key format must match the one used for PokerManager.Instance.Players, for example
-            // "(Hero, 2)".
-            var playerSite = $"({playerName}, {pokerSiteId})";
+            // "Hero_2".
+            var playerSite = $"{playerName}_{pokerSiteId}";
             Player player;
 
             if (!PokerManager.Instance.Players.TryGetValue(playerSite, out player))
