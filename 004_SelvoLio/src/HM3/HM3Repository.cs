@@ -9,10 +9,6 @@ using LeakBuster.Common.Resources;
 using LeakBuster.Entities;
 using Microsoft.Practices.ServiceLocation;
 using HandHistories.Objects.Hand;
-using LeakBuster.Common.Exceptions;
-using LeakBuster.Common.Log;
-using LeakBuster.Common.Resources;
-using HandHistories.Objects.Hand;
 using Npgsql;
 
 namespace SelvoLio.HM3
