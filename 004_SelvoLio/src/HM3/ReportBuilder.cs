@@ -249,7 +249,7 @@ namespace SelvoLio.HM3
 			}
 			foreach (IStat item in allStats[key])
 			{
-				((StatBase)item).ProcessPlayerHand(hand);
+				item.ProcessPlayerHand(hand);
 			}
 		}
 
@@ -267,7 +267,7 @@ namespace SelvoLio.HM3
 				int index = StatList.IndexOf(statGroup);
 				// Runs the template stat on this hand alone to read its value, so grouping stats
 				// must yield a value that reflects this hand when used as a key.
-				((StatBase)Stats[index]).ProcessPlayerHand(handToAddTo);
+				Stats[index].ProcessPlayerHand(handToAddTo);
 				if (stringBuilder.Length > 0)
 				{
 					stringBuilder.Append("|");
