@@ -1,11 +1,13 @@
-namespace SelvoLio.DH2.Storage.Generic.Single
+namespace SelvoLio.DH2
 {
     using System.Collections.Generic;
+    using SelvoLio.DH2.Storage.Generic.Single;
     using SelvoLio.DH2.Storage.Generic.Single.Card;
     using SelvoLio.DH2.Storage.Generic.Single.White;
 
     /// <summary>
-    /// The players of the DH2 store: "name|site" keys to players, and names to their keys. Read
+    /// The players of the DH2 store (in SelvoLio.DH2, so that the namespace SelvoLio.Players does not
+    /// hide it from the DH2 repository): "name|site" keys to players, and names to their keys. Read
     /// once; Reload reads the store again.
     /// </summary>
     public class Players
@@ -43,6 +45,12 @@ namespace SelvoLio.DH2.Storage.Generic.Single
             return index = result;
         }
     }
+}
+
+namespace SelvoLio.DH2.Storage.Generic.Single
+{
+    using System.Collections.Generic;
+    using SelvoLio.DH2.Storage.Generic.Single.Card;
 
     public class PlayersIndex
     {
