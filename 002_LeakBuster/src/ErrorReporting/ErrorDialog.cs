@@ -40,7 +40,7 @@ namespace ErrorReporting
                 ErrorMessage = errorMessage
             };
             vmData.SetException(ex);
-            vmData.SetCancelAction(cancelAction);
+            vmData.SetSendLogsAction(cancelAction);
             vmData.IsSendLogsButtonVisible = isSendLogsButtonVisible;
             vm.Configure(vmData);
             // Closing the view model closes the window, which ends the modal call below.

@@ -2,6 +2,9 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
+[assembly: Guid("3f6c1a52-8d2e-4b7a-9c41-5e0d7b2a9f13")]
+[assembly: InternalsVisibleTo("LeakBuster.Tests")]
+
 namespace LeakBuster
 {
     public static class ProgramInfo

@@ -1,8 +1,8 @@
 using System;
 using DeployLX.Licensing.v5;
-using LicenseKeys;
+using SerialHolding;
 
-namespace LicenseContracts
+namespace LicenseRecords
 {
     /// <summary>
     /// Extends ISerialHolder, so every record also carries a Serial and its age.

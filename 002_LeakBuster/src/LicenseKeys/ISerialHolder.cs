@@ -1,6 +1,6 @@
 using System;
 
-namespace LicenseKeys
+namespace SerialHolding
 {
     internal interface ISerialHolder
     {

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using SelvoLio;
-using LicenseContracts;
+using LicenseRecords;
 
-namespace LicenseManagement
+namespace LicenseChecks
 {
     internal interface ILicenseService
     {

@@ -1,7 +1,7 @@
 using System.IO;
 using System.Net.Mail;
 
-namespace MailSending
+namespace Mailing2
 {
     internal interface IMailSender
     {

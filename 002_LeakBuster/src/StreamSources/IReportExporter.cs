@@ -1,6 +1,6 @@
 using System.IO;
 
-namespace StreamSources
+namespace Exporting
 {
     internal interface IReportExporter
     {

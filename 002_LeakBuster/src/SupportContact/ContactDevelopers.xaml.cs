@@ -128,7 +128,7 @@ namespace SupportContact
                         {
                             OnClosed();
 
-                            ErrorDialog.HandleException(new LocalizableString("msg_errorSendingMessage").ToString(), exception,
+                            ErrorReporting.ErrorDialog.Show(new LocalizableString("msg_errorSendingMessage").ToString(), exception,
                             new LocalizableString("msg_messageNotSended").ToString(), null, false);
                         }
                         else

@@ -14,6 +14,8 @@ using LeakBuster.Updater.Core;
 using LeakBuster.ViewModels;
 using ReactiveUI;
 using ReleaseNotes;
+using UpdateConfiguration;
+using Updating;
 
 namespace Updates
 {
