@@ -47,7 +47,7 @@ namespace LicenseWrapping
 		{
 			// Stays false while no error is stored; otherwise it matches on the message text or on
 			// any error code.
-			var isExpiringOrOut = GetNoLicenseException() != null ? GetNoLicenseException().Message.Contains(StringLookup.StringTable.Lookup(38842)) || Utils.GetErrorCodes(GetNoLicenseException()).Any(x => x.Equals(StringLookup.StringTable.Lookup(46036))) : false;
+			var isExpiringOrOut = GetNoLicenseException() != null ? GetNoLicenseException().Message.Contains(StringLookup.StringTable.Lookup(38842)) || GetNoLicenseException().GetErrorCodes().Any(x => x.Equals(StringLookup.StringTable.Lookup(46036))) : false;
 
 			return (GetSecureLicense() != null && GetSecureLicense().IsTrial) && isExpiringOrOut;
 		}

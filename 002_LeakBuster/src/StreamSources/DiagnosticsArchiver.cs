@@ -10,7 +10,7 @@ namespace Exporting
     /// </summary>
     internal class DiagnosticsArchiver : IReportExporter
     {
-        public string LogsDirectory { get; set; } = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs");
+        public string LogsDirectory { get; set; } = LeakBuster.Common.Log.LogProvider.LogFolder;
 
         public string SettingsFile { get; set; } = StringLookup.StringTable.Lookup(17644);
 
