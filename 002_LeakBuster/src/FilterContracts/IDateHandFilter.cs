@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using LeakBuster.Models;
 using LeakBuster.ViewModels;
 using SelvoLio;
 using ProtoBuf;
@@ -15,6 +16,12 @@ namespace FilterContracts
     internal interface IDateHandFilter
     {
         GameType GameType { get; set; }
+        TableType TableType { get; set; }
+        TableSubType TableSubType { get; set; }
+        TableType GetTableType();
+        TableSubType GetTableSubType();
+        TableType GetCurrentGameType();
+        void ChangeTableType(TableType tableType);
 
         DateTime From { get; }
 

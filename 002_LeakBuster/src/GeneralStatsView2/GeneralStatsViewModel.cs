@@ -84,8 +84,8 @@ namespace GeneralStatsView2
             StartAsyncOperation(
                 () =>
                     {
-                        var leakRanker = ServiceLocator.Current.GetInstance<Reports2.IReportModel>();
-                        var leaks = leakRanker.GetRankedLeaks();
+                        var leakRanker = ServiceLocator.Current.GetInstance<PlayerReports.IReportModel>();
+                        var leaks = leakRanker.GetStatLeaks();
                         // Advice is computed once per leak and reused for both the text and the
                         // button visibility.
                         stats = leaks

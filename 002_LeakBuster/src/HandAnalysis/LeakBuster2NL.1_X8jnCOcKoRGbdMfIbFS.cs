@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using HandAnalysis;
 using TableTypeLookup;
-using StakeCatalogs;
+using StakeProviders;
 using HandSession;
 using LeakBuster.Models;
 using SelvoLio;

@@ -4,7 +4,7 @@ namespace HandFilters
     using System.Collections.Generic;
     using System.Linq;
 
-    using HandFiltering;
+    using FilterContracts;
 
     using LeakBuster.Common.Extensions;
     using LeakBuster.Models;
@@ -15,6 +15,7 @@ namespace HandFilters
     using ProtoBuf;
 
     using TableTypeLookup;
+    using Properties = LeakBuster.Properties;
 
     /// <summary>
     /// The hand filter.
@@ -274,6 +275,14 @@ namespace HandFilters
             // the filter is in Hands mode.
             return string.Format(Properties.Resources.HandFilter, this.GameType, this.TableType, this.TableSubType, this.From, this.To, this.GetOptionalCount());
         }
+
+        public TableType GetTableType() => this.TableType;
+
+        public TableSubType GetTableSubType() => this.TableSubType;
+
+        public TableType GetCurrentGameType() => this.TableType;
+
+        public void ChangeTableType(TableType tableType) => this.TableType = tableType;
 
         #endregion
 

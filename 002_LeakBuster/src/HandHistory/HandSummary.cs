@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using LeakBuster.Common.SimpleInvocations;
 using PositionMapping;
+using Replayer;
 
 namespace HandHistory
 {

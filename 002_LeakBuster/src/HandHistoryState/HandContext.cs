@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using HandHistories.Objects.Hand;
-using HandHistories2;
+using HandHistoryFormats;
 using SelvoLio;
 
 namespace HandHistoryState

@@ -16,7 +16,7 @@ using TroubleHandsText;
 
 namespace LeakAnalysis
 {
-    internal class LeakAnalyzer : LeakAnalysis3.ILeakAnalyzer
+    internal class LeakAnalyzer : LeakAnalysis4.ILeakAnalyzer
     {
         /// <summary>
         /// Scores a value from 1 to 10 against its optimal band: 10 inside it, and one point less
@@ -230,7 +230,7 @@ namespace LeakAnalysis
         {
             var typeKeyOfCheckedStat = StatNameFormatter.ParseStat(stat.ClassName);
 
-            var checkedStatsRange = ServiceLocator.Current.GetInstance<StatLeaks.IStatLeakFinder>().FindLeaks(typeKeyOfCheckedStat, mostPlayedStakeLevel, position);
+            var checkedStatsRange = ServiceLocator.Current.GetInstance<LeakCalculation.IStatLeakFinder>().FindLeaks(typeKeyOfCheckedStat, mostPlayedStakeLevel, position);
 
             var statValue = System.Convert.ToDouble(stat.Value);
 
@@ -829,7 +829,7 @@ namespace LeakAnalysis
         /// Checks per-seat postflop stats as step 3 leaks. Short-handed stats with both SH limits
         /// at 0 are dropped, since no short-handed range is defined for them.
         /// </summary>
-        public Dictionary<Stat, Leak> GetPostflopLeaks(List<ILeakBusterStat> stats, TableType tableType, MostPlayedStakeLevel mostPlayedStakeLevel, Position position)
+        public Dictionary<Stat, Leak> AnalyzeStatsByPosition(List<ILeakBusterStat> stats, TableType tableType, MostPlayedStakeLevel mostPlayedStakeLevel, Position position)
         {
             Dictionary<Stat, StatResults.HandStatistics> statLeaks = new Dictionary<Stat, StatResults.HandStatistics>();
 

@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Advice2;
+using HandFiltering2;
 using App.Settings2;
 using HandAnalysis;
 using HandFilters2;
-using HandFiltering;
+using FilterContracts;
 using HandSession;
 using HandsSessions;
 using HandStatisticsModels;
-using LeakAnalysis3;
+using LeakAnalysis4;
 using LeakBuster.Common.Exceptions;
 using LeakBuster.Common.Log;
 using LeakBuster.Common.Resources;
@@ -18,18 +18,18 @@ using SelvoLio;
 using LeakCollections;
 using LeakContracts;
 using LeakListContracts;
-using LicenseChecks;
+using LicenseManagement;
 using Microsoft.Practices.ServiceLocation;
-using Persistence;
+using Persistence2;
 using PokerLeakFilters;
 using PokerLeakRules;
 using PositionMapping;
 using PositionStats;
 using PresetCatalog;
-using Reports2;
-using Services;
+using PlayerReports;
+using SettingsStorage2;
 using StakeAnalysis;
-using StakeFiltering;
+using StakeContracts;
 using StakeModels;
 using StatFormatting;
 using StringLookup;
@@ -90,6 +90,8 @@ namespace LeakAnalysis2
 
     public int CountLeaks(Func<Leak, bool> predicate) => mAnalyzedPlayer.CountLeaks(predicate);
 
+    public string GetSummary() => string.Format("{0}: {1} hands, {2:0.00} bb/100, {3} leaks", GetName(), SampleSize, Winrate, CountLeaks(x => true));
+
     public void Refresh()
     {
       // This replaces the whole summary with the saved one, discarding any results computed since
@@ -108,9 +110,9 @@ namespace LeakAnalysis2
 
     public void Recalculate() => mAnalyzedPlayer.Reset();
 
-    public List<StatLeak> GetAllStatLeaks() => mAnalyzedPlayer.GetStatLeaks();
+    public List<StatLeak> GetStatLeaks() => mAnalyzedPlayer.GetStatLeaks();
 
-    public string GetCurrentPlayerName()
+    public string GetPlayerName()
     {
       try
       {
@@ -127,7 +129,7 @@ namespace LeakAnalysis2
       return string.Empty;
     }
 
-    public List<StatLeak> GetStatLeaksForPosition(Position position) => mAnalyzedPlayer.GetStatLeaksForPosition(position);
+    public List<StatLeak> GetStatLeaks(Position position) => mAnalyzedPlayer.GetStatLeaksForPosition(position);
 
     private void MostPlayedStakeAnalysis(Action<ISelvoLio, List<ILeakBusterHand>, IDateHandFilter, IStakeHandFilter, ILeakAnalyzer, MostPlayedStakeLevel> action)
     {

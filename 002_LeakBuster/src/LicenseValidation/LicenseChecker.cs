@@ -356,7 +356,7 @@ namespace LicenseValidation
             }
         }
 
-        public bool IsHandEligible(SelvoLio.IZalvoTraHand dataItem)
+        public bool IsHandEligible(SelvoLio.ILeakBusterHand dataItem)
         {
             if (dataItem == null) return false;
             return !IsExpired() || StakeLevelAnalyzer.ClassifyLevel(dataItem) == MostPlayedStakeLevel.NL25AndLower;

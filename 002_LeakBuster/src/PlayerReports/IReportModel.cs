@@ -24,6 +24,7 @@ namespace PlayerReports
         SelvoLioType GetRepositoryType();
 
         string GetName();
+        string GetPlayerName();
 
         IDateHandFilter GetHandFilter();
 

@@ -1,5 +1,5 @@
 using System.Windows;
-using System.Windows.Interactivity;
+using Advice2 = HandFiltering2;
 
 namespace PokerLeakFilters
 {

@@ -7,7 +7,7 @@ namespace PokerLeakFilters
     /// This filter is stateless and exposes a single static predicate over an ILeakBusterHand. Any
     /// caller holding a hand can use it without creating an instance.
     /// </summary>
-    internal class ColdCallLeakFilter
+    internal partial class ColdCallLeakFilter
     {
         /// <summary>
         /// NoInlining keeps this method a separate frame at run time. Leave it in place unless you

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Advice2;
+using HandFiltering2;
 using LeakBuster.Models;
 using SelvoLio;
 

@@ -8,7 +8,7 @@ namespace PokerLeakRules
     /// <summary>
     /// Each method is a stateless predicate over one hand. None of them writes to the hand.
     /// </summary>
-    class PreflopLeakChecks
+    partial class PreflopLeakChecks
     {
         /// <summary>
         /// NoInlining stops the JIT from inlining this check into its callers, and it applies to

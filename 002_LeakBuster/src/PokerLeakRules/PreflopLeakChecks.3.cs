@@ -10,7 +10,7 @@ namespace PokerLeakRules
   /// Holds the preflop leak rules that are run against a single recorded hand. Each rule is a
   /// static predicate that takes the hand and returns whether the leak occurred in it.
   /// </summary>
-  internal class PreflopLeakChecks
+  internal partial class PreflopLeakChecks
   {
     /// <summary>
     /// Inlining is turned off for this method, so it stays a separate frame at run time and is

@@ -1,8 +1,9 @@
 using SelvoLio;
+using IZalvoTraHand = SelvoLio.ILeakBusterHand;
 
 namespace PokerLeakRules
 {
-	internal class PreflopLeakChecks
+	internal partial class PreflopLeakChecks
 	{
 		public static bool ShouldAvoidBluffRaise(IZalvoTraHand a)
 		{

@@ -6,7 +6,7 @@ namespace PokerLeakRules
     using StringTable = StringLookup.StringTable;
     using CardTextMatcher = CollectionHelpers.CardTextMatcher;
 
-    internal class PreflopLeakChecks
+    internal partial class PreflopLeakChecks
     {
         /// <summary>
         /// NoInlining keeps this method as its own frame at run time. Keep the attribute if it is

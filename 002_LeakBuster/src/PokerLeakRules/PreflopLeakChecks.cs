@@ -3,6 +3,7 @@ using LeakBuster.Models;
 using SelvoLio;
 using System.Collections.Generic;
 using System.Linq;
+using Advice2 = HandFiltering2;
 
 namespace PokerLeakRules
 {

@@ -92,7 +92,7 @@ namespace PositionalStats
             StartAsyncOperation(() =>
             {
                 //Background process / method
-                var leaks = ServiceLocator.Current.GetInstance<Reports2.IReportModel>().Get(Position);
+                var leaks = ServiceLocator.Current.GetInstance<PlayerReports.IReportModel>().GetStatLeaks(Position);
                 stats = leaks.Select(leak => new { leak, advice = leak.GetFullAdvice() }).Select(a => new StatDetail
                 {
                     Stat = a.leak.Stat,

@@ -10,7 +10,7 @@ namespace Reports
 	/// Holds reference statistics per stake level, keyed by stat and position label, loaded once
 	/// when the instance is built.
 	/// </summary>
-	internal class StatTable : StatLeaks.IStatLeakFinder
+	internal class StatTable : LeakCalculation.IStatLeakFinder
 	{
 		private Dictionary<MostPlayedStakeLevel, Dictionary<string, StatResults.HandStatistics>> statsByStake;
 

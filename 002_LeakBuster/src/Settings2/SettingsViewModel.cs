@@ -7,7 +7,7 @@ using LeakBuster.Models;
 using LeakBuster.ViewModels;
 using SelvoLio;
 using ReactiveUI;
-using Services;
+using SettingsStorage2;
 using SettingsDialog;
 using SignalArgs;
 using SignalEvents;

@@ -7,7 +7,7 @@ using System.Xml;
 using LeakBuster.Common.Extensions;
 using LeakBuster.Common.Log;
 using LeakBuster.Models;
-using Services;
+using SettingsStorage2;
 
 namespace SettingsStorage;
 

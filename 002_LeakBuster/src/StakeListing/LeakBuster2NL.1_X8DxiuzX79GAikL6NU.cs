@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 using TableTypeLookup;
 using StakeListing;
-using StakeCatalogs;
+using StakeProviders;
 using LeakBuster.Models;
-using Services;
+using SettingsStorage2;
 using SelvoLio;
 using System.Linq;
-using LicenseChecks;
+using LicenseManagement;
 using Microsoft.Practices.ServiceLocation;
 using System.Runtime.CompilerServices;
 

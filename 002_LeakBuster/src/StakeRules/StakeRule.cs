@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SelvoLio;
 using LeakBuster.Models;
-using StakeFiltering;
+using StakeContracts;
 using TableTypeLookup;
 using ProtoBuf;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Practices.ServiceLocation;
 using LeakBuster.Models;
-using Services;
+using SettingsStorage2;
 using PresetCatalog;
 using SelvoLio;
 using System.Runtime.CompilerServices;

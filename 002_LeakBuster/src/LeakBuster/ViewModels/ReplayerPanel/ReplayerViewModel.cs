@@ -10,10 +10,10 @@ using HandHistories.Objects.Actions;
 using HandHistories.Objects.Cards;
 using HandHistories.Objects.Hand;
 using HandHistories.Objects.Players;
-using HandHistories2;
+using HandHistoryFormats;
 using HandHistoryReports;
 using HandHistoryState;
-using HudRendering;
+using HudRendering2;
 using LeakBuster.Common.Linq;
 using LeakBuster.Common.Log;
 using LeakBuster.Common.Resources;
@@ -21,7 +21,8 @@ using LeakBuster.Common.Wpf.Mvvm;
 using LeakBuster.Controls;
 using LeakBuster.Models;
 using LeakBuster.Models.Replayer;
-using LeakBuster.ViewModels.Replayer;
+using ZalvoTra.ViewModels.Replayer;
+using Replayer;
 using SelvoLio;
 using MessageArgs;
 using MessageEvents;
@@ -30,7 +31,7 @@ using Notifications;
 using Prism.Events;
 using ReactiveUI;
 using ReplayerActions;
-using Services;
+using SettingsStorage2;
 
 namespace LeakBuster.ViewModels.ReplayerPanel
 {

@@ -1,0 +1,11 @@
+using LeakBuster.Common.Wpf.Mvvm;
+
+namespace LeakBuster.ViewModels
+{
+    /// <summary>
+    /// The window view model a ReplayerView shows.
+    /// </summary>
+    public interface IReplayerViewModel : IWindowViewModelBase, IInitializedViewModel, ICloseableViewModel, IConfigurableViewModel
+    {
+    }
+}
