@@ -40,7 +40,7 @@ namespace HandHistoryReports
             HandHistory hand = context.GetCurrentHand();
 
             // The raw source returns the stored hand text unchanged and builds nothing.
-            if (context.GetFilter() == HandHistories2.HandHistorySource.Raw)
+            if (context.GetFilter() == HandHistoryFormats.HandHistorySource.Raw)
             {
                 return ((HandHistorySummary)hand).FullHandHistoryText;
             }
@@ -192,7 +192,7 @@ namespace HandHistoryReports
                 builder.AppendLine();
                 // The chosen tag name is used for both the opening and the closing tag around the
                 // showdown and results section.
-                string arg = context.GetFilter() == HandHistories2.HandHistorySource.CardsChat
+                string arg = context.GetFilter() == HandHistoryFormats.HandHistorySource.CardsChat
                     ? StringLookup.StringTable.Lookup(19700)
                     : StringLookup.StringTable.Lookup(19686);
 
@@ -253,7 +253,7 @@ namespace HandHistoryReports
             string summary = builder.ToString().Trim();
             // Markup is stripped only for the plain-text filter; every other filter gets the
             // markup.
-            if (context.GetFilter() != HandHistories2.HandHistorySource.PlainText)
+            if (context.GetFilter() != HandHistoryFormats.HandHistorySource.PlainText)
             {
                 return summary;
             }

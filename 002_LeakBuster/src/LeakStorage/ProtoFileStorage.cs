@@ -12,7 +12,7 @@ namespace LeakStorage
     /// Keeps the leak summary in a protobuf file whose path comes from the string table; a load
     /// failure falls back to a fresh summary instead of throwing.
     /// </summary>
-    internal class ProtoFileStorage : Persistence.ISettingsRepository
+    internal class ProtoFileStorage : Persistence2.ISettingsRepository
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Reporting.Leaks.LeakSummary Load()
@@ -39,7 +39,7 @@ namespace LeakStorage
             }
             // The default carries only the repository type from the stored settings; every other
             // field keeps its constructor value.
-            type = ServiceLocator.Current.GetInstance<Services.ISettingsStore>().Load().RepositoryType;
+            type = ServiceLocator.Current.GetInstance<SettingsStorage2.ISettingsStore>().Load().RepositoryType;
             summary = new Reporting.Leaks.LeakSummary
             {
                 RepositoryType = type

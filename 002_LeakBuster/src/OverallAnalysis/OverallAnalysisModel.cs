@@ -8,12 +8,12 @@ namespace OverallAnalysis
 
     internal class OverallAnalysisModel : IOverallAnalysisModel
     {
-        private readonly Reports2.IReportModel reportModel;
+        private readonly PlayerReports.IReportModel reportModel;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public OverallAnalysisModel()
         {
-            this.reportModel = ServiceLocator.Current.GetInstance<Reports2.IReportModel>();
+            this.reportModel = ServiceLocator.Current.GetInstance<PlayerReports.IReportModel>();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

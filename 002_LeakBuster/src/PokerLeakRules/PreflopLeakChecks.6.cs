@@ -21,7 +21,7 @@ namespace PokerLeakRules
 		{
 			// Both limits are strict. A river bet of 0.3 of the pot fails, and so does a
 			// stack-to-pot ratio of 0.35. Two or more open straight draws also reject the hand.
-			return CollectionHelpers.CardTextMatcher.IsOneOf(a.RiverMadeHandValueInt, 20, 23, 24, 40, 41, 42, 60, 61, 62, 63, 64, 65, 66, 67, 68, 80, 81, 82, 83, 100, 101, 102, 103, 120, 121, 122, 140, 141, 142, 160, 161) && a.RiverMadeBetPctOfPot < 0.3 && a.RiverStackToPotRatio > 0.35 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 3), 33, 44) && CollectionHelpers.CardTextMatcher.GetNumberOfStraightDraws(a, StraightType.Open) < 2;
+			return CollectionHelpers.CardTextMatcher.IsOneOf(a.RiverMadeHandValueInt, 20, 23, 24, 40, 41, 42, 60, 61, 62, 63, 64, 65, 66, 67, 68, 80, 81, 82, 83, 100, 101, 102, 103, 120, 121, 122, 140, 141, 142, 160, 161) && a.RiverMadeBetPctOfPot < 0.3 && a.RiverStackToPotRatio > 0.35 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 3), 33, 44) && CollectionHelpers.CardTextMatcher.GetNumberOfStraightDraws(a, StraightType.OpenEnded) < 2;
 		}
 		public static bool IsRiverTripsOnBoard(IZalvoTraHand a)
 		{
@@ -36,7 +36,7 @@ namespace PokerLeakRules
 		{
 			// The list 0 to 9 accepts any open-draw count to beat the nuts on the flop below 10. A
 			// count of 10 or more, or a negative count, fails.
-			return CollectionHelpers.CardTextMatcher.IsOneOf(a.RiverMadeHandValueInt, 10, 11, 0, 26, 27, 28, 29, 30, 31, 32, 44, 45, 49, 69) && a.DidVPIP && CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 1) == 44 && CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 2) == 22 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 3), 12, 21, 23, 34, 44, 67) && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetNumberOfStraightDrawsToBeatNuts(a, StraightType.Open, StreetType.Flop), 0, 1, 2, 3, 4, 5, 6, 7, 8, 9);
+			return CollectionHelpers.CardTextMatcher.IsOneOf(a.RiverMadeHandValueInt, 10, 11, 0, 26, 27, 28, 29, 30, 31, 32, 44, 45, 49, 69) && a.DidVPIP && CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 1) == 44 && CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 2) == 22 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 3), 12, 21, 23, 34, 44, 67) && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetNumberOfStraightDrawsToBeatNuts(a, StraightType.OpenEnded, StreetType.Flop), 0, 1, 2, 3, 4, 5, 6, 7, 8, 9);
 		}
 		public static bool ShouldBetFlopDraw(IZalvoTraHand a)
 		{
@@ -65,7 +65,7 @@ namespace PokerLeakRules
 		public static bool IsFlopDrawWithTurnFlush(IZalvoTraHand a)
 		{
 			// Only flush-draw types One, Two and Three pass on the turn.
-			return CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, 26, 27, 28, 29, 44, 45) && a.DidVPIP && CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 1) == 11 && CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 2) == 11 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetNumberOfStraightDrawsToBeatNuts(a, StraightType.Open, StreetType.Turn), 0, 1, 2, 3, 4, 5, 6, 7, 8, 9) && (a.TurnFlushDrawValue == FlushDrawType.One || a.TurnFlushDrawValue == FlushDrawType.Two || a.TurnFlushDrawValue == FlushDrawType.Three);
+			return CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, 26, 27, 28, 29, 44, 45) && a.DidVPIP && CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 1) == 11 && CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 2) == 11 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetNumberOfStraightDrawsToBeatNuts(a, StraightType.OpenEnded, StreetType.Turn), 0, 1, 2, 3, 4, 5, 6, 7, 8, 9) && (a.TurnFlushDrawValue == FlushDrawType.One || a.TurnFlushDrawValue == FlushDrawType.Two || a.TurnFlushDrawValue == FlushDrawType.Three);
 		}
 		public static bool IsTurnMadeHandWithDraw(IZalvoTraHand a)
 		{

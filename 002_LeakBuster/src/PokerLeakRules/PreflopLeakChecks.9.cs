@@ -432,7 +432,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
             // These are compile-time constants and are passed straight to
             // GetNumberOfStraightDrawsToBeatNuts. Changing either one changes what the returned
             // count measures, while the accepted range of 0 through 9 stays the same.
-            const StraightType straightType = StraightType.Open;
+            const StraightType straightType = StraightType.OpenEnded;
 
             const StreetType street = StreetType.Turn;
                 

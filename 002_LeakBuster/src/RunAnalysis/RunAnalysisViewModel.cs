@@ -254,7 +254,7 @@ namespace RunAnalysis
         [MethodImpl( MethodImplOptions.NoInlining)]
         private void ShowStakeSelection()
         {
-            StakeCatalogs.IStakeCatalog catalog = ServiceLocator.Current.GetInstance<StakeCatalogs.IStakeCatalog>();
+            StakeProviders.IStakeCatalog catalog = ServiceLocator.Current.GetInstance<StakeProviders.IStakeCatalog>();
             // Items are sorted by display name. For example, names "NL25", "NL10", "NL50" become
             // NL10, NL25, NL50.
             Stakes = new ObservableCollection<StakeItems.StakeItem>(catalog.GetStakes().Select(stake => new StakeItems.StakeItem(stake)).OrderBy(item => item.Name));

@@ -16,7 +16,7 @@ using ProtoBuf;
 using SettingsStorage2;
 using StakeContracts;
 using StakeModels;
-using Position = ZalvoTra.Models.Position;
+using Position = LeakBuster.Models.Position;
 
 namespace Reporting.Leaks
 {

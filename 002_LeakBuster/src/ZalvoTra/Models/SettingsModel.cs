@@ -5,7 +5,7 @@ using SelvoLio;
 
 #endregion
 
-namespace ZalvoTra.Models
+namespace LeakBuster.Models
 {
     /// <summary>
     /// Settings stored through DataContract serialization; every field missing from a saved file
