@@ -6,6 +6,9 @@ namespace Bootstrap2
 {
     internal class Launcher
     {
+        [STAThread]
+        public static void Main() => RunSingleInstance();
+
         /// <summary>
         /// Starts the application unless another instance is already running.
         /// </summary>
