@@ -7,7 +7,7 @@ using LeakBuster.Common.SimpleInvocations;
 using PositionMapping;
 using Replayer;
 
-namespace HandHistory
+namespace HandSummaries
 {
     /// <summary>
     /// Read-only display form of one hand; the card, street, EV and position strings are worked out

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using LeakBuster.Common.Extensions;
 using LeakBuster.Models;
 using LeakBuster.ViewModels;
-using HandHistory;
+using HandSummaries;
 using Prism.Mvvm;
 using ChartScaling;
 

@@ -20,7 +20,7 @@ using System.Windows.Data;
 using App.Media;
 using App.Notifications;
 using App.ViewModels;
-using HandHistory;
+using HandSummaries;
 using LeakCounting;
 using LeakStatistics;
 using MessageNotifications;

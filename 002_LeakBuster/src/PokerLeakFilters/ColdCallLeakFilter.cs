@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using SelvoLio;
+using Advice2 = HandFiltering2;
 
 namespace PokerLeakFilters
 {

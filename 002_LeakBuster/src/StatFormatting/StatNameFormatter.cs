@@ -1,5 +1,5 @@
 using System;
-using ZalvoTra.Models;
+using LeakBuster.Models;
 
 namespace StatFormatting
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows;
-using System.Windows.Interactivity;
 
 namespace App.Messages
 {

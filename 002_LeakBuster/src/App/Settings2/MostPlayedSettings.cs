@@ -1,5 +1,4 @@
 using System.Windows;
-using System.Windows.Interactivity;
 using ProtoBuf;
 
 namespace App.Settings2

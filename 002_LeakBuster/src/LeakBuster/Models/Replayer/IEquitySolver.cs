@@ -1,3 +1,5 @@
+using ZalvoTra.Models.Replayer;
+
 namespace LeakBuster.Models.Replayer
 {
     /// <summary>
