@@ -7,6 +7,7 @@ using LeakBuster.Common.Reflection;
 using LeakBuster.Common.Wpf.Converters;
 using LeakBuster.Converters;
 using LeakBuster.Models.Replayer;
+using Model.Extensions;
 using LeakBuster.ViewModels.Hud;
 using ZalvoTra.ViewModels.Replayer;
 using LeakBuster.ViewModels.ReplayerPanel;

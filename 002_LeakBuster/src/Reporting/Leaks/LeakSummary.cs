@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using App.Settings2;
 using Filtering;
 using FilterContracts;
-using ZalvoTra.Models;
+using LeakBuster.Models;
 using LeakCollections;
 using LeakContracts;
 using LeakListContracts;

@@ -21,6 +21,7 @@ using LeakBuster.Common.Wpf.Mvvm;
 using LeakBuster.Controls;
 using LeakBuster.Models;
 using LeakBuster.Models.Replayer;
+using Model.Extensions;
 using ZalvoTra.ViewModels.Replayer;
 using Replayer;
 using SelvoLio;

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using ZalvoTra.Common.Reflection;
-using ZalvoTra.Converters;
-using ZalvoTra.Utils;
+using LeakBuster.Converters;
+using LeakBuster.Models.Replayer;
 using Prism.Mvvm;
 
 namespace ZalvoTra.Models.Replayer;
