@@ -11,7 +11,6 @@ using HandHistories.Objects.Hand;
 using HandHistories.Objects.Players;
 using HandHistoryState;
 using SelvoLio;
-using SelvoLio.DH;
 using LeakBuster.Common.Exceptions;
 using LeakBuster.Common.Resources;
 using LeakBuster.Models;
