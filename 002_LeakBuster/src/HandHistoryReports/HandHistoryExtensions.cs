@@ -33,8 +33,6 @@ namespace Model.Extensions
     /// </summary>
     internal static class HandHistoryExtensions
     {
-        private static readonly HandActionType[] WinTypes = { HandActionType.WINS, HandActionType.WIN, HandActionType.WINS_SIDE_POT, HandActionType.COLLECTED, HandActionType.COLLECT_FROM_POT };
-
         private static readonly HandActionType[] NoGameTypes = { HandActionType.UNKNOWN, HandActionType.SHOW, HandActionType.MUCKS, HandActionType.UNCALLED_BET, HandActionType.RETURN_UNCALLED_BET, HandActionType.SITTING_OUT, HandActionType.SIT_OUT, HandActionType.DISCONNECTED, HandActionType.TIMEBANK, HandActionType.CHECKCASHOUT, HandActionType.CHECKRELOADANDBUY };
 
         extension(HandHistory hand)
@@ -42,16 +40,6 @@ namespace Model.Extensions
             public IEnumerable<HandAction> PreFlop => hand.HandActions.Where(x => x.Street == Street.Preflop);
 
             public IEnumerable<HandAction> Flop => hand.HandActions.Where(x => x.Street == Street.Flop);
-
-            /// <summary>
-            /// The pots paid out, one action per winner and pot.
-            /// </summary>
-            public IEnumerable<HandAction> WinningActions => hand.HandActions.Where(x => x.IsWinningsAction);
-
-            /// <summary>
-            /// The board as text, two characters a card: "AhKd7c".
-            /// </summary>
-            public string CommunityCardsString => string.Concat(hand.CommunityCards.Select(c => c.ToString()));
 
             /// <summary>
             /// The player's seat relative to the button: the blinds, then from under the gun round to
@@ -79,19 +67,9 @@ namespace Model.Extensions
         {
             public bool IsFold => action.HandActionType == HandActionType.FOLD;
 
-            public bool IsCheck => action.HandActionType == HandActionType.CHECK;
-
-            public bool IsCall => action.HandActionType == HandActionType.CALL;
-
-            public bool IsRaise => action.HandActionType == HandActionType.RAISE;
-
-            public bool IsAggressiveAction => action.HandActionType == HandActionType.BET || action.HandActionType == HandActionType.RAISE || action is AllInAction allIn && allIn.IsRaiseAllIn;
+            public bool IsAggressiveAction => action.IsBet() || action.IsRaise();
 
             public bool IsBlinds => action.HandActionType == HandActionType.SMALL_BLIND || action.HandActionType == HandActionType.BIG_BLIND || action.HandActionType == HandActionType.BLIND_OR_STRADDLE || action.HandActionType == HandActionType.SMALL_AND_BIG_BLINDS || action.HandActionType == HandActionType.BIG_BLIND_AND_STRADDLE || action.HandActionType == HandActionType.STRADDLE;
-
-            public bool IsWinningsAction => action is WinningsAction || WinTypes.Contains(action.HandActionType);
-
-            public bool IsAllInAction => action is AllInAction || action.HandActionType == HandActionType.ALL_IN || action.HandActionType == HandActionType.ALLIN || action.HandActionType == HandActionType.ALL_IN_ACTION;
 
             /// <summary>
             /// An action of the play itself, from the blinds to the last bet: no shows, payouts or

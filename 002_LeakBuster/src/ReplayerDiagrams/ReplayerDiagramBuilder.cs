@@ -102,7 +102,7 @@ namespace ReplayerDiagrams
             // the drag canvas empty.
             ClearStatistics(statisticRenderTarget);
 
-            if (prevHand == null || prevHand.GetHud() == null || prevHand.GetCurrentHand() == null || prevHand.GetCurrentHand().Players == null)
+            if (prevHand == null || prevHand.GetStatsByPlayer() == null || prevHand.GetCurrentHand() == null || prevHand.GetCurrentHand().Players == null)
             {
                 return;
             }
@@ -117,7 +117,7 @@ namespace ReplayerDiagrams
             // stats box.
             Dictionary<string, int> playerSeats = prevHand.GetReplayerPlayers().Select((x, i) => new { PlayerName = x.Name, Seat = i }).GroupBy(x => x.PlayerName).ToDictionary(x => x.Key, x => x.First().Seat);
 
-            foreach (KeyValuePair<string, IList<SelvoLio.ILeakBusterStat>> stats in prevHand.GetHud())
+            foreach (KeyValuePair<string, IList<SelvoLio.ILeakBusterStat>> stats in prevHand.GetStatsByPlayer())
             {
 
                 int playerSeat;
@@ -383,7 +383,7 @@ namespace ReplayerDiagrams
         private void DisplayCommunityCards(Canvas renderTarget, ReplayerViewModel prevhand)
         {
             var lb = new Label();
-            var binding = new Binding(ReflectionHelper.GetPath<ReplayerViewModel>(x => x.PotRakeSize)) { Source = prevhand, Mode = BindingMode.TwoWay, Converter = new DecimalToPotConverter(), ConverterParameter = "€" };
+            var binding = new Binding(ReflectionHelper.GetPath<ReplayerViewModel>(x => x.CurrentPotValue)) { Source = prevhand, Mode = BindingMode.TwoWay, Converter = new DecimalToPotConverter(), ConverterParameter = "€" };
             lb.SetBinding(ContentControl.ContentProperty, binding);
             lb.Background = Brushes.LightGray;
             lb.Foreground = Brushes.Black;
@@ -398,7 +398,7 @@ namespace ReplayerDiagrams
         private void DisplayTotalPot(Canvas renderTarget, ReplayerViewModel prevhand)
         {
             var lb = new Label();
-            var binding = new Binding(ReflectionHelper.GetPath<ReplayerViewModel>(x => x.EffectivePot)) { Source = prevhand, Mode = BindingMode.TwoWay, Converter = new DecimalToPotConverter(), ConverterParameter = "€" };
+            var binding = new Binding(ReflectionHelper.GetPath<ReplayerViewModel>(x => x.TotalPotValue)) { Source = prevhand, Mode = BindingMode.TwoWay, Converter = new DecimalToPotConverter(), ConverterParameter = "€" };
             lb.SetBinding(ContentControl.ContentProperty, binding);
             lb.Foreground = Brushes.White;
             lb.Margin = new Thickness(480, 100, 100, 100);
@@ -407,9 +407,9 @@ namespace ReplayerDiagrams
 
             // The collected pot chips shape belongs to the view model and is reused on every
             // render. It can be added here only because DisplayHud cleared the canvas earlier.
-            prevhand.GetUiCollectedPotSize().ChipsShape.X = _totalPotPosition.X;
-            prevhand.GetUiCollectedPotSize().ChipsShape.Y = _totalPotPosition.Y;
-            renderTarget.Children.Add(prevhand.GetUiCollectedPotSize().ChipsShape);
+            prevhand.GetChipsContainer().ChipsShape.X = _totalPotPosition.X;
+            prevhand.GetChipsContainer().ChipsShape.Y = _totalPotPosition.Y;
+            renderTarget.Children.Add(prevhand.GetChipsContainer().ChipsShape);
         }
 
         private void DisplayHoleCards(Canvas renderTarget, ReplayerViewModel prevhand)
@@ -419,12 +419,12 @@ namespace ReplayerDiagrams
             // = 310; each next card moves 89 to the right.
             var top = _tableShape.Y + _tableShape.Height / 2 - 56 - 20;
             var left = _tableShape.X + _tableShape.Width / 2 - 42 - 168 - 10;
-            for (int i = 0; i < prevhand.GetCommunityCards().Count; i++)
+            for (int i = 0; i < prevhand.GetBoardCardModels().Count; i++)
             {
                 // Board slots 0 to 2 show from the flop, slot 3 from the turn and slot 4 from the
                 // river, so the board list is expected in dealing order.
                 var isActiveBinding = new Binding(ReflectionHelper.GetPath<ReplayerViewModel>(x => x.CurrentStreet)) { Source = prevhand, Mode = BindingMode.TwoWay, Converter = new StreetToVisibilityConverter(), ConverterParameter = i < 3 ? Street.Flop : i < 4 ? Street.Turn : Street.River };
-                var cardShape = CreateShapeForCard(renderTarget, prevhand.GetCommunityCards()[i]);
+                var cardShape = CreateShapeForCard(renderTarget, prevhand.GetBoardCardModels()[i]);
                 cardShape.SetBinding(UIElement.VisibilityProperty, isActiveBinding);
 
                 cardShape.X = left;

@@ -14,6 +14,7 @@ namespace RunAnalysis
     using Microsoft.Practices.ServiceLocation;
 
     using ReactiveUI;
+    using ReactiveCommand = global::ReactiveCommand;
 
     /// <summary>
     /// View model for the run-analysis dialog. It does nothing until Configure receives a
