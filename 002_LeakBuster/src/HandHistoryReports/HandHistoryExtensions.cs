@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using System.Linq;
+using HandHistories.Objects.Actions;
+using HandHistories.Objects.Cards;
+using HandHistories.Objects.GameDescription;
+using HandHistories.Objects.Hand;
+
+namespace Model.Extensions
+{
+    /// <summary>
+    /// A seat at the table as the hand summary names it.
+    /// </summary>
+    internal enum EnumPosition
+    {
+        Unknown,
+        LittleBlind,
+        BigBlind,
+        Straddle1,
+        Straddle2,
+        Straddle3,
+        UnderTheGun,
+        MiddlePosition1,
+        MiddlePosition2,
+        MiddlePosition3,
+        MiddlePosition4,
+        Hijack,
+        Cutoff,
+        Button,
+    }
+
+    /// <summary>
+    /// The readings of a parsed hand that the replayer, the export and the equity code take from it.
+    /// </summary>
+    internal static class HandHistoryExtensions
+    {
+        private static readonly HandActionType[] NoGameTypes = { HandActionType.UNKNOWN, HandActionType.SHOW, HandActionType.MUCKS, HandActionType.UNCALLED_BET, HandActionType.RETURN_UNCALLED_BET, HandActionType.SITTING_OUT, HandActionType.SIT_OUT, HandActionType.DISCONNECTED, HandActionType.TIMEBANK, HandActionType.CHECKCASHOUT, HandActionType.CHECKRELOADANDBUY };
+
+        extension(HandHistory hand)
+        {
+            public IEnumerable<HandAction> PreFlop => hand.HandActions.Where(x => x.Street == Street.Preflop);
+
+            public IEnumerable<HandAction> Flop => hand.HandActions.Where(x => x.Street == Street.Flop);
+
+            /// <summary>
+            /// The player's seat relative to the button: the blinds, then from under the gun round to
+            /// the button.
+            /// </summary>
+            public EnumPosition ToPosition(string playerName)
+            {
+                var seats = hand.Players.OrderBy(p => p.SeatNumber).ToList();
+                int button = seats.FindIndex(p => p.SeatNumber == hand.DealerButtonPosition);
+                var order = seats.Skip(button + 1).Concat(seats.Take(button + 1)).Select(p => p.PlayerName).ToList();
+                int i = order.IndexOf(playerName), n = order.Count;
+                if (i < 0) return EnumPosition.Unknown;
+                if (n == 2) return i == 1 ? EnumPosition.LittleBlind : EnumPosition.BigBlind;
+                if (i == 0) return EnumPosition.LittleBlind;
+                if (i == 1) return EnumPosition.BigBlind;
+                if (i == n - 1) return EnumPosition.Button;
+                if (i == n - 2) return EnumPosition.Cutoff;
+                if (i == n - 3 && i > 2) return EnumPosition.Hijack;
+                if (i == 2) return EnumPosition.UnderTheGun;
+                return EnumPosition.MiddlePosition1 + (i - 3);
+            }
+        }
+
+        extension(HandAction action)
+        {
+            public bool IsFold => action.HandActionType == HandActionType.FOLD;
+
+            public bool IsAggressiveAction => action.IsBet() || action.IsRaise();
+
+            public bool IsBlinds => action.HandActionType == HandActionType.SMALL_BLIND || action.HandActionType == HandActionType.BIG_BLIND || action.HandActionType == HandActionType.BLIND_OR_STRADDLE || action.HandActionType == HandActionType.SMALL_AND_BIG_BLINDS || action.HandActionType == HandActionType.BIG_BLIND_AND_STRADDLE || action.HandActionType == HandActionType.STRADDLE;
+
+            /// <summary>
+            /// An action of the play itself, from the blinds to the last bet: no shows, payouts or
+            /// returned bets.
+            /// </summary>
+            public bool IsGameAction => action.Street >= Street.Preflop && action.Street <= Street.River && !action.IsWinningsAction && !NoGameTypes.Contains(action.HandActionType);
+        }
+
+        extension(SeatType)
+        {
+            /// <summary>
+            /// The seat type of a table of that size; the flag is accepted for the callers that pass it.
+            /// </summary>
+            public static SeatType FromMaxPlayers(int maxPlayers, bool ignoreUnknown) => SeatType.FromMaxPlayers(maxPlayers);
+        }
+    }
+}
