@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using DialogResults;
-using HandFiltering;
+using FilterContracts;
 using LeakBuster.Common.Resources;
 using LeakBuster.Common.Wpf.Mvvm;
 using LeakBuster.ViewModels;

@@ -8,9 +8,7 @@ using System.Reactive.Linq;
 using LeakBuster.Common;
 using LeakBuster.Common.Utils;
 using LeakBuster.Common.ViewModels;
-using LeakBuster.Exceptions;
 using LeakBuster.Models;
-using LeakBuster.Resources;
 using LeakBuster.ViewModels;
 using App.Media;
 using App.ViewModels;
@@ -20,7 +18,7 @@ using StatReports;
 using Microsoft.Practices.ServiceLocation;
 using Prism.Events;
 using ReactiveUI;
-using Position = SelvoLio.Position;
+using Position = LeakBuster.Models.Position;
 
 namespace GeneralStatsView2
 {

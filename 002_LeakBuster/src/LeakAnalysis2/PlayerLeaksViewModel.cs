@@ -18,7 +18,7 @@ using SelvoLio;
 using LeakCollections;
 using LeakContracts;
 using LeakListContracts;
-using LicenseManagement;
+using LicenseChecks;
 using Microsoft.Practices.ServiceLocation;
 using Persistence2;
 using PokerLeakFilters;

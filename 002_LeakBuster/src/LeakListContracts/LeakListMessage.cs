@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Messaging;
+using App.Messaging;
 using ProtoBuf;
 
 namespace LeakListContracts

@@ -13,14 +13,9 @@ using System.Windows.Threading;
 
 
 using SelvoLio;
-using LeakBuster2NL.Common;
-using LeakBuster2NL.Common.Wpf;
 
-using Prism.Commands;
 using Prism.Events;
-using Prism.Logging;
 using Prism.Modularity;
-using Prism.Regions;
 
 using Microsoft.Practices.ServiceLocation;
 using Microsoft.Practices.Unity;

@@ -10,7 +10,6 @@ using Prism.Events;
 using ReactiveUI;
 using App.Media;
 using App.ViewModels;
-using CiyNOfrm8arL3q44Ego;
 using PayloadArgs;
 using PayloadEvents;
 

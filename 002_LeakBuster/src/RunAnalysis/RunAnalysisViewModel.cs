@@ -204,6 +204,15 @@ namespace RunAnalysis
             AnalyzeBySpecificStakeCommand = ReactiveCommand.Create(AnalyzeBySpecificStake);
         }
 
+        public void Dispose()
+        {
+            AnalyzeAllHandsCommand?.Dispose();
+            AnalyzeSixMaxCommand?.Dispose();
+            AnalyzeFullRingCommand?.Dispose();
+            AnalyzeByStakeCommand?.Dispose();
+            AnalyzeBySpecificStakeCommand?.Dispose();
+        }
+
         [MethodImpl( MethodImplOptions.NoInlining)]
         private void CloseModalWindow()
         {

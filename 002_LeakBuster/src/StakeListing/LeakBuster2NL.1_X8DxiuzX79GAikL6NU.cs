@@ -6,7 +6,7 @@ using LeakBuster.Models;
 using SettingsStorage2;
 using SelvoLio;
 using System.Linq;
-using LicenseManagement;
+using LicenseChecks;
 using Microsoft.Practices.ServiceLocation;
 using System.Runtime.CompilerServices;
 

@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace LeakBuster.Models
 {
-    public static class Converter
+    public static partial class Converter
     {
         /// <summary>
         /// The checks run in this order, so a street marker is labelled before any type test. An

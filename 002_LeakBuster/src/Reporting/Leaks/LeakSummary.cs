@@ -10,7 +10,7 @@ using LeakBuster.Models;
 using LeakCollections;
 using LeakContracts;
 using LeakListContracts;
-using LicenseManagement;
+using LicenseChecks;
 using Microsoft.Practices.ServiceLocation;
 using ProtoBuf;
 using SettingsStorage2;

@@ -23,6 +23,7 @@ using LeakBuster.Models;
 using LeakBuster.Models.Replayer;
 using Model.Extensions;
 using ZalvoTra.ViewModels.Replayer;
+using ZalvoTra.Models.Replayer;
 using Replayer;
 using SelvoLio;
 using MessageArgs;

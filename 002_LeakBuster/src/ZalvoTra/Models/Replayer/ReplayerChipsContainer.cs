@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using ZalvoTra.Common.Reflection;
+using LeakBuster.Common.Reflection;
 using LeakBuster.Converters;
 using LeakBuster.Models.Replayer;
 using Prism.Mvvm;
