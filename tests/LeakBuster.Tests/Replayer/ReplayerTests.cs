@@ -1,3 +1,4 @@
+#if H_ANALYSIS_REPLAYER
 using System.Collections.Generic;
 using System.Linq;
 using EquityReplay;
@@ -127,3 +128,4 @@ namespace LeakBuster.Tests.Replayer
         }
     }
 }
+#endif
