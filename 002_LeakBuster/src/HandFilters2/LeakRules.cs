@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using SelvoLio;
-using StringLookup;
+using StringTable = StringLookup.StringTable;
 
 namespace HandFilters2
 { 

@@ -32,7 +32,7 @@ using StakeAnalysis;
 using StakeContracts;
 using StakeModels;
 using StatFormatting;
-using StringLookup;
+using StringTable = StringLookup.StringTable;
 using TroubleHandsText;
 
 namespace LeakAnalysis2

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using StringLookup;
+using StringTable = StringLookup.StringTable;
 using CollectionHelpers;
 using SelvoLio;
 

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using CollectionHelpers;
-using StringLookup;
+using StringTable = StringLookup.StringTable;
 using SelvoLio;
 namespace PokerLeakRules
 {

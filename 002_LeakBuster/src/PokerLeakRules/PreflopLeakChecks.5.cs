@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using CollectionHelpers;
 using SelvoLio;
-using StringLookup;
+using StringTable = StringLookup.StringTable;
 
 namespace PokerLeakRules
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using StringLookup;
+using StringTable = StringLookup.StringTable;
 using TableTypeLookup;
 using TroubleHandsText;
 using HandAnalysis;

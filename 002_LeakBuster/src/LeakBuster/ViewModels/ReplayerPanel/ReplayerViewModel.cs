@@ -30,6 +30,7 @@ using MessageArgs;
 using MessageEvents;
 using Microsoft.Practices.ServiceLocation;
 using Notifications;
+using NotificationPayloads;
 using Prism.Events;
 using ReactiveUI;
 using ReplayerActions;
