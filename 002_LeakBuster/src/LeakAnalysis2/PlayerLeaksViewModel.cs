@@ -18,7 +18,7 @@ using SelvoLio;
 using LeakCollections;
 using LeakContracts;
 using LeakListContracts;
-using LicenseManagement;
+using LicenseChecks;
 using Microsoft.Practices.ServiceLocation;
 using Persistence2;
 using PokerLeakFilters;
@@ -32,7 +32,7 @@ using StakeAnalysis;
 using StakeContracts;
 using StakeModels;
 using StatFormatting;
-using StringLookup;
+using StringTable = StringLookup.StringTable;
 using TroubleHandsText;
 
 namespace LeakAnalysis2
