@@ -12,9 +12,8 @@ using Unosquare.FFME;
 
 namespace LeakBuster
 {
-    using Analysis;
+    using AnalysisShell;
     using LeakBuster.Common.Log;
-    using LeakBuster.Properties.Strings;
     using LeakBuster.Updater.Core;
     using PlayerReports;
     using SettingsStorage;
@@ -100,6 +99,7 @@ namespace LeakBuster
         {
             // Subscribed first so that faults in the rest of startup reach the error dialog.
             AppDomain.CurrentDomain.UnhandledException += HandleDomainException;
+            DispatcherUnhandledException += HandleDispatcherException;
             Version = Assembly.GetExecutingAssembly().GetName().Version;
 
             LogProvider.Log.Info($"{nameof(LeakBuster)} (v{Version}) starting up.");

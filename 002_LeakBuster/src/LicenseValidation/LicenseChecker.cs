@@ -1,11 +1,11 @@
 using DeployLX.Licensing.v5;
-using ZalvoTra.Common.Exceptions;
-using ZalvoTra.Common.Log;
-using ZalvoTra.Common.Resources;
+using LeakBuster.Common.Exceptions;
+using LeakBuster.Common.Log;
+using LeakBuster.Common.Resources;
 using ZalvoTra.Common.Security;
-using ZalvoTra.Common.Utils;
+using LeakBuster.Common.Utils;
 using ZalvoTra.Licensing;
-using ZalvoTra.Models;
+using LeakBuster.Models;
 using SelvoLio;
 using LicenseChecks;
 using LicenseErrors;

@@ -1,4 +1,4 @@
-using ZalvoTra.Common.Log;
+using LeakBuster.Common.Log;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -12,7 +12,7 @@ using System.Xml;
 
 using HandStatistics = StatResults.HandStatistics;
 using Languages = ZalvoTra.Config.Translations.Languages;
-using MostPlayedStakeLevel = ZalvoTra.Models.MostPlayedStakeLevel;
+using MostPlayedStakeLevel = LeakBuster.Models.MostPlayedStakeLevel;
 using StringTable = StringLookup.StringTable;
 
 namespace Localization

@@ -1,4 +1,3 @@
-using CiyNOfrm8arL3q44Ego;
 using PayloadArgs;
 using Prism.Events;
 

@@ -9,7 +9,7 @@ using App.Media;
 using LeakBuster.Common.Log;
 using LeakBuster.Common.Wpf.Mvvm;
 using LeakBuster.ViewModels;
-using Services;
+using SettingsStorage2;
 using Microsoft.Practices.ServiceLocation;
 using ReactiveUI;
 using Unosquare.FFME;
@@ -171,6 +171,14 @@ namespace LeakBuster.VideoPlayer
         public override bool OnClosing()
         {
             return base.OnClosing();
+        }
+
+        /// <summary>
+        /// Called when the player's window is gone: playback stops.
+        /// </summary>
+        public void Dispose()
+        {
+            MediaElement?.Stop();
         }
 
         #region UI-Query Properties
