@@ -17,10 +17,10 @@ using LeakBuster.Models;
 using LeakBuster.ViewModels;
 
 using WorkspaceViewModels;
-using HandFiltering;
-using StakeFiltering;
+using FilterContracts;
+using StakeContracts;
 using LicenseChecks;
-using Reports2;
+using PlayerReports;
 using OverallAnalysis2;
 using GeneralStatsView2;
 using PositionalStats;
@@ -311,7 +311,7 @@ namespace AnalysisShell
 
 		public void ShowUpdateNotification()
 		{
-			var arg = new UpdateNotification(LeakBuster.App.GetCurrentVersion());
+			var arg = new UpdateNotification(LeakBuster.App.GetApplicationInfo());
 			this.UpdateNotificationRequest.Raise(arg);
 		}
 
@@ -372,6 +372,8 @@ namespace AnalysisShell
 			this.UpgradeCommand = ReactiveCommand.Create(Upgrade);
 			this.OpenLibraryCommand = ReactiveCommand.Create(OpenLibrary);
 			this.OpenManualCommand = ReactiveCommand.Create(() => BrowserHelper.OpenLinkInBrowser(CommonResourceManager.Instance.GetResourceString("LB2NL_Manual")));
+			this.registrationCommand = ReactiveCommand.Create(() => RegistrationNotificationRequest.Raise(new Notifications2.AlertNotification(false)));
+			this.supportCommand = ReactiveCommand.Create(ShowSupportNotification);
 		}
 
 		private void RunAnalysis()

@@ -2,12 +2,11 @@ using AnalysisFilterDialog;
 using EquityReplay;
 using Exporting;
 using HandFilters;
-using HandFiltering;
-using HudRendering;
+using FilterContracts;
+using HudRendering2;
 using LeakAnalysis;
 using LeakAnalysis2;
-using LeakAnalysis3;
-using LeakReport;
+using LeakAnalysis4;
 using LeakStorage;
 using LibraryViews;
 using LicenseChecks;
@@ -17,21 +16,21 @@ using Mailing2;
 using MessageDialog;
 using Notifications2;
 using OverallAnalysis;
-using Persistence;
+using Persistence2;
 using PositionalStats2;
-using PositionStats2;
+using PositionStats3;
 using Reports;
-using Reports2;
+using PlayerReports;
 using ReplayerDiagrams;
 using RunAnalysis;
-using Services;
+using SettingsStorage2;
 using Settings2;
 using SettingsStorage;
-using StakeCatalogs;
-using StakeFiltering;
+using StakeProviders;
+using StakeContracts;
 using StakeListing;
 using StakeRules;
-using StatLeaks;
+using LeakCalculation;
 using StatsModels;
 using SupportContact;
 using TableLayouts;
@@ -192,6 +191,28 @@ namespace LeakBuster
             Container.RegisterType<IHandHistoryParserFactory, PT4HandHistoryParserFactory>(SelvoLioType.HM3.ToString());
             Container.RegisterType<IHandHistoryToIPokerConverter, HandHistoryToIPokerConverter>();
 
+            RegisterViews();
+
+            // View models are transient, so each resolve gets a fresh instance and no state
+            // carries over between openings.
+            Container.RegisterType<IRunAnalysisViewModel, RunAnalysisViewModel>();
+            Container.RegisterType<IAnalysisFilterViewModel, AnalysisFilterViewModel>();
+            Container.RegisterType<IReplayerViewModel, ReplayerViewModel>();
+            Container.RegisterType<ISettingsViewModel, SettingsViewModel>();
+            Container.RegisterType<IShowMessageViewModel, MessageDialogViewModel>();
+            Container.RegisterType<IRegistrationViewModel, RegistrationViewModel>();
+            Container.RegisterType<ILibraryViewModel, LibraryViewModel>();
+            Container.RegisterType<IUpdateViewModel, UpdateViewModel>();
+            Container.RegisterType<ISupportViewModel, SupportViewModel>();
+        }
+
+        /// <summary>
+        /// The views, and the video player's view model, are WPF types: they are registered here,
+        /// apart from the services and view models, so that the rest of the container can be set
+        /// up where WPF does not run.
+        /// </summary>
+        protected virtual void RegisterViews()
+        {
             // Views are keyed by their view model's name as a plain string. A renamed view model
             // needs its key changed here too.
             Container.RegisterType<IViewModelContainer, RunAnalysisView>("RunAnalysisViewModel");
@@ -204,19 +225,7 @@ namespace LeakBuster
             Container.RegisterType<IViewModelContainer, LibraryView>("LibraryViewModel");
             Container.RegisterType<IViewModelContainer, UpdateView>("UpdateViewModel");
             Container.RegisterType<IViewModelContainer, SupportView>("SupportViewModel");
-
-            // View models are transient, so each resolve gets a fresh instance and no state
-            // carries over between openings.
-            Container.RegisterType<IRunAnalysisViewModel, RunAnalysisViewModel>();
-            Container.RegisterType<IAnalysisFilterViewModel, AnalysisFilterViewModel>();
-            Container.RegisterType<IReplayerViewModel, ReplayerViewModel>();
-            Container.RegisterType<ISettingsViewModel, SettingsViewModel>();
-            Container.RegisterType<IShowMessageViewModel, MessageDialogViewModel>();
-            Container.RegisterType<IRegistrationViewModel, RegistrationViewModel>();
             Container.RegisterType<IVideoPlayerViewModel, VideoPlayerViewModel>();
-            Container.RegisterType<ILibraryViewModel, LibraryViewModel>();
-            Container.RegisterType<IUpdateViewModel, UpdateViewModel>();
-            Container.RegisterType<ISupportViewModel, SupportViewModel>();
         }
     }
 }

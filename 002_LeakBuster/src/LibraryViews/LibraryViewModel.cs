@@ -34,7 +34,7 @@ namespace LibraryViews
         public LibraryViewModel()
         {
             _eventAggregator = ServiceLocator.Current.GetInstance<IEventAggregator>();
-            var tableTypeService = ServiceLocator.Current.GetInstance<HandFiltering.IDateHandFilter>();
+            var tableTypeService = ServiceLocator.Current.GetInstance<FilterContracts.IDateHandFilter>();
             _tableType = tableTypeService.GetCurrentGameType();
 
             _videos = new ObservableCollection<LibraryItem>();
@@ -152,7 +152,7 @@ namespace LibraryViews
             }
             else
             {
-                var manager = ServiceLocator.Current.GetInstance<Reports2.IReportModel>();
+                var manager = ServiceLocator.Current.GetInstance<PlayerReports.IReportModel>();
 
                 // Items are enabled by exact string match between their Link and a leak's
                 // AdviceLink; any difference in URL form leaves the item disabled.
