@@ -32,11 +32,11 @@ namespace CollectionHelpers
         public static bool MatchesAny(object value, params object[] options) => IsOneOf(value, options);
 
         /// <summary>
-        /// True when the hole cards are one of the comma-separated hands of the range.
+        /// True when the hole cards are one of the hands of the range.
         /// </summary>
-        public static bool Matches(string holeCards, string handRange)
+        public static bool Matches(string holeCards, IEnumerable<string> handRange)
         {
-            return handRange != null && IsOneOf(holeCards, handRange.Split(',').Select(x => (object)x.Trim()).ToArray());
+            return handRange != null && IsOneOf(holeCards, handRange.Cast<object>().ToArray());
         }
 
         private static bool Same(object a, object b)
@@ -70,9 +70,9 @@ namespace CollectionHelpers
         public static int HandPlaying(ILeakBusterHand hand) => (int)hand.PreflopActionFacingPlayer;
 
         /// <summary>
-        /// Players who saw the flop; none when there was no flop.
+        /// Players who saw the flop.
         /// </summary>
-        public static int? SypaxKVrNq(ILeakBusterHand hand) => hand.FlopHappened ? hand.NumberOfPlayersSawFlop : (int?)null;
+        public static int SypaxKVrNq(ILeakBusterHand hand) => hand.NumberOfPlayersSawFlop;
 
         /// <summary>
         /// Rank of the higher hole card, 0 for a deuce to 12 for an ace.

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using HandHistories.Objects.Actions;
 using HandHistories.Objects.Cards;
 using HoldemHand;
 using ZalvoTra.Models.Replayer;
@@ -63,6 +64,15 @@ namespace EquityReplay
         private static ulong Mask(IEnumerable<Card> cards)
         {
             return cards == null ? 0UL : new Hand(string.Concat(cards.Select(c => c.ToString())), string.Empty).MaskValue;
+        }
+
+        /// <summary>
+        /// True when the board holds cards dealt after the street, so that it must be cut back to it.
+        /// </summary>
+        private static bool IsStreetPost(string board, Street street)
+        {
+            int onStreet = street == Street.Flop ? 3 : street == Street.Turn ? 4 : street >= Street.River ? 5 : 0;
+            return CardGroup.Parse(board ?? string.Empty).Length > onStreet;
         }
 
         private static int CountBits(ulong mask)

@@ -16,6 +16,7 @@ using LeakBuster.Common.Log;
 using LeakBuster.Common.Resources;
 using LeakBuster.Common.WinApi;
 using LeakBuster.Models.Replayer;
+using ZalvoTra.Models.Replayer;
 using Model.Extensions;
 using Card = HandHistories.Objects.Cards.Card;
 using TableTypeDescription = HandHistories.Objects.GameDescription.TableTypeDescription;

@@ -33,7 +33,7 @@ namespace HandFilters
             // These defaults give every date mode a usable value before settings are loaded.
             // Before and BetweenTo default to tomorrow, so the default windows include today's
             // hands.
-            this.GameType = GameType.Undetermined;
+            this.GameType = GameType.AllGames;
             this.TableType = TableType.ShortHanded;
             this.TableSubType = TableSubType.All;
             this.SpecificMonth = DateTime.Now.FirstDayOfMonth();
@@ -343,8 +343,8 @@ namespace HandFilters
 
             // An Undetermined game type does not mean any game. It admits only hands where
             // IsHoldem() is true. Any other value must match the hand's game exactly.
-            yield return this.GameType == GameType.Undetermined && hand.HandPokerGame.IsHoldem()
-                || this.GameType != GameType.Undetermined && hand.HandPokerGame == this.GameType;
+            yield return this.GameType == GameType.AllGames && hand.HandPokerGame.IsHoldem()
+                || this.GameType != GameType.AllGames && hand.HandPokerGame == this.GameType;
 
             // In "last N hands" mode the count in ApplyFilter bounds the result instead of a date
             // window. Generate_DateRange has no Hands branch, so this mode would otherwise fall

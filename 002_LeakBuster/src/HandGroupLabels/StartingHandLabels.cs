@@ -57,5 +57,26 @@ namespace HandGroupLabels
         public static string GetShortLabel(StartingHandGroup group)
             => shortLabels.TryGetValue(group, out string label) ? label : string.Empty;
 
+        /// <summary>
+        /// The starting hands of each group, as hands write their hole cards in range form
+        /// ("AKs", "AKo", "22").
+        /// </summary>
+        private static readonly Dictionary<StartingHandGroup, string[]> hands = new Dictionary<StartingHandGroup, string[]>
+        {
+            {StartingHandGroup.Connectors, new[] {"54s", "65s", "76s", "87s", "98s", "T9s", "JTs", "54o", "65o", "76o", "87o", "98o", "T9o", "JTo"}},
+            {StartingHandGroup.LowPocketPairs, new[] {"22", "33", "44", "55", "66"}},
+            {StartingHandGroup.HighAcesAceTenOffsuitPlusAndAceQueenSuitedPlus, new[] {"ATo", "AJo", "AQo", "AKo", "AQs", "AKs"}},
+            {StartingHandGroup.LowSuitedAces, new[] {"A2s", "A3s", "A4s", "A5s", "A6s", "A7s", "A8s", "A9s"}},
+            {StartingHandGroup.TroubleBroadway, new[] {"KQo", "KJo", "KTo", "QJo", "QTo", "JTo"}},
+            {StartingHandGroup.HighAcesAceJackPlus, new[] {"AJo", "AJs", "AQo", "AQs", "AKo", "AKs"}},
+            {StartingHandGroup.HighAces, new[] {"ATo", "ATs", "AJo", "AJs", "AQo", "AQs", "AKo", "AKs"}},
+            {StartingHandGroup.HighAcesWithoutAK, new[] {"ATo", "ATs", "AJo", "AJs", "AQo", "AQs"}},
+            {StartingHandGroup.LowAces, new[] {"A2o", "A3o", "A4o", "A5o", "A6o", "A7o", "A8o", "A9o"}},
+        };
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string[] GetHandsText(StartingHandGroup group)
+            => hands.TryGetValue(group, out string[] text) ? text : new string[0];
+
     }
 }

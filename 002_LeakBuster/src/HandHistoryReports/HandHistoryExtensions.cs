@@ -4,6 +4,7 @@ using HandHistories.Objects.Actions;
 using HandHistories.Objects.Cards;
 using HandHistories.Objects.GameDescription;
 using HandHistories.Objects.Hand;
+using HandHistories.Objects.Players;
 
 namespace Model.Extensions
 {
@@ -76,6 +77,14 @@ namespace Model.Extensions
             /// returned bets.
             /// </summary>
             public bool IsGameAction => action.Street >= Street.Preflop && action.Street <= Street.River && !action.IsWinningsAction && !NoGameTypes.Contains(action.HandActionType);
+        }
+
+        extension(Player player)
+        {
+            /// <summary>
+            /// The player's hole cards as text, two characters a card.
+            /// </summary>
+            public string Cards => player.HoleCards?.ToString() ?? string.Empty;
         }
 
         extension(SeatType)

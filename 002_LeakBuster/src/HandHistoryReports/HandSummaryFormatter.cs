@@ -17,6 +17,7 @@ using LeakBuster.Models;
 using LeakBuster.Common.Log;
 using Model.Extensions;
 using StatFormatting;
+using GameType = HandHistories.Objects.GameDescription.GameType;
 
 namespace HandHistoryReports
 {

@@ -923,7 +923,7 @@ namespace LeakAnalysis
 
                 var advices = new List<string>();
 
-                if (level == TroubleHandsGroup.All)
+                if (level == TroubleHandsGroup.Broadway)
                 {
                     if (spots[TroubleHandsSpot.CC] < 0 && spots[TroubleHandsSpot.OOP] < 0)
                     {

@@ -258,7 +258,7 @@ namespace LeakAnalysis2
       {
         // Trivial leaks, and leaks with no predicate in the map, keep whatever CachedHands they
         // already had. They are still included in the returned list.
-        if (leak.Value.Importance == LeakImportance.Trivial || !leakTestList.TryGetValue(leak.Key, out HandPredicate selector))
+        if (leak.Value.Importance == LeakImportance.None || !leakTestList.TryGetValue(leak.Key, out HandPredicate selector))
           continue;
 
         // Position.All bypasses the seat check. Any other value keeps only hands whose mapped
@@ -600,12 +600,12 @@ namespace LeakAnalysis2
     private void RunPostflopAnalysisStepAnalysis(ISelvoLio repository, List<ILeakBusterHand> hands, IDateHandFilter mcf, IStakeHandFilter pre, ILeakAnalyzer analyzer, MostPlayedStakeLevel selectedStake)
     {
       var scenarios = Enum.GetValues(typeof(PostflopAnalysisStepSpot)).Cast<PostflopAnalysisStepSpot>()
-        .Where(x => x != PostflopAnalysisStepSpot.Blank);
+        .Where(x => x != PostflopAnalysisStepSpot.Unknown);
       var leakMap = new Dictionary<PostflopAnalysisStepSpot, List<HandStatistics>>();
 
       foreach (var scenario in scenarios)
       {
-        var scenarioHandMap = PreflopLeakChecks.MapScenario(scenario);
+        var scenarioHandMap = PreflopLeakChecks.GetAdvice(scenario);
 
         // A scenario with no spot predicates is skipped, so it has no key in leakMap either.
         if (scenarioHandMap.Length == 0)

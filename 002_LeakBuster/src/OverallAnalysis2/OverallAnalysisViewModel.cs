@@ -198,8 +198,8 @@ namespace OverallAnalysis2
                         leakModel.SetScale(statLeak.High.Last().To - statLeak.Value);
                         leakModel.SetLowRanges(statLeak.Low);
                         leakModel.SetIdealRanges(statLeak.Ideal);
-                        leakModel.SetHigh(statLeak.High);
-                        leakModel.SetStat(StatExtensions2.IsDerived(statLeak.Stat));
+                        leakModel.SetHighRanges(statLeak.High);
+                        leakModel.SetZoomCapped(StatExtensions2.IsDerived(statLeak.Stat));
 
                         if (string.IsNullOrEmpty(leakModel.Advice))
                         {

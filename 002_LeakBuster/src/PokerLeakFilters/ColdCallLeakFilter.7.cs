@@ -17,7 +17,7 @@ namespace PokerLeakFilters
             // codes 3 and 4, HJ or CO facing action and DidColdCall all fall inside that method's
             // wider sets. Keep the two in step if either set changes.
             return a.Position == SelvoLio.PositionType.CO &&
-                (a.FirstRaiserPositionType == (short) 3 || a.FirstRaiserPositionType == (short) 4) &&
+                ((short)a.FirstRaiserPositionType == (short) 3 || (short)a.FirstRaiserPositionType == (short) 4) &&
                 (a.PreflopActionFacingPlayer == SelvoLio.PreflopActionFacingPlayerType.HJ ||
                  a.PreflopActionFacingPlayer == SelvoLio.PreflopActionFacingPlayerType.CO) &&
                 (a.HoleCardString == StringLookup.StringTable.Lookup(22738) || a.HoleCardString == StringLookup.StringTable.Lookup(22748) || a.HoleCardString == StringLookup.StringTable.Lookup(22758) ||
@@ -87,8 +87,8 @@ namespace PokerLeakFilters
             // The raiser codes accepted are 6, 1, 2, 3 and 4 only. Any other value, including 0 or
             // 5, makes the whole expression false, whatever the seat and the call.
             return (a.Position == SelvoLio.PositionType.CO || a.Position == SelvoLio.PositionType.BTN)
-                && (a.FirstRaiserPositionType == (short) 6 || a.FirstRaiserPositionType == (short) 1 ||
-                    a.FirstRaiserPositionType == (short) 2 || a.FirstRaiserPositionType == (short) 3 || a.FirstRaiserPositionType == (short) 4)
+                && ((short)a.FirstRaiserPositionType == (short) 6 || (short)a.FirstRaiserPositionType == (short) 1 ||
+                    (short)a.FirstRaiserPositionType == (short) 2 || (short)a.FirstRaiserPositionType == (short) 3 || (short)a.FirstRaiserPositionType == (short) 4)
                 && (a.PreflopActionFacingPlayer == SelvoLio.PreflopActionFacingPlayerType.HJ ||
                      a.PreflopActionFacingPlayer == SelvoLio.PreflopActionFacingPlayerType.CO) 
                 && a.DidColdCall;

@@ -56,7 +56,7 @@ internal partial class PreflopLeakChecks
 				PostflopAnalysisStepSpot.Preflop_5_OverIsolatingLimpersFromPositionWithMarginalHands,
 				new HandPredicate[2]
 				{
-					new HandPredicate(IsOverIsolationSpot),
+					new HandPredicate(CanRaiseFromStealPosition),
 					new HandPredicate(CanFlopContinuationBet)
 				}
 			},

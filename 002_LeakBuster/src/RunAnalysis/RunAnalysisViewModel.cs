@@ -233,7 +233,7 @@ namespace RunAnalysis
         {
             // This only moves the dialog to the game-type step. The window stays open until
             // six-max or full-ring is picked.
-            RunAnalysisViewStep step = RunAnalysisViewStep.GameTypeSelection;
+            RunAnalysisViewStep step = RunAnalysisViewStep.SixMaxOrFullRing;
             Step = step;
             return step;
         }
@@ -280,7 +280,7 @@ namespace RunAnalysis
                 // On a load failure the dialog closes before the error is shown, and the request's
                 // close flag stays unset.
                 OnClosed();
-                ErrorDialog.ShowException( new LocalizableString( StringLookup.StringTable.Lookup( 10648)).ToString(), exception, new LocalizableString( StringLookup.StringTable.Lookup( 10714)).ToString(), null, true);
+                ErrorReporting.ErrorDialog.Show( new LocalizableString( StringLookup.StringTable.Lookup( 10648)).ToString(), exception, new LocalizableString( StringLookup.StringTable.Lookup( 10714)).ToString(), null, true);
             }
             else
             {

@@ -10,7 +10,7 @@ namespace LeakBuster.Models
     /// is already saved.
     /// </summary>
     [ProtoContract]
-    public class Advice
+    public partial class Advice
     {
         #region Properties
 

@@ -3,6 +3,7 @@ using HandHistories.Objects.Hand;
 using HandHistories.Objects.Players;
 using LeakBuster.Common.Linq;
 using SelvoLio.DH;
+using ResTranslate = Localization.ConfigStore;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,7 +28,7 @@ namespace LeakBuster.Models
             {
                 return ResTranslate.Translate(Properties.Resources.STRING_RAISE);
             }
-            if (action.IsCall())
+            if (action.IsCall)
             {
                 return ResTranslate.Translate(Properties.Resources.STRING_CALL);
             }
