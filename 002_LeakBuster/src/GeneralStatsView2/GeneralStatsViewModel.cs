@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using LeakBuster.Common.Models;
 using SelvoLio;
 using Prism.Mvvm;
 using System.Collections.ObjectModel;
@@ -7,7 +6,6 @@ using System.Linq;
 using System.Reactive.Linq;
 using LeakBuster.Common;
 using LeakBuster.Common.Utils;
-using LeakBuster.Common.ViewModels;
 using LeakBuster.Models;
 using LeakBuster.ViewModels;
 using App.Media;

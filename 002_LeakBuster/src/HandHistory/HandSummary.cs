@@ -3,7 +3,6 @@ using Prism.Mvvm;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LeakBuster.Common.SimpleInvocations;
 using PositionMapping;
 using Replayer;
 
