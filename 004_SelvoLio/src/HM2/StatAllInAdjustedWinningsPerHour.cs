@@ -1,3 +1,4 @@
+using SelvoLio.HM3;
 using System;
 using System.Threading;
 using SelvoLio.HM2;
@@ -118,7 +119,7 @@ internal class StatAllInAdjustedWinningsPerHour : SelvoLio.HM2.StatBase {
 	}
 	public override StatDataTypes DataType {
 		get {
-			return SelvoLio.HM2.StatDataTypes.Currency;
+			return SelvoLio.StatDataTypes.Currency;
 		}
 	}
 	public override StatCashTourneyFilter CashTourneyFilter {
