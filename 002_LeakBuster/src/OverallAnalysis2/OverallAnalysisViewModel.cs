@@ -2,7 +2,6 @@ using DeployLX.Licensing.v5;
 using LeakBuster.Common.Linq;
 using LeakBuster.Common.Log;
 using LeakBuster.Common.Utils;
-using LeakBuster.ControlSources.WPF;
 using LeakBuster.Models;
 using LeakBuster.ViewModels;
 using SelvoLio;
@@ -23,7 +22,6 @@ using App.ViewModels;
 using HandSummaries;
 using LeakCounting;
 using LeakStatistics;
-using MessageNotifications;
 using NotificationPayloads;
 using PayloadArgs;
 using PayloadEvents;
@@ -200,8 +198,8 @@ namespace OverallAnalysis2
                         leakModel.SetScale(statLeak.High.Last().To - statLeak.Value);
                         leakModel.SetLowRanges(statLeak.Low);
                         leakModel.SetIdealRanges(statLeak.Ideal);
-                        leakModel.SetHigh(statLeak.High);
-                        leakModel.SetStat(StatExtensions2.IsDerived(statLeak.Stat));
+                        leakModel.SetHighRanges(statLeak.High);
+                        leakModel.SetZoomCapped(StatExtensions2.IsDerived(statLeak.Stat));
 
                         if (string.IsNullOrEmpty(leakModel.Advice))
                         {

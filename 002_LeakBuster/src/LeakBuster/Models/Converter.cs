@@ -3,13 +3,14 @@ using HandHistories.Objects.Hand;
 using HandHistories.Objects.Players;
 using LeakBuster.Common.Linq;
 using SelvoLio.DH;
+using ResTranslate = Localization.ConfigStore;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace LeakBuster.Models
 {
-    public static class Converter
+    public static partial class Converter
     {
         /// <summary>
         /// The checks run in this order, so a street marker is labelled before any type test. An
@@ -27,7 +28,7 @@ namespace LeakBuster.Models
             {
                 return ResTranslate.Translate(Properties.Resources.STRING_RAISE);
             }
-            if (action.IsCall())
+            if (action.IsCall)
             {
                 return ResTranslate.Translate(Properties.Resources.STRING_CALL);
             }

@@ -5,18 +5,18 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using App.Settings2;
 using Filtering;
-using HandFiltering;
-using ZalvoTra.Models;
+using FilterContracts;
+using LeakBuster.Models;
 using LeakCollections;
 using LeakContracts;
 using LeakListContracts;
 using LicenseChecks;
 using Microsoft.Practices.ServiceLocation;
 using ProtoBuf;
-using Services;
-using StakeFiltering;
+using SettingsStorage2;
+using StakeContracts;
 using StakeModels;
-using Position = ZalvoTra.Models.Position;
+using Position = LeakBuster.Models.Position;
 
 namespace Reporting.Leaks
 {
