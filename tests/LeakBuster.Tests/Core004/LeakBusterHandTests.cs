@@ -22,5 +22,15 @@ namespace LeakBuster.Tests.Core004
             Assert.Equal(StraightDrawType.TwoCardOpenEndedStraightDraw, draw.FlopStraightDrawValue);
             Assert.Equal(MadeHandType.TwoOvercards, draw.FlopMadeHandValue);
         }
+
+        [Fact]
+        public void TrackerHandThatCannotBeReadIsMarkedInvalid()
+        {
+            // No all-in text: the mapping throws inside the constructor, which flags the hand.
+            var hand = new LeakBusterHand(new Playerstatistic { GameNumber = 9, Cards = "KhJd", Board = "Ks8c3d" });
+
+            Assert.True(hand.Invalid);
+            Assert.Equal(9, hand.GameNumber);
+        }
     }
 }
