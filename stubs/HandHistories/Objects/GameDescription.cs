@@ -83,6 +83,17 @@ namespace HandHistories.Objects.GameDescription
         PotLimitOmahaPair,
         PotLimitOmahaPairHiLo,
         FixedLimitHoldemPokerFives,
+        Cash,
+        Tournament,
+        SitAndGo,
+        OmahaSitAndGo,
+        SpinAndGoHyper,
+        Zoom,
+        Fast,
+        Rebuy,
+        Knockout,
+        Freeroll,
+        Satellite,
     }
 
     /// <summary>Small blind, big blind, ante and currency of a game.</summary>
