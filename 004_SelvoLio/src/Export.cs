@@ -5,10 +5,6 @@ using System.Data.SQLite;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using HandEvaluator;
-using LeakBuster2NL.Common.db;
-using SelvoLio.db;
-using Microsoft.Practices.ServiceLocation;
 using Npgsql;
 using NpgsqlTypes;
 using ProtoBuf;
@@ -33,7 +29,7 @@ namespace SelvoLio
             using (var sw = new StreamWriter(path))
             {
                 // Write header
-                sw.WriteLine("Flop hand value;Turn hand value;River hand value;Max street seen;Preflop action facing player;Preflop actions string;Flop actions string;Turn actions string;River actions string;Did PFR;Did squeeze;In position on flop;Did three bet;Called preflop three bet;Did four bet;Saw showdown;Flop continuation bet possible;Flop CBet made;Turn CBet possible;Turn CBet made;Flop check-raise;Out of position on flop;Folded to flop CBet;Hand blind size;Game number;Poker site;Position;Card string;NetBigBlindsWon;AmountWon;All-in turn or earlier;EquityWhenAllin;Is tourney;Hand poker game;Hand timestamp;Number of players;Hand currency;Street all-in;Stack size in cents;Facing preflop three bet;Folded to preflop three bet;First three bet position type;Did VPIP;River made bet pct of pot;River stack-to-pot ratio;First raiser position type;Facing preflop four bet;River CBet possible;River CBet made;Did colld call;Stack size;Called flop continuation bet;Facing flop continuation bet;Flop straight draw;Raised preflop three-bet;Flop facing raise;Number of players saw flop;Stakes string;Hole card array;Flop happened;Turn happened;River happened;Turn card;River card;Flop flush draw;Turn flush draw;Flop made bet pct pot;Turn straight draw;Flop made hand rank;Turn made hand rank;River made hand rank");                
+                sw.WriteLine("Flop hand value;Turn hand value;River hand value;Max street seen;Preflop action facing player;Preflop actions string;Flop actions string;Turn actions string;River actions string;Did PFR;Did squeeze;In position on flop;Did three bet;Called preflop three bet;Did four bet;Saw showdown;Flop continuation bet possible;Flop CBet made;Turn CBet possible;Turn CBet made;Flop check-raise;Out of position on flop;Folded to flop CBet;Hand blind size;Game number;Poker site;Position;Card string;NetBigBlindsWon;AmountWon;All-in turn or earlier;EquityWhenAllin;Is tourney;Hand poker game;Hand timestamp;Number of players;Hand currency;Street all-in;Stack size in cents;Facing preflop three bet;Folded to preflop three bet;First three bet position type;Did VPIP;River made bet pct of pot;River stack-to-pot ratio;Game type description;Game type ID;Ante in cents;Big blind in cents;Small blind in cents;Table size;Flop flush draw;Turn flush draw;Flop made bet pct pot;Turn straight draw;Flop made hand rank;Turn made hand rank;River made hand rank;Flop card array;First raiser position type;Facing preflop four bet;River CBet possible;River CBet made;Did colld call;Stack size;Called flop continuation bet;Facing flop continuation bet;Flop straight draw;Raised preflop three-bet;Flop facing raise;Number of players saw flop;Stakes string;Hole card array;Flop happened;Turn happened;River happened;Turn card;River card;EV difference in cents;Street went all-in");                
 
                 // Every field except the last is followed by ';'. The last one ends the line with
                 // WriteLine, so rows have no trailing separator.

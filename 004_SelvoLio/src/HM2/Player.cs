@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LeakBuster.Layout;
 using LeakBuster;
 
 
@@ -98,7 +97,7 @@ namespace SelvoLio.HM2
 
         public string PlayerNameAndSiteIdentifier {
             get {
-                return PlayerName + " (" + PokerSite_ID.ToString();
+                return PlayerName + "_" + PokerSite_ID.ToString();
                 }
             }
 

@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
+using System.Net.Mail;
 using System.Windows.Forms;
+using DeployLX.Licensing.v5;
 
 namespace LeakBuster.Common.Utils
 {
@@ -23,6 +25,17 @@ namespace LeakBuster.Common.Utils
             {
                 return graphics.DpiX / 96.0;
             }
+        }
+
+        public static string[] GetErrorCodes(NoLicenseException exception)
+        {
+            return exception.GetErrorCodes();
+        }
+
+        public static bool IsValidEmail(this string email)
+        {
+            MailAddress address;
+            return MailAddress.TryCreate(email, out address) && address.Address == email;
         }
 
         public static string GenerateRandomPlayerName(int seatNumber)
