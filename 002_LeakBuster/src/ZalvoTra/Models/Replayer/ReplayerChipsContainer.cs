@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using ZalvoTra.Common.Reflection;
-using ZalvoTra.Converters;
-using ZalvoTra.Utils;
+using LeakBuster.Common.Reflection;
+using LeakBuster.Converters;
+using LeakBuster.Models.Replayer;
 using Prism.Mvvm;
 
 namespace ZalvoTra.Models.Replayer;
