@@ -14,6 +14,7 @@ namespace RunAnalysis
     using Microsoft.Practices.ServiceLocation;
 
     using ReactiveUI;
+    using ReactiveCommand = global::ReactiveCommand;
 
     /// <summary>
     /// View model for the run-analysis dialog. It does nothing until Configure receives a
@@ -203,6 +204,15 @@ namespace RunAnalysis
             AnalyzeBySpecificStakeCommand = ReactiveCommand.Create(AnalyzeBySpecificStake);
         }
 
+        public void Dispose()
+        {
+            AnalyzeAllHandsCommand?.Dispose();
+            AnalyzeSixMaxCommand?.Dispose();
+            AnalyzeFullRingCommand?.Dispose();
+            AnalyzeByStakeCommand?.Dispose();
+            AnalyzeBySpecificStakeCommand?.Dispose();
+        }
+
         [MethodImpl( MethodImplOptions.NoInlining)]
         private void CloseModalWindow()
         {
@@ -254,7 +264,7 @@ namespace RunAnalysis
         [MethodImpl( MethodImplOptions.NoInlining)]
         private void ShowStakeSelection()
         {
-            StakeCatalogs.IStakeCatalog catalog = ServiceLocator.Current.GetInstance<StakeCatalogs.IStakeCatalog>();
+            StakeProviders.IStakeCatalog catalog = ServiceLocator.Current.GetInstance<StakeProviders.IStakeCatalog>();
             // Items are sorted by display name. For example, names "NL25", "NL10", "NL50" become
             // NL10, NL25, NL50.
             Stakes = new ObservableCollection<StakeItems.StakeItem>(catalog.GetStakes().Select(stake => new StakeItems.StakeItem(stake)).OrderBy(item => item.Name));
