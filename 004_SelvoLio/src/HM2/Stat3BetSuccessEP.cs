@@ -39,7 +39,7 @@ namespace SelvoLio.HM2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Stat3BetSuccessEP()
         {
-            zOU9Y1Lkmhcm86lZMR4.L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+            SelvoLio.Runtime.RuntimeInitializer.Initialize();
         }
 
         // Properties

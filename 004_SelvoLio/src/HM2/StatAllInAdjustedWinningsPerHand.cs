@@ -112,7 +112,7 @@ internal class StatAllInAdjustedWinningsPerHand : SelvoLio.HM2.StatBase {
 		return new StatAllInAdjustedWinningsPerHand();
 	}
 	public StatAllInAdjustedWinningsPerHand() {
-		zOU9Y1Lkmhcm86lZMR4.L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+		SelvoLio.Runtime.RuntimeInitializer.Initialize();
 	}
 	private int handCount;
 	private double allInExpectedEarnings;

@@ -131,7 +131,7 @@ internal class StatAllInAdjustedWinningsPerHour : SelvoLio.HM2.StatBase {
 		return new StatAllInAdjustedWinningsPerHour();
 	}
 	public StatAllInAdjustedWinningsPerHour() {
-		zOU9Y1Lkmhcm86lZMR4.L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+		SelvoLio.Runtime.RuntimeInitializer.Initialize();
 		// Starting the minimum at MaxValue and the maximum at MinValue makes the first hand set
 		// both bounds. Until then, their difference is negative and Value returns 0.
 		DateTime start = DateTime.MaxValue;

@@ -153,7 +153,7 @@ namespace SelvoLio.HM2
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public StatFTPTourneyPoints()
 		{
-			zOU9Y1Lkmhcm86lZMR4.L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 			// Created per instance, so each clone keeps its own set of counted tournaments.
 			countedTourneys = new ConcurrentDictionary<string, bool>();
 		}

@@ -3,7 +3,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
 
-using zOU9Y1Lkmhcm86lZMR4;
 namespace SelvoLio.HM2;
 
 public class StatFlopRaiseFoldTOT : StatBase
@@ -155,6 +154,6 @@ public class StatFlopRaiseFoldTOT : StatBase
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public StatFlopRaiseFoldTOT()
 	{
-		L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+		SelvoLio.Runtime.RuntimeInitializer.Initialize();
 	}
 }

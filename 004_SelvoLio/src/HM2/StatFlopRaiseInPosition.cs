@@ -1,7 +1,6 @@
 using SelvoLio.HM3;
 using System.Threading;
 using System.Runtime.CompilerServices;
-using zOU9Y1Lkmhcm86lZMR4;
 namespace SelvoLio.HM2;
 
 public class StatFlopRaiseInPosition : StatBase
@@ -145,6 +144,6 @@ public class StatFlopRaiseInPosition : StatBase
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public StatFlopRaiseInPosition()
 	{
-		L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+		SelvoLio.Runtime.RuntimeInitializer.Initialize();
 	}
 }

@@ -2,7 +2,6 @@ using SelvoLio.HM3;
 using System;
 using System.Threading;
 using System.Runtime.CompilerServices;
-using zOU9Y1Lkmhcm86lZMR4;
 namespace SelvoLio.HM2;
 
 public class StatFlopRaiseRaiseIP : StatBase
@@ -145,6 +144,6 @@ public class StatFlopRaiseRaiseIP : StatBase
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public StatFlopRaiseRaiseIP()
 	{
-		L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+		SelvoLio.Runtime.RuntimeInitializer.Initialize();
 	}
 }

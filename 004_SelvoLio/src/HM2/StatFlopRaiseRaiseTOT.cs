@@ -2,7 +2,6 @@ using SelvoLio.HM3;
 using System;
 using System.Threading;
 using System.Runtime.CompilerServices;
-using zOU9Y1Lkmhcm86lZMR4;
 namespace SelvoLio.HM2;
 
 public class StatFlopRaiseRaiseTOT : StatBase
@@ -154,6 +153,6 @@ public class StatFlopRaiseRaiseTOT : StatBase
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public StatFlopRaiseRaiseTOT()
 	{
-		L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+		SelvoLio.Runtime.RuntimeInitializer.Initialize();
 	}
 }

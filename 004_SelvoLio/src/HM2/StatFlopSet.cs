@@ -3,7 +3,6 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Runtime.CompilerServices;
-using zOU9Y1Lkmhcm86lZMR4;
 namespace SelvoLio.HM2;
 
 public class StatFlopSet : StatBase
@@ -203,6 +202,6 @@ public class StatFlopSet : StatBase
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public StatFlopSet()
 	{
-		L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+		SelvoLio.Runtime.RuntimeInitializer.Initialize();
 	}
 }

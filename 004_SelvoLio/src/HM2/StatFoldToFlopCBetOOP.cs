@@ -149,7 +149,7 @@ namespace SelvoLio.HM2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StatFoldToFlopCBetOOP()
 		{
-			zOU9Y1Lkmhcm86lZMR4.L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 		}
 	}
 }

@@ -147,7 +147,7 @@ namespace SelvoLio.HM2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StatFoldToRiverCBet()
 		{
-			zOU9Y1Lkmhcm86lZMR4.L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 		}
 	}
 }

@@ -176,7 +176,7 @@ namespace SelvoLio.HM2
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public StatFullRingPosition()
 		{
-			zOU9Y1Lkmhcm86lZMR4.L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 			// Starts empty so Value gives an empty string, not null, before any hand is processed.
 			position = "";
 		}

@@ -160,7 +160,7 @@ namespace SelvoLio.HM2
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public StatGameTypeDescription()
 		{
-			zOU9Y1Lkmhcm86lZMR4.L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 			cachedGameTypeId = -1;
 			cachedDescription = string.Empty;
 		}

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using LeakBuster;
 
-using RuntimeProtection;
 namespace SelvoLio.HM2
 {
 	/// <summary>
@@ -103,7 +102,7 @@ namespace SelvoLio.HM2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StatRiverBetVsMissedCBet()
 		{
-			ProtectionRuntime.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 		}
 	}
 }

@@ -86,7 +86,7 @@ public class StatWTSDAfterCallingPFRAndSawFlopOOP : SelvoLio.HM2.StatBase {
 		return new StatWTSDAfterCallingPFRAndSawFlopOOP();
 	}
 	public StatWTSDAfterCallingPFRAndSawFlopOOP() {
-		zOU9Y1Lkmhcm86lZMR4.L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+		SelvoLio.Runtime.RuntimeInitializer.Initialize();
 	}
 	private int opportunities;
 	private int showdowns;

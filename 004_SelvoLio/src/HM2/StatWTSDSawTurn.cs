@@ -83,7 +83,7 @@ public class StatWTSDSawTurn : SelvoLio.HM2.StatBase {
 		return new StatWTSDSawTurn();
 	}
 	public StatWTSDSawTurn() {
-		zOU9Y1Lkmhcm86lZMR4.L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+		SelvoLio.Runtime.RuntimeInitializer.Initialize();
 	}
 	private int showdowns;
 	private int sawTurnCount;
