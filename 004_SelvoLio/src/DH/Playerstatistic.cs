@@ -5,7 +5,8 @@ namespace SelvoLio.DH
 
     /// <summary>
     /// One player's statistic for one hand, as the DH store keeps it: a protobuf message, one per
-    /// base64 line of the player's .pstat files. Counters hold 1 when the action or chance took place.
+    /// base64 line of the player's .pstat files. Counters hold 1 when the action or chance took place;
+    /// the card and action strings are empty, not null, when the message leaves them out.
     /// </summary>
     [ProtoContract]
     public class Playerstatistic
@@ -71,13 +72,13 @@ namespace SelvoLio.DH
         public decimal Equity { get; set; }
 
         [ProtoMember(21)]
-        public string Allin { get; set; }
+        public string Allin { get; set; } = string.Empty;
 
         [ProtoMember(22)]
-        public string Cards { get; set; }
+        public string Cards { get; set; } = string.Empty;
 
         [ProtoMember(23)]
-        public string Board { get; set; }
+        public string Board { get; set; } = string.Empty;
 
         [ProtoMember(24)]
         public EnumPosition Position { get; set; }
@@ -110,19 +111,19 @@ namespace SelvoLio.DH
         public short NumberOfPlayersOnFlop { get; set; }
 
         [ProtoMember(34)]
-        public string Line { get; set; }
+        public string Line { get; set; } = string.Empty;
 
         [ProtoMember(35)]
-        public string PreflopActions { get; set; }
+        public string PreflopActions { get; set; } = string.Empty;
 
         [ProtoMember(36)]
-        public string FlopActions { get; set; }
+        public string FlopActions { get; set; } = string.Empty;
 
         [ProtoMember(37)]
-        public string TurnActions { get; set; }
+        public string TurnActions { get; set; } = string.Empty;
 
         [ProtoMember(38)]
-        public string RiverActions { get; set; }
+        public string RiverActions { get; set; } = string.Empty;
 
         [ProtoMember(39)]
         public decimal FlopBetToPotRatio { get; set; }

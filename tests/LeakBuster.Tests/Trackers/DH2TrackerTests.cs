@@ -63,7 +63,8 @@ namespace LeakBuster.Tests.Trackers
             }
 
             ISelvoLio repository = new DH2Repository();
-            var heroHands = repository.GetPlayerHands("Hero", 400, false).Select(x => (DHPlayerHand)x.OriginalHand).ToList();
+            var loaded = repository.GetPlayerHands("Hero", 400, false).ToList();
+            var heroHands = loaded.Select(x => (DHPlayerHand)x.OriginalHand).ToList();
             // The DH2 report collects its stats by scanning the program's types, which the Linux test
             // host cannot load (WPF): the stats are given to Indicators here.
             var indicators = new Indicators();
@@ -71,6 +72,7 @@ namespace LeakBuster.Tests.Trackers
             indicators.ProcessPlayerHands(heroHands);
 
             Assert.Equal(new[] { "1", "2" }, heroHands.Select(x => x.GameNumber).ToArray());
+            Assert.All(loaded, x => Assert.False(((LeakBusterHand)x).Invalid));
             Assert.Equal(2.5m, indicators.GetStatValue<decimal>("NetAmountWon"));
             Assert.Equal(0.5, indicators.GetStatValue<double>("WentToShowdown"));
         }

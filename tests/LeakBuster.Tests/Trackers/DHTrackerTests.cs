@@ -44,6 +44,7 @@ namespace LeakBuster.Tests.Trackers
             var stats = repository.ProcessPlayerHands(hands, "DisplayCols=TotalHands, VPIP, PFR, NetWon\nListReportType=cash").Single().Item2;
 
             Assert.Equal(4, hands.Count);
+            Assert.All(hands, x => Assert.False(((LeakBusterHand)x).Invalid));
             Assert.Equal(new object[] { 4, 0.5m, 0.25m, 1m }, stats.Select(x => x.Value).ToArray());
         }
     }
