@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using LeakBuster.Common.Models;
 using SelvoLio;
 using Prism.Mvvm;
 using System.Collections.ObjectModel;
@@ -7,10 +6,7 @@ using System.Linq;
 using System.Reactive.Linq;
 using LeakBuster.Common;
 using LeakBuster.Common.Utils;
-using LeakBuster.Common.ViewModels;
-using LeakBuster.Exceptions;
 using LeakBuster.Models;
-using LeakBuster.Resources;
 using LeakBuster.ViewModels;
 using App.Media;
 using App.ViewModels;
@@ -20,7 +16,7 @@ using StatReports;
 using Microsoft.Practices.ServiceLocation;
 using Prism.Events;
 using ReactiveUI;
-using Position = SelvoLio.Position;
+using Position = LeakBuster.Models.Position;
 
 namespace GeneralStatsView2
 {
@@ -84,8 +80,8 @@ namespace GeneralStatsView2
             StartAsyncOperation(
                 () =>
                     {
-                        var leakRanker = ServiceLocator.Current.GetInstance<Reports2.IReportModel>();
-                        var leaks = leakRanker.GetRankedLeaks();
+                        var leakRanker = ServiceLocator.Current.GetInstance<PlayerReports.IReportModel>();
+                        var leaks = leakRanker.GetStatLeaks();
                         // Advice is computed once per leak and reused for both the text and the
                         // button visibility.
                         stats = leaks

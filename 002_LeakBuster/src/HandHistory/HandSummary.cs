@@ -3,8 +3,8 @@ using Prism.Mvvm;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LeakBuster.Common.SimpleInvocations;
 using PositionMapping;
+using Replayer;
 
 namespace HandSummaries
 {

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using TableTypeLookup;
 using StakeListing;
-using StakeCatalogs;
+using StakeProviders;
 using LeakBuster.Models;
-using Services;
+using SettingsStorage2;
 using SelvoLio;
 using System.Linq;
 using LicenseChecks;
