@@ -11,7 +11,7 @@ namespace SelvoLio.HM2
 
 		public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
 		{
-			if (playerhand.SawFlop && playerhand.OpponentCheckedFlopContinuationBetAndPlayerIsInPosition && playerhand.FirstThreebetPositionType != IHM2PlayerHand.PositionType.Frontpos)
+			if (playerhand.SawFlop && playerhand.OpponentCheckedFlopContinuationBetAndPlayerIsInPosition && playerhand.FirstThreebetPositionType != (short)PositionType.NoPositionType)
 			{
 				Interlocked.Increment(ref m_HandsCBet);
 				if (playerhand.BetFlop)

@@ -7,7 +7,7 @@ namespace SelvoLio.HM2
 {
     /// <summary>
     /// Share of turn bets after the opponent skipped a continuation bet, when
-    /// FirstThreebetPositionType is NotPlayerInBlocks.
+    /// FirstThreebetPositionType is NoPositionType (no 3-bet).
     /// </summary>
     public class StatTurnBetAfterMissedCBetRaisedPot : StatBase
     {
@@ -20,9 +20,9 @@ namespace SelvoLio.HM2
         {
             // Either branch qualifies: the in-position test uses the turn continuation-bet flag,
             // while the out-of-position test uses the flop flag. Each branch also requires
-            // NotPlayerInBlocks. One hand adds at most one to the denominator even if both
+            // NoPositionType. One hand adds at most one to the denominator even if both
             // branches hold.
-            if ((playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsInPosition && playerhand.FirstThreebetPositionType == FourBetPositionTypes.NotPlayerInBlocks) || ((playerhand.OpponentCheckedFlopContinuationBetAndPlayerIsOutOfPosition && playerhand.FirstThreebetPositionType == FourBetPositionTypes.NotPlayerInBlocks)))
+            if ((playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsInPosition && playerhand.FirstThreebetPositionType == (short)PositionType.NoPositionType) || ((playerhand.OpponentCheckedFlopContinuationBetAndPlayerIsOutOfPosition && playerhand.FirstThreebetPositionType == (short)PositionType.NoPositionType)))
             {
                 Interlocked.Increment(ref _turn_bet_after_flop_cbet_heads_up_denom);
                 // The numerator only grows inside the denominator branch, so the value stays

@@ -7,7 +7,7 @@ namespace SelvoLio.HM2
 {
     /// <summary>
     /// Out-of-position turn bet rate after the opponent checked back the flop, restricted to hands
-    /// where FirstThreebetPositionType is anything other than NotPlayerInBlocks.
+    /// where FirstThreebetPositionType is anything other than NoPositionType (no 3-bet).
     /// </summary>
     public class StatTurnBetAfterMissedFlopCBet3BPotOOP : StatBase
     {
@@ -21,7 +21,7 @@ namespace SelvoLio.HM2
             // The != test makes this stat the complement of
             // StatTurnBetAfterMissedFlopCBetRaisedPotOOP. Every hand meeting the other conditions
             // falls into exactly one of the two stats.
-            if (playerhand.SawFlop ==true && (playerhand.OpponentCheckedFlopContinuationBetAndPlayerIsOutOfPosition && playerhand.FirstThreebetPositionType != FourBetPositionTypes.NotPlayerInBlocks))
+            if (playerhand.SawFlop ==true && (playerhand.OpponentCheckedFlopContinuationBetAndPlayerIsOutOfPosition && playerhand.FirstThreebetPositionType != (short)PositionType.NoPositionType))
             {
                 // The denominator is counted whether or not the player reached the turn, so hands
                 // that ended on the flop lower the rate.

@@ -7,7 +7,7 @@ namespace SelvoLio.HM2
 {
     /// <summary>
     /// Out-of-position turn bet rate after a missed flop continuation bet, limited to hands where
-    /// FirstThreebetPositionType is NotPlayerInBlocks.
+    /// FirstThreebetPositionType is NoPositionType (no 3-bet).
     /// </summary>
     public class StatTurnBetAfterMissedFlopCBetRaisedPotOOP : StatBase
     {
@@ -20,7 +20,7 @@ namespace SelvoLio.HM2
         {
             // The == test here is the counterpart of the != test in the 3-bet pot stat, so the two
             // stats split the same hands between them.
-            if (playerhand.SawFlop == true && (playerhand.OpponentCheckedFlopContinuationBetAndPlayerIsOutOfPosition && playerhand.FirstThreebetPositionType == FourBetPositionTypes.NotPlayerInBlocks))
+            if (playerhand.SawFlop == true && (playerhand.OpponentCheckedFlopContinuationBetAndPlayerIsOutOfPosition && playerhand.FirstThreebetPositionType == (short)PositionType.NoPositionType))
             {
                 // As in the 3-bet pot stat, the denominator does not check SawTurn.
                 Interlocked.Increment(ref _turn_bet_after_flop_cbet_OOP_denom);
