@@ -7,6 +7,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 
+using Microsoft.Practices.ServiceLocation;
 namespace SelvoLio.HM2
 {
     public sealed class HM2Database

@@ -1,6 +1,7 @@
 using SelvoLio.HM3;
 using HandHistories.Objects.Hand;
 
+using HandHistories.Objects.Cards;
 namespace SelvoLio.HM2
 {
 	/// <summary>

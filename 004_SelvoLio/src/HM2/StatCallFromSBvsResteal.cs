@@ -2,6 +2,7 @@ using SelvoLio.HM3;
 using System.Threading;
 using System.Runtime.CompilerServices;
 
+using Microsoft.Practices.ServiceLocation;
 namespace SelvoLio.HM2
 {
     /// <summary>

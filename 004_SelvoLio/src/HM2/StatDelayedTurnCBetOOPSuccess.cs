@@ -2,6 +2,7 @@ using SelvoLio.HM3;
 using LeakBuster2NL.Common;
 using System.Threading;
 
+using Microsoft.Practices.ServiceLocation;
 namespace SelvoLio.HM2
 {
     /// <summary>

@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using LeakBuster2NL.Common;
 using SelvoLio;
 
+using Microsoft.Practices.ServiceLocation;
 namespace SelvoLio.HM2
 {
 	/// <summary>

@@ -3,6 +3,7 @@ using Npgsql;
 using System.Data.SQLite;
 using LeakBuster2NL.Common;
 
+using Microsoft.Practices.ServiceLocation;
 namespace SelvoLio.HM2
 {
     /// <summary>
