@@ -1,4 +1,5 @@
 using SelvoLio.HM2;
+using NPGSKCQkOLhY538NoW;
 using System;
 using System.Runtime.CompilerServices;
 using tDcs4aLBWEVucwcxOhN;
