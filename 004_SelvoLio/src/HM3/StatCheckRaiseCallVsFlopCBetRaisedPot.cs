@@ -154,7 +154,7 @@ namespace SelvoLio.HM3
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public StatCheckRaiseCallVsFlopCBetRaisedPot()
         {
-            zOU9Y1Lkmhcm86lZMR4.L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+            SelvoLio.Runtime.RuntimeInitializer.Initialize();
         }
     }
 }

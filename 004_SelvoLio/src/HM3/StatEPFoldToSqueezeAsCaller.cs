@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using tDcs4aLBWEVucwcxOhN;
-using zOU9Y1Lkmhcm86lZMR4;
 
 namespace SelvoLio.HM3
 {
@@ -100,7 +99,7 @@ namespace SelvoLio.HM3
     [MethodImpl(MethodImplOptions.NoInlining)]
     public StatEPFoldToSqueezeAsCaller()
     {
-      L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+      SelvoLio.Runtime.RuntimeInitializer.Initialize();
     }
   }
 }

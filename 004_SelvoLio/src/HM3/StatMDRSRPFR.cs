@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using LeakBuster;
 using System.Collections.Concurrent;
-using RuntimeProtection;
 
 namespace SelvoLio.HM3 {
 	/// <summary>
@@ -67,7 +66,7 @@ namespace SelvoLio.HM3 {
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StatMDRSRPFR() {
-			ModuleGuard.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 			}
 		}
 	}

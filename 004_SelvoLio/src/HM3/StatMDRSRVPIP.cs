@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using LeakBuster;
 using System.Collections.Concurrent;
-using RuntimeProtection;
 
 namespace SelvoLio.HM3 {
 	/// <summary>
@@ -64,7 +63,7 @@ namespace SelvoLio.HM3 {
 		public StatMDRSRVPIP() {
 			// Clone builds a fresh instance with both counters at zero and does not copy the
 			// counts.
-			ModuleGuard.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 			}
 		}
 	}

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using LeakBuster;
 using System.Collections.Concurrent;
-using RuntimeProtection;
 
 namespace SelvoLio.HM3 {
 	/// <summary>
@@ -58,7 +57,7 @@ namespace SelvoLio.HM3 {
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StatMDUOVPIP() {
-			ModuleGuard.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 			}
 		}
 	}

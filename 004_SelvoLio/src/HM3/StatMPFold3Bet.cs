@@ -146,7 +146,7 @@ namespace SelvoLio.HM3
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StatMPFold3Bet()
 		{
-			RuntimeGuard.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 		}
 	}
 }

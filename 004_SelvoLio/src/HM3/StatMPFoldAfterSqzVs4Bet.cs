@@ -147,7 +147,7 @@ namespace SelvoLio.HM3
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StatMPFoldAfterSqzVs4Bet()
 		{
-			RuntimeGuard.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 		}
 	}
 }

@@ -147,7 +147,7 @@ namespace SelvoLio.HM3
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StatMPFoldToSqueezeAsCaller()
 		{
-			RuntimeGuard.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 		}
 	}
 }

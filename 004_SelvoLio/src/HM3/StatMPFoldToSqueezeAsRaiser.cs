@@ -148,7 +148,7 @@ namespace SelvoLio.HM3
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StatMPFoldToSqueezeAsRaiser()
 		{
-			RuntimeGuard.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 		}
 	}
 }

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using LeakBuster;
 using System.Collections.Concurrent;
-using RuntimeProtection;
 
 namespace SelvoLio.HM3 {
 	/// <summary>
@@ -66,7 +65,7 @@ namespace SelvoLio.HM3 {
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StatMergeTourneyVPP() {
-			ModuleGuard.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 			// Clone calls this constructor, so every copy starts with an empty tracker and can add
 			// a tournament's rake again.
 			tournamentHandTracker = new ConcurrentDictionary<string, bool>();

@@ -141,7 +141,7 @@ namespace SelvoLio.HM3
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StatRaiseRiverCBet()
 		{
-			zOU9Y1Lkmhcm86lZMR4.L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 		}
 	}
 }

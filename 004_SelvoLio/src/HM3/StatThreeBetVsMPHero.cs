@@ -111,7 +111,7 @@ namespace SelvoLio.HM3
 		}
 		public StatThreeBetVsMPHero()
 		{
-			AssemblyInitializer.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 		}
 	}
 }

@@ -110,7 +110,7 @@ namespace SelvoLio.HM3
 		}
 		public StatThreeBetVsSBHero()
 		{
-			AssemblyInitializer.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 		}
 	}
 }

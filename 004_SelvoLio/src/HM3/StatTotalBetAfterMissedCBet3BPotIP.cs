@@ -129,7 +129,7 @@ namespace SelvoLio.HM3
 		}
 		public StatTotalBetAfterMissedCBet3BPotIP()
 		{
-			AssemblyInitializer.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 		}
 	}
 }

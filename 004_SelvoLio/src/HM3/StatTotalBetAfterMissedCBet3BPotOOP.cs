@@ -120,7 +120,7 @@ namespace SelvoLio.HM3
 		}
 		public StatTotalBetAfterMissedCBet3BPotOOP()
 		{
-			AssemblyInitializer.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 		}
 	}
 }

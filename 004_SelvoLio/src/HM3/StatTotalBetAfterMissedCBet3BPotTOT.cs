@@ -145,7 +145,7 @@ namespace SelvoLio.HM3
 		}
 		public StatTotalBetAfterMissedCBet3BPotTOT()
 		{
-			AssemblyInitializer.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 		}
 	}
 }

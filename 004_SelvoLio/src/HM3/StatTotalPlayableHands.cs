@@ -103,7 +103,7 @@ namespace SelvoLio.HM3
 		}
 		public StatTotalPlayableHands()
 		{
-			AssemblyInitializer.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 		}
 	}
 }
