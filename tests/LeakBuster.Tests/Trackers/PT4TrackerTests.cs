@@ -36,5 +36,22 @@ namespace LeakBuster.Tests.Trackers
 
             Assert.Equal(PostgresErrorCodes.SyntaxError, error.SqlState);
         }
+
+        /// <summary>
+        /// A PT4 stat over hands: flop aggression counts a bet or raise on the flop over the flops
+        /// seen; a hand that ended preflop is no chance.
+        /// </summary>
+        [Fact]
+        public void PT4FlopAggression_CountsFlopBetsAndRaisesOverFlopsSeen()
+        {
+            var stat = new StatFlopAggPct();
+            foreach (var flop in new[] { "B", "XR", "XC", "X" })
+            {
+                stat.ProcessPlayerHand(new LeakBusterHand { MaxStreetSeen = StreetType.Flop, FlopActionsString = flop });
+            }
+            stat.ProcessPlayerHand(new LeakBusterHand { MaxStreetSeen = StreetType.Preflop, PreflopActionsString = "F" });
+
+            Assert.Equal(0.5m, stat.Value);
+        }
     }
 }
