@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 
 using LeakBuster.Common;
-using LeakBuster.Entities;
-using Microsoft.Practices.ServiceLocation;
 using LeakBuster.Common.Exceptions;
 using LeakBuster.Common.Log;
 using LeakBuster.Common.Resources;
+using LeakBuster.Entities;
+using Microsoft.Practices.ServiceLocation;
 using HandHistories.Objects.Hand;
 using Npgsql;
 
@@ -138,8 +138,8 @@ namespace SelvoLio.HM3
         public IEnumerable<ILeakBusterHand> GetPlayerHands(string playerName, int pokerSiteId, bool lightMode)
         {
             // Key format must match the one used for PokerManager.Instance.Players, for example
-            // "(Hero, 2)".
-            var playerSite = $"({playerName}, {pokerSiteId})";
+            // "Hero_2".
+            var playerSite = $"{playerName}_{pokerSiteId}";
             Player player;
 
             if (!PokerManager.Instance.Players.TryGetValue(playerSite, out player))
