@@ -631,7 +631,7 @@ namespace SelvoLio.DH
                                 case LightIndicatorsOptions.Tournament:
                                     ReportType = CashTournamentType.Tournament;
                                     break;
-                                default: throw new Exception(Resources.Resources.UnknownReportType);
+                                default: throw new Exception(LeakBuster.Common.Resources.Resources.UnknownReportType);
                             }
                         }
                         else if (key.Equals(StatsListOptions.StatType) && value.Equals(LightIndicatorsOptions.Tournament, StringComparison.OrdinalIgnoreCase))

@@ -11,6 +11,5 @@ namespace SelvoLio.Resources
         public const string UnableToDeserializeHandFromFileFile = "Unable to read a hand from the file ";
         public const string Hand = "Hand: ";
         public const string DataPathIsNotFoundForPlayerIdPlayerId = "The data path is not found for player id {0}.";
-        public const string UnknownReportType = "Unknown report type: only cash and tournament reports are supported.";
     }
 }
