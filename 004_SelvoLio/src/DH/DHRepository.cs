@@ -606,6 +606,12 @@ namespace SelvoLio.DH
 
                 foreach (var queryLine in queryLines)
                 {
+                    // The program's stat presets send "Stats: Stat.X, ...": each Stat.X is read as its
+                    // LightIndicators value, and one that has none is skipped.
+                    if (queryLine.StartsWith(LightIndicatorsOptions.PresetStats))
+                    {
+                        StatKeys.AddRange(queryLine.Substring(LightIndicatorsOptions.PresetStats.Length).Split(',').Select(x => LightIndicatorsOptions.ToStatKey(x.Trim())).Where(x => x != null));
+                    }
                     int separatorIndex = queryLine.IndexOf('=');
                     if (separatorIndex >= 0)
                     {

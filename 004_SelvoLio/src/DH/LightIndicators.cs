@@ -180,11 +180,39 @@ namespace SelvoLio.DH
     }
 
     /// <summary>
-    /// The report types of a DH report query, in lower case.
+    /// The report types of a DH report query, in lower case; and the stats line of the program's stat
+    /// presets ("Stats: Stat.VPIP, Stat.PFR, ...") with the LightIndicators value of each preset stat.
     /// </summary>
     public static class LightIndicatorsOptions
     {
         public const string Cash = "cash";
         public const string Tournament = "tournament";
+        public const string PresetStats = "Stats:";
+
+        private static readonly Dictionary<string, string> PresetStatKeys = new Dictionary<string, string>
+        {
+            ["Stat.TotalHands"] = nameof(LightIndicators.TotalHands), ["Stat.NetAmountWon"] = nameof(LightIndicators.NetWon), ["Stat.BigBlindsPer100"] = nameof(LightIndicators.BB),
+            ["Stat.VPIP"] = nameof(LightIndicators.VPIP), ["Stat.PFR"] = nameof(LightIndicators.PFR), ["Stat.PFRVPIP"] = nameof(LightIndicators.AF),
+            ["Stat.ThreeBet"] = nameof(LightIndicators.ThreeBet), ["Stat.CalledThreeBet"] = nameof(LightIndicators.ThreeBetCall), ["Stat.FourBetRange"] = nameof(LightIndicators.FourBetRange),
+            ["Stat.Squeeze"] = nameof(LightIndicators.Squeeze), ["Stat.WentToShowdown"] = nameof(LightIndicators.WTSD), ["Stat.WonShowdown"] = nameof(LightIndicators.WSSD),
+            ["Stat.WonWhenSawFlop"] = nameof(LightIndicators.WWSF), ["Stat.PostflopAggression"] = nameof(LightIndicators.Agg), ["Stat.PostflopAggressionPercentage"] = nameof(LightIndicators.AggPr),
+            ["Stat.FlopAggPct"] = nameof(LightIndicators.FlopAgg), ["Stat.TurnAggPct"] = nameof(LightIndicators.TurnAgg), ["Stat.RiverAggPct"] = nameof(LightIndicators.RiverAgg),
+            ["Stat.FlopCBet"] = nameof(LightIndicators.FlopCBet), ["Stat.FlopCBetSuccess"] = nameof(LightIndicators.FlopCBetSuccess), ["Stat.TurnCBet"] = nameof(LightIndicators.TurnCBet),
+            ["Stat.FoldToFlopCBet"] = nameof(LightIndicators.FoldCBet), ["Stat.FlopvsRaiseFold"] = nameof(LightIndicators.FoldToFlopRaise), ["Stat.StealPct"] = nameof(LightIndicators.Steal),
+            ["Stat.EAUOPFR"] = nameof(LightIndicators.UO_PFR_EP), ["Stat.MDUOPFR"] = nameof(LightIndicators.UO_PFR_MP), ["Stat.COUOPFR"] = nameof(LightIndicators.UO_PFR_CO),
+            ["Stat.BTUOPFR"] = nameof(LightIndicators.UO_PFR_BN), ["Stat.SBUOPFR"] = nameof(LightIndicators.UO_PFR_SB), ["Stat.EAUOPFRBTNUOPFR"] = nameof(LightIndicators.AF_EP),
+            ["Stat.RiverCallEff"] = nameof(LightIndicators.RiverCallEfficiency), ["Stat.RaiseStealSB"] = nameof(LightIndicators.RaiseStealSB), ["Stat.RaiseStealBB"] = nameof(LightIndicators.RaiseStealBB),
+            ["Stat.FoldStealSB"] = nameof(LightIndicators.FoldToStealInSB), ["Stat.FoldStealBB"] = nameof(LightIndicators.FoldToStealInBB), ["Stat.FlopCBetOOP"] = nameof(LightIndicators.CBetOOP),
+            ["Stat.TurnBetSizeOverbet"] = nameof(LightIndicators.TurnBetSizeMoreThanOne), ["Stat.RiverBetSizeOverbet"] = nameof(LightIndicators.RiverBetSizeMoreThanOne),
+            ["Stat.FreeplayAggressionPercentage"] = nameof(LightIndicators.FreeplayAggressionPct), ["Stat.ColdCall"] = nameof(LightIndicators.ColdCall), ["Stat.FlopCheckRaise"] = nameof(LightIndicators.FlopCheckRaise),
+        };
+
+        /// <summary>
+        /// The LightIndicators value of a preset stat ("Stat.VPIP" gives "VPIP"), or null when it has none.
+        /// </summary>
+        public static string ToStatKey(string presetStat)
+        {
+            return PresetStatKeys.TryGetValue(presetStat, out string key) ? key : null;
+        }
     }
 }

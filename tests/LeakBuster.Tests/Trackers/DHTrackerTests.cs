@@ -41,7 +41,7 @@ namespace LeakBuster.Tests.Trackers
 
             ISelvoLio repository = new DHRepository();
             var hands = repository.GetPlayerHands("Hero", 400, false).ToList();
-            var stats = repository.ProcessPlayerHands(hands, "DisplayCols=TotalHands, VPIP, PFR, NetWon\nListReportType=cash").Single().Item2;
+            var stats = repository.ProcessPlayerHands(hands, "Name: Statistics (short)\nId: Statistics (short)\n\nStats: Stat.TotalHands, Stat.VPIP, Stat.PFR, Stat.NetAmountWon, Stat.Position").Single().Item2;
 
             Assert.Equal(4, hands.Count);
             Assert.All(hands, x => Assert.False(((LeakBusterHand)x).Invalid));
