@@ -606,6 +606,12 @@ namespace SelvoLio.DH
 
                 foreach (var queryLine in queryLines)
                 {
+                    // The program's stat presets send "Stats: Stat.X, ...": each Stat.X is read as its
+                    // LightIndicators value, and one that has none is skipped.
+                    if (queryLine.StartsWith(LightIndicatorsOptions.PresetStats))
+                    {
+                        StatKeys.AddRange(queryLine.Substring(LightIndicatorsOptions.PresetStats.Length).Split(',').Select(x => LightIndicatorsOptions.ToStatKey(x.Trim())).Where(x => x != null));
+                    }
                     int separatorIndex = queryLine.IndexOf('=');
                     if (separatorIndex >= 0)
                     {
@@ -631,7 +637,7 @@ namespace SelvoLio.DH
                                 case LightIndicatorsOptions.Tournament:
                                     ReportType = CashTournamentType.Tournament;
                                     break;
-                                default: throw new Exception(Resources.Resources.UnknownReportType);
+                                default: throw new Exception(LeakBuster.Common.Resources.Resources.UnknownReportType);
                             }
                         }
                         else if (key.Equals(StatsListOptions.StatType) && value.Equals(LightIndicatorsOptions.Tournament, StringComparison.OrdinalIgnoreCase))
