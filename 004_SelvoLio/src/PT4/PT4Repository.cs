@@ -187,6 +187,21 @@ namespace SelvoLio.PT4
                 // Splits on '\n' only. A trailing '\r' is removed later by Trim.
                 foreach (var statReportLine in reportStatLines.Split('\n'))
                 {
+                    // The program's stat presets send "Stats: Stat.X, ...": Stat.X is this namespace's
+                    // stat class StatX, and a name with no class is skipped.
+                    if (statReportLine.StartsWith("Stats:"))
+                    {
+                        foreach (var statName in statReportLine.Substring(6).Split(','))
+                        {
+                            var type = Assembly.GetExecutingAssembly().GetType(typeof(StatReport).Namespace + "." + statName.Trim().Replace(".", string.Empty));
+                            if (type != null && Activator.CreateInstance(type) is StatBase stat)
+                            {
+                                Stats.Add(stat);
+                                StatGroupHands.Add(type.FullName);
+                            }
+                        }
+                    }
+
                     // Lines without '=' are ignored. Only the first '=' splits, so a value may
                     // itself contain '='.
                     var eqIndex = statReportLine.IndexOf('=');

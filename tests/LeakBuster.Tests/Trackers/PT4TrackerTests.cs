@@ -38,20 +38,19 @@ namespace LeakBuster.Tests.Trackers
         }
 
         /// <summary>
-        /// A PT4 stat over hands: flop aggression counts a bet or raise on the flop over the flops
-        /// seen; a hand that ended preflop is no chance.
+        /// The PT4 report over hands, asked with a stat preset: flop aggression counts a bet or raise
+        /// on the flop over the flops seen (a hand that ended preflop is no chance); a preset stat
+        /// with no PT4 class is skipped.
         /// </summary>
         [Fact]
-        public void PT4FlopAggression_CountsFlopBetsAndRaisesOverFlopsSeen()
+        public void PT4Report_ComputesThePresetsFlopAggressionOverHands()
         {
-            var stat = new StatFlopAggPct();
-            foreach (var flop in new[] { "B", "XR", "XC", "X" })
-            {
-                stat.ProcessPlayerHand(new LeakBusterHand { MaxStreetSeen = StreetType.Flop, FlopActionsString = flop });
-            }
-            stat.ProcessPlayerHand(new LeakBusterHand { MaxStreetSeen = StreetType.Preflop, PreflopActionsString = "F" });
+            var hands = new[] { "B", "XR", "XC", "X" }.Select(flop => new LeakBusterHand { MaxStreetSeen = StreetType.Flop, FlopActionsString = flop }).ToList();
+            hands.Add(new LeakBusterHand { MaxStreetSeen = StreetType.Preflop, PreflopActionsString = "F" });
 
-            Assert.Equal(0.5m, stat.Value);
+            var stats = new PT4Repository().ProcessPlayerHands(hands, "Name: Preset\n\nStats: Stat.FlopAggPct, Stat.NoSuchStat").Single().Item2;
+
+            Assert.Equal(0.5m, Assert.Single(stats).Value);
         }
     }
 }
