@@ -227,6 +227,14 @@ namespace SelvoLio.DH2
 
                 foreach (string queryParameter in queryParameters)
                 {
+                    // The program's stat presets send "Stats: Stat.X, ...": Stat.X is the DH2 stat
+                    // named X, and a name that no DH2 stat has is skipped.
+                    if (queryParameter.StartsWith("Stats:"))
+                    {
+                        var names = DHStatUtils.GetDHStats().Select(x => x.Name).ToList();
+                        this.StatNames.AddRange(queryParameter.Substring(6).Split(',').Select(x => x.Trim().Replace("Stat.", string.Empty)).Where(names.Contains));
+                    }
+
                     int pos = queryParameter.IndexOf('=');
 
                     if (pos >= 0)
@@ -368,10 +376,10 @@ namespace SelvoLio.DH2
             private static ILeakBusterStat GetLeakBusterStat(Indicators indicators, string statName)
             {
                 string reportStatKey;
-                // The column name must be a key of DictionaryString. The value is the name under
-                // which Indicators holds that stat. An unmapped name stops the whole report with
-                // an internal error.
-                if (!DictionaryString.TryGetValue(statName, out reportStatKey))
+                // The column name must be a key of DictionaryString, whose value is the name under
+                // which Indicators holds that stat, or itself such a name (a preset's stat). Any
+                // other name stops the whole report with an internal error.
+                if (!DictionaryString.TryGetValue(statName, out reportStatKey) && !indicators.ContainsStat(reportStatKey = statName))
                 {
                     throw new LBInternalException(new NonLocalizableString($"{nameof(GetLeakBusterStat)}: Combatible mapping for {statName} has not been found!"));
                 }
