@@ -27,7 +27,7 @@ namespace LeakBuster.Tests.Core004
         public void TrackerHandThatCannotBeReadIsMarkedInvalid()
         {
             // No all-in text: the mapping throws inside the constructor, which flags the hand.
-            var hand = new LeakBusterHand(new Playerstatistic { GameNumber = 9, Cards = "KhJd", Board = "Ks8c3d" });
+            var hand = new LeakBusterHand(new Playerstatistic { GameNumber = 9, Allin = null, Cards = "KhJd", Board = "Ks8c3d" });
 
             Assert.True(hand.Invalid);
             Assert.Equal(9, hand.GameNumber);
