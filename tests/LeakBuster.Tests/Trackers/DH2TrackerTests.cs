@@ -6,6 +6,7 @@ using HandHistories.Objects.Cards;
 using ProtoBuf;
 using SelvoLio;
 using SelvoLio.DH2;
+using SelvoLio.DH2.Stats;
 using Xunit;
 
 namespace LeakBuster.Tests.Trackers
@@ -32,7 +33,7 @@ namespace LeakBuster.Tests.Trackers
         }
 
         [Fact]
-        public void DH2_LoadsThePlayersHandsFromTheStore_AndComputesReportStats()
+        public void DH2_LoadsThePlayersHandsFromTheStore_AndComputesStats()
         {
             string file = Path.Combine(Path.GetTempPath(), "lb-dh2-" + Guid.NewGuid().ToString("N") + ".db");
             Environment.SetEnvironmentVariable("LEAKBUSTER_DH2_DB", file);
@@ -62,12 +63,16 @@ namespace LeakBuster.Tests.Trackers
             }
 
             ISelvoLio repository = new DH2Repository();
-            var heroHands = repository.GetPlayerHands("Hero", 400, false).ToList();
-            var stats = repository.ProcessPlayerHands(heroHands, "DisplayCols=TP, WITSD\nListReportType=cash").Single().Item2;
+            var heroHands = repository.GetPlayerHands("Hero", 400, false).Select(x => (DHPlayerHand)x.OriginalHand).ToList();
+            // The DH2 report collects its stats by scanning the program's types, which the Linux test
+            // host cannot load (WPF): the stats are given to Indicators here.
+            var indicators = new Indicators();
+            indicators.AddStats(new DHBaseStat[] { new NetAmountWonStat(), new WentToShowdownStat() });
+            indicators.ProcessPlayerHands(heroHands);
 
-            Assert.Equal(new[] { "1", "2" }, heroHands.Select(x => ((DHPlayerHand)x.OriginalHand).GameNumber).ToArray());
-            Assert.Equal(2.5m, stats[0].Value);
-            Assert.Equal(0.5m, stats[1].Value);
+            Assert.Equal(new[] { "1", "2" }, heroHands.Select(x => x.GameNumber).ToArray());
+            Assert.Equal(2.5m, indicators.GetStatValue<decimal>("NetAmountWon"));
+            Assert.Equal(0.5, indicators.GetStatValue<double>("WentToShowdown"));
         }
     }
 }
