@@ -349,7 +349,9 @@ namespace SelvoLio.HM2
                 string cmdName;
                 string cmdArguments;
                 int pos;
-                foreach (string cmd in cmds)
+                // The program's stat presets send "Stats: Stat.X, ...": read as STATS=StatX, ... (the
+                // class SelvoLio.HM2.StatX; a name with no class is skipped like any unknown stat).
+                foreach (string cmd in cmds.Select(c => c.StartsWith("Stats:") ? "STATS=" + c.Substring(6).Replace("Stat.", "Stat") : c))
                 {
                     pos = cmd.IndexOf('=');
                     // Lines without '=' are ignored. Command names are matched case-sensitively,

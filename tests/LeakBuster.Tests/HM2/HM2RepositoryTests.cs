@@ -113,12 +113,12 @@ namespace LeakBuster.Tests.HM2
         }
 
         [Fact]
-        public void CurrentPlayerHandsGiveVpipAndSteal()
+        public void CurrentPlayerHandsGivePresetStatsVpipAndSteal()
         {
             ISelvoLio repository = Repository();
 
             List<ILeakBusterHand> hands = repository.GetCurrentPlayerHands().ToList();
-            List<Tuple<string, List<ILeakBusterStat>>> report = repository.ProcessPlayerHands(hands, "STATS=StatVPIP,StatCOSteal\nREPORTTYPE=c").ToList();
+            List<Tuple<string, List<ILeakBusterStat>>> report = repository.ProcessPlayerHands(hands, "Name: Test\nId: 1\n\nStats: Stat.VPIP, Stat.COSteal").ToList();
 
             Assert.Equal("Hero", repository.GetCurrentPlayerName());
             Assert.Equal(4, hands.Count);
