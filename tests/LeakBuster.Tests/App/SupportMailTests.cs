@@ -3,13 +3,23 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Net.Mail;
+using System.Threading;
+using System.Windows.Input;
 using Exporting;
+using LeakBuster.Common.Log;
 using Mailing;
+using Mailing2;
 using MailServer;
+using Microsoft.Practices.ServiceLocation;
+using Prism.Events;
+using Prism.Unity;
+using SupportContact;
+using Unity;
 using Xunit;
 
 namespace LeakBuster.Tests.App
 {
+    [Collection("ServiceLocator")]
     public class SupportMailTests
     {
         private static ReportMailer MailerFor(SmtpServerStandIn server)
@@ -18,28 +28,33 @@ namespace LeakBuster.Tests.App
             return new ReportMailer();
         }
 
-        private static MemoryStream ArchiveWithLog()
-        {
-            var logs = Directory.CreateTempSubdirectory().FullName;
-            File.WriteAllText(Path.Combine(logs, "LeakBuster.log"), "log line");
-            return new DiagnosticsArchiver { LogsDirectory = logs }.ExportToStream();
-        }
-
         [Fact]
-        public void SentLogsArriveAtTheMailServerWithTheArchive()
+        public void SendingLogsFromTheSupportFormDeliversTheMessageAndArchive()
         {
             using var server = new SmtpServerStandIn();
-            var mailer = MailerFor(server);
+            Environment.SetEnvironmentVariable("LEAKBUSTER_SMTP_PORT", server.Port.ToString());
+            var container = new UnityContainer();
+            container.RegisterType<IMailSender, ReportMailer>();
+            container.RegisterType<IReportExporter, DiagnosticsArchiver>();
+            container.RegisterInstance<IEventAggregator>(new EventAggregator());
+            var locator = new UnityServiceLocatorAdapter(container);
+            ServiceLocator.SetLocatorProvider(() => locator);
+            LogProvider.Log.Info("support test");
+            var vm = new SupportViewModel { Name = "Tester", Email = "tester@example.org", Message = "It crashed" };
+            var closed = new ManualResetEventSlim();
+            vm.Closed += (s, e) => closed.Set();
+            vm.Configure(null);
 
-            mailer.Send2(mailer.BuildMessage("Tester", "tester@example.org", "It crashed", ArchiveWithLog()));
+            ((ICommand)vm.SendCommand).Execute(null);
 
+            Assert.True(closed.Wait(TimeSpan.FromSeconds(20)));
             var raw = server.Messages.Single();
             Assert.Contains("tester@example.org", raw);
             Assert.Contains("It crashed", raw);
             var lines = raw.Split('\n').Select(l => l.TrimEnd('\r')).SkipWhile(l => !l.StartsWith("Content-Disposition: attachment")).Skip(1)
                 .SkipWhile(l => l.Length > 0).Skip(1).TakeWhile(l => l.Length > 0 && !l.StartsWith("--"));
             using var zip = new ZipArchive(new MemoryStream(Convert.FromBase64String(string.Concat(lines))));
-            Assert.Equal("Logs/LeakBuster.log", zip.Entries.Single().FullName);
+            Assert.Contains(zip.Entries, e => e.FullName == "Logs/LeakBuster.log");
         }
 
         [Fact]
