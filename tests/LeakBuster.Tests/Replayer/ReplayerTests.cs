@@ -1,4 +1,3 @@
-#if H_ANALYSIS_REPLAYER
 using System.Collections.Generic;
 using System.Linq;
 using EquityReplay;
@@ -7,9 +6,6 @@ using HandHistories.Objects.Cards;
 using HandHistories.Objects.GameDescription;
 using HandHistories.Objects.Hand;
 using HandHistories.Objects.Players;
-using HandHistoryFormats;
-using HandHistoryReports;
-using HandHistoryState;
 using ReplayerActions;
 using Xunit;
 using ZalvoTra.Models.Replayer;
@@ -22,7 +18,7 @@ namespace LeakBuster.Tests.Replayer
         // A hand as the parsers return it (every site parser's patterns are hidden strings):
         // NL 0.50/1, Alice on the button raises, Bob folds the small blind, Carol calls from the big
         // blind, bets go in as negative amounts and the pot of 34.50 comes back to Alice.
-        private static HandHistory ThreeWayHand()
+        internal static HandHistory ThreeWayHand()
         {
             var hand = new HandHistory { HandId = "1001", DealerButtonPosition = 1, HeroName = "Alice", FullHandHistoryText = "Hand #1001 text as the site wrote it" };
             hand.GameDescription.Limit = Limit.FromSmallBlindBigBlind(0.5m, 1m, Currency.USD);
@@ -108,24 +104,5 @@ namespace LeakBuster.Tests.Replayer
             Assert.Equal(new[] { 1.0, 0.0 }, made.Select(x => x.Equity));
             Assert.Equal(new[] { 0.5, 0.5 }, split.Select(x => x.Equity));
         }
-
-        [Fact]
-        public void ExportWritesTheRawHandOrTheSummaryWithTheShownCards()
-        {
-            var context = new HandContext();
-            context.SetCurrentHand(ThreeWayHand());
-            context.SetFilter(HandHistorySource.Raw);
-            string raw = HandSummaryFormatter.FormatHandSummary(context);
-            context.SetFilter(HandHistorySource.TwoPlusTwo);
-            string summary = HandSummaryFormatter.FormatHandSummary(context);
-
-            Assert.Equal("Hand #1001 text as the site wrote it", raw);
-            // Labels and suit names come from the hidden string table; the ranks of the hero's
-            // and of the shown cards are the hand's own.
-            foreach (string rank in new[] { "A", "K", "Q" })
-                Assert.Contains(rank + StringLookup.StringTable.Lookup(662), summary);
-            Assert.Equal(3, summary.Split(StringLookup.StringTable.Lookup(20476)).Length - 1);
-        }
     }
 }
-#endif
