@@ -99,6 +99,18 @@ namespace StatResults
         public string AdviceLink { get; set; }
         public string AdviceLinkOptimal { get; set; }
         public string AdviceLinkTitle { get; set; }
+        public string VideoTag { get; set; }
+        public string VideoTag2 { get; set; }
+
+        /// <summary>
+        /// The title the library lists the stat's first video under.
+        /// </summary>
+        public string Naming() => Name;
+
+        /// <summary>
+        /// The title of the second video: the stat's description, or its name.
+        /// </summary>
+        public string Naming2() => string.IsNullOrEmpty(Description) ? Name : Description;
 
         /// <summary>
         /// Lower end of the acceptable range for the checked table type.
