@@ -16,6 +16,7 @@ using StakeAnalysis;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using LicenseException = LicenseErrors.LicenseException;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;

@@ -1,0 +1,113 @@
+using System;
+using System.IO;
+using System.Linq;
+using FilterContracts;
+using HandFilters;
+using LeakBuster.Models;
+using LeakBuster.Tests.HM3;
+using LeakBuster.ViewModels;
+using LeakStorage;
+using LicenseChecks;
+using LicenseValidation;
+using Microsoft.Practices.ServiceLocation;
+using Persistence2;
+using Prism.Unity;
+using SelvoLio;
+using SelvoLio.HM3;
+using SettingsStorage;
+using SettingsStorage2;
+using StakeContracts;
+using StakeRules;
+using Unity;
+using Xunit;
+
+namespace LeakBuster.Tests.Analysis
+{
+    /// <summary>
+    /// The analysis services as the bootstrapper registers them, over an HM3 store made for the test.
+    /// </summary>
+    public class FilterAndStorageTests
+    {
+        private const byte Raise = 5, Call = 3;
+
+        // HM3 hand records (HM3StoreFile) dated by patching the record's ticks (after the version
+        // and the flags).
+        private static byte[] HandOn(DateTime date, string gameNumber, byte action, long netWonInCents)
+        {
+            byte[] record = HM3StoreFile.HandRecord(14, gameNumber, action, netWonInCents);
+            BitConverter.GetBytes(date.Ticks).CopyTo(record, 6);
+            return record;
+        }
+
+        private static IUnityContainer Container(string storeFile)
+        {
+            Environment.SetEnvironmentVariable("HM3_DB_PATH", storeFile);
+            var container = new UnityContainer();
+            container.RegisterType<ILicenseService, LicenseChecker>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+            container.RegisterType<ISelvoLio, HM3Repository>(SelvoLioType.HM3.ToString());
+            container.RegisterType<ISettingsStore, SettingsStore>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+            container.RegisterType<ISettingsRepository, ProtoFileStorage>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+            container.RegisterType<IDateHandFilter, HandFilter>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+            container.RegisterType<IStakeHandFilter, StakeRule>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+            var locator = new UnityServiceLocatorAdapter(container);
+            ServiceLocator.SetLocatorProvider(() => locator);
+            return container;
+        }
+
+        [Fact]
+        public void DateRangeAndTableTypeSwitchDropHands()
+        {
+            Container(HM3StoreFile.Create("analysis-filter",
+                HandOn(new DateTime(2026, 1, 2, 20, 0, 0), "3001", Raise, 150),
+                HandOn(new DateTime(2026, 2, 10, 20, 0, 0), "3002", Call, -50),
+                HandOn(new DateTime(2026, 3, 5, 20, 0, 0), "3003", Raise, 100)));
+            var hands = ServiceLocator.Current.GetInstance<ISelvoLio>("HM3").GetCurrentPlayerHands().ToList();
+            var filter = ServiceLocator.Current.GetInstance<IDateHandFilter>();
+            filter.DateDesignation = AnalysisFilterDateDesignation.Between;
+            filter.BetweenFrom = new DateTime(2026, 2, 1);
+            filter.BetweenTo = new DateTime(2026, 4, 1);
+
+            Assert.Equal(3, hands.Count);
+            Assert.Equal(new[] { "3002", "3003" }, filter.ApplyFilter(hands).Select(h => h.GameNumberObject.ToString()).OrderBy(x => x));
+
+            filter.ChangeTableType(TableType.FullRing);
+
+            Assert.Equal(TableType.FullRing, filter.GetTableType());
+            Assert.Empty(filter.ApplyFilter(hands));
+        }
+
+        [Fact]
+        public void SettingsAndTheSavedLeakSummarySurviveAReload()
+        {
+            IUnityContainer container = Container(HM3StoreFile.Create("analysis-storage"));
+            var settings = new SettingsModel { RepositoryType = SelvoLioType.HM3, HudEnabled = false, HideHeroCards = true };
+            container.Resolve<ISettingsStore>().Save(settings);
+            var summary = container.Resolve<ISettingsRepository>().Load();
+            var leak = new StatLeak { Name = "VPIP", Stat = Stat.VPIP, Value = 41.5, BB100 = -3.2, Importance = LeakImportance.Critical };
+            summary.RepositoryName = "Hero";
+            summary.SeasonRecords.Add(new global::App.Settings2.MostPlayedSettings
+            {
+                Date = new DateTime(2026, 3, 6),
+                StakeLevel = MostPlayedStakeLevel.NL25AndLower,
+                GameFilter = container.Resolve<IDateHandFilter>().Clone(),
+                PreflopFilters = container.Resolve<IStakeHandFilter>().Clone(),
+                Config = new LeakSummaries.LeakSummary { HandCount = 1200, Winrate = 4.5, Leaks = { leak } }
+            });
+            container.Resolve<ISettingsRepository>().Save(summary);
+
+            // A new store and a new storage read what the first ones wrote.
+            SettingsModel reloaded = new SettingsStore().Load();
+            var reloadedSummary = new ProtoFileStorage().Load();
+
+            Assert.Equal(SelvoLioType.HM3, reloaded.RepositoryType);
+            Assert.False(reloaded.HudEnabled);
+            Assert.True(reloaded.HideHeroCards);
+            Assert.Equal("Hero", reloadedSummary.RepositoryName);
+            Assert.Equal(1200, reloadedSummary.GetLastMatchCount());
+            Assert.Equal(4.5, reloadedSummary.GetLastWinrate());
+            StatLeak saved = Assert.Single(reloadedSummary.GetStatLeaks());
+            Assert.Equal(Stat.VPIP, saved.Stat);
+            Assert.Equal(41.5, saved.Value);
+        }
+    }
+}
