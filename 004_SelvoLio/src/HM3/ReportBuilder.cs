@@ -111,9 +111,9 @@ namespace SelvoLio.HM3
 			});
 			foreach (string value in array)
 			{
-				// Lines without "=" are skipped; only the first "=" splits, so a value may itself
-				// contain "=".
-				int num = value.IndexOf('=');
+				// Lines without "=" or ":" are skipped; only the first of them splits. ":" is the form
+				// of a stat preset's lines ("Stats: Stat.VPIP, Stat.PFR").
+				int num = value.IndexOfAny(new char[] { '=', ':' });
 				if (num < 0)
 				{
 					continue;
@@ -122,7 +122,7 @@ namespace SelvoLio.HM3
 				string value2 = value.Substring(num + 1).Trim();
 				if (text.Equals("Stats"))
 				{
-					string[] array2 = value2.Split(new char[1]
+					string[] array2 = value2.Replace("Stat.", "Stat").Split(new char[1]
 					{
 						','
 					});

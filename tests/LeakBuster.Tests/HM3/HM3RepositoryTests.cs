@@ -24,7 +24,7 @@ namespace LeakBuster.Tests.HM3
                 HM3StoreFile.HandRecord(14, "1002", Call, -50)));
 
             var hands = repository.GetCurrentPlayerHands().ToList();
-            var groups = repository.ProcessPlayerHands(hands, "Stats=StatPFR,StatBigBlindsPer100\nReportType=cash");
+            var groups = repository.ProcessPlayerHands(hands, "Name: Statistics\nStats: Stat.PFR, Stat.BigBlindsPer100");   // a stat preset
 
             Assert.Equal(2, hands.Count);
             var stats = Assert.Single(groups).Item2;
