@@ -28,7 +28,7 @@ namespace HandFilters2
         {
             // Only the small blind qualifies, and the action string need only begin with the
             // looked-up text, so longer lines after it still match.
-            return hand.PreflopActionFacingPlayer == PreflopActionFacingPlayerType.SB && hand.PreflopActionsString.StartsWith(StringTable.Lookup(7300));
+            return hand.PreflopActionFacingPlayer == PreflopActionFacingPlayerType.Raiser && hand.PreflopActionsString.StartsWith(StringTable.Lookup(7300));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsFacingPreflopListExactLine(ILeakBusterHand hand)
@@ -44,7 +44,7 @@ namespace HandFilters2
         {
             // Button-only counterpart of the small blind check, using a different looked-up
             // prefix.
-            return hand.PreflopActionFacingPlayer == PreflopActionFacingPlayerType.BU && hand.PreflopActionsString.StartsWith(StringTable.Lookup(18704));
+            return hand.PreflopActionFacingPlayer == PreflopActionFacingPlayerType.Unopened && hand.PreflopActionsString.StartsWith(StringTable.Lookup(18704));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool DidPreflopRaise(ILeakBusterHand hand)

@@ -9,27 +9,6 @@ using HandHistories.Objects.Players;
 namespace Model.Extensions
 {
     /// <summary>
-    /// A seat at the table as the hand summary names it.
-    /// </summary>
-    internal enum EnumPosition
-    {
-        Unknown,
-        LittleBlind,
-        BigBlind,
-        Straddle1,
-        Straddle2,
-        Straddle3,
-        UnderTheGun,
-        MiddlePosition1,
-        MiddlePosition2,
-        MiddlePosition3,
-        MiddlePosition4,
-        Hijack,
-        Cutoff,
-        Button,
-    }
-
-    /// <summary>
     /// The readings of a parsed hand that the replayer, the export and the equity code take from it.
     /// </summary>
     internal static class HandHistoryExtensions
@@ -41,27 +20,6 @@ namespace Model.Extensions
             public IEnumerable<HandAction> PreFlop => hand.HandActions.Where(x => x.Street == Street.Preflop);
 
             public IEnumerable<HandAction> Flop => hand.HandActions.Where(x => x.Street == Street.Flop);
-
-            /// <summary>
-            /// The player's seat relative to the button: the blinds, then from under the gun round to
-            /// the button.
-            /// </summary>
-            public EnumPosition ToPosition(string playerName)
-            {
-                var seats = hand.Players.OrderBy(p => p.SeatNumber).ToList();
-                int button = seats.FindIndex(p => p.SeatNumber == hand.DealerButtonPosition);
-                var order = seats.Skip(button + 1).Concat(seats.Take(button + 1)).Select(p => p.PlayerName).ToList();
-                int i = order.IndexOf(playerName), n = order.Count;
-                if (i < 0) return EnumPosition.Unknown;
-                if (n == 2) return i == 1 ? EnumPosition.LittleBlind : EnumPosition.BigBlind;
-                if (i == 0) return EnumPosition.LittleBlind;
-                if (i == 1) return EnumPosition.BigBlind;
-                if (i == n - 1) return EnumPosition.Button;
-                if (i == n - 2) return EnumPosition.Cutoff;
-                if (i == n - 3 && i > 2) return EnumPosition.Hijack;
-                if (i == 2) return EnumPosition.UnderTheGun;
-                return EnumPosition.MiddlePosition1 + (i - 3);
-            }
         }
 
         extension(HandAction action)

@@ -11,6 +11,7 @@ using HandHistories.Objects.Hand;
 using HandHistories.Objects.Players;
 using HandHistoryState;
 using SelvoLio;
+using SelvoLio.DH;
 using LeakBuster.Common.Exceptions;
 using LeakBuster.Common.Resources;
 using LeakBuster.Models;
@@ -332,15 +333,15 @@ namespace HandHistoryReports
             EnumPosition position = hand.ToPosition(playerName);
             switch (position)
             {
-                case EnumPosition.BigBlind:
+                case EnumPosition.BB:
                     return StringLookup.StringTable.Lookup(18726);
-                case EnumPosition.LittleBlind:
+                case EnumPosition.SB:
                     return StringLookup.StringTable.Lookup(18734);
-                case EnumPosition.Straddle1:
+                case EnumPosition.STRDL:
                     return StringLookup.StringTable.Lookup(18716);
-                case EnumPosition.UnderTheGun:
+                case EnumPosition.UTG:
                     return StringLookup.StringTable.Lookup(18742);
-                case EnumPosition.Straddle3:
+                case EnumPosition.STRDL3:
                     return StringLookup.StringTable.Lookup(18766);
                 default:
                 {
@@ -627,8 +628,8 @@ namespace HandHistoryReports
                     // stat, a null value or an unlisted data type gives 0.
                     return Convert.ToDecimal(leakStat.Value) * new decimal(100);
                 case StatDataTypes.Chips:
-                case StatDataTypes.Integer:
-                case StatDataTypes.Ratio:
+                case StatDataTypes.Count:
+                case StatDataTypes.Decimal:
                 case StatDataTypes.Currency:
                     return Convert.ToDecimal(leakStat.Value);
             }
@@ -649,7 +650,7 @@ namespace HandHistoryReports
                     new Dictionary<EnumPosition, string>
                     {
                         {
-                            EnumPosition.Cutoff,
+                            EnumPosition.CO,
                             StringLookup.StringTable.Lookup(21088)
                         }
                     }
@@ -659,11 +660,11 @@ namespace HandHistoryReports
                     new Dictionary<EnumPosition, string>
                     {
                         {
-                            EnumPosition.MiddlePosition1,
+                            EnumPosition.MP1,
                             StringLookup.StringTable.Lookup(21096)
                         },
                         {
-                            EnumPosition.Cutoff,
+                            EnumPosition.CO,
                             StringLookup.StringTable.Lookup(21088)
                         }
                     }
@@ -673,15 +674,15 @@ namespace HandHistoryReports
                     new Dictionary<EnumPosition, string>
                     {
                         {
-                            EnumPosition.MiddlePosition3,
+                            EnumPosition.MP3,
                             StringLookup.StringTable.Lookup(21096)
                         },
                         {
-                            EnumPosition.Cutoff,
+                            EnumPosition.CO,
                             StringLookup.StringTable.Lookup(18750)
                         },
                         {
-                            EnumPosition.Hijack,
+                            EnumPosition.HJ,
                             StringLookup.StringTable.Lookup(21088)
                         }
                     }
@@ -691,19 +692,19 @@ namespace HandHistoryReports
                     new Dictionary<EnumPosition, string>
                     {
                         {
-                            EnumPosition.MiddlePosition2,
+                            EnumPosition.MP2,
                             StringLookup.StringTable.Lookup(21096)
                         },
                         {
-                            EnumPosition.MiddlePosition3,
+                            EnumPosition.MP3,
                             StringLookup.StringTable.Lookup(18758)
                         },
                         {
-                            EnumPosition.Cutoff,
+                            EnumPosition.CO,
                             StringLookup.StringTable.Lookup(18750)
                         },
                         {
-                            EnumPosition.Hijack,
+                            EnumPosition.HJ,
                             StringLookup.StringTable.Lookup(21088)
                         }
                     }
@@ -713,23 +714,23 @@ namespace HandHistoryReports
                     new Dictionary<EnumPosition, string>
                     {
                         {
-                            EnumPosition.MiddlePosition1,
+                            EnumPosition.MP1,
                             StringLookup.StringTable.Lookup(21096)
                         },
                         {
-                            EnumPosition.MiddlePosition2,
+                            EnumPosition.MP2,
                             StringLookup.StringTable.Lookup(18758)
                         },
                         {
-                            EnumPosition.MiddlePosition3,
+                            EnumPosition.MP3,
                             StringLookup.StringTable.Lookup(21106)
                         },
                         {
-                            EnumPosition.Cutoff,
+                            EnumPosition.CO,
                             StringLookup.StringTable.Lookup(21116)
                         },
                         {
-                            EnumPosition.Hijack,
+                            EnumPosition.HJ,
                             StringLookup.StringTable.Lookup(21088)
                         }
                     }
@@ -739,27 +740,27 @@ namespace HandHistoryReports
                     new Dictionary<EnumPosition, string>
                     {
                         {
-                            EnumPosition.MiddlePosition1,
+                            EnumPosition.MP1,
                             StringLookup.StringTable.Lookup(21096)
                         },
                         {
-                            EnumPosition.MiddlePosition2,
+                            EnumPosition.MP2,
                             StringLookup.StringTable.Lookup(21126)
                         },
                         {
-                            EnumPosition.MiddlePosition3,
+                            EnumPosition.MP3,
                             StringLookup.StringTable.Lookup(21136)
                         },
                         {
-                            EnumPosition.Cutoff,
+                            EnumPosition.CO,
                             StringLookup.StringTable.Lookup(21106)
                         },
                         {
-                            EnumPosition.Hijack,
+                            EnumPosition.HJ,
                             StringLookup.StringTable.Lookup(21116)
                         },
                         {
-                            EnumPosition.MiddlePosition4,
+                            EnumPosition.MP4,
                             StringLookup.StringTable.Lookup(21088)
                         }
                     }

@@ -523,7 +523,7 @@ namespace LeakAnalysis2
 
           // BTN and SB hands are also summed into a separate set of totals and backup hands, on
           // top of the overall totals below.
-          if (x.Position == PositionType.BTN || x.Position == PositionType.SB)
+          if (x.Position == PositionType.Button || x.Position == PositionType.SmallBlind)
           {
             analysisState.SetThreeBetAmount(analysisState.GetThreeBetAmount() + Convert.ToDouble(netAmountWon));
             analysisState.SetStackDepth(analysisState.GetStackDepth() + Convert.ToDouble(netBBWon));

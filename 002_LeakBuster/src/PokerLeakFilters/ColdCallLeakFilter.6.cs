@@ -57,8 +57,8 @@ namespace PokerLeakFilters
                 (short)4
             }) && CollectionHelpers.CardTextMatcher.IsOneOf(f_hand.PreflopActionFacingPlayer, new object[]
             {
-                PreflopActionFacingPlayerType.Raise,
-                PreflopActionFacingPlayerType.RaiseAndCaller
+                PreflopActionFacingPlayerType.Raiser,
+                PreflopActionFacingPlayerType.RaiserPlusCallers
             }) && CollectionHelpers.CardTextMatcher.IsOneOf(f_hand.HoleCardString, new object[]
             {
                 Lookup(22738),

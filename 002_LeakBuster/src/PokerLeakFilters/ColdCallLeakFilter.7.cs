@@ -16,7 +16,7 @@ namespace PokerLeakFilters
             // Any hand this returns true for also passes IsLateColdCallSpot, since CO, raiser
             // codes 3 and 4, HJ or CO facing action and DidColdCall all fall inside that method's
             // wider sets. Keep the two in step if either set changes.
-            return a.Position == SelvoLio.PositionType.CO &&
+            return a.Position == SelvoLio.PositionType.Cutoff &&
                 ((short)a.FirstRaiserPositionType == (short) 3 || (short)a.FirstRaiserPositionType == (short) 4) &&
                 (a.PreflopActionFacingPlayer == SelvoLio.PreflopActionFacingPlayerType.HJ ||
                  a.PreflopActionFacingPlayer == SelvoLio.PreflopActionFacingPlayerType.CO) &&
@@ -86,7 +86,7 @@ namespace PokerLeakFilters
         {
             // The raiser codes accepted are 6, 1, 2, 3 and 4 only. Any other value, including 0 or
             // 5, makes the whole expression false, whatever the seat and the call.
-            return (a.Position == SelvoLio.PositionType.CO || a.Position == SelvoLio.PositionType.BTN)
+            return (a.Position == SelvoLio.PositionType.Cutoff || a.Position == SelvoLio.PositionType.Button)
                 && ((short)a.FirstRaiserPositionType == (short) 6 || (short)a.FirstRaiserPositionType == (short) 1 ||
                     (short)a.FirstRaiserPositionType == (short) 2 || (short)a.FirstRaiserPositionType == (short) 3 || (short)a.FirstRaiserPositionType == (short) 4)
                 && (a.PreflopActionFacingPlayer == SelvoLio.PreflopActionFacingPlayerType.HJ ||

@@ -294,7 +294,7 @@ namespace PokerLeakFilters
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsStraightDrawFirstRaiserSpot(ILeakBusterHand hand)
         {
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 0, 1, 2, 3, 4) && CollectionHelpers.CardTextMatcher.IsAnyOf((int)hand.FirstRaiserPositionType, 0, 1, 2, 3, 4, 5) && hand.FlopStraightDrawValue == StraightDrawType.OpenEnded)
+            if (CollectionHelpers.CardTextMatcher.IsAnyOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 0, 1, 2, 3, 4) && CollectionHelpers.CardTextMatcher.IsAnyOf((int)hand.FirstRaiserPositionType, 0, 1, 2, 3, 4, 5) && hand.FlopStraightDrawValue == StraightDrawType.TwoCardOpenEndedStraightDraw)
             {
                 if (CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) >= 3 && CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) <= 4 && hand.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704)))
                 {
@@ -326,7 +326,7 @@ namespace PokerLeakFilters
         {
             // Only the weak-kicker top-pair type qualifies, and only when the hero's flop
             // continuation bet met a raise.
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf(hand.FlopMadeHandValue, MadeHandType.TopPairWeakKickerHand) && hand.FlopContinuationBetMade)
+            if (CollectionHelpers.CardTextMatcher.IsAnyOf(hand.FlopMadeHandValue, MadeHandType.TopPairWeakKicker) && hand.FlopContinuationBetMade)
             {
                 return hand.FlopFacingRaise;
             }
@@ -348,7 +348,7 @@ namespace PokerLeakFilters
         {
             // Flop made-hand codes 10, 11 or 0 with no flush or straight draw describe a hand with
             // nothing. Board slot 0 must equal 88 and slot 1 must equal 44.
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf((int)hand.FlopMadeHandValue, 10, 11, 0) && hand.FlopFlushDrawValue == FlushDrawType.NotPresent && hand.FlopStraightDrawValue == StraightDrawType.NotPresent && hand.FlopContinuationBetPossible && hand.FlopContinuationBetMade && CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 0) == 88)
+            if (CollectionHelpers.CardTextMatcher.IsAnyOf((int)hand.FlopMadeHandValue, 10, 11, 0) && hand.FlopFlushDrawValue == FlushDrawType.NoFlushDraw && hand.FlopStraightDrawValue == StraightDrawType.NoStraightDraw && hand.FlopContinuationBetPossible && hand.FlopContinuationBetMade && CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 0) == 88)
             {
                 return CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 1) == 44;
             }
@@ -381,7 +381,7 @@ namespace PokerLeakFilters
         {
             // There must be no draw on either the flop or the turn, alongside a weak turn
             // made-hand code, as the preflop raiser not facing a three-bet.
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf((int)hand.TurnMadeHandValue, 10, 11, 0) && hand.FlopFlushDrawValue == FlushDrawType.NotPresent && hand.FlopStraightDrawValue == StraightDrawType.NotPresent && hand.TurnFlushDrawValue == FlushDrawType.NotPresent && hand.TurnStraightDrawValue == StraightDrawType.NotPresent && hand.DidPFR && !hand.FacingPreflopThreeBet)
+            if (CollectionHelpers.CardTextMatcher.IsAnyOf((int)hand.TurnMadeHandValue, 10, 11, 0) && hand.FlopFlushDrawValue == FlushDrawType.NoFlushDraw && hand.FlopStraightDrawValue == StraightDrawType.NoStraightDraw && hand.TurnFlushDrawValue == FlushDrawType.NoFlushDraw && hand.TurnStraightDrawValue == StraightDrawType.NoStraightDraw && hand.DidPFR && !hand.FacingPreflopThreeBet)
             {
                 if (CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) >= 3 && CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) <= 4 && hand.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704)))
                 {

@@ -193,7 +193,7 @@ namespace PokerLeakRules
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool IsUnraisedVpipPfrSpot(ILeakBusterHand hand)
 		{
-			if (CardTextMatcher.GetPreflopSituation(hand) == 0 && hand.Position == PositionType.BTN && CardTextMatcher.IsOneOf(hand.HoleCardString, new string[]
+			if (CardTextMatcher.GetPreflopSituation(hand) == 0 && hand.Position == PositionType.Button && CardTextMatcher.IsOneOf(hand.HoleCardString, new string[]
 			{
 				StringTable.Lookup(22738),
 				StringTable.Lookup(22748),
@@ -231,7 +231,7 @@ namespace PokerLeakRules
 			// The made-hand values are boxed ints passed as object[], so IsOneOf compares them
 			// against the boxed FlopMadeHandValueInt rather than against strings. The order of the
 			// list does not affect membership.
-			if (CardTextMatcher.GetPreflopSituation(hand) == 0 && hand.Position == PositionType.BTN && CardTextMatcher.IsOneOf(hand.HoleCardString, new string[]
+			if (CardTextMatcher.GetPreflopSituation(hand) == 0 && hand.Position == PositionType.Button && CardTextMatcher.IsOneOf(hand.HoleCardString, new string[]
 			{
 				StringTable.Lookup(22738),
 				StringTable.Lookup(22748),

@@ -65,7 +65,7 @@ namespace PokerLeakRules
 		public static bool IsFlopDrawWithTurnFlush(IZalvoTraHand a)
 		{
 			// Only flush-draw types One, Two and Three pass on the turn.
-			return CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, 26, 27, 28, 29, 44, 45) && a.DidVPIP && CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 1) == 11 && CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 2) == 11 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetNumberOfStraightDrawsToBeatNuts(a, StraightType.OpenEnded, StreetType.Turn), 0, 1, 2, 3, 4, 5, 6, 7, 8, 9) && (a.TurnFlushDrawValue == FlushDrawType.One || a.TurnFlushDrawValue == FlushDrawType.Two || a.TurnFlushDrawValue == FlushDrawType.Three);
+			return CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, 26, 27, 28, 29, 44, 45) && a.DidVPIP && CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 1) == 11 && CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 2) == 11 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetNumberOfStraightDrawsToBeatNuts(a, StraightType.OpenEnded, StreetType.Turn), 0, 1, 2, 3, 4, 5, 6, 7, 8, 9) && (a.TurnFlushDrawValue == FlushDrawType.TwoCardNutFlushDraw || a.TurnFlushDrawValue == FlushDrawType.TwoCardHighFlushDraw || a.TurnFlushDrawValue == FlushDrawType.TwoCardLowFlushDraw);
 		}
 		public static bool IsTurnMadeHandWithDraw(IZalvoTraHand a)
 		{

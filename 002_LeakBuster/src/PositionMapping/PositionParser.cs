@@ -15,31 +15,31 @@ namespace PositionMapping
         /// </summary>
         private static Dictionary<PositionType, Position> positionMap = new Dictionary<PositionType, Position> { 
             { 
-                PositionType.Unknown,
+                PositionType.NoPositionType,
                 Position.Unknown
             },
             { 
-                PositionType.EP,
+                PositionType.EarlyPosition,
                 Position.EP
             },
             { 
-                PositionType.MP,
+                PositionType.MiddlePosition,
                 Position.MP
             },
             { 
-                PositionType.CO,
+                PositionType.Cutoff,
                 Position.CO
             },
             { 
-                PositionType.BTN,
+                PositionType.Button,
                 Position.BTN
             },
             { 
-                PositionType.SB,
+                PositionType.SmallBlind,
                 Position.SB
             },
             { 
-                PositionType.BB,
+                PositionType.BigBlind,
                 Position.BB
             }
         };

@@ -18,23 +18,23 @@ internal class PreflopActionLabelLookup
 			StringLookup.StringTable.Lookup(35286)
 		},
 		{
-			PreflopActionFacingPlayerType.SmallBlind,
+			PreflopActionFacingPlayerType.Raiser,
 			StringLookup.StringTable.Lookup(35306)
 		},
 		{
-			PreflopActionFacingPlayerType.Button,
+			PreflopActionFacingPlayerType.Unopened,
 			StringLookup.StringTable.Lookup(35326)
 		},
 		{
-			PreflopActionFacingPlayerType.Cutoff,
+			PreflopActionFacingPlayerType.CO,
 			StringLookup.StringTable.Lookup(35350)
 		},
 		{
-			PreflopActionFacingPlayerType.Hijack,
+			PreflopActionFacingPlayerType.HJ,
 			StringLookup.StringTable.Lookup(35370)
 		},
 		{
-			PreflopActionFacingPlayerType.EarlyPosition,
+			PreflopActionFacingPlayerType.EP,
 			StringLookup.StringTable.Lookup(35406)
 		}
 	};

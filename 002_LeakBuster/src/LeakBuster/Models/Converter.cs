@@ -10,7 +10,7 @@ using System.Linq;
 
 namespace LeakBuster.Models
 {
-    public static partial class Converter
+    public static class Converter
     {
         /// <summary>
         /// The checks run in this order, so a street marker is labelled before any type test. An
@@ -53,15 +53,15 @@ namespace LeakBuster.Models
         /// </summary>
         static List<EnumPosition[]> _PositionMatrix = new List<EnumPosition[]>()
         {
-            new EnumPosition[]{ EnumPosition.SMALLBLIND, EnumPosition.BIGBLIND},
-            new EnumPosition[]{ EnumPosition.BTN,EnumPosition.SMALLBLIND, EnumPosition.BIGBLIND},
-            new EnumPosition[]{ EnumPosition.HJ,EnumPosition.BTN,EnumPosition.SMALLBLIND, EnumPosition.BIGBLIND},
-            new EnumPosition[]{ EnumPosition.UTGP1,EnumPosition.HJ,EnumPosition.BTN,EnumPosition.SMALLBLIND, EnumPosition.BIGBLIND},
-            new EnumPosition[]{ EnumPosition.MP,EnumPosition.UTGP1,EnumPosition.HJ,EnumPosition.BTN,EnumPosition.SMALLBLIND, EnumPosition.BIGBLIND},
-            new EnumPosition[]{ EnumPosition.EP2,EnumPosition.UTGP1,EnumPosition.UTGP2,EnumPosition.HJ,EnumPosition.BTN,EnumPosition.SMALLBLIND, EnumPosition.BIGBLIND},
-            new EnumPosition[]{ EnumPosition.EP1,EnumPosition.EP2,EnumPosition.UTGP1,EnumPosition.UTGP2,EnumPosition.HJ,EnumPosition.BTN,EnumPosition.SMALLBLIND, EnumPosition.BIGBLIND},
-            new EnumPosition[]{ EnumPosition.MP,EnumPosition.EP1,EnumPosition.EP2,EnumPosition.UTGP1,EnumPosition.UTGP2,EnumPosition.HJ,EnumPosition.BTN,EnumPosition.SMALLBLIND, EnumPosition.BIGBLIND},
-            new EnumPosition[]{ EnumPosition.MP,EnumPosition.EP1,EnumPosition.EP2,EnumPosition.UTGP1,EnumPosition.UTGP2,EnumPosition.LJ,EnumPosition.HJ,EnumPosition.BTN,EnumPosition.SMALLBLIND, EnumPosition.BIGBLIND}
+            new EnumPosition[]{ EnumPosition.SB, EnumPosition.BB},
+            new EnumPosition[]{ EnumPosition.BTN,EnumPosition.SB, EnumPosition.BB},
+            new EnumPosition[]{ EnumPosition.HJ,EnumPosition.BTN,EnumPosition.SB, EnumPosition.BB},
+            new EnumPosition[]{ EnumPosition.UTG_1,EnumPosition.HJ,EnumPosition.BTN,EnumPosition.SB, EnumPosition.BB},
+            new EnumPosition[]{ EnumPosition.MP,EnumPosition.UTG_1,EnumPosition.HJ,EnumPosition.BTN,EnumPosition.SB, EnumPosition.BB},
+            new EnumPosition[]{ EnumPosition.EP2,EnumPosition.UTG_1,EnumPosition.UTG_2,EnumPosition.HJ,EnumPosition.BTN,EnumPosition.SB, EnumPosition.BB},
+            new EnumPosition[]{ EnumPosition.EP1,EnumPosition.EP2,EnumPosition.UTG_1,EnumPosition.UTG_2,EnumPosition.HJ,EnumPosition.BTN,EnumPosition.SB, EnumPosition.BB},
+            new EnumPosition[]{ EnumPosition.MP,EnumPosition.EP1,EnumPosition.EP2,EnumPosition.UTG_1,EnumPosition.UTG_2,EnumPosition.HJ,EnumPosition.BTN,EnumPosition.SB, EnumPosition.BB},
+            new EnumPosition[]{ EnumPosition.MP,EnumPosition.EP1,EnumPosition.EP2,EnumPosition.UTG_1,EnumPosition.UTG_2,EnumPosition.LJ,EnumPosition.HJ,EnumPosition.BTN,EnumPosition.SB, EnumPosition.BB}
         };
         /// <summary>
         /// Short-deck rows end at BTN and contain no blind entries. The lookup takes the row whose
@@ -70,21 +70,21 @@ namespace LeakBuster.Models
         static List<EnumPosition[]> _PositionMatrix2 = new List<EnumPosition[]>()
         {
             new EnumPosition[]{ EnumPosition.HJ,EnumPosition.BTN},
-            new EnumPosition[]{ EnumPosition.UTGP1,EnumPosition.HJ,EnumPosition.BTN},
-            new EnumPosition[]{ EnumPosition.MP,EnumPosition.UTGP1,EnumPosition.HJ,EnumPosition.BTN},
-            new EnumPosition[]{ EnumPosition.MP,EnumPosition.UTGP1,EnumPosition.UTGP2,EnumPosition.HJ,EnumPosition.BTN},
-            new EnumPosition[]{ EnumPosition.MP,EnumPosition.EP1,EnumPosition.UTGP1,EnumPosition.UTGP2,EnumPosition.HJ,EnumPosition.BTN},
-            new EnumPosition[]{ EnumPosition.MP,EnumPosition.EP1,EnumPosition.EP2,EnumPosition.UTGP1,EnumPosition.UTGP2,EnumPosition.HJ,EnumPosition.BTN},
-            new EnumPosition[]{ EnumPosition.MP,EnumPosition.EP1,EnumPosition.EP2,EnumPosition.UTGP1,EnumPosition.UTGP2,EnumPosition.LJ,EnumPosition.HJ,EnumPosition.BTN},
-            new EnumPosition[]{ EnumPosition.MP,EnumPosition.EP1,EnumPosition.EP2,EnumPosition.UTG,EnumPosition.UTGP1,EnumPosition.UTGP2,EnumPosition.LJ,EnumPosition.HJ,EnumPosition.BTN},
-            new EnumPosition[]{ EnumPosition.MP,EnumPosition.MP,EnumPosition.EP1,EnumPosition.EP2,EnumPosition.UTG,EnumPosition.UTGP1,EnumPosition.UTGP2,EnumPosition.LJ,EnumPosition.HJ,EnumPosition.BTN}
+            new EnumPosition[]{ EnumPosition.UTG_1,EnumPosition.HJ,EnumPosition.BTN},
+            new EnumPosition[]{ EnumPosition.MP,EnumPosition.UTG_1,EnumPosition.HJ,EnumPosition.BTN},
+            new EnumPosition[]{ EnumPosition.MP,EnumPosition.UTG_1,EnumPosition.UTG_2,EnumPosition.HJ,EnumPosition.BTN},
+            new EnumPosition[]{ EnumPosition.MP,EnumPosition.EP1,EnumPosition.UTG_1,EnumPosition.UTG_2,EnumPosition.HJ,EnumPosition.BTN},
+            new EnumPosition[]{ EnumPosition.MP,EnumPosition.EP1,EnumPosition.EP2,EnumPosition.UTG_1,EnumPosition.UTG_2,EnumPosition.HJ,EnumPosition.BTN},
+            new EnumPosition[]{ EnumPosition.MP,EnumPosition.EP1,EnumPosition.EP2,EnumPosition.UTG_1,EnumPosition.UTG_2,EnumPosition.LJ,EnumPosition.HJ,EnumPosition.BTN},
+            new EnumPosition[]{ EnumPosition.MP,EnumPosition.EP1,EnumPosition.EP2,EnumPosition.UTG,EnumPosition.UTG_1,EnumPosition.UTG_2,EnumPosition.LJ,EnumPosition.HJ,EnumPosition.BTN},
+            new EnumPosition[]{ EnumPosition.MP,EnumPosition.MP,EnumPosition.EP1,EnumPosition.EP2,EnumPosition.UTG,EnumPosition.UTG_1,EnumPosition.UTG_2,EnumPosition.LJ,EnumPosition.HJ,EnumPosition.BTN}
         };
         public static EnumPosition ToPosition(HandHistory hand, Playerstatistic stat)
         {
           // A null statistic passes a null name, so the lookup then matches no player by name.
           return  ToPosition(hand, stat?.PlayerName, stat);
         }
-        public static EnumPosition ToPosition(HandHistory hand, string playerName)
+        public static EnumPosition ToPosition(this HandHistory hand, string playerName)
         {
             return ToPosition(hand, playerName, null);
         }
@@ -97,9 +97,9 @@ namespace LeakBuster.Models
             // Flags on the statistic override everything derived from the hand. They are checked
             // in this order, so a player flagged both dealer and blind is reported as BTN.
             if (stat?.IsDealer == true) { return EnumPosition.BTN; }
-            if (stat?.IsSmallBlind == true) { return EnumPosition.SMALLBLIND; }
-            if (stat?.IsBigBlind == true) { return EnumPosition.BIGBLIND; }
-            if (stat?.IsStraddle == true) { return EnumPosition.STR; }
+            if (stat?.IsSmallBlind == true) { return EnumPosition.SB; }
+            if (stat?.IsBigBlind == true) { return EnumPosition.BB; }
+            if (stat?.IsStraddle == true) { return EnumPosition.STRDL; }
 
 
             //blindを解決
@@ -120,7 +120,7 @@ namespace LeakBuster.Models
 
             if (anteFirst != null)
             {
-                if (anteFirst.HandActionType == HandActionType.STRADDLE) { return EnumPosition.STR; }
+                if (anteFirst.HandActionType == HandActionType.STRADDLE) { return EnumPosition.STRDL; }
                 int countExtra = anteArray.Where((x) => x.HandActionType == HandActionType.SMALL_BLIND
                                                      || x.HandActionType == HandActionType.BIG_BLIND
                                                      || x.HandActionType == HandActionType.SMALL_AND_BIG_BLINDS).Count();
@@ -175,7 +175,7 @@ namespace LeakBuster.Models
                 return arr[index3];
             }
 
-            return EnumPosition.UNKNOWN;
+            return EnumPosition.Undefined;
 
 
         }
@@ -186,7 +186,7 @@ namespace LeakBuster.Models
         public static EnumPosition ToPKShortDeckPosition(HandHistory hand, string playerName, Playerstatistic stat = null)
         {
             if (stat?.IsDealer == true) { return EnumPosition.BTN; }
-            if (stat?.IsStraddle == true) { return EnumPosition.STR; }
+            if (stat?.IsStraddle == true) { return EnumPosition.STRDL; }
 
 
             //blindを解決
@@ -200,7 +200,7 @@ namespace LeakBuster.Models
 
             if (anteFirst != null)
             {
-                if (anteFirst.HandActionType == HandActionType.STRADDLE) { return EnumPosition.STR; }
+                if (anteFirst.HandActionType == HandActionType.STRADDLE) { return EnumPosition.STRDL; }
                 int countExtra = anteArray.Where((x) => x.HandActionType == HandActionType.SMALL_BLIND
                                                      || x.HandActionType == HandActionType.BIG_BLIND
                                                      || x.HandActionType == HandActionType.SMALL_AND_BIG_BLINDS).Count();
@@ -243,7 +243,7 @@ namespace LeakBuster.Models
                 return arr[index3];
             }
 
-            return EnumPosition.UNKNOWN;
+            return EnumPosition.Undefined;
 
 
         }
@@ -258,19 +258,19 @@ namespace LeakBuster.Models
             switch (position)
             {
                 case EnumPosition.BTN: return ResTranslate.Translate(Properties.Resources.STRING_BUTTON);
-                case EnumPosition.SMALLBLIND: return ResTranslate.Translate(Properties.Resources.STRING_SMALLBLIND);
-                case EnumPosition.BIGBLIND: return ResTranslate.Translate(Properties.Resources.STRING_BIGBLIND);
+                case EnumPosition.SB: return ResTranslate.Translate(Properties.Resources.STRING_SMALLBLIND);
+                case EnumPosition.BB: return ResTranslate.Translate(Properties.Resources.STRING_BIGBLIND);
                 case EnumPosition.HJ: return ResTranslate.Translate(Properties.Resources.STRING_HIGHJACK);
                 case EnumPosition.UTG:
-                case EnumPosition.UTGP1:
-                case EnumPosition.UTGP2:
+                case EnumPosition.UTG_1:
+                case EnumPosition.UTG_2:
                 case EnumPosition.LJ: return ResTranslate.Translate(Properties.Resources.STRING_UTG);
                 case EnumPosition.CO:
                 case EnumPosition.MP:
                 case EnumPosition.EP1:
                 case EnumPosition.EP2: return ResTranslate.Translate(Properties.Resources.STRING_LOWPOSITION);
 
-                case EnumPosition.STR: return ResTranslate.Translate(Properties.Resources.STRING_STRADDLE);
+                case EnumPosition.STRDL: return ResTranslate.Translate(Properties.Resources.STRING_STRADDLE);
                 default: return ResTranslate.Translate(Properties.Resources.STRING_OTHER);
             }
         }
