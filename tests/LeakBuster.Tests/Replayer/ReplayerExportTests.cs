@@ -1,4 +1,3 @@
-#if H_ANALYSIS_EXPORT
 using HandHistoryFormats;
 using HandHistoryReports;
 using HandHistoryState;
@@ -27,4 +26,3 @@ namespace LeakBuster.Tests.Replayer
         }
     }
 }
-#endif
