@@ -4,7 +4,7 @@ namespace HandFilters
     using System.Collections.Generic;
     using System.Linq;
 
-    using HandFiltering;
+    using FilterContracts;
 
     using LeakBuster.Common.Extensions;
     using LeakBuster.Models;
@@ -15,6 +15,7 @@ namespace HandFilters
     using ProtoBuf;
 
     using TableTypeLookup;
+    using Properties = LeakBuster.Properties;
 
     /// <summary>
     /// The hand filter.
@@ -32,7 +33,7 @@ namespace HandFilters
             // These defaults give every date mode a usable value before settings are loaded.
             // Before and BetweenTo default to tomorrow, so the default windows include today's
             // hands.
-            this.GameType = GameType.Undetermined;
+            this.GameType = GameType.AllGames;
             this.TableType = TableType.ShortHanded;
             this.TableSubType = TableSubType.All;
             this.SpecificMonth = DateTime.Now.FirstDayOfMonth();
@@ -275,6 +276,14 @@ namespace HandFilters
             return string.Format(Properties.Resources.HandFilter, this.GameType, this.TableType, this.TableSubType, this.From, this.To, this.GetOptionalCount());
         }
 
+        public TableType GetTableType() => this.TableType;
+
+        public TableSubType GetTableSubType() => this.TableSubType;
+
+        public TableType GetCurrentGameType() => this.TableType;
+
+        public void ChangeTableType(TableType tableType) => this.TableType = tableType;
+
         #endregion
 
         #region Methods
@@ -334,8 +343,8 @@ namespace HandFilters
 
             // An Undetermined game type does not mean any game. It admits only hands where
             // IsHoldem() is true. Any other value must match the hand's game exactly.
-            yield return this.GameType == GameType.Undetermined && hand.HandPokerGame.IsHoldem()
-                || this.GameType != GameType.Undetermined && hand.HandPokerGame == this.GameType;
+            yield return this.GameType == GameType.AllGames && hand.HandPokerGame.IsHoldem()
+                || this.GameType != GameType.AllGames && hand.HandPokerGame == this.GameType;
 
             // In "last N hands" mode the count in ApplyFilter bounds the result instead of a date
             // window. Generate_DateRange has no Hands branch, so this mode would otherwise fall

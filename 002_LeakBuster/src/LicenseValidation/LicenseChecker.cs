@@ -1,11 +1,11 @@
 using DeployLX.Licensing.v5;
-using ZalvoTra.Common.Exceptions;
-using ZalvoTra.Common.Log;
-using ZalvoTra.Common.Resources;
+using LeakBuster.Common.Exceptions;
+using LeakBuster.Common.Log;
+using LeakBuster.Common.Resources;
 using ZalvoTra.Common.Security;
-using ZalvoTra.Common.Utils;
+using LeakBuster.Common.Utils;
 using ZalvoTra.Licensing;
-using ZalvoTra.Models;
+using LeakBuster.Models;
 using SelvoLio;
 using LicenseChecks;
 using LicenseErrors;
@@ -16,6 +16,7 @@ using StakeAnalysis;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using LicenseException = LicenseErrors.LicenseException;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
@@ -356,7 +357,7 @@ namespace LicenseValidation
             }
         }
 
-        public bool IsHandEligible(SelvoLio.IZalvoTraHand dataItem)
+        public bool IsHandEligible(SelvoLio.ILeakBusterHand dataItem)
         {
             if (dataItem == null) return false;
             return !IsExpired() || StakeLevelAnalyzer.ClassifyLevel(dataItem) == MostPlayedStakeLevel.NL25AndLower;

@@ -1,5 +1,5 @@
 using System.Windows;
-using System.Windows.Interactivity;
+using Advice2 = HandFiltering2;
 
 namespace PokerLeakFilters
 {
@@ -140,9 +140,9 @@ namespace PokerLeakFilters
             // earlier predicate instead of throwing.
             FilterByCode = new System.Collections.Generic.Dictionary<int, Advice2.HandPredicate>
                 {
-                    [1] = new Advice2.HandPredicate(MatchesFilter1),
+                    [1] = new Advice2.HandPredicate(IsMadeHandHeldToShowdown),
                     [2] = new Advice2.HandPredicate(IsFlopMadeHandUnraisedSpot),
-                    [3] = new Advice2.HandPredicate(MatchesFilter3),
+                    [3] = new Advice2.HandPredicate(IsTurnMadeHandShowdownSpot),
                     [4] = new Advice2.HandPredicate(IsTurnMadeHandCheckedSpot),
                     [5] = new Advice2.HandPredicate(IsHeadsUpFlopNotAllIn),
                     [6] = new Advice2.HandPredicate(IsEarlyPositionHeadsUpCallerSpot),
@@ -157,8 +157,8 @@ namespace PokerLeakFilters
                     [15] = new Advice2.HandPredicate(IsFlopContinuationBetSpot),
                     [16] = new Advice2.HandPredicate(IsFlopMadeHandCbetVsRaise),
                     [17] = new Advice2.HandPredicate(IsPfrFlopCbetRangeSpot),
-                    [18] = new Advice2.HandPredicate(MatchesFilter18),
-                    [19] = new Advice2.HandPredicate(MatchesFilter19),
+                    [18] = new Advice2.HandPredicate(IsFlopMissedCbetSpot),
+                    [19] = new Advice2.HandPredicate(IsTurnCardRangeSpot),
                     [20] = new Advice2.HandPredicate(IsTurnCbetSpot),
                     [21] = new Advice2.HandPredicate(IsThreeBetHand),
                     [22] = new Advice2.HandPredicate(IsCalledThreeBetHand),
@@ -170,17 +170,17 @@ namespace PokerLeakFilters
                     [28] = new Advice2.HandPredicate(IsLatePositionThreeBetSuited),
                     [29] = new Advice2.HandPredicate(IsThreeBetHoleCards),
                     [30] = new Advice2.HandPredicate(IsPremiumThreeBetHand),
-                    [31] = new Advice2.HandPredicate(MatchesFilter31),
+                    [31] = new Advice2.HandPredicate(MatchesColdCallHand),
                     [32] = new Advice2.HandPredicate(IsColdCallAgainstEarlyRaise),
                     [33] = new Advice2.HandPredicate(IsLateColdCallSpot),
                     [34] = new Advice2.HandPredicate(IsFourBetHand),
-                    [35] = new Advice2.HandPredicate(MatchesFilter35),
+                    [35] = new Advice2.HandPredicate(IsThreeBetWithListedHoleCards),
                     [36] = new Advice2.HandPredicate(IsFacingFlopBetWithStrongMadeHand),
                     [37] = new Advice2.HandPredicate(IsFlopMadeHandWithDraws),
                     [38] = new Advice2.HandPredicate(IsRiverMadeHandInLowRange),
-                    [39] = new Advice2.HandPredicate(MatchesFilter39),
+                    [39] = new Advice2.HandPredicate(IsRiverMadeHandInHighRange),
                     [40] = new Advice2.HandPredicate(IsFlopCalledContinuationBet),
-                    [41] = new Advice2.HandPredicate(MatchesFilter41),
+                    [41] = new Advice2.HandPredicate(IsSelectedHoleCards),
                     [42] = new Advice2.HandPredicate(IsShortStackPushSpot),
                     [43] = new Advice2.HandPredicate(IsRiverMadeHandSpecificValue),
                     [44] = new Advice2.HandPredicate(IsBlindColdCallVsEarlyRaise),

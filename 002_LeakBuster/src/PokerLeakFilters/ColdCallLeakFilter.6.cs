@@ -13,14 +13,9 @@ using System.Windows.Threading;
 
 
 using SelvoLio;
-using LeakBuster2NL.Common;
-using LeakBuster2NL.Common.Wpf;
 
-using Prism.Commands;
 using Prism.Events;
-using Prism.Logging;
 using Prism.Modularity;
-using Prism.Regions;
 
 using Microsoft.Practices.ServiceLocation;
 using Microsoft.Practices.Unity;
@@ -62,8 +57,8 @@ namespace PokerLeakFilters
                 (short)4
             }) && CollectionHelpers.CardTextMatcher.IsOneOf(f_hand.PreflopActionFacingPlayer, new object[]
             {
-                PreflopActionFacingPlayerType.Raise,
-                PreflopActionFacingPlayerType.RaiseAndCaller
+                PreflopActionFacingPlayerType.Raiser,
+                PreflopActionFacingPlayerType.RaiserPlusCallers
             }) && CollectionHelpers.CardTextMatcher.IsOneOf(f_hand.HoleCardString, new object[]
             {
                 Lookup(22738),

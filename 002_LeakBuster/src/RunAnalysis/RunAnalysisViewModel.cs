@@ -14,6 +14,7 @@ namespace RunAnalysis
     using Microsoft.Practices.ServiceLocation;
 
     using ReactiveUI;
+    using ReactiveCommand = global::ReactiveCommand;
 
     /// <summary>
     /// View model for the run-analysis dialog. It does nothing until Configure receives a
@@ -203,6 +204,15 @@ namespace RunAnalysis
             AnalyzeBySpecificStakeCommand = ReactiveCommand.Create(AnalyzeBySpecificStake);
         }
 
+        public void Dispose()
+        {
+            AnalyzeAllHandsCommand?.Dispose();
+            AnalyzeSixMaxCommand?.Dispose();
+            AnalyzeFullRingCommand?.Dispose();
+            AnalyzeByStakeCommand?.Dispose();
+            AnalyzeBySpecificStakeCommand?.Dispose();
+        }
+
         [MethodImpl( MethodImplOptions.NoInlining)]
         private void CloseModalWindow()
         {
@@ -223,7 +233,7 @@ namespace RunAnalysis
         {
             // This only moves the dialog to the game-type step. The window stays open until
             // six-max or full-ring is picked.
-            RunAnalysisViewStep step = RunAnalysisViewStep.GameTypeSelection;
+            RunAnalysisViewStep step = RunAnalysisViewStep.SixMaxOrFullRing;
             Step = step;
             return step;
         }
@@ -254,7 +264,7 @@ namespace RunAnalysis
         [MethodImpl( MethodImplOptions.NoInlining)]
         private void ShowStakeSelection()
         {
-            StakeCatalogs.IStakeCatalog catalog = ServiceLocator.Current.GetInstance<StakeCatalogs.IStakeCatalog>();
+            StakeProviders.IStakeCatalog catalog = ServiceLocator.Current.GetInstance<StakeProviders.IStakeCatalog>();
             // Items are sorted by display name. For example, names "NL25", "NL10", "NL50" become
             // NL10, NL25, NL50.
             Stakes = new ObservableCollection<StakeItems.StakeItem>(catalog.GetStakes().Select(stake => new StakeItems.StakeItem(stake)).OrderBy(item => item.Name));
@@ -270,7 +280,7 @@ namespace RunAnalysis
                 // On a load failure the dialog closes before the error is shown, and the request's
                 // close flag stays unset.
                 OnClosed();
-                ErrorDialog.ShowException( new LocalizableString( StringLookup.StringTable.Lookup( 10648)).ToString(), exception, new LocalizableString( StringLookup.StringTable.Lookup( 10714)).ToString(), null, true);
+                ErrorReporting.ErrorDialog.Show( new LocalizableString( StringLookup.StringTable.Lookup( 10648)).ToString(), exception, new LocalizableString( StringLookup.StringTable.Lookup( 10714)).ToString(), null, true);
             }
             else
             {

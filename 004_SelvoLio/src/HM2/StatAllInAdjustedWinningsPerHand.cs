@@ -53,7 +53,7 @@ internal class StatAllInAdjustedWinningsPerHand : SelvoLio.HM2.StatBase {
 	}
 	public override StatCategories Category {
 		get {
-			return SelvoLio.HM2.StatCategories.AllInEquity;
+			return SelvoLio.HM3.StatCategories.AllInEquity;
 		}
 	}
 	public override string NumericalSortKey1 {
@@ -88,7 +88,7 @@ internal class StatAllInAdjustedWinningsPerHand : SelvoLio.HM2.StatBase {
 	}
 	public override StatAggregators Aggregator {
 		get {
-			return SelvoLio.HM2.StatAggregators.Average;
+			return SelvoLio.HM3.StatAggregators.Average;
 		}
 	}
 	public override StatDataTypes DataType {
@@ -98,7 +98,7 @@ internal class StatAllInAdjustedWinningsPerHand : SelvoLio.HM2.StatBase {
 	}
 	public override StatCashTourneyFilter CashTourneyFilter {
 		get {
-			return SelvoLio.HM2.StatCashTourneyFilter.CashOnly;
+			return SelvoLio.HM3.StatCashTourneyFilter.CashOnly;
 		}
 	}
 	public override CurrencyType CurrencyType {
@@ -112,7 +112,7 @@ internal class StatAllInAdjustedWinningsPerHand : SelvoLio.HM2.StatBase {
 		return new StatAllInAdjustedWinningsPerHand();
 	}
 	public StatAllInAdjustedWinningsPerHand() {
-		zOU9Y1Lkmhcm86lZMR4.L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+		SelvoLio.Runtime.RuntimeInitializer.Initialize();
 	}
 	private int handCount;
 	private double allInExpectedEarnings;

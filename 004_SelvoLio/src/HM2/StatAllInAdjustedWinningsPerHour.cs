@@ -78,7 +78,7 @@ internal class StatAllInAdjustedWinningsPerHour : SelvoLio.HM2.StatBase {
 	}
 	public override StatCategories Category {
 		get {
-			return SelvoLio.HM2.StatCategories.AllInEquity;
+			return SelvoLio.HM3.StatCategories.AllInEquity;
 		}
 	}
 	public override string NumericalSortKey1 {
@@ -114,7 +114,7 @@ internal class StatAllInAdjustedWinningsPerHour : SelvoLio.HM2.StatBase {
 	public override StatAggregators Aggregator {
 		get {
 			// The value is a rate over a time span, so Aggregator is None rather than Average.
-			return SelvoLio.HM2.StatAggregators.None;
+			return SelvoLio.HM3.StatAggregators.None;
 		}
 	}
 	public override StatDataTypes DataType {
@@ -124,14 +124,14 @@ internal class StatAllInAdjustedWinningsPerHour : SelvoLio.HM2.StatBase {
 	}
 	public override StatCashTourneyFilter CashTourneyFilter {
 		get {
-			return SelvoLio.HM2.StatCashTourneyFilter.CashOnly;
+			return SelvoLio.HM3.StatCashTourneyFilter.CashOnly;
 		}
 	}
 	public override object Clone() {
 		return new StatAllInAdjustedWinningsPerHour();
 	}
 	public StatAllInAdjustedWinningsPerHour() {
-		zOU9Y1Lkmhcm86lZMR4.L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+		SelvoLio.Runtime.RuntimeInitializer.Initialize();
 		// Starting the minimum at MaxValue and the maximum at MinValue makes the first hand set
 		// both bounds. Until then, their difference is negative and Value returns 0.
 		DateTime start = DateTime.MaxValue;

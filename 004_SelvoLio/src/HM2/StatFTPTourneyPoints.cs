@@ -24,7 +24,7 @@ namespace SelvoLio.HM2
 		{
 			// The TryAdd must stay last in this condition, so a tournament number is recorded only
 			// for hands that pass the site, tourney and data checks.
-			if (playerhand.PokerSite != 1 || !playerhand.IsTourney || playerhand.TourneyData == null || !countedTourneys.TryAdd(playerhand.TourneyData.TourneyNumber, true))
+			if (playerhand.PokerSite != 1 || !playerhand.IsTourney || playerhand.TourneyData == null || !countedTourneys.TryAdd(playerhand.TourneyData.TournamentNumber, true))
 			{
 				return;
 			}
@@ -153,7 +153,7 @@ namespace SelvoLio.HM2
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public StatFTPTourneyPoints()
 		{
-			zOU9Y1Lkmhcm86lZMR4.L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 			// Created per instance, so each clone keeps its own set of counted tournaments.
 			countedTourneys = new ConcurrentDictionary<string, bool>();
 		}

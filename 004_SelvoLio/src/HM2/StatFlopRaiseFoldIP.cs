@@ -149,6 +149,6 @@ public class StatFlopRaiseFoldIP : StatBase
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public StatFlopRaiseFoldIP()
 	{
-		L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+		SelvoLio.Runtime.RuntimeInitializer.Initialize();
 	}
 }

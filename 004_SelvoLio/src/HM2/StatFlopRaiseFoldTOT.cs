@@ -154,6 +154,6 @@ public class StatFlopRaiseFoldTOT : StatBase
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public StatFlopRaiseFoldTOT()
 	{
-		L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+		SelvoLio.Runtime.RuntimeInitializer.Initialize();
 	}
 }

@@ -144,6 +144,6 @@ public class StatFlopRaiseInPosition : StatBase
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public StatFlopRaiseInPosition()
 	{
-		L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+		SelvoLio.Runtime.RuntimeInitializer.Initialize();
 	}
 }

@@ -202,6 +202,6 @@ public class StatFlopSet : StatBase
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public StatFlopSet()
 	{
-		L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+		SelvoLio.Runtime.RuntimeInitializer.Initialize();
 	}
 }

@@ -102,7 +102,7 @@ namespace SelvoLio.HM2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StatRiverBetSizeThreeQuartersPot()
 		{
-			ProtectionRuntime.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 		}
 	}
 }

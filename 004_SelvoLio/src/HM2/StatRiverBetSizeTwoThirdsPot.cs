@@ -101,7 +101,7 @@ namespace SelvoLio.HM2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StatRiverBetSizeTwoThirdsPot()
 		{
-			ProtectionRuntime.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 		}
 	}
 }

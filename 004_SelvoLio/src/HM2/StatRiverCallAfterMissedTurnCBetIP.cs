@@ -105,7 +105,7 @@ namespace SelvoLio.HM2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StatRiverCallAfterMissedTurnCBetIP()
 		{
-			ProtectionRuntime.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 		}
 	}
 }

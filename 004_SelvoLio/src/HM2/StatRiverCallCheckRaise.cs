@@ -104,7 +104,7 @@ namespace SelvoLio.HM2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StatRiverCallCheckRaise()
 		{
-			ProtectionRuntime.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 		}
 	}
 }

@@ -36,7 +36,7 @@ public class StatWTSDSawTurn : SelvoLio.HM2.StatBase {
 	}
 	public override StatCategories Category {
 		get {
-			return SelvoLio.HM2.StatCategories.Showdown;
+			return SelvoLio.HM3.StatCategories.Showdown;
 		}
 	}
 	public override string NumericalSortKey1 {
@@ -71,7 +71,7 @@ public class StatWTSDSawTurn : SelvoLio.HM2.StatBase {
 	}
 	public override StatAggregators Aggregator {
 		get {
-			return SelvoLio.HM2.StatAggregators.Average;
+			return SelvoLio.HM3.StatAggregators.Average;
 		}
 	}
 	public override StatDataTypes DataType {
@@ -83,7 +83,7 @@ public class StatWTSDSawTurn : SelvoLio.HM2.StatBase {
 		return new StatWTSDSawTurn();
 	}
 	public StatWTSDSawTurn() {
-		zOU9Y1Lkmhcm86lZMR4.L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+		SelvoLio.Runtime.RuntimeInitializer.Initialize();
 	}
 	private int showdowns;
 	private int sawTurnCount;

@@ -111,9 +111,9 @@ namespace SelvoLio.HM3
 			});
 			foreach (string value in array)
 			{
-				// Lines without "=" are skipped; only the first "=" splits, so a value may itself
-				// contain "=".
-				int num = value.IndexOf('=');
+				// Lines without "=" or ":" are skipped; only the first of them splits. ":" is the form
+				// of a stat preset's lines ("Stats: Stat.VPIP, Stat.PFR").
+				int num = value.IndexOfAny(new char[] { '=', ':' });
 				if (num < 0)
 				{
 					continue;
@@ -122,7 +122,7 @@ namespace SelvoLio.HM3
 				string value2 = value.Substring(num + 1).Trim();
 				if (text.Equals("Stats"))
 				{
-					string[] array2 = value2.Split(new char[1]
+					string[] array2 = value2.Replace("Stat.", "Stat").Split(new char[1]
 					{
 						','
 					});
@@ -249,7 +249,7 @@ namespace SelvoLio.HM3
 			}
 			foreach (IStat item in allStats[key])
 			{
-				((StatBase)item).ProcessPlayerHand(hand);
+				item.ProcessPlayerHand(hand);
 			}
 		}
 
@@ -267,7 +267,7 @@ namespace SelvoLio.HM3
 				int index = StatList.IndexOf(statGroup);
 				// Runs the template stat on this hand alone to read its value, so grouping stats
 				// must yield a value that reflects this hand when used as a key.
-				((StatBase)Stats[index]).ProcessPlayerHand(handToAddTo);
+				Stats[index].ProcessPlayerHand(handToAddTo);
 				if (stringBuilder.Length > 0)
 				{
 					stringBuilder.Append("|");

@@ -102,7 +102,7 @@ namespace SelvoLio.HM3
     [MethodImpl(MethodImplOptions.NoInlining)]
     public StatEPFold3Bet()
     {
-      L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+      SelvoLio.Runtime.RuntimeInitializer.Initialize();
     }
   }
 }

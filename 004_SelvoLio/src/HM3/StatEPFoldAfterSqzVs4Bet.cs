@@ -101,7 +101,7 @@ namespace SelvoLio.HM3
     [MethodImpl(MethodImplOptions.NoInlining)]
     public StatEPFoldAfterSqzVs4Bet()
     {
-      L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+      SelvoLio.Runtime.RuntimeInitializer.Initialize();
     }
   }
 }

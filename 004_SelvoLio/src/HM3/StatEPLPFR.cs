@@ -100,7 +100,7 @@ namespace SelvoLio.HM3
     [MethodImpl(MethodImplOptions.NoInlining)]
     public StatEPLPFR()
     {
-      L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+      SelvoLio.Runtime.RuntimeInitializer.Initialize();
     }
   }
 }

@@ -98,7 +98,7 @@ namespace SelvoLio.HM3
     [MethodImpl(MethodImplOptions.NoInlining)]
     public StatEPLVPIP()
     {
-      L48wFhLbvSpCY0Ate0M.qmacPHuzyMMkD();
+      SelvoLio.Runtime.RuntimeInitializer.Initialize();
     }
   }
 }

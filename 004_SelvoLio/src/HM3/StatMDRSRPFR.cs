@@ -66,7 +66,7 @@ namespace SelvoLio.HM3 {
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StatMDRSRPFR() {
-			ModuleGuard.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 			}
 		}
 	}

@@ -63,7 +63,7 @@ namespace SelvoLio.HM3 {
 		public StatMDRSRVPIP() {
 			// Clone builds a fresh instance with both counters at zero and does not copy the
 			// counts.
-			ModuleGuard.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 			}
 		}
 	}

@@ -61,7 +61,7 @@ namespace SelvoLio.HM3 {
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StatMPCall3Bet() {
-			ModuleGuard.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 			}
 		}
 	}

@@ -72,7 +72,7 @@ namespace SelvoLio.HM3 {
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StatMergeVPP() {
-			ModuleGuard.Initialize();
+			SelvoLio.Runtime.RuntimeInitializer.Initialize();
 			}
 		}
 	}

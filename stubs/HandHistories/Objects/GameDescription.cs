@@ -78,6 +78,22 @@ namespace HandHistories.Objects.GameDescription
         SixCardFixedLimitOmaha,
         SixCardPotLimitOmahaHiLo,
         SixCardFixedLimitOmahaHiLo,
+        NoLimitHoldemCap,
+        PotLimitOmahaCap,
+        PotLimitOmahaPair,
+        PotLimitOmahaPairHiLo,
+        FixedLimitHoldemPokerFives,
+        Cash,
+        Tournament,
+        SitAndGo,
+        OmahaSitAndGo,
+        SpinAndGoHyper,
+        Zoom,
+        Fast,
+        Rebuy,
+        Knockout,
+        Freeroll,
+        Satellite,
     }
 
     /// <summary>Small blind, big blind, ante and currency of a game.</summary>

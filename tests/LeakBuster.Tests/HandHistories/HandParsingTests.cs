@@ -4,6 +4,7 @@ using HandHistories.Objects.Actions;
 using HandHistories.Objects.Cards;
 using HandHistories.Objects.GameDescription;
 using HandHistories.Objects.Hand;
+using HandHistories.Parser.Parsers.Exceptions;
 using HandHistories.Parser.Parsers.Factory;
 using LeakBuster.Entities;
 using Xunit;
@@ -18,13 +19,11 @@ namespace LeakBuster.Tests.HandHistories
             return new HandHistoryParserFactoryImpl().GetFullHandHistoryParser(site, text).ParseFullHandHistory(text, null, true, false);
         }
 
-        [Fact]
-        public void PokerStarsStyleHandParses()
+        /// <summary>A hand in the PokerStars-style text the ParserCore family reads, under the given first two lines.</summary>
+        private static string StarsStyleHand(string header, string tableLine)
         {
-            const string text =
-@"PokerStars Game #2001: No Limit Hold'em ($0.01/$0.02 USD) - 10:11:12 UTC 2020/01/02
-Table 'Alpha' 6-max Seat #1 is the button
-Seat 1: Alice ($2.00 in chips)
+            return header + "\n" + tableLine + "\n" +
+@"Seat 1: Alice ($2.00 in chips)
 Seat 2: Bob ($2.00 in chips)
 Seat 3: Carol ($2.00 in chips)
 Bob: posts small blind $0.01
@@ -46,17 +45,204 @@ Board [2c 7h Qs]
 Seat 1: Alice (button) collected ($0.13)
 Seat 2: Bob (small blind) folded before Flop
 Seat 3: Carol (big blind) folded on the Flop";
+        }
 
-            HandHistory hand = Parse(EnumPokerSites.PokerStars, text);
-
-            Assert.Equal("2001", hand.HandId);
-            Assert.Equal("Alpha", hand.TableName);
+        private static void AssertStarsStyleHand(HandHistory hand, string handId)
+        {
+            Assert.Equal(handId, hand.HandId);
             Assert.Equal(3, hand.Players.Count);
             Assert.Equal(1, hand.DealerButtonPosition);
             Assert.Equal(0.02m, hand.GameDescription.Limit.BigBlind);
             Assert.Equal("2c7hQs", hand.CommunityCardsString);
+            Assert.Equal("Alice", hand.HeroName);
             Assert.Contains(hand.HandActions, a => a.PlayerName == "Alice" && a.HandActionType == HandActionType.RAISE);
             Assert.Contains(hand.HandActions, a => a.PlayerName == "Carol" && a.HandActionType == HandActionType.FOLD && a.Street == Street.Flop);
+        }
+
+        [Fact]
+        public void PokerStarsStyleHandParses()
+        {
+            string text = StarsStyleHand("PokerStars Game #2001: No Limit Hold'em ($0.01/$0.02 USD) - 10:11:12 UTC 2020/01/02",
+                "Table 'Alpha' 6-max Seat #1 is the button");
+
+            HandHistory hand = Parse(EnumPokerSites.PokerStars, text);
+
+            AssertStarsStyleHand(hand, "2001");
+            Assert.Equal("Alpha", hand.TableName);
+            Assert.Equal(new DateTime(2020, 1, 2, 10, 11, 12), hand.DateOfHandUtc);
+        }
+
+        [Fact]
+        public void RunItOnceHandParses()
+        {
+            string text = StarsStyleHand("PokerStars Game #2002: No Limit Hold'em ($0.01/$0.02 USD) - 20200102 1011:America/Adak",
+                "Table #12 Beta' 6-max Seat #1 is the button");
+
+            HandHistory hand = Parse(EnumPokerSites.RunItOnce, text);
+
+            AssertStarsStyleHand(hand, "2002");
+            Assert.Equal("Beta", hand.TableName);
+            Assert.Equal(new DateTime(2020, 1, 2, 10, 11, 0), hand.DateOfHandUtc);
+        }
+
+        [Fact]
+        public void Pocket52HandParses()
+        {
+            const string text =
+@"Game Hand #1001 - Hold'em No Limit - Blind 5/10) - 2020/01/02 10:11:12]}
+Table: Delhi (6-max)
+Hand Id [1001
+Seat button number is Seat Alice
+Seat 1: Alice (1000.0 in chips) Ali) : 1000 (
+Seat 2: Bob (1000.0 in chips) Bobby) : 1000 (
+Alice: posted small blind [5
+Bob: posted big blind [10
+Alice: raises [30
+Bob: has called [30
+*** FLOP *** [2c 7h Qs
+Bob: checks
+Alice: bets [40
+Bob: folds
+Alice: wins [60";
+
+            HandHistory hand = Parse(EnumPokerSites.Pocket52, text);
+
+            Assert.Equal("1001", hand.HandId);
+            Assert.Equal("Delhi", hand.TableName);
+            Assert.Equal(1, hand.DealerButtonPosition);
+            Assert.Equal(new[] { "Ali", "Bobby" }, hand.Players.Select(p => p.PlayerName));
+            Assert.Equal(25m, hand.HandActions.Single(a => a.HandActionType == HandActionType.RAISE).Amount);
+            Assert.Equal(60m, hand.TotalPot);
+            Assert.Equal(60m, hand.WinningActions.Single(a => a.PlayerName == "Ali").Amount);
+        }
+    
+        [Fact]
+        public void MalformedBlindsGiveTheLimitException()
+        {
+            const string text =
+@"Game Hand #1002 - Hold'em No Limit - Blind 5-10) - 2020/01/02 10:11:12]}
+Table: Delhi (6-max)";
+            var parser = new HandHistoryParserFactoryImpl().GetFullHandHistoryParser(EnumPokerSites.Pocket52, text);
+
+            Assert.Throws<LimitException>(() => parser.ParseFullHandHistory(text, null, true, false));
+            Assert.IsType<LimitException>(parser.ParseFullHandHistory(text, null, false, false).Exception);
+        }
+    
+        [Fact]
+        public void HorizonHandParses()
+        {
+            const string text =
+@"Hand:4001 Game: ""Holdem - No Limit - Paris - $0.01/$0.02 USD - CEST[2020/01/02: 10:11:12
+Button at seat 1
+Seat 1: Alice ($2.00)
+Seat 2: Bob ($2.00)
+Seat 3: Carol ($2.00)
+Bob: posts the small blind $0.01
+Carol: posts the big blind $0.02
+Dealt to Alice [As Kd]
+*** HOLE CARDS ***
+Alice: raises $0.06
+Bob folds
+Carol: calls $0.04
+*** FLOP *** [2c 7h Qs]
+Carol checks
+Alice: bets $0.08
+Carol folds
+Alice Uncalled bet ($0.08)
+Alice collected $0.13";
+
+            HandHistory hand = Parse(EnumPokerSites.Horizon, text);
+
+            Assert.Equal("4001", hand.HandId);
+            Assert.Equal("Paris", hand.TableName);
+            Assert.Equal(new DateTime(2020, 1, 2, 10, 11, 12), hand.DateOfHandUtc);
+            Assert.Equal(1, hand.DealerButtonPosition);
+            Assert.Equal(GameType.NoLimitHoldem, hand.GameDescription.GameType);
+            Assert.Equal(0.02m, hand.GameDescription.Limit.BigBlind);
+            Assert.Equal("Alice", hand.HeroName);
+            Assert.Equal("2c7hQs", hand.CommunityCardsString);
+            Assert.Contains(hand.HandActions, a => a.PlayerName == "Carol" && a.HandActionType == HandActionType.CALL && a.Amount == 0.04m);
+            Assert.Equal(0.13m, hand.WinningActions.Single().Amount);
+        }
+    
+        [Fact]
+        public void RoomMappedHandTakesNicknamesAndSiteFromItsMetadata()
+        {
+            string text = StarsStyleHand("PokerStars Game #2004: No Limit Hold'em ($0.01/$0.02 USD) - 10:11:12 UTC 2020/01/02",
+                "Table 'Delta' 6-max Seat #1 is the button").Replace("Bob: posts small blind",
+                "#{\"jso\":{\"de\":{\"pn\":{\"pn\":{\"0\":\"Ali\",\"2\":\"Caro\"},\"room\":\"owse_3R3_4_6044\"}\nBob: posts small blind");
+
+            HandHistory hand = Parse(EnumPokerSites.PokerKai, text);
+
+            AssertStarsStyleHand(hand, "2004");
+            Assert.Equal(EnumPokerSites.IvyPoker, hand.GameDescription.Site);
+            Assert.Equal(new[] { "Ali", null, "Caro" }, hand.Players.Select(p => p.PlayerNick));
+        }
+    
+        [Fact]
+        public void BossMediaHandParses()
+        {
+            const string text =
+@"10:11 AM ET - Thursday, January 02, 2020 Full Tilt Poker Game #5001: Table Oslo [6] - Hold'em 1/2<br> starts at the table with $<br>
+<font color='#FFFFFF'>&nbsp;Alice[Seat: 0<br>[Stack: 200<br>
+<font color='#FFFFFF'>&nbsp;Bob[Seat: 1<br>[Stack: 200<br>
+<font color='#FFFFFF'>&nbsp;Carol[Seat: 2<br>[Stack: 200<br>
+** Dealing down cards **
+Game info - Dealer: Seat 0<br>
+&nbsp;Bob<b> ** Small Blind [ ) 1<br>
+&nbsp;Carol<b> ** Big Blind [ ) 2<br>
+** Dealing Pre-Flop **
+&nbsp;Alice<b> (raise) 6<br>
+&nbsp;Bob<b> (fold)<br>
+&nbsp;Carol<b> (call) 4<br>
+** Board ** &nbsp;2c 7h Qs<font>
+&nbsp;Alice<b> collected) 13<br>
+Full Tilt Poker Game ID 5001";
+
+            HandHistory hand = Parse(EnumPokerSites.BossMedia, text);
+
+            Assert.Equal("5001", hand.HandId);
+            Assert.Equal("Oslo", hand.TableName);
+            Assert.Equal(new DateTime(2020, 1, 2, 10, 11, 0), hand.DateOfHandUtc.ToLocalTime());
+            Assert.Equal(1, hand.DealerButtonPosition);
+            Assert.Equal(0.02m, hand.GameDescription.Limit.BigBlind);
+            Assert.Equal(new[] { 1, 2, 3 }, hand.Players.Select(p => p.SeatNumber));
+            Assert.Equal(2m, hand.Players[0].StartingStack);
+            Assert.Equal("2c7hQs", hand.CommunityCardsString);
+            Assert.Contains(hand.HandActions, a => a.PlayerName == "Alice" && a.HandActionType == HandActionType.RAISE && a.Amount == 0.06m);
+            Assert.Equal(0.13m, hand.WinningActions.Single().Amount);
+        }
+    
+        [Fact]
+        public void Adda52HandParsesAndKeepsItselfAsJson()
+        {
+            const string text =
+@"GAME #5001
+2020/01/02 10:11:12 ET
+Table ID - Delhi 6-max #12
+Game - TexasHoldem
+Stakes - ₹1/₹2
+gamecode: GAME-5001
+Bob is the button
+Bob : Small blind of ₹1
+Carol : Big blind of ₹2
+*** HOLE CARDS *** [hA dK]
+Alice: raises ₹6
+Bob: folds
+Carol: folds
+(Alice collects ₹9";
+
+            HandHistory hand = Parse(EnumPokerSites.Adda52, text);
+
+            Assert.Equal("5001", hand.HandId);
+            Assert.Equal("Delhi 6-max #12", hand.TableName);
+            Assert.Equal(6, hand.GameDescription.SeatType.MaxPlayers);
+            Assert.Equal(2m, hand.GameDescription.Limit.BigBlind);
+            Assert.Equal(new[] { "Bob", "Carol", "Alice" }, hand.Players.Select(p => p.PlayerName));
+            Assert.Equal(200m, hand.Players[2].StartingStack);
+            Assert.Equal(1, hand.DealerButtonPosition);
+            Assert.Equal(9m, hand.WinningActions.Single(a => a.PlayerName == "Alice").Amount);
+            Assert.Contains("\"HandId\":\"5001\"", hand.FullHandHistoryText);
         }
     }
 }
