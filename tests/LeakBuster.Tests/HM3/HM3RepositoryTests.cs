@@ -6,6 +6,7 @@ using Xunit;
 
 namespace LeakBuster.Tests.HM3
 {
+    [Collection("ServiceLocator")]
     public class HM3RepositoryTests
     {
         private const byte Raise = 5, Call = 3;   // action codes of "R" and "C"
