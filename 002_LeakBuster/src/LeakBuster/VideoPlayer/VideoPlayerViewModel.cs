@@ -172,15 +172,6 @@ namespace LeakBuster.VideoPlayer
         {
             return base.OnClosing();
         }
-
-        /// <summary>
-        /// Called when the player's window is gone: playback stops.
-        /// </summary>
-        public void Dispose()
-        {
-            MediaElement?.Stop();
-        }
-
         #region UI-Query Properties
 
         public Uri VideoUrl
