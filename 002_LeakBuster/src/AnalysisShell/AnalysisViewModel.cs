@@ -400,7 +400,7 @@ namespace AnalysisShell
 					// and follows the six-max choice from the dialog.
 					if (request.Stake != null)
 					{
-						dateFilter.ChangeTableType(request.Stake.TableType);
+						dateFilter.ChangeTableType(request.Stake.Table);
 						stakeFilter.Stake = request.Stake;
 						this.IsSwitchButtonVisible = false;
 					}
@@ -642,7 +642,7 @@ namespace AnalysisShell
 
 			// A game type other than All is appended after a separator to whichever date text was
 			// chosen.
-			if (filterViewModel.GameType != GameTypeFilter.All)
+			if (filterViewModel.GameType != SelvoLio.GameType.AllGames)
 				filterText += " | " + CommonResourceManager.Instance.GetEnumResource(filterViewModel.GameType);
 
 			return filterText;

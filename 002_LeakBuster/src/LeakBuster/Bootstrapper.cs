@@ -1,4 +1,5 @@
 using AnalysisFilterDialog;
+using AnalysisShell;
 using EquityReplay;
 using Exporting;
 using HandFilters;
@@ -59,6 +60,7 @@ using SelvoLio.PT4;
 using HandHistories.Parser.Parsers.Factory;
 using LeakBuster.Common.Importers.Builders.iPoker;
 using HandHistories.Parser.Converters;
+using Utils = LeakBuster.Common.Utils.Utils;
 
 namespace LeakBuster
 {

@@ -198,7 +198,7 @@ namespace LibraryViews
             {
                 var source = new MediaSource(selectedFiltersVideo.Link);
 
-                var vs = new Notifications.MessageNotification(selectedFiltersVideo.Text, source);
+                var vs = new MessageNotification(selectedFiltersVideo.Text, source);
 
                 _eventAggregator.GetEvent<PayloadEvent>().Publish(new PayloadEventArgs(vs));
             }

@@ -20,6 +20,7 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
+using LicenseException = LicenseErrors.LicenseException;
 
 namespace LicenseValidation
 {

@@ -1,4 +1,5 @@
 using LeakBuster.Common.Resources;
+using NotificationPayloads;
 using Prism.Interactivity.InteractionRequest;
 
 namespace App.Notifications

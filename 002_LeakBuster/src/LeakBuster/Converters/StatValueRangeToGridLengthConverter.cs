@@ -50,7 +50,7 @@ namespace LeakBuster.Converters
             // width, e.g. 10..20 on a range of 100 gives 0.1*.
             if (p == 0)
             {
-                valueToConvert = ((leak.Low0.To - sor.Minimum) / range + 0.05);
+                valueToConvert = ((leak.LowSegment0.To - sor.Minimum) / range + 0.05);
             } else if (p == 10)
             {
                 valueToConvert = ((sor.Maximum - leak.High3.From) / range + 0.05);
@@ -83,13 +83,13 @@ namespace LeakBuster.Converters
             switch (p)
             {
                 case 0:
-                    return leak.Low0;
+                    return leak.LowSegment0;
                 case 1:
-                    return leak.Low1;
+                    return leak.LowSegment1;
                 case 2:
-                    return leak.Low2;
+                    return leak.LowSegment2;
                 case 3:
-                    return leak.Low3;
+                    return leak.LowSegment3;
                 case 4:
                     return leak.Ideal0;
                 case 5:
