@@ -16,11 +16,11 @@ using StakeAnalysis;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using LicenseException = LicenseErrors.LicenseException;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
-using LicenseException = LicenseErrors.LicenseException;
 
 namespace LicenseValidation
 {
