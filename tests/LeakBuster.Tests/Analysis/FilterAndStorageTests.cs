@@ -26,6 +26,7 @@ namespace LeakBuster.Tests.Analysis
     /// <summary>
     /// The analysis services as the bootstrapper registers them, over an HM3 store made for the test.
     /// </summary>
+    [Collection("ServiceLocator")]
     public class FilterAndStorageTests
     {
         private const byte Raise = 5, Call = 3;
