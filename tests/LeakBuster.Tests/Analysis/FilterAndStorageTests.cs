@@ -50,6 +50,8 @@ namespace LeakBuster.Tests.Analysis
             container.RegisterType<ISettingsRepository, ProtoFileStorage>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
             container.RegisterType<IDateHandFilter, HandFilter>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
             container.RegisterType<IStakeHandFilter, StakeRule>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
+            container.RegisterType<IGeneralStatsModel, StatsModels.GeneralStatsModel>();
+            container.RegisterType<IPositionalStatsModel, PositionalStats2.PositionalStatsModel>();
             var locator = new UnityServiceLocatorAdapter(container);
             ServiceLocator.SetLocatorProvider(() => locator);
             return container;
@@ -75,6 +77,26 @@ namespace LeakBuster.Tests.Analysis
 
             Assert.Equal(TableType.FullRing, filter.GetTableType());
             Assert.Empty(filter.ApplyFilter(hands));
+        }
+
+        [Fact]
+        public void GeneralAndPositionalStatsComeFromTheChosenTracker()
+        {
+            IUnityContainer container = Container(HM3StoreFile.Create("analysis-stats",
+                HandOn(new DateTime(2026, 1, 2, 20, 0, 0), "4001", Raise, 150),
+                HandOn(new DateTime(2026, 1, 3, 20, 0, 0), "4002", Call, -50)));
+            container.Resolve<ISettingsStore>().Save(new SettingsModel { RepositoryType = SelvoLioType.HM3 });
+            var hands = container.Resolve<ISelvoLio>("HM3").GetCurrentPlayerHands().ToList();
+
+            var general = Assert.Single(container.Resolve<IGeneralStatsModel>().GetGeneralStats(hands)).Item2;
+            var bySeat = Assert.Single(container.Resolve<IPositionalStatsModel>().ProcessHands(hands));
+
+            // One raise and one call from the cutoff at 0.25/0.50: +3 and -1 big blinds.
+            Assert.Equal(2m, Convert.ToDecimal(general.Single(s => s.ClassName == "StatTotalHands").Value));
+            Assert.Equal(100m, Convert.ToDecimal(general.Single(s => s.ClassName == "StatBigBlindsPer100").Value));
+            Assert.Equal(0.5m, Convert.ToDecimal(general.Single(s => s.ClassName == "StatPFR").Value));
+            Assert.Equal("CO", bySeat.Item2.Single(s => s.ClassName == "StatPosition").Value.ToString());
+            Assert.Equal(2m, Convert.ToDecimal(bySeat.Item2.Single(s => s.ClassName == "StatTotalHands").Value));
         }
 
         [Fact]
