@@ -150,6 +150,20 @@ namespace LeakBuster
         protected override void ConfigureContainer()
         {
             base.ConfigureContainer();
+            ContainerConfiguration.RegisterServices(Container);
+            ContainerConfiguration.RegisterViews(Container);
+        }
+    }
+
+    /// <summary>
+    /// The registrations of Bootstrapper.ConfigureContainer. They stand apart from the bootstrapper,
+    /// a Prism type built on WPF, so that the services and view models can be registered where WPF
+    /// does not run; the views (WPF types) are registered in RegisterViews.
+    /// </summary>
+    internal static class ContainerConfiguration
+    {
+        internal static void RegisterServices(global::Unity.IUnityContainer Container)
+        {
             // ContainerControlledLifetimeManager makes one shared instance per container. Every
             // consumer of the licence service sees the same state.
             Container.RegisterType<ILicenseService, LicenseChecker>(
@@ -179,7 +193,6 @@ namespace LeakBuster
             Container.RegisterType<IPositionalStatsModel, PositionalStatsModel>();
             Container.RegisterType<IReportExporter, DiagnosticsArchiver>();
             Container.RegisterType<IMailSender, ReportMailer>();
-            Container.RegisterType<IHudRenderer, ReplayerDiagramBuilder>();
             Container.RegisterType<IPositionStatsProvider, TableLayoutProvider>();
             Container.RegisterType<IEquitySolver, EquityCalculator>();
             // Parser factories use the same type-name keys as the repositories, so a tracker's
@@ -192,8 +205,6 @@ namespace LeakBuster
             Container.RegisterType<IHandHistoryParserFactory, PT4HandHistoryParserFactory>(SelvoLioType.PT4.ToString());
             Container.RegisterType<IHandHistoryParserFactory, PT4HandHistoryParserFactory>(SelvoLioType.HM3.ToString());
             Container.RegisterType<IHandHistoryToIPokerConverter, HandHistoryToIPokerConverter>();
-
-            RegisterViews();
 
             // View models are transient, so each resolve gets a fresh instance and no state
             // carries over between openings.
@@ -208,12 +219,7 @@ namespace LeakBuster
             Container.RegisterType<ISupportViewModel, SupportViewModel>();
         }
 
-        /// <summary>
-        /// The views, and the video player's view model, are WPF types: they are registered here,
-        /// apart from the services and view models, so that the rest of the container can be set
-        /// up where WPF does not run.
-        /// </summary>
-        protected virtual void RegisterViews()
+        internal static void RegisterViews(global::Unity.IUnityContainer Container)
         {
             // Views are keyed by their view model's name as a plain string. A renamed view model
             // needs its key changed here too.
@@ -228,6 +234,7 @@ namespace LeakBuster
             Container.RegisterType<IViewModelContainer, UpdateView>("UpdateViewModel");
             Container.RegisterType<IViewModelContainer, SupportView>("SupportViewModel");
             Container.RegisterType<IVideoPlayerViewModel, VideoPlayerViewModel>();
+            Container.RegisterType<IHudRenderer, ReplayerDiagramBuilder>();
         }
     }
 }
