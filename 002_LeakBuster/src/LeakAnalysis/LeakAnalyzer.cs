@@ -249,7 +249,7 @@ namespace LeakAnalysis
 
             // The gap text carries the above-band percentage before the first underscore and the
             // below-band percentage after it. GetLevelByBounds splits it on that basis.
-            var gap = tableType == TableType.ShortHanded ? string.Format("Optimal_{0}_Gap_{1}", checkedStatsRange.OptimalInterpolationMaxSH, checkedStatsRange.OptimalInterpolationMinSH) : string.Format("Optimal_{0}_Gap_{1}", checkedStatsRange.OptimalInterpolationMaxFR, checkedStatsRange.OptimalInterpolationMinFR);
+            var gap = tableType == TableType.ShortHanded ? string.Format("{0}_{1}", checkedStatsRange.OptimalInterpolationMaxSH, checkedStatsRange.OptimalInterpolationMinSH) : string.Format("{0}_{1}", checkedStatsRange.OptimalInterpolationMaxFR, checkedStatsRange.OptimalInterpolationMinFR);
 
             // Per-seat ranges are padded to a fixed count before GetImportance indexes them. With
             // Position.All the stored ranges are used as they are.

@@ -199,7 +199,7 @@ namespace LeakAnalysis2
     /// </summary>
     private T Process<T>(List<ILeakBusterStat> stats, Stat statToLookFor, Func<object, T> mapAction)
     {
-      var matchingStat = stats.FirstOrDefault(s => s.ClassName == StatNameFormatter.FormatStat(statToLookFor));
+      var matchingStat = stats.FirstOrDefault(s => StatNameFormatter.ParseStat(s.ClassName) == statToLookFor);
 
       if (matchingStat != null)
       {
@@ -233,7 +233,7 @@ namespace LeakAnalysis2
 
       // The position entry is removed as well, because Position is already set from Item1 and the
       // analyzers should not see it as a stat.
-      var position = playerStats.Stats.FirstOrDefault(s => s.ClassName == StatNameFormatter.FormatStat(Stat.Position));
+      var position = playerStats.Stats.FirstOrDefault(s => StatNameFormatter.ParseStat(s.ClassName) == Stat.Position);
 
       if (position != null)
         playerStats.Stats.Remove(position);

@@ -16,12 +16,13 @@ namespace StatFormatting
         }
 
         /// <summary>
-        /// Text without the prefix or naming no Stat member yields Stat.Unknown; a null argument
-        /// throws.
+        /// Reads the prefixed name or a tracker's stat class name ("StatVPIP"); text naming no Stat
+        /// member yields Stat.Unknown; a null argument throws.
         /// </summary>
         public static Stat ParseStat(string stat)
         {
-            if (stat.StartsWith(Format) && Enum.TryParse(stat.Substring(Format.Length), out Stat s))
+            string name = stat.StartsWith(Format) ? stat.Substring(Format.Length) : stat.StartsWith("Stat") ? stat.Substring(4) : null;
+            if (name != null && Enum.TryParse(name, out Stat s))
                 return s;
 
             return Stat.Unknown;

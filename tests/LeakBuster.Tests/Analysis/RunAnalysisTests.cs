@@ -1,0 +1,118 @@
+using System;
+using System.Data.SQLite;
+using System.Linq;
+using System.Windows.Input;
+using FilterContracts;
+using LeakBuster.Common.Exceptions;
+using LeakBuster.Models;
+using LeakBuster.Tests.HM3;
+using LeakBuster.ViewModels;
+using Microsoft.Practices.ServiceLocation;
+using PlayerReports;
+using Prism.Unity;
+using Requests;
+using RunAnalysis;
+using SelvoLio;
+using SelvoLio.HM3;
+using SettingsStorage2;
+using Unity;
+using Xunit;
+using ContainerControlled = Microsoft.Practices.Unity.ContainerControlledLifetimeManager;
+
+namespace LeakBuster.Tests.Analysis
+{
+    /// <summary>
+    /// Job 5: the run-analysis dialog's choice, then the report model's analysis over an HM3 store,
+    /// read back through the overall analysis model.
+    /// </summary>
+    [Collection("ServiceLocator")]
+    public class RunAnalysisTests
+    {
+        // The stat reference ranges ship in encrypted files whose paths and key are hidden strings,
+        // so the test gives the analysis a table of its own: every stat is optimal between 10 and 20
+        // and acceptable between 5 and 30 on six-max tables.
+        private class ReferenceRanges : LeakCalculation.IStatLeakFinder
+        {
+            public StatResults.HandStatistics FindLeaks(Stat stat, MostPlayedStakeLevel stakeLevel, Position position)
+            {
+                return new StatResults.HandStatistics
+                {
+                    Name = stat.ToString(), Stat = stat.ToString(),
+                    OptimalMinSH = 10, OptimalMaxSH = 20, LowerLimitSH = 5, HigherLimitSH = 30,
+                    OptimalInterpolationMinSH = 10, OptimalInterpolationMaxSH = 10
+                };
+            }
+        }
+
+        // Two cash hands of the player at 0.10/0.25 on a six-max table: a raise that wins 1.50 and
+        // a call that loses 0.50, so +6 and -2 big blinds.
+        private static IUnityContainer AnalysisOverStore()
+        {
+            string store = HM3StoreFile.Create("analysis-run", HM3StoreFile.HandRecord(14, "5001", 5, 150), HM3StoreFile.HandRecord(14, "5002", 3, -50));
+            using (var connection = new SQLiteConnection("Data Source=" + store + ";Version=3"))
+            {
+                connection.Open();
+                new SQLiteCommand("UPDATE Gametypes SET Sb = 1000, Bb = 2500", connection).ExecuteNonQuery();
+            }
+            Environment.SetEnvironmentVariable("HM3_DB_PATH", store);
+            var container = new UnityContainer();
+            container.RegisterType<LicenseChecks.ILicenseService, LicenseValidation.LicenseChecker>(new ContainerControlled());
+            container.RegisterType<IReportModel, LeakAnalysis2.PlayerLeaksViewModel>(new ContainerControlled());
+            container.RegisterType<ISelvoLio, HM3Repository>(SelvoLioType.HM3.ToString());
+            container.RegisterType<ISettingsStore, SettingsStorage.SettingsStore>(new ContainerControlled());
+            container.RegisterType<Persistence2.ISettingsRepository, LeakStorage.ProtoFileStorage>(new ContainerControlled());
+            container.RegisterType<LeakAnalysis4.ILeakAnalyzer, LeakAnalysis.LeakAnalyzer>();
+            container.RegisterType<IDateHandFilter, HandFilters.HandFilter>(new ContainerControlled());
+            container.RegisterType<StakeContracts.IStakeHandFilter, StakeRules.StakeRule>(new ContainerControlled());
+            container.RegisterInstance<LeakCalculation.IStatLeakFinder>(new ReferenceRanges());
+            container.RegisterType<IOverallAnalysisModel, OverallAnalysis.OverallAnalysisModel>();
+            var locator = new UnityServiceLocatorAdapter(container);
+            ServiceLocator.SetLocatorProvider(() => locator);
+            container.Resolve<ISettingsStore>().Save(new SettingsModel { RepositoryType = SelvoLioType.HM3 });
+            return container;
+        }
+
+        // What the analysis window does with the dialog's answer before it clears the report.
+        private static void RunAnalysis(IUnityContainer container, bool sixMax)
+        {
+            var request = new StakeRequest();
+            var dialog = new RunAnalysisViewModel();
+            dialog.Configure(request);
+            ((ICommand)dialog.AnalyzeAllHandsCommand).Execute(null);
+            Assert.Equal(RunAnalysisViewStep.SixMaxOrFullRing, dialog.Step);
+            ((ICommand)(sixMax ? dialog.AnalyzeSixMaxCommand : dialog.AnalyzeFullRingCommand)).Execute(null);
+            Assert.True(request.IsCloseRequested());
+            container.Resolve<IDateHandFilter>().ChangeTableType(request.IsSixMaxRequested() ? TableType.ShortHanded : TableType.FullRing);
+            container.Resolve<IReportModel>().Clear();
+        }
+
+        [Fact]
+        public void SixMaxAnalysisGivesSampleWinrateAndStatLeaks()
+        {
+            IUnityContainer container = AnalysisOverStore();
+
+            RunAnalysis(container, sixMax: true);
+
+            var report = container.Resolve<IReportModel>();
+            var overall = container.Resolve<IOverallAnalysisModel>();
+            Assert.Equal(2, report.SampleSize);
+            Assert.Equal(200.0, report.Winrate);
+            Assert.Equal("Hero", report.GetPlayerName());
+            StatLeak pfr = overall.GetLeaks().OfType<StatLeak>().Single(l => l.Stat == Stat.PFR);
+            Assert.Equal(0.5, pfr.Value);                       // raised one hand of two
+            Assert.Equal(new[] { 5.0, 30.0 }, new[] { pfr.RangeLow, pfr.RangeHigh });
+            Assert.True(pfr.BB100 < 0 && pfr.Importance != LeakImportance.None);
+            Assert.Contains(report.GetStatLeaks(), l => l.Stat == Stat.PFR);
+            Assert.Equal(0, overall.CalculateAccuracy());        // two hands are far from a sample
+        }
+
+        [Fact]
+        public void FullRingAnalysisOfSixMaxHandsFindsNoHands()
+        {
+            IUnityContainer container = AnalysisOverStore();
+
+            Assert.Throws<LBInternalException>(() => RunAnalysis(container, sixMax: false));
+            Assert.Equal(0, container.Resolve<IReportModel>().SampleSize);
+        }
+    }
+}
