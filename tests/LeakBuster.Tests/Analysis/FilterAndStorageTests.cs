@@ -6,25 +6,23 @@ using HandFilters;
 using LeakBuster.Models;
 using LeakBuster.Tests.HM3;
 using LeakBuster.ViewModels;
+using LeakBuster;
 using LeakStorage;
-using LicenseChecks;
-using LicenseValidation;
-using Microsoft.Practices.ServiceLocation;
 using Persistence2;
+using Microsoft.Practices.ServiceLocation;
 using Prism.Unity;
 using SelvoLio;
-using SelvoLio.HM3;
 using SettingsStorage;
 using SettingsStorage2;
 using StakeContracts;
-using StakeRules;
 using Unity;
 using Xunit;
 
 namespace LeakBuster.Tests.Analysis
 {
     /// <summary>
-    /// The analysis services as the bootstrapper registers them, over an HM3 store made for the test.
+    /// The analysis services as the bootstrapper registers them (ContainerConfiguration), over an HM3
+    /// store made for the test.
     /// </summary>
     [Collection("ServiceLocator")]
     public class FilterAndStorageTests
@@ -44,14 +42,7 @@ namespace LeakBuster.Tests.Analysis
         {
             Environment.SetEnvironmentVariable("HM3_DB_PATH", storeFile);
             var container = new UnityContainer();
-            container.RegisterType<ILicenseService, LicenseChecker>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
-            container.RegisterType<ISelvoLio, HM3Repository>(SelvoLioType.HM3.ToString());
-            container.RegisterType<ISettingsStore, SettingsStore>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
-            container.RegisterType<ISettingsRepository, ProtoFileStorage>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
-            container.RegisterType<IDateHandFilter, HandFilter>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
-            container.RegisterType<IStakeHandFilter, StakeRule>(new Microsoft.Practices.Unity.ContainerControlledLifetimeManager());
-            container.RegisterType<IGeneralStatsModel, StatsModels.GeneralStatsModel>();
-            container.RegisterType<IPositionalStatsModel, PositionalStats2.PositionalStatsModel>();
+            ContainerConfiguration.RegisterServices(container);
             var locator = new UnityServiceLocatorAdapter(container);
             ServiceLocator.SetLocatorProvider(() => locator);
             return container;

@@ -3,6 +3,7 @@ using System.Data.SQLite;
 using System.Linq;
 using System.Windows.Input;
 using FilterContracts;
+using LeakBuster;
 using LeakBuster.Common.Exceptions;
 using LeakBuster.Models;
 using LeakBuster.Tests.HM3;
@@ -13,11 +14,9 @@ using Prism.Unity;
 using Requests;
 using RunAnalysis;
 using SelvoLio;
-using SelvoLio.HM3;
 using SettingsStorage2;
 using Unity;
 using Xunit;
-using ContainerControlled = Microsoft.Practices.Unity.ContainerControlledLifetimeManager;
 
 namespace LeakBuster.Tests.Analysis
 {
@@ -56,16 +55,8 @@ namespace LeakBuster.Tests.Analysis
             }
             Environment.SetEnvironmentVariable("HM3_DB_PATH", store);
             var container = new UnityContainer();
-            container.RegisterType<LicenseChecks.ILicenseService, LicenseValidation.LicenseChecker>(new ContainerControlled());
-            container.RegisterType<IReportModel, LeakAnalysis2.PlayerLeaksViewModel>(new ContainerControlled());
-            container.RegisterType<ISelvoLio, HM3Repository>(SelvoLioType.HM3.ToString());
-            container.RegisterType<ISettingsStore, SettingsStorage.SettingsStore>(new ContainerControlled());
-            container.RegisterType<Persistence2.ISettingsRepository, LeakStorage.ProtoFileStorage>(new ContainerControlled());
-            container.RegisterType<LeakAnalysis4.ILeakAnalyzer, LeakAnalysis.LeakAnalyzer>();
-            container.RegisterType<IDateHandFilter, HandFilters.HandFilter>(new ContainerControlled());
-            container.RegisterType<StakeContracts.IStakeHandFilter, StakeRules.StakeRule>(new ContainerControlled());
+            ContainerConfiguration.RegisterServices(container);
             container.RegisterInstance<LeakCalculation.IStatLeakFinder>(new ReferenceRanges());
-            container.RegisterType<IOverallAnalysisModel, OverallAnalysis.OverallAnalysisModel>();
             var locator = new UnityServiceLocatorAdapter(container);
             ServiceLocator.SetLocatorProvider(() => locator);
             container.Resolve<ISettingsStore>().Save(new SettingsModel { RepositoryType = SelvoLioType.HM3 });
