@@ -172,6 +172,7 @@ namespace LeakBuster.VideoPlayer
         {
             return base.OnClosing();
         }
+
         #region UI-Query Properties
 
         public Uri VideoUrl
