@@ -95,6 +95,14 @@ namespace LeakBuster.Tests.Analysis
             Assert.True(pfr.BB100 < 0 && pfr.Importance != LeakImportance.None);
             Assert.Contains(report.GetStatLeaks(), l => l.Stat == Stat.PFR);
             Assert.Equal(0, overall.CalculateAccuracy());        // two hands are far from a sample
+
+            // The general stats workspace lists the same stat leaks.
+            container.RegisterInstance<Prism.Events.IEventAggregator>(new Prism.Events.EventAggregator());
+            var general = new GeneralStatsView2.GeneralStatsViewModel();
+            general.Refresh();
+            int expected = report.GetStatLeaks().Count;
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => general.Stats.Count == expected, 10000));
+            Assert.Equal(0.5, general.Stats.Single(s => s.Stat == Stat.PFR).StatValue);
         }
 
         [Fact]
