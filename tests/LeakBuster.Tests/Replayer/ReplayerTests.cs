@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.Linq;
 using EquityReplay;
 using HandHistories.Objects.Actions;
@@ -6,6 +8,15 @@ using HandHistories.Objects.Cards;
 using HandHistories.Objects.GameDescription;
 using HandHistories.Objects.Hand;
 using HandHistories.Objects.Players;
+using HandHistoryFormats;
+using HandHistoryReports;
+using HandHistoryState;
+using LeakBuster.Models.Replayer;
+using LeakBuster.Tests.HM3;
+using Microsoft.Practices.ServiceLocation;
+using Prism.Unity;
+using SelvoLio;
+using Unity;
 using ReplayerActions;
 using Xunit;
 using ZalvoTra.Models.Replayer;
@@ -13,12 +24,13 @@ using ZalvoTra.ViewModels.Replayer;
 
 namespace LeakBuster.Tests.Replayer
 {
+    [Collection("ServiceLocator")]
     public class ReplayerTests
     {
         // A hand as the parsers return it (every site parser's patterns are hidden strings):
         // NL 0.50/1, Alice on the button raises, Bob folds the small blind, Carol calls from the big
         // blind, bets go in as negative amounts and the pot of 34.50 comes back to Alice.
-        internal static HandHistory ThreeWayHand()
+        private static HandHistory ThreeWayHand()
         {
             var hand = new HandHistory { HandId = "1001", DealerButtonPosition = 1, HeroName = "Alice", FullHandHistoryText = "Hand #1001 text as the site wrote it" };
             hand.GameDescription.Limit = Limit.FromSmallBlindBigBlind(0.5m, 1m, Currency.USD);
@@ -79,7 +91,7 @@ namespace LeakBuster.Tests.Replayer
         }
 
         [Fact]
-        public void EquityOfAcesAgainstKingsPreflopIsAboutEightyOneToNineteen()
+        public void EquityOfAcesAgainstKingsPreflopIsAboutEightyOneToNineteenAndTiesAreShared()
         {
             EquitySolverResult[] result = new EquityCalculator().CalculateEquity(new EquitySolverParams
             {
@@ -88,21 +100,97 @@ namespace LeakBuster.Tests.Replayer
                 Dead = new Card[0]
             });
 
+            EquitySolverResult[] split = new EquityCalculator().CalculateEquity(new EquitySolverParams
+            {
+                PlayersCards = new[] { HoleCards.FromCards("AsKd"), HoleCards.FromCards("AdKc") },
+                BoardCards = CardGroup.Parse("Ah7c2dKs3h"),
+                Dead = new Card[0]
+            });
+
             Assert.InRange(result[0].Equity, 0.80, 0.84);
             Assert.InRange(result[1].Equity, 0.16, 0.20);
             Assert.Equal(1.0, result[0].Equity + result[1].Equity, 6);
+            Assert.Equal(new[] { 0.5, 0.5 }, split.Select(x => x.Equity));    // same two pair: shared
         }
 
-        [Fact]
-        public void EquityOnTheRiverIsAllOrNothingAndTiesAreShared()
-        {
-            var calculator = new EquityCalculator();
-            Card[] board = CardGroup.Parse("Ah7c2dKs3h");
-            EquitySolverResult[] made = calculator.CalculateEquity(new EquitySolverParams { PlayersCards = new[] { HoleCards.FromCards("AsKd"), HoleCards.FromCards("QhQc") }, BoardCards = board, Dead = new Card[0] });
-            EquitySolverResult[] split = calculator.CalculateEquity(new EquitySolverParams { PlayersCards = new[] { HoleCards.FromCards("AsKd"), HoleCards.FromCards("AdKc") }, BoardCards = board, Dead = new Card[0] });
+        // The hand as the site wrote it, kept in an HM3 store's Gamesplayed table.
+        private const string StoredText = @"PokerStars Game #1001: No Limit Hold'em ($0.50/$1.00 USD) - 10:11:12 UTC 2026/01/02
+Table 'Alpha' 6-max Seat #1 is the button
+Seat 1: Alice ($100.00 in chips)
+Seat 2: Bob ($100.00 in chips)
+Seat 3: Carol ($100.00 in chips)
+Bob: posts small blind $0.50
+Carol: posts big blind $1.00
+*** HOLE CARDS ***
+Dealt to Alice [As Kd]
+Alice: raises $2.00 to $3.00
+Bob: folds
+Carol: calls $2.00
+*** FLOP *** [Ah 7c 2d]
+Carol: checks
+Alice: bets $4.00
+Carol: calls $4.00
+*** TURN *** [Ah 7c 2d] [Ks]
+Carol: checks
+Alice: checks
+*** RIVER *** [Ah 7c 2d Ks] [3h]
+Carol: bets $10.00
+Alice: calls $10.00
+*** SHOW DOWN ***
+Carol: shows [Qh Qc] (a pair of Queens)
+Alice: shows [As Kd] (two pair, Aces and Kings)
+Alice collected $34.50 from pot
+*** SUMMARY ***
+Total pot $34.50 | Rake $0
+Board [Ah 7c 2d Ks 3h]
+Seat 1: Alice (button) showed [As Kd] and won ($34.50) with two pair, Aces and Kings
+Seat 2: Bob (small blind) folded before Flop
+Seat 3: Carol (big blind) showed [Qh Qc] and lost with a pair of Queens";
 
-            Assert.Equal(new[] { 1.0, 0.0 }, made.Select(x => x.Equity));
-            Assert.Equal(new[] { 0.5, 0.5 }, split.Select(x => x.Equity));
+        [Fact]
+        public void HandOpenedFromTheTrackerStoreGivesRiverEquityAndExport()
+        {
+            string store = HM3StoreFile.Create("replayer");
+            using (var connection = new SQLiteConnection("Data Source=" + store + ";Version=3"))
+            {
+                connection.Open();
+                var insert = new SQLiteCommand("INSERT INTO Gamesplayed VALUES (@Game, @Site, @Text)", connection);
+                insert.Parameters.AddWithValue("@Game", "1001");
+                insert.Parameters.AddWithValue("@Site", 2);
+                insert.Parameters.AddWithValue("@Text", StoredText);
+                insert.ExecuteNonQuery();
+            }
+            Environment.SetEnvironmentVariable("HM3_DB_PATH", store);
+            SelvoLio.HM3.HM3Database.Instance.Initialize();
+            var container = new UnityContainer();
+            ContainerConfiguration.RegisterServices(container);
+            var locator = new UnityServiceLocatorAdapter(container);
+            ServiceLocator.SetLocatorProvider(() => locator);
+
+            // What ReplayerViewModel.InitHandHistoryAndStats asks the chosen tracker for.
+            HandHistory hand = container.Resolve<ISelvoLio>("HM3").GetHandHistory(2, "1001");
+            var shown = hand.Players.Where(p => p.hasHoleCards).ToArray();
+            EquitySolverResult[] river = container.Resolve<IEquitySolver>().CalculateEquity(new EquitySolverParams
+            {
+                PlayersCards = shown.Select(p => p.HoleCards).ToArray(),
+                BoardCards = hand.CommunityCards.ToArray(),
+                Dead = new Card[0]
+            });
+            var context = new HandContext();
+            context.SetCurrentHand(hand);
+            context.SetFilter(HandHistorySource.Raw);
+            string raw = HandSummaryFormatter.FormatHandSummary(context);
+            context.SetFilter(HandHistorySource.TwoPlusTwo);
+            string summary = HandSummaryFormatter.FormatHandSummary(context);
+
+            Assert.Equal(new[] { "Alice", "Carol" }, shown.Select(p => p.PlayerName));
+            Assert.Equal(new[] { 1.0, 0.0 }, river.Select(x => x.Equity));    // two pair against queens
+            Assert.Equal(StoredText, raw);
+            // Labels and suit names come from the hidden string table; the ranks of the hero's and
+            // of the shown cards are the hand's own, and every dealt street gets a header.
+            foreach (string rank in new[] { "A", "K", "Q" })
+                Assert.Contains(rank + StringLookup.StringTable.Lookup(662), summary);
+            Assert.Equal(3, summary.Split(StringLookup.StringTable.Lookup(20476)).Length - 1);
         }
     }
 }
