@@ -1,7 +1,7 @@
 namespace SelvoLio.HM3
 {
-    // The action letters and position labels the HM3 stats compare action strings and positions
-    // with, under the names they call them by. The letters are those HandActionConvert writes:
+    // The action letters the HM3 stats compare action strings with, and the position labels,
+    // under the names they call them by. The letters are those HandActionConvert writes:
     // F fold, X check, C call, B bet, R raise.
 
     public static class ActionString
@@ -56,14 +56,15 @@ namespace SelvoLio.HM3
         }
     }
 
+    // The position labels are the seat names the analysis reads back (PositionParser: EP, MP, CO, BTN, SB, BB).
     public static class HM3Constants
     {
         public const string PlayerActionR = "R";
         public const string BB = "BB";
         public const string SB = "SB";
-        public const string UTG = "UTG";
+        public const string UTG = "EP";
         public const string MP = "MP";
         public const string CO = "CO";
-        public const string BU = "BU";
+        public const string BU = "BTN";
     }
 }

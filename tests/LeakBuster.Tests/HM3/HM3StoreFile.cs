@@ -41,7 +41,7 @@ namespace LeakBuster.Tests.HM3
         /// One cash hand record of the given version in the field order HM3PlayerHand reads:
         /// preflop only, hole cards, the given preflop action code and net result in cents.
         /// </summary>
-        public static byte[] HandRecord(short version, string gameNumber, byte preflopActionCode, long netWonInCents)
+        public static byte[] HandRecord(short version, string gameNumber, byte preflopActionCode, long netWonInCents, byte position = 3)
         {
             var stream = new MemoryStream();
             var w = new BinaryWriter(stream);
@@ -53,7 +53,7 @@ namespace LeakBuster.Tests.HM3
             w.Write(GameTypeId);
             w.Write(0);                         // table
             w.Write(1);                         // player
-            w.Write((byte)3);                   // position
+            w.Write(position);                  // 3 cutoff, 6 big blind
             w.Write((byte)0); w.Write((byte)1); w.Write((byte)4);
             w.Write(10000L);                    // stack
             w.Write(0L);                        // posted
