@@ -190,6 +190,12 @@ namespace SelvoLio.HM3
 					StatType = StatTypes.Tournament;
 				}
 			}
+			// A stat preset names no groups; the seat preset lists the position stat, and its results
+			// are read per seat.
+			if (StatGroups.Count == 0 && StatList.Contains(typeof(StatPosition).FullName))
+			{
+				StatGroups.Add(typeof(StatPosition).FullName);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
