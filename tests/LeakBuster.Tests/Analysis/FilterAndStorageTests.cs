@@ -56,12 +56,18 @@ namespace LeakBuster.Tests.Analysis
                 HandOn(new DateTime(2026, 2, 10, 20, 0, 0), "3002", Call, -50),
                 HandOn(new DateTime(2026, 3, 5, 20, 0, 0), "3003", Raise, 100)));
             var hands = ServiceLocator.Current.GetInstance<ISelvoLio>("HM3").GetCurrentPlayerHands().ToList();
+            // The filter dialog writes its choice into the shared date filter on Apply.
+            var outcome = new DialogResults.DialogOutcome();
+            var dialog = new AnalysisFilterDialog.AnalysisFilterViewModel();
+            dialog.Configure(outcome);
+            dialog.DateDesignation = AnalysisFilterDateDesignation.Between;
+            dialog.BetweenFrom = new DateTime(2026, 2, 1);
+            dialog.BetweenTo = new DateTime(2026, 4, 1);
+            ((System.Windows.Input.ICommand)dialog.ApplyCommand).Execute(null);
             var filter = ServiceLocator.Current.GetInstance<IDateHandFilter>();
-            filter.DateDesignation = AnalysisFilterDateDesignation.Between;
-            filter.BetweenFrom = new DateTime(2026, 2, 1);
-            filter.BetweenTo = new DateTime(2026, 4, 1);
 
             Assert.Equal(3, hands.Count);
+            Assert.True(outcome.GetConfirmed());
             Assert.Equal(new[] { "3002", "3003" }, filter.ApplyFilter(hands).Select(h => h.GameNumberObject.ToString()).OrderBy(x => x));
 
             filter.ChangeTableType(TableType.FullRing);
