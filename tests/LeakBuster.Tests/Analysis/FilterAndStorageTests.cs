@@ -41,6 +41,7 @@ namespace LeakBuster.Tests.Analysis
         private static IUnityContainer Container(string storeFile)
         {
             Environment.SetEnvironmentVariable("HM3_DB_PATH", storeFile);
+            SelvoLio.HM3.HM3Database.Instance.Initialize();
             var container = new UnityContainer();
             ContainerConfiguration.RegisterServices(container);
             var locator = new UnityServiceLocatorAdapter(container);

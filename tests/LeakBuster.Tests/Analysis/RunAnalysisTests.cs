@@ -54,6 +54,7 @@ namespace LeakBuster.Tests.Analysis
                 new SQLiteCommand("UPDATE Gametypes SET Sb = 1000, Bb = 2500", connection).ExecuteNonQuery();
             }
             Environment.SetEnvironmentVariable("HM3_DB_PATH", store);
+            SelvoLio.HM3.HM3Database.Instance.Initialize();
             var container = new UnityContainer();
             ContainerConfiguration.RegisterServices(container);
             container.RegisterInstance<LeakCalculation.IStatLeakFinder>(new ReferenceRanges());
