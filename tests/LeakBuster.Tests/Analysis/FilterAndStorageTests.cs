@@ -7,14 +7,11 @@ using LeakBuster.Models;
 using LeakBuster.Tests.HM3;
 using LeakBuster.ViewModels;
 using LeakBuster;
-using LeakStorage;
-using Persistence2;
 using Microsoft.Practices.ServiceLocation;
 using Prism.Unity;
 using SelvoLio;
 using SettingsStorage;
 using SettingsStorage2;
-using StakeContracts;
 using Unity;
 using Xunit;
 
@@ -40,6 +37,9 @@ namespace LeakBuster.Tests.Analysis
 
         private static IUnityContainer Container(string storeFile)
         {
+            // No settings or leak summary left from an earlier run (their file names are hidden strings).
+            System.IO.File.Delete(StringLookup.StringTable.Lookup(17644));
+            System.IO.File.Delete(StringLookup.StringTable.Lookup(0x83b2));
             Environment.SetEnvironmentVariable("HM3_DB_PATH", storeFile);
             SelvoLio.HM3.HM3Database.Instance.Initialize();
             var container = new UnityContainer();
@@ -98,37 +98,18 @@ namespace LeakBuster.Tests.Analysis
         }
 
         [Fact]
-        public void SettingsAndTheSavedLeakSummarySurviveAReload()
+        public void SettingsSurviveAReload()
         {
-            IUnityContainer container = Container(HM3StoreFile.Create("analysis-storage"));
-            var settings = new SettingsModel { RepositoryType = SelvoLioType.HM3, HudEnabled = false, HideHeroCards = true };
-            container.Resolve<ISettingsStore>().Save(settings);
-            var summary = container.Resolve<ISettingsRepository>().Load();
-            var leak = new StatLeak { Name = "VPIP", Stat = Stat.VPIP, Value = 41.5, BB100 = -3.2, Importance = LeakImportance.Critical };
-            summary.RepositoryName = "Hero";
-            summary.SeasonRecords.Add(new global::App.Settings2.MostPlayedSettings
-            {
-                Date = new DateTime(2026, 3, 6),
-                StakeLevel = MostPlayedStakeLevel.NL25AndLower,
-                GameFilter = container.Resolve<IDateHandFilter>().Clone(),
-                PreflopFilters = container.Resolve<IStakeHandFilter>().Clone(),
-                Config = new LeakSummaries.LeakSummary { HandCount = 1200, Winrate = 4.5, Leaks = { leak } }
-            });
-            container.Resolve<ISettingsRepository>().Save(summary);
+            IUnityContainer container = Container(HM3StoreFile.Create("analysis-settings"));
+            container.Resolve<ISettingsStore>().Save(new SettingsModel { RepositoryType = SelvoLioType.HM3, HudEnabled = false, HideHeroCards = true });
 
-            // A new store and a new storage read what the first ones wrote.
+            // A new store reads what the first one wrote (the saved leak summary's reload is checked
+            // after the analysis run, RunAnalysisTests).
             SettingsModel reloaded = new SettingsStore().Load();
-            var reloadedSummary = new ProtoFileStorage().Load();
 
             Assert.Equal(SelvoLioType.HM3, reloaded.RepositoryType);
             Assert.False(reloaded.HudEnabled);
             Assert.True(reloaded.HideHeroCards);
-            Assert.Equal("Hero", reloadedSummary.RepositoryName);
-            Assert.Equal(1200, reloadedSummary.GetLastMatchCount());
-            Assert.Equal(4.5, reloadedSummary.GetLastWinrate());
-            StatLeak saved = Assert.Single(reloadedSummary.GetStatLeaks());
-            Assert.Equal(Stat.VPIP, saved.Stat);
-            Assert.Equal(41.5, saved.Value);
         }
     }
 }

@@ -53,6 +53,9 @@ namespace LeakBuster.Tests.Analysis
                 connection.Open();
                 new SQLiteCommand("UPDATE Gametypes SET Sb = 1000, Bb = 2500", connection).ExecuteNonQuery();
             }
+            // No settings or leak summary left from an earlier run (their file names are hidden strings).
+            System.IO.File.Delete(StringLookup.StringTable.Lookup(17644));
+            System.IO.File.Delete(StringLookup.StringTable.Lookup(0x83b2));
             Environment.SetEnvironmentVariable("HM3_DB_PATH", store);
             SelvoLio.HM3.HM3Database.Instance.Initialize();
             var container = new UnityContainer();
@@ -96,6 +99,9 @@ namespace LeakBuster.Tests.Analysis
             Assert.True(pfr.BB100 < 0 && pfr.Importance != LeakImportance.None);
             Assert.Contains(report.GetStatLeaks(), l => l.Stat == Stat.PFR);
             Assert.Equal(0, overall.CalculateAccuracy());        // two hands are far from a sample
+            var reloaded = new LeakStorage.ProtoFileStorage().Load();  // Clear saved the summary
+            Assert.Equal(2, reloaded.GetLastMatchCount());
+            Assert.Contains(reloaded.GetStatLeaks(), l => l.Stat == Stat.PFR && l.Value == 0.5);
 
             // The general stats workspace lists the same stat leaks.
             container.RegisterInstance<Prism.Events.IEventAggregator>(new Prism.Events.EventAggregator());
