@@ -29,14 +29,16 @@ namespace LeakBuster.Tests.Analysis
     {
         // The stat reference ranges ship in encrypted files whose paths and key are hidden strings,
         // so the test gives the analysis a table of its own: every stat is optimal between 10 and 20
-        // and acceptable between 5 and 30 on six-max tables.
+        // and acceptable between 5 and 30 on six-max tables, at every seat.
         private class ReferenceRanges : LeakCalculation.IStatLeakFinder
         {
             public StatResults.HandStatistics FindLeaks(Stat stat, MostPlayedStakeLevel stakeLevel, Position position)
             {
                 return new StatResults.HandStatistics
                 {
-                    Name = stat.ToString(), Stat = stat.ToString(),
+                    // Seat entries are named "stat<separator>seat" in the reference files.
+                    Name = position == Position.All ? stat.ToString() : stat + StringLookup.StringTable.Lookup(21282) + position,
+                    Stat = stat.ToString(),
                     OptimalMinSH = 10, OptimalMaxSH = 20, LowerLimitSH = 5, HigherLimitSH = 30,
                     OptimalInterpolationMinSH = 10, OptimalInterpolationMaxSH = 10
                 };
@@ -93,7 +95,7 @@ namespace LeakBuster.Tests.Analysis
             Assert.Equal(2, report.SampleSize);
             Assert.Equal(200.0, report.Winrate);
             Assert.Equal("Hero", report.GetPlayerName());
-            StatLeak pfr = overall.GetLeaks().OfType<StatLeak>().Single(l => l.Stat == Stat.PFR);
+            StatLeak pfr = overall.GetLeaks().OfType<StatLeak>().Single(l => l.Stat == Stat.PFR && l.Position == Position.All);
             Assert.Equal(0.5, pfr.Value);                       // raised one hand of two
             Assert.Equal(new[] { 5.0, 30.0 }, new[] { pfr.RangeLow, pfr.RangeHigh });
             Assert.True(pfr.BB100 < 0 && pfr.Importance != LeakImportance.None);
@@ -110,6 +112,13 @@ namespace LeakBuster.Tests.Analysis
             int expected = report.GetStatLeaks().Count;
             Assert.True(System.Threading.SpinWait.SpinUntil(() => general.Stats.Count == expected, 10000));
             Assert.Equal(0.5, general.Stats.Single(s => s.Stat == Stat.PFR).StatValue);
+
+            // Both hands were played from the cutoff: the positional workspace lists its stat leaks.
+            var positional = new PositionalStats.PositionalStatsViewModel();
+            int atCutoff = report.GetStatLeaks(Position.CO).Count;
+            positional.Position = Position.CO;
+            Assert.True(atCutoff > 0 && System.Threading.SpinWait.SpinUntil(() => positional.Stats.Count == atCutoff, 10000));
+            Assert.Equal(0.5, positional.Stats.Single(s => s.Stat == Stat.PFR).StatValue);
         }
 
         [Fact]
