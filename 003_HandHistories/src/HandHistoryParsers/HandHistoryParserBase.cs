@@ -1002,7 +1002,7 @@ namespace HandHistoryParsers
             switch (lastChar)
             {
                 case 't':
-                    if (p.EndsWith("it!", StringComparison.Ordinal))
+                    if (p.EndsWith("pot", StringComparison.Ordinal))
                     {
                         handActions.Add(ParseWinningsAction(p));
                     }

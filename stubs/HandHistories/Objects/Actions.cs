@@ -1,5 +1,6 @@
 // Stand-in for the HandHistories library's hand actions (HandHistories.Objects.Actions), not served
 // by NuGet; written from the callers in 002_LeakBuster, 003_HandHistories and 004_SelvoLio.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using HandHistories.Objects.Cards;
@@ -44,13 +45,26 @@ namespace HandHistories.Objects.Actions
         TIMEBANK,
     }
 
+    /// <summary>
+    /// One action of a hand. Amount follows the money: what a player puts in (blinds, antes, calls,
+    /// bets, raises, all-ins) is negative, what he takes from the pot or gets back is positive.
+    /// </summary>
     public class HandAction
     {
+        private static readonly HashSet<HandActionType> MoneyInTypes = new HashSet<HandActionType>
+        {
+            HandActionType.SMALL_BLIND, HandActionType.BIG_BLIND, HandActionType.ANTE, HandActionType.POSTS,
+            HandActionType.STRADDLE, HandActionType.BLIND_OR_STRADDLE, HandActionType.BIG_BLIND_AND_STRADDLE,
+            HandActionType.SMALL_AND_BIG_BLINDS, HandActionType.CALL, HandActionType.BET, HandActionType.RAISE,
+            HandActionType.ALL_IN, HandActionType.ALLIN, HandActionType.ALL_IN_ACTION,
+        };
+
+        /// <summary>The amount is given as a size; the action's type gives its sign.</summary>
         public HandAction(string playerName, HandActionType handActionType, decimal amount, Street street, bool isAllIn = false, int actionNumber = 0)
         {
             PlayerName = playerName;
             HandActionType = handActionType;
-            Amount = amount;
+            Amount = MoneyInTypes.Contains(handActionType) ? -Math.Abs(amount) : amount;
             Street = street;
             IsAllIn = isAllIn;
             ActionNumber = actionNumber;
@@ -112,7 +126,7 @@ namespace HandHistories.Objects.Actions
 
         public bool IsAggressiveAction
         {
-            get { return HandActionType == HandActionType.BET || HandActionType == HandActionType.RAISE || (IsAllIn && Amount > 0m && !IsBlinds); }
+            get { return HandActionType == HandActionType.BET || HandActionType == HandActionType.RAISE || (IsAllIn && Amount != 0m && !IsBlinds); }
         }
 
         public bool IsWinningsAction

@@ -57,6 +57,7 @@ Seat 3: Carol (big blind) folded on the Flop";
             Assert.Equal("Alice", hand.HeroName);
             Assert.Contains(hand.HandActions, a => a.PlayerName == "Alice" && a.HandActionType == HandActionType.RAISE);
             Assert.Contains(hand.HandActions, a => a.PlayerName == "Carol" && a.HandActionType == HandActionType.FOLD && a.Street == Street.Flop);
+            Assert.Equal(0.13m, hand.WinningActions.Single().Amount);
         }
 
         [Fact]
@@ -111,7 +112,7 @@ Alice: wins [60";
             Assert.Equal("Delhi", hand.TableName);
             Assert.Equal(1, hand.DealerButtonPosition);
             Assert.Equal(new[] { "Ali", "Bobby" }, hand.Players.Select(p => p.PlayerName));
-            Assert.Equal(25m, hand.HandActions.Single(a => a.HandActionType == HandActionType.RAISE).Amount);
+            Assert.Equal(-25m, hand.HandActions.Single(a => a.HandActionType == HandActionType.RAISE).Amount);
             Assert.Equal(60m, hand.TotalPot);
             Assert.Equal(60m, hand.WinningActions.Single(a => a.PlayerName == "Ali").Amount);
         }
@@ -161,7 +162,7 @@ Alice collected $0.13";
             Assert.Equal(0.02m, hand.GameDescription.Limit.BigBlind);
             Assert.Equal("Alice", hand.HeroName);
             Assert.Equal("2c7hQs", hand.CommunityCardsString);
-            Assert.Contains(hand.HandActions, a => a.PlayerName == "Carol" && a.HandActionType == HandActionType.CALL && a.Amount == 0.04m);
+            Assert.Contains(hand.HandActions, a => a.PlayerName == "Carol" && a.HandActionType == HandActionType.CALL && a.Amount == -0.04m);
             Assert.Equal(0.13m, hand.WinningActions.Single().Amount);
         }
     
@@ -209,7 +210,7 @@ Full Tilt Poker Game ID 5001";
             Assert.Equal(new[] { 1, 2, 3 }, hand.Players.Select(p => p.SeatNumber));
             Assert.Equal(2m, hand.Players[0].StartingStack);
             Assert.Equal("2c7hQs", hand.CommunityCardsString);
-            Assert.Contains(hand.HandActions, a => a.PlayerName == "Alice" && a.HandActionType == HandActionType.RAISE && a.Amount == 0.06m);
+            Assert.Contains(hand.HandActions, a => a.PlayerName == "Alice" && a.HandActionType == HandActionType.RAISE && a.Amount == -0.06m);
             Assert.Equal(0.13m, hand.WinningActions.Single().Amount);
         }
     
