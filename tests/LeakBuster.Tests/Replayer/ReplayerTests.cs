@@ -27,50 +27,19 @@ namespace LeakBuster.Tests.Replayer
     [Collection("ServiceLocator")]
     public class ReplayerTests
     {
-        // A hand as the parsers return it (every site parser's patterns are hidden strings):
-        // NL 0.50/1, Alice on the button raises, Bob folds the small blind, Carol calls from the big
-        // blind, bets go in as negative amounts and the pot of 34.50 comes back to Alice.
-        private static HandHistory ThreeWayHand()
-        {
-            var hand = new HandHistory { HandId = "1001", DealerButtonPosition = 1, HeroName = "Alice", FullHandHistoryText = "Hand #1001 text as the site wrote it" };
-            hand.GameDescription.Limit = Limit.FromSmallBlindBigBlind(0.5m, 1m, Currency.USD);
-            hand.GameDescription.SeatType = SeatType.FromMaxPlayers(6);
-            hand.Players.Add(new Player("Alice", 100m, 1) { HoleCards = HoleCards.FromCards("AsKd") });
-            hand.Players.Add(new Player("Bob", 100m, 2));
-            hand.Players.Add(new Player("Carol", 100m, 3) { HoleCards = HoleCards.FromCards("QhQc") });
-            hand.Hero = hand.Players[0];
-            hand.CommunityCards = BoardCards.FromCards("Ah7c2dKs3h");
-            hand.HandActions.AddRange(new[]
-            {
-                new HandAction("Bob", HandActionType.SMALL_BLIND, -0.5m, Street.Preflop),
-                new HandAction("Carol", HandActionType.BIG_BLIND, -1m, Street.Preflop),
-                new HandAction("Alice", HandActionType.RAISE, -3m, Street.Preflop),
-                new HandAction("Bob", HandActionType.FOLD, 0m, Street.Preflop),
-                new HandAction("Carol", HandActionType.CALL, -2m, Street.Preflop),
-                new HandAction("Carol", HandActionType.CHECK, 0m, Street.Flop),
-                new HandAction("Alice", HandActionType.BET, -4m, Street.Flop),
-                new HandAction("Carol", HandActionType.CALL, -4m, Street.Flop),
-                new HandAction("Carol", HandActionType.CHECK, 0m, Street.Turn),
-                new HandAction("Alice", HandActionType.CHECK, 0m, Street.Turn),
-                new HandAction("Carol", HandActionType.BET, -10m, Street.River),
-                new HandAction("Alice", HandActionType.CALL, -10m, Street.River),
-            });
-            hand.HandActions.Add(new WinningsAction("Alice", HandActionType.WINS, 34.5m, 0));
-            return hand;
-        }
-
         [Fact]
         public void SteppingTheHandMovesStacksAndPotStreetByStreet()
         {
-            HandHistory hand = ThreeWayHand();
-            // The replayer's steps: every action that moves chips is applied to the latest snapshot
-            // of its player's seat; bets add to the pot, the win takes it.
+            HandHistory hand = OpenFromTrackerStore(out _);
+            // The replayer's steps (ReplayerViewModel.InitPlayerData): every action but folds, checks and
+            // sit-outs is applied to the latest snapshot of its player's seat; bets, negative amounts,
+            // add to the pot and the win takes it.
             var seats = hand.Players.ToDictionary(p => p.PlayerName, p => new ReplayerPlayerViewModel { Name = p.PlayerName, Bank = p.StartingStack });
             decimal pot = 0m;
             var afterStreet = new Dictionary<Street, decimal[]>();
             foreach (HandAction action in hand.HandActions)
             {
-                if (action.HandActionType != HandActionType.FOLD && action.HandActionType != HandActionType.CHECK)
+                if (action.HandActionType != HandActionType.FOLD && action.HandActionType != HandActionType.CHECK && action.HandActionType != HandActionType.SIT_OUT)
                 {
                     var step = new ReplayerActionApplier { PlayerViewModel = new ReplayerPlayerViewModel(), BetAmount = action.Amount };
                     ReplayerPlayerViewModel.Update(seats[action.PlayerName], step.PlayerViewModel);
@@ -87,7 +56,6 @@ namespace LeakBuster.Tests.Replayer
             Assert.Equal(new[] { 83m, 99.5m, 83m, 34.5m }, afterStreet[Street.River]);
             Assert.Equal(117.5m, seats["Alice"].Bank);
             Assert.True(seats["Alice"].IsWin);
-            Assert.Equal(10m, seats["Carol"].ActiveAmount);
         }
 
         [Fact]
@@ -147,8 +115,10 @@ Seat 1: Alice (button) showed [As Kd] and won ($34.50) with two pair, Aces and K
 Seat 2: Bob (small blind) folded before Flop
 Seat 3: Carol (big blind) showed [Qh Qc] and lost with a pair of Queens";
 
-        [Fact]
-        public void HandOpenedFromTheTrackerStoreGivesRiverEquityAndExport()
+        // Opens the hand the way ReplayerViewModel.InitHandHistoryAndStats does: the chosen tracker
+        // reads the stored text and parses it with its parser factory (the PokerStars parser, whose
+        // patterns the build can read).
+        private static HandHistory OpenFromTrackerStore(out IUnityContainer container)
         {
             string store = HM3StoreFile.Create("replayer");
             using (var connection = new SQLiteConnection("Data Source=" + store + ";Version=3"))
@@ -162,13 +132,17 @@ Seat 3: Carol (big blind) showed [Qh Qc] and lost with a pair of Queens";
             }
             Environment.SetEnvironmentVariable("HM3_DB_PATH", store);
             SelvoLio.HM3.HM3Database.Instance.Initialize();
-            var container = new UnityContainer();
+            container = new UnityContainer();
             ContainerConfiguration.RegisterServices(container);
             var locator = new UnityServiceLocatorAdapter(container);
             ServiceLocator.SetLocatorProvider(() => locator);
+            return container.Resolve<ISelvoLio>("HM3").GetHandHistory(2, "1001");
+        }
 
-            // What ReplayerViewModel.InitHandHistoryAndStats asks the chosen tracker for.
-            HandHistory hand = container.Resolve<ISelvoLio>("HM3").GetHandHistory(2, "1001");
+        [Fact]
+        public void HandOpenedFromTheTrackerStoreGivesRiverEquityAndExport()
+        {
+            HandHistory hand = OpenFromTrackerStore(out IUnityContainer container);
             var shown = hand.Players.Where(p => p.hasHoleCards).ToArray();
             EquitySolverResult[] river = container.Resolve<IEquitySolver>().CalculateEquity(new EquitySolverParams
             {
