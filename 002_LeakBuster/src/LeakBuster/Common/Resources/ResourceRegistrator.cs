@@ -25,6 +25,7 @@ namespace LeakBuster.Common.Resources
                 { "VersionMenuItemHeader", "Version {0}" },
                 { "VideoStatExplainButton", "Watch the video on {0}" },
                 { "UpgradeDownloading", "Downloading the update" },
+                { "UpdateAppFileName", "Updater.exe" },
                 { "UpgradeUpdateError", "The update failed." },
                 { "UpgradeUpdateRestarting", "Restarting to finish the update" },
                 { "UpgradeUpdateValidateError", "The downloaded update is not valid." },
