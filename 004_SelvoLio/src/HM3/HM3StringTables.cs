@@ -1,16 +1,17 @@
-// Opaque tables for the named strings the HM3 stat classes read (headers, mouse-over texts, search
-// terms, sort keys). Like the program's other string tables they hold no text: each member answers a
-// token naming itself, so the stats run but show no text.
+// Named strings the HM3 stat classes read. Display texts (headers, mouse-over texts, search terms,
+// sort keys) are opaque tokens naming themselves, except Resources.StringTable, which hands on to the
+// real texts in SelvoLio.Resources.StringTable (LB.Languages.StatsHm3 binds to LB.Languages directly).
+// Members the stats compare hand actions with hold the action letters of HandActionConvert.
 namespace SelvoLio.HM3
 {
     public static class Constants
     {
         public static string AggregateRowName { get { return "#Constants.AggregateRowName"; } }
-        public static string CHECK { get { return "#Constants.CHECK"; } }
+        public static string CHECK { get { return "R"; } }
         public static string C_PFR { get { return "#Constants.C_PFR"; } }
         public static string C_VPIP { get { return "#Constants.C_VPIP"; } }
-        public static string CallActionString { get { return "#Constants.CallActionString"; } }
-        public static string CheckActionString { get { return "#Constants.CheckActionString"; } }
+        public static string CallActionString { get { return "C"; } }
+        public static string CheckActionString { get { return "X"; } }
         public static string MDKG__06_6B_Preflop_raise_when_HJ_limps_CO_calls_also_6B_PFR_n { get { return "#Constants.MDKG__06_6B_Preflop_raise_when_HJ_limps_CO_calls_also_6B_PFR_n"; } }
         public static string MDKG__06_9_Preflop_Raise_when_2_or_more_players_limp_in_MIDDLE { get { return "#Constants.MDKG__06_9_Preflop_Raise_when_2_or_more_players_limp_in_MIDDLE"; } }
         public static string MDKG__101 { get { return "#Constants.MDKG__101"; } }
@@ -197,21 +198,6 @@ namespace SelvoLio.HM3
         public static string Position1 { get { return "#Searchterms.Position1"; } }
     }
 
-    public static class LB
-    {
-        public static class Languages
-        {
-            public static class StatsHm3
-            {
-                public static string PFRVsResteal { get { return "#LB.Languages.StatsHm3.PFRVsResteal"; } }
-                public static string PFRVsSteal { get { return "#LB.Languages.StatsHm3.PFRVsSteal"; } }
-                public static string SqueezeVsBtn { get { return "#LB.Languages.StatsHm3.SqueezeVsBtn"; } }
-                public static string SqueezeVsCo { get { return "#LB.Languages.StatsHm3.SqueezeVsCo"; } }
-                public static string VPIPVsSteal { get { return "#LB.Languages.StatsHm3.VPIPVsSteal"; } }
-            }
-        }
-    }
-
     public static class Resources
     {
         public static string StatTurnCheckRaiseAfterMissedCBetOOPSpecialHeaderMouseOver { get { return "#Resources.StatTurnCheckRaiseAfterMissedCBetOOPSpecialHeaderMouseOver"; } }
@@ -257,49 +243,49 @@ namespace SelvoLio.HM3
         public static string StatOver { get { return "#Resources.StatOver"; } }
         public static class StringTable
         {
-            public static string StatsPage_BBRSCLPFR_Header { get { return "#Resources.StringTable.StatsPage_BBRSCLPFR_Header"; } }
-            public static string StatsPage_BBRSCLPFR_HeaderMouseOverText { get { return "#Resources.StringTable.StatsPage_BBRSCLPFR_HeaderMouseOverText"; } }
-            public static string StatsPage_BBRSCLPFR_MouseOverText { get { return "#Resources.StringTable.StatsPage_BBRSCLPFR_MouseOverText"; } }
-            public static string StatsPage_BBRSCLPFR_MouseOverText_denominator { get { return "#Resources.StringTable.StatsPage_BBRSCLPFR_MouseOverText_denominator"; } }
-            public static string StatsPage_BBRSCLPFR_SearchTerms { get { return "#Resources.StringTable.StatsPage_BBRSCLPFR_SearchTerms"; } }
-            public static string StatsPage_BBRSCLVPIP_Header { get { return "#Resources.StringTable.StatsPage_BBRSCLVPIP_Header"; } }
-            public static string StatsPage_BBRSCLVPIP_HeaderMouseOverText { get { return "#Resources.StringTable.StatsPage_BBRSCLVPIP_HeaderMouseOverText"; } }
-            public static string StatsPage_BBRSCLVPIP_MouseOverText_denominator { get { return "#Resources.StringTable.StatsPage_BBRSCLVPIP_MouseOverText_denominator"; } }
-            public static string StatsPage_BBRSCLVPIP_SearchTerms { get { return "#Resources.StringTable.StatsPage_BBRSCLVPIP_SearchTerms"; } }
-            public static string StatsPage_BBRSRPFR_Header { get { return "#Resources.StringTable.StatsPage_BBRSRPFR_Header"; } }
-            public static string StatsPage_BBRSRPFR_HeaderMouseOverText { get { return "#Resources.StringTable.StatsPage_BBRSRPFR_HeaderMouseOverText"; } }
-            public static string StatsPage_BBRSRPFR_MouseOverText { get { return "#Resources.StringTable.StatsPage_BBRSRPFR_MouseOverText"; } }
-            public static string StatsPage_BBRSRPFR_MouseOverText_denominator { get { return "#Resources.StringTable.StatsPage_BBRSRPFR_MouseOverText_denominator"; } }
-            public static string StatsPage_BBRSRPFR_SearchTerms { get { return "#Resources.StringTable.StatsPage_BBRSRPFR_SearchTerms"; } }
-            public static string StatsPage_BBRSRVPIP_Header { get { return "#Resources.StringTable.StatsPage_BBRSRVPIP_Header"; } }
-            public static string StatsPage_BBRSRVPIP_HeaderMouseOverText { get { return "#Resources.StringTable.StatsPage_BBRSRVPIP_HeaderMouseOverText"; } }
-            public static string StatsPage_BBRSRVPIP_MouseOverText_denominator { get { return "#Resources.StringTable.StatsPage_BBRSRVPIP_MouseOverText_denominator"; } }
-            public static string StatsPage_BBRSRVPIP_SearchTerms { get { return "#Resources.StringTable.StatsPage_BBRSRVPIP_SearchTerms"; } }
-            public static string StatsPage_BBSqzVsBTNRaiser_Header { get { return "#Resources.StringTable.StatsPage_BBSqzVsBTNRaiser_Header"; } }
-            public static string StatsPage_BBSqzVsBTNRaiser_HeaderMouseOverText { get { return "#Resources.StringTable.StatsPage_BBSqzVsBTNRaiser_HeaderMouseOverText"; } }
-            public static string StatsPage_BBSqzVsBTNRaiser_MouseOverText { get { return "#Resources.StringTable.StatsPage_BBSqzVsBTNRaiser_MouseOverText"; } }
-            public static string StatsPage_BBSqzVsBTNRaiser_MouseOverText_denominator { get { return "#Resources.StringTable.StatsPage_BBSqzVsBTNRaiser_MouseOverText_denominator"; } }
-            public static string StatsPage_BBSqzVsBTNRaiser_SearchTerms { get { return "#Resources.StringTable.StatsPage_BBSqzVsBTNRaiser_SearchTerms"; } }
-            public static string StatsPage_BBSqzVsCORaiser_Header { get { return "#Resources.StringTable.StatsPage_BBSqzVsCORaiser_Header"; } }
-            public static string StatsPage_BBSqzVsCORaiser_HeaderMouseOverText { get { return "#Resources.StringTable.StatsPage_BBSqzVsCORaiser_HeaderMouseOverText"; } }
-            public static string StatsPage_BBSqzVsCORaiser_MouseOverText { get { return "#Resources.StringTable.StatsPage_BBSqzVsCORaiser_MouseOverText"; } }
-            public static string StatsPage_BBSqzVsCORaiser_MouseOverText_denominator { get { return "#Resources.StringTable.StatsPage_BBSqzVsCORaiser_MouseOverText_denominator"; } }
-            public static string StatsPage_BBSqzVsCORaiser_SearchTerms { get { return "#Resources.StringTable.StatsPage_BBSqzVsCORaiser_SearchTerms"; } }
+            public static string StatsPage_BBRSCLPFR_Header => global::SelvoLio.Resources.StringTable.StatsPage_BBRSCLPFR_Header;
+            public static string StatsPage_BBRSCLPFR_HeaderMouseOverText => global::SelvoLio.Resources.StringTable.StatsPage_BBRSCLPFR_HeaderMouseOverText;
+            public static string StatsPage_BBRSCLPFR_MouseOverText => global::SelvoLio.Resources.StringTable.StatsPage_BBRSCLPFR_MouseOverText;
+            public static string StatsPage_BBRSCLPFR_MouseOverText_denominator => global::SelvoLio.Resources.StringTable.StatsPage_BBRSCLPFR_MouseOverText_denominator;
+            public static string StatsPage_BBRSCLPFR_SearchTerms => global::SelvoLio.Resources.StringTable.StatsPage_BBRSCLPFR_SearchTerms;
+            public static string StatsPage_BBRSCLVPIP_Header => global::SelvoLio.Resources.StringTable.StatsPage_BBRSCLVPIP_Header;
+            public static string StatsPage_BBRSCLVPIP_HeaderMouseOverText => global::SelvoLio.Resources.StringTable.StatsPage_BBRSCLVPIP_HeaderMouseOverText;
+            public static string StatsPage_BBRSCLVPIP_MouseOverText_denominator => global::SelvoLio.Resources.StringTable.StatsPage_BBRSCLVPIP_MouseOverText_denominator;
+            public static string StatsPage_BBRSCLVPIP_SearchTerms => global::SelvoLio.Resources.StringTable.StatsPage_BBRSCLVPIP_SearchTerms;
+            public static string StatsPage_BBRSRPFR_Header => global::SelvoLio.Resources.StringTable.StatsPage_BBRSRPFR_Header;
+            public static string StatsPage_BBRSRPFR_HeaderMouseOverText => global::SelvoLio.Resources.StringTable.StatsPage_BBRSRPFR_HeaderMouseOverText;
+            public static string StatsPage_BBRSRPFR_MouseOverText => global::SelvoLio.Resources.StringTable.StatsPage_BBRSRPFR_MouseOverText;
+            public static string StatsPage_BBRSRPFR_MouseOverText_denominator => global::SelvoLio.Resources.StringTable.StatsPage_BBRSRPFR_MouseOverText_denominator;
+            public static string StatsPage_BBRSRPFR_SearchTerms => global::SelvoLio.Resources.StringTable.StatsPage_BBRSRPFR_SearchTerms;
+            public static string StatsPage_BBRSRVPIP_Header => global::SelvoLio.Resources.StringTable.StatsPage_BBRSRVPIP_Header;
+            public static string StatsPage_BBRSRVPIP_HeaderMouseOverText => global::SelvoLio.Resources.StringTable.StatsPage_BBRSRVPIP_HeaderMouseOverText;
+            public static string StatsPage_BBRSRVPIP_MouseOverText_denominator => global::SelvoLio.Resources.StringTable.StatsPage_BBRSRVPIP_MouseOverText_denominator;
+            public static string StatsPage_BBRSRVPIP_SearchTerms => global::SelvoLio.Resources.StringTable.StatsPage_BBRSRVPIP_SearchTerms;
+            public static string StatsPage_BBSqzVsBTNRaiser_Header => global::SelvoLio.Resources.StringTable.StatsPage_BBSqzVsBTNRaiser_Header;
+            public static string StatsPage_BBSqzVsBTNRaiser_HeaderMouseOverText => global::SelvoLio.Resources.StringTable.StatsPage_BBSqzVsBTNRaiser_HeaderMouseOverText;
+            public static string StatsPage_BBSqzVsBTNRaiser_MouseOverText => global::SelvoLio.Resources.StringTable.StatsPage_BBSqzVsBTNRaiser_MouseOverText;
+            public static string StatsPage_BBSqzVsBTNRaiser_MouseOverText_denominator => global::SelvoLio.Resources.StringTable.StatsPage_BBSqzVsBTNRaiser_MouseOverText_denominator;
+            public static string StatsPage_BBSqzVsBTNRaiser_SearchTerms => global::SelvoLio.Resources.StringTable.StatsPage_BBSqzVsBTNRaiser_SearchTerms;
+            public static string StatsPage_BBSqzVsCORaiser_Header => global::SelvoLio.Resources.StringTable.StatsPage_BBSqzVsCORaiser_Header;
+            public static string StatsPage_BBSqzVsCORaiser_HeaderMouseOverText => global::SelvoLio.Resources.StringTable.StatsPage_BBSqzVsCORaiser_HeaderMouseOverText;
+            public static string StatsPage_BBSqzVsCORaiser_MouseOverText => global::SelvoLio.Resources.StringTable.StatsPage_BBSqzVsCORaiser_MouseOverText;
+            public static string StatsPage_BBSqzVsCORaiser_MouseOverText_denominator => global::SelvoLio.Resources.StringTable.StatsPage_BBSqzVsCORaiser_MouseOverText_denominator;
+            public static string StatsPage_BBSqzVsCORaiser_SearchTerms => global::SelvoLio.Resources.StringTable.StatsPage_BBSqzVsCORaiser_SearchTerms;
         }
     }
 
     public static class HeroHandString
     {
-        public static string ALLIN_CASH { get { return "#HeroHandString.ALLIN_CASH"; } }
-        public static string ALLIN_REASON_CASH { get { return "#HeroHandString.ALLIN_REASON_CASH"; } }
-        public static string CALLER_LIMPS { get { return "#HeroHandString.CALLER_LIMPS"; } }
-        public static string CUTOFF_RESQUEEZE_CALL { get { return "#HeroHandString.CUTOFF_RESQUEEZE_CALL"; } }
-        public static string CUTOFF_RESQUEEZE_RAISE { get { return "#HeroHandString.CUTOFF_RESQUEEZE_RAISE"; } }
+        public static string ALLIN_CASH { get { return "R"; } }
+        public static string ALLIN_REASON_CASH { get { return "C"; } }
+        public static string CALLER_LIMPS { get { return "R"; } }
+        public static string CUTOFF_RESQUEEZE_CALL { get { return "CR"; } }
+        public static string CUTOFF_RESQUEEZE_RAISE { get { return "RR"; } }
     }
 
     public static class PokerStringType
     {
-        public static string OnlyFoldStringLowerPn { get { return "#PokerStringType.OnlyFoldStringLowerPn"; } }
+        public static string OnlyFoldStringLowerPn { get { return "R"; } }
     }
 
     public class LbTranslation

@@ -37,15 +37,16 @@ namespace LeakBuster.Tests.HM3
         public void SeatPresetGivesOneGroupPerSeat()
         {
             var repository = RepositoryOver(HM3StoreFile.Create("hm3-seats",
-                HM3StoreFile.HandRecord(14, "3001", Raise, 150, 3),
+                HM3StoreFile.HandRecord(14, "3001", Raise, 150, 3, 2),
                 HM3StoreFile.HandRecord(14, "3002", Call, -50, 6)));
 
-            var groups = repository.ProcessPlayerHands(repository.GetCurrentPlayerHands(), "Stats: Stat.Position, Stat.PFR")
-                .ToDictionary(g => g.Item1, g => g.Item2[1].Value);
+            var groups = repository.ProcessPlayerHands(repository.GetCurrentPlayerHands(), "Stats: Stat.Position, Stat.PFR, Stat.COLPFR")
+                .ToDictionary(g => g.Item1, g => g.Item2);
 
             Assert.Equal(new[] { "BB", "CO" }, groups.Keys.OrderBy(k => k));
-            Assert.Equal(1m, groups["CO"]);
-            Assert.Equal(0m, groups["BB"]);
+            Assert.Equal(1m, groups["CO"][1].Value);
+            Assert.Equal(0m, groups["BB"][1].Value);
+            Assert.Equal(1m, groups["CO"][2].Value);     // CO raised over a limper
         }
 
         [Fact]

@@ -41,7 +41,7 @@ namespace LeakBuster.Tests.HM3
         /// One cash hand record of the given version in the field order HM3PlayerHand reads:
         /// preflop only, hole cards, the given preflop action code and net result in cents.
         /// </summary>
-        public static byte[] HandRecord(short version, string gameNumber, byte preflopActionCode, long netWonInCents, byte position = 3)
+        public static byte[] HandRecord(short version, string gameNumber, byte preflopActionCode, long netWonInCents, byte position = 3, byte facing = 1)
         {
             var stream = new MemoryStream();
             var w = new BinaryWriter(stream);
@@ -58,7 +58,7 @@ namespace LeakBuster.Tests.HM3
             w.Write(10000L);                    // stack
             w.Write(0L);                        // posted
             w.Write(netWonInCents);
-            w.Write((byte)1);                   // action facing the player: unopened
+            w.Write(facing);                    // action facing the player: 1 unopened, 2 one limper
             w.Write((byte)0); w.Write((byte)0); w.Write((byte)0); w.Write((byte)0);
             w.Write((byte)1);                   // max street: preflop
             Bytes(w, preflopActionCode);
