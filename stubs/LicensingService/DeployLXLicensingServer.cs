@@ -13,12 +13,6 @@ namespace ZalvoTra.Licensing
 
         public DateTime[] GetExpiryDate(string[] serialNumbers) => throw Refused();
 
-        public string RegisterTrial(string machineProfile) => throw Refused();
-
-        public string RegisterLegacySerial(string serialNumber) => throw Refused();
-
-        public string Dispatch(string request) => throw Refused();
-
         public void Dispose()
         {
         }

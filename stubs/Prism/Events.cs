@@ -1,5 +1,5 @@
 // Stand-in for Prism's event aggregator (Prism.Events), written from the calls the program makes:
-// GetEvent<T>(), PubSubEvent<T>.Publish / Subscribe(action[, ThreadOption]) / Unsubscribe.
+// GetEvent<T>(), PubSubEvent<T>.Publish / Subscribe(action[, ThreadOption]).
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -9,8 +9,7 @@ namespace Prism.Events
     public enum ThreadOption
     {
         PublisherThread,
-        UIThread,
-        BackgroundThread
+        UIThread
     }
 
     public interface IEventAggregator
@@ -44,53 +43,20 @@ namespace Prism.Events
         public SynchronizationContext SynchronizationContext { get; set; }
     }
 
-    public class SubscriptionToken
-    {
-    }
-
     public class PubSubEvent<TPayload> : EventBase
     {
         private readonly List<Subscription> subscriptions = new List<Subscription>();
 
-        public SubscriptionToken Subscribe(Action<TPayload> action)
+        public void Subscribe(Action<TPayload> action)
         {
-            return Subscribe(action, ThreadOption.PublisherThread, false);
+            Subscribe(action, ThreadOption.PublisherThread);
         }
 
-        public SubscriptionToken Subscribe(Action<TPayload> action, ThreadOption threadOption)
-        {
-            return Subscribe(action, threadOption, false);
-        }
-
-        public SubscriptionToken Subscribe(Action<TPayload> action, ThreadOption threadOption, bool keepSubscriberReferenceAlive)
-        {
-            return Subscribe(action, threadOption, keepSubscriberReferenceAlive, null);
-        }
-
-        public SubscriptionToken Subscribe(Action<TPayload> action, ThreadOption threadOption, bool keepSubscriberReferenceAlive, Predicate<TPayload> filter)
-        {
-            var subscription = new Subscription { Action = action, ThreadOption = threadOption, Filter = filter, Token = new SubscriptionToken() };
-            lock (subscriptions)
-            {
-                subscriptions.Add(subscription);
-            }
-
-            return subscription.Token;
-        }
-
-        public void Unsubscribe(Action<TPayload> action)
+        public void Subscribe(Action<TPayload> action, ThreadOption threadOption)
         {
             lock (subscriptions)
             {
-                subscriptions.RemoveAll(s => s.Action == action);
-            }
-        }
-
-        public void Unsubscribe(SubscriptionToken token)
-        {
-            lock (subscriptions)
-            {
-                subscriptions.RemoveAll(s => s.Token == token);
+                subscriptions.Add(new Subscription { Action = action, ThreadOption = threadOption });
             }
         }
 
@@ -104,19 +70,11 @@ namespace Prism.Events
 
             foreach (var subscription in current)
             {
-                if (subscription.Filter != null && !subscription.Filter(payload))
-                {
-                    continue;
-                }
-
                 var action = subscription.Action;
                 switch (subscription.ThreadOption)
                 {
                     case ThreadOption.UIThread when SynchronizationContext != null:
                         SynchronizationContext.Post(_ => action(payload), null);
-                        break;
-                    case ThreadOption.BackgroundThread:
-                        ThreadPool.QueueUserWorkItem(_ => action(payload));
                         break;
                     default:
                         action(payload);
@@ -129,8 +87,6 @@ namespace Prism.Events
         {
             public Action<TPayload> Action;
             public ThreadOption ThreadOption;
-            public Predicate<TPayload> Filter;
-            public SubscriptionToken Token;
         }
     }
 }

@@ -105,8 +105,10 @@ namespace LeakBuster
             try
             {
                 m_applicationLifecycleManager = new AnalysisViewModel();
-                var window = (Window)Shell;
+                var window = (MainWindow)Shell;
                 window.DataContext = m_applicationLifecycleManager;
+                window.RegisterItem.Command = m_applicationLifecycleManager.GetRegistrationCommand();
+                window.ContactItem.Command = m_applicationLifecycleManager.GetSupportCommand();
                 // Setting Topmost and then clearing it brings the window to the front at startup
                 // without leaving it pinned above other windows.
                 window.Topmost = true;
