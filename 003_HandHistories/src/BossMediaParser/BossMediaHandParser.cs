@@ -297,7 +297,7 @@ namespace BossMediaParser
 
         #region Street Transitions
 
-        if(line.ContainsIgnoreCase("** Dealing Pre-Flop **"))
+        if(line.ContainsIgnoreCase("** Board **"))
         {
           street++;
           continue;

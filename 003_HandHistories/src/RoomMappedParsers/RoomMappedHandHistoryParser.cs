@@ -14,6 +14,10 @@ namespace RoomMappedParsers
 {
     class RoomMappedHandHistoryParser : ParserCore.HandHistoryParserBase
     {
+        public RoomMappedHandHistoryParser(EnumPokerSites site) : base(site)
+        {
+        }
+
         /// <summary>
         /// Hands are split on both closing and opening braces, so each JSON object boundary starts
         /// a new hand.

@@ -51,8 +51,9 @@ namespace HandHistories.Parser.Utils
 
         /// <summary>
         /// When no uncalled bet is recorded, the part of the largest investment that no other player
-        /// matched goes back to its player: taken off his Bet and, with addAction, recorded as an
-        /// UNCALLED_BET action on the street of the last action.
+        /// matched goes back to its player: taken off his Bet where the bets were set
+        /// (CalculateBets) and, with addAction, recorded as an UNCALLED_BET action on the street of
+        /// the last action.
         /// </summary>
         public static void CalculateUncalledBets(HandHistory handHistory, bool addAction = true)
         {
@@ -61,7 +62,7 @@ namespace HandHistories.Parser.Utils
             if (uncalled <= 0m)
                 return;
             var player = handHistory.Players[playerName];
-            if (player != null)
+            if (player != null && player.Bet > 0m)
                 player.Bet -= uncalled;
             if (addAction)
                 handHistory.HandActions.Add(new HandAction(playerName, HandActionType.UNCALLED_BET, uncalled, handHistory.HandActions.Last().Street));

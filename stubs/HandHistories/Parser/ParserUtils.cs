@@ -100,10 +100,10 @@ namespace HandHistories.Parser.Utils.FastParsing
             return SplitUpMultipleHands(rawHandHistories).FirstOrDefault() ?? string.Empty;
         }
 
-        /// <summary>True for the first line of a tournament summary rather than a hand.</summary>
+        /// <summary>True for the first line of a tournament summary (a JSON object) rather than a hand.</summary>
         public static bool IsWpnSummaryHand(string firstLine)
         {
-            return firstLine != null && firstLine.TrimStart().StartsWith("Tournament Summary", StringComparison.OrdinalIgnoreCase);
+            return firstLine != null && firstLine.TrimStart().StartsWith("{", StringComparison.Ordinal);
         }
     }
 

@@ -60,6 +60,32 @@ Seat 3: Carol (big blind) folded on the Flop";
             Assert.Equal(0.13m, hand.WinningActions.Single().Amount);
         }
 
+        [Theory]
+        [InlineData(EnumPokerSites.PokerStars, "", "HandHistoryParserBase", EnumPokerSites.PokerStars)]
+        [InlineData(EnumPokerSites.FullTilt, "", "PokerSiteReader", EnumPokerSites.FullTilt)]
+        [InlineData(EnumPokerSites.GGN, "", "GgnHandParser", EnumPokerSites.GGN)]
+        [InlineData(EnumPokerSites.RunItOnce, "", "RunItOnceHandHistoryParser", EnumPokerSites.RunItOnce)]
+        [InlineData(EnumPokerSites.PokerStars, "x\norigserver=1", "RunItOnceHandHistoryParser", EnumPokerSites.RunItOnce)]
+        [InlineData(EnumPokerSites.BetOnline, "", "IPokerHandHistoryParser", EnumPokerSites.BetOnline)]
+        [InlineData(EnumPokerSites.GoldNuggetPK, "", "RoomMappedHandHistoryParser", EnumPokerSites.GoldNuggetPK)]
+        [InlineData(EnumPokerSites.PokerStars, "x\npokersite=1", "RoomMappedHandHistoryParser", EnumPokerSites.CoolCat)]
+        [InlineData(EnumPokerSites.BossMedia, "", "BossMediaHandParser", EnumPokerSites.BossMedia)]
+        [InlineData(EnumPokerSites.WPN, "", "WinningPokerParser", EnumPokerSites.WinningPokerNetwork)]
+        [InlineData(EnumPokerSites.Adda52, "", "Adda52HandParser", EnumPokerSites.Adda52)]
+        [InlineData(EnumPokerSites.Horizon, "", "HorizonHandParser", EnumPokerSites.Horizon)]
+        [InlineData(EnumPokerSites.PartyPokerES, "", "PartyPokerParser", EnumPokerSites.PartyPokerES)]
+        [InlineData(EnumPokerSites.Pocket52, "", "Pocket52ParserImpl", EnumPokerSites.Pocket52)]
+        [InlineData(EnumPokerSites.IPoker, "", "IPokerHandParser", EnumPokerSites.IPoker)]
+        [InlineData(EnumPokerSites.PokerStars, "x\nOhPokerNH:", "IgnitionSite", EnumPokerSites.Bovada)]
+        [InlineData(EnumPokerSites.Bwin, "", "CommonSiteBase", EnumPokerSites.Bwin)]
+        public void FactoryGivesEachSiteItsParser(EnumPokerSites site, string text, string parserName, EnumPokerSites parserSite)
+        {
+            var parser = new HandHistoryParserFactoryImpl().GetFullHandHistoryParser(site, text);
+
+            Assert.Equal(parserName, parser.GetType().Name);
+            Assert.Equal(parserSite, parser.SiteName);
+        }
+
         [Fact]
         public void PokerStarsStyleHandParses()
         {
@@ -197,6 +223,9 @@ Game info - Dealer: Seat 0<br>
 &nbsp;Bob<b> (fold)<br>
 &nbsp;Carol<b> (call) 4<br>
 ** Board ** &nbsp;2c 7h Qs<font>
+&nbsp;Carol<b> (check)<br>
+&nbsp;Alice<b> (bet) 8<br>
+&nbsp;Carol<b> (fold)<br>
 &nbsp;Alice<b> collected) 13<br>
 Full Tilt Poker Game ID 5001";
 
@@ -210,10 +239,58 @@ Full Tilt Poker Game ID 5001";
             Assert.Equal(new[] { 1, 2, 3 }, hand.Players.Select(p => p.SeatNumber));
             Assert.Equal(2m, hand.Players[0].StartingStack);
             Assert.Equal("2c7hQs", hand.CommunityCardsString);
-            Assert.Contains(hand.HandActions, a => a.PlayerName == "Alice" && a.HandActionType == HandActionType.RAISE && a.Amount == -0.06m);
+            Assert.Contains(hand.HandActions, a => a.PlayerName == "Alice" && a.HandActionType == HandActionType.RAISE && a.Amount == -0.06m && a.Street == Street.Preflop);
+            Assert.Contains(hand.HandActions, a => a.PlayerName == "Carol" && a.HandActionType == HandActionType.CHECK && a.Street == Street.Flop);
+            Assert.Contains(hand.HandActions, a => a.PlayerName == "Alice" && a.HandActionType == HandActionType.UNCALLED_BET && a.Amount == 0.08m);
+            Assert.Equal(0m, hand.Players[0].Bet);
             Assert.Equal(0.13m, hand.WinningActions.Single().Amount);
         }
     
+        [Fact]
+        public void PartyPokerHandParses()
+        {
+            const string text =
+@"PartyPoker Hand History for Game 77 Hand Id: 6001 (Real Money)
+No Limit Hold'em ($0.01/$0.02) - 2020/01/02 - 10:11:12 ET
+Oslo #1 is the button
+6 seats
+Seat 1: Alice ($2.00)
+Seat 2: Bob ($2.00)
+Seat 3: Hero ($2.00)
+Bob posts the small blind $0.01
+Hero posts the big blind $0.02
+Dealt to Hero [As Kd]
+Alice raises $0.06
+Bob folds
+Hero calls $0.04
+** Dealing Flop **
+Flop [2c 7h Qs]
+Hero checks
+Alice sets $0.08
+Hero folds";
+
+            HandHistory hand = Parse(EnumPokerSites.PartyPoker, text);
+
+            Assert.Equal("6001", hand.HandId);
+            Assert.Equal(0.02m, hand.GameDescription.Limit.BigBlind);
+            Assert.Equal(new[] { 1, 2, 3 }, hand.Players.Select(p => p.SeatNumber));
+            Assert.Contains(hand.HandActions, a => a.PlayerName == "Hero" && a.HandActionType == HandActionType.BIG_BLIND && a.Amount == -0.02m);
+            Assert.Contains(hand.HandActions, a => a.PlayerName == "Bob" && a.HandActionType == HandActionType.FOLD && a.Street == Street.Preflop);
+            Assert.Contains(hand.HandActions, a => a.PlayerName == "Hero" && a.HandActionType == HandActionType.CHECK && a.Street == Street.Flop);
+        }
+
+        [Fact]
+        public void WinningPokerJsonSummaryParses()
+        {
+            const string text = "{\"tournament_number\":\"7001\",\"player_count\":9,\"prize_pool\":90,\"tournament_finishes_and_winnings\":[{\"player_name\":\"Alice\",\"finish_position\":1,\"prize\":45}]}";
+
+            TournamentDescriptor tournament = Parse(EnumPokerSites.WPN, text).GameDescription.Tournament;
+
+            Assert.Equal("7001", tournament.TournamentId);
+            Assert.Equal(90m, tournament.TotalPrize);
+            Assert.Equal("Alice", tournament.TournamentPlayers.Single(p => p.FinishPosition == 1).PlayerName);
+        }
+
         [Fact]
         public void Adda52HandParsesAndKeepsItselfAsJson()
         {

@@ -194,7 +194,7 @@ namespace PartyPoker.Parsing
 
             if (line.Contains(" posts the small blind "))
             {
-                return CreateAction(line, 0, 4,
+                return CreateAction(line, 0, 5,
                     HandActionType.SMALL_BLIND, street);
             }
 
@@ -206,13 +206,13 @@ namespace PartyPoker.Parsing
 
             if (line.Contains(" posts the big blind "))
             {
-                return CreateAction(line, 0, 4, HandActionType.BIG_BLIND,
+                return CreateAction(line, 0, 5, HandActionType.BIG_BLIND,
                     street);
             }
 
             // The order of these checks decides the type when a line holds more than one keyword;
             // the first match wins.
-            if (line.Contains(" folds "))
+            if (line.Contains(" folds"))
             {
                 return CreateAction(line, 0, -1, HandActionType.FOLD,
                     street);
@@ -236,7 +236,7 @@ namespace PartyPoker.Parsing
                     HandActionType.CALL, street);
             }
 
-            if (line.Contains(" checks "))
+            if (line.Contains(" checks"))
             {
                 return CreateAction(line, 0, -1,
                     HandActionType.CHECK, street);
@@ -347,10 +347,10 @@ namespace PartyPoker.Parsing
         protected override Limit ParseLimit(string[] handLines)
         {
             // Stakes come from the parenthesised part of line 1; the first number is the small
-            // blind and the greedy second pattern the big blind.
+            // blind and the second the big blind.
             string stakes = Regex.Match(handLines[1], "\\(.+\\)").Value.Trim();
             return Limit.FromSmallBlindBigBlind(decimal.Parse(Regex.Match(stakes, "\\d+.\\d+").Value, culture),
-                decimal.Parse(Regex.Match(stakes, "\\d+.+\\d+").Value, culture), Currency.USD, false);
+                decimal.Parse(Regex.Match(stakes, "\\d+.\\d+").NextMatch().Value, culture), Currency.USD, false);
         }
 
         protected override PlayerList ParsePlayers(string[] handLines)
@@ -592,7 +592,7 @@ namespace PartyPoker.Parsing
                 string[] words = Regex.Split(line, "\\s(?=(?:[^']*'[^']*')*[^']*$)");
                 // The seat number comes from the second word, the name from the third and the
                 // starting stack from the fourth.
-                player.SeatNumber = int.Parse(Regex.Match(words[1], "(?<=\\s|^)[^\\s#]+(?=[\\s#]|$)").Value);
+                player.SeatNumber = int.Parse(Regex.Match(words[1], "\\d+").Value);
                 player.PlayerName = words[2];
                 // Stacks must have a decimal point and one or two decimals; a whole-number stack
                 // yields an empty match and the parse fails.

@@ -10,8 +10,9 @@ namespace HandHistories.Parser.Parsers.Factory
     /// <summary>
     /// The parser for each site, for the trackers that store the site's own text (DH, DH2, HM2). A
     /// text that starts its hands with one of the Asian sites' headers is parsed for that site,
-    /// whatever site the tracker names; a site without a parser of its own gets the PokerStars-style
-    /// text parser, under its own name.
+    /// whatever site the tracker names, and one holding RunItOnce's hand-start marker
+    /// "\norigserver=" (filed under Ignition in the header map) for RunItOnce; a site without a
+    /// parser of its own gets the PokerStars-style text parser, under its own name.
     /// </summary>
     public class HandHistoryParserFactoryImpl : IHandHistoryParserFactory
     {
@@ -21,7 +22,7 @@ namespace HandHistories.Parser.Parsers.Factory
             {
                 var header = AsianPokerSitesPSHeaders.Headers.FirstOrDefault(h => handText.IndexOf(h.Key, StringComparison.Ordinal) >= 0);
                 if (header.Key != null)
-                    site = header.Value;
+                    site = header.Key == "\norigserver=" ? EnumPokerSites.RunItOnce : header.Value;
             }
 
             switch (site)
@@ -47,7 +48,7 @@ namespace HandHistories.Parser.Parsers.Factory
                 case EnumPokerSites.IdnPoker:
                 case EnumPokerSites.GoldNuggetPK:
                 case EnumPokerSites.BetAnySite:
-                    return new RoomMappedParsers.RoomMappedHandHistoryParser();
+                    return new RoomMappedParsers.RoomMappedHandHistoryParser(site);
                 case EnumPokerSites.BossMedia:
                 case EnumPokerSites.BossNetwork:
                     return new BossMediaParser.BossMediaHandParser();
