@@ -1,11 +1,12 @@
 // Stand-in for Unosquare FFME (Unosquare.FFME, Unosquare.FFME.Common, FFmpeg.AutoGen's load
 // modes), written from the calls the program makes. It is a media renderer: this plain stand-in
-// decodes and shows nothing; Open, Play, Pause and Stop only move the state that the player's
-// view model watches, and an element never opens media (IsOpen stays false).
+// decodes and shows nothing; setting Source (a dependency property, as the view binds it) opens the
+// element at once, and Play, Pause and Stop only move the state that the player's view model watches.
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using System.Windows;
 using System.Windows.Controls;
 using Unosquare.FFME.Common;
 
@@ -22,6 +23,10 @@ namespace Unosquare.FFME
 
     public class MediaElement : UserControl, INotifyPropertyChanged
     {
+        public static readonly DependencyProperty SourceProperty = DependencyProperty.Register(
+            "Source", typeof(Uri), typeof(MediaElement), new PropertyMetadata(null, (d, e) => ((MediaElement)d).OnSourceChanged((Uri)e.NewValue)));
+
+        private bool isOpen;
         private bool isPlaying;
         private MediaPlaybackState mediaState = MediaPlaybackState.Close;
         private double volume = 1.0;
@@ -29,9 +34,17 @@ namespace Unosquare.FFME
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        public Uri Source { get; set; }
+        public Uri Source
+        {
+            get { return (Uri)GetValue(SourceProperty); }
+            set { SetValue(SourceProperty, value); }
+        }
 
-        public bool IsOpen { get; private set; }
+        public bool IsOpen
+        {
+            get { return isOpen; }
+            private set { isOpen = value; OnPropertyChanged(); }
+        }
 
         public bool IsOpening { get; private set; }
 
@@ -84,23 +97,43 @@ namespace Unosquare.FFME
         public Task<bool> Open(Uri source)
         {
             Source = source;
-            return Task.FromResult(false);
+            return Task.FromResult(IsOpen);
         }
 
         public Task<bool> Play()
         {
-            return Task.FromResult(false);
+            return Task.FromResult(MoveTo(IsOpen, true, MediaPlaybackState.Play));
         }
 
         public Task<bool> Pause()
         {
-            return Task.FromResult(false);
+            return Task.FromResult(MoveTo(IsPlaying, false, MediaPlaybackState.Pause));
         }
 
         public Task<bool> Stop()
         {
+            Position = TimeSpan.Zero;
+            return Task.FromResult(MoveTo(IsOpen, false, MediaPlaybackState.Stop));
+        }
+
+        // A source opens the element (a seekable, pausable media stopped at its start); no source
+        // closes it.
+        private void OnSourceChanged(Uri source)
+        {
             IsPlaying = false;
-            return Task.FromResult(IsOpen);
+            CanPause = IsSeekable = source != null;
+            MediaState = source != null ? MediaPlaybackState.Stop : MediaPlaybackState.Close;
+            IsOpen = source != null;
+            OnPropertyChanged(nameof(CanPause));
+            OnPropertyChanged(nameof(IsSeekable));
+        }
+
+        private bool MoveTo(bool allowed, bool playing, MediaPlaybackState state)
+        {
+            if (!allowed) return false;
+            IsPlaying = playing;
+            MediaState = state;
+            return true;
         }
 
         private void OnPropertyChanged([CallerMemberName] string propertyName = null)

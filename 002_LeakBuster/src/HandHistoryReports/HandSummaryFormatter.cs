@@ -615,7 +615,7 @@ namespace HandHistoryReports
                 return StatNameFormatter.ParseStat(x.ClassName)
                        == stat;
             });
-            if (leakStat == null || leakStat.Value == null)
+            if (leakStat == null || leakStat.Value == null || decimal.MinValue.Equals(leakStat.Value))
             {
                 return decimal.Zero;
             }
@@ -625,7 +625,8 @@ namespace HandHistoryReports
             {
                 case StatDataTypes.Percentage:
                     // A percentage stat is scaled by 100, so 0.235 is shown as 23.5. A missing
-                    // stat, a null value or an unlisted data type gives 0.
+                    // stat, a null value, the trackers' no-sample value (decimal.MinValue) or an
+                    // unlisted data type gives 0.
                     return Convert.ToDecimal(leakStat.Value) * new decimal(100);
                 case StatDataTypes.Chips:
                 case StatDataTypes.Count:

@@ -16,7 +16,11 @@ namespace LeakBuster.ViewModels.Hud
         public HudStatViewModel(ILeakBusterStat stat)
         {
             Name = StatFormatting.StatNameFormatter.ParseStat(stat.ClassName).ToString();
-            Value = stat.Value is IFormattable number ? number.ToString("0.#", CultureInfo.CurrentCulture) : Convert.ToString(stat.Value, CultureInfo.CurrentCulture);
+            // As the hand export turns stats into numbers: a percentage x 100, no sample (the
+            // trackers' decimal.MinValue) 0.
+            object value = decimal.MinValue.Equals(stat.Value) ? decimal.Zero
+                : stat.DataType == StatDataTypes.Percentage && stat.Value != null ? Convert.ToDecimal(stat.Value) * 100 : stat.Value;
+            Value = value is IFormattable number ? number.ToString("0.#", CultureInfo.CurrentCulture) : Convert.ToString(value, CultureInfo.CurrentCulture);
         }
 
         public string Name { get; protected set; }

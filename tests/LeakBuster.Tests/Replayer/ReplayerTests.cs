@@ -116,9 +116,9 @@ Seat 3: Carol (big blind) showed [Qh Qc] and lost with a pair of Queens";
         // Opens the hand the way ReplayerViewModel.InitHandHistoryAndStats does: the chosen tracker
         // reads the stored text and parses it with its parser factory (the PokerStars parser, whose
         // patterns the build can read).
-        private static HandHistory OpenFromTrackerStore(out IUnityContainer container)
+        private static HandHistory OpenFromTrackerStore(out IUnityContainer container, params byte[][] heroHands)
         {
-            string store = HM3StoreFile.Create("replayer");
+            string store = HM3StoreFile.Create("replayer", heroHands);
             using (var connection = new SQLiteConnection("Data Source=" + store + ";Version=3"))
             {
                 connection.Open();
@@ -163,6 +163,25 @@ Seat 3: Carol (big blind) showed [Qh Qc] and lost with a pair of Queens";
             foreach (string rank in new[] { "A", "K", "Q" })
                 Assert.Contains(rank + StringLookup.StringTable.Lookup(662), summary);
             Assert.Equal(3, summary.Split(StringLookup.StringTable.Lookup(20476)).Length - 1);
+        }
+
+        [Fact]
+        public void HudBoxAndExportShowPercentagesTimesHundredAndNoSampleAsZero()
+        {
+            HandHistory hand = OpenFromTrackerStore(out IUnityContainer container,
+                HM3StoreFile.HandRecord(14, "1", 5, 150), HM3StoreFile.HandRecord(14, "2", 3, -50), HM3StoreFile.HandRecord(14, "3", 3, -50));
+            // The seats' stats as ReplayerViewModel.InitHandHistoryAndStats gets them (Hero's, shown at Alice's seat).
+            var stats = container.Resolve<LeakBuster.Models.IStatsProvider>().GetPlayersStats(new[] { "Hero" }, 2, container.Resolve<ISelvoLio>("HM3"))["Hero"];
+            var hud = stats.Select(s => new LeakBuster.ViewModels.Hud.HudStatViewModel(s)).ToDictionary(s => s.Name, s => s.Value);
+            var context = new HandContext();
+            context.SetCurrentHand(hand);
+            context.SetFilter(HandHistorySource.TwoPlusTwo);
+            context.SetLeakStats(new Dictionary<string, IList<ILeakBusterStat>> { ["Alice"] = stats });
+            context.SetIsEnabled(true);
+
+            Assert.Equal(33.3m.ToString(), hud["PFR"]);          // raised 1 of 3
+            Assert.Equal("0", hud["ThreeBet"]);                  // never faced a raise: no sample
+            Assert.Contains("#19462", HandSummaryFormatter.FormatHandSummary(context));   // the seat's stats line
         }
     }
 }
