@@ -4,11 +4,11 @@ namespace SelvoLio.DH
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
-    using ProtoBuf;
 
     /// <summary>
     /// Index of the players in the DH store, built from the first line of each player folder's
-    /// newest .pstat file: "name|site" keys to the player, and names to their keys.
+    /// newest .pstat file that DHRepository reads as a named player statistic (undecodable and
+    /// blank lines are skipped): "name|site" keys to the player, and names to their keys.
     /// </summary>
     public class DHIndex
     {
@@ -32,19 +32,15 @@ namespace SelvoLio.DH
             string playersPath = LBLocations.DHPlayersPath();
             if (Directory.Exists(playersPath))
             {
+                var repository = new DHRepository();
                 foreach (string folder in Directory.GetDirectories(playersPath))
                 {
                     if (!int.TryParse(Path.GetFileName(folder), out int playerId))
                         continue;
                     string file = Directory.GetFiles(folder, "*.pstat").OrderBy(x => x).LastOrDefault();
-                    string line = file == null ? null : File.ReadLines(file).FirstOrDefault(x => !string.IsNullOrWhiteSpace(x));
-                    if (line == null)
+                    Playerstatistic stat = file == null ? null : repository.GetPlayerStatisticFromFile(file).FirstOrDefault(x => x.PlayerName != null);
+                    if (stat == null)
                         continue;
-                    Playerstatistic stat;
-                    using (var stream = new MemoryStream(Convert.FromBase64String(line.Replace('-', '+').Replace('_', '/').Trim())))
-                    {
-                        stat = Serializer.Deserialize<Playerstatistic>(stream);
-                    }
                     string key = stat.PlayerName + "|" + stat.PokersiteId;
                     players[key] = new PStatFileInfo { PlayerId = playerId, PlayerName = stat.PlayerName, PokersiteId = stat.PokersiteId, YearMonth = Path.GetFileNameWithoutExtension(file) };
                     if (!keysByName.TryGetValue(stat.PlayerName, out var keys))

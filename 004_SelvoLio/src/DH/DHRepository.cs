@@ -576,11 +576,15 @@ namespace SelvoLio.DH
             /// <returns>The group value, or <see langword="null"/> for an unknown group.</returns>
             private static object GetGroupValue(Playerstatistic playerstatistic, string group)
             {
-                // Source is the only supported group. Any other group name yields null, and that
-                // group is then left out of the bucket key.
+                // Source and Position are the supported groups. Any other group name yields null,
+                // and that group is then left out of the bucket key.
                 if (group == nameof(LightIndicators.Source))
                 {
                     return PlayerstatisticExtensions.GetSource(playerstatistic);
+                }
+                if (group == nameof(Playerstatistic.Position))
+                {
+                    return PlayerstatisticExtensions.GetPosition(playerstatistic);
                 }
 
                 return null;
@@ -610,7 +614,13 @@ namespace SelvoLio.DH
                     // LightIndicators value, and one that has none is skipped.
                     if (queryLine.StartsWith(LightIndicatorsOptions.PresetStats))
                     {
-                        StatKeys.AddRange(queryLine.Substring(LightIndicatorsOptions.PresetStats.Length).Split(',').Select(x => LightIndicatorsOptions.ToStatKey(x.Trim())).Where(x => x != null));
+                        var presetStats = queryLine.Substring(LightIndicatorsOptions.PresetStats.Length).Split(',').Select(x => x.Trim()).ToList();
+                        StatKeys.AddRange(presetStats.Select(LightIndicatorsOptions.ToStatKey).Where(x => x != null));
+                        // The seat preset lists the position stat: its results are grouped by seat.
+                        if (presetStats.Contains("Stat.Position"))
+                        {
+                            StatGroups.Add(nameof(Playerstatistic.Position));
+                        }
                     }
                     int separatorIndex = queryLine.IndexOf('=');
                     if (separatorIndex >= 0)

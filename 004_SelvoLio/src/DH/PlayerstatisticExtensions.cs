@@ -39,5 +39,11 @@ namespace SelvoLio.DH.Extensions
         /// The report's Source group: the poker site of the hand.
         /// </summary>
         public static object GetSource(Playerstatistic a) => a.PokersiteId;
+
+        /// <summary>
+        /// The report's Position group: the seat name the analysis reads (EP, MP, CO, BTN, SB, BB), null
+        /// for a hand with no seat.
+        /// </summary>
+        public static object GetPosition(Playerstatistic a) => a.CreatePosition() == PositionType.NoPositionType ? null : PositionMapping.PositionParser.ToPosition(a.CreatePosition()).ToString();
     }
 }

@@ -274,6 +274,13 @@ namespace SelvoLio.DH2
                         }
                     }
                 }
+
+                // A stat preset names no groups; the seat preset lists the position stat, and its
+                // results are read per seat.
+                if (this.StatGroups.Count == 0 && this.StatNames.Contains("Position"))
+                {
+                    this.StatGroups.Add("Position");
+                }
             }
 
             public List<string> StatGroups { get => this._statGroups; set => this._statGroups = value; }
@@ -339,9 +346,9 @@ namespace SelvoLio.DH2
                 foreach (string statGroup in this.StatGroups)
                 {
                     object reportStatGroup = GetReportStatGroup(dhPlayerHand, statGroup);
-                    // Only "Limit" yields a group value. Other names return null and add nothing
-                    // to the key. If every listed group is unknown, the key is empty and the hands
-                    // are pooled, just as with no grouping.
+                    // Only "Limit" and "Position" yield a group value. Other names return null and
+                    // add nothing to the key. If every listed group is unknown, the key is empty and
+                    // the hands are pooled, just as with no grouping.
                     if (reportStatGroup is null)
                     {
                         continue;
@@ -367,6 +374,10 @@ namespace SelvoLio.DH2
                 if (statGroup == "Limit")
                 {
                     return DHPlayerHandExtensions.GetLimit(dhPlayerHand);
+                }
+                if (statGroup == "Position")
+                {
+                    return SelvoLio.Filtering.HandFilterMapper.GetPositionName(dhPlayerHand);
                 }
 
                 return null;

@@ -430,6 +430,13 @@ namespace SelvoLio.HM2
                         }
                     }
                 }
+
+                // A stat preset names no groups; the seat preset lists the position stat, and its
+                // results are read per seat.
+                if (StatGroups.Count == 0 && STAT_CLASSES.Contains(typeof(StatPosition).FullName))
+                {
+                    StatGroups.Add(typeof(StatPosition).FullName);
+                }
             }
 
             private string GetStatClassFullName(string cls)

@@ -26,8 +26,7 @@ namespace SelvoLio.HM2
 			}
 			if (playerhand.Position == PositionType.EarlyPosition)
 			{
-				// EarlyPosition is labeled HJ, not EP.
-				position = "HJ";
+				position = "EP";
 				return;
 			}
 			if (playerhand.Position != PositionType.MiddlePosition)
@@ -40,7 +39,7 @@ namespace SelvoLio.HM2
 				{
 					if (playerhand.Position == PositionType.Button)
 					{
-						position = "BU";
+						position = "BTN";
 					}
 					else
 					{

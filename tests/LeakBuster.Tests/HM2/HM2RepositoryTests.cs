@@ -127,6 +127,19 @@ namespace LeakBuster.Tests.HM2
         }
 
         [Fact]
+        public void SeatPresetGivesOneGroupPerSeat()
+        {
+            ISelvoLio repository = Repository();
+
+            var groups = repository.ProcessPlayerHands(repository.GetCurrentPlayerHands().ToList(), "Stats: Stat.Position, Stat.VPIP")
+                .ToDictionary(g => g.Item1, g => g.Item2[1].Value);
+
+            Assert.Equal(new[] { "BB", "BTN", "CO" }, groups.Keys.OrderBy(k => k));
+            Assert.Equal(0.5m, groups["CO"]);
+            Assert.Equal(1m, groups["BB"]);
+        }
+
+        [Fact]
         public void UnknownPlayerHasNoHands()
         {
             ISelvoLio repository = Repository();

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Concurrent;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using HandHistories.Objects.Cards;
 using ProtoBuf;
 using SelvoLio;
@@ -22,18 +24,21 @@ namespace LeakBuster.Tests.Trackers
             }
         }
 
-        private static DHPlayerHand Hand(string game, Street maxStreet, long wonInCents)
+        private static DHPlayerHand Hand(string game, Street maxStreet, long wonInCents, SelvoLio.DH2.EnumPosition position = SelvoLio.DH2.EnumPosition.BTN)
         {
             return new DHPlayerHand
             {
                 PlayerId = 3, GameNumber = game, PokerSiteId = 400, GametypeId = 1, HoleCards = "AhKd", BoardCards = "2c7d9h",
-                TimestampUtc = new DateTime(2020, 1, 1), Position = SelvoLio.DH2.EnumPosition.BTN, MaxStreetSeen = maxStreet,
+                TimestampUtc = new DateTime(2020, 1, 1), Position = position, MaxStreetSeen = maxStreet,
                 Totalamountwonincents = wonInCents, NumberOfPlayersBitMask = 6
             };
         }
 
-        [Fact]
-        public void DH2_LoadsThePlayersHandsFromTheStore_AndComputesStats()
+        /// <summary>
+        /// A DH2 store of two players, Hero (3) and Villain (4), holding the given hands (game "3" is
+        /// Villain's); the DH2 repository over it.
+        /// </summary>
+        private static ISelvoLio Store(params DHPlayerHand[] hands)
         {
             string file = Path.Combine(Path.GetTempPath(), "lb-dh2-" + Guid.NewGuid().ToString("N") + ".db");
             Environment.SetEnvironmentVariable("LEAKBUSTER_DH2_DB", file);
@@ -51,7 +56,6 @@ namespace LeakBuster.Tests.Trackers
                 insert.CommandText = "INSERT INTO gametypes VALUES (1, @g)";
                 insert.Parameters.AddWithValue("@g", ToBytes(new Gametypes { GametypeId = 1, Smallblindincents = 25, Bigblindincents = 50, Tablesize = 6 }));
                 insert.ExecuteNonQuery();
-                var hands = new[] { Hand("1", Street.Showdown, 400), Hand("2", Street.Flop, -150), Hand("3", Street.Preflop, -50) };
                 foreach (var hand in hands)
                 {
                     insert = connection.CreateCommand();
@@ -61,20 +65,50 @@ namespace LeakBuster.Tests.Trackers
                     insert.ExecuteNonQuery();
                 }
             }
+            return new DH2Repository();
+        }
 
-            ISelvoLio repository = new DH2Repository();
+        /// <summary>
+        /// The DH2 report builds its stat table by scanning the program's types (DH2Stats), which the
+        /// Linux test host cannot all load (WPF): the table is filled here, as the scan does, from the
+        /// types it can load. The rest of the report runs as written.
+        /// </summary>
+        private static void LoadStatTable()
+        {
+            Type[] types;
+            try { types = typeof(DHBaseStat).Assembly.GetTypes(); }
+            catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+            var stats = types.Where(t => t.IsSubclassOf(typeof(DHBaseStat)) && t.GetCustomAttribute<DHStatAttribute>() != null).Select(DHBaseStat.Create);
+            typeof(DHBaseStat).Assembly.GetType("SelvoLio.DH2.Stats.DH2Stats").GetField("_dicStats", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, new ConcurrentDictionary<string, DHBaseStat>(stats.ToDictionary(x => x.Name, x => x)));
+        }
+
+        [Fact]
+        public void DH2_LoadsThePlayersHandsFromTheStore_AndComputesStats()
+        {
+            ISelvoLio repository = Store(Hand("1", Street.Showdown, 400), Hand("2", Street.Flop, -150), Hand("3", Street.Preflop, -50));
+            LoadStatTable();
+
             var loaded = repository.GetPlayerHands("Hero", 400, false).ToList();
-            var heroHands = loaded.Select(x => (DHPlayerHand)x.OriginalHand).ToList();
-            // The DH2 report collects its stats by scanning the program's types, which the Linux test
-            // host cannot load (WPF): the stats are given to Indicators here.
-            var indicators = new Indicators();
-            indicators.AddStats(new DHBaseStat[] { new NetAmountWonStat(), new WentToShowdownStat() });
-            indicators.ProcessPlayerHands(heroHands);
+            var stats = repository.ProcessPlayerHands(loaded, "Stats: Stat.NetAmountWon, Stat.WentToShowdown").Single().Item2;
 
-            Assert.Equal(new[] { "1", "2" }, heroHands.Select(x => x.GameNumber).ToArray());
+            Assert.Equal(new[] { "1", "2" }, loaded.Select(x => ((DHPlayerHand)x.OriginalHand).GameNumber).ToArray());
             Assert.All(loaded, x => Assert.False(((LeakBusterHand)x).Invalid));
-            Assert.Equal(2.5m, indicators.GetStatValue<decimal>("NetAmountWon"));
-            Assert.Equal(0.5, indicators.GetStatValue<double>("WentToShowdown"));
+            Assert.Equal(new object[] { 2.5m, 0.5 }, stats.Select(x => x.Value).ToArray());
+        }
+
+        [Fact]
+        public void DH2_SeatPresetGivesOneGroupPerSeat()
+        {
+            ISelvoLio repository = Store(Hand("1", Street.Showdown, 400), Hand("2", Street.Flop, -150, SelvoLio.DH2.EnumPosition.UTG), Hand("4", Street.Preflop, -50, SelvoLio.DH2.EnumPosition.UTG_1));
+            LoadStatTable();
+
+            var groups = repository.ProcessPlayerHands(repository.GetPlayerHands("Hero", 400, false).ToList(), "Stats: Stat.Position, Stat.NetAmountWon")
+                .ToDictionary(g => g.Item1, g => g.Item2[1].Value);
+
+            Assert.Equal(new[] { "BTN", "EP" }, groups.Keys.OrderBy(k => k));
+            Assert.Equal(4m, groups["BTN"]);
+            Assert.Equal(-2m, groups["EP"]);
         }
     }
 }

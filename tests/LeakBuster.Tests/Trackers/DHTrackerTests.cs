@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using ProtoBuf;
@@ -10,13 +11,13 @@ namespace LeakBuster.Tests.Trackers
 {
     public class DHTrackerTests
     {
-        private static Playerstatistic Hand(long game, int vpip, int pfr, decimal netWon)
+        private static Playerstatistic Hand(long game, int vpip, int pfr, decimal netWon, EnumPosition position = EnumPosition.BTN)
         {
             return new Playerstatistic
             {
                 PlayerId = 7, PlayerName = "Hero", PokersiteId = 400, GameNumber = game, Time = new DateTime(2018, 5, 1),
                 BigBlind = 0.5m, NetWon = netWon, Vpiphands = vpip, Pfrhands = pfr, Cards = "AhKd", Board = string.Empty,
-                Position = EnumPosition.BTN, FacingPreflop = EnumFacingPreflop.Unopened
+                Position = position, FacingPreflop = EnumFacingPreflop.Unopened
             };
         }
 
@@ -29,15 +30,26 @@ namespace LeakBuster.Tests.Trackers
             }
         }
 
-        [Fact]
-        public void DH_LoadsThePlayersPstatHands_SkipsABadLine_AndComputesStats()
+        /// <summary>
+        /// A new DH store (LEAKBUSTER_DH_PATH) holding one .pstat file of the given lines per player id.
+        /// </summary>
+        private static void Store(params (int PlayerId, IEnumerable<string> Lines)[] players)
         {
             string root = Path.Combine(Path.GetTempPath(), "lb-dh-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("LEAKBUSTER_DH_PATH", root);
-            string folder = Directory.CreateDirectory(Path.Combine(root, "Players", "7")).FullName;
+            foreach (var player in players)
+            {
+                string folder = Directory.CreateDirectory(Path.Combine(root, "Players", player.PlayerId.ToString())).FullName;
+                File.WriteAllLines(Path.Combine(folder, "201805.pstat"), player.Lines);
+            }
+        }
+
+        [Fact]
+        public void DH_LoadsThePlayersPstatHands_SkipsABadLine_AndComputesStats()
+        {
             var lines = new[] { Hand(1, 1, 1, 2.5m), Hand(2, 1, 0, -1m), Hand(3, 0, 0, -0.5m), Hand(4, 0, 0, 0m) }.Select(ToLine).ToList();
             lines.Insert(2, "not a hand");
-            File.WriteAllLines(Path.Combine(folder, "201805.pstat"), lines);
+            Store((7, lines));
 
             ISelvoLio repository = new DHRepository();
             var hands = repository.GetPlayerHands("Hero", 400, false).ToList();
@@ -46,6 +58,30 @@ namespace LeakBuster.Tests.Trackers
             Assert.Equal(4, hands.Count);
             Assert.All(hands, x => Assert.False(((LeakBusterHand)x).Invalid));
             Assert.Equal(new object[] { 4, 0.5m, 0.25m, 1m }, stats.Select(x => x.Value).ToArray());
+        }
+
+        [Fact]
+        public void DH_SeatPresetGivesOneGroupPerSeat()
+        {
+            Store((7, new[] { Hand(1, 1, 1, 2.5m), Hand(2, 0, 0, -1m, EnumPosition.UTG_1), Hand(3, 1, 0, -1m, EnumPosition.BB), Hand(4, 0, 0, -0.5m, EnumPosition.BB) }.Select(ToLine)));
+
+            ISelvoLio repository = new DHRepository();
+            var groups = repository.ProcessPlayerHands(repository.GetPlayerHands("Hero", 400, false).ToList(), "Stats: Stat.Position, Stat.TotalHands, Stat.VPIP")
+                .ToDictionary(g => g.Item1, g => g.Item2.Select(x => x.Value).ToArray());
+
+            Assert.Equal(new[] { "BB", "BTN", "EP" }, groups.Keys.OrderBy(k => k));
+            Assert.Equal(new object[] { 2, 0.5m }, groups["BB"]);
+            Assert.Equal(new object[] { 1, 0m }, groups["EP"]);
+        }
+
+        [Fact]
+        public void DH_IndexSkipsAnUndecodableFirstLine_AndListsTheOtherPlayers()
+        {
+            Store((7, new[] { ToLine(Hand(1, 1, 1, 2.5m)) }), (8, new[] { "not a hand" }));
+
+            DHManager.Get.ForceRebuild();
+
+            Assert.Equal(new[] { "Hero|400" }, DHIndex.Get.Players.Keys);
         }
     }
 }
