@@ -94,12 +94,6 @@ namespace Unosquare.FFME
             set { isMuted = value; OnPropertyChanged(); }
         }
 
-        public Task<bool> Open(Uri source)
-        {
-            Source = source;
-            return Task.FromResult(IsOpen);
-        }
-
         public Task<bool> Play()
         {
             return Task.FromResult(MoveTo(IsOpen, true, MediaPlaybackState.Play));
@@ -147,7 +141,6 @@ namespace Unosquare.FFME.Common
 {
     public enum MediaPlaybackState
     {
-        Manual,
         Play,
         Close,
         Pause,

@@ -90,9 +90,11 @@ namespace HandHistories.Parser.Utils
             return invested[0].Amount - invested[1].Amount;
         }
 
-        /// <summary>The rake: the pot less everything won from it.</summary>
+        /// <summary>The rake: the pot (worked out from the actions where not set) less everything won from it.</summary>
         public static void CalculateRake(HandHistory handHistory)
         {
+            if (handHistory.TotalPot == null)
+                CalculateTotalPot(handHistory);
             decimal won = handHistory.HandActions.Where(a => WinningTypes.Contains(a.HandActionType)).Sum(a => Math.Abs(a.Amount));
             decimal pot = handHistory.TotalPot ?? 0m;
             handHistory.Rake = won > 0m && pot > won ? pot - won : 0m;

@@ -226,7 +226,7 @@ Game info - Dealer: Seat 0<br>
 &nbsp;Carol<b> (check)<br>
 &nbsp;Alice<b> (bet) 8<br>
 &nbsp;Carol<b> (fold)<br>
-&nbsp;Alice<b> collected) 13<br>
+&nbsp;Alice<b> collected) 12<br>
 Full Tilt Poker Game ID 5001";
 
             HandHistory hand = Parse(EnumPokerSites.BossMedia, text);
@@ -243,7 +243,9 @@ Full Tilt Poker Game ID 5001";
             Assert.Contains(hand.HandActions, a => a.PlayerName == "Carol" && a.HandActionType == HandActionType.CHECK && a.Street == Street.Flop);
             Assert.Contains(hand.HandActions, a => a.PlayerName == "Alice" && a.HandActionType == HandActionType.UNCALLED_BET && a.Amount == 0.08m);
             Assert.Equal(0m, hand.Players[0].Bet);
-            Assert.Equal(0.13m, hand.WinningActions.Single().Amount);
+            Assert.Equal(0.12m, hand.WinningActions.Single().Amount);
+            Assert.Equal(0.13m, hand.TotalPot);
+            Assert.Equal(0.01m, hand.Rake);
         }
     
         [Fact]
