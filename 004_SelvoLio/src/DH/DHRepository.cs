@@ -551,6 +551,18 @@ namespace SelvoLio.DH
                     [nameof(LightIndicators.FlopCheckRaise)] = (li, p) => new LeakBusterStat { ClassName = p, Value = li.FlopCheckRaise / 100, DataType = StatDataTypes.Percentage },
                 };
 
+            /// <summary>
+            /// A preset's stat ("Stat.VPIP") is built as its LightIndicators value ("VPIP") under its
+            /// own name, the one the analysis reads.
+            /// </summary>
+            static LightIndicatorProcessor()
+            {
+                foreach (var presetStat in LightIndicatorsOptions.PresetStatKeys)
+                {
+                    _propertyValueSupplier[presetStat.Key] = _propertyValueSupplier[presetStat.Value];
+                }
+            }
+
             private List<string> _statGroupKeys = new List<string>();
 
             private List<string> _statKeys = new List<string>();
@@ -611,11 +623,11 @@ namespace SelvoLio.DH
                 foreach (var queryLine in queryLines)
                 {
                     // The program's stat presets send "Stats: Stat.X, ...": each Stat.X is read as its
-                    // LightIndicators value, and one that has none is skipped.
+                    // LightIndicators value under its own name, and one that has none is skipped.
                     if (queryLine.StartsWith(LightIndicatorsOptions.PresetStats))
                     {
                         var presetStats = queryLine.Substring(LightIndicatorsOptions.PresetStats.Length).Split(',').Select(x => x.Trim()).ToList();
-                        StatKeys.AddRange(presetStats.Select(LightIndicatorsOptions.ToStatKey).Where(x => x != null));
+                        StatKeys.AddRange(presetStats.Where(x => LightIndicatorsOptions.ToStatKey(x) != null));
                         // The seat preset lists the position stat: its results are grouped by seat.
                         if (presetStats.Contains("Stat.Position"))
                         {

@@ -189,7 +189,7 @@ namespace SelvoLio.DH
         public const string Tournament = "tournament";
         public const string PresetStats = "Stats:";
 
-        private static readonly Dictionary<string, string> PresetStatKeys = new Dictionary<string, string>
+        internal static readonly Dictionary<string, string> PresetStatKeys = new Dictionary<string, string>
         {
             ["Stat.TotalHands"] = nameof(LightIndicators.TotalHands), ["Stat.NetAmountWon"] = nameof(LightIndicators.NetWon), ["Stat.BigBlindsPer100"] = nameof(LightIndicators.BB),
             ["Stat.VPIP"] = nameof(LightIndicators.VPIP), ["Stat.PFR"] = nameof(LightIndicators.PFR), ["Stat.PFRVPIP"] = nameof(LightIndicators.AF),

@@ -227,12 +227,13 @@ namespace SelvoLio.DH2
 
                 foreach (string queryParameter in queryParameters)
                 {
-                    // The program's stat presets send "Stats: Stat.X, ...": Stat.X is the DH2 stat
-                    // named X, and a name that no DH2 stat has is skipped.
+                    // The program's stat presets send "Stats: Stat.X, ...": Stat.X is read as the DH2
+                    // stat named X and keeps its "Stat.X" name, the one the analysis reads; a name
+                    // that no DH2 stat has is skipped.
                     if (queryParameter.StartsWith("Stats:"))
                     {
                         var names = DHStatUtils.GetDHStats().Select(x => x.Name).ToList();
-                        this.StatNames.AddRange(queryParameter.Substring(6).Split(',').Select(x => x.Trim().Replace("Stat.", string.Empty)).Where(names.Contains));
+                        this.StatNames.AddRange(queryParameter.Substring(6).Split(',').Select(x => x.Trim()).Where(x => names.Contains(x.Replace("Stat.", string.Empty))));
                     }
 
                     int pos = queryParameter.IndexOf('=');
@@ -277,7 +278,7 @@ namespace SelvoLio.DH2
 
                 // A stat preset names no groups; the seat preset lists the position stat, and its
                 // results are read per seat.
-                if (this.StatGroups.Count == 0 && this.StatNames.Contains("Position"))
+                if (this.StatGroups.Count == 0 && this.StatNames.Contains("Stat.Position"))
                 {
                     this.StatGroups.Add("Position");
                 }
@@ -388,9 +389,9 @@ namespace SelvoLio.DH2
             {
                 string reportStatKey;
                 // The column name must be a key of DictionaryString, whose value is the name under
-                // which Indicators holds that stat, or itself such a name (a preset's stat). Any
-                // other name stops the whole report with an internal error.
-                if (!DictionaryString.TryGetValue(statName, out reportStatKey) && !indicators.ContainsStat(reportStatKey = statName))
+                // which Indicators holds that stat, or such a name behind "Stat." (a preset's stat).
+                // Any other name stops the whole report with an internal error.
+                if (!DictionaryString.TryGetValue(statName, out reportStatKey) && !indicators.ContainsStat(reportStatKey = statName.Replace("Stat.", string.Empty)))
                 {
                     throw new LBInternalException(new NonLocalizableString($"{nameof(GetLeakBusterStat)}: Combatible mapping for {statName} has not been found!"));
                 }

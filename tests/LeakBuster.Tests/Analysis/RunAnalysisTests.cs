@@ -55,22 +55,28 @@ namespace LeakBuster.Tests.Analysis
                 connection.Open();
                 new SQLiteCommand("UPDATE Gametypes SET Sb = 1000, Bb = 2500", connection).ExecuteNonQuery();
             }
+            Environment.SetEnvironmentVariable("HM3_DB_PATH", store);
+            SelvoLio.HM3.HM3Database.Instance.Initialize();
+            return Program(SelvoLioType.HM3);
+        }
+
+        // The program's registrations (with the test's reference ranges) and settings naming the store.
+        internal static IUnityContainer Program(SelvoLioType repositoryType)
+        {
             // No settings or leak summary left from an earlier run (their file names are hidden strings).
             System.IO.File.Delete(StringLookup.StringTable.Lookup(17644));
             System.IO.File.Delete(StringLookup.StringTable.Lookup(0x83b2));
-            Environment.SetEnvironmentVariable("HM3_DB_PATH", store);
-            SelvoLio.HM3.HM3Database.Instance.Initialize();
             var container = new UnityContainer();
             ContainerConfiguration.RegisterServices(container);
             container.RegisterInstance<LeakCalculation.IStatLeakFinder>(new ReferenceRanges());
             var locator = new UnityServiceLocatorAdapter(container);
             ServiceLocator.SetLocatorProvider(() => locator);
-            container.Resolve<ISettingsStore>().Save(new SettingsModel { RepositoryType = SelvoLioType.HM3 });
+            container.Resolve<ISettingsStore>().Save(new SettingsModel { RepositoryType = repositoryType });
             return container;
         }
 
         // What the analysis window does with the dialog's answer before it clears the report.
-        private static void RunAnalysis(IUnityContainer container, bool sixMax)
+        internal static void RunAnalysis(IUnityContainer container, bool sixMax)
         {
             var request = new StakeRequest();
             var dialog = new RunAnalysisViewModel();

@@ -5,14 +5,19 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using HandHistories.Objects.Cards;
+using LeakBuster.Models;
+using PlayerReports;
 using ProtoBuf;
 using SelvoLio;
 using SelvoLio.DH2;
 using SelvoLio.DH2.Stats;
+using Unity;
 using Xunit;
+using Stat = LeakBuster.Models.Stat;
 
 namespace LeakBuster.Tests.Trackers
 {
+    [Collection("ServiceLocator")]
     public class DH2TrackerTests
     {
         private static byte[] ToBytes<T>(T value)
@@ -24,13 +29,13 @@ namespace LeakBuster.Tests.Trackers
             }
         }
 
-        private static DHPlayerHand Hand(string game, Street maxStreet, long wonInCents, SelvoLio.DH2.EnumPosition position = SelvoLio.DH2.EnumPosition.BTN)
+        private static DHPlayerHand Hand(string game, Street maxStreet, long wonInCents, SelvoLio.DH2.EnumPosition position = SelvoLio.DH2.EnumPosition.BTN, long calledInCents = 0)
         {
             return new DHPlayerHand
             {
                 PlayerId = 3, GameNumber = game, PokerSiteId = 400, GametypeId = 1, HoleCards = "AhKd", BoardCards = "2c7d9h",
                 TimestampUtc = new DateTime(2020, 1, 1), Position = position, MaxStreetSeen = maxStreet,
-                Totalamountwonincents = wonInCents, NumberOfPlayersBitMask = 6
+                Totalamountwonincents = wonInCents, NumberOfPlayersBitMask = 5, CallAmountPreflopInCents = calledInCents
             };
         }
 
@@ -50,11 +55,11 @@ namespace LeakBuster.Tests.Trackers
                     + "CREATE TABLE playerhands (player_id INTEGER, hand BLOB); CREATE TABLE gametypes (gametype_id INTEGER, gametype BLOB);"
                     + "CREATE TABLE handhistories (pokersite_id INTEGER, gamenumber TEXT, handhistory TEXT);"
                     + "CREATE TABLE currentplayer (playername TEXT, pokersite_id INTEGER);"
-                    + "INSERT INTO players VALUES (3, 'Hero', 400), (4, 'Villain', 400);";
+                    + "INSERT INTO players VALUES (3, 'Hero', 400), (4, 'Villain', 400); INSERT INTO currentplayer VALUES ('Hero', 400);";
                 command.ExecuteNonQuery();
                 var insert = connection.CreateCommand();
                 insert.CommandText = "INSERT INTO gametypes VALUES (1, @g)";
-                insert.Parameters.AddWithValue("@g", ToBytes(new Gametypes { GametypeId = 1, Smallblindincents = 25, Bigblindincents = 50, Tablesize = 6 }));
+                insert.Parameters.AddWithValue("@g", ToBytes(new Gametypes { GametypeId = 1, PokergametypeId = (short)global::HandHistories.Objects.GameDescription.GameType.NoLimitHoldem, Smallblindincents = 10, Bigblindincents = 25, Tablesize = 6 }));
                 insert.ExecuteNonQuery();
                 foreach (var hand in hands)
                 {
@@ -109,6 +114,25 @@ namespace LeakBuster.Tests.Trackers
             Assert.Equal(new[] { "BTN", "EP" }, groups.Keys.OrderBy(k => k));
             Assert.Equal(4m, groups["BTN"]);
             Assert.Equal(-2m, groups["EP"]);
+        }
+
+        [Fact]
+        public void DH2_AnalysisReadsThePresetStats_SampleWinrateAndSeatVpip()
+        {
+            // At 0.10/0.25, five seated: +4, -2 and 0 big blinds on the button (two played), -3 and -1
+            // in the big blind (one played); game "3" is Villain's.
+            Store(Hand("1", Street.Showdown, 100, calledInCents: 25), Hand("2", Street.Flop, -50, calledInCents: 50), Hand("6", Street.Preflop, 0),
+                Hand("4", Street.Flop, -75, SelvoLio.DH2.EnumPosition.BB, 50), Hand("5", Street.Preflop, -25, SelvoLio.DH2.EnumPosition.BB));
+            LoadStatTable();
+            var container = Analysis.RunAnalysisTests.Program(SelvoLioType.DH_20_3);
+
+            Analysis.RunAnalysisTests.RunAnalysis(container, sixMax: true);
+
+            var report = container.Resolve<IReportModel>();
+            Assert.Equal(5, report.SampleSize);
+            Assert.Equal(-40.0, report.Winrate, 6);
+            Assert.Equal(2.0 / 3, report.GetStatLeaks(Position.BTN).Single(l => l.Stat == Stat.VPIP).Value, 6);
+            Assert.Equal(0.5, report.GetStatLeaks(Position.BB).Single(l => l.Stat == Stat.VPIP).Value, 6);
         }
     }
 }

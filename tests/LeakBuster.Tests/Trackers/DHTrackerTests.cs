@@ -2,13 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using LeakBuster.Models;
+using PlayerReports;
 using ProtoBuf;
 using SelvoLio;
 using SelvoLio.DH;
+using Unity;
 using Xunit;
 
 namespace LeakBuster.Tests.Trackers
 {
+    [Collection("ServiceLocator")]
     public class DHTrackerTests
     {
         private static Playerstatistic Hand(long game, int vpip, int pfr, decimal netWon, EnumPosition position = EnumPosition.BTN)
@@ -16,8 +20,9 @@ namespace LeakBuster.Tests.Trackers
             return new Playerstatistic
             {
                 PlayerId = 7, PlayerName = "Hero", PokersiteId = 400, GameNumber = game, Time = new DateTime(2018, 5, 1),
-                BigBlind = 0.5m, NetWon = netWon, Vpiphands = vpip, Pfrhands = pfr, Cards = "AhKd", Board = string.Empty,
-                Position = position, FacingPreflop = EnumFacingPreflop.Unopened
+                SmallBlind = 0.1m, BigBlind = 0.25m, NetWon = netWon, Vpiphands = vpip, Pfrhands = pfr, Cards = "AhKd", Board = string.Empty,
+                Position = position, FacingPreflop = EnumFacingPreflop.Unopened,
+                PokergametypeId = (int)global::HandHistories.Objects.GameDescription.GameType.NoLimitHoldem, Numberofplayers = 5, MaxPlayers = 6
             };
         }
 
@@ -72,6 +77,24 @@ namespace LeakBuster.Tests.Trackers
             Assert.Equal(new[] { "BB", "BTN", "EP" }, groups.Keys.OrderBy(k => k));
             Assert.Equal(new object[] { 2, 0.5m }, groups["BB"]);
             Assert.Equal(new object[] { 1, 0m }, groups["EP"]);
+        }
+
+        [Fact]
+        public void DH_AnalysisReadsThePresetStats_SampleWinrateAndSeatVpip()
+        {
+            // Five hands at 0.10/0.25, five seated: +4, -2 and 0 big blinds on the button (two played),
+            // -3 and -1 in the big blind (one played).
+            Store((7, new[] { Hand(1, 1, 1, 1m), Hand(2, 1, 0, -0.5m), Hand(3, 0, 0, 0m), Hand(4, 1, 0, -0.75m, EnumPosition.BB), Hand(5, 0, 0, -0.25m, EnumPosition.BB) }.Select(ToLine)));
+            File.WriteAllText(Path.Combine(Environment.GetEnvironmentVariable("LEAKBUSTER_DH_PATH"), "currentplayer.txt"), "Hero|400");
+            var container = Analysis.RunAnalysisTests.Program(SelvoLioType.DH);
+
+            Analysis.RunAnalysisTests.RunAnalysis(container, sixMax: true);
+
+            var report = container.Resolve<IReportModel>();
+            Assert.Equal(5, report.SampleSize);
+            Assert.Equal(-40.0, report.Winrate, 6);
+            Assert.Equal(2.0 / 3, report.GetStatLeaks(Position.BTN).Single(l => l.Stat == Stat.VPIP).Value, 6);
+            Assert.Equal(0.5, report.GetStatLeaks(Position.BB).Single(l => l.Stat == Stat.VPIP).Value, 6);
         }
 
         [Fact]
