@@ -232,11 +232,13 @@ public class HandSixPlusLite : Hand
             case HandTypes.Pair:
             case HandTypes.TwoPair:
             case HandTypes.Trips:
-            // A-6-7-8-9 with no five suited cards only upgrades hands up to trips; in the standard
-            // variant the straight still ranks below trips through the remapped type value.
+            // A-6-7-8-9 with no five suited cards: the better of that straight and the base hand is
+            // kept, so in the standard variant, which ranks trips above straights, trips stay trips.
             if ((combined & H6Plus_NINE_STRAIGHT) == H6Plus_NINE_STRAIGHT)
             {
-                return (HANDTYPE_VALUE(HandTypes6Plus.Straight) + TOP_CARD_VALUE(Rank9));
+                uint nineStraightValue = HANDTYPE_VALUE(HandTypes6Plus.Straight) + TOP_CARD_VALUE(Rank9);
+                uint baseTypeValue = h6PlusHandTypeMap[(int)handType] + cardsMask;
+                return (nineStraightValue > baseTypeValue ? nineStraightValue : baseTypeValue);
             }
             else return (h6PlusHandTypeMap[(int)handType] + cardsMask);  // NON Adjusted case
             
