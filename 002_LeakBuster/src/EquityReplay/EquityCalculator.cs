@@ -331,7 +331,7 @@ namespace EquityReplay
             }
 
             string platformFolder = Environment.Is64BitProcess ? StringLookup.StringTable.Lookup(1526) : StringLookup.StringTable.Lookup(1516);
-            string libraryPath = Path.Combine(Environment.CurrentDirectory, platformFolder, StringLookup.StringTable.Lookup(37554));
+            string libraryPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, platformFolder, StringLookup.StringTable.Lookup(37554));
 
             if (!File.Exists(libraryPath))
             {
