@@ -39,14 +39,14 @@ namespace LeakBuster
         /// <returns></returns>
         internal static AnalysisViewModel GetMainViewModel()
         {
-            // Returns null before the main window exists, or when its content is not a Window
-            // whose DataContext is an AnalysisViewModel.
+            // Returns null before the main window exists, or when its DataContext is not an
+            // AnalysisViewModel.
             if (Current.MainWindow == null)
             {
                 return null;
             }
 
-            var view = Current.MainWindow.Content as Window;
+            var view = Current.MainWindow;
             return view?.DataContext as AnalysisViewModel;
         }
 
