@@ -18,53 +18,53 @@ namespace LeakBuster.Converters
 				return string.Empty;
 			}
 			double num = (double)value;
-			// Each band has closed bounds one decimal apart, so values between bands, such as
-			// 9.75, match no band and fall through to F.
+			// Each band runs from its lower bound up to the lower bound of the band above it,
+			// so values such as 9.75 fall into the band below.
 			if (num >= 9.8 && num <= 10.0)
 			{
 				return "A+";
 			}
-			if (num >= 9.3 && num <= 9.7)
+			if (num >= 9.3 && num < 9.8)
 			{
 				return "A";
 			}
-			if (num >= 9.0 && num <= 9.2)
+			if (num >= 9.0 && num < 9.3)
 			{
 				return "A-";
 			}
-			if (num >= 8.6 && num <= 8.9)
+			if (num >= 8.6 && num < 9.0)
 			{
 				return "B+";
 			}
-			if (num >= 8.0 && num <= 8.5)
+			if (num >= 8.0 && num < 8.6)
 			{
 				return "B";
 			}
-			if (num >= 7.6 && num <= 7.9)
+			if (num >= 7.6 && num < 8.0)
 			{
 				return "B-";
 			}
-			if (num >= 7.2 && num <= 7.5)
+			if (num >= 7.2 && num < 7.6)
 			{
 				return "C+";
 			}
-			if (num >= 6.6 && num <= 7.1)
+			if (num >= 6.6 && num < 7.2)
 			{
 				return "C";
 			}
-			if (num >= 6.3 && num <= 6.5)
+			if (num >= 6.3 && num < 6.6)
 			{
 				return "C-";
 			}
-			if (num >= 6.0 && num <= 6.2)
+			if (num >= 6.0 && num < 6.3)
 			{
 				return "D+";
 			}
-			if (num >= 5.5 && num <= 5.9)
+			if (num >= 5.5 && num < 6.0)
 			{
 				return "D";
 			}
-			if (num >= 5.1 && num <= 5.4)
+			if (num >= 5.1 && num < 5.5)
 			{
 				return "D-";
 			}
