@@ -150,10 +150,10 @@ namespace LeakBuster.Models
                 else { dealerSecond.Add(hand.Players[i]); }
             }
 
-            // FindIndex returns the first match, so the player's place in dealerSecond, minus 2,
-            // indexes the row. If the player is third in that list, the index is 0. A player not
-            // in it gets -1 - 2 = -3, which the range check rejects.
-            int index2 = dealerSecond.Concat(dealerSecond).FindIndex((x) => x.PlayerName == playerName) - 2;
+            // FindIndex returns the first match, so the player's place in dealerSecond followed by
+            // dealerFirst, minus 2, indexes the row. If the player is third in that list, the index
+            // is 0. A player not in it gets -1 - 2 = -3, which the range check rejects.
+            int index2 = dealerSecond.Concat(dealerFirst).ToList().FindIndex((x) => x.PlayerName == playerName) - 2;
             if (arr != null && index2 >= 0 && index2 < arr.Count())
             {
                 return arr[index2];
@@ -224,7 +224,7 @@ namespace LeakBuster.Models
 
             // Offset of 1 instead of 2. For example, the second player in dealerSecond maps to the
             // row's first entry.
-            int index2 = dealerSecond.Concat(dealerSecond).FindIndex((x) => x.PlayerName == playerName) - 1;
+            int index2 = dealerSecond.Concat(dealerFirst).ToList().FindIndex((x) => x.PlayerName == playerName) - 1;
             if (arr != null && index2 >= 0 && index2 < arr.Count())
             {
                 return arr[index2];
