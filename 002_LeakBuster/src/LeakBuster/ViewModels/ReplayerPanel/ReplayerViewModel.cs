@@ -545,10 +545,11 @@ namespace LeakBuster.ViewModels.ReplayerPanel
 
             // Every fold up to and including the given step moves that player to folded and adds
             // their cards to the dead cards.
-            foreach (var hs in GetReplaySteps())
+            var handActions = handHistory.HandActions.ToList();
+            foreach (var foldAction in handActions.Take(handActions.IndexOf(state.CurrentAction) + 1).Where(a => a.IsFold))
             {
-                var p = handHistory.Players.FirstOrDefault(player => player.PlayerName == hs.CurrentAction.PlayerName);
-                if (p != null && GetReplaySteps().IndexOf(hs) <= GetReplaySteps().IndexOf(state) && hs.CurrentAction.IsFold && p.hasHoleCards)
+                var p = handHistory.Players.FirstOrDefault(player => player.PlayerName == foldAction.PlayerName);
+                if (p != null && p.hasHoleCards)
                 {
                     GetFoldedPlayers().Add(p);
                     GetActivePlayers().Remove(p);
