@@ -260,7 +260,7 @@ namespace PokerLeakFilters
         {
             // This check has no hero position filter, unlike most of its neighbours. Any seat
             // qualifies, subject only to the 18704 exclusion for index 3 and 4.
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf((int)hand.FirstRaiserPositionType, 0, 1, 2, 3, 4, 5) && hand.FlopFlushDrawValue == FlushDrawType.OpenEnded)
+            if (CollectionHelpers.CardTextMatcher.IsAnyOf((int)hand.FirstRaiserPositionType, 0, 1, 2, 3, 4, 5) && hand.FlopFlushDrawValue == FlushDrawType.FlushDraw)
             {
                 if (CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) >= 3 && CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) <= 4 && hand.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704)))
                 {
