@@ -120,7 +120,7 @@ namespace Updates
 
         ReleaseNote note = new ReleaseNote
         {
-          Notes = HttpUtility.HtmlDecode(version.ReleaseNotes),
+          Notes = HttpUtility.HtmlDecode(version.ReleaseNotes ?? string.Empty),
           Version = version.Version
         };
         this.Notes.Add(note);
@@ -132,7 +132,7 @@ namespace Updates
       if (resultNote == null)
         return;
 
-      // Every note's text is trimmed, so a note whose text is null makes this line throw; entries
+      // Every note's text is trimmed, and absent text was stored as empty above; entries
       // are joined by line breaks, and a single version stays just its own trimmed text.
       resultNote.Notes = string.Join(Environment.NewLine, orderedNotes.Select(x => x.Notes.Trim()));
 
