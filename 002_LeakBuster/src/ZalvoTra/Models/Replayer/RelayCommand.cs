@@ -40,7 +40,7 @@ public class RelayCommand : ICommand
 	}
 
 	/// <summary>
-	/// This constructor leaves the execute delegate unset, so Execute on such an instance throws.
+	/// This constructor leaves the execute delegate unset, so Execute on such an instance does nothing.
 	/// </summary>
 	public RelayCommand(ObservableCollection<byte> treatAs)
 	{
@@ -61,7 +61,7 @@ public class RelayCommand : ICommand
 
 	public void Execute(object parameter)
 	{
-		_executed(parameter);
+		_executed?.Invoke(parameter);
 	}
 
 	/// <summary>
