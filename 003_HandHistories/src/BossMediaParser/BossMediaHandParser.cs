@@ -201,16 +201,15 @@ namespace BossMediaParser
         throw new ParseHandDateException(handLines[0], "DateTimeUTC stage 1 returned null.");
       }
 
-      // The text must match this pattern exactly, for example "3:00 PM ET - Saturday, January 07,
-      // 2017"; with "dd" a one-digit day needs a leading zero.
-      if(!DateTime.TryParseExact(dateString, "h:mm tt 'ET - 'dddd', 'MMMM dd, yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out var dateTime))
+      // Once leading asterisks are trimmed the text must match one of these patterns, for example
+      // "15:00 ET - Saturday, January 7, 2017" or "3:00 PM ET - Saturday, January 07, 2017".
+      if(!DateTime.TryParseExact(dateString.Trim().TrimStart('*'), new[] { "H:mm 'ET - 'dddd', 'MMMM d, yyyy", "h:mm tt 'ET - 'dddd', 'MMMM dd, yyyy" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out var dateTime))
       {
         throw new ParseHandDateException(handLines[0], "DateTimeUTC stage 2 returned null. Stage 1= " + dateString + ".");
       }
 
-      // DateTimeStyles.None gives an Unspecified kind, which ToUniversalTime treats as local
-      // machine time, not ET.
-      return dateTime.ToUniversalTime();
+      // DateTimeStyles.None gives an Unspecified kind, which is converted from Eastern time to UTC.
+      return TimeZoneInfo.ConvertTimeToUtc(dateTime, TimeZoneInfo.FindSystemTimeZoneById("Eastern Standard Time"));
     }
 
     /// <inheritdoc />
@@ -303,12 +302,12 @@ namespace BossMediaParser
           continue;
         }
 
-        // Ordering by action type here sorts the whole list once it reaches the summary; OrderBy
-        // is stable, so actions of the same type keep their parse order.
+        // Ordering here moves wins to the end once the list reaches the summary; OrderBy
+        // is stable, so all other actions keep their parse order.
         if(!receivedAWinForThisHand && line.ContainsIgnoreCase("*** SUMMARY ***"))
         {
           // We only want to order the hand actions once, at the end of the hand.
-          handActions = handActions.OrderBy(x => x.HandActionType).ToList();
+          handActions = handActions.OrderBy(x => x.HandActionType == HandActionType.WINS).ToList();
         }
 
         #endregion
@@ -448,9 +447,10 @@ namespace BossMediaParser
     {
       var isTournament = IsTournament(handLines);
 
-      // The stakes are read as the text after "Hold'em" split on '/', so at least two parts are
+      // The stakes are read as the first pair of numbers joined by '/', so at least two parts are
       // needed; for example "25/50" gives blinds 25 and 50.
-      var limitStringArray = handLines[0].TakeBetween("Hold'em", "<", false, false, StringComparison.OrdinalIgnoreCase).Split('/');
+      var limitMatch = Regex.Match(handLines[0], @"([\d,.]+)/([\d,.]+)");
+      var limitStringArray = limitMatch.Success ? new[] { limitMatch.Groups[1].Value, limitMatch.Groups[2].Value } : new string[0];
 
       if(limitStringArray.Length < 2)
         throw new LimitException(handLines[0], "Limit array does not contain at least 2 strings");
@@ -558,7 +558,7 @@ namespace BossMediaParser
 
         if(line.ContainsIgnoreCase("** Dealt to "))
         {
-          var playerName = line.TakeBetween("Cannot find player named '", "** Dealt to ", false, false, StringComparison.OrdinalIgnoreCase);
+          var playerName = line.TakeBetween("<font color='#FFFFFF'>&nbsp;", "** Dealt to ", false, false, StringComparison.OrdinalIgnoreCase);
           var cards = ParseDealtCards(line);
 
           if(!string.IsNullOrEmpty(cards))
