@@ -118,18 +118,21 @@ namespace HandHistories.Parser.Parsers.FastParser.Pocket52
                             handHistory.CommunityCards.AddCards(CardGroup.Parse(row.TakeBetween("[", string.Empty)));
                             currentStreet = Street.Flop;
                             streetbets.Clear();
+                            currentHighestBet = 0;
                         }
                         else if (row.StartsWithIgnoreCase("*** TURN"))
                         {
                             handHistory.CommunityCards.AddCards(CardGroup.Parse(row.TakeBetween("[", string.Empty)));
                             currentStreet = Street.Turn;
                             streetbets.Clear();
+                            currentHighestBet = 0;
                         }
                         else if (row.StartsWithIgnoreCase("*** RIVER"))
                         {
                             handHistory.CommunityCards.AddCards(CardGroup.Parse(row.TakeBetween("[", string.Empty)));
                             currentStreet = Street.River;
                             streetbets.Clear();
+                            currentHighestBet = 0;
                         }
                         else if (row.StartsWithIgnoreCase("*** FIRST FLOP"))
                         {
@@ -234,12 +237,12 @@ namespace HandHistories.Parser.Parsers.FastParser.Pocket52
             }
 
             // The start time is read as UTC on the strength of the "GMT" marker. The format uses
-            // the 12-hour "hh", so hours above 12 fail to parse and the date is left unset.
+            // the 24-hour "HH"; text that does not parse leaves the date unset.
             var dateString = row.TakeBetween("Start Time:", "GMT", true, false, StringComparison.OrdinalIgnoreCase);
             DateTime startDate;
             if (!String.IsNullOrEmpty(dateString))
             {
-                if (DateTime.TryParseExact(dateString, "yyyy/MM/dd hh:mm:ss",
+                if (DateTime.TryParseExact(dateString, "yyyy/MM/dd HH:mm:ss",
                     CultureInfo.InvariantCulture, DateTimeStyles.None, out startDate))
                 {
                     handHistory.GameDescription.Tournament.StartDate = DateTime.SpecifyKind(startDate, DateTimeKind.Utc);
@@ -265,9 +268,9 @@ namespace HandHistories.Parser.Parsers.FastParser.Pocket52
             }
 
             DateTime handDate;
-            // The same 12-hour "hh" pattern applies here. A failed parse aborts the whole hand,
+            // The same 24-hour "HH" pattern applies here. A failed parse aborts the whole hand,
             // unlike the optional tournament start time.
-            if (!DateTime.TryParseExact(dateString, "yyyy/MM/dd hh:mm:ss", CultureInfo.InvariantCulture,
+            if (!DateTime.TryParseExact(dateString, "yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture,
                                     DateTimeStyles.None, out handDate))
             {
                 throw new ParseHandDateException(firstRow, "Parsing handDate failed");
@@ -403,9 +406,8 @@ namespace HandHistories.Parser.Parsers.FastParser.Pocket52
                 handHistory.DealerButtonPosition = seatNumber;
             }
 
-            // The nick is taken after a literal "(1000.0 in chips)", so seats whose text differs
-            // get no nick.
-            var playerName = row.TakeBetween("(1000.0 in chips)", ")", false, true);
+            // The nick is taken after the " in chips)" marker that closes the stack text.
+            var playerName = row.TakeBetween(" in chips)", ")", false, true);
             var stackString = row.TakeBetween(": ", " (", true);
             if (string.IsNullOrEmpty(stackString))
             {
@@ -670,9 +672,8 @@ namespace HandHistories.Parser.Parsers.FastParser.Pocket52
             var bet = callTo - streetBets[playerName];
             streetBets[playerName] = callTo;
 
-            // The street high only ever rises here. It is reset to the starting value solely by
-            // its initial assignment, because the street changes clear streetbets but not this
-            // value.
+            // The street high only ever rises here. It is reset to zero when the street changes,
+            // along with streetbets.
             if (callTo > currentHighestBet)
             {
                 currentHighestBet = callTo;
