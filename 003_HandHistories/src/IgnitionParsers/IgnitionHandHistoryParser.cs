@@ -879,6 +879,7 @@ namespace IgnitionParsers
                 registry = new PlayerNameRegistry();
                 registry.SetCacheDate(currentHand.DateOfHandUtc);
                 registry.SetPlayerNames(new Dictionary<int, string>());
+                playerNameRegistries[key] = registry;
             }
             return registry;
         }
