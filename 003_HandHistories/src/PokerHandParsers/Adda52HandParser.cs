@@ -253,7 +253,7 @@ namespace PokerHandParsers
         /// <summary>
         /// The date is expected on line 1 as "yyyy/MM/dd HH:mm:ss ET". The fifth space-separated
         /// token is run through the time zone normaliser before the exact parse. The parsed time is
-        /// treated as the machine's local time and then converted to UTC.
+        /// treated as US Eastern time and then converted to UTC.
         /// </summary>
         protected override DateTime ParseDateUtc(string[] handLines)
         {
@@ -276,8 +276,8 @@ namespace PokerHandParsers
             {
                 throw new ParseHandDateException(handLines[0], "Failed to parse hand date. " + dateLine + " text");
             }
-            DateTime dateTime = DateTime.SpecifyKind(date, DateTimeKind.Local);
-            return dateTime.ToUniversalTime();
+            DateTime dateTime = DateTime.SpecifyKind(date, DateTimeKind.Unspecified);
+            return TimeZoneInfo.ConvertTimeToUtc(dateTime, TimeZoneInfo.FindSystemTimeZoneById("Eastern Standard Time"));
         }
 
         protected override void FillDealerPosition(string[] handLines, HandHistorySummary summary, string handText)
@@ -351,6 +351,7 @@ namespace PokerHandParsers
             }
             int maxPlayers;
             if (int.TryParse(new string(tableName.SkipWhile((char ch) => !char.IsDigit(ch) && ch != '#')
+                                        .SkipWhile((char ch) => ch == '#')
                                         .TakeWhile(new Func<char, bool>(char.IsDigit))
                                         .ToArray<char>()), out maxPlayers))
             {
@@ -729,7 +730,7 @@ namespace PokerHandParsers
         {
             if (Adda52HandParser.IsShowLine(line))
             {
-                playerName = line.TakeBetween(string.Empty, " shows [", false, false, StringComparison.Ordinal, false, false);
+                playerName = line.TakeBetween(string.Empty, ": shows [", false, false, StringComparison.Ordinal, false, false);
                 cards = line.TakeBetween(": shows [", string.Empty, false, false, StringComparison.Ordinal, false, false);
                 return true;
             }
@@ -819,10 +820,9 @@ namespace PokerHandParsers
             if (Adda52HandParser.IsCollectLine(line))
             {
                 // Seat-style collect lines start with "(#" and plain ones with "("; the name is
-                // read between that opening and " collects ". Because "(#" also starts with "(",
-                // IsPlainCollectLine is true for both forms, so the "(" opening is the one always
-                // used here.
-                playerName = line.TakeBetween(Adda52HandParser.IsPlainCollectLine(line) ? "(" : "(#", " collects ", false, false, StringComparison.Ordinal, false, false);
+                // read between that opening and " collects ". The seat-style form is checked
+                // first, because "(#" also starts with "(".
+                playerName = line.TakeBetween(Adda52HandParser.IsSeatCollectLine(line) ? "(#" : "(", " collects ", false, false, StringComparison.Ordinal, false, false);
                 // Amount stops at the first comma when the line has one, so text after a comma is
                 // not read as part of the amount.
                 amount = ParserUtils.ParseMoney(line.TakeBetween(" collects ", line.ContainsIgnoreCase(",") ? "," : string.Empty, false, false, StringComparison.Ordinal, false, false));
