@@ -70,9 +70,9 @@ namespace SelvoLio.Configuration
                     {
                         if (lines[i].StartsWith(StringTable.Get(4740)))
                         {
-                            // Lines whose value itself contains '=' split into more than two parts
-                            // and are ignored.
-                            string[] parts = lines[i].Split('=');
+                            // Only the first '=' separates key from value, so values may
+                            // themselves contain '='.
+                            string[] parts = lines[i].Split(new[] { '=' }, 2);
                             if (parts.Length == 2)
                             {
                                 var keyParts = parts[0].Split('.');
@@ -119,7 +119,7 @@ namespace SelvoLio.Configuration
                         {
                             if (lines[i].StartsWith(StringTable.Get(4912)))
                             {
-                                string[] parts = lines[i].Split('=');
+                                string[] parts = lines[i].Split(new[] { '=' }, 2);
                                 if (parts.Length == 2)
                                 {
                                     // An unparsable site id becomes 0 rather than failing the
