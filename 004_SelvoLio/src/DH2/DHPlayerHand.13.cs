@@ -53,7 +53,7 @@ namespace SelvoLio.DH2
 		}
 
 		[ProtoMember(76)]
-		[DefaultValue(402653184)]
+		[DefaultValue(12 * 256 + 12 * 17)]
 		public int AgressorPosition
 		{
 			get { return agressorPosition; }
