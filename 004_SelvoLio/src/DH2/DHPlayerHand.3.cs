@@ -18,8 +18,8 @@ namespace SelvoLio.DH2
             get
             {
                 // The action strings hold one letter per decision in order. This tests only the
-                // first two letters, so a string shorter than two letters is never a check here.
-                return this.FlopActions.Length > 0 && this.FlopActions.StartsWith("XX");
+                // first letter, so any first action of "X" counts as a check here.
+                return this.FlopActions.Length > 0 && this.FlopActions.StartsWith("X");
             }
         }
 
