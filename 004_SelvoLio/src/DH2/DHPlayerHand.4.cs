@@ -283,13 +283,13 @@ namespace SelvoLio.DH2
         public bool CalledCheckRaiseVsFlopCBet
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return FacedCheckRaiseVsFlopCBet && FlopActions.StartsWith("R"); }
+            get { return FacedCheckRaiseVsFlopCBet && FlopActions.StartsWith("C"); }
         }
 
         public bool FoldedCheckRaiseVsFlopCBet
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return FacedCheckRaiseVsFlopCBet && FlopActions.StartsWith("f"); }
+            get { return FacedCheckRaiseVsFlopCBet && FlopActions.StartsWith("F"); }
         }       
 
         public bool FacedCheckRaiseVsFlopCBet
@@ -335,7 +335,7 @@ namespace SelvoLio.DH2
             {
                 return TurnActions.Length > 1 && DidPFR && Flopcontinuationbetpossible &&
                     FlopActions.StartsWith("X") &&
-                    TurnActions.StartsWith("f") && TurnSituation != EnumPostFlopSituation.FacingBetRaise;
+                    TurnActions.StartsWith("F") && TurnSituation != EnumPostFlopSituation.FacingBetRaise;
             }
         }
 
@@ -348,7 +348,7 @@ namespace SelvoLio.DH2
                 // the denominator for the three properties below.
                 return TurnActions.Length > 0 && DidPFR && Flopcontinuationbetpossible &&
                     FlopActions.StartsWith("X") &&
-                    (TurnActions.StartsWith("f") || TurnActions.StartsWith("C") || TurnActions.StartsWith("R")) && TurnSituation != EnumPostFlopSituation.FacingBetRaise;
+                    (TurnActions.StartsWith("F") || TurnActions.StartsWith("C") || TurnActions.StartsWith("R")) && TurnSituation != EnumPostFlopSituation.FacingBetRaise;
             }
         }
 
@@ -361,7 +361,7 @@ namespace SelvoLio.DH2
         public bool FoldedToTurnBetWhenCheckedFlopAsPfr
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return TurnActions.Length > 0 && DidPFR && Flopcontinuationbetpossible && FlopActions.StartsWith("X") && TurnActions.StartsWith("f") && TurnSituation != EnumPostFlopSituation.FacingBetRaise; }
+            get { return TurnActions.Length > 0 && DidPFR && Flopcontinuationbetpossible && FlopActions.StartsWith("X") && TurnActions.StartsWith("F") && TurnSituation != EnumPostFlopSituation.FacingBetRaise; }
         }
 
         public bool RaisedTurnBetWhenCheckedFlopAsPfr
@@ -447,7 +447,7 @@ namespace SelvoLio.DH2
         public bool FoldedToDonkBet
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return FacingFlopDonkBet && FlopActions.Equals("f"); }
+            get { return FacingFlopDonkBet && FlopActions.Equals("F"); }
         }
 
         public bool RaisedDonkBet
@@ -459,7 +459,7 @@ namespace SelvoLio.DH2
         public bool FoldedTurn
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return TurnActions.Length > 0 && (TurnActions.Equals("f") || TurnActions.Equals("f")); }
+            get { return TurnActions.Length > 0 && (TurnActions.Equals("F") || TurnActions.Equals("F")); }
         }
 
         public bool FacedBetOnTurn
@@ -470,7 +470,7 @@ namespace SelvoLio.DH2
                 if (TurnActions.Length == 0) return false;
                 // A check only shows a faced bet when more actions follow it. A lone "X" means the
                 // street checked through.
-                return TurnActions.StartsWith("C") || (TurnActions.StartsWith("X") && TurnActions.Length > 1) || TurnActions.StartsWith("R") || TurnActions.Equals("f");
+                return TurnActions.StartsWith("C") || (TurnActions.StartsWith("X") && TurnActions.Length > 1) || TurnActions.StartsWith("R") || TurnActions.Equals("F");
             }
         }
 
@@ -482,7 +482,7 @@ namespace SelvoLio.DH2
                 if (RiverActions.Length == 0) return false;
 
                 // Same rule as FacedBetOnTurn, applied to the river string.
-                return RiverActions.StartsWith("C") || (RiverActions.StartsWith("X") && RiverActions.Length > 1) || RiverActions.StartsWith("R") || RiverActions.Equals("f");
+                return RiverActions.StartsWith("C") || (RiverActions.StartsWith("X") && RiverActions.Length > 1) || RiverActions.StartsWith("R") || RiverActions.Equals("F");
             }
         }
 
@@ -502,7 +502,7 @@ namespace SelvoLio.DH2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return RiverActions.Length > 1 && RiverActions.StartsWith("f");
+                return RiverActions.Length > 1 && RiverActions.StartsWith("F");
             }
         }
 
@@ -528,7 +528,7 @@ namespace SelvoLio.DH2
         public bool FoldedTo5Bet
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return Faced5Bet && PreflopActions.StartsWith("f"); }
+            get { return Faced5Bet && PreflopActions.StartsWith("F"); }
         }
 
         public bool ShovedFlopAfter4Bet
