@@ -179,9 +179,9 @@ namespace SelvoLio.DH2
         {
             get
             {
-                // Counts only when the player's flop action string begins with "k" and has at
-                // least one more action after it. A lone "k" does not count.
-                return FlopActions.Length > 1 && Facingflopcontinuationbet && FlopActions.StartsWith("k");
+                // Counts only when the player's flop action string begins with the check "X" and
+                // the c-bet was then raised, so a check followed by a call or fold does not count.
+                return FlopActions.Length > 1 && Facingflopcontinuationbet && Raisedflopcontinuationbet && FlopActions.StartsWith("X");
             }
         }
 
