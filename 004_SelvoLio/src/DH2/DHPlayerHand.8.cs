@@ -592,15 +592,15 @@ namespace SelvoLio.DH2
             // result below.
             if (PreflopFacingAction == EnumFacingPreflop.Unopened || PreflopFacingAction == EnumFacingPreflop.Limper || PreflopFacingAction == EnumFacingPreflop.MultipleLimpers)
             {
-                // The preflop line must begin with the XC sequence.
-                if (PreflopActions.StartsWith(ConstantStrings.XC))
+                // The preflop line must begin with a limp.
+                if (PreflopActions.StartsWith(ConstantStrings.c))
                 {
                     // Beyond the prefix match, the line must also be longer than one character.
                     return (PreflopActions.Length > 1);
                 }
             }
             // Reached for any other preflop facing action, and also when the line does not begin
-            // with XC.
+            // with a limp.
             return false;
         }
 
@@ -613,9 +613,8 @@ namespace SelvoLio.DH2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                // True for any EP hand that passes IsLimpedPot. Beyond what IsLimpedPot checks, no
-                // later fold is tested here.
-                return Position.IsEP() && IsLimpedPot();
+                // True for an EP hand that limps, faces a raise and then folds.
+                return Position.IsEP() && IsLimpedAndRaisedPot() && PreflopActions.Length == 2 && PreflopActions.EndsWith(ConstantStrings.F);
             }
         }
 
@@ -642,7 +641,7 @@ namespace SelvoLio.DH2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return Position.IsMP() && IsLimpedPot();
+                return Position.IsMP() && IsLimpedAndRaisedPot() && PreflopActions.Length == 2 && PreflopActions.EndsWith(ConstantStrings.F);
             }
         }
 
@@ -668,7 +667,7 @@ namespace SelvoLio.DH2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return Position.IsCO() && IsLimpedPot();
+                return Position.IsCO() && IsLimpedAndRaisedPot() && PreflopActions.Length == 2 && PreflopActions.EndsWith(ConstantStrings.F);
             }
         }
 
@@ -694,7 +693,7 @@ namespace SelvoLio.DH2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return Position.IsBTN() && IsLimpedPot();
+                return Position.IsBTN() && IsLimpedAndRaisedPot() && PreflopActions.Length == 2 && PreflopActions.EndsWith(ConstantStrings.F);
             }
         }
 
@@ -720,9 +719,9 @@ namespace SelvoLio.DH2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                // The SB uses the same limp test as every other seat, so no blind is treated
-                // differently here.
-                return Position.IsSB() && IsLimpedPot();
+                // The SB uses the same limp-then-fold test as every other seat, so no blind is
+                // treated differently here.
+                return Position.IsSB() && IsLimpedAndRaisedPot() && PreflopActions.Length == 2 && PreflopActions.EndsWith(ConstantStrings.F);
             }
         }
 
