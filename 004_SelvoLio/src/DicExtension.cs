@@ -244,7 +244,7 @@ namespace SelvoLio
         /// <summary>
         /// Remaps a stored card number into another suit ordering. Zero or negative means no card
         /// and gives -1. Examples: 1 gives 1*13+1 = 14, 14 gives 0*13+1 = 1, and 52 becomes 51,
-        /// then block 3, then 39. Only 1..52 keep the block index inside suitsOrder; 53 or more
+        /// then block 3, then 3*13+13 = 52. Only 1..52 keep the block index inside suitsOrder; 53 or more
         /// throws IndexOutOfRangeException.
         /// </summary>
         private static short GetBoovadaCardValue(int cardValue)
@@ -253,9 +253,12 @@ namespace SelvoLio
             {
                 int mod = cardValue % suitsIncrement;
                 // A multiple of 13 would divide into the next block, so it is stepped back one to
-                // stay in its own block. Mod stays 0 in that case.
+                // stay in its own block. Mod then takes the last rank of the block.
                 if (mod == 0)
+                {
                     cardValue--;
+                    mod = suitsIncrement;
+                }
 
                 return Convert.ToInt16(suitsOrder[cardValue / suitsIncrement] * suitsIncrement + mod);
             }
