@@ -36,9 +36,9 @@ namespace SelvoLio.HM2
                 Interlocked.Increment(ref opportunities);
 
                 // The occurrence test is purely textual: the flop action string has to begin with
-                // two 'k' characters. Any other prefix is counted as an opportunity that did not
+                // two 'R' characters. Any other prefix is counted as an opportunity that did not
                 // occur.
-                if (playerhand.FlopActionsString.StartsWith("kk"))
+                if (playerhand.FlopActionsString.StartsWith("RR"))
                     Interlocked.Increment(ref occurrences);
             }
 
@@ -204,7 +204,7 @@ namespace SelvoLio.HM2
 
                 // This uses the same prefix test as the 4Bet Pot stat, so the two rates can be
                 // compared across pot types.
-                if (playerhand.FlopActionsString.StartsWith("kk"))
+                if (playerhand.FlopActionsString.StartsWith("RR"))
                     Interlocked.Increment(ref occurrences);
             }
 
@@ -490,10 +490,10 @@ namespace SelvoLio.HM2
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
             // Here && binds tighter than ||, so the last alternative means CouldThreeBet together
-            // with a preflop action string of exactly "fr". It is not CouldThreeBet on its own.
+            // with a preflop action string of exactly "R". It is not CouldThreeBet on its own.
             // Adding parentheses around the || group would change which hands count as three-bet
             // pots.
-            if (playerhand.FacingRiverContinuationBet && (playerhand.FacingPreflopThreeBet || playerhand.DidThreeBet || playerhand.CouldThreeBet && playerhand.PreflopActionsString == "fr") && !(playerhand.OutOfPositionOnRiver && playerhand.NoRiverSecondRaisePossibleDueToStackSizes) && !(playerhand.InPositionOnRiver && playerhand.NoRiverFirstRaisePossibleDueToStackSizes) && !playerhand.FacingPreflopFourBet && !playerhand.DidFourBet && playerhand.PreflopActionsString.Length <= 2)
+            if (playerhand.FacingRiverContinuationBet && (playerhand.FacingPreflopThreeBet || playerhand.DidThreeBet || playerhand.CouldThreeBet && playerhand.PreflopActionsString == "R") && !(playerhand.OutOfPositionOnRiver && playerhand.NoRiverSecondRaisePossibleDueToStackSizes) && !(playerhand.InPositionOnRiver && playerhand.NoRiverFirstRaisePossibleDueToStackSizes) && !playerhand.FacingPreflopFourBet && !playerhand.DidFourBet && playerhand.PreflopActionsString.Length <= 2)
             {
                 Interlocked.Increment(ref opportunities);
 
