@@ -35,8 +35,9 @@ namespace SelvoLio.HM2
                     {
                         if (_instance == null)
                         {
-                            _instance = new HM2Database();
-                            _instance.Initialize();
+                            var instance = new HM2Database();
+                            instance.Initialize();
+                            _instance = instance;
                         }
                     }
                 }
