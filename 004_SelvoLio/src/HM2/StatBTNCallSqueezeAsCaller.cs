@@ -22,9 +22,9 @@ namespace SelvoLio.HM2
             if (playerhand.Position != PositionType.Button) return;
 
             Interlocked.Increment(ref _plays);
-            // A call is any preflop action string that begins with "C", so the first recorded
-            // action decides it.
-            if (!playerhand.PreflopActionsString.StartsWith("C")) return;
+            // A call is any preflop action string that begins with "CC", so the second recorded
+            // action (the response to the squeeze) decides it.
+            if (!playerhand.PreflopActionsString.StartsWith("CC")) return;
             Interlocked.Increment(ref _calls);
         }
 
@@ -40,7 +40,7 @@ namespace SelvoLio.HM2
 
         public override string HeaderMouseOverText => "BTN Call Sqz Caller";
 
-        public override string MouseOverText => "Called: " + _plays + " Opportunities: " + _calls;
+        public override string MouseOverText => "Called: " + _calls + " Opportunities: " + _plays;
 
         /// <summary>
         /// This stat gives decimal.MinValue when there are no plays. For example, 2 calls out of 8
