@@ -22,9 +22,9 @@ namespace SelvoLio.HM2
             if (playerhand.Position != PositionType.Button) return;
 
             Interlocked.Increment(ref _plays);
-            // This tests whether the action string begins with "C". It is the same test the caller
-            // version uses.
-            if (!playerhand.PreflopActionsString.StartsWith("C")) return;
+            // This tests whether the action string begins with "RC": the open raise, then the call
+            // of the squeeze.
+            if (!playerhand.PreflopActionsString.StartsWith("RC")) return;
             Interlocked.Increment(ref _calls);
         }
 
@@ -40,7 +40,7 @@ namespace SelvoLio.HM2
 
         public override string HeaderMouseOverText => "BTN Call Sqz Raiser";
 
-        public override string MouseOverText => "Called: " + _plays + " Opportunities: " + _calls;
+        public override string MouseOverText => "Called: " + _calls + " Opportunities: " + _plays;
 
         /// <summary>
         /// Returns decimal.MinValue when there are no plays. For example, 1 call in 4 plays gives
