@@ -63,7 +63,7 @@ namespace SelvoLio.HM2
 		{
 			get
 			{
-				return "NUM: # Hands RSteal From BTN: " + this._numRSPossibleFromBTN.ToString() + "\nDEN: # Hands facing PossibleRSteal BTN: " + this._numRSFromBTN.ToString();
+				return "NUM: # Hands RSteal From BTN: " + this._numRSFromBTN.ToString() + "\nDEN: # Hands facing PossibleRSteal BTN: " + this._numRSPossibleFromBTN.ToString();
 			}
 		}
 		
@@ -125,7 +125,7 @@ namespace SelvoLio.HM2
 				Interlocked.Increment(ref this._numRSPossibleFromBTN);
 				// The numerator is decided only by the prefix of the preflop action string. A
 				// different action encoding would change the count.
-				if (playerhand.PreflopActionsString.StartsWith("CCR"))
+				if (playerhand.PreflopActionsString.StartsWith("R"))
 				{
 					Interlocked.Increment(ref this._numRSFromBTN);
 				}
