@@ -63,7 +63,7 @@ namespace SelvoLio.HM2
 		{
 			get
 			{
-				return "NUM: # ReraiseSqueeze From BTN: " + this._numPossibleRSqFromBTN.ToString() + "\nDEN: # possibleReraiseSqueeze From BTN: " + this._numRSqFromBTN.ToString();
+				return "NUM: # ReraiseSqueeze From BTN: " + this._numRSqFromBTN.ToString() + "\nDEN: # possibleReraiseSqueeze From BTN: " + this._numPossibleRSqFromBTN.ToString();
 			}
 		}
 
@@ -114,16 +114,16 @@ namespace SelvoLio.HM2
 		public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
 		{
 			// This uses the same filter as the caller variant, except the squeeze must be faced as
-			// a raiser. Preflop all-ins with the action string exactly "CR", and spots where
+			// a raiser. Preflop all-ins with the action string exactly "R", and spots where
 			// stacks block a 4-bet, are excluded.
-			if (playerhand.FacingSqueezeAsRaiser && !(playerhand.AllInOnPreflop && playerhand.PreflopActionsString=="CR") && 
+			if (playerhand.FacingSqueezeAsRaiser && !(playerhand.AllInOnPreflop && playerhand.PreflopActionsString=="R") && 
 				playerhand.Position == PositionType.Button &&
 				! playerhand.No4BetPossibleDueToStackSizes)
 			{
 				Interlocked.Increment(ref this._numPossibleRSqFromBTN);
-				// The numerator is decided only by the action string starting with "CCR".
+				// The numerator is decided only by the action string starting with "RR".
 				// Eligibility above uses the hand's flags instead.
-				if (playerhand.PreflopActionsString.StartsWith("CCR"))
+				if (playerhand.PreflopActionsString.StartsWith("RR"))
 				{
 					Interlocked.Increment(ref this._numRSqFromBTN);
 				}
