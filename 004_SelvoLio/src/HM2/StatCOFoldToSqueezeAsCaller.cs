@@ -23,9 +23,9 @@ namespace SelvoLio.HM2
             if (playerhand.Position != PositionType.Cutoff) return;
 
             Interlocked.Increment(ref totops);
-            // Only a fold as the first character of the preflop action string counts as folding;
+            // Only a fold straight after the preflop call counts as folding against the squeeze;
             // later folds do not.
-            if (playerhand.PreflopActionsString.StartsWith("F"))
+            if (playerhand.PreflopActionsString.StartsWith("CF"))
             {
                 Interlocked.Increment(ref totfolds);
             }
