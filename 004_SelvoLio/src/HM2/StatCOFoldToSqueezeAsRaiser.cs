@@ -11,14 +11,14 @@ namespace SelvoLio.HM2
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
             // Operator precedence makes this: skip unless facing a squeeze, skip an all-in whose
-            // preflop actions are exactly "C", skip any position but cutoff.
-            if (!playerhand.FacingSqueezeAsRaiser || playerhand.AllInOnPreflop && playerhand.PreflopActionsString == "C" || playerhand.Position != PositionType.Cutoff)
+            // preflop actions are exactly "R", skip any position but cutoff.
+            if (!playerhand.FacingSqueezeAsRaiser || playerhand.AllInOnPreflop && playerhand.PreflopActionsString == "R" || playerhand.Position != PositionType.Cutoff)
                 return;
 
             // Interlocked keeps counts exact when hands are processed on several threads at once.
             Interlocked.Increment(ref CountSqueezeTimes);
 
-            if (playerhand.PreflopActionsString.StartsWith("f"))
+            if (playerhand.PreflopActionsString.Length > 1 && playerhand.PreflopActionsString[1] == 'F')
                 Interlocked.Increment(ref FoldCountSqueezeTimes);
 
 
@@ -31,7 +31,7 @@ namespace SelvoLio.HM2
 
         public override string NumericalSortKey1 => "C13";
         public override string HeaderMouseOverText => "Cut Off Fold to Squeeze as Raiser %";
-        public override string MouseOverText => "FoldToSqueeze as Raiser:" + CountSqueezeTimes + " out of " + FoldCountSqueezeTimes + " Times";
+        public override string MouseOverText => "FoldToSqueeze as Raiser:" + FoldCountSqueezeTimes + " out of " + CountSqueezeTimes + " Times";
         /// <summary>
         /// Fold ratio, not scaled to 100; 3 folds in 4 squeezes gives 0.75. With no opportunities,
         /// decimal.MinValue stands for no value rather than dividing by zero.
