@@ -18,9 +18,9 @@ namespace SelvoLio.HM2
 
             Interlocked.Increment(ref CountPFRTimes);
 
-            // A raise is recognised only when the preflop action string begins with "C"; other
+            // A raise is recognised only when the preflop action string begins with "R"; other
             // first actions count as opportunities only.
-            if (playerhand.PreflopActionsString.StartsWith("C"))
+            if (playerhand.PreflopActionsString.StartsWith("R"))
                 Interlocked.Increment(ref PFRCount);
         }
         public override string Header => "COL PFR";
@@ -29,7 +29,7 @@ namespace SelvoLio.HM2
         public override StatCategories Category => StatCategories.vsLimpers;
         public override string NumericalSortKey1 => "V14";
         public override string HeaderMouseOverText => "Cut Off Limped Pot Preflop Raise %";
-        public override string MouseOverText => "PFR:" + CountPFRTimes + " out of " + PFRCount + " Times";
+        public override string MouseOverText => "PFR:" + PFRCount + " out of " + CountPFRTimes + " Times";
         /// <summary>
         /// 1 raise in 5 limped opportunities gives 0.2; decimal.MinValue when there were none.
         /// </summary>
