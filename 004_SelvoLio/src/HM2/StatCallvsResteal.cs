@@ -29,8 +29,8 @@ namespace SelvoLio.HM2
                     playerhand.Position != PositionType.SmallBlind))) 
                 return; 
             Interlocked.Increment(ref statCount);
-            // A call is read from the first character of the preflop action string being "c".
-            if (playerhand.PreflopActionsString.StartsWith("c") == false) 
+            // A call is read from the second character of the preflop action string being "C".
+            if (playerhand.PreflopActionsString[1] != 'C') 
                 return;
             Interlocked.Increment(ref statCalledCount);
         }
