@@ -24,8 +24,8 @@ namespace SelvoLio.HM2
                 // The opportunity counter is bumped before the call test so every qualifying hand
                 // enters the denominator.
                 Interlocked.Increment(ref _checkRaiseOpportunities);
-                // Only a leading "C" in the flop action string counts as a call.
-                if (playerhand.FlopActionsString.StartsWith("C"))
+                // Only a "C" as the third flop action (after the check and the raise) counts as a call.
+                if (playerhand.FlopActionsString.Substring(2).StartsWith("C"))
                     Interlocked.Increment(ref _checkRaiseCalls);
             }
         }
