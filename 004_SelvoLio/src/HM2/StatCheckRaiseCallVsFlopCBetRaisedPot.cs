@@ -25,8 +25,8 @@ namespace SelvoLio.HM2
             {
                 // The atomic increment keeps totals correct under parallel processing.
                 Interlocked.Increment(ref _checkRaiseOpportunities);
-                // The test looks only at the first flop action.
-                if (playerhand.FlopActionsString.StartsWith("C"))
+                // The test looks at the flop action that follows the check-raise.
+                if (playerhand.FlopActionsString[2] == 'C')
                     Interlocked.Increment(ref _checkRaiseCalls);
             }
         }
