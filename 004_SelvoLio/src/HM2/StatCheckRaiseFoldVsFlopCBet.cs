@@ -6,7 +6,7 @@ namespace SelvoLio.HM2
 {
     /// <summary>
     /// Counts the same spots as the unrestricted call stat, but measures how often the flop action
-    /// string starts with "F".
+    /// after the check-raise is "F".
     /// </summary>
     public class StatCheckRaiseFoldVsFlopCBet : StatBase
     {
@@ -24,8 +24,8 @@ namespace SelvoLio.HM2
             {
                 // Interlocked guards the counters against concurrent updates.
                 Interlocked.Increment(ref _checkRaiseOpportunities);
-                // Only a leading "F" is counted, so later folds in the string are ignored.
-                if (playerhand.FlopActionsString.StartsWith("F"))
+                // Only an "F" right after the check-raise is counted, so later folds in the string are ignored.
+                if (playerhand.FlopActionsString[2] == 'F')
                     Interlocked.Increment(ref _checkRaiseFolds);
             }
         }
