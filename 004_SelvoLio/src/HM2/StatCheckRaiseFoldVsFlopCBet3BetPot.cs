@@ -24,8 +24,8 @@ namespace SelvoLio.HM2
             {
                 // Every qualifying hand raises the denominator before the fold test.
                 Interlocked.Increment(ref _checkRaiseOpportunities);
-                // A fold is detected only from the first character of the flop action string.
-                if (playerhand.FlopActionsString.StartsWith("F"))
+                // A fold is detected only from the third character of the flop action string.
+                if (playerhand.FlopActionsString[2] == 'F')
                     Interlocked.Increment(ref _checkRaiseFolds);
             }
         }
