@@ -39,11 +39,11 @@ namespace SelvoLio.HM2 {
                 _ = Interlocked.Increment(ref this.denominator);
             }
 
-            if (!playerhand.RaisedRiverContinuationBet) {
+            if (!playerhand.RaisedRiverContinuationBet || playerhand.NoRiverSecondRaisePossibleDueToStackSizes) {
                 return;
             }
 
-            // The numerator gets every raise, including ones left out of the denominator.
+            // The numerator gets only the raises that the denominator also counts.
             _ = Interlocked.Increment(ref this.numerator);
         }
 
