@@ -53,7 +53,7 @@ namespace SelvoLio.HM2
             Interlocked.Increment(ref this.Denominatorcounter);
          }
 
-         if (!playerhand.RaisedTurnContinuationBet)
+         if (!playerhand.RaisedTurnContinuationBet || playerhand.NoTurnSecondRaisePossibleDueToStackSizes)
             return;
 
          Interlocked.Increment(ref this.Numeratorcounter);
