@@ -61,7 +61,7 @@ namespace SelvoLio.HM2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return ("Player was facing " + this.defendedCount.ToString() + " steal attempts in the BB from BTN.<br>Player played back " + this.facingStealCount.ToString());
+                return ("Player was facing " + this.facingStealCount.ToString() + " steal attempts in the BB from BTN.<br>Player played back " + this.defendedCount.ToString());
             }
         }
 
