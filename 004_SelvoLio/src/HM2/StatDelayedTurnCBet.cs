@@ -43,9 +43,9 @@ namespace SelvoLio.HM2
                 return;
             }
 
-            // An empty turn action string is allowed along with a single "X"; any other turn
-            // sequence excludes the hand.
-            if ((playerhand.TurnActionsString != "" ) && (playerhand.TurnActionsString != "X"))
+            // An empty turn action string is allowed along with a single "X" or a turn bet; any
+            // other turn sequence excludes the hand.
+            if ((playerhand.TurnActionsString != "" ) && (playerhand.TurnActionsString != "X") && !playerhand.BetTurn)
             {
                 return;
             }
