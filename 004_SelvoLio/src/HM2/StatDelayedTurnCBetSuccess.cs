@@ -6,8 +6,8 @@ using Microsoft.Practices.ServiceLocation;
 namespace SelvoLio.HM2
 {
     /// <summary>
-    /// The base success stat: of turn checks after a flop bet-check, the share of hands that ended
-    /// before the river, with no position or pot filter.
+    /// The base success stat: of turn bets after a skipped flop c-bet (flop check), the share of
+    /// hands that ended before the river, with no position or pot filter.
     /// </summary>
     public class StatDelayedTurnCBetSuccess : StatBase
     {
@@ -16,16 +16,16 @@ namespace SelvoLio.HM2
 
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
-            // Only a turn action of exactly "X" qualifies, and the flop continuation bet must have
-            // been possible but not made.
+            // Only a flop action of exactly "X" and a turn action of exactly "B" qualify, and the
+            // flop continuation bet must have been possible but not made.
             if (playerhand.SawTurn && playerhand.FlopContinuationBetPossible && !playerhand.FlopContinuationBetMade &&
-                playerhand.FlopActionsString == "B" && playerhand.TurnActionsString == "X")
+                playerhand.FlopActionsString == "X" && playerhand.TurnActionsString == "B")
             {
                 // Interlocked makes each increment atomic across threads.
                 Interlocked.Increment(ref this.pBetFlop);
 
                 // Not reaching the river is the success condition.
-                if (!playerhand.SawRiver && playerhand.TurnActionsString == "X")
+                if (!playerhand.SawRiver && playerhand.TurnActionsString == "B")
                 {
                     Interlocked.Increment(ref this.pBetTurnFlopBetDBetTCheckFlop);
                 }
