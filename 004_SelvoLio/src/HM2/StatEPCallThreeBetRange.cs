@@ -25,7 +25,7 @@ namespace SelvoLio.HM2
         private int _epThreeBetDenominator;
         /// <summary>
         /// Early-position hands facing no raise whose action string starts with a fixed prefix.
-        /// This count does not check the stack-size flags that the denominator checks.
+        /// This count also checks the playable and stack-size flags that the denominator checks.
         /// </summary>
         private int _epThreeBetNumerator;
         /// <summary>
@@ -50,9 +50,10 @@ namespace SelvoLio.HM2
                     || playerhand.PreflopActionFacingPlayer == PreflopActionFacingPlayerType.OneLimper
                     || playerhand.PreflopActionFacingPlayer == PreflopActionFacingPlayerType.TwoOrMoreLimpers)
                 {
-                    // The numerator is bumped before the denominator conditions are tested, so the
-                    // two counts use different filters.
-                    if (playerhand.PreflopActionsString.StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500)))
+                    // The numerator uses the denominator's conditions plus the action prefix, so it
+                    // counts a subset of the denominator.
+                    if (playerhand.IsHandPlayable && !playerhand.NoPFRPossibleDueToStackSizes && !playerhand.No3BetPossibleDueToStackSizes
+                        && playerhand.PreflopActionsString.StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500)))
                         Interlocked.Increment(ref _epThreeBetNumerator);
 
                     if (playerhand.IsHandPlayable && !playerhand.NoPFRPossibleDueToStackSizes && !playerhand.No3BetPossibleDueToStackSizes)
