@@ -52,10 +52,10 @@ namespace SelvoLio.HM2
         public override string MouseOverText => "Total BB's: " + mTotalProfit;
 
         /// <summary>
-        /// Scaled by 50 per hand here; e.g. 10 BB over 200 hands gives 2.5. Returns double.MinValue
+        /// Scaled by 100 per hand here; e.g. 10 BB over 200 hands gives 5. Returns double.MinValue
         /// with no hands.
         /// </summary>
-        public override object Value => mTotalHandsPlayed != 0 ? mTotalProfit * 50d / mTotalHandsPlayed : double.MinValue;
+        public override object Value => mTotalHandsPlayed != 0 ? mTotalProfit * 100d / mTotalHandsPlayed : double.MinValue;
 
         public override object Denominator => mTotalHandsPlayed;
 
