@@ -13,8 +13,8 @@ namespace SelvoLio.HM2
         {
             // The flop action string must start with a check and have at least one later action,
             // so a lone check that ended the street is not counted. The preflop string must end in
-            // "f".
-            if (playerhand.FlopContinuationBetPossible && playerhand.PreflopActionsString.EndsWith("f") && playerhand.FlopActionsString.StartsWith("x") && playerhand.FlopActionsString.Length > 1 && playerhand.OutOfPositionOnFlop)
+            // "R" (the player made the last preflop raise).
+            if (playerhand.FlopContinuationBetPossible && playerhand.PreflopActionsString.EndsWith("R") && playerhand.FlopActionsString.StartsWith("X") && playerhand.FlopActionsString.Length > 1 && playerhand.OutOfPositionOnFlop)
             {
                 // The opportunity is counted before the outcome test, so the value can never
                 // exceed the total.
@@ -53,7 +53,7 @@ namespace SelvoLio.HM2
         }
         public override string MouseOverText
         {
-            get { return "Out Of Position Check-Calls after skipping cbet as PFR.\nCheck-Calls hands: " + _total.ToString() + " Opportunities hands: " + _value.ToString(); }
+            get { return "Out Of Position Check-Calls after skipping cbet as PFR.\nCheck-Calls hands: " + _value.ToString() + " Opportunities hands: " + _total.ToString(); }
         }
         public override object Value
         {
