@@ -13,7 +13,7 @@ namespace SelvoLio.HM2
         {
             // Length > 1 requires an action after the opening check, which keeps hands that
             // checked through out of the denominator.
-            if (playerhand.FlopContinuationBetPossible && playerhand.PreflopActionsString.EndsWith("f") && playerhand.FlopActionsString.StartsWith("x") && playerhand.FlopActionsString.Length > 1 && playerhand.OutOfPositionOnFlop)
+            if (playerhand.FlopContinuationBetPossible && playerhand.PreflopActionsString.EndsWith("R") && playerhand.FlopActionsString.StartsWith("X") && playerhand.FlopActionsString.Length > 1 && playerhand.OutOfPositionOnFlop)
             {
                 Interlocked.Increment(ref _total);
                 if (playerhand.CheckFoldFlop)
@@ -50,7 +50,7 @@ namespace SelvoLio.HM2
         }
         public override string MouseOverText
         {
-            get { return "Out Of Position Check Fold % as PFR after skipping cbet.\nFolds: " + _total.ToString() + " Opportunities: " + _value.ToString(); }
+            get { return "Out Of Position Check Fold % as PFR after skipping cbet.\nFolds: " + _value.ToString() + " Opportunities: " + _total.ToString(); }
         }
         public override object Value
         {
