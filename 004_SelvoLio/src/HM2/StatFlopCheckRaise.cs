@@ -50,7 +50,7 @@ namespace SelvoLio.HM2
         }
         public override string MouseOverText
         {
-            get { return "Post Flop Check-Raises Out Of Position.\nCheck-Raises: " + _total.ToString() + " Opportunities: " + _value.ToString(); }
+            get { return "Post Flop Check-Raises Out Of Position.\nCheck-Raises: " + _value.ToString() + " Opportunities: " + _total.ToString(); }
         }
         public override object Value
         {
