@@ -12,7 +12,7 @@ namespace SelvoLio.HM2
         {
             // Uses the same test as the other skipped continuation-bet stats, plus the stack-size
             // condition that removes spots where no raise was possible.
-            if (playerhand.FlopContinuationBetPossible && !playerhand.NoFlopSecondRaisePossibleDueToStackSizes && playerhand.OutOfPositionOnFlop && playerhand.PreflopActionsString.EndsWith("f") && playerhand.FlopActionsString.StartsWith("x") && playerhand.FlopActionsString.Length > 1)
+            if (playerhand.FlopContinuationBetPossible && !playerhand.NoFlopSecondRaisePossibleDueToStackSizes && playerhand.OutOfPositionOnFlop && playerhand.PreflopActionsString.EndsWith("R") && playerhand.FlopActionsString.StartsWith("X") && playerhand.FlopActionsString.Length > 1)
             {
                 Interlocked.Increment(ref _total);
                 if (playerhand.CheckRaiseFlop)
@@ -49,7 +49,7 @@ namespace SelvoLio.HM2
         }
         public override string MouseOverText
         {
-            get { return "Out Of Position Check Raise % as PFR after skipping cbet.\nCheckRaises: " + _total.ToString() + " Opportunities: " + _value.ToString(); }
+            get { return "Out Of Position Check Raise % as PFR after skipping cbet.\nCheckRaises: " + _value.ToString() + " Opportunities: " + _total.ToString(); }
         }
         public override object Value
         {
