@@ -87,9 +87,9 @@ namespace SelvoLio.HM2
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                // This text puts foldedBTN in the "faced steals" slot and nbBTN in the "fold to"
+                // This text puts nbBTN in the "faced steals" slot and foldedBTN in the "fold to"
                 // slot.
-                return "Number of faced steals: " + foldedBTN.ToString() + ", and fold to: " + nbBTN.ToString();
+                return "Number of faced steals: " + nbBTN.ToString() + ", and fold to: " + foldedBTN.ToString();
             }
         }
 
