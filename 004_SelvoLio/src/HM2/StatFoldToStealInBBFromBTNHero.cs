@@ -89,9 +89,9 @@ namespace SelvoLio.HM2
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                // This text puts foldedBTNHero in the "faced steals" slot and nbBTNHero in the
+                // This text puts nbBTNHero in the "faced steals" slot and foldedBTNHero in the
                 // "fold to" slot.
-                return "Number of faced steals from button identified as hero: " + foldedBTNHero.ToString() + ", and fold to: " + nbBTNHero.ToString();
+                return "Number of faced steals from button identified as hero: " + nbBTNHero.ToString() + ", and fold to: " + foldedBTNHero.ToString();
             }
         }
 
