@@ -85,9 +85,9 @@ namespace SelvoLio.HM2
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                // This text puts foldedCO in the "faced steals" slot and nbCO in the "fold to"
+                // This text puts nbCO in the "faced steals" slot and foldedCO in the "fold to"
                 // slot.
-                return "Number of faced steals: " + foldedCO.ToString() + ", and fold to: " + nbCO.ToString();
+                return "Number of faced steals: " + nbCO.ToString() + ", and fold to: " + foldedCO.ToString();
             }
         }
 
