@@ -85,8 +85,8 @@ namespace SelvoLio.HM2
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                // This text puts foldSB in the "faced steals" slot and nbSB in the "fold to" slot.
-                return "Number of faced steals: " + foldSB.ToString() + ", and fold to: " + nbSB.ToString();
+                // This text puts nbSB in the "faced steals" slot and foldSB in the "fold to" slot.
+                return "Number of faced steals: " + nbSB.ToString() + ", and fold to: " + foldSB.ToString();
             }
         }
 
