@@ -17,12 +17,12 @@ namespace SelvoLio.HM2
         {
             // The second clause lets a hand through when a three-bet was faced or made, or when a
             // three-bet was possible with "B-f-f". Four-bet hands and preflop strings longer than
-            // two characters go to the four-bet stat instead.
+            // two characters, other than "B-f-f", go to the four-bet stat instead.
             if (playerhand.FacingRiverContinuationBet == false
                 || ((playerhand.FacingPreflopThreeBet == false && playerhand.DidThreeBet == false) && (playerhand.CouldThreeBet == false || playerhand.PreflopActionsString != "B-f-f"))
                 || playerhand.FacingPreflopFourBet == true
                 || playerhand.DidFourBet == true
-                || playerhand.PreflopActionsString.Length > 2
+                || (playerhand.PreflopActionsString.Length > 2 && playerhand.PreflopActionsString != "B-f-f")
                 || (playerhand.CheckRiver == true && playerhand.RiverActionsString.Length > 1))
             {
                 return;
