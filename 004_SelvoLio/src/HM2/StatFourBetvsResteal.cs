@@ -7,7 +7,7 @@ namespace SelvoLio.HM2
 {
     /// <summary>
     /// Measures how often a player in cutoff, button or small blind who could four-bet after a
-    /// steal-possible-and-made spot had a preflop line starting with "RC".
+    /// steal-possible-and-made spot had a preflop line starting with "RR".
     /// </summary>
     public class StatFourBetvsResteal : StatBase
     {
@@ -24,8 +24,8 @@ namespace SelvoLio.HM2
             if (playerhand.StealSituation != StealSituationType.StealPossibleAndMade || playerhand.PreflopActionsString.Length <= 1 || !playerhand.CouldFourBet || playerhand.Position != PositionType.Cutoff && playerhand.Position != PositionType.Button && playerhand.Position != PositionType.SmallBlind)
                 return;
             Interlocked.Increment(ref numberOfFourBetOpportunities);
-            // Any line beginning with "RC" counts as made, so "RC" and "RCC" both qualify.
-            if (!playerhand.PreflopActionsString.StartsWith("RC"))
+            // Any line beginning with "RR" counts as made, so "RR" and "RRC" both qualify.
+            if (!playerhand.PreflopActionsString.StartsWith("RR"))
                 return;
             Interlocked.Increment(ref numberOfTimesFourBet);
         }
