@@ -37,7 +37,7 @@ namespace SelvoLio.HM2
         public override String NumericalSortKey1 => "Limp[13]";
         public override String HeaderMouseOverText => this.UserStatname + Utils.SampleSizeOverlay;
 
-        public override String MouseOverText => "Raises: " + this.samples_ + " / " + this.matches_;
+        public override String MouseOverText => "Raises: " + this.matches_ + " / " + this.samples_;
 
         /// <summary>
         /// Fraction of samples; 3 raises in 6 samples gives 0.5. Decimal.MinValue marks an empty
