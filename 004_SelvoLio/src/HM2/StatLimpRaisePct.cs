@@ -37,7 +37,7 @@ namespace SelvoLio.HM2
         public override String NumericalSortKey1 => "Limp[10]";
         public override String HeaderMouseOverText => this.UserStatname + Utils.SampleSizeOverlay;
 
-        public override String MouseOverText => "Raises: " + this.samples_ + " / " + this.matches_;
+        public override String MouseOverText => "Raises: " + this.matches_ + " / " + this.samples_;
 
         /// <summary>
         /// Fraction of samples; 4 raises in 40 samples gives 0.1. Decimal.MinValue marks an empty
