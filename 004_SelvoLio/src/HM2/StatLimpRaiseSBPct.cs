@@ -86,7 +86,7 @@ namespace SelvoLio.HM2
 		{
 			get
 			{
-				return "Limps/Raises " + _NumLimpHU.ToString() + " times in " + _NumLimpRaiseHU.ToString();
+				return "Limps/Raises " + _NumLimpRaiseHU.ToString() + " times in " + _NumLimpHU.ToString();
 			}
 		}
 
