@@ -85,7 +85,7 @@ namespace SelvoLio.HM2
 		{
 			get
 			{
-				return "Raised " + _NumHandsMPVs1Limper.ToString() + " times in " + _NumHandsMPVs1LimperPFR.ToString();
+				return "Raised " + _NumHandsMPVs1LimperPFR.ToString() + " times in " + _NumHandsMPVs1Limper.ToString();
 			}
 		}
 
