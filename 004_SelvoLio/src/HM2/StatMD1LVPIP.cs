@@ -84,7 +84,7 @@ namespace SelvoLio.HM2
 		{
 			get
 			{
-				return "VPIP " + _NumHandsMPVs1Limper.ToString() + " times in " + _NumHandsMPVs1LimperVPIP.ToString();
+				return "VPIP " + _NumHandsMPVs1LimperVPIP.ToString() + " times in " + _NumHandsMPVs1Limper.ToString();
 			}
 		}
 
