@@ -18,11 +18,11 @@ namespace SelvoLio.HM2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
-            // A hand whose whole preflop action is the single all-in call "Ac" is left out, since
+            // A hand whose whole preflop action is the single all-in call "C" is left out, since
             // that player had no later decision against the squeeze.
             if (playerhand.FacingSqueezeAsCaller
                 && !(
-                playerhand.AllInOnPreflop && playerhand.PreflopActionsString == "Ac"
+                playerhand.AllInOnPreflop && playerhand.PreflopActionsString == "C"
                 )
                 && playerhand.Position == PositionType.MiddlePosition
                 )
@@ -32,11 +32,11 @@ namespace SelvoLio.HM2
                 // Note that if he folds all-in to a squeeze, he would not be 
                 // facing a squeeze as a caller (no further action)
 
-                // Did he call the squeezer?
-                if (playerhand.PreflopActionsString.StartsWith("c"))
+                // Did he fold to the squeezer?
+                if (playerhand.PreflopActionsString.StartsWith("CF"))
                 {
-                    // Counts hands whose preflop action string starts with a lowercase "c", the
-                    // first call; an all-in call begins with "A" and is not counted here.
+                    // Counts hands whose preflop action string is the first call "C" followed by
+                    // a fold "F" to the squeeze.
                     Interlocked.Increment(ref denominatorBase);
                 }
 
