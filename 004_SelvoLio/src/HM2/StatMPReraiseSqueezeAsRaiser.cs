@@ -18,9 +18,9 @@ namespace SelvoLio.HM2
     public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
     {
       // A hand counts only if hero faced the squeeze from middle position and stacks still allow a
-      // 4-bet. A preflop all-in whose only action is "r" is also excluded.
+      // 4-bet. A preflop all-in whose only action is "R" is also excluded.
       if (!playerhand.FacingSqueezeAsRaiser
-        || playerhand.AllInOnPreflop && playerhand.PreflopActionsString == "r"
+        || playerhand.AllInOnPreflop && playerhand.PreflopActionsString == "R"
         || playerhand.Position != PositionType.MiddlePosition
         || playerhand.No4BetPossibleDueToStackSizes)
       {
@@ -30,8 +30,8 @@ namespace SelvoLio.HM2
       // The denominator counts every qualifying hand, whether or not hero re-raised.
       Interlocked.Increment(ref _handsFacingSqueezeAsReraiser);
 
-      // Only action strings beginning "rc" count as the re-raise.
-      if (!playerhand.PreflopActionsString.StartsWith("rc"))
+      // Only action strings beginning "RR" count as the re-raise.
+      if (!playerhand.PreflopActionsString.StartsWith("RR"))
       {
         return;
       }
