@@ -34,9 +34,9 @@ namespace SelvoLio.HM2
 
             Interlocked.Increment(ref Denom);
 
-            // Success requires the flop actions to begin with "cr"; any other sequence still
+            // Success requires the flop actions to begin with "RC"; any other sequence still
             // counts in the denominator as a miss.
-            if (!playerhand.FlopActionsString.StartsWith("cr"))
+            if (!playerhand.FlopActionsString.StartsWith("RC"))
                 return;
 
             Interlocked.Increment(ref Numer);
