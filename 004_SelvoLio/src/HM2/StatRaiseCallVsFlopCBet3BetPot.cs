@@ -17,7 +17,7 @@ namespace SelvoLio.HM2
             // The pot counts as 3-bet whether this player made the 3-bet or faced it; a flop
             // action string of one character is skipped because a check-raise needs at least two
             // actions.
-            if (playerhand.FacingFlopContinuationBet && (playerhand.DidThreeBet || playerhand.FacingPreflopThreeBet) && playerhand.BetOrRaisedFlop && !playerhand.CheckFlop && playerhand.FlopActionsString.Length > 1)
+            if (playerhand.FacingFlopContinuationBet && (playerhand.DidThreeBet || playerhand.FacingPreflopThreeBet) && playerhand.BetOrRaisedFlop && playerhand.FlopActionsString.Length > 1)
             {
                 Interlocked.Increment(ref _numFacingFlopCBet);
 
