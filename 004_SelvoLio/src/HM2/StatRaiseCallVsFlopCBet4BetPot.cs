@@ -16,7 +16,7 @@ namespace SelvoLio.HM2
         {
             // A pot that was 3-bet and then 4-bet can also match the 3-bet pot stat's filter, so
             // one hand may count in both.
-            if (playerhand.FacingFlopContinuationBet && (playerhand.DidFourBet || playerhand.FacingPreflopFourBet) && playerhand.BetOrRaisedFlop && !playerhand.CheckFlop && playerhand.FlopActionsString.Length > 1)
+            if (playerhand.FacingFlopContinuationBet && (playerhand.DidFourBet || playerhand.FacingPreflopFourBet) && playerhand.BetOrRaisedFlop && playerhand.FlopActionsString.Length > 1)
             {
                 Interlocked.Increment(ref _numFacingFlopCBet);
 
