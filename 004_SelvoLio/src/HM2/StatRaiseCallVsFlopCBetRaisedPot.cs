@@ -17,7 +17,7 @@ namespace SelvoLio.HM2
             // The preflop test also passes whenever the preflop action string has more than one
             // character, so pots without a clear raiser role can still qualify. The 3-bet and
             // 4-bet exclusions keep these hands out of the other two pot stats.
-            if ((playerhand.FacingFlopContinuationBet) && (playerhand.DidPFR || playerhand.PreflopActionFacingPlayer == PreflopActionFacingPlayerType.Raiser || playerhand.PreflopActionFacingPlayer == PreflopActionFacingPlayerType.RaiserPlusCallers || playerhand.PreflopActionsString.Length > 1) && (playerhand.BetOrRaisedFlop && !playerhand.CheckFlop && playerhand.FlopActionsString.Length > 1 && !playerhand.DidThreeBet && !playerhand.FacingPreflopThreeBet && !playerhand.DidFourBet && !playerhand.FacingPreflopFourBet))
+            if ((playerhand.FacingFlopContinuationBet) && (playerhand.DidPFR || playerhand.PreflopActionFacingPlayer == PreflopActionFacingPlayerType.Raiser || playerhand.PreflopActionFacingPlayer == PreflopActionFacingPlayerType.RaiserPlusCallers || playerhand.PreflopActionsString.Length > 1) && (playerhand.BetOrRaisedFlop && playerhand.FlopActionsString.Length > 1 && !playerhand.DidThreeBet && !playerhand.FacingPreflopThreeBet && !playerhand.DidFourBet && !playerhand.FacingPreflopFourBet))
             {
                 Interlocked.Increment(ref _numFacingFlopCBet);
 
