@@ -23,9 +23,9 @@ namespace SelvoLio.HM2
             {
                 Interlocked.Increment(ref _denom);
 
-                // Only the first character of the flop action string is tested for "F", and the
-                // raise itself has already been required by BetOrRaisedFlop.
-                if (playerhand.FlopActionsString.StartsWith("F"))
+                // Only a flop action string that starts with the raise followed by "F" is
+                // counted, the same prefix the 3-bet and raised-pot versions test.
+                if (playerhand.FlopActionsString.StartsWith("RF"))
                 {
                     Interlocked.Increment(ref _num);
                 }
