@@ -25,8 +25,8 @@ namespace SelvoLio.HM2
             {
                 Interlocked.Increment(ref _denom);
 
-                // Only the first character of the flop action string is tested for "F".
-                if (playerhand.FlopActionsString.StartsWith("F"))
+                // Only a flop action string that starts with a raise followed by "F" is counted.
+                if (playerhand.FlopActionsString.StartsWith("RF"))
                 {
                     Interlocked.Increment(ref _num);
                 }
