@@ -24,8 +24,8 @@ namespace SelvoLio.HM2
             {
                 Interlocked.Increment(ref _denom);
 
-                // Only the first character of the flop action string is tested for "F".
-                if (playerhand.FlopActionsString.StartsWith("F"))
+                // Only the second character of the flop action string, the action after the raise, is tested for "F".
+                if (playerhand.FlopActionsString[1] == 'F')
                 {
                     Interlocked.Increment(ref _num);
                 }
