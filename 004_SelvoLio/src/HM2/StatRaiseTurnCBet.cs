@@ -49,10 +49,10 @@ namespace SelvoLio.HM2
         public override string NumericalSortKey1 { [MethodImpl(MethodImplOptions.NoInlining)] get { return "TurnCBvsCBRaise"; } }
         public override string HeaderMouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Percent of turn raises when faced with a flop c-bet and where a turn raise is possible - includes a turn probe in the position where player is allowed to raise"; } }
         /// <summary>
-        /// The first number shown is the total faced and the second is the raise count; the order
+        /// The first number shown is the raise count and the second is the total faced; the order
         /// of the two values is set by this concatenation.
         /// </summary>
-        public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Raised " + TotalFacingTurnCb.ToString() + " out of " + RaisedTurnCb.ToString(); } }
+        public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Raised " + RaisedTurnCb.ToString() + " out of " + TotalFacingTurnCb.ToString(); } }
         /// <summary>
         /// For example, 3 raises out of 20 gives 0.15. With no qualifying hands the result is
         /// decimal.MinValue.
