@@ -48,7 +48,7 @@ namespace SelvoLio.HM2
         public override StatCategories Category { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatCategories.vsContinuationBet; } }
         public override string NumericalSortKey1 { [MethodImpl(MethodImplOptions.NoInlining)] get { return "TurnCBvsCBIPRaise"; } }
         public override string HeaderMouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Percent of turn raises when faced with a flop c-bet and where a turn raise is possible - include a turn probe in the position where player is allowed to raise"; } }
-        public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Raised " + TotalFacingTurnCb.ToString() + " out of " + RaisedTurnCb.ToString(); } }
+        public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Raised " + RaisedTurnCb.ToString() + " out of " + TotalFacingTurnCb.ToString(); } }
         /// <summary>
         /// For example, 5 raises out of 25 gives 0.2. The result is decimal.MinValue when nothing
         /// is counted.
