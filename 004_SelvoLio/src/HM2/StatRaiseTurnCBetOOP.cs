@@ -47,7 +47,7 @@ namespace SelvoLio.HM2
         public override StatCategories Category { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatCategories.vsContinuationBet; } }
         public override string NumericalSortKey1 { [MethodImpl(MethodImplOptions.NoInlining)] get { return "TurnCBvsCBOOPRaise"; } }
         public override string HeaderMouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Percent of turn raises when faced with a flop c-bet and where a turn raise is possible - includes a turn probe in the position where player is allowed to raise"; } }
-        public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Raised " + TotalFacingTurnCb.ToString() + " out of " + RaisedTurnCb.ToString(); } }
+        public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Raised " + RaisedTurnCb.ToString() + " out of " + TotalFacingTurnCb.ToString(); } }
         /// <summary>
         /// For example, 2 raises out of 16 gives 0.125. With no qualifying hands the result is
         /// decimal.MinValue.
