@@ -23,8 +23,8 @@ namespace SelvoLio.HM2
 
             System.Threading.Interlocked.Increment(ref _stealsFacedPFold);
 
-            // Preflop action starting with "cr" is the only pattern counted as raising back.
-            if (!playerhand.PreflopActionsString.StartsWith("cr"))
+            // Preflop action starting with "RR" (steal, then raise again) is the only pattern counted as raising back.
+            if (!playerhand.PreflopActionsString.StartsWith("RR"))
             {
                 return;
             }
