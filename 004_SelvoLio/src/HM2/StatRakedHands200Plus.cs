@@ -22,9 +22,9 @@ namespace SelvoLio.HM2
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
             
-            // The comparison is inclusive, so an amount of exactly 2.0 is counted and 1.99 is not.
+            // The comparison is inclusive, so an amount of exactly 0.20 is counted and 0.19 is not.
             // Decimal comparison avoids binary rounding at the boundary.
-            if (playerhand.AccurateRakeAmount >= 2.0m)
+            if (playerhand.AccurateRakeAmount >= 0.20m)
             {
                 // Interlocked keeps the count exact if several threads call ProcessPlayerHand on
                 // the same instance.
