@@ -81,7 +81,7 @@ namespace SelvoLio.HM2
         {
             get
             {
-                return "Your river check/call frequency is " + this.totalopps.ToString() + "/" + this.total.ToString();
+                return "Your river check/call frequency is " + this.total.ToString() + "/" + this.totalopps.ToString();
             }
         }
 
