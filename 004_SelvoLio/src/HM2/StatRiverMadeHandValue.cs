@@ -56,16 +56,19 @@ namespace SelvoLio.HM2
                 case MadeHandType.TopPairWeakKicker:
                     value = "TopPairGoodOrWorseKicker";
                     break;
-                // Both kicker variants produce "SecondPairAceKicker", so this label also covers
-                // non-ace kickers.
+                // Each kicker variant gets its own second-pair label.
                 case MadeHandType.SecondPairAceKicker:
-                case MadeHandType.SecondPairNonAceKicker:
                     value = "SecondPairAceKicker";
                     break;
-                // As above, "BottomPairAceKicker" also covers non-ace kickers.
+                case MadeHandType.SecondPairNonAceKicker:
+                    value = "SecondPairNonAceKicker";
+                    break;
+                // As above, bottom pair is split by ace and non-ace kicker.
                 case MadeHandType.BottomPairAceKicker:
-                case MadeHandType.BottomPairNonAceKicker:
                     value = "BottomPairAceKicker";
+                    break;
+                case MadeHandType.BottomPairNonAceKicker:
+                    value = "BottomPairNonAceKicker";
                     break;
                 case MadeHandType.PairedBoardTwoOvercards:
                 case MadeHandType.PairedBoardOneOvercard:
