@@ -27,9 +27,9 @@ namespace SelvoLio.HM2
             // Every qualifying spot counts as required, whatever the player then did.
             Interlocked.Increment(ref m_requiredCount);
 
-            // A hand counts as passed only when its preflop action string begins with "RF"; any
+            // A hand counts as passed only when its preflop action string begins with "R"; any
             // other start leaves it in the denominator only.
-            if (!playerhand.PreflopActionsString.StartsWith("RF"))
+            if (!playerhand.PreflopActionsString.StartsWith("R"))
                 return;
 
             Interlocked.Increment(ref m_passedCount);
@@ -72,7 +72,7 @@ namespace SelvoLio.HM2
 
         public override string MouseOverText
         {
-            get { return "Prior to Flop Raises: " + m_requiredCount.ToString() + "/" + m_passedCount.ToString() ; }
+            get { return "Prior to Flop Raises: " + m_passedCount.ToString() + "/" + m_requiredCount.ToString() ; }
         }
 
         public override object Value
