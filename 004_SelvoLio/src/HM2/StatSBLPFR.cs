@@ -23,9 +23,9 @@ namespace SelvoLio.HM2
                 return;
             }
             Interlocked.Increment(ref this.numOpportunities);
-            // Here a raise is taken to be any action string beginning with "c"; both the label and
+            // Here a raise is taken to be any action string beginning with "R"; both the label and
             // the tooltip call this a raise. An empty string counts as an opportunity only.
-            if (!(playerhand.PreflopActionsString.StartsWith("c")))
+            if (!(playerhand.PreflopActionsString.StartsWith("R")))
             {
                 return;
             }
