@@ -76,7 +76,7 @@ namespace SelvoLio.HM2
         {
             get
             {
-                return "Squeezed " + tries.ToString() + " hands out of " + made.ToString();
+                return "Squeezed " + made.ToString() + " hands out of " + tries.ToString();
             }
         }
 
