@@ -60,7 +60,7 @@ namespace SelvoLio.HM2
 
         public override string MouseOverText
         {
-            get { return "Saw river: " + m_requiredCount.ToString() + "/" + m_passedCount.ToString(); }
+            get { return "Saw river: " + m_passedCount.ToString() + "/" + m_requiredCount.ToString(); }
         }
 
         public override object Value
