@@ -105,7 +105,12 @@ namespace SelvoLio.HM2
 			get
 			{
 				StringBuilder sb = new StringBuilder();
-				// Reading Value before any hand has been processed dereferences the null list.
+				// Before any hand has been processed the list is null, so nothing is listed.
+				if (this._gameTypes == null)
+				{
+					return sb.ToString();
+				}
+
 				foreach(String gametype in this._gameTypes)
 				{
 					// The separator goes before every entry but the first, so "A", "B" becomes "A,
