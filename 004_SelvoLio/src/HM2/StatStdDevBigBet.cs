@@ -28,9 +28,12 @@ namespace SelvoLio.HM2
             }
             while (localUnSafeOldOrigUnSafeOld != Interlocked.CompareExchange(ref earnedBigBets, localUnSafeOldsOne, localUnSafeOldOrigUnSafeOld));
 
-            // This list is appended without a lock, unlike the counters above. The mean in
+            // This list is appended under a lock, since List is not thread safe. The mean in
             // CalcStdDev comes from the counters, while the deviations come from this list.
-            BigBets.Add((decimal)netwin);
+            lock (BigBets)
+            {
+                BigBets.Add((decimal)netwin);
+            }
         }
 
         public override string Header => SelvoLio.Language.Trans("161377946d531252ae14bfa0cd86e98fb40bd08e55", "StdDev of BB");
