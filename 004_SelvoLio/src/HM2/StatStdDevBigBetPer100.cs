@@ -34,8 +34,11 @@ namespace SelvoLio.HM2
             }
             while (initialvalue != System.Threading.Interlocked.CompareExchange(ref this._total, newvalue, initialvalue));
 
-            // List.Add itself is not synchronized, unlike the counter and total above.
-            this._stddevs.Add((decimal)modifier);
+            // List.Add is not thread-safe by itself, so it is guarded by a lock on the list.
+            lock (this._stddevs)
+            {
+                this._stddevs.Add((decimal)modifier);
+            }
         }
 
         public override string Header
