@@ -31,9 +31,12 @@ namespace SelvoLio.HM2
             }
             while (initialvalue != System.Threading.Interlocked.CompareExchange(ref this._total, newvalue, initialvalue));
 
-            // The sample list is appended without a lock, while the total and counter use
+            // The sample list is appended under a lock, while the total and counter use
             // Interlocked.
-            this._stddevs.Add(playerhand.NetBigBlindsWon);
+            lock (this._stddevs)
+            {
+                this._stddevs.Add(playerhand.NetBigBlindsWon);
+            }
         }
 
         public override string Header
