@@ -30,8 +30,8 @@ namespace SelvoLio.HM2
             }
             while (initialvalue != System.Threading.Interlocked.CompareExchange(ref this._total, newvalue, initialvalue));
 
-            // Unlike the counter and total, this Add has no synchronization.
-            this._stddevs.Add(playerhand.NetBigBlindsWon);
+            // Unlike the counter and total, this Add is synchronized with a lock on the list.
+            lock (this._stddevs) { this._stddevs.Add(playerhand.NetBigBlindsWon); }
         }
 
         public override string Header
