@@ -20,8 +20,9 @@ namespace SelvoLio.HM2
             // Interlocked keeps the counts correct if hands are processed concurrently.
             Interlocked.Increment(ref this._Num_CouldSqueeze);
 
-            // The numerator counts hands whose preflop action string begins with "f".
-            if (!playerhand.PreflopActionsString.StartsWith("f")) return;
+            // The numerator counts hands whose preflop action string begins with "CC": the
+            // call, then the call of the squeeze.
+            if (!playerhand.PreflopActionsString.StartsWith("CC")) return;
             Interlocked.Increment(ref this._Num_DidSqueeze);
         }
 
