@@ -19,8 +19,9 @@ namespace SelvoLio.HM2
 
             Interlocked.Increment(ref this._Num_CouldSqueeze);
 
-            // The numerator counts hands whose preflop action string begins with "f".
-            if (!playerhand.PreflopActionsString.StartsWith("f")) return;
+            // The numerator counts hands whose preflop action string begins with "RC": the
+            // raise, then the call of the squeeze.
+            if (!playerhand.PreflopActionsString.StartsWith("RC")) return;
             Interlocked.Increment(ref this._Num_DidSqueeze);
         }
 
