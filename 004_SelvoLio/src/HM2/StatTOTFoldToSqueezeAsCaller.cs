@@ -17,15 +17,15 @@ namespace SelvoLio.HM2
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
             /* If player user has all-in facing a limp there is no chance the stat is there, return */
-            if (playerhand.FacingSqueezeAsCaller && (!playerhand.AllInOnPreflop || playerhand.PreflopActionsString != "c"))
+            if (playerhand.FacingSqueezeAsCaller && (!playerhand.AllInOnPreflop || playerhand.PreflopActionsString != "C"))
             {
                 // Counters are bumped with Interlocked, so one instance can take hands from
                 // several threads without losing counts.
                 System.Threading.Interlocked.Increment(ref totHands);
 
-                // Only hands whose action string begins with "c" count as actions; the action
-                // string is compared as typed text, not parsed.
-                if (playerhand.PreflopActionsString.StartsWith("c"))
+                // Only hands whose action string begins with "CF" (the call, then the fold to the
+                // squeeze) count as folds; the action string is compared as typed text, not parsed.
+                if (playerhand.PreflopActionsString.StartsWith("CF"))
                 {
                     System.Threading.Interlocked.Increment(ref totFolds);
                 }
