@@ -23,10 +23,9 @@ namespace SelvoLio.HM2
                 // same instance.
                 System.Threading.Interlocked.Increment(ref totHands);
 
-                if (playerhand.PreflopActionsString.StartsWith("cc"))
+                if (playerhand.PreflopActionsString.StartsWith("R"))
                 {
-                    // This counts hands whose action string starts with "cc", the same test used
-                    // elsewhere for reraises.
+                    // This counts hands whose action string starts with "R", a first preflop raise.
                     System.Threading.Interlocked.Increment(ref totRaises);
                 }
             }
