@@ -6,8 +6,8 @@ namespace SelvoLio.HM2
 {
     /// <summary>
     /// Counts flop responses to a continuation bet in pots where the player four-bet or faced a
-    /// four-bet preflop. A check-raise counts as a hit when the flop actions start with "xr", and
-    /// an un-checked response counts as a hit when they start with "c".
+    /// four-bet preflop. A check-raise counts as a hit when the flop actions start with "XRC", and
+    /// an un-checked response counts as a hit when they start with "RC".
     /// </summary>
     public class StatTotalRaiseCallVsFlopCBet4BetPot : StatBase
     {
@@ -26,7 +26,7 @@ namespace SelvoLio.HM2
                         // Check-raise lines are counted here and returned from, so the no-check
                         // branch below cannot count the same hand twice.
                         System.Threading.Interlocked.Increment(ref denominator);
-                        if (playerhand.FlopActionsString.StartsWith("xr"))
+                        if (playerhand.FlopActionsString.StartsWith("XRC"))
                             System.Threading.Interlocked.Increment(ref numerator);
                         return;
                     }
@@ -43,7 +43,7 @@ namespace SelvoLio.HM2
                 // Any check on the flop returned earlier, so only lines that did not start with a
                 // check reach this count.
                 System.Threading.Interlocked.Increment(ref denominator);
-                if (playerhand.FlopActionsString.StartsWith("c"))
+                if (playerhand.FlopActionsString.StartsWith("RC"))
                     System.Threading.Interlocked.Increment(ref numerator);
             }
         }
