@@ -34,7 +34,7 @@ namespace SelvoLio.HM2
                     // This increment runs only for a check-raise in a single-raised pot. Returning
                     // after it keeps the hand from being counted again below.
                     System.Threading.Interlocked.Increment(ref denominator);
-                    if (playerhand.FlopActionsString.StartsWith("xr"))
+                    if (playerhand.FlopActionsString.StartsWith("XRC"))
                         System.Threading.Interlocked.Increment(ref numerator);
 
                     return;
@@ -49,9 +49,9 @@ namespace SelvoLio.HM2
             if (playerhand.FacingFlopContinuationBet && playerhand.BetOrRaisedFlop && playerhand.FlopActionsString.Length > 1 && !playerhand.CheckFlop && !playerhand.DidThreeBet && !playerhand.FacingPreflopThreeBet && !playerhand.DidFourBet && !playerhand.FacingPreflopFourBet)
             {
                 // This count needs no flop check and no three-bet or four-bet involvement. A hit
-                // requires the flop actions to start with "c".
+                // requires the flop actions to start with "RC".
                 System.Threading.Interlocked.Increment(ref denominator);
-                if (playerhand.FlopActionsString.StartsWith("c"))
+                if (playerhand.FlopActionsString.StartsWith("RC"))
                     System.Threading.Interlocked.Increment(ref numerator);
             }
         }
