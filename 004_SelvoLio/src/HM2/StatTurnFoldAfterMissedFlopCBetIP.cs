@@ -21,9 +21,9 @@ namespace SelvoLio.HM2
             { return; }
 
 
-            // Only turn actions starting with "F", "f" or "r" count as opportunities; any other
+            // Only turn actions starting with "F", "C", "R", "f" or "r" count as opportunities; any other
             // first action is skipped entirely.
-            if (playerhand.TurnActionsString.StartsWith("F") || playerhand.TurnActionsString.StartsWith("f") || playerhand.TurnActionsString.StartsWith("r"))
+            if (playerhand.TurnActionsString.StartsWith("F") || playerhand.TurnActionsString.StartsWith("C") || playerhand.TurnActionsString.StartsWith("R") || playerhand.TurnActionsString.StartsWith("f") || playerhand.TurnActionsString.StartsWith("r"))
             {
                 Interlocked.Increment(ref myFlopCbetsOpportunities);
             }
