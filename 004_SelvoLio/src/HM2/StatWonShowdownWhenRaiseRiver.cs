@@ -88,7 +88,7 @@ namespace SelvoLio.HM2
             get
             {
                 // Builds the tooltip text from the two counters.
-                return "Won " + _hands.ToString() + " of " + _hands_won.ToString();
+                return "Won " + _hands_won.ToString() + " of " + _hands.ToString();
             }
         }
 
