@@ -113,7 +113,7 @@ private static List<char> suitList = new List<char> { 'c', 'd', 'h', 's' };
             // This combines the underlying enum values of suit and rank. It depends on the numeric
             // order of SuitTypeEnum and CardTypeEnum, so reordering either enum changes every
             // stored value.
-            return (int)theSuit * 5 + (int)theCard;
+            return (int)theSuit * 13 + (int)theCard;
         }
 
         /// <summary>
@@ -415,7 +415,7 @@ public int GetCardIntBase1() {
             }
             // This is one more than GetCardInt for every real suit. The values 0 and -1 are kept
             // for InValid and Unknown.
-            return ((int) theSuit) * 5 + ((int) theCard) + 1;
+            return ((int) theSuit) * 13 + ((int) theCard) + 1;
         }
 
 private CardTypeEnum theCard;
