@@ -34,8 +34,8 @@ namespace SelvoLio.HM3
             List<int> ace_diffs = new List<int>();
 
             // For each held value i below 13, the inner loop records the distance to the next
-            // higher held value up to 12. When j reaches 13 it tests 0, which no card maps to, so
-            // a value with no higher partner adds no entry. For A,2,3,4 the values are 1,2,3,4 and
+            // higher held value up to 13, so a king can follow a queen. A value with no higher
+            // partner adds no entry. For A,2,3,4 the values are 1,2,3,4 and
             // the distances are 1,1,1.
             for (short i = 0; i < 13; i++)
             {
@@ -43,7 +43,7 @@ namespace SelvoLio.HM3
                 {
                     for (short j = (short)(i + 1); j <= 13; j++)
                     {
-                        int mod = j % 13;
+                        int mod = j;
 
                         if (!aces.Contains((short)mod))
                         {
@@ -133,8 +133,8 @@ namespace SelvoLio.HM3
 
         private string GetBroadway(int[] pSortedCardValues)
         {
-            // This needs at least four values and throws otherwise. Only neighbouring entries are
-            // compared, so a matching pair that is not adjacent in hand order is missed. The
+            // This needs at least four values and throws otherwise. Every pair of positions is
+            // compared, so a matching pair is found wherever it sits in hand order. The
             // letter is taken from the card at the same index, because GetSortedIntValues keeps
             // hand order.
             if (pSortedCardValues[0] == pSortedCardValues[1] && pSortedCardValues[0] >= 12)
@@ -150,6 +150,18 @@ namespace SelvoLio.HM3
             {
                 return rwv6FPMu3d[2].ToString().Substring(0, 1);
             }
+            if (pSortedCardValues[0] == pSortedCardValues[2] && pSortedCardValues[0] >= 12)
+            {
+                return rwv6FPMu3d[0].ToString().Substring(0, 1);
+            }
+            if (pSortedCardValues[0] == pSortedCardValues[3] && pSortedCardValues[0] >= 12)
+            {
+                return rwv6FPMu3d[0].ToString().Substring(0, 1);
+            }
+            if (pSortedCardValues[1] == pSortedCardValues[3] && pSortedCardValues[1] >= 12)
+            {
+                return rwv6FPMu3d[1].ToString().Substring(0, 1);
+            }
 
             return "";
         }
@@ -157,7 +169,7 @@ namespace SelvoLio.HM3
         private string GetLowcard(int[] pSortedCardValues)
         {
             // This mirrors GetBroadway but looks for pairs below 12. It has the same four-value
-            // requirement and the same adjacency rule.
+            // requirement and also compares every pair of positions.
             if (pSortedCardValues[0] == pSortedCardValues[1] && pSortedCardValues[0] < 12)
             {
                 return rwv6FPMu3d[0].ToString().Substring(0, 1);
@@ -170,6 +182,18 @@ namespace SelvoLio.HM3
             if (pSortedCardValues[2] == pSortedCardValues[3] && pSortedCardValues[2] < 12)
             {
                 return rwv6FPMu3d[2].ToString().Substring(0, 1);
+            }
+            if (pSortedCardValues[0] == pSortedCardValues[2] && pSortedCardValues[0] < 12)
+            {
+                return rwv6FPMu3d[0].ToString().Substring(0, 1);
+            }
+            if (pSortedCardValues[0] == pSortedCardValues[3] && pSortedCardValues[0] < 12)
+            {
+                return rwv6FPMu3d[0].ToString().Substring(0, 1);
+            }
+            if (pSortedCardValues[1] == pSortedCardValues[3] && pSortedCardValues[1] < 12)
+            {
+                return rwv6FPMu3d[1].ToString().Substring(0, 1);
             }
 
             return "";
