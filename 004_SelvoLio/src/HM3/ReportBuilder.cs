@@ -162,8 +162,8 @@ namespace SelvoLio.HM3
 					});
 					foreach (string statName in array2)
 					{
-						// Group names are not checked here; a name absent from StatList yields
-						// index -1 in ProcessCurrencyStat and makes Stats[-1] throw.
+						// Group names are not checked here; a name absent from StatList is
+						// skipped when ProcessCurrencyStat builds the group key.
 						string item = FullyQualifiedStatName(statName);
 						StatGroups.Add(item);
 					}
@@ -271,6 +271,10 @@ namespace SelvoLio.HM3
 			foreach (string statGroup in StatGroups)
 			{
 				int index = StatList.IndexOf(statGroup);
+				if (index < 0)
+				{
+					continue;
+				}
 				// Runs the template stat on this hand alone to read its value, so grouping stats
 				// must yield a value that reflects this hand when used as a key.
 				Stats[index].ProcessPlayerHand(handToAddTo);
