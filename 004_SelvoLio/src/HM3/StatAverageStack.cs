@@ -21,15 +21,18 @@ namespace SelvoLio.HM3
             // The count must be incremented before the update, because the mean formula divides by
             // the new count. With a count of zero, the division would give infinity on the first
             // hand.
-            System.Threading.Interlocked.Increment(ref this.m_denom);
-            double orig, newval;
-            do
+            lock (this.m_sync)
             {
-                orig = this.m_runningval;
-                // This is the incremental mean: avg += (x - avg) / n. Example: a stack of 100
-                // gives 100 at n=1. A stack of 200 then gives 100 + (200 - 100) / 2 = 150 at n=2.
-                newval = orig + (((double)playerhand.StackSize - orig) / this.m_denom);
-            } while (orig != System.Threading.Interlocked.CompareExchange(ref this.m_runningval, newval, orig));
+                System.Threading.Interlocked.Increment(ref this.m_denom);
+                double orig, newval;
+                do
+                {
+                    orig = this.m_runningval;
+                    // This is the incremental mean: avg += (x - avg) / n. Example: a stack of 100
+                    // gives 100 at n=1. A stack of 200 then gives 100 + (200 - 100) / 2 = 150 at n=2.
+                    newval = orig + (((double)playerhand.StackSize - orig) / this.m_denom);
+                } while (orig != System.Threading.Interlocked.CompareExchange(ref this.m_runningval, newval, orig));
+            }
         }
         public override string Header
         {
@@ -116,5 +119,6 @@ namespace SelvoLio.HM3
         }
         int m_denom;
         double m_runningval;
+        private readonly object m_sync = new object();
     }
 }
