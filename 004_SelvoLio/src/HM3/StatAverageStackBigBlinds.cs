@@ -19,6 +19,8 @@ namespace SelvoLio.HM3
             if (playerhand.StackSize <= 0) return;
             // The count is raised first, so the division below uses the new count n. A count of
             // zero would make the first step divide by zero.
+            lock (this)
+            {
             System.Threading.Interlocked.Increment(ref this.m_denom);
             double orig, newval;
             
@@ -29,6 +31,7 @@ namespace SelvoLio.HM3
                 // and then 40 + 20 / 2 = 50.
                 newval = orig + (((double)playerhand.StackSizeInBbs - orig) / this.m_denom);
             } while (orig != System.Threading.Interlocked.CompareExchange(ref this.m_runningval, newval, orig));
+            }
         }
         public override string Header
         {
