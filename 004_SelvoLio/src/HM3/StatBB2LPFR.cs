@@ -4,7 +4,7 @@ namespace SelvoLio.HM3
 {
     /// <summary>
     /// Counts big-blind hands facing two or more limpers where a raise was possible, and how often
-    /// the action string starts with "F-".
+    /// the action string starts with "R".
     /// </summary>
     public class StatBB2LPFR : StatBase
     {
@@ -43,8 +43,8 @@ namespace SelvoLio.HM3
             System.Threading.Interlocked.Increment(ref RaiseLimpers);
 
             // The numerator test is a prefix match on the preflop action string; hands whose
-            // string does not start with "F-" count only as opportunities.
-            if (!playerhand.PreFlopActionsString.StartsWith("F-")) return;
+            // string does not start with "R" count only as opportunities.
+            if (!playerhand.PreFlopActionsString.StartsWith("R")) return;
 
             System.Threading.Interlocked.Increment(ref RaiseLimpersRaisers);
         }
