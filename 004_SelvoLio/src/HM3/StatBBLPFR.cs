@@ -46,8 +46,8 @@ namespace SelvoLio.HM3
 
             System.Threading.Interlocked.Increment(ref RaiseAfterLimpers);
 
-            // Same "F-" prefix test on the action string as the multi-limper variant.
-            if (!playerhand.PreFlopActionsString.StartsWith("F-")) return;
+            // A raise as the first preflop action is marked by an "R" prefix on the action string.
+            if (!playerhand.PreFlopActionsString.StartsWith("R")) return;
 
             System.Threading.Interlocked.Increment(ref RaiseAfterLimpersRaisers);
         }
