@@ -24,9 +24,9 @@ namespace SelvoLio.HM3
 
 
 
-            // The fold test only looks at the first character of the preflop action string, the
-            // first recorded action. Counting depends on that string's letter encoding.
-            if (playerhand.PreFlopActionsString.StartsWith("f")) System.Threading.Interlocked.Increment(ref Folded);
+            // The fold test looks for the fold that follows the player's call, so the preflop
+            // action string starts with "CF" (HM3 letters: C call, F fold).
+            if (playerhand.PreFlopActionsString.StartsWith("CF")) System.Threading.Interlocked.Increment(ref Folded);
            
                
         }
