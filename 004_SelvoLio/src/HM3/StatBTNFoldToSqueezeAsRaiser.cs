@@ -24,9 +24,9 @@ namespace SelvoLio.HM3
 
 
 
-            // A fold is detected only by the first character of the preflop action string. The
-            // same letter-code test is used as in the caller version.
-            if (playerhand.PreFlopActionsString.StartsWith("f")) System.Threading.Interlocked.Increment(ref Folded);
+            // A fold is detected by the action that follows the opening raise, so the preflop
+            // action string starts with "RF" (HM3 letters: R raise, F fold).
+            if (playerhand.PreFlopActionsString.StartsWith("RF")) System.Threading.Interlocked.Increment(ref Folded);
            
                
         }
