@@ -22,9 +22,9 @@ namespace SelvoLio.HM3
             // Interlocked keeps the opportunity count exact under concurrent processing.
             System.Threading.Interlocked.Increment(ref opportunity);
 
-            // Only hands whose preflop action string starts with "c" reach the folded counter, so
-            // that counter is tied to this prefix test.
-            if (!playerhand.PreFlopActionsString.StartsWith("c")) return;
+            // Only hands whose preflop action string starts with "F" (fold) reach the folded
+            // counter, so that counter is tied to this prefix test.
+            if (!playerhand.PreFlopActionsString.StartsWith("F")) return;
 
             System.Threading.Interlocked.Increment(ref folded);
         }
