@@ -4,7 +4,7 @@ using System.Linq;
 namespace SelvoLio.HM3
 {
     /// <summary>
-    /// Rate of cutoff hands facing a squeeze as caller whose preflop action string starts with "R",
+    /// Rate of cutoff hands facing a squeeze as caller whose preflop action string starts with "CC",
     /// out of all such hands that pass the filters.
     /// </summary>
     public class StatCOCallSqueezeAsCaller : StatBase
@@ -28,9 +28,9 @@ namespace SelvoLio.HM3
             // This is reached only after all three filters, so the denominator holds only cutoff
             // hands facing a squeeze as caller.
             System.Threading.Interlocked.Increment(ref _opps);
-            // Only the first letter is tested, so "R" followed by any later action counts the
+            // Only the first two letters are tested, so "CC" followed by any later action counts the
             // same.
-            if (!playerhand.PreFlopActionsString.StartsWith("R")) return;
+            if (!playerhand.PreFlopActionsString.StartsWith("CC")) return;
             System.Threading.Interlocked.Increment(ref _squeezes);
         }
 
