@@ -85,9 +85,10 @@ namespace SelvoLio.HM3
             get
             {
                 // Zero is returned here instead of decimal.MinValue when data is missing.
-                // _num3BetFaces is not checked and can be zero while the other counts are
-                // positive.
+                // _num3BetFaces is checked as well, since it can be zero while the other counts
+                // are positive.
                 if (_numFiveOpps <= 0 ||
+                    _num3BetFaces <= 0 ||
                     _numVpips <= 0)
                     return 0m;
 
