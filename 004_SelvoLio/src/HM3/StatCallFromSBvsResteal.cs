@@ -21,7 +21,7 @@ namespace SelvoLio.HM3
 			// Interlocked keeps increments atomic across threads. The numerator is counted only
 			// after this, so it stays at or below the denominator.
 			Interlocked.Increment(ref opportunitiescount);
-			if (!(playerhand.PreFlopActionsString == "c"))
+			if (!(playerhand.PreFlopActionsString[1] == 'C'))
 			{
 				return;
 			}
