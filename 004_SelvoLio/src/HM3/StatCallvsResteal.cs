@@ -40,8 +40,8 @@ namespace SelvoLio.HM3
             // Every qualifying hand goes into the sample, whatever the player then did.
             Interlocked.Increment ( ref _denominatorValue );
 
-            // The hand is counted as a call only when the preflop action string begins with "C".
-            if ( playerhand.PreFlopActionsString.StartsWith ( "C" ) )
+            // The hand is counted as a call only when the second preflop action is "C".
+            if ( playerhand.PreFlopActionsString[1] == 'C' )
                 Interlocked.Increment ( ref _numeratorValue );
         }
 
