@@ -32,8 +32,8 @@ namespace SelvoLio.HM3
             // n1 is incremented before the prefix test, so hands that fail the test still count as
             // opportunities.
             Interlocked.Increment(ref n1);
-            // n2 rises only when the flop action string starts with "X".
-            if (!playerhand.FlopActionsString.StartsWith("X") ) return;
+            // n2 rises only when the flop action string starts with "XRC".
+            if (!playerhand.FlopActionsString.StartsWith("XRC") ) return;
             Interlocked.Increment(ref n2);
         }
 
