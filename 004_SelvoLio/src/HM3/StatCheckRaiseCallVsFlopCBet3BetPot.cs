@@ -33,10 +33,10 @@ namespace SelvoLio.HM3
             // plain flop stat.
             if (playerhand.FlopActionsString.Length <= 2) return;
 
-            // The opportunity is counted before the "X" prefix test, so only n2 depends on that
+            // The opportunity is counted before the "XRC" prefix test, so only n2 depends on that
             // prefix.
             Interlocked.Increment(ref n1);
-            if (!playerhand.FlopActionsString.StartsWith("X") ) return;
+            if (!playerhand.FlopActionsString.StartsWith("XRC") ) return;
             Interlocked.Increment(ref n2);
         }
 
