@@ -31,9 +31,8 @@ namespace SelvoLio.HM3
                         Interlocked.Increment(ref _playercbets);
                     }
                 }
-                // This check sits outside the stack-size test, so a raise is counted even when
-                // that hand was left out of the denominator. The ratio can therefore go above 1.
-                if (playerhand.RaisedFlopContinuationBet)
+                // A raise is counted only when the same hand is also counted in the denominator.
+                if (playerhand.RaisedFlopContinuationBet && !playerhand.NoFlopSecondRaisePossibleDueToStackSizes)
                 {
                     Interlocked.Increment(ref _playercbetraises);
                 }
