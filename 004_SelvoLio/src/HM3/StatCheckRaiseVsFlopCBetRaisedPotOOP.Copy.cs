@@ -33,9 +33,9 @@ namespace SelvoLio.HM3
                         Interlocked.Increment(ref _playercbets);
                     }
                 }
-                // The raise count is not gated by the stack-size test, so the numerator can
-                // include hands that the denominator left out.
-                if (playerhand.RaisedFlopContinuationBet)
+                // The raise count applies the same stack-size test, so the numerator only
+                // includes hands that the denominator counted.
+                if (playerhand.RaisedFlopContinuationBet && !playerhand.NoFlopSecondRaisePossibleDueToStackSizes)
                 {
                     Interlocked.Increment(ref _playercbetraises);
                 }
