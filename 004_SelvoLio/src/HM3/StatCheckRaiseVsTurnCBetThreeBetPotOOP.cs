@@ -146,9 +146,9 @@ namespace SelvoLio.HM3
 					Interlocked.Increment(ref _numT3SawFullFlop);
 				}
 			}
-			// A raise is counted even when stack sizes kept the spot out of the denominator, so
-			// the numerator can exceed the denominator.
-			if (playerhand.RaisedTurnContinuationBet)
+			// A raise is counted only when stack sizes kept the spot in the denominator, so
+			// the numerator cannot exceed the denominator.
+			if (playerhand.RaisedTurnContinuationBet && !playerhand.NoTurnSecondRaisePossibleDueToStackSizes)
 			{
 				Interlocked.Increment(ref _numTCheckRaiseFullFlop);
 			}
