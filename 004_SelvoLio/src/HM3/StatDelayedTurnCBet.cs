@@ -14,15 +14,17 @@ namespace SelvoLio.HM3
 
         /// <summary>
         /// A hand qualifies only when the player saw the turn, had a flop continuation bet
-        /// available, didn't make it, and checked the flop. The turn action string must also be
-        /// exactly "C" or "X"; any other string, including an empty one, excludes the hand.
+        /// available, didn't make it, and checked the flop. Unless the player bet the turn, the turn
+        /// action string must also be exactly "C" or "X"; any other string, including an empty one,
+        /// excludes the hand.
         /// </summary>
         public override void ProcessPlayerHand(HM3PlayerHand playerhand)
         {
             // DelTrnCB - Delayed Turn C-Bet
             if (!playerhand.SawTurn || !playerhand.FlopContinuationBetPossible || playerhand.FlopContinuationBetMade ||
                 !(playerhand.FlopActionsString == "X") || (!(playerhand.TurnActionsString == "C") &&
-                                                           !(playerhand.TurnActionsString == "X"))) return;
+                                                           !(playerhand.TurnActionsString == "X") &&
+                                                           !playerhand.BetTurn)) return;
 
             // Opportunities rise before the bet test, so every counted hand adds to the
             // denominator.
@@ -65,8 +67,8 @@ namespace SelvoLio.HM3
 
         public override string MouseOverText
         {
-            get { return "Shorthand: lz_DTrCB\r\nOccurrences / Opportunities\r\n" + opportunities.ToString() +
-                "/" + occurrences.ToString(); }
+            get { return "Shorthand: lz_DTrCB\r\nOccurrences / Opportunities\r\n" + occurrences.ToString() +
+                "/" + opportunities.ToString(); }
         }
 
         public override object Value
