@@ -20,7 +20,8 @@ namespace SelvoLio.HM3
             // DelTrnCB - Delayed Turn C-Bet on a 3Bet Pot
             if (!playerhand.SawTurn || !playerhand.FlopContinuationBetPossible || playerhand.FlopContinuationBetMade ||
                 !(playerhand.FlopActionsString == "X") || ((!(playerhand.TurnActionsString == "C") &&
-                                                            !(playerhand.TurnActionsString == "X")) ||
+                                                            !(playerhand.TurnActionsString == "X") &&
+                                                            !playerhand.BetTurn) ||
                                                            (!playerhand.DidThreeBet && !playerhand.DidFourBet))) return;
             // Because this filter is stricter, these counts form a subset of the general delayed
             // turn stat's counts.
@@ -63,8 +64,8 @@ namespace SelvoLio.HM3
 
         public override string MouseOverText
         {
-            get { return "Shorthand: lz_DTrCB/3bPot\r\nOccurrences / Opportunities\r\n" + opportunities.ToString() +
-                "/" + occurrences.ToString(); }
+            get { return "Shorthand: lz_DTrCB/3bPot\r\nOccurrences / Opportunities\r\n" + occurrences.ToString() +
+                "/" + opportunities.ToString(); }
         }
 
         public override object Value
