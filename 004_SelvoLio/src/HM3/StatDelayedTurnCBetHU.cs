@@ -20,7 +20,8 @@ namespace SelvoLio.HM3
             // DelTrnCB - Delayed Turn C-Bet
             if (!playerhand.SawTurn || !playerhand.FlopContinuationBetPossible || playerhand.FlopContinuationBetMade ||
                 !(playerhand.FlopActionsString == "X") || ((!(playerhand.TurnActionsString == "C") &&
-                                                            !(playerhand.TurnActionsString == "X")) ||
+                                                            !(playerhand.TurnActionsString == "X") &&
+                                                            !playerhand.BetTurn) ||
                                                            (playerhand.NumberOfPlayersSawTurn != 2))) return;
 
             // Opportunities are counted before the bet test, so hands without a turn bet still
@@ -66,8 +67,8 @@ namespace SelvoLio.HM3
 
         public override string MouseOverText
         {
-            get { return "Shorthand: lz_DTrCB\r\nOccurrences / Opportunities\r\n" + opportunities.ToString() +
-                "/" + occurrences.ToString(); }
+            get { return "Shorthand: lz_DTrCB\r\nOccurrences / Opportunities\r\n" + occurrences.ToString() +
+                "/" + opportunities.ToString(); }
         }
 
         public override object Value
