@@ -9,7 +9,7 @@ namespace SelvoLio.HM3
 {
     /// <summary>
     /// Success counterpart for the in-position spot. A hand counts only when the turn actions are
-    /// exactly "X"; an empty turn action string is not admitted here, unlike in the frequency stat.
+    /// exactly "B"; an empty turn action string is not admitted here, unlike in the frequency stat.
     /// </summary>
     public class StatDelayedTurnCBetIPSuccess : StatBase
     {
@@ -19,9 +19,9 @@ namespace SelvoLio.HM3
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ProcessPlayerHand(HM3PlayerHand playerhand)
         {
-            // Same filter as the frequency stat except that the turn actions must be exactly "X"
+            // Same filter as the frequency stat except that the turn actions must be exactly "B"
             // and InPositionOnTurn must hold.
-            if (playerhand.SawTurn && playerhand.FlopContinuationBetPossible && !playerhand.FlopContinuationBetMade && playerhand.FlopActionsString == "" && playerhand.TurnActionsString == "X" && playerhand.InPositionOnTurn)
+            if (playerhand.SawTurn && playerhand.FlopContinuationBetPossible && !playerhand.FlopContinuationBetMade && playerhand.FlopActionsString == "" && playerhand.TurnActionsString == "B" && playerhand.InPositionOnTurn)
             {
                 Interlocked.Increment(ref _hands); //threadsafe
 
@@ -29,9 +29,9 @@ namespace SelvoLio.HM3
                 // the river counts only in the denominator.
                 if (!playerhand.SawRiver)
                 {
-                    // The outer filter already requires "X", so this test holds for every hand
+                    // The outer filter already requires "B", so this test holds for every hand
                     // that reaches it.
-                    if (playerhand.TurnActionsString == "X")
+                    if (playerhand.TurnActionsString == "B")
                         Interlocked.Increment(ref _cbets);
                 }
                 
