@@ -26,10 +26,9 @@ namespace SelvoLio.HM3
 
             Interlocked.Increment(ref denominator);
 
-            // A made raise needs the preflop string to begin with "cr", a call followed by a
-            // raise. A raise as the first action does not match, and StartsWith throws if the
-            // string is null.
-            if (!playerhand.PreFlopActionsString.StartsWith((string)"cr"))
+            // A made raise needs the preflop string to begin with "R", a raise as the first
+            // action (as StatPFR). StartsWith throws if the string is null.
+            if (!playerhand.PreFlopActionsString.StartsWith((string)"R"))
                 return;
 
             Interlocked.Increment(ref numerator);
