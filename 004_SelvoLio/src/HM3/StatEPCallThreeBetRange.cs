@@ -16,17 +16,17 @@ namespace SelvoLio.HM3
         public override void ProcessPlayerHand(HM3PlayerHand playerhand)
         {
             // This block runs for every early-position hand, before the playable check, so raises
-            // and opportunities are tallied on their own rules.
+            // and opportunities apply the playable check themselves.
             if (playerhand.Position == PositionType.EarlyPosition)
             {
                 if (playerhand.PreFlopActionFacingPlayer == PreflopActionFacingPlayerType.Unopened ||
                     playerhand.PreFlopActionFacingPlayer == PreflopActionFacingPlayerType.OneLimper ||
                     playerhand.PreFlopActionFacingPlayer == PreflopActionFacingPlayerType.TwoOrMoreLimpers)
                 {
-                    // The raise count needs only a first action of "R"; it ignores the playable
-                    // and stack-size checks that gate the opportunity count below, so it is not
+                    // The raise count needs a first action of "R" and the same playable and
+                    // stack-size checks that gate the opportunity count below, so it is
                     // limited to those opportunities.
-                    if (playerhand.PreFlopActionsString.StartsWith("R"))
+                    if (playerhand.PreFlopActionsString.StartsWith("R") && playerhand.IsHandPlayable && !playerhand.NoPfrPossibleDueToStackSizes && !playerhand.No3BetPossibleDueToStackSizes)
                         Interlocked.Increment(ref _hands_PFR_threebet);
 
                     if (playerhand.IsHandPlayable && !playerhand.NoPfrPossibleDueToStackSizes && !playerhand.No3BetPossibleDueToStackSizes)
