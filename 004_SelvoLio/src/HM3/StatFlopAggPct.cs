@@ -22,7 +22,7 @@ namespace SelvoLio.HM3
 
                         // A bet or raise anywhere in the flop string makes the hand aggressive
                         // once, however many aggressive actions it holds.
-                        if (playerhand.FlopActionsString.Contains("r") || playerhand.FlopActionsString.Contains("b"))
+                        if (playerhand.FlopActionsString.Contains("R") || playerhand.FlopActionsString.Contains("B"))
                         {                            
                             System.Threading.Interlocked.Increment(ref _FlopAggPcts);
                         }
