@@ -4,7 +4,7 @@ namespace SelvoLio.HM3
 {
     /// <summary>
     /// Of the flop lines that start with a check and have at least three actions, this counts those
-    /// whose second action is a fold.
+    /// that are a check-raise followed by a fold.
     /// </summary>
     public class StatFlopCheckRaiseFoldOOP : StatBase
     {
@@ -54,7 +54,7 @@ namespace SelvoLio.HM3
             // same hands their three rates can be compared directly.
             System.Threading.Interlocked.Increment(ref combcount);
 
-            if (!playerhand.FlopActionsString.StartsWith(ActionString.Check + ActionString.Fold))
+            if (!playerhand.FlopActionsString.StartsWith(ActionString.Check + ActionString.Raise + ActionString.Fold))
                 return;
 
             System.Threading.Interlocked.Increment(ref hitcount);
