@@ -4,7 +4,7 @@ namespace SelvoLio.HM3
 {
     /// <summary>
     /// Counts button hands where a steal was made and the player acted more than once preflop, and
-    /// how many of those preflop action strings equal "F".
+    /// how many of those preflop action strings have "F" as the second action.
     /// </summary>
     public class StatFoldFromBTNvsResteal : StatBase
     {
@@ -20,9 +20,9 @@ namespace SelvoLio.HM3
 
             Interlocked.Increment(ref opportunities);
 
-            // Only an exact "F" counts; any other multi-action string leaves the numerator
+            // Only a fold as the second preflop action counts; any other multi-action string leaves the numerator
             // unchanged.
-            if (playerhand.PreFlopActionsString != "F")
+            if (playerhand.PreFlopActionsString[1] != 'F')
                 return;
 
             Interlocked.Increment(ref numerator);
