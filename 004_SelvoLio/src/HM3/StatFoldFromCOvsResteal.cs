@@ -20,8 +20,8 @@ namespace SelvoLio.HM3
 
             Interlocked.Increment(ref opportunities);
 
-            // The numerator needs the whole preflop string to be exactly "F".
-            if (playerhand.PreFlopActionsString != "F")
+            // The numerator needs the action after the steal to be "F".
+            if (playerhand.PreFlopActionsString[1] != 'F')
                 return;
 
             Interlocked.Increment(ref numerator);
