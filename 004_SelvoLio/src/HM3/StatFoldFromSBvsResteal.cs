@@ -18,8 +18,8 @@ namespace SelvoLio.HM3
 
             Interlocked.Increment(ref opportunities);
 
-            // Only a preflop string of exactly "F" is counted as the fold.
-            if (playerhand.PreFlopActionsString != "F")
+            // Only a fold as the second preflop action (the response to the resteal) is counted as the fold.
+            if (playerhand.PreFlopActionsString[1] != 'F')
                 return;
 
             Interlocked.Increment(ref numerator);
