@@ -95,9 +95,9 @@ namespace SelvoLio.HM3
         {
             get
             {
-                // The first number shown comes from opportunitiesToFold and the second from
-                // didFold.
-                return "Folds / Opportunities<br/> Folds:  " + opportunitiesToFold.ToString() + "<br/>Opportunities: " + didFold.ToString();
+                // The first number shown comes from didFold and the second from
+                // opportunitiesToFold.
+                return "Folds / Opportunities<br/> Folds:  " + didFold.ToString() + "<br/>Opportunities: " + opportunitiesToFold.ToString();
             }
         }
 
