@@ -24,9 +24,9 @@ public class StatFoldvsResteal : StatBase
 		}
 		// Unlike the other stats, _denominator counts chances and _count counts folds here.
 		Interlocked.Increment(ref _denominator);
-		// Only a fold as the first preflop action counts, so a fold after some other action does
+		// Only a fold as the action right after the steal raise counts, so a later fold does
 		// not.
-		if (playerhand.PreFlopActionsString.StartsWith("f"))
+		if (playerhand.PreFlopActionsString[1] == 'F')
 		{
 			Interlocked.Increment(ref _count);
 		}
