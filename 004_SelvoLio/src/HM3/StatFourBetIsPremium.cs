@@ -24,9 +24,9 @@ namespace SelvoLio.HM3
 
             Interlocked.Increment(ref couldFourBetSpecific);
 
-            // AA, KK and QQ must match exactly, while JJ only has to be the prefix, so a longer
-            // string such as one with a suffix after "AA" is not counted but one after "JJ" is.
-            if (playerhand.HoleCards != "AA" && playerhand.HoleCards != "KK" && playerhand.HoleCards != "QQ" && !playerhand.HoleCards.StartsWith("JJ"))
+            // HoleCards holds rank and suit per card ("AdAc"), so AA, KK, QQ and JJ are told by
+            // the first two cards' ranks (characters 0 and 2) being equal and one of A, K, Q, J.
+            if (playerhand.HoleCards.Length < 4 || playerhand.HoleCards[0] != playerhand.HoleCards[2] || "AKQJ".IndexOf(playerhand.HoleCards[0]) < 0)
                 return;
 
             Interlocked.Increment(ref didFourBetSpecific);
