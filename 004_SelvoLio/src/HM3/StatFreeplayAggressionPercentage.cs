@@ -22,23 +22,23 @@ namespace SelvoLio.HM3
             if (playerhand.SawFlop)
             {
                 System.Threading.Interlocked.Increment(ref _opportunities);
-                // A street counts as aggressive when its action string contains "C" or "B". For
+                // A street counts as aggressive when its action string contains "R" or "B". For
                 // example, a hand that sees the flop and turn with "B" only on the flop adds 2
                 // chances and 1 aggression.
-                if ((playerhand.FlopActionsString.Contains("C")) || (playerhand.FlopActionsString.Contains("B")))
+                if ((playerhand.FlopActionsString.Contains("R")) || (playerhand.FlopActionsString.Contains("B")))
                     System.Threading.Interlocked.Increment(ref _aggressions);
 
             }
             if (playerhand.SawTurn)
             {
                 System.Threading.Interlocked.Increment(ref _opportunities);
-                if ((playerhand.TurnActionsString.Contains("C")) || (playerhand.TurnActionsString.Contains("B")))
+                if ((playerhand.TurnActionsString.Contains("R")) || (playerhand.TurnActionsString.Contains("B")))
                     System.Threading.Interlocked.Increment(ref _aggressions);
             }
             if (playerhand.SawRiver)
             {
                 System.Threading.Interlocked.Increment(ref _opportunities);
-                if ((playerhand.RiverActionsString.Contains("C")) || (playerhand.RiverActionsString.Contains("B")))
+                if ((playerhand.RiverActionsString.Contains("R")) || (playerhand.RiverActionsString.Contains("B")))
                     System.Threading.Interlocked.Increment(ref _aggressions);
             }
 
@@ -58,9 +58,9 @@ namespace SelvoLio.HM3
 
         public override string MouseOverText
         {
-            // The streets count is shown before the aggression count, the reverse of the label's
+            // The aggression count is shown before the streets count, matching the label's
             // order.
-            get { return "# with Aggression/# Postflop Streets Seen = " + _opportunities.ToString() + "/" + _aggressions.ToString(); }
+            get { return "# with Aggression/# Postflop Streets Seen = " + _aggressions.ToString() + "/" + _opportunities.ToString(); }
         }
 
         public override StatAggregators Aggregator => StatAggregators.Average;
