@@ -6,7 +6,7 @@ namespace SelvoLio.HM3
 {
     /// <summary>
     /// Hands played from the big blind, and how many of them have a preflop action string beginning
-    /// with "f".
+    /// with "R".
     /// </summary>
     public class StatPFRBB : StatBase
     {
@@ -27,7 +27,7 @@ namespace SelvoLio.HM3
 
             // Only the first action character is tested; a later action in the string has no
             // effect.
-            if (playerhand.PreFlopActionsString.StartsWith("f")){
+            if (playerhand.PreFlopActionsString.StartsWith("R")){
             	System.Threading.Interlocked.Increment(ref DidPFR);
 			}
 
@@ -78,7 +78,7 @@ namespace SelvoLio.HM3
         {
             get
             {
-                return "Times in BB: " + IsInBB.ToString() + " Times folded: " + DidPFR.ToString();
+                return "Times in BB: " + IsInBB.ToString() + " Times raised: " + DidPFR.ToString();
             }
         }
         /// <summary>
