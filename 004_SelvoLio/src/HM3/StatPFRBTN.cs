@@ -25,7 +25,7 @@ namespace SelvoLio.HM3
             System.Threading.Interlocked.Increment(ref IsOnBTN);
 
             // The count depends only on the first character of the preflop action string.
-            if (playerhand.PreFlopActionsString.StartsWith("f")){
+            if (playerhand.PreFlopActionsString.StartsWith("R")){
             	System.Threading.Interlocked.Increment(ref DidPFR);
 			}
 
@@ -76,7 +76,7 @@ namespace SelvoLio.HM3
         {
             get
             {
-                return "Times on BTN: " + IsOnBTN.ToString() + " Times folded: " + DidPFR.ToString();
+                return "Times on BTN: " + IsOnBTN.ToString() + " Times raised: " + DidPFR.ToString();
             }
         }
         /// <summary>
