@@ -3,8 +3,8 @@ using System;
 namespace SelvoLio.HM3
 {
 	/// <summary>
-	/// Measures how often a player who bet or raised the flop facing a continuation bet did so
-	/// after an opening check, across all pot types.
+	/// Measures how often a player who raised the flop facing a continuation bet, without an
+	/// opening check, then folded, across all pot types.
 	/// </summary>
 	public class StatRaiseFoldVsFlopCBet : StatBase
 	{
@@ -22,9 +22,9 @@ namespace SelvoLio.HM3
 			{
 				System.Threading.Interlocked.Increment(ref _opportunities);
 
-				// An attempt is counted only when the flop actions start with "XB"; every other
-				// sequence counts as an opportunity alone.
-				if (playerhand.FlopActionsString.StartsWith("XB"))
+				// An attempt is counted only when the flop actions start with "RF", a raise then a
+				// fold; every other sequence counts as an opportunity alone.
+				if (playerhand.FlopActionsString.StartsWith("RF"))
 				{
 					System.Threading.Interlocked.Increment(ref _attempts);
 				}
