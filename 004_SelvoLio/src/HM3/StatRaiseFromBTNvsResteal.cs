@@ -15,9 +15,9 @@ namespace SelvoLio.HM3
                 return;
             System.Threading.Interlocked.Increment(ref _denominator);
 
-            // Length is already known to be above one here, so this equality never holds and the
-            // numerator stays at zero.
-            if (playerhand.PreFlopActionsString != "r")
+            // Length is already known to be above one here, so the second preflop action can be
+            // read directly; only a raise counts towards the numerator.
+            if (playerhand.PreFlopActionsString.Substring(1, 1) != "R")
                 return;
             System.Threading.Interlocked.Increment(ref _numerator);
         }
