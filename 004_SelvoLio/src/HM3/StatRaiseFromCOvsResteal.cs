@@ -15,9 +15,8 @@ namespace SelvoLio.HM3
                 return;
             System.Threading.Interlocked.Increment(ref _denominator);
 
-            // After the length check above, the action string can never equal the single character
-            // "r", so the numerator never increments.
-            if (playerhand.PreFlopActionsString != "r")
+            // The first action is the steal; count the hand when the second preflop action is a raise.
+            if (playerhand.PreFlopActionsString.Substring(1, 1) != "R")
                 return;
             System.Threading.Interlocked.Increment(ref _numerator);
         }
