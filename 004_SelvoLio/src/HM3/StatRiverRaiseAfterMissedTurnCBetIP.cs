@@ -87,15 +87,15 @@ namespace SelvoLio.HM3
 		{
 			get 
 			{
-				// Example: 3 raises in 12 spots gives 25.0. With no spots the result is -1, which
-				// no real percentage can be.
+				// Example: 3 raises in 12 spots gives 0.25. With no spots the result is decimal.MinValue,
+				// the no-data marker.
 				if (_count > 0)
 				{
-					return ((decimal)_raiseCount * 100.0m / (decimal)_count);
+					return ((decimal)_raiseCount / (decimal)_count);
 				}
 				else
 				{
-					return -1.0m;
+					return decimal.MinValue;
 				}
 			}
 		}
