@@ -66,5 +66,22 @@ namespace LeakBuster.Tests.App
 
             Assert.False(available);
         }
+
+        [Fact]
+        public void UpdateWindowShowsNotesWhenAVersionHasNone()
+        {
+            var viewModel = new Updates.UpdateViewModel();
+            viewModel.Configure(new LeakBuster.Updater.Core.ApplicationInfo
+            {
+                VersionsSinceLastUpdate = new[]
+                {
+                    new LeakBuster.Updater.Core.VersionInfo { Version = "2.1.0.0" },
+                    new LeakBuster.Updater.Core.VersionInfo { Version = "2.0.0.0", ReleaseNotes = "fixes &amp; speed" },
+                },
+            });
+
+            Assert.Equal("2.1.0.0", viewModel.Notes.Single().Version);
+            Assert.Equal(Environment.NewLine + "fixes & speed", viewModel.Notes.Single().Notes);
+        }
     }
 }

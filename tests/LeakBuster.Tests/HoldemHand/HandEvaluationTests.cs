@@ -41,5 +41,19 @@ namespace LeakBuster.Tests.HoldemHandTests
             Assert.True(lite.HandValue > new HandSixPlusLite("KhKc", "7d8sKsAcJd").HandValue);
             Assert.True(std.HandValue < new HandSixPlusStd("KhKc", "7d8sKsAcJd").HandValue);
         }
+
+        [Fact]
+        public void ShortDeckTripsBesideAceSixToNineKeepTheBetterHand()
+        {
+            // Seven cards holding trip aces and an unsuited A-6-7-8-9: Std ranks the trips above
+            // the straight, so they stay trips and beat lesser trips; Lite keeps the straight.
+            var std = new HandSixPlusStd("AhAc", "As6c7d8s9h");
+            var lite = new HandSixPlusLite("AhAc", "As6c7d8s9h");
+
+            Assert.Equal(Hand.HandTypes.Trips, std.HandTypeValue);
+            Assert.True(std.HandValue > new HandSixPlusStd("KhKc", "Ks6c7d8sJd").HandValue);
+            Assert.Equal(Hand.HandTypes.Straight, lite.HandTypeValue);
+            Assert.True(lite.HandValue > new HandSixPlusLite("KhKc", "Ks6c7d8sJd").HandValue);
+        }
     }
 }
