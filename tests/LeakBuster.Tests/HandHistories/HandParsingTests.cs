@@ -233,7 +233,7 @@ Full Tilt Poker Game ID 5001";
 
             Assert.Equal("5001", hand.HandId);
             Assert.Equal("Oslo", hand.TableName);
-            Assert.Equal(new DateTime(2020, 1, 2, 10, 11, 0), hand.DateOfHandUtc.ToLocalTime());
+            Assert.Equal(new DateTime(2020, 1, 2, 15, 11, 0), hand.DateOfHandUtc);
             Assert.Equal(1, hand.DealerButtonPosition);
             Assert.Equal(0.02m, hand.GameDescription.Limit.BigBlind);
             Assert.Equal(new[] { 1, 2, 3 }, hand.Players.Select(p => p.SeatNumber));
