@@ -324,5 +324,86 @@ Carol: folds
             Assert.Equal(9m, hand.WinningActions.Single(a => a.PlayerName == "Alice").Amount);
             Assert.Contains("\"HandId\":\"5001\"", hand.FullHandHistoryText);
         }
+
+        [Fact]
+        public void BossMediaHandInTheSitesHeaderFormParses()
+        {
+            // The header as the site writes it: leading asterisks, 24-hour ET time, one-digit day,
+            // the stakes before the game name; the hero's cards on a "Dealt to" line.
+            const string text =
+@"***15:11 ET - Thursday, January 2, 2020 Full Tilt Poker Game #5002: Table Oslo [6] - 1/2 - No Limit Hold'em<br> starts at the table with $<br>
+<font color='#FFFFFF'>&nbsp;Alice[Seat: 0<br>[Stack: 200<br>
+<font color='#FFFFFF'>&nbsp;Bob[Seat: 1<br>[Stack: 200<br>
+<font color='#FFFFFF'>&nbsp;Carol[Seat: 2<br>[Stack: 200<br>
+** Dealing down cards **
+Game info - Dealer: Seat 0<br>
+&nbsp;Bob<b> ** Small Blind [ ) 1<br>
+&nbsp;Carol<b> ** Big Blind [ ) 2<br>
+** Dealing Pre-Flop **
+<font color='#FFFFFF'>&nbsp;Alice** Dealt to Alice [As Kd]<br>
+&nbsp;Alice<b> (raise) 6<br>
+&nbsp;Bob<b> (fold)<br>
+&nbsp;Carol<b> (fold)<br>
+&nbsp;Alice<b> collected) 9<br>
+Full Tilt Poker Game ID 5002";
+
+            HandHistory hand = Parse(EnumPokerSites.BossMedia, text);
+
+            Assert.Equal("5002", hand.HandId);
+            Assert.Equal(new DateTime(2020, 1, 2, 20, 11, 0), hand.DateOfHandUtc);
+            Assert.Equal(0.01m, hand.GameDescription.Limit.SmallBlind);
+            Assert.Equal(0.02m, hand.GameDescription.Limit.BigBlind);
+            Assert.Equal("AsKd", hand.Players["Alice"].HoleCards.ToString());
+        }
+
+        [Fact]
+        public void Pocket52AfternoonHandKeepsTheNicksOfAnyStack()
+        {
+            const string text =
+@"Game Hand #1003 - Hold'em No Limit - Blind 5/10) - 2020/01/02 13:11:12]}
+Table: Delhi (6-max)
+Hand Id [1003
+Seat button number is Seat Alice
+Seat 1: Alice (850.5 in chips) Ali) : 850.5 (
+Seat 2: Bob (1200.0 in chips) Bobby) : 1200 (
+Alice: posted small blind [5
+Bob: posted big blind [10
+Alice: folds
+Bob: wins [15";
+
+            HandHistory hand = Parse(EnumPokerSites.Pocket52, text);
+
+            Assert.Equal(new DateTime(2020, 1, 2, 13, 11, 12), hand.DateOfHandUtc);
+            Assert.Equal(new[] { "Ali", "Bobby" }, hand.Players.Select(p => p.PlayerName));
+            Assert.Contains(hand.HandActions, a => a.PlayerName == "Ali" && a.HandActionType == HandActionType.FOLD);
+        }
+
+        [Fact]
+        public void Adda52HandReadsTheShowLineTheSeatCollectAndTheSeatCount()
+        {
+            const string text =
+@"GAME #5002
+2020/01/02 10:11:12 ET
+Table ID - Delhi #6
+Game - TexasHoldem
+Stakes - ₹1/₹2
+gamecode: GAME-5002
+Bob is the button
+Bob : Small blind of ₹1
+Carol : Big blind of ₹2
+*** HOLE CARDS *** [hA dK]
+Alice: raises ₹6
+Bob: folds
+Carol: folds
+Alice: shows [hA dK]
+(#Alice collects ₹9";
+
+            HandHistory hand = Parse(EnumPokerSites.Adda52, text);
+
+            Assert.Equal(6, hand.GameDescription.SeatType.MaxPlayers);
+            Assert.Equal(new[] { "Bob", "Carol", "Alice" }, hand.Players.Select(p => p.PlayerName));
+            Assert.Equal("AhKd", hand.Players["Alice"].HoleCards.ToString());
+            Assert.Equal(9m, hand.WinningActions.Single(a => a.PlayerName == "Alice").Amount);
+        }
     }
 }
