@@ -52,5 +52,21 @@ namespace LeakBuster.Tests.Trackers
 
             Assert.Equal(0.5m, Assert.Single(stats).Value);
         }
+
+        /// <summary>
+        /// The card numbers of a PT4 row (1..52) are remapped into the program's suit order; the
+        /// last rank of each suit (13, 26, 39, 52) keeps its rank and moves with its suit.
+        /// </summary>
+        [Fact]
+        public void PT4RowCards_MapTheLastRankOfEachSuit()
+        {
+            var row = new System.Collections.Generic.Dictionary<string, object>
+            {
+                ["holecard_1"] = 13, ["holecard_2"] = 26, ["card_1"] = 39, ["card_2"] = 52, ["card_3"] = 1,
+            };
+
+            Assert.Equal(new short[] { 26, 13 }, DicExtension.GetHoleCardValues(row));
+            Assert.Equal(new short[] { 39, 52, 14 }, DicExtension.GetBoardCards(row));
+        }
     }
 }
