@@ -147,5 +147,43 @@ namespace LeakBuster.Tests.HM2
 
             Assert.Empty(repository.GetPlayerHands("Nobody", 2, false));
         }
+
+        [Fact]
+        public void RiverMadeHandValueNamesOnlyTheKickerTheHandHas()
+        {
+            ISelvoLio repository = Repository();
+            repository.GetCurrentPlayerHands().ToList();
+            string villainFolder = Path.Combine(Path.GetTempPath(), "leakbuster-hm2-tests", Database, "HandHistories", "2", "Villain");
+            Directory.CreateDirectory(villainFolder);
+            // river made hands (MadeHandType): 27 second pair non-ace kicker, 29 bottom pair
+            // non-ace kicker, 26 second pair ace kicker
+            File.WriteAllLines(Path.Combine(villainFolder, "river-made-hands.txt"),
+                new[] { RiverHandLine(0, 3, 27), RiverHandLine(1, 4, 29), RiverHandLine(2, 6, 26) });
+
+            var hands = repository.GetPlayerHands("Villain", 2, false).Where(h => h.GameNumber >= 27000 && h.GameNumber < 27100).ToList();
+            var groups = repository.ProcessPlayerHands(hands, "Stats: Stat.Position, Stat.RiverMadeHandValue")
+                .ToDictionary(g => g.Item1, g => g.Item2[1].Value);
+
+            Assert.Equal(3, hands.Count);
+            Assert.Equal("SecondPairNonAceKicker", groups["CO"]);
+            Assert.Equal("BottomPairNonAceKicker", groups["BTN"]);
+            Assert.Equal("SecondPairAceKicker", groups["BB"]);
+        }
+
+        /// <summary>
+        /// A hand line of the villain that reaches the river, with the river made-hand value given.
+        /// </summary>
+        private static string RiverHandLine(int index, int position, int riverMadeHand)
+        {
+            string[] fields = HandLine(index, position, 1, 0, 0).Split(',');
+            fields[6] = (27000 + index).ToString();
+            fields[11] = "2";
+            fields[23] = "1|1|1|1";
+            fields[24] = fields[25] = "0|0|0|0";
+            fields[33] = "0|0|" + riverMadeHand;
+            fields[57] = "20|21|22|23|24";
+            fields[61] = "4";
+            return string.Join(",", fields);
+        }
     }
 }
