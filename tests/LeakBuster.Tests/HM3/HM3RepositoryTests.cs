@@ -62,5 +62,61 @@ namespace LeakBuster.Tests.HM3
 
             Assert.Equal(-0.5m, hand.NetAmountWon);
         }
+
+        // A cash record of HM3StoreFile.HandRecord with the fields these stats read set: the first
+        // raiser's seat, the preflop raise amount, the steal situation and the squeeze details
+        // (offsets follow HandRecord's field order; n is the game number's length).
+        private static byte[] PreflopRecord(string gameNumber, byte actionCode, byte position, byte facing,
+            byte firstRaiser = 0, byte steal = 0, byte squeeze = 0, byte raiseCents = 0)
+        {
+            var record = HM3StoreFile.HandRecord(14, gameNumber, actionCode, 0, position, facing);
+            int n = gameNumber.Length;
+            record[58 + n] = firstRaiser;
+            record[83 + n] = raiseCents;
+            record[record.Length - 76] = steal;
+            record[record.Length - 58] = squeeze;
+            return record;
+        }
+
+        [Fact]
+        public void PreflopLineStatsCountTheActionsTheirNamesGive()
+        {
+            // HandActionConvert codes: F 1, X 2, C 3, R 5, CF 16, CC 18, RF 26, RC 28.
+            const byte F = 1, X = 2, C = 3, R = 5, CF = 16, CC = 18, RF = 26, RC = 28;
+            const byte CO = 3, BTN = 4, SB = 5, BB = 6, OneLimper = 2, Limpers = 3, Raiser = 4, StealMade = 1;
+            var repository = RepositoryOver(HM3StoreFile.Create("hm3-preflop-lines",
+                PreflopRecord("4001", R, BB, OneLimper), PreflopRecord("4002", R, BB, Limpers),
+                PreflopRecord("4003", X, BB, Limpers), PreflopRecord("4004", X, BB, OneLimper),
+                PreflopRecord("4011", RC, BTN, 1, steal: StealMade), PreflopRecord("4012", RF, BTN, 1, steal: StealMade),
+                PreflopRecord("4013", RC, CO, 1, steal: StealMade), PreflopRecord("4014", RC, SB, 1, steal: StealMade),
+                PreflopRecord("4021", F, BTN, Raiser, firstRaiser: CO), PreflopRecord("4022", C, BTN, Raiser, firstRaiser: CO),
+                PreflopRecord("4031", CF, BTN, Raiser, squeeze: 2), PreflopRecord("4032", CC, BTN, Raiser, squeeze: 2),
+                PreflopRecord("4033", RF, BTN, 1, squeeze: 1), PreflopRecord("4034", RC, BTN, 1, squeeze: 1),
+                PreflopRecord("4035", CC, CO, Raiser, squeeze: 2), PreflopRecord("4036", CF, CO, Raiser, squeeze: 2)));
+
+            var stats = Assert.Single(repository.ProcessPlayerHands(repository.GetCurrentPlayerHands(),
+                "Stats: Stat.BBLPFR, Stat.BB2LPFR, Stat.CallvsResteal, Stat.CallFromBTNvsResteal, Stat.CallFromCOvsResteal, " +
+                "Stat.CallFromSBvsResteal, Stat.BTNFoldVsCOSteal, Stat.BTNFoldToSqueezeAsCaller, Stat.BTNFoldToSqueezeAsRaiser, " +
+                "Stat.COCallSqueezeAsCaller")).Item2.Select(s => s.Value).ToList();
+
+            Assert.Equal(new object[] { 0.5m, 0.5m, 0.75m, 0.5m, 1m, 1m, 0.5m, 0.5m, 0.5m, 0.5m }, stats);
+        }
+
+        [Fact]
+        public void ReportSurvivesUnlistedGroupAndFiveBetWithNoThreeBetSeat()
+        {
+            // Raise, 4-bet, call the 5-bet ("RRC", code 153) with no 3-bettor seat recorded: a 5-bet
+            // faced while no 3-bet face was counted.
+            var repository = RepositoryOver(HM3StoreFile.Create("hm3-robust",
+                PreflopRecord("5001", 153, 3, 1, raiseCents: 100),
+                HM3StoreFile.HandRecord(14, "5002", Raise, 150)));
+
+            var groups = repository.ProcessPlayerHands(repository.GetCurrentPlayerHands(),
+                "Stats: Stat.PFR, Stat.CallFiveBetRange\nStatGroups: StatPosition").ToList();   // group not among the stats
+
+            var stats = Assert.Single(groups).Item2;
+            Assert.Equal(1m, stats[0].Value);
+            Assert.Equal(0m, stats[1].Value);
+        }
     }
 }
