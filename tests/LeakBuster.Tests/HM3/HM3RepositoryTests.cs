@@ -118,5 +118,43 @@ namespace LeakBuster.Tests.HM3
             Assert.Equal(1m, stats[0].Value);
             Assert.Equal(0m, stats[1].Value);
         }
+
+        /// <summary>
+        /// A HandRecord with a steal situation (1 = steal possible and made) and given hole-card
+        /// codes; both sit at fixed places from the record's end (version 14).
+        /// </summary>
+        private static byte[] StealRecord(string gameNumber, byte preflopActionCode, byte position, byte cardCode1 = 12, byte cardCode2 = 25)
+        {
+            var record = HM3StoreFile.HandRecord(14, gameNumber, preflopActionCode, 0, position);
+            record[record.Length - 76] = 1;                   // steal situation
+            record[record.Length - 56] = cardCode1;            // hole cards (12, 25: Kd, Kc)
+            record[record.Length - 55] = cardCode2;
+            return record;
+        }
+
+        [Fact]
+        public void PreflopRaiseAndRestealStatsReadHM3ActionLetters()
+        {
+            const byte RaiseFold = 26, RaiseRaise = 30;         // action codes of "RF" and "RR"
+            var repository = RepositoryOver(HM3StoreFile.Create("hm3-preflop-letters",
+                HM3StoreFile.HandRecord(14, "4001", Raise, 0, 6),          // BB raises
+                HM3StoreFile.HandRecord(14, "4002", Raise, 0, 1, 2),       // EP raises over one limper
+                StealRecord("4003", RaiseFold, 4),                         // BTN steals, folds to the resteal
+                StealRecord("4004", RaiseRaise, 4),                        // BTN steals, 4-bets KK
+                StealRecord("4005", RaiseRaise, 3, 11, 37)));              // CO steals, 4-bets QdQs
+
+            var stats = Assert.Single(repository.ProcessPlayerHands(repository.GetCurrentPlayerHands(),
+                "Stats: Stat.PFRBB, Stat.PFRBTN, Stat.EA1LPFR, Stat.FoldFromBTNvsResteal, Stat.RaiseFromBTNvsResteal, " +
+                "Stat.RaiseFromCOvsResteal, Stat.FoldvsResteal, Stat.FourBetIsPremium")).Item2;
+
+            Assert.Equal(1m, stats[0].Value);            // BB: raised 1 of 1
+            Assert.Equal(1m, stats[1].Value);            // BTN: raised first in both hands
+            Assert.Equal(1m, stats[2].Value);            // EP over one limper: raised 1 of 1
+            Assert.Equal(0.5m, stats[3].Value);          // BTN folded to 1 of 2 resteals
+            Assert.Equal(0.5m, stats[4].Value);          // BTN re-raised 1 of 2 resteals
+            Assert.Equal(1m, stats[5].Value);            // CO re-raised its resteal
+            Assert.Equal(1m / 3m, stats[6].Value);       // folded to 1 of 3 resteals (CO, BTN)
+            Assert.Equal(1m, stats[7].Value);            // both 4-bets held KK / QQ
+        }
     }
 }
