@@ -185,5 +185,35 @@ namespace LeakBuster.Tests.HM2
             fields[61] = "4";
             return string.Join(",", fields);
         }
+
+        [Fact]
+        public void RakedHandStatsCountFromTheirCentThresholds()
+        {
+            ISelvoLio repository = Repository();
+            repository.GetCurrentPlayerHands().ToList();
+            string folder = Path.Combine(Path.GetTempPath(), "leakbuster-hm2-tests", Database, "HandHistories", "2", "Villain");
+            Directory.CreateDirectory(folder);
+            string file = Path.Combine(folder, "raked.txt");
+            // rake in cents (field 45): 0.05, 0.15, 0.25 and 1.50
+            File.WriteAllLines(file, new[] { 5, 15, 25, 150 }.Select((rake, i) =>
+            {
+                string[] fields = HandLine(10 + i, 3, 1, 0, 0).Split(',');
+                fields[45] = rake.ToString();
+                return string.Join(",", fields);
+            }));
+            try
+            {
+                List<ILeakBusterHand> hands = repository.GetPlayerHands("Villain", 2, false).Where(h => h.GameNumber >= 1010 && h.GameNumber < 1014).ToList();
+                var report = repository.ProcessPlayerHands(hands,
+                    "Stats: Stat.RakedHands, Stat.RakedHands100Plus, Stat.RakedHands200Plus, Stat.RakedHands25Plus, Stat.RakedHands40Plus").ToList();
+
+                Assert.Equal(4, hands.Count);
+                Assert.Equal(new object[] { 4, 3, 2, 2, 1 }, report.Single().Item2.Select(s => s.Value).ToArray());
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }
