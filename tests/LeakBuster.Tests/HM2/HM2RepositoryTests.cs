@@ -215,5 +215,37 @@ namespace LeakBuster.Tests.HM2
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void VillainHandsGiveEvBbPer100AndAllInPreflopShare()
+        {
+            ISelvoLio repository = Repository();
+            repository.GetCurrentPlayerHands().ToList();
+            // position, preflop situation, call in cents, net won in cents, all-in street (1 preflop)
+            int[][] villainHands =
+            {
+                new[] { 6, 4, 200, 300, 0 },   // big blind calls a raise, wins 3 BB
+                new[] { 6, 4, 0, -100, 0 },    // big blind folds to a raise, loses 1 BB
+                new[] { 3, 1, 0, 0, 0 },       // cutoff folds
+                new[] { 4, 4, 200, 0, 1 },     // button calls all in preflop, breaks even
+            };
+            string folder = Path.Combine(Path.GetTempPath(), "leakbuster-hm2-tests", Database, "HandHistories", "2", "Villain");
+            Directory.CreateDirectory(folder);
+            File.WriteAllLines(Path.Combine(folder, "ev-bb-per-100.txt"), villainHands.Select((h, i) =>
+            {
+                string[] fields = HandLine(40 + i, h[0], h[1], 0, h[2]).Split(',');
+                fields[21] = h[3].ToString();
+                fields[47] = h[4].ToString();
+                return string.Join(",", fields);
+            }));
+
+            List<ILeakBusterHand> hands = repository.GetPlayerHands("Villain", 2, false).Where(h => h.GameNumber >= 1040 && h.GameNumber < 1044).ToList();
+            List<ILeakBusterStat> stats = repository.ProcessPlayerHands(hands, "Stats: Stat.EVBBPer100, Stat.AllInPreflop").Single().Item2;
+
+            // 2 BB over 4 hands is 50 BB per 100 hands; 1 all-in of 4 playable hands is the
+            // fraction 0.25, which the display shows as 25%.
+            Assert.Equal(4, hands.Count);
+            Assert.Equal(new object[] { 50d, 0.25m }, stats.Select(s => s.Value).ToArray());
+        }
     }
 }
