@@ -111,10 +111,10 @@ namespace PartyPoker.Parsing
         protected override DateTime ParseDateUtc(string[] handLines)
         {
             // Takes the text after the first dash on line 1, removes the "ET" marker and parses it
-            // in a fixed format before converting to UTC.
-            return DateTime.ParseExact(handLines[1].TakeBetween("-", "").Replace(" ET", "").Replace("ET", ""),
-                       "yyyy/MM/dd - HH:mm:ss", CultureInfo.InvariantCulture)
-                .ToUniversalTime();
+            // in a fixed format before converting from Eastern time to UTC.
+            return TimeZoneInfo.ConvertTimeToUtc(DateTime.ParseExact(handLines[1].TakeBetween("-", "").Replace(" ET", "").Replace("ET", ""),
+                       "yyyy/MM/dd - HH:mm:ss", CultureInfo.InvariantCulture),
+                TimeZoneInfo.FindSystemTimeZoneById("Eastern Standard Time"));
         }
 
         protected override int ParseDealerPosition(string[] handLines)
