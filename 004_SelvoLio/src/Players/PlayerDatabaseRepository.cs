@@ -64,10 +64,11 @@ namespace SelvoLio.Players
         {
           if (PlayerDatabaseRepository.instance == null)
           {
-            PlayerDatabaseRepository.instance = new PlayerDatabaseRepository();
-            // Load runs inside the lock, so no second caller can take the instance before the
-            // first load has finished.
-            PlayerDatabaseRepository.instance.Load();
+            var repository = new PlayerDatabaseRepository();
+            // Load runs inside the lock and the instance is published after it, so no second
+            // caller can take the instance before the first load has finished.
+            repository.Load();
+            PlayerDatabaseRepository.instance = repository;
           }
         }
       }
