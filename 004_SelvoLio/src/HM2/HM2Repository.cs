@@ -547,10 +547,10 @@ namespace SelvoLio.HM2
 
                 foreach (string statGroup in StatGroups)
                 {
-                    // Every STATGROUPS entry must also be listed under STATS, because the group
-                    // value is read from the matching entry in Stats. A group missing from STATS
-                    // gives index -1, and the indexer then throws.
+                    // The group value is read from the matching entry in Stats, so a group
+                    // missing from STATS (index -1) is skipped.
                     int indexOfStat = STAT_CLASSES.IndexOf(statGroup);
+                    if (indexOfStat < 0) continue;
                     // This runs the hand through the shared stat held in Stats, not through the
                     // per-combination clones. Its resulting Value becomes this group's part of the
                     // key.
