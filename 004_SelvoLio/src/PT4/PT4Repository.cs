@@ -373,9 +373,10 @@ namespace SelvoLio.PT4
                 var sb = new StringBuilder();
                 foreach (var statGroup in StatGroups)
                 {
-                    // IndexOf returns -1 for a group that isn't also a loaded stat, and Stats[-1]
-                    // then throws ArgumentOutOfRangeException.
+                    // IndexOf returns -1 for a group that isn't also a loaded stat; that group is
+                    // skipped.
                     var statId = StatGroupHands.IndexOf(statGroup);
+                    if (statId < 0) continue;
                     // The group key comes from the shared instance in Stats, read right after this
                     // hand is fed to it, not from a per-group clone.
                     Stats[statId].ProcessPlayerHand(hand);
