@@ -55,7 +55,10 @@ namespace SelvoLio.HM3
             while (initialValue != Interlocked.CompareExchange(ref this.m_NetWon, newValue, initialValue));
 
             // Stored as decimal, converted back to double in CalcStdDev.
-            this.m_Buyins.Add((decimal)hourlyrate);
+            lock (this.m_Buyins)
+            {
+                this.m_Buyins.Add((decimal)hourlyrate);
+            }
         }
 
         /// <summary>
