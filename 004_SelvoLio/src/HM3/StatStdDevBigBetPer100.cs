@@ -53,7 +53,10 @@ namespace SelvoLio.HM3
             }
             while (initialValue != Interlocked.CompareExchange(ref this.m_NetWon, newValue, initialValue));
 
-            this.m_Buyins.Add((decimal)hourlyrate);
+            lock (this.m_Buyins)
+            {
+                this.m_Buyins.Add((decimal)hourlyrate);
+            }
         }
 
         /// <summary>
