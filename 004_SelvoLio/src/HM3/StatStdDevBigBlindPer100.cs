@@ -32,7 +32,10 @@ namespace SelvoLio.HM3
 			
 			// Each per-hand result is kept so the deviation can be taken around the final mean;
 			// the list grows by one entry per hand.
-			this.allfinish.Add(playerhand.NetBigBlindsWon);
+			lock (this.allfinish)
+			{
+				this.allfinish.Add(playerhand.NetBigBlindsWon);
+			}
 		}
 
 		/// <summary>
