@@ -20,10 +20,10 @@ namespace SelvoLio.HM3
         public override void ProcessPlayerHand(HM3PlayerHand playerhand)
         {
             // A hand counts only when the player saw the turn, could have made a flop continuation
-            // bet and did not, has no recorded flop actions, and either checked the turn or has no
+            // bet and did not, has no recorded flop actions, and checked or bet the turn or has no
             // turn actions. Each clause narrows the denominator, so removing one changes every
             // ratio already shown for this stat.
-            if (playerhand.SawTurn && playerhand.FlopContinuationBetPossible && !playerhand.FlopContinuationBetMade && playerhand.FlopActionsString == "" && ((playerhand.TurnActionsString == "X" || playerhand.TurnActionsString == "") && playerhand.InPositionOnTurn))
+            if (playerhand.SawTurn && playerhand.FlopContinuationBetPossible && !playerhand.FlopContinuationBetMade && playerhand.FlopActionsString == "" && ((playerhand.TurnActionsString == "X" || playerhand.TurnActionsString == "" || playerhand.BetTurn) && playerhand.InPositionOnTurn))
             {
                 // Interlocked keeps the count exact when several threads feed hands to the same
                 // instance at once; a plain ++ could lose updates.
