@@ -21,7 +21,7 @@ namespace SelvoLio.HM3
         {
             // The filter uses OutOfPositionOnTurn, not !InPositionOnTurn, so a hand where neither
             // flag is set falls into neither the IP nor the OOP stat.
-            if (playerhand.SawTurn && playerhand.FlopContinuationBetPossible && !playerhand.FlopContinuationBetMade && playerhand.FlopActionsString == "" && ((playerhand.TurnActionsString == "X" || playerhand.TurnActionsString == "") && playerhand.OutOfPositionOnTurn))
+            if (playerhand.SawTurn && playerhand.FlopContinuationBetPossible && !playerhand.FlopContinuationBetMade && playerhand.FlopActionsString == "" && ((playerhand.TurnActionsString == "X" || playerhand.TurnActionsString == "" || playerhand.BetTurn) && playerhand.OutOfPositionOnTurn))
             {
                 // Atomic increment lets hands be processed in parallel on one instance without
                 // losing counts.
