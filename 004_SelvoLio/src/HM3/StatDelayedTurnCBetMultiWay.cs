@@ -21,7 +21,7 @@ namespace SelvoLio.HM3
         {
             // NumberOfPlayersSawTurn > 2 means at least three players; a heads-up turn is never
             // counted here.
-            if (playerhand.SawTurn && playerhand.FlopContinuationBetPossible && !playerhand.FlopContinuationBetMade && playerhand.FlopActionsString == "" && ((playerhand.TurnActionsString == "X" || playerhand.TurnActionsString == "") && playerhand.NumberOfPlayersSawTurn > 2))
+            if (playerhand.SawTurn && playerhand.FlopContinuationBetPossible && !playerhand.FlopContinuationBetMade && playerhand.FlopActionsString == "" && ((playerhand.TurnActionsString == "X" || playerhand.TurnActionsString == "" || playerhand.BetTurn) && playerhand.NumberOfPlayersSawTurn > 2))
             {
                 // Same thread-safe increment as the other stats; concurrent callers must not use
                 // plain arithmetic on these fields.
