@@ -6,8 +6,8 @@ namespace SelvoLio.HM3
 {
     /// <summary>
     /// Counts hands where the player checked the flop, passed on a flop continuation bet, then
-    /// checked or called the turn, and reports how often the turn was bet. Each instance keeps its
-    /// own tallies.
+    /// checked, called or bet the turn, and reports how often the turn was bet. Each instance keeps
+    /// its own tallies.
     /// </summary>
     public class StatDelayedTurnCBetRaisedPot : StatBase
     {
@@ -24,16 +24,17 @@ namespace SelvoLio.HM3
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ProcessPlayerHand(HM3PlayerHand playerhand)
         {
-            // The flop string must be exactly "x", a single check; any longer flop line such as
-            // "xc" is excluded. The turn string must be exactly "c" or "x". Hands where the player
-            // three-bet or four-bet are left out entirely.
+            // The flop string must be exactly "X", a single check; any longer flop line such as
+            // "XC" is excluded. The turn string must be exactly "C" or "X" unless the player bet the
+            // turn. Hands where the player three-bet or four-bet are left out entirely.
             if (!playerhand.SawTurn ||
                     playerhand.FlopContinuationBetPossible == false ||
                     playerhand.FlopContinuationBetMade == true ||
-                    playerhand.FlopActionsString != (string)"x" ||
+                    playerhand.FlopActionsString != (string)"X" ||
                     (
-                        playerhand.TurnActionsString != (string)"c" &&
-                        playerhand.TurnActionsString != (string)"x"
+                        playerhand.TurnActionsString != (string)"C" &&
+                        playerhand.TurnActionsString != (string)"X" &&
+                        !playerhand.BetTurn
                     ) ||
                     playerhand.DidThreeBet == true ||
                     playerhand.DidFourBet == true)
