@@ -22,8 +22,9 @@ namespace SelvoLio.HM3
                 case PreflopActionFacingPlayerType.OneLimper:
                 case PreflopActionFacingPlayerType.TwoOrMoreLimpers:
                     // An open raise is recognised by the preflop action string starting with the
-                    // raise short code.
-                    if (playerhand.PreFlopActionsString.StartsWith(PlayerActionType.Raised.GetShortString()))
+                    // raise short code, under the same playable and stack checks as the denominator.
+                    if (playerhand.PreFlopActionsString.StartsWith(PlayerActionType.Raised.GetShortString()) && playerhand.IsHandPlayable
+                        && !playerhand.NoPfrPossibleDueToStackSizes && !playerhand.No3BetPossibleDueToStackSizes)
                     {
                         System.Threading.Interlocked.Increment(ref openRaiseCount);
                     }
