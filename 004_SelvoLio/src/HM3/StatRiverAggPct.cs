@@ -6,7 +6,7 @@ namespace SelvoLio.HM3
 {
     /// <summary>
     /// Counts hands that reached the river with at least one recorded river action, and how many of
-    /// those contain an "f" or "r" action character.
+    /// those contain a "B" or "R" action character.
     /// </summary>
     public class StatRiverAggPct : StatBase
     {
@@ -23,8 +23,8 @@ namespace SelvoLio.HM3
                 Interlocked.Increment(ref _SawRiver);
                 // Either character is enough and repeats count once, so a hand with several river
                 // actions adds at most one.
-                if (playerhand.RiverActionsString.Contains("f")
-                    || playerhand.RiverActionsString.Contains("r"))
+                if (playerhand.RiverActionsString.Contains("B")
+                    || playerhand.RiverActionsString.Contains("R"))
                 {
                     Interlocked.Increment(ref _DidRiverBetOrRaiseReraise);
                 }
