@@ -20,8 +20,8 @@ namespace SelvoLio.HM3
             // Interlocked keeps the count exact when hands are processed in parallel.
             System.Threading.Interlocked.Increment(ref totalOpportunity);
 
-            // A raise is detected only when the first recorded preflop action is "r".
-            if (!playerhand.PreFlopActionsString.StartsWith("r")) return;
+            // A raise is detected only when the first recorded preflop action is "R".
+            if (!playerhand.PreFlopActionsString.StartsWith("R")) return;
 
             System.Threading.Interlocked.Increment(ref raised);
         }
