@@ -134,9 +134,9 @@ namespace SelvoLio.HM3
 				return;
 			}
 			Interlocked.Increment(ref _numOpportunitiesToRaise);
-			// Only a preflop action string that begins with "r" counts as a raise. A call followed
+			// Only a preflop action string that begins with "R" counts as a raise. A call followed
 			// later by a raise does not.
-			if (!playerhand.PreFlopActionsString.StartsWith("r"))
+			if (!playerhand.PreFlopActionsString.StartsWith("R"))
 			{
 				return;
 			}
