@@ -133,8 +133,8 @@ namespace SelvoLio.HM3
 				return;
 			}
 			Interlocked.Increment(ref _numOpportunitiesToRaise);
-			// Only a preflop action string that begins with "r" counts as a raise.
-			if (!playerhand.PreFlopActionsString.StartsWith("r"))
+			// Only a preflop action string that begins with "R" counts as a raise.
+			if (!playerhand.PreFlopActionsString.StartsWith("R"))
 			{
 				return;
 			}
