@@ -24,7 +24,7 @@ namespace SelvoLio.HM3
                 Interlocked.Increment(ref _UnopenedPotSB);
                 // Only the first preflop action counts, so a raise after limping is not a first
                 // raise.
-                if (playerhand.PreFlopActionsString.StartsWith("r"))
+                if (playerhand.PreFlopActionsString.StartsWith("R"))
                 {
                     Interlocked.Increment(ref _DidRaise);
                 }
