@@ -21,9 +21,9 @@ namespace SelvoLio.HM3
 
             System.Threading.Interlocked.Increment(ref _opens);
 
-            // A first preflop action coded "9" counts as a raise here; any other first action only
+            // A first preflop action coded "R" counts as a raise here; any other first action only
             // adds to the denominator.
-            if (!playerhand.PreFlopActionsString.StartsWith("9"))
+            if (!playerhand.PreFlopActionsString.StartsWith("R"))
                 return;
 
             System.Threading.Interlocked.Increment(ref _openscoldcalled);
