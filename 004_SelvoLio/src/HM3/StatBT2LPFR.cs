@@ -18,8 +18,8 @@ namespace SelvoLio.HM3
 
             System.Threading.Interlocked.Increment(ref _opens);
 
-            // Only a first preflop action coded "9" counts as a raise.
-            if (!playerhand.PreFlopActionsString.StartsWith("9"))
+            // Only a first preflop action coded "R" counts as a raise.
+            if (!playerhand.PreFlopActionsString.StartsWith("R"))
                 return;
             
             System.Threading.Interlocked.Increment(ref _openscoldcalled);
