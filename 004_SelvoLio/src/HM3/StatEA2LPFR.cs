@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 namespace SelvoLio.HM3
 {
     /// <summary>
-    /// Early position preflop raise rate facing two or more limpers. It uses the same "cr" test and
+    /// Early position preflop raise rate facing two or more limpers. It uses the same "R" test and
     /// stack size exclusion as the one limper version.
     /// </summary>
     public class StatEA2LPFR : StatBase
@@ -25,9 +25,9 @@ namespace SelvoLio.HM3
 
             Interlocked.Increment(ref denominator);
 
-            // Only a preflop string starting with "cr" counts as a raise, matching the one limper
+            // Only a preflop string starting with "R" counts as a raise, matching the one limper
             // stat.
-            if (!playerhand.PreFlopActionsString.StartsWith((string)"cr"))
+            if (!playerhand.PreFlopActionsString.StartsWith((string)"R"))
                 return;
 
             Interlocked.Increment(ref numerator);
