@@ -15,7 +15,7 @@ namespace SelvoLio.HM3
             System.Threading.Interlocked.Increment(ref _denominator);
 
             // The numerator counts only hands whose flop actions begin with a raise.
-            if (!playerhand.FlopActionsString.StartsWith("r"))
+            if (!playerhand.FlopActionsString.StartsWith("R"))
                 return;
             System.Threading.Interlocked.Increment(ref _numerator);
         }
