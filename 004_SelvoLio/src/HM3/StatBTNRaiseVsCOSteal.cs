@@ -24,9 +24,9 @@ namespace SelvoLio.HM3
                 )
             {
                 Interlocked.Increment(ref OpportunityToRaiseVsCOSteal);
-                // Counted only when the player's preflop action string starts with "FCR". Any
-                // other order of letters is not counted as a raise here.
-                if( playerhand.PreFlopActionsString.StartsWith("FCR") )
+                // Counted only when the player's preflop action string starts with "R". Any
+                // other first action is not counted as a raise here.
+                if( playerhand.PreFlopActionsString.StartsWith("R") )
                     Interlocked.Increment(ref informTimesRais);
             }
         }
