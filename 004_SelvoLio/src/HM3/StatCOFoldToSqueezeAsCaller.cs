@@ -19,9 +19,9 @@ namespace SelvoLio.HM3
             // The faced count is taken before the action-string test, so squeezeFolds cannot
             // exceed squeezesFaced.
             System.Threading.Interlocked.Increment(ref this.squeezesFaced);
-            // Only action strings beginning with "P/C/" are counted here. The match is
-            // culture-sensitive StartsWith, and PreFlopActionsString must be non-null.
-            if (!playerhand.PreFlopActionsString.StartsWith("P/C/"))
+            // Only action strings beginning with "CF" (the call, then the fold) are counted here.
+            // The match is culture-sensitive StartsWith, and PreFlopActionsString must be non-null.
+            if (!playerhand.PreFlopActionsString.StartsWith("CF"))
             {
                 return;
             }
