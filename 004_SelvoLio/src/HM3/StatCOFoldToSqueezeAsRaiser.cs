@@ -19,9 +19,9 @@ namespace SelvoLio.HM3
             // This is incremented before the prefix test, so squeezesFaced is always at least
             // squeezeFolds.
             System.Threading.Interlocked.Increment(ref this.squeezesFaced);
-            // Only action strings beginning with "P/R/" are counted. A null PreFlopActionsString
-            // would throw here.
-            if (!playerhand.PreFlopActionsString.StartsWith("P/R/"))
+            // Only action strings beginning with "RF" (the raise, then the fold) are counted. A null
+            // PreFlopActionsString would throw here.
+            if (!playerhand.PreFlopActionsString.StartsWith("RF"))
             {
                 return;
             }
