@@ -25,8 +25,8 @@ namespace SelvoLio.HM3
 			// denominator whether or not it was a fold.
 			Interlocked.Increment(ref _counter);
 
-			// Only a line starting "XF" counts as a fold to the squeeze.
-			if (!playerhand.PreFlopActionsString.StartsWith("XF"))
+			// Only a line starting "CF" counts as a fold to the squeeze.
+			if (!playerhand.PreFlopActionsString.StartsWith("CF"))
 				return;
 
 			Interlocked.Increment(ref _successCounter);
