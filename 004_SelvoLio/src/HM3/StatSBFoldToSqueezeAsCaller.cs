@@ -6,7 +6,7 @@ namespace SelvoLio.HM3
 {
     /// <summary>
     /// Counts small-blind hands where the player had called and then faced a squeeze, and the share
-    /// of those that began with a "K" action.
+    /// of those that began with "CF", the call then the fold.
     /// </summary>
     public class StatSBFoldToSqueezeAsCaller : StatBase
     {
@@ -27,7 +27,7 @@ namespace SelvoLio.HM3
             // Counted before the prefix check so the denominator holds every qualifying hand.
             Interlocked.Increment(ref _myGoodCounter);
             // A null PreFlopActionsString would throw here once a hand passes the filter.
-            if (playerhand.PreFlopActionsString.StartsWith("K") == false)
+            if (playerhand.PreFlopActionsString.StartsWith("CF") == false)
             {
                 return;
             }
