@@ -25,9 +25,9 @@ namespace SelvoLio.HM3
 			// denominator whether or not it was a call.
 			Interlocked.Increment(ref _counter);
 
-			// Only a line starting "XC" counts as calling the squeeze; any other follow-up counts
+			// Only a line starting "CC" counts as calling the squeeze; any other follow-up counts
 			// against it.
-			if (!playerhand.PreFlopActionsString.StartsWith("XC"))
+			if (!playerhand.PreFlopActionsString.StartsWith("CC"))
 				return;
 
 			Interlocked.Increment(ref _successCounter);
