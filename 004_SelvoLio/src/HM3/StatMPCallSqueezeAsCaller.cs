@@ -70,7 +70,7 @@ namespace SelvoLio.HM3
                 Interlocked.Increment(ref _HMP_Squeeze);
 
                 //Squeeze calls
-                if (playerhand.PreFlopActionsString.StartsWith("cc"))
+                if (playerhand.PreFlopActionsString.StartsWith("CC"))
                 {
                     Interlocked.Increment(ref _HMP_SqueezeCalled);
                 }
