@@ -70,7 +70,7 @@ namespace SelvoLio.HM3
                 Interlocked.Increment(ref _HMP_Squeeze);
 
                 //Squeeze calls
-                if (playerhand.PreFlopActionsString.StartsWith("rc"))
+                if (playerhand.PreFlopActionsString.StartsWith("RC"))
                 {
                     Interlocked.Increment(ref _HMP_SqueezeCalled);
                 }
