@@ -6,7 +6,7 @@ namespace SelvoLio.HM3
 {
     /// <summary>
     /// Counts small-blind hands where the player had called and then faced a squeeze, and the share
-    /// whose action string starts with "C1R".
+    /// whose action string starts with "CR".
     /// </summary>
     public class StatSBReraiseSqueezeAsCaller : StatBase
     {
@@ -25,9 +25,9 @@ namespace SelvoLio.HM3
             }
 
             Interlocked.Increment(ref _myGoodCounter);
-            // The match is on the exact prefix "C1R"; any other opening sequence counts only
+            // The match is on the exact prefix "CR"; any other opening sequence counts only
             // toward the denominator.
-            if (playerhand.PreFlopActionsString.StartsWith("C1R") == false)
+            if (playerhand.PreFlopActionsString.StartsWith("CR") == false)
             {
                 return;
             }
