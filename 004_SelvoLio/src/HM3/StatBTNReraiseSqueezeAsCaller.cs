@@ -19,9 +19,9 @@ namespace SelvoLio.HM3
                 playerhand.Position == PositionType.Button && !playerhand.No4BetPossibleDueToStackSizes )
             {
                 Interlocked.Increment(ref OpportunityToBeCallerPFR);
-                // Counted only when the action string starts with "FCRC", matched by prefix; any
+                // Counted only when the action string starts with "CR", matched by prefix; any
                 // other string leaves this count unchanged.
-                if (playerhand.PreFlopActionsString.StartsWith("FCRC"))
+                if (playerhand.PreFlopActionsString.StartsWith("CR"))
                     Interlocked.Increment(ref informTimesRais);
             }
         }
