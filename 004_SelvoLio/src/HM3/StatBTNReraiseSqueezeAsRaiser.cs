@@ -19,9 +19,9 @@ namespace SelvoLio.HM3
                 playerhand.Position == PositionType.Button && !playerhand.No4BetPossibleDueToStackSizes)
             {
                 Interlocked.Increment(ref OpportunityToBeCallerPFR);
-                // Counted only when the action string starts with "FCRR". Since that can never
+                // Counted only when the action string starts with "RR". Since that can never
                 // begin "FCRC", the excluded all-in string is never counted here anyway.
-                if (playerhand.PreFlopActionsString.StartsWith("FCRR"))
+                if (playerhand.PreFlopActionsString.StartsWith("RR"))
                     Interlocked.Increment(ref informTimesRais);
             }
         }
