@@ -5,7 +5,7 @@ using System.Threading;
 namespace SelvoLio.HM3
 {
     /// <summary>
-    /// Of the hands where the player four-bet, the share where the hole cards contain "AA".
+    /// Of the hands where the player four-bet, the share where the hole cards are AA.
     /// </summary>
     public class StatFourBetIsAA : StatBase
     {
@@ -28,9 +28,9 @@ namespace SelvoLio.HM3
             // range share rather than a frequency.
             Interlocked.Increment(ref couldFourBetSpecific);
 
-            // A substring match, so any hole-card string containing "AA" counts, not only an exact
-            // "AA".
-            if (!playerhand.HoleCards.Contains("AA"))
+            // HoleCards holds rank and suit per card ("AdAc"), so AA is told by the first two
+            // cards' ranks (characters 0 and 2) both being A.
+            if (playerhand.HoleCards.Length < 4 || playerhand.HoleCards[0] != 'A' || playerhand.HoleCards[2] != 'A')
                 return;
 
             Interlocked.Increment(ref didFourBetSpecific);
