@@ -4,7 +4,7 @@ using System.Linq;
 namespace SelvoLio.HM3
 {
     /// <summary>
-    /// Among hands where a five-bet was made, counts how many held a card string containing "AA".
+    /// Among hands where a five-bet was made, counts how many held AA.
     /// </summary>
     public class StatFiveBetIsAA : StatBase
     {
@@ -24,9 +24,9 @@ namespace SelvoLio.HM3
             // The denominator counts every five-bet hand with known cards, not hands holding AA.
             System.Threading.Interlocked.Increment(ref count_VPIP);
 
-            // Contains matches "AA" anywhere in the card string, so any longer string holding that
-            // pair also counts.
-            if (!playerhand.HoleCards.Contains("AA")) return;
+            // HoleCards holds rank and suit per card ("AdAc"), so AA is told by the first two
+            // cards' ranks (characters 0 and 2) both being A.
+            if (playerhand.HoleCards.Length < 4 || playerhand.HoleCards[0] != 'A' || playerhand.HoleCards[2] != 'A') return;
 
             System.Threading.Interlocked.Increment(ref count_ActedVPIP);
         }
