@@ -3,8 +3,8 @@ using System;
 namespace SelvoLio.HM3
 {
     /// <summary>
-    /// Among five-bet hands with known cards, counts those whose card string is exactly AA, KK or
-    /// QQ, or starts with AK.
+    /// Among five-bet hands with known cards, counts those whose hole cards are AA, KK, QQ or
+    /// AK.
     /// </summary>
     public class StatFiveBetIsPremium : StatBase
     {
@@ -23,12 +23,11 @@ namespace SelvoLio.HM3
 
             System.Threading.Interlocked.Increment(ref count_VPIP);
 
-            // AA, KK and QQ need an exact string match, while AK only needs to be the prefix, so
-            // any suffix after AK still counts.
-            if (playerhand.HoleCards != "AA" &&
-                playerhand.HoleCards != "KK" &&
-                playerhand.HoleCards != "QQ" &&
-                playerhand.HoleCards.StartsWith("AK") == false) return;
+            // HoleCards holds rank and suit per card, high card first ("AdKc"), so the ranks are
+            // characters 0 and 2: a pair of A, K or Q, or A with K, counts.
+            if (playerhand.HoleCards.Length < 4 ||
+                (playerhand.HoleCards[0] != playerhand.HoleCards[2] || "AKQ".IndexOf(playerhand.HoleCards[0]) < 0) &&
+                (playerhand.HoleCards[0] != 'A' || playerhand.HoleCards[2] != 'K')) return;
 
             System.Threading.Interlocked.Increment(ref count_ActedVPIP);
         }
