@@ -25,8 +25,8 @@ namespace SelvoLio.HM3
 				// ratio untouched.
 				System.Threading.Interlocked.Increment(ref _opportunities);
 
-				// Only an opening check then bet ("XB") counts as an attempt.
-				if (playerhand.FlopActionsString.StartsWith("XB"))
+				// Only a raise then a fold ("RF") counts as an attempt.
+				if (playerhand.FlopActionsString.StartsWith("RF"))
 				{
 					System.Threading.Interlocked.Increment(ref _attempts);
 				}
