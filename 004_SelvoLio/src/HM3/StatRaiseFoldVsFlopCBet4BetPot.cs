@@ -23,8 +23,8 @@ namespace SelvoLio.HM3
 				// The counters only grow; a fresh instance comes from Clone.
 				System.Threading.Interlocked.Increment(ref _opportunities);
 
-				// Only flop actions beginning "XB" are attempts.
-				if (playerhand.FlopActionsString.StartsWith("XB"))
+				// Only flop actions beginning "RF", a raise then a fold, are attempts.
+				if (playerhand.FlopActionsString.StartsWith("RF"))
 				{
 					System.Threading.Interlocked.Increment(ref _attempts);
 				}
