@@ -32,8 +32,8 @@ namespace SelvoLio.HM3
 				// of the three-bet or four-bet stats.
 				System.Threading.Interlocked.Increment(ref _opportunities);
 
-				// An attempt needs flop actions beginning "XB".
-				if (playerhand.FlopActionsString.StartsWith("XB"))
+				// An attempt needs flop actions beginning "RF", a raise then a fold.
+				if (playerhand.FlopActionsString.StartsWith("RF"))
 				{
 					System.Threading.Interlocked.Increment(ref _attempts);
 				}
