@@ -90,14 +90,14 @@ namespace SelvoLio.HM3
 		{
 			get 
 			{
-				// Example: 2 raises in 40 spots gives 5.0. With no spots the result is -1.
+				// Example: 2 raises in 40 spots gives 0.05. With no spots the result is decimal.MinValue.
 				if (_count > 0)
 				{
-					return ((decimal)_raiseCount * 100.0m / (decimal)_count);
+					return ((decimal)_raiseCount / (decimal)_count);
 				}
 				else
 				{
-					return -1.0m;
+					return decimal.MinValue;
 				}
 			}
 		}
