@@ -88,15 +88,15 @@ namespace SelvoLio.HM3
 		{
 			get 
 			{
-				// Example: 9 folds in 30 spots gives 30.0. A zero denominator returns -1 instead
-				// of dividing by zero.
+				// Example: 9 folds in 30 spots gives 0.3. A zero denominator returns
+				// decimal.MinValue, the no-data marker, instead of dividing by zero.
 				if (_countFacingBet > 0)
 				{
-					return ((decimal)_countFoldBet * 100.0m / (decimal)_countFacingBet);
+					return ((decimal)_countFoldBet / (decimal)_countFacingBet);
 				}
 				else
 				{
-					return -1.0m;
+					return decimal.MinValue;
 				}
 			}
 		}
