@@ -89,13 +89,13 @@ namespace SelvoLio.HM3
 			{
 				if (_countFacingBet > 0)
 				{
-					// Example: 4 raises in 50 spots gives 8.0. When no bet was faced the result is
-					// -1, so an empty sample cannot look like 0%.
-					return ((decimal)_countRaiseBet * 100.0m / (decimal)_countFacingBet);
+					// Example: 4 raises in 50 spots gives 0.08. When no bet was faced the result is
+					// decimal.MinValue, so an empty sample cannot look like 0%.
+					return ((decimal)_countRaiseBet / (decimal)_countFacingBet);
 				}
 				else
 				{
-					return -1.0m;
+					return decimal.MinValue;
 				}
 			}
 		}
