@@ -89,13 +89,13 @@ namespace SelvoLio.HM3
             {
                 if (_countFacingRaise > 0)
                 {
-                    // Example: 5 calls in 20 spots gives 25.0. With no raises faced the result is
-                    // -1, not a division by zero.
-                    return ((decimal)_countCallRaise * 100.0m / (decimal)_countFacingRaise);
+                    // Example: 5 calls in 20 spots gives 0.25. With no raises faced the result is
+                    // decimal.MinValue, not a division by zero.
+                    return ((decimal)_countCallRaise / (decimal)_countFacingRaise);
                 }
                 else
                 {
-                    return -1.0m;
+                    return decimal.MinValue;
                 }
             }
 		}
