@@ -88,12 +88,12 @@ namespace SelvoLio.HM3
 			{
 				if (_countFacingRaise > 0)
 				{
-					// Example: 6 folds in 24 spots gives 25.0. With no spots the result is -1.
-					return ((decimal)_countFoldRaise * 100.0m / (decimal)_countFacingRaise);
+					// Example: 6 folds in 24 spots gives 0.25. With no spots the result is decimal.MinValue.
+					return ((decimal)_countFoldRaise / (decimal)_countFacingRaise);
 				}
 				else
 				{
-					return -1.0m;
+					return decimal.MinValue;
 				}
 			}
 		}
