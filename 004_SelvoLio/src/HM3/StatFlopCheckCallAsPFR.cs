@@ -5,7 +5,7 @@ namespace SelvoLio.HM3 {
 
     /// <summary>
     /// Counts check-calls on the flop out of position in hands where a c-bet was possible and the
-    /// player's preflop action ended with a call.
+    /// player's preflop action ended with a raise.
     /// </summary>
     public class StatFlopCheckCallAsPFR : StatBase {
         private int _denominator;
@@ -14,7 +14,7 @@ namespace SelvoLio.HM3 {
         public override void ProcessPlayerHand(HM3PlayerHand playerhand) {
             // The flop action string must start with a check and hold more than one action, so the
             // player acted again after checking.
-            if (playerhand.FlopContinuationBetPossible && playerhand.PreFlopActionsString.EndsWith(Constants.CallActionString) && playerhand.FlopActionsString.StartsWith(Constants.CheckActionString) &&
+            if (playerhand.FlopContinuationBetPossible && playerhand.PreFlopActionsString.EndsWith("R") && playerhand.FlopActionsString.StartsWith(Constants.CheckActionString) &&
                 playerhand.FlopActionsString.Length > 1 && playerhand.OutOfPositionOnFlop) {
                 // Counters are incremented atomically; successes stay a subset of chances.
                 Interlocked.Increment(ref this._denominator);
