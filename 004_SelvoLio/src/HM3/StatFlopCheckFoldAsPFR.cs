@@ -5,7 +5,7 @@ namespace SelvoLio.HM3 {
 
     /// <summary>
     /// Counts check-folds on the flop out of position in hands where a c-bet was possible and the
-    /// player's preflop action ended with a call.
+    /// player's preflop action ended with a raise.
     /// </summary>
     public class StatFlopCheckFoldAsPFR : StatBase {
         private int _denominator;
@@ -14,7 +14,7 @@ namespace SelvoLio.HM3 {
         public override void ProcessPlayerHand(HM3PlayerHand playerhand) {
             // A check must open the flop action string and at least one more action must follow
             // it, so a lone check is not a chance.
-            if (playerhand.FlopContinuationBetPossible && playerhand.PreFlopActionsString.EndsWith(Constants.CallActionString) && playerhand.FlopActionsString.StartsWith(Constants.CheckActionString) &&
+            if (playerhand.FlopContinuationBetPossible && playerhand.PreFlopActionsString.EndsWith("R") && playerhand.FlopActionsString.StartsWith(Constants.CheckActionString) &&
                 playerhand.FlopActionsString.Length > 1 && playerhand.OutOfPositionOnFlop) {
                 // Atomic increments keep the counters consistent across threads.
                 Interlocked.Increment(ref this._denominator);
