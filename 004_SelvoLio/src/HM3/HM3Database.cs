@@ -24,9 +24,10 @@ namespace SelvoLio.HM3
         }
 
         /// <summary>
-        /// On first use this creates the single instance and runs Initialize under the lock, so the
-        /// store is filled only once even when several threads race here. The inner null check
-        /// stops a second thread from creating another instance after it gets the lock.
+        /// On first use this creates the single instance and runs Initialize under the lock before
+        /// publishing it, so the store is filled only once even when several threads race here. The
+        /// inner null check stops a second thread from creating another instance after it gets the
+        /// lock.
         /// </summary>
         public static HM3Database Instance
         {
@@ -39,8 +40,9 @@ namespace SelvoLio.HM3
                     {
                         if (instance == null)
                         {
-                            instance = new HM3Database();
-                            instance.Initialize();
+                            var created = new HM3Database();
+                            created.Initialize();
+                            instance = created;
                         }
                     }
                 }
