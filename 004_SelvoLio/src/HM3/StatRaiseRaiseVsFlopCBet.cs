@@ -18,7 +18,7 @@ namespace SelvoLio.HM3
 
             // A hand counts as a success only if the player's first flop action is a raise; later
             // raises after another first action do not count.
-            if (!playerhand.FlopActionsString.StartsWith("r"))
+            if (!playerhand.FlopActionsString.StartsWith("R"))
                 return;
             System.Threading.Interlocked.Increment(ref _numerator);
         }
