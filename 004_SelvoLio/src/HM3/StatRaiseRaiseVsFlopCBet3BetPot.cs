@@ -15,7 +15,7 @@ namespace SelvoLio.HM3
             System.Threading.Interlocked.Increment(ref _denominator);
 
             // Only a raise as the first flop action counts toward the numerator.
-            if (!playerhand.FlopActionsString.StartsWith("r"))
+            if (!playerhand.FlopActionsString.StartsWith("R"))
                 return;
             System.Threading.Interlocked.Increment(ref _numerator);
         }
