@@ -29,9 +29,9 @@ namespace SelvoLio.HM3
             // increment; Interlocked keeps concurrent updates from being lost.
             Interlocked.Increment(ref _handsVsSqueezerAsRaiser);
 
-            // Only a first action of "C" counts as a call; a re-raise or fold counts only toward
-            // hands faced.
-            if (playerhand.PreFlopActionsString.StartsWith("C"))
+            // Only the open raise followed by a call ("RC") counts as a call; a re-raise or fold
+            // counts only toward hands faced.
+            if (playerhand.PreFlopActionsString.StartsWith("RC"))
                 Interlocked.Increment(ref _handsVsSqueezerAsRaiserEpCall);
         }
 
