@@ -29,9 +29,9 @@ namespace SelvoLio.HM3
             // count can never exceed the hand count, since it only grows after this increment.
             Interlocked.Increment(ref _handsVsSqueezerAsCaller);
 
-            // Only a first preflop action of "C" counts as a call; any other first action, or an
-            // empty string, counts as a hand faced but not called.
-            if (playerhand.PreFlopActionsString.StartsWith("C"))
+            // Only the first call followed by a call of the squeeze ("CC") counts as a call; any
+            // other line, or an empty string, counts as a hand faced but not called.
+            if (playerhand.PreFlopActionsString.StartsWith("CC"))
                 Interlocked.Increment(ref _handsVsSqueezerAsCallerEpCall);
         }
 
