@@ -9,7 +9,7 @@ namespace SelvoLio.HM3
 {
     /// <summary>
     /// OOP success counterpart: counts out-of-position hands with a turn actions string of exactly
-    /// "X" and scores those that end before the river.
+    /// "B" and scores those that end before the river.
     /// </summary>
     public class StatDelayedTurnCBetOOPSuccess : StatBase
     {
@@ -21,15 +21,15 @@ namespace SelvoLio.HM3
         {
             // An empty turn action string is excluded here though the OOP frequency stat admits
             // it.
-            if (playerhand.SawTurn && playerhand.FlopContinuationBetPossible && !playerhand.FlopContinuationBetMade && playerhand.FlopActionsString == "" && playerhand.TurnActionsString == "X" && playerhand.OutOfPositionOnTurn)
+            if (playerhand.SawTurn && playerhand.FlopContinuationBetPossible && !playerhand.FlopContinuationBetMade && playerhand.FlopActionsString == "" && playerhand.TurnActionsString == "B" && playerhand.OutOfPositionOnTurn)
             {
                 Interlocked.Increment(ref _hands); //threadsafe
 
                 // Any admitted hand that stops before the river counts as a success.
                 if (!playerhand.SawRiver)
                 {
-                    // Always true at this point because the outer filter requires "X".
-                    if (playerhand.TurnActionsString == "X")
+                    // Always true at this point because the outer filter requires "B".
+                    if (playerhand.TurnActionsString == "B")
                         Interlocked.Increment(ref _cbets);
                 }
                 
