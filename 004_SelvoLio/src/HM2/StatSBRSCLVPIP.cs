@@ -77,7 +77,7 @@ namespace SelvoLio.HM2
         {
             get
             {
-                return "Went in the pot " + tries.ToString() + " times out of " + made.ToString();
+                return "Went in the pot " + made.ToString() + " times out of " + tries.ToString();
             }
         }
 
