@@ -78,7 +78,7 @@ namespace SelvoLio.HM2
         {
             get
             {
-                return "Raised " + tries.ToString() + " times out of " + made.ToString();
+                return "Raised " + made.ToString() + " times out of " + tries.ToString();
             }
         }
 
