@@ -100,8 +100,8 @@ namespace SelvoLio.HM2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                // The two counters are printed in the order opportunities, then three-bets.
-                return "(Hero 3bets/Hero Had Chance to 3-bet VsSB): " + this.threeBetOpps.ToString() + "/" + this.threeBetCount.ToString();
+                // The two counters are printed in the order three-bets, then opportunities.
+                return "(Hero 3bets/Hero Had Chance to 3-bet VsSB): " + this.threeBetCount.ToString() + "/" + this.threeBetOpps.ToString();
             }
         }
 
