@@ -64,7 +64,7 @@ namespace SelvoLio.HM2
 
         public override string MouseOverText
         {
-            get { return "River reraises: " + m_requiredCount.ToString() + "/" + m_passedCount.ToString(); }
+            get { return "River reraises: " + m_passedCount.ToString() + "/" + m_requiredCount.ToString(); }
         }
 
         public override object Value
