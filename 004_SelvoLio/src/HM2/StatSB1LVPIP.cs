@@ -83,7 +83,7 @@ namespace SelvoLio.HM2
         {
             get
             {
-                return "Voluntarily Saw Flop: " + m_requiredCount.ToString() + "/" + m_passedCount.ToString() ; 
+                return "Voluntarily Saw Flop: " + m_passedCount.ToString() + "/" + m_requiredCount.ToString() ; 
             }
         }
 
