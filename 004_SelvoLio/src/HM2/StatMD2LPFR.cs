@@ -85,7 +85,7 @@ namespace SelvoLio.HM2
 		{
 			get
 			{
-				return "Raised " + _NumHandsMPVs2PlusLimpers.ToString() + " times in " + _NumHandsMPVs2PlusLimpersPFR.ToString();
+				return "Raised " + _NumHandsMPVs2PlusLimpersPFR.ToString() + " times in " + _NumHandsMPVs2PlusLimpers.ToString();
 			}
 		}
 
