@@ -83,7 +83,7 @@ namespace SelvoLio.HM2
 		{
 			get
 			{
-				return "VPIP " + _NumHandsMPVs2PlusLimpers.ToString() + " times in " + _NumHandsMPVs2PlusLimpersVPIP.ToString();
+				return "VPIP " + _NumHandsMPVs2PlusLimpersVPIP.ToString() + " times in " + _NumHandsMPVs2PlusLimpers.ToString();
 			}
 		}
 
