@@ -85,7 +85,7 @@ namespace SelvoLio.HM2
 		{
 			get
 			{
-				return "Squeezed " + _NumHandsMPSqueeze.ToString() + " times in " + _NumHandsMPSqueezePFR.ToString();
+				return "Squeezed " + _NumHandsMPSqueezePFR.ToString() + " times in " + _NumHandsMPSqueeze.ToString();
 			}
 		}
 
