@@ -28,7 +28,7 @@ namespace SelvoLio.HM2
         public override StatCategories Category => StatCategories.vsLimpers;
         public override string NumericalSortKey1 => "V14";
         public override string HeaderMouseOverText => "Cut Off Limped Pot Voluntary Put Income Pot %";
-        public override string MouseOverText => "PFR:" + Cout + " out of " + Vpip + " Times";
+        public override string MouseOverText => "PFR:" + Vpip + " out of " + Cout + " Times";
         /// <summary>
         /// 3 VPIP hands in 6 opportunities gives 0.5; decimal.MinValue when no opportunity was
         /// seen.
