@@ -26,7 +26,7 @@ namespace SelvoLio.HM2
 
         public override string Header => "Co O.R.F";
         public override string HeaderMouseOverText => "Cut off Raise th Flop Vs Raiser";
-        public override string MouseOverText => "Raise th Flop Vs Raiser " + NumUnRaisedPFCo + " out of " + NumUnRaisedPFRCo + " Times";
+        public override string MouseOverText => "Raise th Flop Vs Raiser " + NumUnRaisedPFRCo + " out of " + NumUnRaisedPFCo + " Times";
         /// <summary>
         /// 2 three-bets faced in 10 opens gives 0.2; decimal.MinValue when there were no opens.
         /// </summary>
