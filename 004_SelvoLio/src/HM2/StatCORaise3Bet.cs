@@ -25,7 +25,7 @@ namespace SelvoLio.HM2
 
         public override string Header => "Co R.F";
         public override string HeaderMouseOverText => "Cut off Raise the Flop Vs Raiser";
-        public override string MouseOverText => "Raise the Flop Vs Raiser " + NumUnRaisedPFCO + " out of " + NumUnRaisedPFRCO + " Times";
+        public override string MouseOverText => "Raise the Flop Vs Raiser " + NumUnRaisedPFRCO + " out of " + NumUnRaisedPFCO + " Times";
         /// <summary>
         /// 1 three-bet in 4 opens gives 0.25; decimal.MinValue stands for no data.
         /// </summary>
