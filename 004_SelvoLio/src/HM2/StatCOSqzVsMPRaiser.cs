@@ -61,7 +61,7 @@ namespace SelvoLio.HM2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return ("Cutoff squeezed " + this.squeezeOpportunityCount.ToString() + " times when Hijack opens the hand.<br>Player didn't squeeze " + this.squeezeCount.ToString());
+                return ("Cutoff squeezed " + this.squeezeCount.ToString() + " times when Hijack opens the hand.<br>Player didn't squeeze " + (this.squeezeOpportunityCount - this.squeezeCount).ToString());
             }
         }
 
