@@ -33,9 +33,9 @@ namespace SelvoLio.HM2
             // instance.
             System.Threading.Interlocked.Increment(ref _numHands);
 
-            // A first preflop action of "r" counts as a raise, so the counter named for
+            // A first preflop action of "R" counts as a raise, so the counter named for
             // opportunities holds raises and _numHands holds opportunities.
-            if(playerhand.PreflopActionsString.StartsWith("r"))
+            if(playerhand.PreflopActionsString.StartsWith("R"))
             {
                 System.Threading.Interlocked.Increment(ref _opportunityCount);
             }
