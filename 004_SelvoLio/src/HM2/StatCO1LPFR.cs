@@ -32,8 +32,8 @@ namespace SelvoLio.HM2
          // whether or not the player raised.
          Interlocked.Increment(ref this.Denominatorcounter);
 
-         // A raise is recognised only when "r" is the first preflop action.
-         if (!playerhand.PreflopActionsString.StartsWith("r"))
+         // A raise is recognised only when "R" is the first preflop action.
+         if (!playerhand.PreflopActionsString.StartsWith("R"))
             return;
 
          Interlocked.Increment(ref this.Numeratorcounter);
