@@ -23,8 +23,8 @@ namespace SelvoLio.HM2
             }
             Interlocked.Increment(ref opportunities);
 
-            // Any action string starting with "X" counts as a raise, whatever follows it.
-            if (!playerhand.PreflopActionsString.StartsWith("X"))
+            // Any action string starting with "R" counts as a raise, whatever follows it.
+            if (!playerhand.PreflopActionsString.StartsWith("R"))
             {
                 return;
             }
