@@ -17,15 +17,15 @@ namespace SelvoLio.HM2
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
             /* If player user has all-in as raiser I dont have to bother */
-            if (playerhand.FacingSqueezeAsRaiser && (!playerhand.AllInOnPreflop || playerhand.PreflopActionsString != "cc"))
+            if (playerhand.FacingSqueezeAsRaiser && (!playerhand.AllInOnPreflop || playerhand.PreflopActionsString != "R"))
             {
                 // Interlocked keeps the counters exact when hands are processed concurrently on
                 // the same instance.
                 System.Threading.Interlocked.Increment(ref totHands);
 
-                // The hand is counted as an action only when the action string begins with "cc";
-                // the exact string "cc" is excluded above when the player was all-in.
-                if (playerhand.PreflopActionsString.StartsWith("cc"))
+                // The hand is counted as a fold only when the action string begins with "RF";
+                // the exact string "R" is excluded above when the player was all-in.
+                if (playerhand.PreflopActionsString.StartsWith("RF"))
                 {
                     System.Threading.Interlocked.Increment(ref totFolds);
                 }
