@@ -18,15 +18,15 @@ namespace SelvoLio.HM2
         {
             /* Basically same as squeeze, but we dont consider all-ins and No raise possible.
              * Reraising an all-in by users is very wrong and will provide skewed stats. Note that squeezing all-ins is not wrong play, they are over-busted.  */
-            if (playerhand.FacingSqueezeAsCaller && !playerhand.No4BetPossibleDueToStackSizes && (!playerhand.AllInOnPreflop || playerhand.PreflopActionsString != "c"))
+            if (playerhand.FacingSqueezeAsCaller && !playerhand.No4BetPossibleDueToStackSizes && (!playerhand.AllInOnPreflop || playerhand.PreflopActionsString != "C"))
             {
                 // Hands that fail the stack-size check never reach this point, so they count
                 // neither as opportunities nor as actions.
                 System.Threading.Interlocked.Increment(ref totHands);
 
-                // The action prefix "cc" is tested; being all-in with exactly "c" has already been
+                // The action prefix "CR" is tested; being all-in with exactly "C" has already been
                 // excluded above.
-                if (playerhand.PreflopActionsString.StartsWith("cc"))
+                if (playerhand.PreflopActionsString.StartsWith("CR"))
                 {
                     System.Threading.Interlocked.Increment(ref totRaises);
                 }
