@@ -18,14 +18,14 @@ namespace SelvoLio.HM2
         {
             /* Basically same as squeeze, but we dont consider all-ins and No raise possible.
              *   Reraising an all-in by user is very wrong and will provide skewed stats */
-            if (playerhand.FacingSqueezeAsRaiser && (!playerhand.AllInOnPreflop || playerhand.PreflopActionsString != "cc") && !playerhand.No4BetPossibleDueToStackSizes)
+            if (playerhand.FacingSqueezeAsRaiser && (!playerhand.AllInOnPreflop || playerhand.PreflopActionsString != "R") && !playerhand.No4BetPossibleDueToStackSizes)
             {
                 // Interlocked increments keep the counts exact under concurrent processing.
                 System.Threading.Interlocked.Increment(ref totHands);
 
-                // The prefix "ccc" is one step longer than the "cc" used for the fold count, so
-                // one hand can match both prefixes.
-                if (playerhand.PreflopActionsString.StartsWith("ccc"))
+                // Only the prefix "RR" (the raise, then the re-raise of the squeeze) counts; the
+                // all-in open "R" alone was excluded above.
+                if (playerhand.PreflopActionsString.StartsWith("RR"))
                 {
                     System.Threading.Interlocked.Increment(ref totRaises);
                 }
