@@ -26,7 +26,7 @@ namespace SelvoLio.HM2
 
             // Only a raise as the player's first turn action counts; a call followed by a later
             // raise does not.
-            if (!playerhand.TurnActionsString.StartsWith("r"))
+            if (!playerhand.TurnActionsString.StartsWith("R"))
                 return;
 
             System.Threading.Interlocked.Increment(ref count);
