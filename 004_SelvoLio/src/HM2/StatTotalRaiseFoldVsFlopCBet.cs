@@ -6,7 +6,7 @@ namespace SelvoLio.HM2
 {
     /// <summary>
     /// Counts, over all pot types, how often the player folds after responding to a flop
-    /// continuation bet. A hit is "xrf" after a check-raise, or "cf" otherwise.
+    /// continuation bet. A hit is "XRF" after a check-raise, or "RF" otherwise.
     /// </summary>
     public class StatTotalRaiseFoldVsFlopCBet : StatBase
     {
@@ -18,12 +18,12 @@ namespace SelvoLio.HM2
             // case: player check-raises the continuation bet
             if (playerhand.FacingFlopContinuationBet)
             {
-                // Requiring more than two flop actions means "xrf" can only match once a third
+                // Requiring more than two flop actions means "XRF" can only match once a third
                 // action follows the check-raise.
                 if (playerhand.CheckRaiseFlop && playerhand.FlopActionsString.Length > 2)
                 {
                     System.Threading.Interlocked.Increment(ref denominator);
-                    if (playerhand.FlopActionsString.StartsWith("xrf"))
+                    if (playerhand.FlopActionsString.StartsWith("XRF"))
                         System.Threading.Interlocked.Increment(ref numerator);
 
                     // Returning after a check-raise keeps the hand from being counted twice when
@@ -42,7 +42,7 @@ namespace SelvoLio.HM2
                 // Any flop check returned earlier, so only lines that did not start with a check
                 // reach this count.
                 System.Threading.Interlocked.Increment(ref denominator);
-                if (playerhand.FlopActionsString.StartsWith("cf"))
+                if (playerhand.FlopActionsString.StartsWith("RF"))
                     System.Threading.Interlocked.Increment(ref numerator);
             }
         }
