@@ -20,12 +20,12 @@ namespace SelvoLio.HM2
             {
                 if (playerhand.DidFourBet || playerhand.FacingPreflopFourBet)
                 {
-                    // More than two flop actions are required so that an "xrf" prefix can be
+                    // More than two flop actions are required so that an "XRF" prefix can be
                     // present.
                     if (playerhand.CheckRaiseFlop && playerhand.FlopActionsString.Length > 2)
                     {
                         System.Threading.Interlocked.Increment(ref denominator);
-                        if (playerhand.FlopActionsString.StartsWith("xrf"))
+                        if (playerhand.FlopActionsString.StartsWith("XRF"))
                             System.Threading.Interlocked.Increment(ref numerator);
                         // Returning after a check-raise keeps the no-check branch below from
                         // counting the same hand again.
@@ -44,7 +44,7 @@ namespace SelvoLio.HM2
                 // Any flop check returned earlier, so this count only covers lines that did not
                 // start with a check.
                 System.Threading.Interlocked.Increment(ref denominator);
-                if (playerhand.FlopActionsString.StartsWith("cf"))
+                if (playerhand.FlopActionsString.StartsWith("RF"))
                     System.Threading.Interlocked.Increment(ref numerator);
             }
         }
