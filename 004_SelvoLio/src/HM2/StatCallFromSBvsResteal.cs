@@ -7,7 +7,7 @@ namespace SelvoLio.HM2
 {
     /// <summary>
     /// Counts small-blind hands where a steal was possible and made; the numerator keeps only those
-    /// whose preflop actions are exactly "rc".
+    /// whose preflop actions are exactly "RC".
     /// </summary>
     public class StatCallFromSBvsResteal : StatBase
     {
@@ -31,8 +31,8 @@ namespace SelvoLio.HM2
             // Wenn es soweit gekommen ist, dann ist das auch schon der Nenner
             Interlocked.Increment(ref _nenner);
 
-            // Only an exact match counts; "rcc" or "rr" stay in the denominator only.
-            if (playerhand.PreflopActionsString != "rc")
+            // Only an exact match counts; "RCC" or "RR" stay in the denominator only.
+            if (playerhand.PreflopActionsString != "RC")
                 return;
 
             // Wenn es soweit gekommen ist, dann ist auch der Zähler um 1 erhöht worden
