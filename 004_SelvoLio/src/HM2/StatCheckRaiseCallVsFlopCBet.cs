@@ -25,8 +25,8 @@ namespace SelvoLio.HM2
                 // Interlocked keeps both counters consistent if several threads feed hands into
                 // the same instance.
                 Interlocked.Increment(ref _checkRaiseOpportunities);
-                // Only the first character is tested, so "CF" and "CR" both count as calls here.
-                if (playerhand.FlopActionsString.StartsWith("C"))
+                // The test looks at the flop action that follows the check-raise.
+                if (playerhand.FlopActionsString[2] == 'C')
                     Interlocked.Increment(ref _checkRaiseCalls);
             }
         }
