@@ -25,8 +25,8 @@ namespace SelvoLio.HM2
                 // The increment is atomic, so concurrent ProcessPlayerHand calls cannot lose
                 // counts.
                 Interlocked.Increment(ref _checkRaiseOpportunities);
-                // StartsWith tests only the leading character of the flop action string.
-                if (playerhand.FlopActionsString.StartsWith("C"))
+                // The test looks at the flop action that follows the check-raise.
+                if (playerhand.FlopActionsString[2] == 'C')
                     Interlocked.Increment(ref _checkRaiseCalls);
             }
         }
