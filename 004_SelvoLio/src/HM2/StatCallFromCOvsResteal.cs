@@ -25,8 +25,8 @@ namespace SelvoLio.HM2
            playerhand.StealSituation != StealSituationType.StealPossibleAndMade)
                 return;
             Interlocked.Increment(ref __denominatorCount );
-            // Only an exact action string match counts toward the numerator.
-            if (playerhand.PreflopActionsString != "o") return;
+            // Only a call as the second preflop action (the answer to the resteal) counts toward the numerator.
+            if (playerhand.PreflopActionsString[1] != 'C') return;
             Interlocked.Increment(ref __case);
         }
 
