@@ -113,15 +113,15 @@ namespace SelvoLio.HM2
 		public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
 		{
 			// The squeeze must be faced as a caller, from the button, with a 4-bet possible by
-			// stack size. Hands that went all-in preflop with the action string exactly "CR" are
+			// stack size. Hands that went all-in preflop with the action string exactly "C" are
 			// left out of both counts.
-			if (playerhand.FacingSqueezeAsCaller && !(playerhand.AllInOnPreflop && playerhand.PreflopActionsString == "CR") && 
+			if (playerhand.FacingSqueezeAsCaller && !(playerhand.AllInOnPreflop && playerhand.PreflopActionsString == "C") && 
 				playerhand.Position == PositionType.Button &&
 				! playerhand.No4BetPossibleDueToStackSizes)
 			{
 				Interlocked.Increment(ref this._numPossibleRSqFromBTN);
-				// The numerator depends only on the action string starting with "CCR".
-				if (playerhand.PreflopActionsString.StartsWith("CCR"))
+				// The numerator depends only on the action string starting with "CR".
+				if (playerhand.PreflopActionsString.StartsWith("CR"))
 				{
 					// This increment is nested under the eligibility increment, so the numerator
 					// never exceeds the denominator.
