@@ -40,9 +40,8 @@ namespace SelvoLio.HM2 {
                 }
             }
 
-            // The numerator is only bumped after the denominator step, so a raise with no raise
-            // possible still counts above the line.
-            if (!playerhand.RaisedFlopContinuationBet) {
+            // The numerator gets only the raises that the denominator also counts.
+            if (!playerhand.RaisedFlopContinuationBet || playerhand.NoFlopSecondRaisePossibleDueToStackSizes) {
                 return;
             }
 
