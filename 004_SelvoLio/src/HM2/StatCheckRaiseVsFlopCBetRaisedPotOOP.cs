@@ -42,7 +42,7 @@ namespace SelvoLio.HM2 {
                 }
             }
 
-            if (!playerhand.RaisedFlopContinuationBet) {
+            if (!playerhand.RaisedFlopContinuationBet || playerhand.NoFlopSecondRaisePossibleDueToStackSizes) {
                 return;
             }
 
