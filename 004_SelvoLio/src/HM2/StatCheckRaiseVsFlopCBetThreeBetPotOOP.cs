@@ -34,15 +34,15 @@ namespace SelvoLio.HM2 {
             if (playerhand.FoldedToFlopContinuationBet
                 || playerhand.CalledFlopContinuationBet
                 || playerhand.RaisedFlopContinuationBet) {
-                // Hands where stack sizes rule out a raise never reach the denominator, even
-                // though the raise check after this still runs.
+                // Hands where stack sizes rule out a raise never reach the denominator, and the
+                // raise check after this leaves them out of the numerator too.
                 if (playerhand.NoFlopSecondRaisePossibleDueToStackSizes == false) {
                     // Only interested in hands where player could have raised via raiseCap or where raising via raiseCap is known
                     _ = Interlocked.Increment(ref this.denominator);
                 }
             }
 
-            if (!playerhand.RaisedFlopContinuationBet) {
+            if (!playerhand.RaisedFlopContinuationBet || playerhand.NoFlopSecondRaisePossibleDueToStackSizes) {
                 return;
             }
 
