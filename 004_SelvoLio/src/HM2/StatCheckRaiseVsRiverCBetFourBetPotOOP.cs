@@ -38,11 +38,11 @@ namespace SelvoLio.HM2 {
                 }
             }
 
-            if (!playerhand.RaisedRiverContinuationBet) {
+            if (!playerhand.RaisedRiverContinuationBet || playerhand.NoRiverSecondRaisePossibleDueToStackSizes) {
                 return;
             }
 
-            // The numerator goes up for every river cbet raise that got past the entry filter.
+            // The numerator gets only the raises that the denominator also counts.
             _ = Interlocked.Increment(ref this.numerator);
         }
 
