@@ -43,7 +43,7 @@ namespace SelvoLio.HM2 {
                 }
             }
 
-            if (!playerhand.RaisedRiverContinuationBet) {
+            if (!playerhand.RaisedRiverContinuationBet || playerhand.NoRiverSecondRaisePossibleDueToStackSizes) {
                 return;
             }
 
