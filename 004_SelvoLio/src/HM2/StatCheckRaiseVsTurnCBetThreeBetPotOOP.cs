@@ -55,7 +55,7 @@ namespace SelvoLio.HM2
             }
          }
 
-         if (!playerhand.RaisedTurnContinuationBet)
+         if (!playerhand.RaisedTurnContinuationBet || playerhand.NoTurnSecondRaisePossibleDueToStackSizes)
             return;
 
          Interlocked.Increment(ref this.Numeratorcounter);
