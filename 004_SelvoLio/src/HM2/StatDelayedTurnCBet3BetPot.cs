@@ -40,9 +40,9 @@ namespace SelvoLio.HM2
                 return;
             }
 
-            // An empty turn string is accepted along with a single "X"; any other turn action
-            // excludes the hand.
-            if ((playerhand.TurnActionsString != "" ) && (playerhand.TurnActionsString != "X"))
+            // An empty turn string is accepted along with a single "X" or a turn bet; any other
+            // turn action excludes the hand.
+            if ((playerhand.TurnActionsString != "" ) && (playerhand.TurnActionsString != "X") && !playerhand.BetTurn)
             {
                 return;
             }
