@@ -17,9 +17,9 @@ namespace SelvoLio.HM2
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
             // An opportunity requires exactly two players on the turn, a flop action of exactly
-            // "k", and a turn string that is either empty or exactly "k". Any other turn action
+            // "X", and a turn string that is empty, exactly "X" or a turn bet. Any other turn action
             // leaves the hand out of both counts.
-            if (!playerhand.SawTurn || !playerhand.FlopContinuationBetPossible || playerhand.FlopContinuationBetMade || !("k" == playerhand.FlopActionsString) || (!("" == playerhand.TurnActionsString) && !("k" == playerhand.TurnActionsString)) || 2 != playerhand.NumberOfPlayersSawTurn)
+            if (!playerhand.SawTurn || !playerhand.FlopContinuationBetPossible || playerhand.FlopContinuationBetMade || !("X" == playerhand.FlopActionsString) || (!("" == playerhand.TurnActionsString) && !("X" == playerhand.TurnActionsString) && !playerhand.BetTurn) || 2 != playerhand.NumberOfPlayersSawTurn)
             {
                 return;
             }
