@@ -17,8 +17,8 @@ namespace SelvoLio.HM2
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
             // Position is judged on the turn, with no limit on player count. The flop action must
-            // be exactly "k", and the turn string either empty or "k".
-            if (!playerhand.SawTurn || !playerhand.FlopContinuationBetPossible || playerhand.FlopContinuationBetMade || !("k" == playerhand.FlopActionsString) || (!("" == playerhand.TurnActionsString) && !("k" == playerhand.TurnActionsString)) || !playerhand.InPositionOnTurn)
+            // be exactly "X", and the turn string empty, "X" or a turn bet.
+            if (!playerhand.SawTurn || !playerhand.FlopContinuationBetPossible || playerhand.FlopContinuationBetMade || !("X" == playerhand.FlopActionsString) || (!("" == playerhand.TurnActionsString) && !("X" == playerhand.TurnActionsString) && !playerhand.BetTurn) || !playerhand.InPositionOnTurn)
             {
                 return;
             }
