@@ -17,8 +17,8 @@ namespace SelvoLio.HM2
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
             // Multi-way means three or more players on the turn; two or fewer is rejected. The
-            // flop action must be exactly "k", and the turn string empty or "k".
-            if (!playerhand.SawTurn || !playerhand.FlopContinuationBetPossible || playerhand.FlopContinuationBetMade || !("k" == playerhand.FlopActionsString) || (!("" == playerhand.TurnActionsString) && !("k" == playerhand.TurnActionsString)) || 2 >= playerhand.NumberOfPlayersSawTurn)
+            // flop action must be exactly "X", and the turn string empty, "X" or a turn bet.
+            if (!playerhand.SawTurn || !playerhand.FlopContinuationBetPossible || playerhand.FlopContinuationBetMade || !("X" == playerhand.FlopActionsString) || (!("" == playerhand.TurnActionsString) && !("X" == playerhand.TurnActionsString) && !playerhand.BetTurn) || 2 >= playerhand.NumberOfPlayersSawTurn)
             {
                 return;
             }
