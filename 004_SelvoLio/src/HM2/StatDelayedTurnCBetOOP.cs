@@ -6,8 +6,8 @@ using Microsoft.Practices.ServiceLocation;
 namespace SelvoLio.HM2
 {
     /// <summary>
-    /// Measures how often this player bets the turn out of position after the flop went bet then
-    /// check.
+    /// Measures how often this player bets the turn out of position after checking the flop
+    /// instead of making the continuation bet.
     /// </summary>
     public class StatDelayedTurnCBetOOP : StatBase
     {
@@ -19,7 +19,7 @@ namespace SelvoLio.HM2
             // The turn action must be a check or a bet, so other turn lines are left out of the
             // opportunity count.
             if (playerhand.SawTurn && playerhand.FlopContinuationBetPossible && !playerhand.FlopContinuationBetMade &&
-                playerhand.FlopActionsString == "B" && (playerhand.TurnActionsString == "X" || playerhand.TurnActionsString == "B") && playerhand.OutOfPositionOnTurn)
+                playerhand.FlopActionsString == "X" && (playerhand.TurnActionsString == "X" || playerhand.TurnActionsString == "B") && playerhand.OutOfPositionOnTurn)
             {
                 // Interlocked keeps the opportunity count exact when hands are processed
                 // concurrently.
