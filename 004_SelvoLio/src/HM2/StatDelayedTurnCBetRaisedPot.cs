@@ -6,8 +6,8 @@ using Microsoft.Practices.ServiceLocation;
 namespace SelvoLio.HM2
 {
     /// <summary>
-    /// Turn bet frequency after the flop went bet then check, for hands where this player made
-    /// neither a 3-bet nor a 4-bet.
+    /// Turn bet frequency after a skipped flop continuation bet (flop check), for hands where this
+    /// player made neither a 3-bet nor a 4-bet.
     /// </summary>
     public class StatDelayedTurnCBetRaisedPot : StatBase
     {
@@ -19,7 +19,7 @@ namespace SelvoLio.HM2
             // The turn action must be a check or a bet, and hands with a 3-bet or 4-bet by this
             // player are left out.
             if (playerhand.SawTurn && playerhand.FlopContinuationBetPossible && !playerhand.FlopContinuationBetMade &&
-                playerhand.FlopActionsString == "B" && (playerhand.TurnActionsString == "X" || playerhand.TurnActionsString == "B") && !(playerhand.DidThreeBet || playerhand.DidFourBet))
+                playerhand.FlopActionsString == "X" && (playerhand.TurnActionsString == "X" || playerhand.TurnActionsString == "B") && !(playerhand.DidThreeBet || playerhand.DidFourBet))
             {
                 // Interlocked keeps the count exact under concurrent processing.
                 Interlocked.Increment(ref this.pBetFlop);
