@@ -17,18 +17,18 @@ namespace SelvoLio.HM2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
-            // Every condition must hold, or the hand is ignored: flop action exactly "k", an empty
-            // turn action string, and a 3-bet or 4-bet by this player.
-            if (!playerhand.SawTurn || !playerhand.FlopContinuationBetPossible || playerhand.FlopContinuationBetMade || !("k" == playerhand.FlopActionsString) || !("" == playerhand.TurnActionsString) || (!playerhand.DidThreeBet && !playerhand.DidFourBet))
+            // Every condition must hold, or the hand is ignored: flop action exactly "X", a turn
+            // action of exactly "B", and a 3-bet or 4-bet by this player.
+            if (!playerhand.SawTurn || !playerhand.FlopContinuationBetPossible || playerhand.FlopContinuationBetMade || !("X" == playerhand.FlopActionsString) || !("B" == playerhand.TurnActionsString) || (!playerhand.DidThreeBet && !playerhand.DidFourBet))
             {
                 return;
             }
             // Interlocked keeps the count exact when hands are processed in parallel on the same
             // instance.
             Interlocked.Increment(ref _Denominator);
-            // The empty turn-string test repeats the guard, so only SawRiver decides here; a hand
+            // The turn-string test repeats the guard, so only SawRiver decides here; a hand
             // counts as won when the river was never reached.
-            if (playerhand.SawRiver || !("" == playerhand.TurnActionsString))
+            if (playerhand.SawRiver || !("B" == playerhand.TurnActionsString))
             {
                 return;
             }
