@@ -16,17 +16,17 @@ namespace SelvoLio.HM2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
-            // Unlike the frequency stat, the turn action string must be exactly empty here; "k" is
+            // Unlike the frequency stat, the turn action string must be exactly "B"; a turn check is
             // excluded. Exactly two players must have seen the turn.
-            if (!playerhand.SawTurn || !playerhand.FlopContinuationBetPossible || playerhand.FlopContinuationBetMade || !("k" == playerhand.FlopActionsString) || !("" == playerhand.TurnActionsString) || 2 != playerhand.NumberOfPlayersSawTurn)
+            if (!playerhand.SawTurn || !playerhand.FlopContinuationBetPossible || playerhand.FlopContinuationBetMade || !("X" == playerhand.FlopActionsString) || !("B" == playerhand.TurnActionsString) || 2 != playerhand.NumberOfPlayersSawTurn)
             {
                 return;
             }
             // Interlocked keeps the count correct under parallel hand processing.
             Interlocked.Increment(ref _Denominator);
-            // The guard has already required an empty turn string, so only SawRiver matters here;
+            // The guard has already required a turn bet "B", so only SawRiver matters here;
             // the hand counts as a success only when play stopped before the river.
-            if (playerhand.SawRiver || !("" == playerhand.TurnActionsString))
+            if (playerhand.SawRiver || !("B" == playerhand.TurnActionsString))
             {
                 return;
             }
