@@ -16,17 +16,17 @@ namespace SelvoLio.HM2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
-            // The turn string must be exactly empty, which is stricter than the in-position
+            // The turn string must be exactly "B", which is stricter than the in-position
             // frequency stat. This player must be in position on the turn.
-            if (!playerhand.SawTurn || !playerhand.FlopContinuationBetPossible || playerhand.FlopContinuationBetMade || !("k" == playerhand.FlopActionsString) || !("" == playerhand.TurnActionsString) || !playerhand.InPositionOnTurn)
+            if (!playerhand.SawTurn || !playerhand.FlopContinuationBetPossible || playerhand.FlopContinuationBetMade || !("X" == playerhand.FlopActionsString) || !("B" == playerhand.TurnActionsString) || !playerhand.InPositionOnTurn)
             {
                 return;
             }
             // Interlocked keeps the count exact when hands are processed concurrently.
             Interlocked.Increment(ref _Denominator);
-            // The guard already required an empty turn string, so only SawRiver decides; not
+            // The guard already required a turn bet "B", so only SawRiver decides; not
             // seeing the river counts as taking the pot.
-            if (playerhand.SawRiver || !("" == playerhand.TurnActionsString))
+            if (playerhand.SawRiver || !("B" == playerhand.TurnActionsString))
             {
                 return;
             }
