@@ -6,8 +6,8 @@ using Microsoft.Practices.ServiceLocation;
 namespace SelvoLio.HM2
 {
     /// <summary>
-    /// Counts multiway hands where the flop went bet then check and this player checked the turn,
-    /// and how many of those ended before the river.
+    /// Counts multiway hands where this player skipped the flop c-bet (flop check) and bet the
+    /// turn, and how many of those ended before the river.
     /// </summary>
     public class StatDelayedTurnCBetMultiwaySuccess : StatBase
     {
@@ -18,13 +18,13 @@ namespace SelvoLio.HM2
         {
             // More than two players must have seen the turn, so heads-up turns never count here.
             if (playerhand.SawTurn && playerhand.FlopContinuationBetPossible && !playerhand.FlopContinuationBetMade &&
-                playerhand.FlopActionsString == "B" && playerhand.TurnActionsString == "X" && playerhand.NumberOfPlayersSawTurn > 2)
+                playerhand.FlopActionsString == "X" && playerhand.TurnActionsString == "B" && playerhand.NumberOfPlayersSawTurn > 2)
             {
                 // Interlocked keeps the count exact when several hands are processed at once.
                 Interlocked.Increment(ref this.pBetFlop);
 
                 // Ending before the river is what counts as a success.
-                if (!playerhand.SawRiver && playerhand.TurnActionsString == "X")
+                if (!playerhand.SawRiver && playerhand.TurnActionsString == "B")
                 {
                     Interlocked.Increment(ref this.pBetTurnFlopBetDBetTCheckFlop);
                 }
