@@ -6,8 +6,8 @@ using Microsoft.Practices.ServiceLocation;
 namespace SelvoLio.HM2
 {
     /// <summary>
-    /// Counts out-of-position turn checks after a flop bet-check, and how many of those ended
-    /// before the river.
+    /// Counts out-of-position turn bets after a skipped flop c-bet (flop check), and how many of
+    /// those ended before the river.
     /// </summary>
     public class StatDelayedTurnCBetOOPSuccess : StatBase
     {
@@ -16,16 +16,16 @@ namespace SelvoLio.HM2
 
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
-            // Only a turn action of exactly "X" qualifies, and the player must be out of position
-            // on the turn.
+            // Only a flop action of exactly "X" and a turn action of exactly "B" qualify, and the
+            // player must be out of position on the turn.
             if (playerhand.SawTurn && playerhand.FlopContinuationBetPossible && !playerhand.FlopContinuationBetMade &&
-                playerhand.FlopActionsString == "B" && playerhand.TurnActionsString == "X" && playerhand.OutOfPositionOnTurn)
+                playerhand.FlopActionsString == "X" && playerhand.TurnActionsString == "B" && playerhand.OutOfPositionOnTurn)
             {
                 // Interlocked keeps concurrent increments from being lost.
                 Interlocked.Increment(ref this.pBetFlop);
 
                 // A hand that never reached the river counts as a success.
-                if (!playerhand.SawRiver && playerhand.TurnActionsString == "X")
+                if (!playerhand.SawRiver && playerhand.TurnActionsString == "B")
                 {
                     Interlocked.Increment(ref this.pBetTurnFlopBetDBetTCheckFlop);
                 }
