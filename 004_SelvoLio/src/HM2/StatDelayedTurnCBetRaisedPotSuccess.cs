@@ -6,8 +6,8 @@ using Microsoft.Practices.ServiceLocation;
 namespace SelvoLio.HM2
 {
     /// <summary>
-    /// Of hands with a flop bet then check and a checked turn, where this player made no 3-bet or
-    /// 4-bet, counts how many ended before the river.
+    /// Of hands with a skipped flop c-bet (flop check) and a turn bet, where this player made no
+    /// 3-bet or 4-bet, counts how many ended before the river.
     /// </summary>
     public class StatDelayedTurnCBetRaisedPotSuccess : StatBase
     {
@@ -16,16 +16,16 @@ namespace SelvoLio.HM2
 
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
-            // Only a turn action of exactly "X" enters, and either a 3-bet or a 4-bet by this
-            // player excludes the hand.
+            // Only a flop action of exactly "X" and a turn action of exactly "B" enter, and either a
+            // 3-bet or a 4-bet by this player excludes the hand.
             if (playerhand.SawTurn && playerhand.FlopContinuationBetPossible && !playerhand.FlopContinuationBetMade &&
-                playerhand.FlopActionsString == "B" && playerhand.TurnActionsString == "X" && !(playerhand.DidThreeBet || playerhand.DidFourBet))
+                playerhand.FlopActionsString == "X" && playerhand.TurnActionsString == "B" && !(playerhand.DidThreeBet || playerhand.DidFourBet))
             {
                 // Interlocked is used so parallel hand processing keeps an exact count.
                 Interlocked.Increment(ref this.pBetFlop);
 
                 // The hand counts as a success when the player did not see the river.
-                if (!playerhand.SawRiver && playerhand.TurnActionsString == "X")
+                if (!playerhand.SawRiver && playerhand.TurnActionsString == "B")
                 {
                     Interlocked.Increment(ref this.pBetTurnFlopBetDBetTCheckFlop);
                 }
