@@ -22,9 +22,11 @@ namespace SelvoLio.HM2
                 || playerhand.PreflopActionFacingPlayer == PreflopActionFacingPlayerType.OneLimper
                 || playerhand.PreflopActionFacingPlayer == PreflopActionFacingPlayerType.TwoOrMoreLimpers)
             {
-                // total counts hands whose preflop action string begins with the cString.z20
-                // prefix, and it is compared against totalopend in Value.
-                if (playerhand.PreflopActionsString.StartsWith($"{cString.z20}"))
+                // total counts playable hands, with a raise and a three-bet possible by stack size,
+                // whose preflop action string begins with the cString.z20 prefix, and it is compared
+                // against totalopend in Value.
+                if (playerhand.IsHandPlayable && !playerhand.NoPFRPossibleDueToStackSizes && !playerhand.No3BetPossibleDueToStackSizes
+                    && playerhand.PreflopActionsString.StartsWith($"{cString.z20}"))
                 {
                     System.Threading.Interlocked.Increment(ref total);
                 }
