@@ -22,7 +22,8 @@ namespace SelvoLio.HM2
                 || playerhand.PreflopActionFacingPlayer == PreflopActionFacingPlayerType.OneLimper
                 || playerhand.PreflopActionFacingPlayer == PreflopActionFacingPlayerType.TwoOrMoreLimpers)
             {
-                if (playerhand.PreflopActionsString.StartsWith($"{cString.z20}"))
+                if (playerhand.IsHandPlayable && !playerhand.NoPFRPossibleDueToStackSizes && !playerhand.No3BetPossibleDueToStackSizes
+                    && playerhand.PreflopActionsString.StartsWith($"{cString.z20}"))
                 {
                     System.Threading.Interlocked.Increment(ref total);
                 }
