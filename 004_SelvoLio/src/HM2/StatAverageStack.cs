@@ -30,6 +30,8 @@ namespace SelvoLio.HM2
 				
 
 			// The count is bumped before the mean update, so the divisor includes this hand.
+			lock (this)
+			{
 			Interlocked.Increment(ref d2_numHands);
 			
 				//See http://stackoverflow.com/questions/10844228/c-sharp-multi-threading-adding-to-a-double-thats-a-member-of-a-class
@@ -44,6 +46,7 @@ namespace SelvoLio.HM2
 				}
 				while (origValue
 					!= Interlocked.CompareExchange(ref d1_stackTotal, newValue, origValue));
+			}
 			
 			
 		}
