@@ -28,6 +28,8 @@ namespace SelvoLio.HM2
 				return;
 
 
+			lock (this)
+			{
 		  	Interlocked.Increment(ref d2_numHands);	      
 			
 				//See http://stackoverflow.com/questions/10844228/c-sharp-multi-threading-adding-to-a-double-thats-a-member-of-a-class
@@ -40,6 +42,7 @@ namespace SelvoLio.HM2
 				}
 				while (origValue
 					!= Interlocked.CompareExchange(ref d1_stackTotal, newValue, origValue));
+			}
 			
 			
 		}
