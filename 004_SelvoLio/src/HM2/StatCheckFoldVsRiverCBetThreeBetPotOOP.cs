@@ -22,13 +22,13 @@ namespace SelvoLio.HM2
 
 			//preflop only two actions: open raise/3-bet/4-bet, fold / call
 
-			if (playerhand.FacingPreflopFourBet == true || playerhand.DidFourBet == true || playerhand.PreflopActionsString.Length > 2)
+			if (playerhand.FacingPreflopFourBet == true || playerhand.DidFourBet == true || (playerhand.PreflopActionsString.Length > 2 && playerhand.PreflopActionsString != "x|br"))
 				return;
 
 			// A hand is kept if the player faced or made a three-bet. It is also kept if
 			// CouldThreeBet holds with the preflop string "x|br", which is exactly the case the
-			// raised-pot stat excludes. Four-bet pots and preflop strings longer than 2 were
-			// already dropped.
+			// raised-pot stat excludes. Four-bet pots and preflop strings longer than 2, other
+			// than "x|br", were already dropped.
 			if (playerhand.FacingPreflopThreeBet == false && playerhand.DidThreeBet == false && !(playerhand.CouldThreeBet == true && playerhand.PreflopActionsString == "x|br"))
 				return;
 
