@@ -19,12 +19,12 @@ namespace SelvoLio.HM2
 
 			//preflop only two actions: open raise/3-bet/4-bet, fold / call
 
-			if (playerhand.FacingPreflopFourBet == true || playerhand.DidFourBet == true || playerhand.PreflopActionsString.Length > 2)
+			if (playerhand.FacingPreflopFourBet == true || playerhand.DidFourBet == true || (playerhand.PreflopActionsString.Length > 2 && playerhand.PreflopActionsString != "x|br"))
 				return;
 
 			// A hand is kept if the player faced or made a three-bet, or if CouldThreeBet holds
-			// with the preflop string "x|br". Four-bet pots and preflop strings longer than 2 were
-			// already removed above.
+			// with the preflop string "x|br". Four-bet pots and preflop strings longer than 2, other
+			// than "x|br", were already removed above.
 			if (playerhand.FacingPreflopThreeBet == false && playerhand.DidThreeBet == false && !(playerhand.CouldThreeBet == true && playerhand.PreflopActionsString == "x|br"))
 				return;
 
