@@ -21,8 +21,8 @@ namespace SelvoLio.HM2
 			if (playerhand.FacingRiverContinuationBet == false || playerhand.CheckRiver == false || playerhand.RiverActionsString.Length <= 1)
 				return;
 			
-			//at a4bet pot, the min preflop actionstring length is 3
-			if (playerhand.FacingPreflopFourBet == false && playerhand.DidFourBet == false && playerhand.PreflopActionsString.Length <= 2)
+			//at a4bet pot, the min preflop actionstring length is 3; "x|br" with CouldThreeBet is a three-bet pot
+			if (playerhand.FacingPreflopFourBet == false && playerhand.DidFourBet == false && (playerhand.PreflopActionsString.Length <= 2 || playerhand.CouldThreeBet == true && playerhand.PreflopActionsString == "x|br"))
 				return;
 
 			#endregion
