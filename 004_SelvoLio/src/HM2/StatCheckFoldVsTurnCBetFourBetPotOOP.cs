@@ -19,8 +19,8 @@ namespace SelvoLio.HM2
 			if (playerhand.FacingTurnContinuationBet == false || playerhand.CheckTurn == false || playerhand.TurnActionsString.Length <= 1)
 				return;
 
-			//at a4bet pot, the min preflop actionstring length is 3
-			if (playerhand.FacingPreflopFourBet == false && playerhand.DidFourBet == false && playerhand.PreflopActionsString.Length <= 2)
+			//at a4bet pot, the min preflop actionstring length is 3; "x|br" with CouldThreeBet is a three-bet pot
+			if (playerhand.FacingPreflopFourBet == false && playerhand.DidFourBet == false && (playerhand.PreflopActionsString.Length <= 2 || playerhand.CouldThreeBet == true && playerhand.PreflopActionsString == "x|br"))
 				return;
 
 			#endregion
