@@ -15,10 +15,10 @@ namespace SelvoLio.HM2
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
             // A hand is excluded when no river c-bet was faced, when no four-bet was involved and
-            // preflop action is two characters or less, or when the player checked the river and
-            // then acted again.
+            // preflop action is two characters or less (or "B-f-f" with CouldThreeBet, a three-bet
+            // pot), or when the player checked the river and then acted again.
             if (playerhand.FacingRiverContinuationBet == false
-                || (playerhand.FacingPreflopFourBet == false && playerhand.DidFourBet == false && playerhand.PreflopActionsString.Length <= 2)
+                || (playerhand.FacingPreflopFourBet == false && playerhand.DidFourBet == false && (playerhand.PreflopActionsString.Length <= 2 || playerhand.CouldThreeBet && playerhand.PreflopActionsString == "B-f-f"))
                 || (playerhand.CheckRiver == true && playerhand.RiverActionsString.Length > 1))
             {
                 return;
