@@ -19,15 +19,15 @@ namespace SelvoLio.HM2
             string actionsString = playerhand.PreflopActionsString;
             // On top of the fold-to-squeeze filter, hands where stack sizes ruled out a 4-bet are
             // excluded, so the denominator can be smaller than in that stat.
-            if (!(playerhand.FacingSqueezeAsCaller) || (playerhand.AllInOnPreflop && actionsString == "Ac") || (playerhand.Position != PositionType.SmallBlind || playerhand.No4BetPossibleDueToStackSizes))
+            if (!(playerhand.FacingSqueezeAsCaller) || (playerhand.AllInOnPreflop && actionsString == "C") || (playerhand.Position != PositionType.SmallBlind || playerhand.No4BetPossibleDueToStackSizes))
             {
                 return;
             }
             Interlocked.Increment(ref this.numOpportunities1);
 
-            // Only a string starting with "rc" counts. A plain "r" or an empty string is an
-            // opportunity without a re-raise.
-            if(!(actionsString.StartsWith("rc")))
+            // Only a string starting with "CR" (the call, then the re-raise) counts. Any other
+            // string is an opportunity without a re-raise.
+            if(!(actionsString.StartsWith("CR")))
             {
                 return;
             }
