@@ -18,17 +18,17 @@ namespace SelvoLio.HM2
         {
             // The action string is read once here and used by both checks below.
             string actionsString = playerhand.PreflopActionsString;
-            // A hand whose whole preflop action string is "Ac" while all-in is dropped, and so is
+            // A hand whose whole preflop action string is "C" while all-in is dropped, and so is
             // every seat but the small blind.
-            if (!(playerhand.FacingSqueezeAsCaller) || (playerhand.AllInOnPreflop && actionsString == "Ac") || playerhand.Position != PositionType.SmallBlind)
+            if (!(playerhand.FacingSqueezeAsCaller) || (playerhand.AllInOnPreflop && actionsString == "C") || playerhand.Position != PositionType.SmallBlind)
             {
                 return;
             }
             Interlocked.Increment(ref this.numOpportunities1);
 
-            // Only a string whose first action is "f" counts as a fold. An empty string is counted
-            // as an opportunity but never as a fold.
-            if(!(actionsString.StartsWith("f")))
+            // Only a string starting with "CF" (the call, then the fold) counts as a fold. Any other
+            // string is counted as an opportunity but never as a fold.
+            if(!(actionsString.StartsWith("CF")))
             {
                 return;
             }
