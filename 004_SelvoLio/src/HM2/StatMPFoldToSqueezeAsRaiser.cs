@@ -15,8 +15,8 @@ namespace SelvoLio.HM2
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
             // A hand counts only when the player faced a squeeze as raiser in middle position; an
-            // all-in preflop whose action string is exactly "X" is left out.
-            if (!playerhand.FacingSqueezeAsRaiser || (playerhand.AllInOnPreflop && playerhand.PreflopActionsString == "X")
+            // all-in preflop whose action string is exactly "R" is left out.
+            if (!playerhand.FacingSqueezeAsRaiser || (playerhand.AllInOnPreflop && playerhand.PreflopActionsString == "R")
                 || playerhand.Position != PositionType.MiddlePosition)
             {
                 return;
@@ -24,8 +24,8 @@ namespace SelvoLio.HM2
 
             Interlocked.Increment(ref opportunities);
 
-            // Only an action string beginning with "XF" counts as a fold to the squeeze.
-            if (!playerhand.PreflopActionsString.StartsWith("XF"))
+            // Only an action string beginning with "RF" counts as a fold to the squeeze.
+            if (!playerhand.PreflopActionsString.StartsWith("RF"))
             {
                 return;
             }
