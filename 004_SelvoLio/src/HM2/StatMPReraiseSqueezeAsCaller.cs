@@ -15,8 +15,8 @@ namespace SelvoLio.HM2
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
             // Hands are skipped when stacks allow no 4-bet, or when the player went all in preflop
-            // with an action string of exactly "PO".
-            if (!playerhand.FacingSqueezeAsCaller || (playerhand.AllInOnPreflop && playerhand.PreflopActionsString == "PO")
+            // with an action string of exactly "C".
+            if (!playerhand.FacingSqueezeAsCaller || (playerhand.AllInOnPreflop && playerhand.PreflopActionsString == "C")
                 || playerhand.Position != PositionType.MiddlePosition || playerhand.No4BetPossibleDueToStackSizes)
             {
                 return;
@@ -24,8 +24,8 @@ namespace SelvoLio.HM2
 
             Interlocked.Increment(ref opportunities);
 
-            // Only an action string beginning with "XR" counts as a reraise.
-            if (!playerhand.PreflopActionsString.StartsWith("XR"))
+            // Only an action string beginning with "CR" counts as a reraise.
+            if (!playerhand.PreflopActionsString.StartsWith("CR"))
             {
                 return;
             }
