@@ -14,17 +14,17 @@ namespace SelvoLio.HM2
 
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
-            // A caller already all-in with only "c" preflop cannot act again, and stack sizes that
+            // A caller already all-in with only "C" preflop cannot act again, and stack sizes that
             // rule out a 4-bet are dropped, so neither adds an opportunity.
-            if (!playerhand.FacingSqueezeAsCaller || (playerhand.AllInOnPreflop && playerhand.PreflopActionsString == "c") || playerhand.Position != PositionType.EarlyPosition || playerhand.No4BetPossibleDueToStackSizes)
+            if (!playerhand.FacingSqueezeAsCaller || (playerhand.AllInOnPreflop && playerhand.PreflopActionsString == "C") || playerhand.Position != PositionType.EarlyPosition || playerhand.No4BetPossibleDueToStackSizes)
             {
                 return;
             }
             // Hands reaching here are opportunities whether or not the player reraised.
             Interlocked.Increment(ref mPreflopPotentialSqueezeHandsEP);
-            // Only an action string beginning with "chr" counts as a reraise; any other line
+            // Only an action string beginning with "CR" counts as a reraise; any other line
             // counts as an opportunity only.
-            if (playerhand.PreflopActionsString.StartsWith("chr"))
+            if (playerhand.PreflopActionsString.StartsWith("CR"))
             {
                 Interlocked.Increment(ref mPreflopSqueeze);
             }
