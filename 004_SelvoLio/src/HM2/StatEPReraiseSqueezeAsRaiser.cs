@@ -14,17 +14,17 @@ namespace SelvoLio.HM2
 
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
-            // A raiser all-in with only "r" preflop has no further action, so such hands and
+            // A raiser all-in with only "R" preflop has no further action, so such hands and
             // stacks too short to 4-bet are left out.
-            if (!playerhand.FacingSqueezeAsRaiser || (playerhand.AllInOnPreflop && playerhand.PreflopActionsString == "r") || playerhand.Position != PositionType.EarlyPosition || playerhand.No4BetPossibleDueToStackSizes)
+            if (!playerhand.FacingSqueezeAsRaiser || (playerhand.AllInOnPreflop && playerhand.PreflopActionsString == "R") || playerhand.Position != PositionType.EarlyPosition || playerhand.No4BetPossibleDueToStackSizes)
             {
                 return;
             }
             // Counted before the reraise test so the ratio's denominator holds every qualifying
             // hand.
             Interlocked.Increment(ref mPreflopPotentialSqueezeHandsEP);
-            // Only an action string beginning with "rhr" counts as a reraise.
-            if (playerhand.PreflopActionsString.StartsWith("rhr"))
+            // Only an action string beginning with "RR" counts as a reraise.
+            if (playerhand.PreflopActionsString.StartsWith("RR"))
             {
                 Interlocked.Increment(ref mPreflopSqueeze);
             }
