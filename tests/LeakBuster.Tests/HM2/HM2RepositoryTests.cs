@@ -147,5 +147,105 @@ namespace LeakBuster.Tests.HM2
 
             Assert.Empty(repository.GetPlayerHands("Nobody", 2, false));
         }
+
+        [Fact]
+        public void RiverMadeHandValueNamesOnlyTheKickerTheHandHas()
+        {
+            ISelvoLio repository = Repository();
+            repository.GetCurrentPlayerHands().ToList();
+            string villainFolder = Path.Combine(Path.GetTempPath(), "leakbuster-hm2-tests", Database, "HandHistories", "2", "Villain");
+            Directory.CreateDirectory(villainFolder);
+            // river made hands (MadeHandType): 27 second pair non-ace kicker, 29 bottom pair
+            // non-ace kicker, 26 second pair ace kicker
+            File.WriteAllLines(Path.Combine(villainFolder, "river-made-hands.txt"),
+                new[] { RiverHandLine(0, 3, 27), RiverHandLine(1, 4, 29), RiverHandLine(2, 6, 26) });
+
+            var hands = repository.GetPlayerHands("Villain", 2, false).Where(h => h.GameNumber >= 27000 && h.GameNumber < 27100).ToList();
+            var groups = repository.ProcessPlayerHands(hands, "Stats: Stat.Position, Stat.RiverMadeHandValue")
+                .ToDictionary(g => g.Item1, g => g.Item2[1].Value);
+
+            Assert.Equal(3, hands.Count);
+            Assert.Equal("SecondPairNonAceKicker", groups["CO"]);
+            Assert.Equal("BottomPairNonAceKicker", groups["BTN"]);
+            Assert.Equal("SecondPairAceKicker", groups["BB"]);
+        }
+
+        /// <summary>
+        /// A hand line of the villain that reaches the river, with the river made-hand value given.
+        /// </summary>
+        private static string RiverHandLine(int index, int position, int riverMadeHand)
+        {
+            string[] fields = HandLine(index, position, 1, 0, 0).Split(',');
+            fields[6] = (27000 + index).ToString();
+            fields[11] = "2";
+            fields[23] = "1|1|1|1";
+            fields[24] = fields[25] = "0|0|0|0";
+            fields[33] = "0|0|" + riverMadeHand;
+            fields[57] = "20|21|22|23|24";
+            fields[61] = "4";
+            return string.Join(",", fields);
+        }
+
+        [Fact]
+        public void RakedHandStatsCountFromTheirCentThresholds()
+        {
+            ISelvoLio repository = Repository();
+            repository.GetCurrentPlayerHands().ToList();
+            string folder = Path.Combine(Path.GetTempPath(), "leakbuster-hm2-tests", Database, "HandHistories", "2", "Villain");
+            Directory.CreateDirectory(folder);
+            string file = Path.Combine(folder, "raked.txt");
+            // rake in cents (field 45): 0.05, 0.15, 0.25 and 1.50
+            File.WriteAllLines(file, new[] { 5, 15, 25, 150 }.Select((rake, i) =>
+            {
+                string[] fields = HandLine(10 + i, 3, 1, 0, 0).Split(',');
+                fields[45] = rake.ToString();
+                return string.Join(",", fields);
+            }));
+            try
+            {
+                List<ILeakBusterHand> hands = repository.GetPlayerHands("Villain", 2, false).Where(h => h.GameNumber >= 1010 && h.GameNumber < 1014).ToList();
+                var report = repository.ProcessPlayerHands(hands,
+                    "Stats: Stat.RakedHands, Stat.RakedHands100Plus, Stat.RakedHands200Plus, Stat.RakedHands25Plus, Stat.RakedHands40Plus").ToList();
+
+                Assert.Equal(4, hands.Count);
+                Assert.Equal(new object[] { 4, 3, 2, 2, 1 }, report.Single().Item2.Select(s => s.Value).ToArray());
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void VillainHandsGiveEvBbPer100AndAllInPreflopShare()
+        {
+            ISelvoLio repository = Repository();
+            repository.GetCurrentPlayerHands().ToList();
+            // position, preflop situation, call in cents, net won in cents, all-in street (1 preflop)
+            int[][] villainHands =
+            {
+                new[] { 6, 4, 200, 300, 0 },   // big blind calls a raise, wins 3 BB
+                new[] { 6, 4, 0, -100, 0 },    // big blind folds to a raise, loses 1 BB
+                new[] { 3, 1, 0, 0, 0 },       // cutoff folds
+                new[] { 4, 4, 200, 0, 1 },     // button calls all in preflop, breaks even
+            };
+            string folder = Path.Combine(Path.GetTempPath(), "leakbuster-hm2-tests", Database, "HandHistories", "2", "Villain");
+            Directory.CreateDirectory(folder);
+            File.WriteAllLines(Path.Combine(folder, "ev-bb-per-100.txt"), villainHands.Select((h, i) =>
+            {
+                string[] fields = HandLine(40 + i, h[0], h[1], 0, h[2]).Split(',');
+                fields[21] = h[3].ToString();
+                fields[47] = h[4].ToString();
+                return string.Join(",", fields);
+            }));
+
+            List<ILeakBusterHand> hands = repository.GetPlayerHands("Villain", 2, false).Where(h => h.GameNumber >= 1040 && h.GameNumber < 1044).ToList();
+            List<ILeakBusterStat> stats = repository.ProcessPlayerHands(hands, "Stats: Stat.EVBBPer100, Stat.AllInPreflop").Single().Item2;
+
+            // 2 BB over 4 hands is 50 BB per 100 hands; 1 all-in of 4 playable hands is the
+            // fraction 0.25, which the display shows as 25%.
+            Assert.Equal(4, hands.Count);
+            Assert.Equal(new object[] { 50d, 0.25m }, stats.Select(s => s.Value).ToArray());
+        }
     }
 }
