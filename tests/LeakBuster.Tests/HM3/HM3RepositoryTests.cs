@@ -64,10 +64,11 @@ namespace LeakBuster.Tests.HM3
         }
 
         // A cash record of HM3StoreFile.HandRecord with the fields these stats read set: the first
-        // raiser's seat, the preflop raise amount, the steal situation and the squeeze details
-        // (offsets follow HandRecord's field order; n is the game number's length).
+        // raiser's seat, the preflop raise amount, the steal situation (1 = steal possible and
+        // made), the squeeze details and the hole-card codes (12, 25: Kd, Kc) (offsets follow
+        // HandRecord's field order; n is the game number's length).
         private static byte[] PreflopRecord(string gameNumber, byte actionCode, byte position, byte facing,
-            byte firstRaiser = 0, byte steal = 0, byte squeeze = 0, byte raiseCents = 0)
+            byte firstRaiser = 0, byte steal = 0, byte squeeze = 0, byte raiseCents = 0, byte card1 = 12, byte card2 = 25)
         {
             var record = HM3StoreFile.HandRecord(14, gameNumber, actionCode, 0, position, facing);
             int n = gameNumber.Length;
@@ -75,6 +76,8 @@ namespace LeakBuster.Tests.HM3
             record[83 + n] = raiseCents;
             record[record.Length - 76] = steal;
             record[record.Length - 58] = squeeze;
+            record[record.Length - 56] = card1;
+            record[record.Length - 55] = card2;
             return record;
         }
 
@@ -119,19 +122,6 @@ namespace LeakBuster.Tests.HM3
             Assert.Equal(0m, stats[1].Value);
         }
 
-        /// <summary>
-        /// A HandRecord with a steal situation (1 = steal possible and made) and given hole-card
-        /// codes; both sit at fixed places from the record's end (version 14).
-        /// </summary>
-        private static byte[] StealRecord(string gameNumber, byte preflopActionCode, byte position, byte cardCode1 = 12, byte cardCode2 = 25)
-        {
-            var record = HM3StoreFile.HandRecord(14, gameNumber, preflopActionCode, 0, position);
-            record[record.Length - 76] = 1;                   // steal situation
-            record[record.Length - 56] = cardCode1;            // hole cards (12, 25: Kd, Kc)
-            record[record.Length - 55] = cardCode2;
-            return record;
-        }
-
         [Fact]
         public void PreflopRaiseAndRestealStatsReadHM3ActionLetters()
         {
@@ -139,9 +129,9 @@ namespace LeakBuster.Tests.HM3
             var repository = RepositoryOver(HM3StoreFile.Create("hm3-preflop-letters",
                 HM3StoreFile.HandRecord(14, "4001", Raise, 0, 6),          // BB raises
                 HM3StoreFile.HandRecord(14, "4002", Raise, 0, 1, 2),       // EP raises over one limper
-                StealRecord("4003", RaiseFold, 4),                         // BTN steals, folds to the resteal
-                StealRecord("4004", RaiseRaise, 4),                        // BTN steals, 4-bets KK
-                StealRecord("4005", RaiseRaise, 3, 11, 37)));              // CO steals, 4-bets QdQs
+                PreflopRecord("4003", RaiseFold, 4, 1, steal: 1),          // BTN steals, folds to the resteal
+                PreflopRecord("4004", RaiseRaise, 4, 1, steal: 1),         // BTN steals, 4-bets KK
+                PreflopRecord("4005", RaiseRaise, 3, 1, steal: 1, card1: 11, card2: 37)));   // CO steals, 4-bets QdQs
 
             var stats = Assert.Single(repository.ProcessPlayerHands(repository.GetCurrentPlayerHands(),
                 "Stats: Stat.PFRBB, Stat.PFRBTN, Stat.EA1LPFR, Stat.FoldFromBTNvsResteal, Stat.RaiseFromBTNvsResteal, " +
