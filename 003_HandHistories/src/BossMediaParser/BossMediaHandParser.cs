@@ -209,7 +209,7 @@ namespace BossMediaParser
       }
 
       // DateTimeStyles.None gives an Unspecified kind, which is converted from Eastern time to UTC.
-      return TimeZoneInfo.ConvertTimeToUtc(dateTime, TimeZoneInfo.FindSystemTimeZoneById("Eastern Standard Time"));
+      return NormalizationHelpers.TimeZoneHelper.ConvertToUtc(dateTime, TimeZones.TimeZoneName.EST);
     }
 
     /// <inheritdoc />

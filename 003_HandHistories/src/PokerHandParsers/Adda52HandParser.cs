@@ -277,7 +277,7 @@ namespace PokerHandParsers
                 throw new ParseHandDateException(handLines[0], "Failed to parse hand date. " + dateLine + " text");
             }
             DateTime dateTime = DateTime.SpecifyKind(date, DateTimeKind.Unspecified);
-            return TimeZoneInfo.ConvertTimeToUtc(dateTime, TimeZoneInfo.FindSystemTimeZoneById("Eastern Standard Time"));
+            return TimeZoneHelper.ConvertToUtc(dateTime, TimeZones.TimeZoneName.EST);
         }
 
         protected override void FillDealerPosition(string[] handLines, HandHistorySummary summary, string handText)

@@ -112,9 +112,8 @@ namespace PartyPoker.Parsing
         {
             // Takes the text after the first dash on line 1, removes the "ET" marker and parses it
             // in a fixed format before converting from Eastern time to UTC.
-            return TimeZoneInfo.ConvertTimeToUtc(DateTime.ParseExact(handLines[1].TakeBetween("-", "").Replace(" ET", "").Replace("ET", ""),
-                       "yyyy/MM/dd - HH:mm:ss", CultureInfo.InvariantCulture),
-                TimeZoneInfo.FindSystemTimeZoneById("Eastern Standard Time"));
+            return NormalizationHelpers.TimeZoneHelper.ConvertToUtc(DateTime.ParseExact(handLines[1].TakeBetween("-", "").Replace(" ET", "").Replace("ET", ""),
+                       "yyyy/MM/dd - HH:mm:ss", CultureInfo.InvariantCulture), TimeZones.TimeZoneName.EST);
         }
 
         protected override int ParseDealerPosition(string[] handLines)
