@@ -85,7 +85,7 @@ namespace SelvoLio.HM3
 		public override string MouseOverText
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-            get { return "Players PFR" + this.numopportunities.ToString() + " players limped in front of them" + this.numtimesrepped.ToString(); }
+            get { return "Players PFR" + this.numtimesrepped.ToString() + " players limped in front of them" + this.numopportunities.ToString(); }
 		}
 		/// <summary>
 		/// Gets the Value of the stat
