@@ -87,7 +87,7 @@ namespace SelvoLio.HM3
 		public override string MouseOverText
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-            get { return "Players PFR" + this.numopportunities.ToString() + " times out of " + this.numstolen.ToString(); }
+            get { return "Players PFR" + this.numstolen.ToString() + " times out of " + this.numopportunities.ToString(); }
 		}
 		/// <summary>
 		/// Gets the Value of the stat
