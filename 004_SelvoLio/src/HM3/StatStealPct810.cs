@@ -97,7 +97,7 @@ namespace SelvoLio.HM3
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return "Steals: " + this.numStealOpps.ToString() + "\r\nSteal Opportunities: " + this.numSteals.ToString();
+                return "Steals: " + this.numSteals.ToString() + "\r\nSteal Opportunities: " + this.numStealOpps.ToString();
             }
         }        
 
