@@ -95,7 +95,7 @@ namespace SelvoLio.HM3
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return "ThreeBets: " + this.threeBetSample.ToString() + "\r\nThreeBetSample: " + this.numThreeBets.ToString();
+                return "ThreeBets: " + this.numThreeBets.ToString() + "\r\nThreeBetSample: " + this.threeBetSample.ToString();
             }
         }
 
