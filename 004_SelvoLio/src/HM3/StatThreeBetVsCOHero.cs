@@ -9,24 +9,19 @@ namespace SelvoLio.HM3 {
 	public class StatThreeBetVsCOHero : StatBase {
 		int total;
 		int threeBetCount;
-		/// <summary>
-		/// Scratch value held in a field, so a shared instance fed from several threads can see
-		/// another hand's amount between these steps.
-		/// </summary>
-		long callAmountInCents;
 
 		public override void ProcessPlayerHand(HM3PlayerHand/*!*/ playerhand) {
-			// Exchange resets the amount each hand, so nothing carries over from the previous one.
-			System.Threading.Interlocked.Exchange(ref callAmountInCents, playerhand.PreFlopCallAmountInCents);
+			// The amount starts afresh each hand, so nothing carries over from the previous one.
+			long handCallAmountInCents = playerhand.PreFlopCallAmountInCents;
 
 			if ( playerhand.Position == PositionType.BigBlind || playerhand.CouldThreeBet ) {
 				// Adds one big blind in cents. Example: a 0.50 big blind adds 50; the int cast
 				// drops any fraction of a cent.
-				System.Threading.Interlocked.Add(ref callAmountInCents, (int)(playerhand.HandBigBlindSize * 100));
+				handCallAmountInCents += (int)(playerhand.HandBigBlindSize * 100);
 			}
 			// Hands where the amount reaches the stack are left out of both counts, since there is
 			// no room left to reraise.
-			if ( (Decimal)callAmountInCents >= playerhand.StackSize * 100 ) {
+			if ( (Decimal)handCallAmountInCents >= playerhand.StackSize * 100 ) {
 				return;
 			}
 			if ( playerhand.FirstRaiserPositionType != PositionType.Cutoff ) {
