@@ -35,16 +35,16 @@ namespace SelvoLio.HM3
          {
             Interlocked.Increment(ref opportunities);
             // A check-raise counts as an opportunity either way, but only a string starting with
-            // "X" adds a success.
-            if (!playerhand.FlopActionsString.StartsWith("X"))
+            // "XRC" (check-raise, then call) adds a success.
+            if (!playerhand.FlopActionsString.StartsWith("XRC"))
                return;
             Interlocked.Increment(ref successes);
          }
          else if (!playerhand.CheckFlop && playerhand.BetOrRaisedFlop && playerhand.FlopActionsString.Length > 1)
          {
             Interlocked.Increment(ref opportunities);
-            // Only a flop action string starting with "F" adds a success here.
-            if (!playerhand.FlopActionsString.StartsWith("F"))
+            // Only a flop action string starting with "RC" (raise, then call) adds a success here.
+            if (!playerhand.FlopActionsString.StartsWith("RC"))
                return;
             Interlocked.Increment(ref successes);
          }
