@@ -287,14 +287,14 @@ namespace SelvoLio.HM3
                 !playerhand.TurnFacingBet)
                 return;
 
-            // Only turn sequences starting with "cc", "cr" or "cf" enter the denominator. Other
+            // Only turn sequences starting with "F", "C" or "R" enter the denominator. Other
             // sequences pass the gate above but count nowhere.
-            if (playerhand.TurnActionsString.StartsWith("cc") || playerhand.TurnActionsString.StartsWith("cr") || playerhand.TurnActionsString.StartsWith("cf"))
+            if (playerhand.TurnActionsString.StartsWith("F") || playerhand.TurnActionsString.StartsWith("C") || playerhand.TurnActionsString.StartsWith("R"))
                 Interlocked.Increment(ref _count);
 
-            // "cr" also matched the test above, so every hand counted here is already in _count.
+            // "C" also matched the test above, so every hand counted here is already in _count.
             // The value cannot exceed 1.
-            if (playerhand.TurnActionsString.StartsWith("cr"))
+            if (playerhand.TurnActionsString.StartsWith("C"))
                 Interlocked.Increment(ref _countcall);
         }
 
@@ -306,7 +306,7 @@ namespace SelvoLio.HM3
         public override string HeaderMouseOverText { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return "When you check your flop cbet and bet out of position, how often do you call?"; } }
         public override string MouseOverText { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return ""; } }
         /// <summary>
-        /// Returns decimal.MinValue when there are no occasions. For example, 2 "cr" hands out of 8
+        /// Returns decimal.MinValue when there are no occasions. For example, 2 "C" hands out of 8
         /// occasions gives 0.25.
         /// </summary>
         public override object Value { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _count > 0 ? (_countcall*1.0M/(decimal)_count) : decimal.MinValue; } }
