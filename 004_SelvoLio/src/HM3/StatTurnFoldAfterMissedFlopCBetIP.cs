@@ -13,14 +13,14 @@ namespace SelvoLio.HM3
             // must also have faced a bet.
             if (playerhand.FlopContinuationBetPossible && playerhand.CheckFlop && (playerhand.FlopActionsString.Length == 1) && playerhand.TurnFacingBet)
             {
-                // Chances are only hands whose turn action begins with a check, bet or raise. Any
+                // Chances are only hands whose turn action begins with a fold, call or raise. Any
                 // other first action is ignored.
-                if (playerhand.TurnActionsString.StartsWith(Actions.Check) || playerhand.TurnActionsString.StartsWith(Actions.Bet) || playerhand.TurnActionsString.StartsWith(Actions.Raise))
+                if (playerhand.TurnActionsString.StartsWith(ActionString.Fold) || playerhand.TurnActionsString.StartsWith(ActionString.Call) || playerhand.TurnActionsString.StartsWith(ActionString.Raise))
                     System.Threading.Interlocked.Increment(ref oppsBet);
 
-                // A turn starting with a check also passed the test above, so act never exceeds
+                // A turn starting with a fold also passed the test above, so act never exceeds
                 // oppsBet and the ratio stays within 0..1.
-                if (playerhand.TurnActionsString.StartsWith(Actions.Check))
+                if (playerhand.TurnActionsString.StartsWith(ActionString.Fold))
                     System.Threading.Interlocked.Increment(ref act);
             }
         }
