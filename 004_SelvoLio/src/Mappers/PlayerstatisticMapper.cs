@@ -66,7 +66,7 @@ namespace SelvoLio.Mappers
                 case EnumFacingPreflop.ThreeBet:
                 case EnumFacingPreflop.FourBet:
                 case EnumFacingPreflop.FiveBet:
-                    return PreflopActionFacingPlayerType.TwoOrMoreLimpers;
+                    return PreflopActionFacingPlayerType.TwoOrMoreRaisers;
                 // Any facing value not listed falls back to Unopened.
                 default:
                     return PreflopActionFacingPlayerType.Unopened;
