@@ -20,9 +20,9 @@ namespace Model.HandAnalyzers
             }
 
             var cards  = new List<Card>(playerCards);
-            // Board cards are filtered by the first hole card's suit only, so a royal in the
-            // second hole card's suit is not found here.
-            var remainingBoardCardsWithSamesuit = new List<Card>(boardCards.Where(x => x.Suit == playerCards.First().Suit));
+            // Board cards are filtered to the suits of the hole cards, so a royal in either
+            // hole card's suit is found here.
+            var remainingBoardCardsWithSamesuit = new List<Card>(boardCards.Where(x => playerCards.Any(p => p.Suit == x.Suit)));
             cards.AddRange(remainingBoardCardsWithSamesuit);
 
             // Find all possible royal cards
