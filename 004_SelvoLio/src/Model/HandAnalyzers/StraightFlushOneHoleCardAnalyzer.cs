@@ -20,19 +20,18 @@ namespace Model.HandAnalyzers
 				return false;
 			}
 
-			var orderedBoard = boardCards.OrderBy( x => x.RankNumericValue );
+			var orderedBoard = boardCards.Where( x => x.Suit == playerCards.First().Suit ).OrderBy( x => x.RankNumericValue );
 
-			// With a four-card board the bound is zero, so only a five-card board is examined, and
-			// only its lowest four cards, since i is unused.
-			for ( var i = 0; i < orderedBoard.Count() - 4; i++ )
+			// Every window of four ordered board cards of the hole cards' suit is examined.
+			for ( var i = 0; i <= orderedBoard.Count() - 4; i++ )
 			{
-				var testBoard = orderedBoard.Take( 4 ).ToList();
+				var testBoard = orderedBoard.Skip( i ).Take( 4 ).ToList();
 
-				// The four lowest board cards must share a suit; otherwise the result is false
-				// without trying other windows.
+				// The four board cards in the window must share a suit; otherwise the next window
+				// is tried.
 				if ( !HandAnalyzerHelpers.IsSuited( testBoard ) )
 				{
-					return false;
+					continue;
 				}
 
 				foreach ( var playerCard in playerCards )
