@@ -23,19 +23,17 @@ namespace Model.HandAnalyzers
 				return false;
 			}
 
-			var orderedBoard = boardCards.OrderBy( x => x.RankNumericValue );
+			var orderedBoard = boardCards.Where( x => x.Suit == playerCards.First().Suit ).OrderBy( x => x.RankNumericValue );
 
-			// With a three-card board the bound is zero, so the loop never runs and a flop returns
-			// false. Each pass takes the same lowest three cards, since i is unused.
-			for ( var i = 0; i < orderedBoard.Count() - 3; i++ )
+			// Each pass tests the next run of three board cards of the hole cards' suit.
+			for ( var i = 0; i <= orderedBoard.Count() - 3; i++ )
 			{
-				var testBoard = orderedBoard.Take( 3 ).ToList();
+				var testBoard = orderedBoard.Skip( i ).Take( 3 ).ToList();
 
-				// Any off-suit card among the lowest three ends the check at once instead of
-				// trying other cards.
+				// A run with an off-suit card is skipped and the next run is tried.
 				if ( testBoard.Any( x => x.Suit != playerCards.First().Suit ) )
 				{
-					return false;
+					continue;
 				}
 
 				testBoard.AddRange( playerCards );
