@@ -16,7 +16,7 @@ namespace Model.HandAnalyzers
 				return false;
 			}
 
-			var board = boardCards.OrderBy(x => x.RankNumericValue).Distinct().ToList();
+			var board = boardCards.GroupBy(x => x.RankNumericValue).Select(x => x.First()).OrderBy(x => x.RankNumericValue).ToList();
 			// Distinct board ranks starting at the lowest rank with four in a row take the wheel
 			// branch below.
 			if (board.Min(x => x.RankNumericValue) == Card.GetRankNumericValue(TranslationUtility.LikeWindows10(2)) && board.Take(4).IsRankVeryLinear(false))
