@@ -417,7 +417,7 @@ namespace SelvoLio.HM2
                 {
                     WrXnbukHWl = long.Parse(fields[62]);
                 }
-                if ((fields.Length >= 64))
+                if ((fields.Length >= 66))
                 {
                     extraInfo.Append((((((fields[63] + "||") + fields[64]) + "||") + fields[65]) + "||"));
                 }
