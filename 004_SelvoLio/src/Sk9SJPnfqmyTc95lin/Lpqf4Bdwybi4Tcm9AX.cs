@@ -147,17 +147,16 @@ namespace SelvoLio.HM2
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public double PreflopBetOrRaisedFacingPlayerPerActionInBBs(int actionIndex)
         {
-            // Field 6 holds the bet faced per action, and unlike the other per-action getters this
-            // one returns a running sum.
+            // Field 6 holds the bet faced per action; the value at actionIndex is returned.
             if (preflop_action_string().Length - 1 >= actionIndex && preflopStringValues.Split(new[] { tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395580) }, StringSplitOptions.None)[6] != "")
             {
                 try
                 {
                     string[] all_values = preflopStringValues.Split(new[] { tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395580) }, StringSplitOptions.None)[6].Split('|');
                     double final = 0;
-                    // Inclusive bound: actionIndex 2 with values "1|2.5|6" sums 1 + 2.5 + 6 = 9.5
-                    // BB.
-                    for (int i = 0; i <= actionIndex; i++)
+                    // Only the entry at actionIndex is read: actionIndex 2 with values "1|2.5|6"
+                    // gives 6 BB.
+                    for (int i = actionIndex; i <= actionIndex; i++)
                     {
                         final += double.Parse(all_values[i], CultureInfo.GetCultureInfo(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395590)));
                     }
