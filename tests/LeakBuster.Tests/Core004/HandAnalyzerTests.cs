@@ -58,5 +58,19 @@ namespace LeakBuster.Tests.Core004
             // A hole card pairing the board is two pair, not a paired board.
             Assert.False(Reports(new PairedBoardAnalyzer(), "Ah3c", "8s8c3d"));
         }
+
+        [Theory]
+        // The royal in the second hole card's suit; straight flushes on a flop, a turn and a river
+        // whose lowest or middle board card is off suit; a 4-8 straight on a paired board.
+        [InlineData(typeof(RoyalFlushOneHoleCardAnalyzer), "2cKs", "TsJsQsAs3d")]
+        [InlineData(typeof(StraightFlushTwoPocketCardsAnalyzer), "8h9h", "5h6h7h")]
+        [InlineData(typeof(StraightFlushTwoPocketCardsAnalyzer), "8h9h", "2c5h6h7h")]
+        [InlineData(typeof(StraightFlushOneHoleCardAnalyzer), "9h3h", "5h6h7h8h")]
+        [InlineData(typeof(StraightFlushOneHoleCardAnalyzer), "7h2h", "5h6h7d8h9h")]
+        [InlineData(typeof(StraightOneCardBottomAnalyzer), "4d2c", "5c6d6h7s8c")]
+        public void MadeHandIsFoundWhateverTheBoardOrder(System.Type analyzer, string hole, string board)
+        {
+            Assert.True(Reports((IAnalyzer)System.Activator.CreateInstance(analyzer), hole, board));
+        }
     }
 }
