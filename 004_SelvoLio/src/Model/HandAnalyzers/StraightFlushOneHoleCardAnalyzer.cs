@@ -15,14 +15,10 @@ namespace Model.HandAnalyzers
 				return false;
 			}
 
-			if ( !HandAnalyzerHelpers.IsSuited( playerCards ) )
-			{
-				return false;
-			}
+			// Only one suit can hold four board cards; either hole card may be of that suit.
+			var orderedBoard = boardCards.GroupBy( x => x.Suit ).Where( x => x.Count() >= 4 ).SelectMany( x => x ).OrderBy( x => x.RankNumericValue );
 
-			var orderedBoard = boardCards.Where( x => x.Suit == playerCards.First().Suit ).OrderBy( x => x.RankNumericValue );
-
-			// Every window of four ordered board cards of the hole cards' suit is examined.
+			// Every window of four ordered board cards of that suit is examined.
 			for ( var i = 0; i <= orderedBoard.Count() - 4; i++ )
 			{
 				var testBoard = orderedBoard.Skip( i ).Take( 4 ).ToList();
