@@ -27,8 +27,8 @@ namespace Model.HandAnalyzers
                 return false;
             }
 
-            // Board ranks ascend, so the loop starts from the top three cards and moves down.
-            var sortedBoardCards = boardCards.OrderBy(x => x.RankNumericValue);
+            // Distinct board ranks ascend, so the loop starts from the top three cards and moves down.
+            var sortedBoardCards = boardCards.GroupBy(x => x.RankNumericValue).Select(x => x.First()).OrderBy(x => x.RankNumericValue);
             for (var flopCardsStartIndex = sortedBoardCards.Count() - 1;
                 flopCardsStartIndex >= 2;
                 --flopCardsStartIndex)
