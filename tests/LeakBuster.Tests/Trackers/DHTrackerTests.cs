@@ -106,5 +106,17 @@ namespace LeakBuster.Tests.Trackers
 
             Assert.Equal(new[] { "Hero|400" }, DHIndex.Get.Players.Keys);
         }
+
+        [Fact]
+        public void DH_FacingAThreeBetReadsAsTwoOrMoreRaisers()
+        {
+            var hand = Hand(1, 1, 0, -1m);
+            hand.FacingPreflop = EnumFacingPreflop.ThreeBet;
+            Store((7, new[] { ToLine(hand) }));
+
+            var read = (LeakBusterHand)new DHRepository().GetPlayerHands("Hero", 400, false).Single();
+
+            Assert.Equal(PreflopActionFacingPlayerType.TwoOrMoreRaisers, read.PreflopActionFacingPlayer);
+        }
     }
 }
