@@ -61,13 +61,16 @@ namespace LeakBuster.Tests.Core004
 
         [Theory]
         // The royal in the second hole card's suit; straight flushes on a flop, a turn and a river
-        // whose lowest or middle board card is off suit; a 4-8 straight on a paired board.
+        // whose lowest or middle board card is off suit, or with off-suit hole cards; straights on
+        // a paired board.
         [InlineData(typeof(RoyalFlushOneHoleCardAnalyzer), "2cKs", "TsJsQsAs3d")]
         [InlineData(typeof(StraightFlushTwoPocketCardsAnalyzer), "8h9h", "5h6h7h")]
         [InlineData(typeof(StraightFlushTwoPocketCardsAnalyzer), "8h9h", "2c5h6h7h")]
         [InlineData(typeof(StraightFlushOneHoleCardAnalyzer), "9h3h", "5h6h7h8h")]
         [InlineData(typeof(StraightFlushOneHoleCardAnalyzer), "7h2h", "5h6h7d8h9h")]
         [InlineData(typeof(StraightOneCardBottomAnalyzer), "4d2c", "5c6d6h7s8c")]
+        [InlineData(typeof(StraightFlushOneHoleCardAnalyzer), "9h2c", "5h6h7h8h")]
+        [InlineData(typeof(StraightTwoCardNutAnalyzer), "TcJd", "7h8s8c9d")]
         public void MadeHandIsFoundWhateverTheBoardOrder(System.Type analyzer, string hole, string board)
         {
             Assert.True(Reports((IAnalyzer)System.Activator.CreateInstance(analyzer), hole, board));
