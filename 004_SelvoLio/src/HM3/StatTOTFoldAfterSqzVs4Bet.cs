@@ -70,7 +70,7 @@ namespace SelvoLio.HM3
 		public override string MouseOverText
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return "FoldAfterSqz vs 4Bet:  " + _counter + " of " + _successCounter; }
+			get { return "FoldAfterSqz vs 4Bet:  " + _successCounter + " of " + _counter; }
 		}
 
 		public override object Value
