@@ -71,7 +71,7 @@ namespace SelvoLio.HM3
 		public override string MouseOverText
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return "Your squeeze bets:  " + _counter + " of " + _successCounter; }
+			get { return "Your squeeze bets:  " + _successCounter + " of " + _counter; }
 		}
 
 		public override object Value
