@@ -68,7 +68,7 @@ namespace SelvoLio.HM3
 		public override string MouseOverText
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return "LPFR:  " + _counter + " of " + _successCounter; }
+			get { return "LPFR:  " + _successCounter + " of " + _counter; }
 		}
 
 		public override object Value
