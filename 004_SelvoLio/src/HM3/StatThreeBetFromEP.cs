@@ -93,7 +93,7 @@ namespace SelvoLio.HM3
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return "ThreeBets: " + this.threeBetSample.ToString() + "\r\nThreeBetSample: " + this.threeBets.ToString();
+                return "ThreeBets: " + this.threeBets.ToString() + "\r\nThreeBetSample: " + this.threeBetSample.ToString();
             }
         }
 
