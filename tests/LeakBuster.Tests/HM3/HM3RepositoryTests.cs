@@ -146,5 +146,24 @@ namespace LeakBuster.Tests.HM3
             Assert.Equal(1m / 3m, stats[6].Value);       // folded to 1 of 3 resteals (CO, BTN)
             Assert.Equal(1m, stats[7].Value);            // both 4-bets held KK / QQ
         }
+
+        [Fact]
+        public void LimpedPotHoverTextsGiveRaisesBeforeChances()
+        {
+            const byte R = 5, X = 2, BB = 6, OneLimper = 2, Limpers = 3;
+            var repository = RepositoryOver(HM3StoreFile.Create("hm3-hover",
+                PreflopRecord("6001", R, BB, OneLimper, raiseCents: 100), PreflopRecord("6002", R, BB, Limpers, raiseCents: 100),
+                PreflopRecord("6003", X, BB, OneLimper)));
+            var pfrVsLimp = new StatStealLimpedPot();
+            var lpfr = new StatTOTLPFR();
+            foreach (var hand in repository.GetCurrentPlayerHands().Select(h => (HM3PlayerHand)h.OriginalHand))
+            {
+                pfrVsLimp.ProcessPlayerHand(hand);
+                lpfr.ProcessPlayerHand(hand);
+            }
+
+            Assert.Equal("Players PFR2 players limped in front of them3", pfrVsLimp.MouseOverText);   // raised 2 of 3
+            Assert.Equal("LPFR:  2 of 3", lpfr.MouseOverText);
+        }
     }
 }
