@@ -39,9 +39,7 @@ namespace SelvoLio.HM3
 
         public override string MouseOverText
         {
-            // The chances count is printed where the text says "Raised", and the raises where it
-            // says "out of".
-            get { return "Raised " + _MDUOpportunities.ToString() + " times out of " + _MDUOraises.ToString(); }
+            get { return "Raised " + _MDUOraises.ToString() + " times out of " + _MDUOpportunities.ToString(); }
         }
 
         public override object Value
