@@ -80,7 +80,7 @@ namespace SelvoLio.HM3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return "When you saw the flop, you went to showdown " + _flopped.ToString() + " of " + _showdown.ToString();
+                return "When you saw the flop, you went to showdown " + _showdown.ToString() + " of " + _flopped.ToString();
             }
         }
 
