@@ -79,7 +79,7 @@ namespace SelvoLio.HM3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return "When you saw showdown, you won " + _showdown.ToString() + " of " + _won.ToString();
+                return "When you saw showdown, you won " + _won.ToString() + " of " + _showdown.ToString();
             }
         }
 
