@@ -33,7 +33,7 @@ namespace SelvoLio.HM3
 
         public override string HeaderMouseOverText => "Percentage of the time that you folded once there was a small blind steal and then faced a resteal";
 
-        public override string MouseOverText => "Fold to resteal: " + opportunities.ToString() + " times out of " + numerator.ToString();
+        public override string MouseOverText => "Fold to resteal: " + numerator.ToString() + " times out of " + opportunities.ToString();
         /// <summary>
         /// Ratio in 0 to 1, e.g. 3 of 6 gives 0.5; decimal.MinValue means no sample.
         /// </summary>
