@@ -37,7 +37,7 @@ namespace SelvoLio.HM3
 
         public override string HeaderMouseOverText => "Percentage of the time that you folded once there was a button steal and then faced a resteal";
 
-        public override string MouseOverText => "Fold to resteal: " + opportunities.ToString() + " times out of " + numerator.ToString();
+        public override string MouseOverText => "Fold to resteal: " + numerator.ToString() + " times out of " + opportunities.ToString();
 
         /// <summary>
         /// Ratio in 0 to 1, e.g. 2 of 8 gives 0.25; decimal.MinValue marks an empty sample.
