@@ -58,7 +58,7 @@ namespace SelvoLio.HM3
 
         public override string HeaderMouseOverText => "Percentage of the time that you folded once on a three bet and then folded to a flop continuation bet by the preflop 3b'er immediately after the flop happened";
 
-        public override string MouseOverText => "Folded to flop C-Bet after 3b: " + opportunities.ToString() + " times out of " + numerator.ToString();
+        public override string MouseOverText => "Folded to flop C-Bet after 3b: " + numerator.ToString() + " times out of " + opportunities.ToString();
         /// <summary>
         /// Ratio in 0 to 1, e.g. 4 of 10 gives 0.4; decimal.MinValue means no opportunities.
         /// </summary>
