@@ -45,7 +45,7 @@ namespace SelvoLio.HM3
         public override string NumericalSortKey1 => "N";
 
         public override string HeaderMouseOverText => "Percentage of all times that you faced a Raise on the Flop that you Raised to make the turn a Raise/Raise";
-        public override string MouseOverText => "Made Raise/Raise: " + opportunities.ToString() + " times out of " + numerator.ToString();
+        public override string MouseOverText => "Made Raise/Raise: " + numerator.ToString() + " times out of " + opportunities.ToString();
         /// <summary>
         /// Ratio in 0 to 1, e.g. 3 of 12 gives 0.25; decimal.MinValue stands for no sample and must
         /// not be averaged as a real value.
