@@ -61,9 +61,7 @@ namespace SelvoLio.HM3
 		{
 			get
 			{
-				// Labels are swapped relative to the fields: _handsPlayed counts bets faced and
-				// _value counts folds.
-				return "Fold to River Bets: " + _handsPlayed + "\nTimes Faced River Bet: " + _value;
+				return "Fold to River Bets: " + _value + "\nTimes Faced River Bet: " + _handsPlayed;
 			}
 		}
 
