@@ -44,7 +44,7 @@ namespace SelvoLio.HM3
         public override string NumericalSortKey1 { [MethodImpl(MethodImplOptions.NoInlining)] get { return "PositionType.Button PositionType.Cutoff PositionType.SmallBlind"; } }
         public override string HeaderMouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "S"; } }
 
-        public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Player stole " + _attempts + " out of " + _successes; } }
+        public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Player stole " + _successes + " out of " + _attempts; } }
 
         /// <summary>
         /// Value is the success fraction as a decimal, for example 3 steals in 12 attempts gives
@@ -98,7 +98,7 @@ namespace SelvoLio.HM3
         public override string NumericalSortKey1 { [MethodImpl(MethodImplOptions.NoInlining)] get { return "DidRaise PreflopActionFacingPlayer"; } }
         public override string HeaderMouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "3B"; } }
 
-        public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Player 3Bet " + _attempts + " out of " + _successes; } }
+        public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Player 3Bet " + _successes + " out of " + _attempts; } }
 
         public override object Value { [MethodImpl(MethodImplOptions.NoInlining)] get { return ( _attempts > 0 ? (decimal)_successes * 1.0M / _attempts : decimal.MinValue ); } }
         public override object Denominator { [MethodImpl(MethodImplOptions.NoInlining)] get { return _attempts; } }
@@ -192,7 +192,7 @@ namespace SelvoLio.HM3
         public override string NumericalSortKey1 { [MethodImpl(MethodImplOptions.NoInlining)] get { return ExtractedActionType.Check + " or " + ExtractedActionType.Call; } }
         public override string HeaderMouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "TA"; } }
 
-        public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "aggressed " + _total + " out of " + _passiveActions; } }
+        public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "aggressed " + _passiveActions + " out of " + _total; } }
 
         public override object Value { [MethodImpl(MethodImplOptions.NoInlining)] get { return (_total > 0 ? (decimal)_passiveActions * 1.0M / _total : decimal.MinValue); } }
         public override object Denominator { [MethodImpl(MethodImplOptions.NoInlining)] get { return _total; } }
@@ -284,7 +284,7 @@ namespace SelvoLio.HM3
         public override string NumericalSortKey1 { [MethodImpl(MethodImplOptions.NoInlining)] get { return ActionInterpreter.BetStrings.B; } }
         public override string HeaderMouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "TC"; } }
 
-        public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Player bet turn " + _tries + " out of " + _turnbets; } }
+        public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Player bet turn " + _turnbets + " out of " + _tries; } }
 
         public override object Value { [MethodImpl(MethodImplOptions.NoInlining)] get { return _tries > 0 ? (decimal)_turnbets * 1.0M / _tries : decimal.MinValue; } }
         public override object Denominator { [MethodImpl(MethodImplOptions.NoInlining)] get { return _tries; } }
@@ -324,7 +324,7 @@ namespace SelvoLio.HM3
 
         public override string Header { [MethodImpl(MethodImplOptions.NoInlining)] get { return "VPIP %"; } }
         public override string HeaderMouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return " V"; } }
-        public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Player voluntarily put money in pot " + _hands + " times out of " + _vpips; } }
+        public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Player voluntarily put money in pot " + _vpips + " times out of " + _hands; } }
 
         public override object Value { [MethodImpl(MethodImplOptions.NoInlining)] get { return ( _hands > 0 ? (decimal)_vpips * 1.0M / _hands : decimal.MinValue ); } }
         public override object Denominator { [MethodImpl(MethodImplOptions.NoInlining)] get { return _hands; } }
