@@ -39,7 +39,7 @@ namespace SelvoLio.HM3
         public override StatCategories Category { get { return StatCategories.ThreeBet; } }
         public override String NumericalSortKey1 { get { return "A148"; } }
         public override String HeaderMouseOverText { get { return "% Success 3-Bet when you are in the big blind"; } }
-        public override String MouseOverText { get { return "Success of 3-Bet in the big blind: " + numOpportunities + " successes of " + numWins; } }
+        public override String MouseOverText { get { return "Success of 3-Bet in the big blind: " + numWins + " successes of " + numOpportunities; } }
         public override Object Value
         {
             get { if (numOpportunities > 0) return ((decimal)numWins * (decimal)1.0) / (decimal)numOpportunities; else return Decimal.MinValue; }
@@ -82,7 +82,7 @@ namespace SelvoLio.HM3
         public override StatCategories Category { get { return StatCategories.ThreeBet; } }
         public override String NumericalSortKey1 { get { return "A170"; } }
         public override String HeaderMouseOverText { get { return "% Success 3-Bet when on the button"; } }
-        public override String MouseOverText { get { return "Success of 3-Bet on the button: " + numOpportunities + " successes of " + numWins; } }
+        public override String MouseOverText { get { return "Success of 3-Bet on the button: " + numWins + " successes of " + numOpportunities; } }
         public override Object Value
         {
             get { if (numOpportunities > 0) return ((decimal)numWins * (decimal)1.0) / (decimal)numOpportunities; else return Decimal.MinValue; }
@@ -126,7 +126,7 @@ namespace SelvoLio.HM3
         public override StatCategories Category { get { return StatCategories.ThreeBet; } }
         public override String NumericalSortKey1 { get { return "A189"; } }
         public override String HeaderMouseOverText { get { return "% Success 3-Bet when at the cutoff"; } }
-        public override String MouseOverText { get { return "Success of 3-Bet on the Cutoff: " + numOpportunities + " successes of " + numWins; } }
+        public override String MouseOverText { get { return "Success of 3-Bet on the Cutoff: " + numWins + " successes of " + numOpportunities; } }
         public override Object Value
         {
             get { if (numOpportunities > 0) return ((decimal)numWins * (decimal)1.0) / (decimal)numOpportunities; else return Decimal.MinValue; }
@@ -169,7 +169,7 @@ namespace SelvoLio.HM3
         public override StatCategories Category { get { return StatCategories.ThreeBet; } }
         public override String NumericalSortKey1 { get { return "A208"; } }
         public override String HeaderMouseOverText { get { return "% Success 3-Bet when below the hijack"; } }
-        public override String MouseOverText { get { return "Success of 3-Bet in the EP: " + numOpportunities + " successes of " + numWins; } }
+        public override String MouseOverText { get { return "Success of 3-Bet in the EP: " + numWins + " successes of " + numOpportunities; } }
         public override Object Value
         {
             get { if (numOpportunities > 0) return ((decimal)numWins * (decimal)1.0) / (decimal)numOpportunities; else return Decimal.MinValue; }
@@ -212,7 +212,7 @@ namespace SelvoLio.HM3
         public override StatCategories Category { get { return StatCategories.ThreeBet; } }
         public override String NumericalSortKey1 { get { return "A227"; } }
         public override String HeaderMouseOverText { get { return "% Success 3-Bet when in middle position"; } }
-        public override String MouseOverText { get { return "Success of 3-Bet in the MP: " + numOpportunities + " successes of " + numWins; } }
+        public override String MouseOverText { get { return "Success of 3-Bet in the MP: " + numWins + " successes of " + numOpportunities; } }
         public override Object Value
         {
             get { if (numOpportunities > 0) return ((decimal)numWins * (decimal)1.0) / (decimal)numOpportunities; else return Decimal.MinValue; }
@@ -251,7 +251,7 @@ namespace SelvoLio.HM3
         public override StatCategories Category { get { return StatCategories.ThreeBet; } }
         public override String NumericalSortKey1 { get { return "A245"; } }
         public override String HeaderMouseOverText { get { return "% Success in 3-Bet situations"; } }
-        public override String MouseOverText { get { return "Success of 3-Bet: " + numOpportunities + " successes of " + numWins; } }
+        public override String MouseOverText { get { return "Success of 3-Bet: " + numWins + " successes of " + numOpportunities; } }
         public override Object Value
         {
             get { if (numOpportunities > 0) return ((decimal)numWins * (decimal)1.0) / (decimal)numOpportunities; else return Decimal.MinValue; }
