@@ -40,7 +40,7 @@ namespace SelvoLio.HM2
 
     public override string HeaderMouseOverText => "When folded to the player, the percent they won when they chose to steal the pot";
 
-    public override string MouseOverText => "Stealed " + m_totalworthstealcount + " times out of " + m_totalstealwincount;
+    public override string MouseOverText => "Stealed " + m_totalstealwincount + " times out of " + m_totalworthstealcount;
 
     /// <summary>
     /// E.g. 8 wins from 20 steals gives 0.4; with no steals the result is decimal.MinValue.
