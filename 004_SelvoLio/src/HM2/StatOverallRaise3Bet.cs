@@ -26,7 +26,7 @@ namespace SelvoLio.HM2
 
     public override string HeaderMouseOverText => "Percent of times the player opens and then faces a 3-bet in my preflop hand histories";
 
-    public override string MouseOverText => "Did a 13 raise then faced a 3 bet " + m_count + " times out of " + m_wincount;
+    public override string MouseOverText => "Did a 13 raise then faced a 3 bet " + m_wincount + " times out of " + m_count;
 
     /// <summary>
     /// A ratio from 0 to 1, e.g. 3 of 12 opens gives 0.25. With no qualifying hands it yields
