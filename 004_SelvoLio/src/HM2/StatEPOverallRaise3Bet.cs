@@ -33,7 +33,7 @@ namespace SelvoLio.HM2
 
         public override string HeaderMouseOverText => "Early Position First to Raise Preflop 3-Bet%";
 
-        public override string MouseOverText => "Made " + mPreflopThreeBetOpportunity + " 3-Bets out of " + mPreflopThreeBetMade;
+        public override string MouseOverText => "Made " + mPreflopThreeBetMade + " 3-Bets out of " + mPreflopThreeBetOpportunity;
 
         /// <summary>
         /// With no opportunities yet, decimal.MinValue stands in for "no value" instead of dividing
