@@ -46,7 +46,7 @@ namespace SelvoLio.HM2
       public override string NumericalSortKey1 => "C";
       public override string HeaderMouseOverText => "Cutoff Raise Facing One Limper";
       public override string MouseOverText =>
-         "Cutoff Raise Facing One Limper: " + this.Denominatorcounter + ", out of " + this.Numeratorcounter;
+         "Cutoff Raise Facing One Limper: " + this.Numeratorcounter + ", out of " + this.Denominatorcounter;
 
       /// <summary>
       /// For example, 6 raises in 20 qualifying spots gives 0.3; decimal.MinValue means no
