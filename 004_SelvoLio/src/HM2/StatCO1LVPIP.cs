@@ -45,7 +45,7 @@ namespace SelvoLio.HM2
       public override string NumericalSortKey1 => "C";
       public override string HeaderMouseOverText => "Cutoff Call Facing One Limper";
       public override string MouseOverText =>
-         "Cutoff Call Facing One Limper: " + this.Denominatorcounter + ", out of " + this.Numeratorcounter;
+         "Cutoff Call Facing One Limper: " + this.Numeratorcounter + ", out of " + this.Denominatorcounter;
 
       /// <summary>
       /// For example, 9 VPIP hands out of 30 qualifying hands gives 0.3; decimal.MinValue means no
