@@ -41,7 +41,7 @@ namespace SelvoLio.HM2
       public override StatCategories Category => StatCategories.River;
       public override string NumericalSortKey1 => "E";
       public override string HeaderMouseOverText => "Percent of time betting third street after value betting flop and checking turn";
-      public override string MouseOverText => "Betting 3rd After Betting Flop and Checking Turn: " + this.Denominatorcounter + ", out of " + this.Numeratorcounter;
+      public override string MouseOverText => "Betting 3rd After Betting Flop and Checking Turn: " + this.Numeratorcounter + ", out of " + this.Denominatorcounter;
 
       /// <summary>
       /// For example, 4 river checks and 1 river bet give 4 / 5 = 0.8; decimal.MinValue means no
