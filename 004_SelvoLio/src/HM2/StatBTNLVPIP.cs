@@ -64,7 +64,7 @@ namespace SelvoLio.HM2
 		{
 			get
 			{
-				return "NUM: # VPIP After Limpers Pre: " + this._numPossibleVPIPAfterLimpers.ToString() + "\nDEN: # Possible: " + this._numVPIPAfterLimpers.ToString();
+				return "NUM: # VPIP After Limpers Pre: " + this._numVPIPAfterLimpers.ToString() + "\nDEN: # Possible: " + this._numPossibleVPIPAfterLimpers.ToString();
 			}
 		}
 		public override object Value
