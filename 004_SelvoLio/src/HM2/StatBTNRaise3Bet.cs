@@ -32,7 +32,7 @@ namespace SelvoLio.HM2
 		{
 			get
 			{
-				return "NUM: # 3Bet From BTN: " + this._numOpen3BFromBTN.ToString() + "\nDEN: # Possible Open 3Bet From BTN: " + this._numR3BFromBTN.ToString();
+				return "NUM: # 3Bet From BTN: " + this._numR3BFromBTN.ToString() + "\nDEN: # Possible Open 3Bet From BTN: " + this._numOpen3BFromBTN.ToString();
 			}
 		}
 
