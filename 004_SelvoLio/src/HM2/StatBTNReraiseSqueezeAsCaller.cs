@@ -62,7 +62,7 @@ namespace SelvoLio.HM2
 		{
 			get
 			{
-				return "NUM: # ReraiseSqueeze From BTN: " + this._numPossibleRSqFromBTN.ToString() + "\nDEN: # possibleReraiseSqueeze From BTN: " + this._numRSqFromBTN.ToString();
+				return "NUM: # ReraiseSqueeze From BTN: " + this._numRSqFromBTN.ToString() + "\nDEN: # possibleReraiseSqueeze From BTN: " + this._numPossibleRSqFromBTN.ToString();
 			}
 		}
 
