@@ -55,10 +55,7 @@ namespace SelvoLio.HM2
 
 		public override string HeaderMouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "fold to turn c-bet vs aggressor after 3bet pot (should have seen 4th card)"; } }
 
-		/// <summary>
-		/// Note the labels: "folded" shows the denominator and "hands" shows the numerator.
-		/// </summary>
-		public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "folded: " + _denominator + ", hands: " + _numerator; } }
+		public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "folded: " + _numerator + ", hands: " + _denominator; } }
 
 		/// <summary>
 		/// With no hands the value is decimal.MinValue. Example: 3 folds out of 12 hands gives
