@@ -52,7 +52,7 @@ namespace SelvoLio.HM2
 
 		public override string HeaderMouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "fold to turn c-bet vs aggressor IP (should have seen 4th card)"; } }
 
-		public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "folded: " + _denominator + ", hands: " + _numerator; } }
+		public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "folded: " + _numerator + ", hands: " + _denominator; } }
 
 		/// <summary>
 		/// Example: 2 folds out of 8 hands gives 0.25. An empty sample returns decimal.MinValue
