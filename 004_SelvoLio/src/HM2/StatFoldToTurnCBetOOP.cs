@@ -49,7 +49,7 @@ namespace SelvoLio.HM2
 
 		public override string HeaderMouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "fold to turn c-bet vs aggressor OOP (should have seen 4th card)"; } }
 
-		public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "folded: " + _denominator + ", hands: " + _numerator; } }
+		public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "folded: " + _numerator + ", hands: " + _denominator; } }
 
 		/// <summary>
 		/// With no qualifying hands this returns decimal.MinValue. Example: 5 folds out of 20 hands
