@@ -61,7 +61,7 @@ namespace SelvoLio.HM2
 
         public override string MouseOverText
         {
-            get { return "Turn continuation bet made / possible:  " + _ContBetTurnOpportunities.ToString() + " / " + _ContBetTurnMade.ToString(); }
+            get { return "Turn continuation bet made / possible:  " + _ContBetTurnMade.ToString() + " / " + _ContBetTurnOpportunities.ToString(); }
         }
 
         public override object Value
