@@ -60,7 +60,7 @@ namespace SelvoLio.HM2
 
         public override string MouseOverText
         {
-            get { return "Turn continuation bet made / possible:  " + _ContBetTurn3BetPotOpportunities.ToString() + " / " + _ContBetTurn3BetPotMade.ToString(); }
+            get { return "Turn continuation bet made / possible:  " + _ContBetTurn3BetPotMade.ToString() + " / " + _ContBetTurn3BetPotOpportunities.ToString(); }
         }
 
         public override object Value
