@@ -60,7 +60,7 @@ namespace SelvoLio.HM2
 
         public override string MouseOverText
         {
-            get { return "Turn continuation bet made / possible:  " + _ContBetTurn4BetPotOpportunities.ToString() + " / " + _ContBetTurn4BetPotMade.ToString(); }
+            get { return "Turn continuation bet made / possible:  " + _ContBetTurn4BetPotMade.ToString() + " / " + _ContBetTurn4BetPotOpportunities.ToString(); }
         }
 
         public override object Value
