@@ -59,7 +59,7 @@ namespace SelvoLio.HM2
 
         public override string MouseOverText
         {
-            get { return "Turn continuation bet made / possible:  " + _ContBetTurnIPOpportunities.ToString() + " / " + _ContBetTurnIPMade.ToString(); }
+            get { return "Turn continuation bet made / possible:  " + _ContBetTurnIPMade.ToString() + " / " + _ContBetTurnIPOpportunities.ToString(); }
         }
 
         public override object Value
