@@ -60,7 +60,7 @@ namespace SelvoLio.HM2
 
         public override string MouseOverText
         {
-            get { return "Turn continuation bet made / possible:  " + _ContBetTurnOOPOpportunities.ToString() + " / " + _ContBetTurnOOPMade.ToString(); }
+            get { return "Turn continuation bet made / possible:  " + _ContBetTurnOOPMade.ToString() + " / " + _ContBetTurnOOPOpportunities.ToString(); }
         }
 
         public override object Value
