@@ -60,7 +60,7 @@ namespace SelvoLio.HM2
 
         public override string MouseOverText
         {
-            get { return "Turn continuation bet folded to / made:  " + _ContBetTurnCBSuccessOpportunities.ToString() + " / " + _ContBetTurnCBSuccessMade.ToString(); }
+            get { return "Turn continuation bet folded to / made:  " + _ContBetTurnCBSuccessMade.ToString() + " / " + _ContBetTurnCBSuccessOpportunities.ToString(); }
         }
 
         public override object Value
