@@ -95,11 +95,7 @@ namespace SelvoLio.HM2
         public override StatCategories Category { get { return StatCategories.Aggression; } }
         public override string NumericalSortKey1 { get { return "00002"; } }
         public override string HeaderMouseOverText { get { return "River aggression factor as a percentage:  (all bets and raises) vs. (the number of hands seen)."; } }
-        /// <summary>
-        /// The labels are paired the other way round from the fields: checkRiver counts hands that
-        /// reached the river with actions, and betRRiver counts those containing a bet or raise.
-        /// </summary>
-        public override string MouseOverText { get { return "Total bets or raises: " + checkRiver + Environment.NewLine + "Total hands saw flop: " + betRRiver; } }
+        public override string MouseOverText { get { return "Total bets or raises: " + betRRiver + Environment.NewLine + "Total hands saw flop: " + checkRiver; } }
         /// <summary>
         /// decimal.MinValue marks a player with no qualifying river hands, so the stat reads as
         /// having no sample rather than 0%.
