@@ -61,7 +61,7 @@ namespace SelvoLio.HM2
 		public override string HeaderMouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "BB vs 1 Limper Pre-flop Raise %"; } }
 
 		public override string MouseOverText	//Mouse-over the header
-		    { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Numerator/Denominator = " + d2_denominator.ToString() + "/" + d1_numerator.ToString(); } }
+		    { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Numerator/Denominator = " + d1_numerator.ToString() + "/" + d2_denominator.ToString(); } }
 
 		/// <summary>
 		/// Value is a fraction from 0 to 1, e.g. 3 raises in 12 spots gives 0.25; with no spots it
