@@ -58,7 +58,7 @@ namespace SelvoLio.HM2
 		public override string HeaderMouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "BB vs 1 Limper VPIP %"; } }
 
 		public override string MouseOverText	//Mouse-over the header
-		    { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Numerator/Denominator = " + d2_denominator.ToString() + "/" + d1_numerator.ToString(); } }
+		    { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Numerator/Denominator = " + d1_numerator.ToString() + "/" + d2_denominator.ToString(); } }
 
 		/// <summary>
 		/// Fraction of qualifying hands with VPIP, e.g. 5 of 20 gives 0.25; decimal.MinValue when
