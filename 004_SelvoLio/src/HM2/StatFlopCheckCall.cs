@@ -52,7 +52,7 @@ namespace SelvoLio.HM2
         }
         public override string MouseOverText
         {
-            get { return "Post Flop Check-Calls Out Of Position.\nCheck-Calls hands: " + _total.ToString() + " Opportunities hands: " + _value.ToString(); }
+            get { return "Post Flop Check-Calls Out Of Position.\nCheck-Calls hands: " + _value.ToString() + " Opportunities hands: " + _total.ToString(); }
         }
         public override object Value
         {
