@@ -50,7 +50,7 @@ namespace SelvoLio.HM2
         }
         public override string MouseOverText
         {
-            get { return "Postflop Check-Fold % Out Of Position.\nCheck-Folds: " + _total.ToString() + " Opportunities: " + _value.ToString(); }
+            get { return "Postflop Check-Fold % Out Of Position.\nCheck-Folds: " + _value.ToString() + " Opportunities: " + _total.ToString(); }
         }
         public override object Value
         {
