@@ -63,8 +63,8 @@ namespace SelvoLio.HM2
         {
             get
             {
-                // The text shows chances first and folds second, e.g. 20/7.
-                return this.UserStatname + " = " + _resteal_opp.ToString() + "/" + _resteal_fold.ToString();
+                // The text shows folds first and chances second, e.g. 7/20.
+                return this.UserStatname + " = " + _resteal_fold.ToString() + "/" + _resteal_opp.ToString();
             }
         }
 
