@@ -34,11 +34,7 @@ namespace SelvoLio.HM2
         /// </summary>
         public override string NumericalSortKey1 => "9995";
         public override string HeaderMouseOverText => "3Bet from Button %";
-        /// <summary>
-        /// The labels sit beside the opposite counters here: "Did" shows the denominator and
-        /// "Could" shows the numerator.
-        /// </summary>
-        public override string MouseOverText => "Did 3Bet Preflop: " + _denominator+" Could 3Bet Preflop: " +_numerator;
+        public override string MouseOverText => "Did 3Bet Preflop: " + _numerator+" Could 3Bet Preflop: " +_denominator;
         /// <summary>
         /// With no qualifying hands the value is decimal.MinValue rather than zero, so a position
         /// never seen stays distinct from one where the player never three-bet. For example, 3
@@ -85,7 +81,7 @@ namespace SelvoLio.HM2
         public override StatCategories Category => StatCategories.ThreeBet;
         public override string NumericalSortKey1 => "9994";
         public override string HeaderMouseOverText => "3Bet from Cutoff %";
-        public override string MouseOverText => "Did 3Bet Preflop: " + _denominator + " Could 3Bet Preflop: " + _numerator;
+        public override string MouseOverText => "Did 3Bet Preflop: " + _numerator + " Could 3Bet Preflop: " + _denominator;
         public override object Value => (_denominator > 0) ? _numerator * 1.0M / _denominator : decimal.MinValue;
         public override object Denominator => _denominator;
         public override StatAggregators Aggregator => StatAggregators.Average;
@@ -119,7 +115,7 @@ namespace SelvoLio.HM2
         public override StatCategories Category => StatCategories.ThreeBet;
         public override string NumericalSortKey1 => "9992";
         public override string HeaderMouseOverText => "3Bet from Early Position %";
-        public override string MouseOverText => "Did 3Bet Preflop: " + _denominator + " Could 3Bet Preflop: " + _numerator;
+        public override string MouseOverText => "Did 3Bet Preflop: " + _numerator + " Could 3Bet Preflop: " + _denominator;
         public override object Value => (_denominator > 0) ? _numerator * 1.0M / _denominator : decimal.MinValue;
         public override object Denominator => _denominator;
         public override StatAggregators Aggregator => StatAggregators.Average;
@@ -153,7 +149,7 @@ namespace SelvoLio.HM2
         public override StatCategories Category => StatCategories.ThreeBet;
         public override string NumericalSortKey1 => "9993";
         public override string HeaderMouseOverText => "3Bet from Middle Position %";
-        public override string MouseOverText => "Did 3Bet Preflop: " + _denominator + " Could 3Bet Preflop: " + _numerator;
+        public override string MouseOverText => "Did 3Bet Preflop: " + _numerator + " Could 3Bet Preflop: " + _denominator;
         public override object Value => (_denominator > 0) ? _numerator * 1.0M / _denominator : decimal.MinValue;
         public override object Denominator => _denominator;
         public override StatAggregators Aggregator => StatAggregators.Average;
@@ -182,7 +178,7 @@ namespace SelvoLio.HM2
 
         public override string Header => "3B SB";
         public override string HeaderMouseOverText => "3Bet from Small Blind %";
-        public override string MouseOverText => "Did 3Bet Preflop: " + _denominator + " Could 3Bet Preflop: " + _numerator;
+        public override string MouseOverText => "Did 3Bet Preflop: " + _numerator + " Could 3Bet Preflop: " + _denominator;
         public override object Value => (_denominator > 0) ? _numerator * 1.0M / _denominator : decimal.MinValue;
         public override object Denominator => _denominator;
         public override StatCategories Category => StatCategories.ThreeBet;
