@@ -30,7 +30,7 @@ namespace SelvoLio.HM2
 
     public override string HeaderMouseOverText => "Percent over all hero hands preflop in the hand history that raised or reraised preflop";
 
-    public override string MouseOverText => "PFR count " + m_worthpfrcount + " out of " + m_totalpfrcount;
+    public override string MouseOverText => "PFR count " + m_totalpfrcount + " out of " + m_worthpfrcount;
 
     /// <summary>
     /// E.g. 30 raises from 150 eligible hands gives 0.2; with none eligible it returns
@@ -88,7 +88,7 @@ namespace SelvoLio.HM2
 
     public override string HeaderMouseOverText => "Percent when the player is in the hijack seat, that raised or reraised preflop";
 
-    public override string MouseOverText => "BB PFR count " + m_worthpfrcount + " out of " + m_totalpfrcount;
+    public override string MouseOverText => "BB PFR count " + m_totalpfrcount + " out of " + m_worthpfrcount;
 
     /// <summary>
     /// With no eligible hands this yields 0 rather than decimal.MinValue, so an empty seat looks
@@ -140,7 +140,7 @@ namespace SelvoLio.HM2
 
     public override string HeaderMouseOverText => "Percent when the player is on the button and legal to raise preflop, that raised or reraised preflop";
 
-    public override string MouseOverText => "BTN PFR count " + m_worthpfrcount + " out of " + m_totalpfrcount;
+    public override string MouseOverText => "BTN PFR count " + m_totalpfrcount + " out of " + m_worthpfrcount;
 
     /// <summary>
     /// E.g. 9 raises from 20 button hands gives 0.45; with no hands, 0.
@@ -190,7 +190,7 @@ namespace SelvoLio.HM2
 
     public override string HeaderMouseOverText => "Percent when the player is in the cut-off seat, that raised or reraised preflop";
 
-    public override string MouseOverText => "CO PFR count " + m_worthpfrcount + " out of " + m_totalpfrcount;
+    public override string MouseOverText => "CO PFR count " + m_totalpfrcount + " out of " + m_worthpfrcount;
 
     /// <summary>
     /// A ratio from 0 to 1; with no cutoff hands it yields 0.
@@ -240,7 +240,7 @@ namespace SelvoLio.HM2
 
     public override string HeaderMouseOverText => "Percent when the EP position is UTG or UTG plus 1, that raised or reraised preflop";
 
-    public override string MouseOverText => "EP PFR count " + m_worthpfrcount + " out of " + m_totalpfrcount;
+    public override string MouseOverText => "EP PFR count " + m_totalpfrcount + " out of " + m_worthpfrcount;
 
     /// <summary>
     /// A ratio from 0 to 1; with no early-position hands it yields 0.
