@@ -37,7 +37,7 @@ namespace SelvoLio.HM2
         public override String NumericalSortKey1 => "Limp[3]";
         public override String HeaderMouseOverText => this.UserStatname + Utils.SampleSizeOverlay;
 
-        public override String MouseOverText => "Folds: " + this.samples_ + " / " + this.matches_;
+        public override String MouseOverText => "Folds: " + this.matches_ + " / " + this.samples_;
 
         /// <summary>
         /// Gives a fraction, not a percent; 3 folds in 12 samples gives 0.25. With no samples it
