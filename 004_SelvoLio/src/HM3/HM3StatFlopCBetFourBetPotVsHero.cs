@@ -48,7 +48,7 @@ namespace SelvoLio.HM3
 		public override string NumericalSortKey1 { get { return "FlopCBet"; } }
 
 		public override string HeaderMouseOverText { get { return "Hand.TempStatName.FlopCBetFourBetPotVsHero.MouseOverText"; } }
-		public override string MouseOverText { get { return "Made/Faced: " + mFacingAndMadeOpportunity.ToString() + "/" + mMadeCount.ToString(); } }
+		public override string MouseOverText { get { return "Made/Faced: " + mMadeCount.ToString() + "/" + mFacingAndMadeOpportunity.ToString(); } }
     
 		public override object Value
 		{ 
@@ -112,7 +112,7 @@ namespace SelvoLio.HM3
 		public override string NumericalSortKey1 { get { return "FlopCBetIP"; } }
 
 		public override string HeaderMouseOverText { get { return "Flop Continuation bet % in position on flop"; } }
-		public override string MouseOverText { get { return "Made/Possible: " + mPossibleAndInPositionCount.ToString() + "/" + mImplementedCount.ToString(); } }
+		public override string MouseOverText { get { return "Made/Possible: " + mImplementedCount.ToString() + "/" + mPossibleAndInPositionCount.ToString(); } }
     
 		public override object Value
 		{ 
@@ -166,7 +166,7 @@ namespace SelvoLio.HM3
 		public override string NumericalSortKey1 { get { return "FlopCBet"; } }
 
 		public override string HeaderMouseOverText { get { return "Hand.TempStatName.FlopCBetVsHeroIP.MouseOverText"; } }
-		public override string MouseOverText { get { return "Made/Possible: " + mPossibleAndInPositionCount.ToString() + "/" + mImplementedCount.ToString(); } }
+		public override string MouseOverText { get { return "Made/Possible: " + mImplementedCount.ToString() + "/" + mPossibleAndInPositionCount.ToString(); } }
     
 		public override object Value
 		{ 
@@ -222,7 +222,7 @@ namespace SelvoLio.HM3
 		public override string NumericalSortKey1 { get { return "FlopCBet"; } }
 
 		public override string HeaderMouseOverText { get { return "Hand.TempStatName.FlopCBetOOPVsHeroMouseOverText"; } }
-		public override string MouseOverText { get { return "Made/Possible: " + mPossibleAndOOPCount.ToString() + "/" + mImplementedCount.ToString(); } }
+		public override string MouseOverText { get { return "Made/Possible: " + mImplementedCount.ToString() + "/" + mPossibleAndOOPCount.ToString(); } }
     
 		public override object Value
 		{ 
@@ -287,7 +287,7 @@ namespace SelvoLio.HM3
 		public override string NumericalSortKey1 { get { return "FlopCBet"; } }
 
 		public override string HeaderMouseOverText { get { return "Hand.TempStatName.FlopCBetRsdPotIPVsHero.MouseOverText"; } }
-		public override string MouseOverText { get { return "Made/Possible: " + mPossibleAndInPositionCount.ToString() + "/" + mImplementedCount.ToString();} }
+		public override string MouseOverText { get { return "Made/Possible: " + mImplementedCount.ToString() + "/" + mPossibleAndInPositionCount.ToString();} }
 
 		public override object Value
 		{ 
@@ -349,7 +349,7 @@ namespace SelvoLio.HM3
         public override string NumericalSortKey1 { get { return "FlopCBet"; } }
 
         public override string HeaderMouseOverText { get { return "Hand.TempStatName.FlopCBetRsdPotOOPVsHero.MouseOverText"; } }
-        public override string MouseOverText { get { return "Made/Possible: " + mPossibleAndOOPCount.ToString() + "/" + mImplementedCount.ToString(); } }
+        public override string MouseOverText { get { return "Made/Possible: " + mImplementedCount.ToString() + "/" + mPossibleAndOOPCount.ToString(); } }
 
         public override object Value
         {
