@@ -83,7 +83,7 @@ namespace SelvoLio.HM3
 		{
 			get
 			{
-				return "(LimpFold/LimpOpportunity): " + this.limpAndRaiseOpportunityCount.ToString() + "/" + this.limpAndFoldCount.ToString();
+				return "(LimpFold/LimpOpportunity): " + this.limpAndFoldCount.ToString() + "/" + this.limpAndRaiseOpportunityCount.ToString();
 			}
 		}
 
