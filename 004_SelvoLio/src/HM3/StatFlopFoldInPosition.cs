@@ -46,10 +46,7 @@ namespace SelvoLio.HM3
         public override StatCategories Category => StatCategories.Flop;
         public override string NumericalSortKey1 => "A";
         public override string HeaderMouseOverText => "Frequency you fold when you face flop bet in position.";
-        /// <summary>
-        /// The first number shown is times faced and the second is folds.
-        /// </summary>
-        public override string MouseOverText => "Folded on flop IP " + _in_position_timesfaced.ToString() + " from " + _in_position_folds.ToString();
+        public override string MouseOverText => "Folded on flop IP " + _in_position_folds.ToString() + " from " + _in_position_timesfaced.ToString();
         public override object Value
         {
             // Fraction of faced bets folded, e.g. 3 folds from 12 faced gives 0.25; with none
