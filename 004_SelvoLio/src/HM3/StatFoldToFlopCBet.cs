@@ -30,11 +30,7 @@ namespace SelvoLio.HM3
 
         public override string HeaderMouseOverText => "% Fold to Flop Continuation Bet";
 
-        /// <summary>
-        /// The first number shown is the chances and the second the folds, the reverse order of the
-        /// other stats' tooltips.
-        /// </summary>
-        public override string MouseOverText => "Fold " + _facingFlopCBet.ToString() + "/" + _foldedToFlopCBet.ToString();
+        public override string MouseOverText => "Fold " + _foldedToFlopCBet.ToString() + "/" + _facingFlopCBet.ToString();
 
         public override StatAggregators Aggregator => StatAggregators.Average;
 
