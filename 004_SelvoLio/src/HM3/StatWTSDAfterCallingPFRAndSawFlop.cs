@@ -73,7 +73,7 @@ namespace SelvoLio.HM3
         public override string MouseOverText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return "Hands wwsdf + pfr and flop seen: " + _sawFlop + "/" + _sawShowdown; }
+            get { return "Hands wwsdf + pfr and flop seen: " + _sawShowdown + "/" + _sawFlop; }
         }
 
         /// <summary>
