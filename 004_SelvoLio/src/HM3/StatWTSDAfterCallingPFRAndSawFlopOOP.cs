@@ -73,7 +73,7 @@ namespace SelvoLio.HM3
         public override string MouseOverText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return "Hands wwsdf + pfr and flop seen Out Of Position: " + _sawFlop + "/" + _sawShowdown; }
+            get { return "Hands wwsdf + pfr and flop seen Out Of Position: " + _sawShowdown + "/" + _sawFlop; }
         }
 
         /// <summary>
