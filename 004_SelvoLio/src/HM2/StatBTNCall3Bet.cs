@@ -39,7 +39,7 @@ namespace SelvoLio.HM2
 
         public override string HeaderMouseOverText => "Call 3Bet BTN";
 
-        public override string MouseOverText => "Called: " + _plays + " Opportunities: " + _calls;
+        public override string MouseOverText => "Called: " + _calls + " Opportunities: " + _plays;
 
         /// <summary>
         /// With no plays this gives decimal.MinValue rather than zero. For example, 3 calls in 12
