@@ -44,7 +44,7 @@ namespace SelvoLio.HM2
 
         public override string HeaderMouseOverText => "BTN Call vs CO";
 
-        public override string MouseOverText => "Called: " + _plays + " Opportunities: " + _calls;
+        public override string MouseOverText => "Called: " + _calls + " Opportunities: " + _plays;
 
         /// <summary>
         /// Unlike the three-bet stats, this returns zero when there are no plays. For example, 5
