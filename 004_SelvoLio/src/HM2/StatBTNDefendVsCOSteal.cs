@@ -44,7 +44,7 @@ namespace SelvoLio.HM2
 
         public override string HeaderMouseOverText => "BTN Defend vs CO Steal";
 
-        public override string MouseOverText => "Called: " + _plays + " Opportunities: " + _calls;
+        public override string MouseOverText => "Called: " + _calls + " Opportunities: " + _plays;
 
         /// <summary>
         /// Returns zero when there are no plays. For example, 6 defences in 10 plays gives 0.6.
