@@ -336,7 +336,7 @@ namespace SelvoLio.HM2
         public override StatCategories Category { get { return StatCategories.vsContinuationBet; } }
         public override string NumericalSortKey1 { get { return "7N"; } }
         public override string HeaderMouseOverText { get { return "Fold[br] Flop Cbet"; } }
-        public override string MouseOverText { get { return Environment.NewLine + _opportunities.ToString() + " folds" + Environment.NewLine + _folds.ToString(); } }
+        public override string MouseOverText { get { return Environment.NewLine + _folds.ToString() + " folds" + Environment.NewLine + _opportunities.ToString(); } }
         /// <summary>
         /// For example, 6 folds in 10 c-bets faced gives 0.6. It returns decimal.MinValue when none
         /// was faced.
