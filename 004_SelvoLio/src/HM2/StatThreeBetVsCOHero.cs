@@ -18,30 +18,23 @@ namespace SelvoLio.HM2
         private int threeBetCount;
 
         /// <summary>
-        /// Holds the call amount in cents for the hand being processed. It is reset from the hand
-        /// at the start of each call.
-        /// </summary>
-        private long dblPreflopCallAmountInCents;
-
-        /// <summary>
         /// Builds the amount needed to continue in cents, then counts the hand only if that amount
         /// is below the stack.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
-            // Exchange overwrites any earlier value, so the check below sees only this hand's call
-            // amount.
-            Interlocked.Exchange(ref this.dblPreflopCallAmountInCents, playerhand.PreflopCallAmountInCents);
+            // A local, so the check below sees only this hand's call amount.
+            long dblPreflopCallAmountInCents = playerhand.PreflopCallAmountInCents;
             if (playerhand.Position == PositionType.BigBlind || playerhand.CouldThreeBet)
             {
                 // Adds one big blind in cents. For example, a 0.50 big blind adds 50. The cast to
                 // int truncates fractions of a cent.
-                Interlocked.Add(ref this.dblPreflopCallAmountInCents, (long)(int)(playerhand.HandBigBlindSize * 100m));
+                dblPreflopCallAmountInCents += (long)(int)(playerhand.HandBigBlindSize * 100m);
             }
             // Stack is converted to cents to compare with the call amount. For example, a 40.00
             // stack is 4000, so a total of 4000 or more skips the hand.
-            if ((decimal)this.dblPreflopCallAmountInCents < playerhand.StackSize * 100m && playerhand.FirstRaiserPositionType == 3 && playerhand.CouldThreeBet && PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "," + playerhand.PokerSite))
+            if ((decimal)dblPreflopCallAmountInCents < playerhand.StackSize * 100m && playerhand.FirstRaiserPositionType == 3 && playerhand.CouldThreeBet && PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "," + playerhand.PokerSite))
             {
                 // The opportunity is counted before checking the three-bet, so the three-bet count
                 // can never exceed the opportunity count.
