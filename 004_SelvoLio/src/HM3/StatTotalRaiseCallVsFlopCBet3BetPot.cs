@@ -27,9 +27,9 @@ namespace SelvoLio.HM3
             if (playerhand.CheckRaiseFlop && playerhand.FlopActionsString.Length > 2)
             {
                Interlocked.Increment(ref opportunities);
-               // The opportunity is already counted, and only a string starting with "X" also adds
-               // a success.
-               if (!playerhand.FlopActionsString.StartsWith("X"))
+               // The opportunity is already counted, and only a string starting with "XRC"
+               // (check-raise, then call) also adds a success.
+               if (!playerhand.FlopActionsString.StartsWith("XRC"))
                   return;
                Interlocked.Increment(ref successes);
                return;
@@ -43,8 +43,8 @@ namespace SelvoLio.HM3
              playerhand.FlopActionsString.Length <= 1)
             return;
          Interlocked.Increment(ref opportunities);
-         // Only a flop action string starting with "F" adds a success.
-         if (!playerhand.FlopActionsString.StartsWith("F"))
+         // Only a flop action string starting with "RC" (raise, then call) adds a success.
+         if (!playerhand.FlopActionsString.StartsWith("RC"))
             return;
          Interlocked.Increment(ref successes);
       }
