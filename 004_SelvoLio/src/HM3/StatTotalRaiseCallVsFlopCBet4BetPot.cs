@@ -28,8 +28,8 @@ namespace SelvoLio.HM3
             {
                Interlocked.Increment(ref opportunities);
                // Every qualifying check-raise adds an opportunity, and a success only when the
-               // string starts with "X".
-               if (!playerhand.FlopActionsString.StartsWith("X"))
+               // string starts with "XRC" (check-raise, then call).
+               if (!playerhand.FlopActionsString.StartsWith("XRC"))
                   return;
                Interlocked.Increment(ref successes);
                return;
@@ -42,8 +42,8 @@ namespace SelvoLio.HM3
              playerhand.FlopActionsString.Length <= 1)
             return;
          Interlocked.Increment(ref opportunities);
-         // Only a string starting with "F" is a success.
-         if (!playerhand.FlopActionsString.StartsWith("F"))
+         // Only a string starting with "RC" (raise, then call) is a success.
+         if (!playerhand.FlopActionsString.StartsWith("RC"))
             return;
          Interlocked.Increment(ref successes);
       }
