@@ -31,8 +31,8 @@ namespace SelvoLio.HM3
               !playerhand.FacingPreFlopFourBet)
          {
             Interlocked.Increment(ref opportunities);
-            // An "X" start makes a success; any other start counts only as an opportunity.
-            if (!playerhand.FlopActionsString.StartsWith("X"))
+            // An "XRC" start (check-raise, then call) makes a success; any other, an opportunity.
+            if (!playerhand.FlopActionsString.StartsWith("XRC"))
                return;
             Interlocked.Increment(ref successes);
          }
@@ -44,8 +44,8 @@ namespace SelvoLio.HM3
                   !playerhand.FacingPreFlopFourBet)
          {
             Interlocked.Increment(ref opportunities);
-            // Only a flop action string beginning with "F" makes a success.
-            if (!playerhand.FlopActionsString.StartsWith("F"))
+            // Only a flop action string beginning with "RC" (raise, then call) makes a success.
+            if (!playerhand.FlopActionsString.StartsWith("RC"))
                return;
             Interlocked.Increment(ref successes);
          }
