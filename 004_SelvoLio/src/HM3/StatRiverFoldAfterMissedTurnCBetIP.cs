@@ -108,13 +108,13 @@ namespace SelvoLio.HM3
 			}
 			// Only river actions starting with fold, call or raise count as chances; any other
 			// start is ignored.
-			if (playerhand.RiverActionsString.StartsWith("f") || playerhand.RiverActionsString.StartsWith("c") || playerhand.RiverActionsString.StartsWith("r"))
+			if (playerhand.RiverActionsString.StartsWith("F") || playerhand.RiverActionsString.StartsWith("C") || playerhand.RiverActionsString.StartsWith("R"))
 			{
 				global::System.Threading.Interlocked.Increment(ref _handsPlayed);
 			}
-			// Only a river action string that is exactly "f" counts as a fold, so a chance can
+			// Only a river action string that is exactly "F" counts as a fold, so a chance can
 			// exist without a matching action but not the reverse.
-			if (playerhand.RiverActionsString == "f")
+			if (playerhand.RiverActionsString == "F")
 			{
 				global::System.Threading.Interlocked.Increment(ref _value);
 			}
