@@ -165,5 +165,45 @@ namespace LeakBuster.Tests.HM3
             Assert.Equal("Players PFR2 players limped in front of them3", pfrVsLimp.MouseOverText);   // raised 2 of 3
             Assert.Equal("LPFR:  2 of 3", lpfr.MouseOverText);
         }
+
+        // A cash hand of a BTN preflop raiser that reaches the turn: HandRecord's fields with a flop
+        // c-bet chance (1), the flop and turn action codes, the turn faced as one bet (situation 6,
+        // 1 big blind in the turn string values) and a four-card board.
+        private static byte[] TurnRecord(string gameNumber, byte flopCode, byte turnCode)
+        {
+            var stream = new System.IO.MemoryStream();
+            var w = new System.IO.BinaryWriter(stream);
+            w.Write((short)14); w.Write(1 | 8 | 16); w.Write(new DateTime(2026, 1, 2).Ticks); w.Write(gameNumber);
+            w.Write((byte)2); w.Write(HM3StoreFile.GameTypeId); w.Write(0); w.Write(1);
+            w.Write(new byte[] { 4, 0, 1, 4 }); w.Write(10000L); w.Write(0L); w.Write(0L);
+            w.Write(new byte[] { 1, 0, 0, 0, 0, 3 });                           // unopened, ..., max street: turn
+            w.Write(3); w.Write(new byte[] { Raise, flopCode, turnCode });
+            for (int i = 0; i < 3; i++) { w.Write(1); w.Write(0L); }            // preflop bets, raises, calls
+            w.Write(1); w.Write((byte)1); w.Write(0);                           // c-bet chance; no relative positions
+            w.Write(2); w.Write(new byte[] { 0, 6 }); w.Write(0); w.Write(0); w.Write(0); w.Write(0);
+            w.Write((byte)2); w.Write(150L); w.Write((byte)2); w.Write(0L); w.Write((byte)0); w.Write("");
+            w.Write((byte)2); w.Write(0L); w.Write("0~1");
+            w.Write((byte)0); w.Write(0L); w.Write(""); w.Write((byte)0);
+            w.Write(0L); w.Write(new byte[4]); w.Write(0L); w.Write(""); w.Write(0);
+            w.Write(new byte[] { 0, 0, 0, 1, 12, 25 });                         // ..., hole cards
+            w.Write(4); w.Write(new byte[] { 0, 14, 28, 42 });                  // board
+            w.Write(0L); w.Write((byte)0); w.Write((byte)0);
+            for (int i = 0; i < 5; i++) w.Write(0L);
+            return stream.ToArray();
+        }
+
+        [Fact]
+        public void TurnStatsAfterMissedFlopCBetCountFoldAndCallFacingABet()
+        {
+            const byte X = 2;                                                   // flop checked back
+            var repository = RepositoryOver(HM3StoreFile.Create("hm3-turn-missed-cbet",
+                TurnRecord("6001", X, 1), TurnRecord("6002", X, Call), TurnRecord("6003", X, Raise)));   // turn F, C, R
+
+            var stats = Assert.Single(repository.ProcessPlayerHands(repository.GetCurrentPlayerHands(),
+                "Stats: Stat.TurnFoldAfterMissedFlopCBetIP, Stat.TurnCallAfterMissedFlopCBetIP")).Item2;
+
+            Assert.Equal(1m / 3m, stats[0].Value);       // folded 1 of 3 turn bets
+            Assert.Equal(1m / 3m, stats[1].Value);       // called 1 of 3
+        }
     }
 }
