@@ -5,8 +5,8 @@ using SelvoLio.HM3;
 namespace SelvoLio.HM3
 {
    /// <summary>
-   /// Logic is identical to the raise-or-call version for all pots; only the labels and sort key
-   /// differ.
+   /// Same gates as the raise-or-call version for all pots; a success is a raise, then a fold
+   /// ("XRF" / "RF").
    /// </summary>
    public class StatTotalRaiseFoldVsFlopCBet : StatBase
    {
@@ -25,16 +25,16 @@ namespace SelvoLio.HM3
          if (playerhand.FacingFlopContinuationBet && playerhand.CheckRaiseFlop && playerhand.FlopActionsString.Length > 2)
          {
             Interlocked.Increment(ref opportunities);
-            // Only a string starting with "X" is a success.
-            if (!playerhand.FlopActionsString.StartsWith("X"))
+            // Only a string starting with "XRF" (check-raise, then fold) is a success.
+            if (!playerhand.FlopActionsString.StartsWith("XRF"))
                return;
             Interlocked.Increment(ref successes);
          }
          else if (playerhand.FacingFlopContinuationBet && !playerhand.CheckFlop && playerhand.BetOrRaisedFlop && playerhand.FlopActionsString.Length > 1)
          {
             Interlocked.Increment(ref opportunities);
-            // Only a string starting with "F" is a success.
-            if (!playerhand.FlopActionsString.StartsWith("F"))
+            // Only a string starting with "RF" (raise, then fold) is a success.
+            if (!playerhand.FlopActionsString.StartsWith("RF"))
                return;
             Interlocked.Increment(ref successes);
          }
