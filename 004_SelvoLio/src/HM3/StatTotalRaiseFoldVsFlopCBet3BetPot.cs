@@ -26,9 +26,9 @@ namespace SelvoLio.HM3
             {
                 // Player is faced with CBet Flop
                 Interlocked.Increment(ref _denominator);
-                // The first flop action character decides the numerator here. Each branch tests a
-                // different character.
-                if (playerhand.FlopActionsString.StartsWith("f"))
+                // The flop action prefix decides the numerator: "XRF" (check-raise, then fold)
+                // here, "RF" (raise, then fold) below.
+                if (playerhand.FlopActionsString.StartsWith("XRF"))
                 {
                     Interlocked.Increment(ref _numerator);
                 }
@@ -43,7 +43,7 @@ namespace SelvoLio.HM3
                 // raised it, with at least two flop action characters.
                 Interlocked.Increment(ref _denominator);
 
-                if (playerhand.FlopActionsString.StartsWith("k"))
+                if (playerhand.FlopActionsString.StartsWith("RF"))
                 {
                     Interlocked.Increment(ref _numerator);
                 }
