@@ -24,8 +24,8 @@ namespace SelvoLio.HM3
             {
                 // Player is faced with CBet Flop
                 Interlocked.Increment(ref _denominator);
-                // The first flop action character decides the numerator for check-raise hands.
-                if (playerhand.FlopActionsString.StartsWith("f"))
+                // Only an "XRF" start (check-raise, then fold) adds to the numerator.
+                if (playerhand.FlopActionsString.StartsWith("XRF"))
                 {
                     Interlocked.Increment(ref _numerator);
                 }
@@ -40,7 +40,7 @@ namespace SelvoLio.HM3
                 // characters are enough.
                 Interlocked.Increment(ref _denominator);
 
-                if (playerhand.FlopActionsString.StartsWith("k"))
+                if (playerhand.FlopActionsString.StartsWith("RF"))
                 {
                     Interlocked.Increment(ref _numerator);
                 }
