@@ -25,8 +25,8 @@ namespace SelvoLio.HM3
             {
                 // Player is faced with CBet Flop
                 Interlocked.Increment(ref _denominator);
-                // For check-raise hands the numerator depends on the first flop action character.
-                if (playerhand.FlopActionsString.StartsWith("f"))
+                // For check-raise hands only an "XRF" start (check-raise, then fold) adds to it.
+                if (playerhand.FlopActionsString.StartsWith("XRF"))
                 {
                     Interlocked.Increment(ref _numerator);
                 }
@@ -42,7 +42,7 @@ namespace SelvoLio.HM3
                 // bet or raise without a check and at least two flop action characters.
                 Interlocked.Increment(ref _denominator);
 
-                if (playerhand.FlopActionsString.StartsWith("k"))
+                if (playerhand.FlopActionsString.StartsWith("RF"))
                 {
                     Interlocked.Increment(ref _numerator);
                 }
