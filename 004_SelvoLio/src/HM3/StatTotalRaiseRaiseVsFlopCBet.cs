@@ -23,8 +23,8 @@ namespace SelvoLio.HM3
             {
                 // Player is faced with CBet Flop
                 Interlocked.Increment(ref _denominator);
-                // Both branches test for the same leading character, "r".
-                if (playerhand.FlopActionsString.StartsWith("r"))
+                // A success is a raise, then a raise: "XRR" here, "RR" below.
+                if (playerhand.FlopActionsString.StartsWith("XRR"))
                 {
                     Interlocked.Increment(ref _numerator);
                 }
@@ -38,7 +38,7 @@ namespace SelvoLio.HM3
                 // at least two flop action characters.
                 Interlocked.Increment(ref _denominator);
 
-                if (playerhand.FlopActionsString.StartsWith("r"))
+                if (playerhand.FlopActionsString.StartsWith("RR"))
                 {
                     Interlocked.Increment(ref _numerator);
                 }
