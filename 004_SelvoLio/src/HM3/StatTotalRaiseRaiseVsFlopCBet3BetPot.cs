@@ -24,8 +24,8 @@ namespace SelvoLio.HM3
             {
                 // Player is faced with CBet Flop
                 Interlocked.Increment(ref _denominator);
-                // The numerator counts hands whose flop actions begin with "r".
-                if (playerhand.FlopActionsString.StartsWith("r"))
+                // The numerator counts flop actions beginning "XRR" (check-raise, then raise).
+                if (playerhand.FlopActionsString.StartsWith("XRR"))
                 {
                     Interlocked.Increment(ref _numerator);
                 }
@@ -40,7 +40,7 @@ namespace SelvoLio.HM3
                 // action characters.
                 Interlocked.Increment(ref _denominator);
 
-                if (playerhand.FlopActionsString.StartsWith("r"))
+                if (playerhand.FlopActionsString.StartsWith("RR"))
                 {
                     Interlocked.Increment(ref _numerator);
                 }
