@@ -167,9 +167,9 @@ namespace LeakBuster.Tests.HM3
         }
 
         // A cash hand of a BTN preflop raiser that reaches the turn: HandRecord's fields with a flop
-        // c-bet chance (1), the flop and turn action codes, the turn faced as one bet (situation 6,
+        // c-bet situation (1 a c-bet chance, 5 a raised c-bet), the flop and turn action codes, the turn faced as one bet (situation 6,
         // 1 big blind in the turn string values) and a four-card board.
-        private static byte[] TurnRecord(string gameNumber, byte flopCode, byte turnCode)
+        private static byte[] TurnRecord(string gameNumber, byte flopCode, byte turnCode, byte cbet = 1)
         {
             var stream = new System.IO.MemoryStream();
             var w = new System.IO.BinaryWriter(stream);
@@ -179,7 +179,7 @@ namespace LeakBuster.Tests.HM3
             w.Write(new byte[] { 1, 0, 0, 0, 0, 3 });                           // unopened, ..., max street: turn
             w.Write(3); w.Write(new byte[] { Raise, flopCode, turnCode });
             for (int i = 0; i < 3; i++) { w.Write(1); w.Write(0L); }            // preflop bets, raises, calls
-            w.Write(1); w.Write((byte)1); w.Write(0);                           // c-bet chance; no relative positions
+            w.Write(1); w.Write(cbet); w.Write(0);                              // c-bet situation; no relative positions
             w.Write(2); w.Write(new byte[] { 0, 6 }); w.Write(0); w.Write(0); w.Write(0); w.Write(0);
             w.Write((byte)2); w.Write(150L); w.Write((byte)2); w.Write(0L); w.Write((byte)0); w.Write("");
             w.Write((byte)2); w.Write(0L); w.Write("0~1");
@@ -204,6 +204,19 @@ namespace LeakBuster.Tests.HM3
 
             Assert.Equal(1m / 3m, stats[0].Value);       // folded 1 of 3 turn bets
             Assert.Equal(1m / 3m, stats[1].Value);       // called 1 of 3
+        }
+
+        [Fact]
+        public void FlopRaiseVsCBetStatsCountTheActionAfterTheRaise()
+        {
+            const byte RF = 26, RC = 28, RR = 30, RaisedCBet = 5;               // flop raised the c-bet, then F, C, R
+            var repository = RepositoryOver(HM3StoreFile.Create("hm3-raise-vs-cbet",
+                TurnRecord("6101", RF, 0, RaisedCBet), TurnRecord("6102", RC, 0, RaisedCBet), TurnRecord("6103", RR, 0, RaisedCBet)));
+
+            var stats = Assert.Single(repository.ProcessPlayerHands(repository.GetCurrentPlayerHands(),
+                "Stats: Stat.TotalRaiseFoldVsFlopCBet, Stat.TotalRaiseCallVsFlopCBet, Stat.TotalRaiseRaiseVsFlopCBet")).Item2;
+
+            Assert.Equal(new object[] { 1m / 3m, 1m / 3m, 1m / 3m }, stats.Select(s => s.Value));   // 1 of 3 raises each
         }
     }
 }
