@@ -15,24 +15,19 @@ namespace Model.HandAnalyzers
 				return false;
 			}
 
-			if ( !HandAnalyzerHelpers.IsSuited( playerCards ) )
+			// Only one suit can hold four board cards; either hole card may be of that suit.
+			var orderedBoard = boardCards.GroupBy( x => x.Suit ).Where( x => x.Count() >= 4 ).SelectMany( x => x ).OrderBy( x => x.RankNumericValue );
+
+			// Every window of four ordered board cards of that suit is examined.
+			for ( var i = 0; i <= orderedBoard.Count() - 4; i++ )
 			{
-				return false;
-			}
+				var testBoard = orderedBoard.Skip( i ).Take( 4 ).ToList();
 
-			var orderedBoard = boardCards.OrderBy( x => x.RankNumericValue );
-
-			// With a four-card board the bound is zero, so only a five-card board is examined, and
-			// only its lowest four cards, since i is unused.
-			for ( var i = 0; i < orderedBoard.Count() - 4; i++ )
-			{
-				var testBoard = orderedBoard.Take( 4 ).ToList();
-
-				// The four lowest board cards must share a suit; otherwise the result is false
-				// without trying other windows.
+				// The four board cards in the window must share a suit; otherwise the next window
+				// is tried.
 				if ( !HandAnalyzerHelpers.IsSuited( testBoard ) )
 				{
-					return false;
+					continue;
 				}
 
 				foreach ( var playerCard in playerCards )
