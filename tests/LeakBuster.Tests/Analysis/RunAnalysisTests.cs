@@ -89,6 +89,16 @@ namespace LeakBuster.Tests.Analysis
             container.Resolve<IReportModel>().Clear();
         }
 
+        // The report the DH and DH2 tests read back from the five own hands their stores hold.
+        internal static void AssertFiveHandSeatReport(IUnityContainer container)
+        {
+            var report = container.Resolve<IReportModel>();
+            Assert.Equal(5, report.SampleSize);
+            Assert.Equal(-40.0, report.Winrate, 6);
+            Assert.Equal(2.0 / 3, report.GetStatLeaks(Position.BTN).Single(l => l.Stat == Stat.VPIP).Value, 6);
+            Assert.Equal(0.5, report.GetStatLeaks(Position.BB).Single(l => l.Stat == Stat.VPIP).Value, 6);
+        }
+
         [Fact]
         public void SixMaxAnalysisGivesSampleWinrateAndStatLeaks()
         {

@@ -153,8 +153,7 @@ namespace LeakBuster.Tests.HM2
         {
             ISelvoLio repository = Repository();
             repository.GetCurrentPlayerHands().ToList();
-            string villainFolder = Path.Combine(Path.GetTempPath(), "leakbuster-hm2-tests", Database, "HandHistories", "2", "Villain");
-            Directory.CreateDirectory(villainFolder);
+            string villainFolder = VillainFolder();
             // river made hands (MadeHandType): 27 second pair non-ace kicker, 29 bottom pair
             // non-ace kicker, 26 second pair ace kicker
             File.WriteAllLines(Path.Combine(villainFolder, "river-made-hands.txt"),
@@ -168,6 +167,16 @@ namespace LeakBuster.Tests.HM2
             Assert.Equal("SecondPairNonAceKicker", groups["CO"]);
             Assert.Equal("BottomPairNonAceKicker", groups["BTN"]);
             Assert.Equal("SecondPairAceKicker", groups["BB"]);
+        }
+
+        /// <summary>
+        /// The villain's hand-history folder in the test store, created.
+        /// </summary>
+        private static string VillainFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "leakbuster-hm2-tests", Database, "HandHistories", "2", "Villain");
+            Directory.CreateDirectory(folder);
+            return folder;
         }
 
         /// <summary>
@@ -191,8 +200,7 @@ namespace LeakBuster.Tests.HM2
         {
             ISelvoLio repository = Repository();
             repository.GetCurrentPlayerHands().ToList();
-            string folder = Path.Combine(Path.GetTempPath(), "leakbuster-hm2-tests", Database, "HandHistories", "2", "Villain");
-            Directory.CreateDirectory(folder);
+            string folder = VillainFolder();
             string file = Path.Combine(folder, "raked.txt");
             // rake in cents (field 45): 0.05, 0.15, 0.25 and 1.50
             File.WriteAllLines(file, new[] { 5, 15, 25, 150 }.Select((rake, i) =>
@@ -229,8 +237,7 @@ namespace LeakBuster.Tests.HM2
                 new[] { 3, 1, 0, 0, 0 },       // cutoff folds
                 new[] { 4, 4, 200, 0, 1 },     // button calls all in preflop, breaks even
             };
-            string folder = Path.Combine(Path.GetTempPath(), "leakbuster-hm2-tests", Database, "HandHistories", "2", "Villain");
-            Directory.CreateDirectory(folder);
+            string folder = VillainFolder();
             File.WriteAllLines(Path.Combine(folder, "ev-bb-per-100.txt"), villainHands.Select((h, i) =>
             {
                 string[] fields = HandLine(40 + i, h[0], h[1], 0, h[2]).Split(',');

@@ -167,8 +167,9 @@ namespace LeakBuster.Tests.HM3
         }
 
         // A cash hand of a BTN preflop raiser that reaches the turn: HandRecord's fields with a flop
-        // c-bet situation (1 a c-bet chance, 5 a raised c-bet), the flop and turn action codes, the turn faced as one bet (situation 6,
-        // 1 big blind in the turn string values) and a four-card board.
+        // c-bet situation (1 a c-bet chance, 5 a raised c-bet), the flop and turn action codes, the
+        // turn faced as one bet (situation 6, 1 big blind in the turn string values) and a four-card
+        // board.
         private static byte[] TurnRecord(string gameNumber, byte flopCode, byte turnCode, byte cbet = 1)
         {
             var stream = new System.IO.MemoryStream();

@@ -5,15 +5,12 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using HandHistories.Objects.Cards;
-using LeakBuster.Models;
-using PlayerReports;
 using ProtoBuf;
 using SelvoLio;
 using SelvoLio.DH2;
 using SelvoLio.DH2.Stats;
 using Unity;
 using Xunit;
-using Stat = LeakBuster.Models.Stat;
 
 namespace LeakBuster.Tests.Trackers
 {
@@ -128,11 +125,7 @@ namespace LeakBuster.Tests.Trackers
 
             Analysis.RunAnalysisTests.RunAnalysis(container, sixMax: true);
 
-            var report = container.Resolve<IReportModel>();
-            Assert.Equal(5, report.SampleSize);
-            Assert.Equal(-40.0, report.Winrate, 6);
-            Assert.Equal(2.0 / 3, report.GetStatLeaks(Position.BTN).Single(l => l.Stat == Stat.VPIP).Value, 6);
-            Assert.Equal(0.5, report.GetStatLeaks(Position.BB).Single(l => l.Stat == Stat.VPIP).Value, 6);
+            Analysis.RunAnalysisTests.AssertFiveHandSeatReport(container);
         }
     }
 }

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using LeakBuster.Models;
-using PlayerReports;
 using ProtoBuf;
 using SelvoLio;
 using SelvoLio.DH;
@@ -90,11 +88,7 @@ namespace LeakBuster.Tests.Trackers
 
             Analysis.RunAnalysisTests.RunAnalysis(container, sixMax: true);
 
-            var report = container.Resolve<IReportModel>();
-            Assert.Equal(5, report.SampleSize);
-            Assert.Equal(-40.0, report.Winrate, 6);
-            Assert.Equal(2.0 / 3, report.GetStatLeaks(Position.BTN).Single(l => l.Stat == Stat.VPIP).Value, 6);
-            Assert.Equal(0.5, report.GetStatLeaks(Position.BB).Single(l => l.Stat == Stat.VPIP).Value, 6);
+            Analysis.RunAnalysisTests.AssertFiveHandSeatReport(container);
         }
 
         [Fact]
