@@ -20,7 +20,7 @@ namespace BossMediaParser
   using LeakBuster.Common.Log;
   using HandHistories.Objects.Hand;
 
-  using UJYGlR48dv5kpGWXF1N;
+  using HandHistories.Parser.Parsers.Base;
 
   /// <inheritdoc />
   internal class BossMediaHandParser : HandHistoryParserBase

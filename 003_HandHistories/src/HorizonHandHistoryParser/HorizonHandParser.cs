@@ -14,7 +14,6 @@ using HandHistories.Parser.Utils.FastParsing;
 using LeakBuster.Entities;
 using LeakBuster.Common.Extensions;
 using LeakBuster.Common.Linq;
-using UJYGlR48dv5kpGWXF1N;
 
 namespace HorizonHandHistoryParser
 {

@@ -11,7 +11,7 @@ using HandHistories.Objects.Players;
 using HandHistories.Parser.Converters;
 using HandHistories.Parser.Parsers.Exceptions;
 using HandHistories.Parser.Utils.FastParsing;
-using UJYGlR48dv5kpGWXF1N;
+using HandHistories.Parser.Parsers.Base;
 using Microsoft.Practices.ServiceLocation;
 using LeakBuster.Common.Entities;
 using LeakBuster.Common.Extensions;

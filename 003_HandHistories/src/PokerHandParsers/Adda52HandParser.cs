@@ -15,7 +15,7 @@ namespace PokerHandParsers
 
     using HandHistories.Parser.Utils.FastParsing;
 
-    using UJYGlR48dv5kpGWXF1N;
+    using HandHistories.Parser.Parsers.Base;
 
     using HandHistories.Objects.Hand;
     using HandHistories.Objects.Players;

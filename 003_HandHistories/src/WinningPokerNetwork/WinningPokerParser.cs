@@ -12,7 +12,7 @@ using HandHistories.Parser.Parsers.Exceptions;
 using HandHistories.Parser.Parsers.FastParser.Winning;
 using HandHistories.Parser.Utils;
 using HandHistories.Parser.Utils.FastParsing;
-using UJYGlR48dv5kpGWXF1N;
+using HandHistories.Parser.Parsers.Base;
 using LeakBuster.Common.Entities;
 using LeakBuster.Common.Extensions;
 using LeakBuster.Entities;

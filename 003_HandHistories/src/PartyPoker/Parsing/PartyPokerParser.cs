@@ -15,7 +15,7 @@ using LeakBuster.Common.Entities;
 using LeakBuster.Common.Extensions;
 using LeakBuster.Common.Linq;
 using LeakBuster.Entities;
-using UJYGlR48dv5kpGWXF1N;
+using HandHistories.Parser.Parsers.Base;
 using Currency = HandHistories.Objects.GameDescription.Currency;
 
 namespace PartyPoker.Parsing

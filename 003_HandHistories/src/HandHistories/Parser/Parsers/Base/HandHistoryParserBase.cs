@@ -6,13 +6,12 @@ using HandHistories.Objects.Cards;
 using HandHistories.Objects.GameDescription;
 using HandHistories.Objects.Hand;
 using HandHistories.Objects.Players;
-using HandHistories.Parser.Parsers.Base;
 using HandHistories.Parser.Parsers.Exceptions;
 using HandHistories.Parser.Utils;
 using HandHistories.Parser.Utils.FastParsing;
 using LeakBuster.Entities;
 
-namespace UJYGlR48dv5kpGWXF1N
+namespace HandHistories.Parser.Parsers.Base
 {
     /// <summary>
     /// Base of the line-based site parsers: cuts the text into hands and lines and drives the
