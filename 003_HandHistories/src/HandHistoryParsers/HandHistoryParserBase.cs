@@ -22,7 +22,7 @@ using LeakBuster.Entities;
 
 namespace HandHistoryParsers
 {
-    internal class HandHistoryParserBase : HandHistories.Parser.Parsers.Base.HandHistoryParserBase, rV2ojX4rDSljRfxEPrE.IHandParser
+    internal class HandHistoryParserBase : HandHistories.Parser.Parsers.Base.HandHistoryParserBase, ParserContracts.IHandParser
     {
         /// <summary>
         /// Looked up by Windows zone id when the type is first used. It throws if the id is missing

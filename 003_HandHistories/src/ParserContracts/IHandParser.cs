@@ -1,4 +1,4 @@
-namespace rV2ojX4rDSljRfxEPrE
+namespace ParserContracts
 {
     internal interface IHandParser
     {
