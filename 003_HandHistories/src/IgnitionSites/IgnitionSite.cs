@@ -9,7 +9,7 @@ using HandHistories.Parser.Utils;
 using LeakBuster;
 using LeakBuster.Common.Extensions;
 using LeakBuster.Entities;
-using xMVJQY4mWixJds1Pco3;
+using SiteParsing;
 
 namespace IgnitionSites
 {

@@ -1,6 +1,6 @@
 using LeakBuster.Entities;
 
-namespace xMVJQY4mWixJds1Pco3
+namespace SiteParsing
 {
     /// <summary>Base of the parsers of this site's own files: the site's hand parser plus what the importer asks of a site.</summary>
     internal abstract class SiteParserBase : IgnitionParsers.IgnitionHandHistoryParser
