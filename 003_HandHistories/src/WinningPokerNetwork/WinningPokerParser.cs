@@ -1469,7 +1469,7 @@ namespace WinningPokerNetwork {
 			// ToDictionary throws when two opponents share a name, and the hero Add below throws
 			// if the hero's name also belongs to an opponent.
 			Dictionary<string, string> nameMap = opponents
-				.Select((Player x) => new YM3Bfu9YULTO3eQ3iA.jjtMem7LiSDbXDmwnI<string, string>(x.PlayerName, string.Format(Resources.Lookup.vfhMRO3Vr2(47110), x.SeatNumber)))
+				.Select((Player x) => new { OldPlayerName = x.PlayerName, NewPlayerName = string.Format(Resources.Lookup.vfhMRO3Vr2(47110), x.SeatNumber) })
 				.ToDictionary(x => x.OldPlayerName, x => x.NewPlayerName);
 			if (hand.Hero != null)
 			{
