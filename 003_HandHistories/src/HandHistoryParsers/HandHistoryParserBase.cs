@@ -1663,7 +1663,7 @@ namespace HandHistoryParsers
                     }
 
                     //Check for case of sit-out blind
-                    var lastCloseBracketIndex = Extensions2.StringExtensions2.LastIndexOfChar(line, ']', line.Length - 1);
+                    var lastCloseBracketIndex = StringSearch.StringSearchExtensions.LastIndexOfChar(line, ']', line.Length - 1);
                     if (lastCloseBracketIndex == -1)
                     {
                         continue;

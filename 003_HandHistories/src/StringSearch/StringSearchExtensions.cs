@@ -1,8 +1,8 @@
 using System.Runtime.CompilerServices;
 
-namespace Extensions2
+namespace StringSearch
 {
-    internal static class StringExtensions2
+    internal static class StringSearchExtensions
     {
         /// <summary>
         /// Scans backward from startIndex inclusive. For "a/b/c" with startIndex 3, it checks index
