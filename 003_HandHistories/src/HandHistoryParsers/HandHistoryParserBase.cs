@@ -109,9 +109,9 @@ namespace HandHistoryParsers
                 return new string[] { };
             }
 
-            var handStrings = xq0CJnqml2(rawHandHistories);
+            var handStrings = SplitIntoTrimmedLines(rawHandHistories);
 
-            if (this.MJGCL7Mdul(handStrings) == true)
+            if (this.IsTournamentSummary(handStrings) == true)
             {
                 return new[] { rawHandHistories };
             }
@@ -394,7 +394,7 @@ namespace HandHistoryParsers
         /// <summary>
         /// True when any of the first ten lines starts with a tournament marker, ignoring case.
         /// </summary>
-        protected override bool MJGCL7Mdul(string[] lines)
+        protected override bool IsTournamentSummary(string[] lines)
         {
             return lines.Length != 0 && lines.Take(10).Any(this.StartsWithTournamentMarker);
         }
@@ -1924,7 +1924,7 @@ namespace HandHistoryParsers
         /// Drops the text before the first handSplitter. The text is unchanged when the splitter is
         /// missing or already at index 0.
         /// </summary>
-        protected override string dIEChuMisv(string rawHandHistories)
+        protected override string RemoveTextBeforeFirstHand(string rawHandHistories)
         {
             var splitterIndex = rawHandHistories.IndexOf(handSplitter);
             if (splitterIndex < 1)
@@ -1937,7 +1937,7 @@ namespace HandHistoryParsers
         }
 
         /// <summary>
-        /// Replaces the markers used by MJGCL7Mdul, ParseTournamentHand and dIEChuMisv.
+        /// Replaces the markers used by IsTournamentSummary, ParseTournamentHand and RemoveTextBeforeFirstHand.
         /// </summary>
         protected void SetTournamentMarkers(string[] splittters, string _handsplitter)
         {

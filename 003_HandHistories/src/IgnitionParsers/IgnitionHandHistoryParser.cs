@@ -608,7 +608,7 @@ namespace IgnitionParsers
             return playerList;
         }
 
-        protected override string khFClZ1CFt(string[] handLines, PlayerList players)
+        protected override string FindHeroName(string[] handLines, PlayerList players)
         {
             // The first player whose nick contains the hero marker is renamed to the fixed hero
             // name. When no nick matches, null is returned and no name changes.
@@ -621,7 +621,7 @@ namespace IgnitionParsers
             return null;
         }
 
-        protected override List<HandAction> mvWCUgUqHM(string[] handLines, GameType gameType = GameType.Unknown)
+        protected override List<HandAction> ReadHandActions(string[] handLines, GameType gameType = GameType.Unknown)
         {
             List<HandAction> actions = new List<HandAction>();
             PlayerNameRegistry registry = GetPlayerNameRegistry();

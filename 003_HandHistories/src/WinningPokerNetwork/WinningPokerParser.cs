@@ -122,7 +122,7 @@ namespace WinningPokerNetwork {
 			return hands;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override bool MJGCL7Mdul(string[] handLines)
+		protected override bool IsTournamentSummary(string[] handLines)
 		{
 			// Null or empty input counts as not matching instead of throwing.
 			return handLines != null && handLines.Length != 0 && ParserUtils.IsWpnSummaryHand(handLines[0]);

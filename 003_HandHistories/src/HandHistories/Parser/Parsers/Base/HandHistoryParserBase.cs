@@ -45,7 +45,7 @@ namespace HandHistories.Parser.Parsers.Base
         /// <summary>The hands of a file, separated by blank lines, after the text before the first hand is dropped.</summary>
         public virtual IEnumerable<string> SplitUpMultipleHands(string rawHandHistories)
         {
-            return ParserUtils.SplitUpMultipleHands(dIEChuMisv(rawHandHistories));
+            return ParserUtils.SplitUpMultipleHands(RemoveTextBeforeFirstHand(rawHandHistories));
         }
 
         public virtual IEnumerable<string[]> SplitIntoHandBlocks(string rawHandHistories)
@@ -54,18 +54,18 @@ namespace HandHistories.Parser.Parsers.Base
         }
 
         /// <summary>Drops what stands before the first hand; the base keeps the whole text.</summary>
-        protected virtual string dIEChuMisv(string rawHandHistories)
+        protected virtual string RemoveTextBeforeFirstHand(string rawHandHistories)
         {
             return rawHandHistories;
         }
 
         protected virtual string[] SplitIntoLines(string handText)
         {
-            return xq0CJnqml2(handText);
+            return SplitIntoTrimmedLines(handText);
         }
 
         /// <summary>The non-blank lines of a text, trimmed.</summary>
-        protected string[] xq0CJnqml2(string handText)
+        protected string[] SplitIntoTrimmedLines(string handText)
         {
             return (handText ?? string.Empty).Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0).ToArray();
         }
@@ -85,8 +85,8 @@ namespace HandHistories.Parser.Parsers.Base
             try
             {
                 HandHistory handHistory = ParseHandText(handText);
-                string[] handLines = SplitIntoLines(dIEChuMisv(handText));
-                if (!MJGCL7Mdul(handLines))
+                string[] handLines = SplitIntoLines(RemoveTextBeforeFirstHand(handText));
+                if (!IsTournamentSummary(handLines))
                     ParseHandBody(handLines, handHistory, handText);
                 return handHistory;
             }
@@ -109,10 +109,10 @@ namespace HandHistories.Parser.Parsers.Base
         /// </summary>
         protected virtual HandHistory ParseSingleHand(string handText)
         {
-            string[] handLines = SplitIntoLines(dIEChuMisv(handText));
+            string[] handLines = SplitIntoLines(RemoveTextBeforeFirstHand(handText));
             HandHistory handHistory = SetHandText(handText);
 
-            if (MJGCL7Mdul(handLines))
+            if (IsTournamentSummary(handLines))
             {
                 return handLines.Length > 0 && handLines[0].StartsWith("{", StringComparison.Ordinal)
                     ? ParseJsonHand(handLines, handHistory)
@@ -171,7 +171,7 @@ namespace HandHistories.Parser.Parsers.Base
         }
 
         /// <summary>True when the text is a tournament summary rather than a played hand.</summary>
-        protected virtual bool MJGCL7Mdul(string[] handLines)
+        protected virtual bool IsTournamentSummary(string[] handLines)
         {
             return false;
         }
@@ -228,8 +228,8 @@ namespace HandHistories.Parser.Parsers.Base
         protected virtual PlayerList ParsePlayers(string[] handLines) { return new PlayerList(); }
 
         protected virtual List<HandAction> ParseHandActions(string[] handLines, GameType gameType = GameType.Unknown) { return ParseActions(handLines, gameType); }
-        protected virtual List<HandAction> ParseActions(string[] handLines, GameType gameType = GameType.Unknown) { return mvWCUgUqHM(handLines, gameType); }
-        protected virtual List<HandAction> mvWCUgUqHM(string[] handLines, GameType gameType = GameType.Unknown) { return new List<HandAction>(); }
+        protected virtual List<HandAction> ParseActions(string[] handLines, GameType gameType = GameType.Unknown) { return ReadHandActions(handLines, gameType); }
+        protected virtual List<HandAction> ReadHandActions(string[] handLines, GameType gameType = GameType.Unknown) { return new List<HandAction>(); }
 
         protected virtual BoardCards ParseCommunityCards(string[] handLines) { return BoardCards.ForPreflop(); }
         protected virtual BoardCards[] ParseRunItBoards(string[] handLines, BoardCards preFlopBoardCards) { return ParseAdditionalBoards(handLines, preFlopBoardCards); }
@@ -238,8 +238,8 @@ namespace HandHistories.Parser.Parsers.Base
         protected virtual BoardCards[] ParseBoardCards(string[] handLines, BoardCards boardCards) { return null; }
 
         protected virtual string ParseHeroName(string[] handLines, PlayerList players) { return GetHeroName(handLines, players); }
-        protected virtual string GetHeroName(string[] handLines, PlayerList players) { return khFClZ1CFt(handLines, players); }
-        protected virtual string khFClZ1CFt(string[] handLines, PlayerList players) { return null; }
+        protected virtual string GetHeroName(string[] handLines, PlayerList players) { return FindHeroName(handLines, players); }
+        protected virtual string FindHeroName(string[] handLines, PlayerList players) { return null; }
 
         /// <summary>Sets the hole cards the text shows; gives the hero's name when the text tells it.</summary>
         protected virtual string ParseHoleCards(string[] handLines, PlayerList playerList) { return null; }
