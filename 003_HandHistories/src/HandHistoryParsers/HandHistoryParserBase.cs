@@ -230,7 +230,7 @@ namespace HandHistoryParsers
             var buttonLine = handLines[1];
             var positionPosition = buttonLine.LastIndexOf('#') + 1;
 
-            return NumberParsing.hK2WAPjUFu(buttonLine, positionPosition);
+            return NumberParsing.ParseInt(buttonLine, positionPosition);
         }
        
         /// <summary>
@@ -573,7 +573,7 @@ namespace HandHistoryParsers
         }
 
         /// <summary>
-        /// Only one character goes to biMWshnx7u: the one before " max ", or the one two past the
+        /// Only one character goes to ParseDigit: the one before " max ", or the one two past the
         /// closing quote. Results of 1 or less become a ten-seat table.
         /// </summary>
         protected override SeatType ParseSeatType(string[] handLines)
@@ -583,12 +583,12 @@ namespace HandHistoryParsers
             var tableTypeNumberStart = handLines[1].LastIndexOf(" max ", StringComparison.OrdinalIgnoreCase);
             if (tableTypeNumberStart > 0)
             {
-                maxPlayers = NumberParsing.biMWshnx7u(handLines[1][tableTypeNumberStart - 1], 1);
+                maxPlayers = NumberParsing.ParseDigit(handLines[1][tableTypeNumberStart - 1], 1);
             }
             else
             {
                 var tableTypeNumberEnd = handLines[1].LastIndexOf('\'');
-                maxPlayers = NumberParsing.biMWshnx7u(handLines[1][tableTypeNumberEnd + 2], 1);
+                maxPlayers = NumberParsing.ParseDigit(handLines[1][tableTypeNumberEnd + 2], 1);
             }
 
             if (maxPlayers <= 1)
@@ -1607,7 +1607,7 @@ namespace HandHistoryParsers
                 // stack runs from the last '(' to the next space.
                 var playerStart = line.IndexOf(' ', 4); // Start after Seat number
                 var playerNameEnd = line.IndexOf(':', playerStart + 1);
-                var seatNumber = NumberParsing.hK2WAPjUFu(line, playerStart + 1);
+                var seatNumber = NumberParsing.ParseInt(line, playerStart + 1);
 
                 var openingParensPos = line.LastIndexOf('(');
 

@@ -242,13 +242,13 @@ namespace WinningPokerNetwork {
 			// the first ':' at or past index 12, and seconds three characters after that, so the
 			// pattern must keep this layout. The values are stored as UTC without conversion.
 			string value = match.Value;
-			int year = NumberParsing.hK2WAPjUFu(value, 0);
-			int month = NumberParsing.hK2WAPjUFu(value, 5);
-			int day = NumberParsing.hK2WAPjUFu(value, 8);
-			int hours = NumberParsing.hK2WAPjUFu(value, 11);
+			int year = NumberParsing.ParseInt(value, 0);
+			int month = NumberParsing.ParseInt(value, 5);
+			int day = NumberParsing.ParseInt(value, 8);
+			int hours = NumberParsing.ParseInt(value, 11);
 			int start = value.IndexOf(':', 12) + 1;
-			int minutes = NumberParsing.hK2WAPjUFu(value, start);
-			int secs = NumberParsing.hK2WAPjUFu(value, start + 3);
+			int minutes = NumberParsing.ParseInt(value, start);
+			int secs = NumberParsing.ParseInt(value, start + 3);
 			return new DateTime(year, month, day, hours, minutes, secs, DateTimeKind.Utc);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -421,7 +421,7 @@ namespace WinningPokerNetwork {
 			// Only the single character before the last seat marker is read, so it can't give a
 			// value above 9; 1 or less maps to 10. A marker at index 0 makes the index -1 and
 			// throws.
-			seats = NumberParsing.biMWshnx7u(tableLine[num2 - 1], 1);
+			seats = NumberParsing.ParseDigit(tableLine[num2 - 1], 1);
 			if (seats <= 1)
 			{
 				seats = 10;
@@ -598,7 +598,7 @@ namespace WinningPokerNetwork {
 			{
 				throw new DealerPositionException(handLines[1], Resources.Lookup.vfhMRO3Vr2(4242));
 			}
-			return NumberParsing.hK2WAPjUFu(tableLine, num);
+			return NumberParsing.ParseInt(tableLine, num);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override BoardCards ParseCommunityCards(string[] handLines)

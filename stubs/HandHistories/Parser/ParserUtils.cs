@@ -111,7 +111,7 @@ namespace HandHistories.Parser.Utils.FastParsing
     public static class NumberParsing
     {
         /// <summary>The number written by the digits starting at the index (0 when none).</summary>
-        public static int hK2WAPjUFu(string text, int startIndex)
+        public static int ParseInt(string text, int startIndex)
         {
             int value = 0;
             for (int i = startIndex; i < text.Length && char.IsDigit(text[i]); i++)
@@ -120,7 +120,7 @@ namespace HandHistories.Parser.Utils.FastParsing
         }
 
         /// <summary>The value of a digit character, or the fallback when it is no digit.</summary>
-        public static int biMWshnx7u(char digit, int fallback)
+        public static int ParseDigit(char digit, int fallback)
         {
             return char.IsDigit(digit) ? digit - '0' : fallback;
         }
