@@ -196,7 +196,7 @@ namespace HandHistoryParsers
         /// </summary>
         public override IEnumerable<string[]> SplitIntoHandBlocks(string rawHandHistories)
         {
-            var rawHandStrings = TextUtilities.HandTextSplitter.R5wWZ9x3oj(rawHandHistories, '\n', 10, 2);
+            var rawHandStrings = TextUtilities.HandTextSplitter.SplitByChar(rawHandHistories, '\n', 10, 2);
 
             var l = new List<string>(50);
 

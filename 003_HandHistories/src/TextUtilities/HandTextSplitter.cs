@@ -23,7 +23,7 @@ namespace TextUtilities
             }
         }
 
-        public static IEnumerable<string> XLLWFihR5h(string text, string separator, StringComparison comparison)
+        public static IEnumerable<string> LazyStringSplit(string text, string separator, StringComparison comparison)
         {
             return SplitByString(text, separator, comparison);
         }
@@ -32,7 +32,7 @@ namespace TextUtilities
         /// The lines of the text, split at the separator, read lazily. The two numbers size the
         /// buffers: the expected number of pieces and the number of separators looked ahead.
         /// </summary>
-        public static IEnumerable<string> R5wWZ9x3oj(string text, char separator, int expectedPieces, int lookAhead)
+        public static IEnumerable<string> SplitByChar(string text, char separator, int expectedPieces, int lookAhead)
         {
             var piece = new System.Text.StringBuilder(Math.Max(expectedPieces, lookAhead));
             foreach (char c in text ?? string.Empty)

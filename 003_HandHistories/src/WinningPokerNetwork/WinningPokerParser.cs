@@ -80,7 +80,7 @@ namespace WinningPokerNetwork {
 				return new string[0];
 			}
 			rawHandHistories = rawHandHistories.Replace(Resources.Lookup.vfhMRO3Vr2(3256), string.Empty);
-			string[] handLines = (from s in TextUtilities.HandTextSplitter.XLLWFihR5h(rawHandHistories, Resources.Lookup.vfhMRO3Vr2(3262), StringComparison.Ordinal)
+			string[] handLines = (from s in TextUtilities.HandTextSplitter.LazyStringSplit(rawHandHistories, Resources.Lookup.vfhMRO3Vr2(3262), StringComparison.Ordinal)
 				where !string.IsNullOrWhiteSpace(s) && !s.Equals(Resources.Lookup.vfhMRO3Vr2(16304)) && !s.StartsWith(Resources.Lookup.vfhMRO3Vr2(47054))
 				select s).ToArray();
 			List<string> hands = new List<string>();
