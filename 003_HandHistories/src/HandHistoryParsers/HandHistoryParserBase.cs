@@ -1932,8 +1932,7 @@ namespace HandHistoryParsers
                 return rawHandHistories;
             }
 
-            rawHandHistories = rawHandHistories.Substring(splitterIndex);
-            return rawHandHistories;
+            return rawHandHistories.Substring(splitterIndex);
         }
 
         /// <summary>
