@@ -166,7 +166,7 @@ namespace IPokerParsing
                         else if (tag == Lookup.vfhMRO3Vr2(1054))
                         {
                             SetGameType(handLine, handHistory);
-                            ParseLimit2(handLine, handHistory, heroCurrency);
+                            SetLimit(handLine, handHistory, heroCurrency);
                         }
                         else if (tag == Lookup.vfhMRO3Vr2(19520))
                         {
@@ -864,7 +864,7 @@ namespace IPokerParsing
         /// otherwise the hero currency passed in is used. A missing separator gives 0/0 blinds,
         /// which ParseAction and FillMissingBlinds can fill in later.
         /// </summary>
-        protected virtual void ParseLimit2(string bettingLimitValue, HandHistory handHistory, Currency currency)
+        protected virtual void SetLimit(string bettingLimitValue, HandHistory handHistory, Currency currency)
         {
             var limitText = bettingLimitValue.TakeBetween(Lookup.vfhMRO3Vr2(2550), Lookup.vfhMRO3Vr2(19122), true, false, StringComparison.Ordinal);
             if (string.IsNullOrEmpty(limitText))
@@ -909,10 +909,10 @@ namespace IPokerParsing
             {
                 // The text before the separator is the small blind and the text after it is the
                 // big blind.
-                var num1Value = ParserUtils.ParseMoney(limitText.Remove(limitSplits));
-                var num2Value = ParserUtils.ParseMoney(limitText.Substring(limitSplits + 1));
+                var smallBlind = ParserUtils.ParseMoney(limitText.Remove(limitSplits));
+                var bigBlind = ParserUtils.ParseMoney(limitText.Substring(limitSplits + 1));
 
-                handHistory.GameDescription.Limit = Limit.FromSmallBlindBigBlind(num1Value, num2Value, limitCurrency, false, 0);
+                handHistory.GameDescription.Limit = Limit.FromSmallBlindBigBlind(smallBlind, bigBlind, limitCurrency, false, 0);
             }
         }
 
