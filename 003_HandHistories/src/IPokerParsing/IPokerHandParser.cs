@@ -200,8 +200,7 @@ namespace IPokerParsing
                             // seat type to be guessed later by DetermineSeatType.
                             if (!string.IsNullOrEmpty(maxSeatsValue) && int.TryParse(maxSeatsValue, out maxSeats) && maxSeats > 0 && maxSeats < 11)
                             {
-                                var seatType2 = SeatType.FromMaxPlayers(maxSeats, false);
-                                handHistory.GameDescription.SeatType = seatType2;
+                                handHistory.GameDescription.SeatType = SeatType.FromMaxPlayers(maxSeats, false);
                             }
                         }
                         else if (tag == Lookup.vfhMRO3Vr2(1350))
