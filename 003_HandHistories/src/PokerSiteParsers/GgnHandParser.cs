@@ -425,8 +425,8 @@ namespace PokerSiteParsers {
 			return base.ParseBetAction(line, actionNumberInStreet, actionNumberExecutedByThisPlayer, flag);
 		}
 
-		protected override bool IsAnteLine(string LinesSub2) {
-			return LinesSub2.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 30698));
+		protected override bool IsAnteLine(string line) {
+			return line.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 30698));
 		}
 	}
 }
