@@ -995,16 +995,16 @@ namespace HandHistoryParsers
             throw new HandActionException(String.Join(Environment.NewLine, HandHistory), "Unable to determine player actions.");
         }
 
-        protected void ParseSummaryLine(string[] hh, string p, ref List<HandAction> handActions, GameType gameType)
+        protected void ParseSummaryLine(string[] handLines, string line, ref List<HandAction> handActions, GameType gameType)
         {
-            var lastChar = p[p.Length - 1];
+            var lastChar = line[line.Length - 1];
 
             switch (lastChar)
             {
                 case 't':
-                    if (p.EndsWith("pot", StringComparison.Ordinal))
+                    if (line.EndsWith("pot", StringComparison.Ordinal))
                     {
-                        handActions.Add(ParseWinningsAction(p));
+                        handActions.Add(ParseWinningsAction(line));
                     }
                     break;
                 case '0':
@@ -1017,20 +1017,20 @@ namespace HandHistoryParsers
                 case '7':
                 case '8':
                 case '9':
-                    if (p.ContainsIgnoreCase("collected"))
+                    if (line.ContainsIgnoreCase("collected"))
                     {
-                        handActions.Add(ParseCashOutAction(p, hh));
+                        handActions.Add(ParseCashOutAction(line, handLines));
                     }
-                    if (p[p.Length - 2] == '-')
+                    if (line[line.Length - 2] == '-')
                     {
-                        handActions.Add(ParseWinningsAction(p));
+                        handActions.Add(ParseWinningsAction(line));
                     }
                     break;
                 case ']':
                 case '}':
                     break;
                 case '*':
-                    switch (p[5])
+                    switch (line[5])
                     {
                         case 'H':
                         case 'I':
@@ -1038,24 +1038,24 @@ namespace HandHistoryParsers
                         case 'E':
                             break;
                         default:
-                            throw new ArgumentException("Unexpected case for HandState: " + p);
+                            throw new ArgumentException("Unexpected case for HandState: " + line);
                     }
                     break;
                 case 'd':
-                    if (p.EndsWith("muck", StringComparison.Ordinal))
+                    if (line.EndsWith("muck", StringComparison.Ordinal))
                     {
                         goto case ')';
                     }
                     break;
                 default:
                     {
-                        if (p.Length > 29)
+                        if (line.Length > 29)
                         {
                             // "Uncalled bet (" puts '(' at index 13. The length guard keeps
                             // shorter lines from being read at that index.
-                            if (p[13] == '(')
+                            if (line[13] == '(')
                             {
-                                handActions.Add(ParseUncalledBet(p, Street.Showdown));
+                                handActions.Add(ParseUncalledBet(line, Street.Showdown));
                             }
                         }
                     }
@@ -1063,8 +1063,8 @@ namespace HandHistoryParsers
 
                 case ')':
                     {
-                        var index = p.LastIndexOf(':');
-                        var action = ParseShowOrMuck(p, index, gameType); // index = last ':'
+                        var index = line.LastIndexOf(':');
+                        var action = ParseShowOrMuck(line, index, gameType); // index = last ':'
                         handActions.Add(action);
                     }
                     break;
@@ -1088,14 +1088,14 @@ namespace HandHistoryParsers
         /// or the summary header. Every other line, recorded or skipped, returns false so the
         /// caller moves on.
         /// </summary>
-        protected virtual bool TryParseActionLine(string p, ref Street street, ref List<HandAction> handActions)
+        protected virtual bool TryParseActionLine(string line, ref Street street, ref List<HandAction> handActions)
         {
-            var lastChar = p[p.Length - 1];
+            var lastChar = line[line.Length - 1];
 
 
-            if (p.StartsWith("Uncalled bet"))
+            if (line.StartsWith("Uncalled bet"))
             {
-                handActions.Add(ParseUncalledBet(p, street));
+                handActions.Add(ParseUncalledBet(line, street));
 
                 // In GgnHandParser the uncalled bet is recorded but parsing continues, because
                 // more street action can follow there.
@@ -1121,48 +1121,48 @@ namespace HandHistoryParsers
                 case '8':
                 case '9':
                 case 's':
-                    if (EndsWithHashNumber(p))
+                    if (EndsWithHashNumber(line))
                     {
                         return false;
                     }
 
                     // Digit- or 's'-ending lines are parsed as actions unless they end in "#n" or
                     // start with "seat".
-                    if (p.StartsWith("seat", StringComparison.OrdinalIgnoreCase) == false)
+                    if (line.StartsWith("seat", StringComparison.OrdinalIgnoreCase) == false)
                         goto case 'p';
 
                     return false;
                 // Lines ending in "ion", "lls" or "with" are informational. Any other 'n'-ending
                 // line, such as an all-in, is an action.
                 case 'n':
-                    if (p.EndsWith("ion", StringComparison.Ordinal) == false &&
-                        p.EndsWith("lls", StringComparison.Ordinal) == false &&
-                        p.EndsWith("with", StringComparison.Ordinal) == false
+                    if (line.EndsWith("ion", StringComparison.Ordinal) == false &&
+                        line.EndsWith("lls", StringComparison.Ordinal) == false &&
+                        line.EndsWith("with", StringComparison.Ordinal) == false
                     )
                         goto case 'p';
                     return false;
                 // Lines whose last two letters are "ut" or "st" are skipped. Other 't'-ending
                 // lines fall through to the action or winnings parsing.
                 case 't':
-                    if (p[p.Length - 2] == 'u' || p[p.Length - 2] == 's')
+                    if (line[line.Length - 2] == 'u' || line[line.Length - 2] == 's')
                         return false;
                     goto case 'p';
                 case '*':
                 case ']':
                 case '}':
-                    if (p.StartsWithIgnoreCase("***"))
-                        return ParseStreetHeader(p, ref street);
-                    if (p.ContainsIgnoreCase("sits out"))
+                    if (line.StartsWithIgnoreCase("***"))
+                        return ParseStreetHeader(line, ref street);
+                    if (line.ContainsIgnoreCase("sits out"))
                         goto case 'p';
                     return false;
                 default:
                     return false;
 
                 case 'p':
-                    if (p[p.Length - 2] == '#')
+                    if (line[line.Length - 2] == '#')
                         return false;
 
-                    var index = p.LastIndexOf(':');
+                    var index = line.LastIndexOf(':');
 
                     // Actions are accepted only between preflop and the showdown. A line reaching
                     // here in any other state aborts the hand.
@@ -1172,18 +1172,18 @@ namespace HandHistoryParsers
                     HandAction handAction;
                     // A colon line is a player action unless it ends in 't'. Lines without a
                     // colon, or ending in 't', are winnings unless they match the "s for" pattern.
-                    if (index > -1 && p[p.Length - 1] != 't')
+                    if (index > -1 && line[line.Length - 1] != 't')
                     {
-                        handAction = ParsePlayerAction(p, index, street);
+                        handAction = ParsePlayerAction(line, index, street);
                     }
                     else
                     {
-                        if (IsForAmountLine(p))
+                        if (IsForAmountLine(line))
                         {
                             return false;
                         }
 
-                        handAction = ParseWinningsAction(p);
+                        handAction = ParseWinningsAction(line);
                     }
 
                     handActions.Add(handAction);
@@ -1199,18 +1199,18 @@ namespace HandHistoryParsers
         /// ***" has R at 7 and P at 13. Returns true only for the showdown and summary headers,
         /// which end the street loop; any other letter throws.
         /// </summary>
-        private static bool ParseStreetHeader(string p, ref Street street)
+        private static bool ParseStreetHeader(string line, ref Street street)
         {
-            var czx = p[7];
+            var streetLetter = line[7];
 
-            if (czx == 'S')
-                czx = p[13];
-            if (czx == 'O')
-                czx = p[14];
-            if (czx == 'R')
-                czx = p[13];
+            if (streetLetter == 'S')
+                streetLetter = line[13];
+            if (streetLetter == 'O')
+                streetLetter = line[14];
+            if (streetLetter == 'R')
+                streetLetter = line[13];
 
-            switch (czx)
+            switch (streetLetter)
             {
                 case 'P':
                     street = Street.Flop;
@@ -1230,7 +1230,7 @@ namespace HandHistoryParsers
                     return true;
 
                 default:
-                    throw new HandActionException(p, "Couldn't determine hand state from :" + p);
+                    throw new HandActionException(line, "Couldn't determine hand state from :" + line);
             }
         }
 
