@@ -56,11 +56,11 @@ namespace IPokerParsing
             private KeyValuePair<string, decimal> largestBet;
             private KeyValuePair<string, decimal> secondLargestBet;
             public decimal GetTotalPot() => totalPot;
-            public void SetTotalPot(decimal a) { totalPot = a; }
+            public void SetTotalPot(decimal value) { totalPot = value; }
             public KeyValuePair<string, decimal> GetLargestBet() => largestBet;
-            public void SetLargestBet(KeyValuePair<string, decimal> a) { largestBet = a; }
+            public void SetLargestBet(KeyValuePair<string, decimal> value) { largestBet = value; }
             public KeyValuePair<string, decimal> GetSecondLargestBet() => secondLargestBet;
-            public void SetSecondLargestBet(KeyValuePair<string, decimal> a) { secondLargestBet = a; }
+            public void SetSecondLargestBet(KeyValuePair<string, decimal> value) { secondLargestBet = value; }
             private Dictionary<string, decimal> streetBets;
             private Dictionary<string, decimal> totalBets;
             private Dictionary<string, decimal> remainingStacks;
@@ -68,20 +68,20 @@ namespace IPokerParsing
             private bool bigBlindPosted;
             private int actionCount;
             public Dictionary<string, decimal> GetStreetBets() => streetBets;
-            public void SetStreetBets(Dictionary<string, decimal> a) { streetBets = a; }
+            public void SetStreetBets(Dictionary<string, decimal> value) { streetBets = value; }
             public Dictionary<string, decimal> GetTotalBets() => totalBets;
-            public void SetTotalBets(Dictionary<string, decimal> a) { totalBets = a; }
+            public void SetTotalBets(Dictionary<string, decimal> value) { totalBets = value; }
             public Dictionary<string, decimal> GetRemainingStacks() => remainingStacks;
-            public void SetRemainingStacks(Dictionary<string, decimal> a) { remainingStacks = a; }
+            public void SetRemainingStacks(Dictionary<string, decimal> value) { remainingStacks = value; }
             public bool GetSmallBlindPosted() => smallBlindPosted;
-            public void SetSmallBlindPosted(bool a) { smallBlindPosted = a; }
+            public void SetSmallBlindPosted(bool value) { smallBlindPosted = value; }
             public bool GetBigBlindPosted() => bigBlindPosted;
-            public void SetBigBlindPosted(bool a) { bigBlindPosted = a; }
+            public void SetBigBlindPosted(bool value) { bigBlindPosted = value; }
             public int GetActionCount() => actionCount;
-            public void SetActionCount(int a) { actionCount = a; }
+            public void SetActionCount(int value) { actionCount = value; }
             private Dictionary<Street, List<BoardCards>> boardCardsByStreet;
             public Dictionary<Street, List<BoardCards>> GetBoardCardsByStreet() => boardCardsByStreet;
-            public void SetBoardCardsByStreet(Dictionary<Street, List<BoardCards>> a) { boardCardsByStreet = a; }
+            public void SetBoardCardsByStreet(Dictionary<Street, List<BoardCards>> value) { boardCardsByStreet = value; }
 
             public HandParseContext()
             {
