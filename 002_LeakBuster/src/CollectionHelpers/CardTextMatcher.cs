@@ -27,8 +27,6 @@ namespace CollectionHelpers
 
         public static bool IsIn(object value, params object[] options) => IsOneOf(value, options);
 
-        public static bool K3Baj7rqSd(object value, params object[] options) => IsOneOf(value, options);
-
         public static bool MatchesAny(object value, params object[] options) => IsOneOf(value, options);
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace PokerLeakFilters
 			// run only for a count of 4. A null PreflopActionsString throws here only once every
 			// earlier term has passed. StartsWith(string) with no comparison argument compares
 			// using the current culture.
-			return num.GetValueOrDefault() == 4 && num != null && CollectionHelpers.CardTextMatcher.K3Baj7rqSd(a.HoleCardString, new object[]
+			return num.GetValueOrDefault() == 4 && num != null && CollectionHelpers.CardTextMatcher.IsOneOf(a.HoleCardString, new object[]
 			{
 				StringLookup.StringTable.Lookup(22922),
 				StringLookup.StringTable.Lookup(22914),
@@ -191,7 +191,7 @@ namespace PokerLeakFilters
 			// enum's numbering changes which hands pass. The action-string prefix uses the same
 			// lookup key, 18704, as the four-handed rule, so both rules change together if that
 			// entry changes.
-			return num.GetValueOrDefault() == 3 && num != null && CollectionHelpers.CardTextMatcher.K3Baj7rqSd((int)a.FirstRaiserPositionType, new object[]
+			return num.GetValueOrDefault() == 3 && num != null && CollectionHelpers.CardTextMatcher.IsOneOf((int)a.FirstRaiserPositionType, new object[]
 			{
 				0,
 				1,
@@ -199,7 +199,7 @@ namespace PokerLeakFilters
 				3,
 				4,
 				5
-			}) && CollectionHelpers.CardTextMatcher.K3Baj7rqSd(a.HoleCardString, new object[]
+			}) && CollectionHelpers.CardTextMatcher.IsOneOf(a.HoleCardString, new object[]
 			{
 				StringLookup.StringTable.Lookup(22552),
 				StringLookup.StringTable.Lookup(22542),
@@ -219,11 +219,11 @@ namespace PokerLeakFilters
             // The hole-card array is built and checked before DidThreeBet is read. So every Cutoff
             // or Button hand pays for the lookups, even when no three-bet was made. The two rules
             // below read the flag first.
-            return CollectionHelpers.CardTextMatcher.K3Baj7rqSd(a.Position, new object[]
+            return CollectionHelpers.CardTextMatcher.IsOneOf(a.Position, new object[]
             {
                 PositionType.Cutoff,
                 PositionType.Button
-            }) && CollectionHelpers.CardTextMatcher.K3Baj7rqSd(a.HoleCardString, new object[]
+            }) && CollectionHelpers.CardTextMatcher.IsOneOf(a.HoleCardString, new object[]
             {
                 StringLookup.StringTable.Lookup(22562),
                 StringLookup.StringTable.Lookup(22552),
@@ -243,11 +243,11 @@ namespace PokerLeakFilters
         {
             // DidThreeBet comes before the card list, so a hand that did not three-bet never
             // reaches the lookups or the array allocation.
-            return CollectionHelpers.CardTextMatcher.K3Baj7rqSd(a.Position, new object[]
+            return CollectionHelpers.CardTextMatcher.IsOneOf(a.Position, new object[]
             {
                 PositionType.Cutoff,
                 PositionType.Button
-            }) && a.DidThreeBet && CollectionHelpers.CardTextMatcher.K3Baj7rqSd(a.HoleCardString, new object[]
+            }) && a.DidThreeBet && CollectionHelpers.CardTextMatcher.IsOneOf(a.HoleCardString, new object[]
             {
                 StringLookup.StringTable.Lookup(23894),
                 StringLookup.StringTable.Lookup(28250),
@@ -266,11 +266,11 @@ namespace PokerLeakFilters
             // This has the same shape as the premium rule, with a different set of four table
             // entries. Position, the three-bet flag and the hole cards must all hold; the order
             // only affects cost, not the result.
-            return CollectionHelpers.CardTextMatcher.K3Baj7rqSd(a.Position, new object[]
+            return CollectionHelpers.CardTextMatcher.IsOneOf(a.Position, new object[]
             {
                 PositionType.Cutoff,
                 PositionType.Button
-            }) && a.DidThreeBet && CollectionHelpers.CardTextMatcher.K3Baj7rqSd(a.HoleCardString, new object[]
+            }) && a.DidThreeBet && CollectionHelpers.CardTextMatcher.IsOneOf(a.HoleCardString, new object[]
             {
                 StringLookup.StringTable.Lookup(22906),
                 StringLookup.StringTable.Lookup(22898),

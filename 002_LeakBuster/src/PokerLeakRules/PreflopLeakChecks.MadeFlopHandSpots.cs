@@ -342,9 +342,9 @@ StringLookup.StringTable.Lookup(21606)};
 
             // The && chain short-circuits left to right. If the hole cards fail the first check,
             // none of the later properties or helpers are read for this hand.
-            return CollectionHelpers.CardTextMatcher.K3Baj7rqSd(e, d) &&
+            return CollectionHelpers.CardTextMatcher.IsOneOf(e, d) &&
 
-            CollectionHelpers.CardTextMatcher.K3Baj7rqSd(a.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
+            CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
 
             a.DidVPIP &&
 
@@ -369,7 +369,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
             // with VPIP and a BoBanMKk7e result of 11.
             return
 
-            CollectionHelpers.CardTextMatcher.K3Baj7rqSd(a.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
+            CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
 
             a.DidVPIP &&
 
@@ -389,7 +389,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
             // that rule rejects.
             return
 
-            CollectionHelpers.CardTextMatcher.K3Baj7rqSd(a.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
+            CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
 
             a.DidVPIP &&
 
@@ -412,7 +412,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
             // hold.
             return
 
-            CollectionHelpers.CardTextMatcher.K3Baj7rqSd(a.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
+            CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
 
             a.DidVPIP &&
 
@@ -442,7 +442,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
             // that already passed the others.
             return
 
-            CollectionHelpers.CardTextMatcher.K3Baj7rqSd(a.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
+            CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
 
             a.DidVPIP &&
 
@@ -452,7 +452,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
             CollectionHelpers.CardTextMatcher.BoBanMKk7e(a, 1) == 11 &&
 
-            CollectionHelpers.CardTextMatcher.K3Baj7rqSd(CollectionHelpers.CardTextMatcher.GetNumberOfStraightDrawsToBeatNuts(a, straightType, street), new object[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 });
+            CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetNumberOfStraightDrawsToBeatNuts(a, straightType, street), new object[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 });
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -473,7 +473,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
                 // Two-pair and set rules take the result of BoBanMKk7e(a, 1) and check it against
                 // 28 and 33. The earlier made-hand rules instead require that same call to equal
                 // 11.
-                bool flag4 = CollectionHelpers.CardTextMatcher.K3Baj7rqSd(CollectionHelpers.CardTextMatcher.BoBanMKk7e(a, 1), new object[] { 28, 33 });
+                bool flag4 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.BoBanMKk7e(a, 1), new object[] { 28, 33 });
 
                 bool flag5 = flag4;
 
@@ -482,7 +482,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
                     // C4DacvMGRM is reached only when the made-hand, VPIP and BoBanMKk7e
                     // conditions have all passed.
-                    bool flag6 = CollectionHelpers.CardTextMatcher.K3Baj7rqSd(CollectionHelpers.CardTextMatcher.C4DacvMGRM(a), new object[] { 11, 10, 9, 8 });
+                    bool flag6 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.C4DacvMGRM(a), new object[] { 11, 10, 9, 8 });
 
                     flag2 = flag6;
 
@@ -517,14 +517,14 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
                 bool flag4 = a.InPositionOnFlop == false;
 
                 // The BoBanMKk7e call is skipped for in-position hands because && short-circuits.
-                bool flag7 = flag4 && CollectionHelpers.CardTextMatcher.K3Baj7rqSd(CollectionHelpers.CardTextMatcher.BoBanMKk7e(a, 1), new object[] { 28, 33 });
+                bool flag7 = flag4 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.BoBanMKk7e(a, 1), new object[] { 28, 33 });
 
                 bool flag8 = flag7;
 
                 if (flag8)
                 {
 
-                    bool flag9 = CollectionHelpers.CardTextMatcher.K3Baj7rqSd(CollectionHelpers.CardTextMatcher.C4DacvMGRM(a), new object[] { 11, 10, 9, 8 });
+                    bool flag9 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.C4DacvMGRM(a), new object[] { 11, 10, 9, 8 });
 
                     flag2 = flag9;
 
@@ -559,14 +559,14 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
                 if (a.DidVPIP)
                 {
 
-                    bool flag4 = CollectionHelpers.CardTextMatcher.K3Baj7rqSd(CollectionHelpers.CardTextMatcher.BoBanMKk7e(a, 1), new object[] { 28, 33 });
+                    bool flag4 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.BoBanMKk7e(a, 1), new object[] { 28, 33 });
 
                     bool flag5 = flag4;
 
                     if (flag5)
                     {
 
-                        bool flag6 = CollectionHelpers.CardTextMatcher.K3Baj7rqSd(CollectionHelpers.CardTextMatcher.C4DacvMGRM(a), new object[] { 11, 10, 9, 8 });
+                        bool flag6 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.C4DacvMGRM(a), new object[] { 11, 10, 9, 8 });
 
                         flag2 = flag6;
 
@@ -605,14 +605,14 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
                     // set-or-trips flop.
                     bool flag4 = a.InPositionOnFlop == false;
 
-                    bool flag7 = flag4 && CollectionHelpers.CardTextMatcher.K3Baj7rqSd(CollectionHelpers.CardTextMatcher.BoBanMKk7e(a, 1), new object[] { 28, 33 });
+                    bool flag7 = flag4 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.BoBanMKk7e(a, 1), new object[] { 28, 33 });
 
                     bool flag8 = flag7;
 
                     if (flag8)
                     {
 
-                        bool flag9 = CollectionHelpers.CardTextMatcher.K3Baj7rqSd(CollectionHelpers.CardTextMatcher.C4DacvMGRM(a), new object[] { 11, 10, 9, 8 });
+                        bool flag9 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.C4DacvMGRM(a), new object[] { 11, 10, 9, 8 });
 
                         flag2 = flag9;
 
@@ -658,7 +658,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
                     // This method runs the same test on BoBanMKk7e(a, 1) as the other set-or-trips
                     // rules. Here it also needs both the out-of-position and the all-in conditions
                     // to hold first.
-                    bool flag9 = flag7 && CollectionHelpers.CardTextMatcher.K3Baj7rqSd(CollectionHelpers.CardTextMatcher.BoBanMKk7e(a, 1), new object[] { 28, 33 });
+                    bool flag9 = flag7 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.BoBanMKk7e(a, 1), new object[] { 28, 33 });
 
                     bool flag10 = flag9;
 
@@ -667,7 +667,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
                         // This is the last gate. The method's result is exactly this value, and
                         // every earlier path that fails falls through to false.
-                        bool flag11 = CollectionHelpers.CardTextMatcher.K3Baj7rqSd(CollectionHelpers.CardTextMatcher.C4DacvMGRM(a), new object[] { 11, 10, 9, 8 });
+                        bool flag11 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.C4DacvMGRM(a), new object[] { 11, 10, 9, 8 });
 
                         flag2 = flag11;
 

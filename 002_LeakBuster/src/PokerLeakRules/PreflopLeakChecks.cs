@@ -129,7 +129,7 @@ namespace PokerLeakRules
             // The hand counts as a leak only when all three hold: the hole cards match an entry in
             // the range, the player four-bet, and the all-in street is not 1. The matcher runs
             // first, so hands outside the range skip the four-bet and all-in checks.
-            return CollectionHelpers.CardTextMatcher.K3Baj7rqSd(e, d) && a.DidFourBet && !(a.StreetWentAllInAsInt == 1);
+            return CollectionHelpers.CardTextMatcher.IsOneOf(e, d) && a.DidFourBet && !(a.StreetWentAllInAsInt == 1);
         }
     }
 }
