@@ -130,8 +130,6 @@ namespace CollectionHelpers
 
         public static int GetStreetBoardPattern(ILeakBusterHand hand, int street) => GetStreetAction(hand, street);
 
-        public static int BoBanMKk7e(ILeakBusterHand hand, int street) => GetStreetAction(hand, street);
-
         public static int GetNumberOfStraightDraws(ILeakBusterHand hand, StraightType straightType)
         {
             return GetNumberOfStraightDrawsToBeatNuts(hand, straightType, hand.MaxStreetSeen);

@@ -350,7 +350,7 @@ StringLookup.StringTable.Lookup(21606)};
 
             a.CalledPreflopThreeBet &&
 
-            CollectionHelpers.CardTextMatcher.BoBanMKk7e(a, 1) == 11;
+            CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1) == 11;
 
         }
 
@@ -366,14 +366,14 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
         {
 
             // This is the base made-hand rule. It accepts a flop value in the listed set, together
-            // with VPIP and a BoBanMKk7e result of 11.
+            // with VPIP and a GetStreetAction result of 11.
             return
 
             CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
 
             a.DidVPIP &&
 
-            CollectionHelpers.CardTextMatcher.BoBanMKk7e(a, 1) == 11;
+            CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1) == 11;
         }
 
         /// <summary>
@@ -395,7 +395,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
             a.DidPFR &&
 
-            CollectionHelpers.CardTextMatcher.BoBanMKk7e(a, 1) == 11;
+            CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1) == 11;
         }
 
         /// <summary>
@@ -420,7 +420,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
             a.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(7300)) &&
 
-            CollectionHelpers.CardTextMatcher.BoBanMKk7e(a, 1) == 11;
+            CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1) == 11;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -450,7 +450,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
             a.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(7300)) &&
 
-            CollectionHelpers.CardTextMatcher.BoBanMKk7e(a, 1) == 11 &&
+            CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1) == 11 &&
 
             CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetNumberOfStraightDrawsToBeatNuts(a, straightType, street), new object[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 });
         }
@@ -470,17 +470,17 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
             if (flag && a.DidVPIP)
             {
 
-                // Two-pair and set rules take the result of BoBanMKk7e(a, 1) and check it against
+                // Two-pair and set rules take the result of GetStreetAction(a, 1) and check it against
                 // 28 and 33. The earlier made-hand rules instead require that same call to equal
                 // 11.
-                bool flag4 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.BoBanMKk7e(a, 1), new object[] { 28, 33 });
+                bool flag4 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
 
                 bool flag5 = flag4;
 
                 if (flag5)
                 {
 
-                    // C4DacvMGRM is reached only when the made-hand, VPIP and BoBanMKk7e
+                    // C4DacvMGRM is reached only when the made-hand, VPIP and GetStreetAction
                     // conditions have all passed.
                     bool flag6 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.C4DacvMGRM(a), new object[] { 11, 10, 9, 8 });
 
@@ -516,8 +516,8 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
                 // Out-of-position hands are therefore a subset of the hands that method accepts.
                 bool flag4 = a.InPositionOnFlop == false;
 
-                // The BoBanMKk7e call is skipped for in-position hands because && short-circuits.
-                bool flag7 = flag4 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.BoBanMKk7e(a, 1), new object[] { 28, 33 });
+                // The GetStreetAction call is skipped for in-position hands because && short-circuits.
+                bool flag7 = flag4 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
 
                 bool flag8 = flag7;
 
@@ -534,7 +534,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
             }
 
-            // Reached when the made-hand, VPIP, position or BoBanMKk7e condition fails.
+            // Reached when the made-hand, VPIP, position or GetStreetAction condition fails.
             flag2 = false;
 
             return flag2;
@@ -559,7 +559,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
                 if (a.DidVPIP)
                 {
 
-                    bool flag4 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.BoBanMKk7e(a, 1), new object[] { 28, 33 });
+                    bool flag4 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
 
                     bool flag5 = flag4;
 
@@ -578,7 +578,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
             }
 
-            // Reached when the flop value, VPIP or BoBanMKk7e condition fails.
+            // Reached when the flop value, VPIP or GetStreetAction condition fails.
             flag2 = false;
 
             return flag2;
@@ -605,7 +605,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
                     // set-or-trips flop.
                     bool flag4 = a.InPositionOnFlop == false;
 
-                    bool flag7 = flag4 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.BoBanMKk7e(a, 1), new object[] { 28, 33 });
+                    bool flag7 = flag4 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
 
                     bool flag8 = flag7;
 
@@ -655,10 +655,10 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
                     // out-of-position check, so hands that are in position never read it.
                     bool flag7 = flag4 && a.StreetWentAllInAsInt == 2;
 
-                    // This method runs the same test on BoBanMKk7e(a, 1) as the other set-or-trips
+                    // This method runs the same test on GetStreetAction(a, 1) as the other set-or-trips
                     // rules. Here it also needs both the out-of-position and the all-in conditions
                     // to hold first.
-                    bool flag9 = flag7 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.BoBanMKk7e(a, 1), new object[] { 28, 33 });
+                    bool flag9 = flag7 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
 
                     bool flag10 = flag9;
 
@@ -679,7 +679,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
             }
 
-            // Reached when any of the made-hand, VPIP, position, all-in or BoBanMKk7e conditions
+            // Reached when any of the made-hand, VPIP, position, all-in or GetStreetAction conditions
             // fails.
             flag2 = false;
 

@@ -39,8 +39,8 @@ namespace PokerLeakRules
             string holeCards = hand.HoleCardString;
             // The second alternative repeats every condition of the first and adds one more. So
             // the whole expression is true exactly when the first alternative is true.
-            return (CardTextMatcher.IsOneOf(holeCards, Lookup(22922), Lookup(22914), Lookup(22906), Lookup(22898), Lookup(22890), Lookup(22882)) && hand.CalledPreflopThreeBet && !hand.InPositionOnFlop && CardTextMatcher.BoBanMKk7e(hand, 1) == 11)
-                || (CardTextMatcher.IsOneOf(holeCards, Lookup(22922), Lookup(22914), Lookup(22906), Lookup(22898), Lookup(22890), Lookup(22882)) && hand.CalledPreflopThreeBet && !hand.InPositionOnFlop && CardTextMatcher.BoBanMKk7e(hand, 1) == 11 && CardTextMatcher.IsOneOf(CardTextMatcher.GetNumberOfStraightDrawsToBeatNuts(hand, StraightType.Any, StreetType.River), 0, 1, 2, 3, 4, 5, 6, 7, 8, 9));
+            return (CardTextMatcher.IsOneOf(holeCards, Lookup(22922), Lookup(22914), Lookup(22906), Lookup(22898), Lookup(22890), Lookup(22882)) && hand.CalledPreflopThreeBet && !hand.InPositionOnFlop && CardTextMatcher.GetStreetAction(hand, 1) == 11)
+                || (CardTextMatcher.IsOneOf(holeCards, Lookup(22922), Lookup(22914), Lookup(22906), Lookup(22898), Lookup(22890), Lookup(22882)) && hand.CalledPreflopThreeBet && !hand.InPositionOnFlop && CardTextMatcher.GetStreetAction(hand, 1) == 11 && CardTextMatcher.IsOneOf(CardTextMatcher.GetNumberOfStraightDrawsToBeatNuts(hand, StraightType.Any, StreetType.River), 0, 1, 2, 3, 4, 5, 6, 7, 8, 9));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
