@@ -68,11 +68,6 @@ namespace CollectionHelpers
         public static int HandPlaying(ILeakBusterHand hand) => (int)hand.PreflopActionFacingPlayer;
 
         /// <summary>
-        /// Players who saw the flop.
-        /// </summary>
-        public static int SypaxKVrNq(ILeakBusterHand hand) => hand.NumberOfPlayersSawFlop;
-
-        /// <summary>
         /// Rank of the higher hole card, 0 for a deuce to 12 for an ace.
         /// </summary>
         public static int C4DacvMGRM(ILeakBusterHand hand)

@@ -15,7 +15,7 @@ namespace PokerLeakFilters
         {
 			// The count is wrapped in a nullable that always holds a value. GetValueOrDefault()
 			// therefore returns the count itself, and the null checks below never reject a hand.
-			int? num = new int?(CollectionHelpers.CardTextMatcher.SypaxKVrNq(a));
+			int? num = new int?(a.NumberOfPlayersSawFlop);
 			// The call stops at the first false term, so the card list and the action-string test
 			// run only for a count of 4. A null PreflopActionsString throws here only once every
 			// earlier term has passed. StartsWith(string) with no comparison argument compares
@@ -172,7 +172,7 @@ namespace PokerLeakFilters
 				StringLookup.StringTable.Lookup(21616),
 				StringLookup.StringTable.Lookup(21686),
 				StringLookup.StringTable.Lookup(21606)
-			}) && ((num = new int?(CollectionHelpers.CardTextMatcher.SypaxKVrNq(a))).GetValueOrDefault() == 3 || num.GetValueOrDefault() == 4) && num != null && a.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704));
+			}) && ((num = new int?(a.NumberOfPlayersSawFlop)).GetValueOrDefault() == 3 || num.GetValueOrDefault() == 4) && num != null && a.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704));
         }
 
         /// <summary>
@@ -185,7 +185,7 @@ namespace PokerLeakFilters
         {
 			// The count is computed once here and again inside the return expression. Both calls
 			// take the same hand.
-			int? num = new int?(CollectionHelpers.CardTextMatcher.SypaxKVrNq(a));
+			int? num = new int?(a.NumberOfPlayersSawFlop);
 			// Terms run in order and stop at the first false one. FirstRaiserPositionType is cast
 			// to int before the check against the literal values 0 through 5, so a change to that
 			// enum's numbering changes which hands pass. The action-string prefix uses the same
@@ -206,7 +206,7 @@ namespace PokerLeakFilters
 				StringLookup.StringTable.Lookup(22532),
 				StringLookup.StringTable.Lookup(22522),
 				StringLookup.StringTable.Lookup(22512)
-			}) && ((num = new int?(CollectionHelpers.CardTextMatcher.SypaxKVrNq(a))).GetValueOrDefault() == 3 || num.GetValueOrDefault() == 4) && num != null && a.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704));
+			}) && ((num = new int?(a.NumberOfPlayersSawFlop)).GetValueOrDefault() == 3 || num.GetValueOrDefault() == 4) && num != null && a.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704));
         }
 
         /// <summary>

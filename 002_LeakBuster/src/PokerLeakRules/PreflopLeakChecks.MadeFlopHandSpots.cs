@@ -407,7 +407,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
         {
 
-            // A result of 3 from SypaxKVrNq is required before the prefix check. StartsWith reads
+            // A NumberOfPlayersSawFlop of 3 is required before the prefix check. StartsWith reads
             // PreflopActionsString, so that property must not be null once the earlier conditions
             // hold.
             return
@@ -416,7 +416,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
             a.DidVPIP &&
 
-            CollectionHelpers.CardTextMatcher.SypaxKVrNq(a) == 3 &&
+            a.NumberOfPlayersSawFlop == 3 &&
 
             a.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(7300)) &&
 
@@ -446,7 +446,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
             a.DidVPIP &&
 
-            CollectionHelpers.CardTextMatcher.SypaxKVrNq(a) == 3 &&
+            a.NumberOfPlayersSawFlop == 3 &&
 
             a.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(7300)) &&
 
