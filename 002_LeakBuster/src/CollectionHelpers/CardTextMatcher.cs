@@ -70,7 +70,7 @@ namespace CollectionHelpers
         /// <summary>
         /// Rank of the higher hole card, 0 for a deuce to 12 for an ace.
         /// </summary>
-        public static int C4DacvMGRM(ILeakBusterHand hand)
+        public static int GetHighHoleCardRank(ILeakBusterHand hand)
         {
             string cards = hand.HoleCardString ?? string.Empty;
             return Enumerable.Range(0, cards.Length).Select(i => RankLetters.IndexOf(char.ToUpperInvariant(cards[i]))).DefaultIfEmpty(-1).Max();

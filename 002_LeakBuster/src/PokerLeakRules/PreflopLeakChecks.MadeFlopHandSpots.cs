@@ -480,9 +480,9 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
                 if (flag5)
                 {
 
-                    // C4DacvMGRM is reached only when the made-hand, VPIP and GetStreetAction
+                    // GetHighHoleCardRank is reached only when the made-hand, VPIP and GetStreetAction
                     // conditions have all passed.
-                    bool flag6 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.C4DacvMGRM(a), new object[] { 11, 10, 9, 8 });
+                    bool flag6 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
 
                     flag2 = flag6;
 
@@ -524,7 +524,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
                 if (flag8)
                 {
 
-                    bool flag9 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.C4DacvMGRM(a), new object[] { 11, 10, 9, 8 });
+                    bool flag9 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
 
                     flag2 = flag9;
 
@@ -566,7 +566,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
                     if (flag5)
                     {
 
-                        bool flag6 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.C4DacvMGRM(a), new object[] { 11, 10, 9, 8 });
+                        bool flag6 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
 
                         flag2 = flag6;
 
@@ -612,7 +612,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
                     if (flag8)
                     {
 
-                        bool flag9 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.C4DacvMGRM(a), new object[] { 11, 10, 9, 8 });
+                        bool flag9 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
 
                         flag2 = flag9;
 
@@ -624,7 +624,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
             }
 
-            // Reached when any gate before the last C4DacvMGRM check fails.
+            // Reached when any gate before the last GetHighHoleCardRank check fails.
             flag2 = false;
 
             return flag2;
@@ -667,7 +667,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
                         // This is the last gate. The method's result is exactly this value, and
                         // every earlier path that fails falls through to false.
-                        bool flag11 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.C4DacvMGRM(a), new object[] { 11, 10, 9, 8 });
+                        bool flag11 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
 
                         flag2 = flag11;
 
