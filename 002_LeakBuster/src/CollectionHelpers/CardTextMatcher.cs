@@ -23,12 +23,6 @@ namespace CollectionHelpers
             return options != null && options.Any(o => Same(value, o));
         }
 
-        public static bool IsAnyOf(object value, params object[] options) => IsOneOf(value, options);
-
-        public static bool IsIn(object value, params object[] options) => IsOneOf(value, options);
-
-        public static bool MatchesAny(object value, params object[] options) => IsOneOf(value, options);
-
         /// <summary>
         /// True when the hole cards are one of the hands of the range.
         /// </summary>

@@ -24,7 +24,7 @@ namespace PokerLeakFilters
 			// be flagged as a preflop three-bet raise; a match on cards alone gives false.
 			// Repeated or reordered entries do not change the result, since only membership is
 			// tested.
-			return CollectionHelpers.CardTextMatcher.IsIn(a.HoleCardString, new object[]
+			return CollectionHelpers.CardTextMatcher.IsOneOf(a.HoleCardString, new object[]
 			{
 
 				StringLookup.StringTable.Lookup(29030),
@@ -202,7 +202,7 @@ namespace PokerLeakFilters
 			// lookup only runs once the hand type, the flop value, the preflop-raiser flag and the
 			// facing-c-bet flag all pass. The value 0 counts as a match like 10 and 11, so a hand
 			// whose flop value is 0 qualifies too.
-			return CollectionHelpers.CardTextMatcher.GetHandType(a) == 3 && CollectionHelpers.CardTextMatcher.IsIn(a.FlopMadeHandValueInt, new object[]
+			return CollectionHelpers.CardTextMatcher.GetHandType(a) == 3 && CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, new object[]
 			{
 				10,
 				11,
@@ -217,21 +217,21 @@ namespace PokerLeakFilters
         public static bool IsFlopMadeHandWithDraws(SelvoLio.ILeakBusterHand a)
 		{
 			// All three value lists accept 0, so a hand qualifies even when its flush or straight
-			// draw value is 0. The draw values are cast to int before matching because IsIn is
+			// draw value is 0. The draw values are cast to int before matching because IsOneOf is
 			// handed boxed ints.
-			return CollectionHelpers.CardTextMatcher.GetHandType(a) == 3 && CollectionHelpers.CardTextMatcher.IsIn(a.FlopMadeHandValueInt, new object[]
+			return CollectionHelpers.CardTextMatcher.GetHandType(a) == 3 && CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, new object[]
 			{
 				10,
 				11,
 				0
-			}) && CollectionHelpers.CardTextMatcher.IsIn((int)a.FlopFlushDrawValue, new object[]
+			}) && CollectionHelpers.CardTextMatcher.IsOneOf((int)a.FlopFlushDrawValue, new object[]
 			{
 				6,
 				7,
 				8,
 				9,
 				0
-			}) && CollectionHelpers.CardTextMatcher.IsIn((int)a.FlopStraightDrawValue, new object[]
+			}) && CollectionHelpers.CardTextMatcher.IsOneOf((int)a.FlopStraightDrawValue, new object[]
 			{
 				2,
 				4,
@@ -249,7 +249,7 @@ namespace PokerLeakFilters
 			// The river action code must fall within 23 to 44 inclusive, with both ends counting.
 			// The street test comes before the action code is read, so hands that stopped before
 			// street 3 never reach it.
-			return CollectionHelpers.CardTextMatcher.IsIn(a.RiverMadeHandValueInt, new object[]
+			return CollectionHelpers.CardTextMatcher.IsOneOf(a.RiverMadeHandValueInt, new object[]
 			{
 				10,
 				11,
@@ -268,7 +268,7 @@ namespace PokerLeakFilters
 			// This is the same shape as the low-range check, but with a wider made-hand list (26
 			// and 27 added) and an action code window of 67 to 88 inclusive. Changing one of the
 			// two methods does not change the other.
-			return CollectionHelpers.CardTextMatcher.IsIn(a.RiverMadeHandValueInt, new object[]
+			return CollectionHelpers.CardTextMatcher.IsOneOf(a.RiverMadeHandValueInt, new object[]
 			{
 				10,
 				11,
@@ -289,7 +289,7 @@ namespace PokerLeakFilters
 			// This is the only rule here with no street or action-code check. It depends solely on
 			// the flop made-hand value and the two c-bet/three-bet flags, so a hand that never
 			// faced a preflop three-bet and called a flop c-bet is enough.
-			return CollectionHelpers.CardTextMatcher.IsIn(a.FlopMadeHandValueInt, new object[]
+			return CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, new object[]
 			{
 				10,
 				11,
@@ -310,7 +310,7 @@ namespace PokerLeakFilters
 		{
 			// This list is a subset of the entries checked by IsThreeBetWithListedHoleCards, but
 			// no betting condition is applied: any hand with these cards qualifies.
-			return CollectionHelpers.CardTextMatcher.IsIn(a.HoleCardString, new object[]
+			return CollectionHelpers.CardTextMatcher.IsOneOf(a.HoleCardString, new object[]
 			{
 				StringLookup.StringTable.Lookup(22906),
 				StringLookup.StringTable.Lookup(22898),
@@ -329,7 +329,7 @@ namespace PokerLeakFilters
 			// DivideByZeroException here rather than returning false. The stack test is strict, so
 			// exactly 25 big blinds does not count: a 1000 stack at a 40 big blind is 25 and
 			// fails, while 39 big blinds at 40 passes.
-			return CollectionHelpers.CardTextMatcher.GetHandType(a) == 4 && a.StackSize / a.HandBigBlindSize < new decimal(25) && CollectionHelpers.CardTextMatcher.IsIn(a.HoleCardString, new object[]
+			return CollectionHelpers.CardTextMatcher.GetHandType(a) == 4 && a.StackSize / a.HandBigBlindSize < new decimal(25) && CollectionHelpers.CardTextMatcher.IsOneOf(a.HoleCardString, new object[]
 			{
 				StringLookup.StringTable.Lookup(23884),
 				StringLookup.StringTable.Lookup(23874),
@@ -371,7 +371,7 @@ namespace PokerLeakFilters
 		{
 			// Here the river action code must equal 22 exactly, not fall in a range. The street
 			// guard (at least 3) still runs first.
-			return CollectionHelpers.CardTextMatcher.IsIn(a.RiverMadeHandValueInt, new object[]
+			return CollectionHelpers.CardTextMatcher.IsOneOf(a.RiverMadeHandValueInt, new object[]
 			{
 				20,
 				23,

@@ -25,7 +25,7 @@ namespace PokerLeakFilters
 			// comparison and does not change the result. The street test uses equality, so a hand
 			// whose furthest street maps to any index other than 4, lower or higher, is rejected
 			// even when the cards and the three-bet call both match.
-			return CollectionHelpers.CardTextMatcher.MatchesAny(hand.HoleCardString, new object[]
+			return CollectionHelpers.CardTextMatcher.IsOneOf(hand.HoleCardString, new object[]
 			{
 				StringLookup.StringTable.Lookup(29030),
 				StringLookup.StringTable.Lookup(29038),

@@ -111,7 +111,7 @@ namespace PokerLeakFilters
         {
             // Hero position index 0 to 4 together with a first raiser of type 0 to 5 acts as the
             // shared entry filter. Flop made-hand code 20 is what singles out this spot.
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 0, 1, 2, 3, 4) && CollectionHelpers.CardTextMatcher.IsAnyOf((int)hand.FirstRaiserPositionType, 0, 1, 2, 3, 4, 5) && hand.FlopMadeHandValueInt == 20)
+            if (CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 0, 1, 2, 3, 4) && CollectionHelpers.CardTextMatcher.IsOneOf((int)hand.FirstRaiserPositionType, 0, 1, 2, 3, 4, 5) && hand.FlopMadeHandValueInt == 20)
             {
                 // For position index 3 or 4, a preflop action line that starts with the looked-up
                 // prefix excludes the hand. This same guard recurs in most of the spot checks
@@ -135,7 +135,7 @@ namespace PokerLeakFilters
             // Turn made-hand codes here are a wide set that leaves out 20 and 23.
             // IsTurnMadeHandCheckedSpot uses 20, 23 and 24, so only code 24 can satisfy both
             // checks.
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 0, 1, 2, 3, 4) && CollectionHelpers.CardTextMatcher.IsAnyOf((int)hand.FirstRaiserPositionType, 0, 1, 2, 3, 4, 5) && CollectionHelpers.CardTextMatcher.IsAnyOf(hand.TurnMadeHandValueInt, 10, 11, 0, 21, 22, 24, 25, 26, 27, 28, 29, 30, 31, 32))
+            if (CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 0, 1, 2, 3, 4) && CollectionHelpers.CardTextMatcher.IsOneOf((int)hand.FirstRaiserPositionType, 0, 1, 2, 3, 4, 5) && CollectionHelpers.CardTextMatcher.IsOneOf(hand.TurnMadeHandValueInt, 10, 11, 0, 21, 22, 24, 25, 26, 27, 28, 29, 30, 31, 32))
             {
                 if (CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) >= 3 && CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) <= 4 && hand.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704)))
                 {
@@ -156,7 +156,7 @@ namespace PokerLeakFilters
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsTurnMadeHandCheckedSpot(ILeakBusterHand hand)
         {
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 0, 1, 2, 3, 4) && CollectionHelpers.CardTextMatcher.IsAnyOf((int)hand.FirstRaiserPositionType, 0, 1, 2, 3, 4, 5) && CollectionHelpers.CardTextMatcher.IsAnyOf(hand.TurnMadeHandValueInt, 20, 23, 24))
+            if (CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 0, 1, 2, 3, 4) && CollectionHelpers.CardTextMatcher.IsOneOf((int)hand.FirstRaiserPositionType, 0, 1, 2, 3, 4, 5) && CollectionHelpers.CardTextMatcher.IsOneOf(hand.TurnMadeHandValueInt, 20, 23, 24))
             {
                 if (CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) >= 3 && CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) <= 4 && hand.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704)))
                 {
@@ -188,11 +188,11 @@ namespace PokerLeakFilters
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsEarlyPositionHeadsUpCallerSpot(ILeakBusterHand hand)
         {
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 0, 1, 2) && hand.NumberOfPlayersSawFlop == 2 && CollectionHelpers.CardTextMatcher.GetStreetIndex(hand.MaxStreetSeen) >= 1 && !hand.DidPFR)
+            if (CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 0, 1, 2) && hand.NumberOfPlayersSawFlop == 2 && CollectionHelpers.CardTextMatcher.GetStreetIndex(hand.MaxStreetSeen) >= 1 && !hand.DidPFR)
             {
                 // GetBoardValue slot 0 must be 22 or 66. The multiway variant below differs only
                 // in requiring more than two players at the flop.
-                return CollectionHelpers.CardTextMatcher.IsAnyOf(CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 0), 22, 66);
+                return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 0), 22, 66);
             }
             return false;
         }
@@ -200,9 +200,9 @@ namespace PokerLeakFilters
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsEarlyPositionMultiwayCallerSpot(ILeakBusterHand hand)
         {
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 0, 1, 2) && hand.NumberOfPlayersSawFlop > 2 && CollectionHelpers.CardTextMatcher.GetStreetIndex(hand.MaxStreetSeen) >= 1 && !hand.DidPFR)
+            if (CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 0, 1, 2) && hand.NumberOfPlayersSawFlop > 2 && CollectionHelpers.CardTextMatcher.GetStreetIndex(hand.MaxStreetSeen) >= 1 && !hand.DidPFR)
             {
-                return CollectionHelpers.CardTextMatcher.IsAnyOf(CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 0), 22, 66);
+                return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 0), 22, 66);
             }
             return false;
         }
@@ -212,11 +212,11 @@ namespace PokerLeakFilters
         {
             // Ten hole-card strings define the group. The same group is reused in
             // IsSelectHoleCardsPositionThree, so edit both lists together.
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf(hand.HoleCardString, StringLookup.StringTable.Lookup(23894), StringLookup.StringTable.Lookup(28250), StringLookup.StringTable.Lookup(22582), StringLookup.StringTable.Lookup(22572), StringLookup.StringTable.Lookup(22562), StringLookup.StringTable.Lookup(22552), StringLookup.StringTable.Lookup(22542), StringLookup.StringTable.Lookup(22532), StringLookup.StringTable.Lookup(22522), StringLookup.StringTable.Lookup(22512)))
+            if (CollectionHelpers.CardTextMatcher.IsOneOf(hand.HoleCardString, StringLookup.StringTable.Lookup(23894), StringLookup.StringTable.Lookup(28250), StringLookup.StringTable.Lookup(22582), StringLookup.StringTable.Lookup(22572), StringLookup.StringTable.Lookup(22562), StringLookup.StringTable.Lookup(22552), StringLookup.StringTable.Lookup(22542), StringLookup.StringTable.Lookup(22532), StringLookup.StringTable.Lookup(22522), StringLookup.StringTable.Lookup(22512)))
             {
                 // Board values accepted here include 56. The Alt variant accepts the same set
                 // without 56.
-                return CollectionHelpers.CardTextMatcher.IsAnyOf(CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 0), 22, 56, 60, 65, 66, 88);
+                return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 0), 22, 56, 60, 65, 66, 88);
             }
             return false;
         }
@@ -224,7 +224,7 @@ namespace PokerLeakFilters
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsSelectHoleCardsPositionThree(ILeakBusterHand hand)
         {
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf(hand.HoleCardString, StringLookup.StringTable.Lookup(23894), StringLookup.StringTable.Lookup(28250), StringLookup.StringTable.Lookup(22582), StringLookup.StringTable.Lookup(22572), StringLookup.StringTable.Lookup(22562), StringLookup.StringTable.Lookup(22552), StringLookup.StringTable.Lookup(22542), StringLookup.StringTable.Lookup(22532), StringLookup.StringTable.Lookup(22522), StringLookup.StringTable.Lookup(22512)) && CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) == 3)
+            if (CollectionHelpers.CardTextMatcher.IsOneOf(hand.HoleCardString, StringLookup.StringTable.Lookup(23894), StringLookup.StringTable.Lookup(28250), StringLookup.StringTable.Lookup(22582), StringLookup.StringTable.Lookup(22572), StringLookup.StringTable.Lookup(22562), StringLookup.StringTable.Lookup(22552), StringLookup.StringTable.Lookup(22542), StringLookup.StringTable.Lookup(22532), StringLookup.StringTable.Lookup(22522), StringLookup.StringTable.Lookup(22512)) && CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) == 3)
             {
                 // Preflop action prefix 7300 differs from prefix 18704 used as an exclusion
                 // elsewhere.
@@ -236,9 +236,9 @@ namespace PokerLeakFilters
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsAltHoleCardsFlopSpot(ILeakBusterHand hand)
         {
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf(hand.HoleCardString, StringLookup.StringTable.Lookup(23904), StringLookup.StringTable.Lookup(28260), StringLookup.StringTable.Lookup(21676), StringLookup.StringTable.Lookup(21666), StringLookup.StringTable.Lookup(21656), StringLookup.StringTable.Lookup(21646), StringLookup.StringTable.Lookup(21636), StringLookup.StringTable.Lookup(21626), StringLookup.StringTable.Lookup(21616), StringLookup.StringTable.Lookup(21606)))
+            if (CollectionHelpers.CardTextMatcher.IsOneOf(hand.HoleCardString, StringLookup.StringTable.Lookup(23904), StringLookup.StringTable.Lookup(28260), StringLookup.StringTable.Lookup(21676), StringLookup.StringTable.Lookup(21666), StringLookup.StringTable.Lookup(21656), StringLookup.StringTable.Lookup(21646), StringLookup.StringTable.Lookup(21636), StringLookup.StringTable.Lookup(21626), StringLookup.StringTable.Lookup(21616), StringLookup.StringTable.Lookup(21606)))
             {
-                return CollectionHelpers.CardTextMatcher.IsAnyOf(CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 0), 22, 60, 65, 66, 88);
+                return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 0), 22, 60, 65, 66, 88);
             }
             return false;
         }
@@ -248,7 +248,7 @@ namespace PokerLeakFilters
         {
             // This list is the Alt hole-card group from IsAltHoleCardsFlopSpot plus two extra
             // entries at the front.
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf(hand.HoleCardString, StringLookup.StringTable.Lookup(22622), StringLookup.StringTable.Lookup(22992), StringLookup.StringTable.Lookup(23904), StringLookup.StringTable.Lookup(28260), StringLookup.StringTable.Lookup(21676), StringLookup.StringTable.Lookup(21666), StringLookup.StringTable.Lookup(21656), StringLookup.StringTable.Lookup(21646), StringLookup.StringTable.Lookup(21636), StringLookup.StringTable.Lookup(21626), StringLookup.StringTable.Lookup(21616), StringLookup.StringTable.Lookup(21606)) && CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) == 3)
+            if (CollectionHelpers.CardTextMatcher.IsOneOf(hand.HoleCardString, StringLookup.StringTable.Lookup(22622), StringLookup.StringTable.Lookup(22992), StringLookup.StringTable.Lookup(23904), StringLookup.StringTable.Lookup(28260), StringLookup.StringTable.Lookup(21676), StringLookup.StringTable.Lookup(21666), StringLookup.StringTable.Lookup(21656), StringLookup.StringTable.Lookup(21646), StringLookup.StringTable.Lookup(21636), StringLookup.StringTable.Lookup(21626), StringLookup.StringTable.Lookup(21616), StringLookup.StringTable.Lookup(21606)) && CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) == 3)
             {
                 return hand.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(7300));
             }
@@ -260,7 +260,7 @@ namespace PokerLeakFilters
         {
             // This check has no hero position filter, unlike most of its neighbours. Any seat
             // qualifies, subject only to the 18704 exclusion for index 3 and 4.
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf((int)hand.FirstRaiserPositionType, 0, 1, 2, 3, 4, 5) && hand.FlopFlushDrawValue == FlushDrawType.FlushDraw)
+            if (CollectionHelpers.CardTextMatcher.IsOneOf((int)hand.FirstRaiserPositionType, 0, 1, 2, 3, 4, 5) && hand.FlopFlushDrawValue == FlushDrawType.FlushDraw)
             {
                 if (CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) >= 3 && CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) <= 4 && hand.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704)))
                 {
@@ -280,7 +280,7 @@ namespace PokerLeakFilters
         {
             // Only position index 3 or 4 passes, so the following guard always tests the prefix.
             // Unlike the first-raiser flush-draw spot, a four-bet does not exclude the hand.
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 3, 4) && CollectionHelpers.CardTextMatcher.IsAnyOf((int)hand.FirstRaiserPositionType, 0, 1, 2, 3, 4, 5) && hand.FlopFlushDrawValue == FlushDrawType.FlushDraw)
+            if (CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 3, 4) && CollectionHelpers.CardTextMatcher.IsOneOf((int)hand.FirstRaiserPositionType, 0, 1, 2, 3, 4, 5) && hand.FlopFlushDrawValue == FlushDrawType.FlushDraw)
             {
                 if (CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) >= 3 && CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) <= 4 && hand.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704)))
                 {
@@ -294,7 +294,7 @@ namespace PokerLeakFilters
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsStraightDrawFirstRaiserSpot(ILeakBusterHand hand)
         {
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 0, 1, 2, 3, 4) && CollectionHelpers.CardTextMatcher.IsAnyOf((int)hand.FirstRaiserPositionType, 0, 1, 2, 3, 4, 5) && hand.FlopStraightDrawValue == StraightDrawType.TwoCardOpenEndedStraightDraw)
+            if (CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 0, 1, 2, 3, 4) && CollectionHelpers.CardTextMatcher.IsOneOf((int)hand.FirstRaiserPositionType, 0, 1, 2, 3, 4, 5) && hand.FlopStraightDrawValue == StraightDrawType.TwoCardOpenEndedStraightDraw)
             {
                 if (CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) >= 3 && CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) <= 4 && hand.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704)))
                 {
@@ -314,7 +314,7 @@ namespace PokerLeakFilters
         {
             // GetBoardValue slot 1 must fall in the inclusive range 24 to 33.
             // IsPfrFlopCbetRangeSpot uses the same bounds without the made-hand-20 condition.
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 0, 1, 2) && hand.FlopMadeHandValueInt == 20 && hand.DidPFR && !hand.FacingPreflopThreeBet && hand.FlopContinuationBetMade && CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 1) >= 24)
+            if (CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 0, 1, 2) && hand.FlopMadeHandValueInt == 20 && hand.DidPFR && !hand.FacingPreflopThreeBet && hand.FlopContinuationBetMade && CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 1) >= 24)
             {
                 return !(CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 1) > 33);
             }
@@ -326,7 +326,7 @@ namespace PokerLeakFilters
         {
             // Only the weak-kicker top-pair type qualifies, and only when the hero's flop
             // continuation bet met a raise.
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf(hand.FlopMadeHandValue, MadeHandType.TopPairWeakKicker) && hand.FlopContinuationBetMade)
+            if (CollectionHelpers.CardTextMatcher.IsOneOf(hand.FlopMadeHandValue, MadeHandType.TopPairWeakKicker) && hand.FlopContinuationBetMade)
             {
                 return hand.FlopFacingRaise;
             }
@@ -336,7 +336,7 @@ namespace PokerLeakFilters
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsPfrFlopCbetRangeSpot(ILeakBusterHand hand)
         {
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 0, 1, 2) && hand.DidPFR && !hand.FacingPreflopThreeBet && hand.FlopContinuationBetMade && CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 1) >= 24)
+            if (CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 0, 1, 2) && hand.DidPFR && !hand.FacingPreflopThreeBet && hand.FlopContinuationBetMade && CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 1) >= 24)
             {
                 return !(CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 1) > 33);
             }
@@ -348,7 +348,7 @@ namespace PokerLeakFilters
         {
             // Flop made-hand codes 10, 11 or 0 with no flush or straight draw describe a hand with
             // nothing. Board slot 0 must equal 88 and slot 1 must equal 44.
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf((int)hand.FlopMadeHandValue, 10, 11, 0) && hand.FlopFlushDrawValue == FlushDrawType.NoFlushDraw && hand.FlopStraightDrawValue == StraightDrawType.NoStraightDraw && hand.FlopContinuationBetPossible && hand.FlopContinuationBetMade && CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 0) == 88)
+            if (CollectionHelpers.CardTextMatcher.IsOneOf((int)hand.FlopMadeHandValue, 10, 11, 0) && hand.FlopFlushDrawValue == FlushDrawType.NoFlushDraw && hand.FlopStraightDrawValue == StraightDrawType.NoStraightDraw && hand.FlopContinuationBetPossible && hand.FlopContinuationBetMade && CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 0) == 88)
             {
                 return CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 1) == 44;
             }
@@ -358,7 +358,7 @@ namespace PokerLeakFilters
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsTurnCardRangeSpot(ILeakBusterHand hand)
         {
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 0, 1, 2, 3, 4))
+            if (CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetPositionIndex(hand), 0, 1, 2, 3, 4))
             {
                 if (CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) >= 3 && CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) <= 4 && hand.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704)))
                 {
@@ -369,7 +369,7 @@ namespace PokerLeakFilters
                 if (!hand.FacingPreflopThreeBet && !hand.FacingPreflopFourBet && CollectionHelpers.CardTextMatcher.GetStreetIndex(hand.MaxStreetSeen) >= 2)
                 {
                     // Board slot 2 accepts 11 or anything in the contiguous range 23 to 43.
-                    return CollectionHelpers.CardTextMatcher.IsAnyOf(CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 2), 11, 23, 24, 25, 26, 27, 28, 29, 30, 31, 32, 33, 34, 35, 36, 37, 38, 39, 40, 41, 42, 43);
+                    return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetBoardValue(hand, 2), 11, 23, 24, 25, 26, 27, 28, 29, 30, 31, 32, 33, 34, 35, 36, 37, 38, 39, 40, 41, 42, 43);
                 }
                 return false;
             }
@@ -381,7 +381,7 @@ namespace PokerLeakFilters
         {
             // There must be no draw on either the flop or the turn, alongside a weak turn
             // made-hand code, as the preflop raiser not facing a three-bet.
-            if (CollectionHelpers.CardTextMatcher.IsAnyOf((int)hand.TurnMadeHandValue, 10, 11, 0) && hand.FlopFlushDrawValue == FlushDrawType.NoFlushDraw && hand.FlopStraightDrawValue == StraightDrawType.NoStraightDraw && hand.TurnFlushDrawValue == FlushDrawType.NoFlushDraw && hand.TurnStraightDrawValue == StraightDrawType.NoStraightDraw && hand.DidPFR && !hand.FacingPreflopThreeBet)
+            if (CollectionHelpers.CardTextMatcher.IsOneOf((int)hand.TurnMadeHandValue, 10, 11, 0) && hand.FlopFlushDrawValue == FlushDrawType.NoFlushDraw && hand.FlopStraightDrawValue == StraightDrawType.NoStraightDraw && hand.TurnFlushDrawValue == FlushDrawType.NoFlushDraw && hand.TurnStraightDrawValue == StraightDrawType.NoStraightDraw && hand.DidPFR && !hand.FacingPreflopThreeBet)
             {
                 if (CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) >= 3 && CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) <= 4 && hand.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704)))
                 {
