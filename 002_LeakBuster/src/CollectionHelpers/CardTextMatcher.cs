@@ -45,8 +45,6 @@ namespace CollectionHelpers
             return o is Enum || o is int || o is short || o is long || o is byte;
         }
 
-        public static int GetPosition(ILeakBusterHand hand) => (int)hand.Position;
-
         public static int GetPositionIndex(ILeakBusterHand hand) => (int)hand.Position;
 
         public static int GetPositionGroup(ILeakBusterHand hand) => (int)hand.Position;

@@ -172,12 +172,12 @@ namespace PokerLeakFilters
 				StringLookup.StringTable.Lookup(21606)
 			}))
 			{
-				// GetPosition is called up to twice for each hand; a hand in position 3 returns on
+				// GetPositionIndex is called up to twice for each hand; a hand in position 3 returns on
 				// the first test and only other positions reach the second. Any position other
 				// than 3 or 4 drops through to the final false, even when the cards and the
-				// three-bet both match. If GetPosition does work that is costly or changes state,
+				// three-bet both match. If GetPositionIndex does work that is costly or changes state,
 				// reading it once into a local keeps the same result while calling it only once.
-				if (CollectionHelpers.CardTextMatcher.GetPosition(hand) == 3 || CollectionHelpers.CardTextMatcher.GetPosition(hand) == 4)
+				if (CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) == 3 || CollectionHelpers.CardTextMatcher.GetPositionIndex(hand) == 4)
 				{
 					// This is a prefix test on the preflop action string, not a search anywhere
 					// inside it, so the same pattern seen later in the action does not mark the

@@ -11,7 +11,7 @@ namespace PokerLeakRules
 			// and river lists do not, so a 45 on a later street fails. Facing a preflop three-bet,
 			// or sitting in position 3 or 4 with a preflop action string that starts with lookup
 			// entry 18704, also rejects it.
-			if (!CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, 20, 23, 24, 25, 43, 44, 45, 46, 47, 48) || !CollectionHelpers.CardTextMatcher.IsOneOf(a.TurnMadeHandValueInt, 20, 23, 24, 25, 43, 44, 46, 47, 48) || !CollectionHelpers.CardTextMatcher.IsOneOf(a.RiverMadeHandValueInt, 20, 23, 24, 25, 43, 44, 46, 47, 48) || a.FacingPreflopThreeBet || (CollectionHelpers.CardTextMatcher.GetPosition(a) >= 3 && CollectionHelpers.CardTextMatcher.GetPosition(a) <= 4 && a.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704))) || (CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 1) != 44 || CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 2) != 22 || !CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 3), 1, 22)))
+			if (!CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, 20, 23, 24, 25, 43, 44, 45, 46, 47, 48) || !CollectionHelpers.CardTextMatcher.IsOneOf(a.TurnMadeHandValueInt, 20, 23, 24, 25, 43, 44, 46, 47, 48) || !CollectionHelpers.CardTextMatcher.IsOneOf(a.RiverMadeHandValueInt, 20, 23, 24, 25, 43, 44, 46, 47, 48) || a.FacingPreflopThreeBet || (CollectionHelpers.CardTextMatcher.GetPositionIndex(a) >= 3 && CollectionHelpers.CardTextMatcher.GetPositionIndex(a) <= 4 && a.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704))) || (CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 1) != 44 || CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 2) != 22 || !CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 3), 1, 22)))
 			{
 				return false;
 			}
@@ -43,7 +43,7 @@ namespace PokerLeakRules
 			// The bet must be strictly under 0.6 of the pot, so a bet of exactly 0.6 rejects the
 			// hand. This uses the same three-bet and position 3–4 exclusions as
 			// ShouldAvoidBluffRaise.
-			if (!CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, 40, 41, 42, 60, 61, 62, 63, 64, 65, 66, 67, 68) || !(a.FlopMadeBetPctOfPot < 0.6) || a.FacingPreflopThreeBet || (CollectionHelpers.CardTextMatcher.GetPosition(a) >= 3 && CollectionHelpers.CardTextMatcher.GetPosition(a) <= 4 && a.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704))) || !CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 1), 33, 43, 44))
+			if (!CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, 40, 41, 42, 60, 61, 62, 63, 64, 65, 66, 67, 68) || !(a.FlopMadeBetPctOfPot < 0.6) || a.FacingPreflopThreeBet || (CollectionHelpers.CardTextMatcher.GetPositionIndex(a) >= 3 && CollectionHelpers.CardTextMatcher.GetPositionIndex(a) <= 4 && a.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704))) || !CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetBoardTexture(a, 1), 33, 43, 44))
 			{
 				return false;
 			}
