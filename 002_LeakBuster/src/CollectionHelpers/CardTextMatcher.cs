@@ -70,8 +70,6 @@ namespace CollectionHelpers
 
         public static int GetStreetIndex(StreetType street) => (int)street - 1;
 
-        public static int GetStreetNumber(StreetType street) => (int)street - 1;
-
         private static string GetActions(ILeakBusterHand hand, int street)
         {
             switch (street)
@@ -111,7 +109,7 @@ namespace CollectionHelpers
             }
         }
 
-        public static int GetBoardValue(ILeakBusterHand hand) => GetBoardValue(hand, GetStreetNumber(hand.MaxStreetSeen));
+        public static int GetBoardValue(ILeakBusterHand hand) => GetBoardValue(hand, GetStreetIndex(hand.MaxStreetSeen));
 
         public static int GetBoardTexture(ILeakBusterHand hand, int street) => GetStreetAction(hand, street);
 
