@@ -93,8 +93,6 @@ namespace CollectionHelpers
             return digits[0] * 10 + (digits.Length > 1 ? digits[1] : digits[0]);
         }
 
-        public static int GetStreetActionCode(ILeakBusterHand hand, int street) => GetStreetAction(hand, street);
-
         /// <summary>
         /// The made-hand value (MadeHandType) the player held on the street's board.
         /// </summary>

@@ -207,7 +207,7 @@ namespace PokerLeakFilters
 				10,
 				11,
 				0
-			}) && !a.DidPFR && a.FacingFlopContinuationBet && CollectionHelpers.CardTextMatcher.GetStreetIndex(a.MaxStreetSeen) >= 1 && CollectionHelpers.CardTextMatcher.GetStreetActionCode(a, 1) == 66;
+			}) && !a.DidPFR && a.FacingFlopContinuationBet && CollectionHelpers.CardTextMatcher.GetStreetIndex(a.MaxStreetSeen) >= 1 && CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1) == 66;
 		}
         /// <summary>
         /// Unlike the facing-bet rule, this one does not look at the preflop raiser, the
@@ -237,7 +237,7 @@ namespace PokerLeakFilters
 				4,
 				5,
 				0
-			}) && CollectionHelpers.CardTextMatcher.GetStreetActionCode(a, 1) == 66;
+			}) && CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1) == 66;
 		}
         /// <summary>
         /// This is true for the listed river made-hand values when the river was reached and its
@@ -256,7 +256,7 @@ namespace PokerLeakFilters
 				0,
 				28,
 				29
-			}) && CollectionHelpers.CardTextMatcher.GetStreetIndex(a.MaxStreetSeen) >= 3 && CollectionHelpers.CardTextMatcher.GetStreetActionCode(a, 3) >= 23 && !(CollectionHelpers.CardTextMatcher.GetStreetActionCode(a, 3) > 44);
+			}) && CollectionHelpers.CardTextMatcher.GetStreetIndex(a.MaxStreetSeen) >= 3 && CollectionHelpers.CardTextMatcher.GetStreetAction(a, 3) >= 23 && !(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 3) > 44);
 		}
         /// <summary>
         /// This is true for the listed river made-hand values when the river action code lies in
@@ -277,7 +277,7 @@ namespace PokerLeakFilters
 				27,
 				28,
 				29
-			}) && CollectionHelpers.CardTextMatcher.GetStreetIndex(a.MaxStreetSeen) >= 3 && CollectionHelpers.CardTextMatcher.GetStreetActionCode(a, 3) >= 67 && !(CollectionHelpers.CardTextMatcher.GetStreetActionCode(a, 3) > 88);
+			}) && CollectionHelpers.CardTextMatcher.GetStreetIndex(a.MaxStreetSeen) >= 3 && CollectionHelpers.CardTextMatcher.GetStreetAction(a, 3) >= 67 && !(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 3) > 88);
 		}
         /// <summary>
         /// This is true when the flop made-hand value is in the listed set and a flop continuation
@@ -377,7 +377,7 @@ namespace PokerLeakFilters
 				23,
 				24,
 				25
-			}) && CollectionHelpers.CardTextMatcher.GetStreetIndex(a.MaxStreetSeen) >= 3 && CollectionHelpers.CardTextMatcher.GetStreetActionCode(a, 3) == 22;
+			}) && CollectionHelpers.CardTextMatcher.GetStreetIndex(a.MaxStreetSeen) >= 3 && CollectionHelpers.CardTextMatcher.GetStreetAction(a, 3) == 22;
 		}
     }
 }
