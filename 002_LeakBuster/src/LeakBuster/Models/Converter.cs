@@ -67,7 +67,7 @@ namespace LeakBuster.Models
         /// Short-deck rows end at BTN and contain no blind entries. The lookup takes the row whose
         /// length equals the distinct-name count.
         /// </summary>
-        static List<EnumPosition[]> _PositionMatrix2 = new List<EnumPosition[]>()
+        static List<EnumPosition[]> _ShortDeckPositionMatrix = new List<EnumPosition[]>()
         {
             new EnumPosition[]{ EnumPosition.HJ,EnumPosition.BTN},
             new EnumPosition[]{ EnumPosition.UTG_1,EnumPosition.HJ,EnumPosition.BTN},
@@ -180,7 +180,7 @@ namespace LeakBuster.Models
 
         }
         /// <summary>
-        /// Same three-step lookup as ToPosition, but against _PositionMatrix2. Only the dealer and
+        /// Same three-step lookup as ToPosition, but against _ShortDeckPositionMatrix. Only the dealer and
         /// straddle flags take priority here.
         /// </summary>
         public static EnumPosition ToPKShortDeckPosition(HandHistory hand, string playerName, Playerstatistic stat = null)
@@ -191,7 +191,7 @@ namespace LeakBuster.Models
 
             //blindを解決
             int handlength = hand.HandActions.Select((x) => x.PlayerName).Distinct().Count();
-            EnumPosition[] arr = _PositionMatrix2.FirstOrDefault((x) => x.Count() == handlength);
+            EnumPosition[] arr = _ShortDeckPositionMatrix.FirstOrDefault((x) => x.Count() == handlength);
             List<HandAction> anteArray = hand.HandActions.Where((x) => x.HandActionType != HandActionType.ANTE).ToList();
             HandAction anteFirst = anteArray.Where((x) => x.HandActionType != HandActionType.SMALL_BLIND
                                                        && x.HandActionType != HandActionType.BIG_BLIND
