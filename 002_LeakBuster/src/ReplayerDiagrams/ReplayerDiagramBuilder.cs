@@ -130,21 +130,21 @@ namespace ReplayerDiagrams
                 else
                 {
                     var vmStats = stats.Value.Select(x => new HudStatViewModel(x)).ToList();
-                    var vmStats2 = new List<HudStatViewModel>();
+                    var vmStatsWithLineBreaks = new List<HudStatViewModel>();
                     // Puts a line break after every fourth stat, so the box shows four stats per
                     // row. For example, 10 stats become rows of 4, 4 and 2.
                     for (int i = 0; i < vmStats.Count; i++)
                     {
                         if (i != 0 && i % 4 == 0)
                         {
-                            vmStats2.Add(new HudLineBreakViewModel());
+                            vmStatsWithLineBreaks.Add(new HudLineBreakViewModel());
                         }
-                        vmStats2.Add(vmStats[i]);
+                        vmStatsWithLineBreaks.Add(vmStats[i]);
                     }
 
                     var box = new HudPlainBox
                     {
-                        DataContext = new ReactiveList<HudStatViewModel>(vmStats2),
+                        DataContext = new ReactiveList<HudStatViewModel>(vmStatsWithLineBreaks),
                         ToolTip = stats.Key,
                     };
 
