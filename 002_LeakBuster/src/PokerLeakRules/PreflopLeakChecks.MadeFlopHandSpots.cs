@@ -465,8 +465,6 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
             // the 26–29 and 44–45 list used by the rules above.
             bool flag = a.FlopMadeHandValueInt == 20;
 
-            bool flag2;
-
             if (flag && a.DidVPIP)
             {
 
@@ -475,27 +473,19 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
                 // 11.
                 bool flag4 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
 
-                bool flag5 = flag4;
-
-                if (flag5)
+                if (flag4)
                 {
 
                     // GetHighHoleCardRank is reached only when the made-hand, VPIP and GetStreetAction
                     // conditions have all passed.
-                    bool flag6 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
-
-                    flag2 = flag6;
-
-                    return flag2;
+                    return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
 
                 }
 
             }
 
             // Every path that fails before the last check ends here with false.
-            flag2 = false;
-
-            return flag2;
+            return false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -507,8 +497,6 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
             bool flag = a.FlopMadeHandValueInt == 20;
             
 
-            bool flag2;
-
             if (flag && a.DidVPIP)
             {
 
@@ -519,25 +507,17 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
                 // The GetStreetAction call is skipped for in-position hands because && short-circuits.
                 bool flag7 = flag4 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
 
-                bool flag8 = flag7;
-
-                if (flag8)
+                if (flag7)
                 {
 
-                    bool flag9 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
-
-                    flag2 = flag9;
-
-                    return flag2;
+                    return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
 
                 }
 
             }
 
             // Reached when the made-hand, VPIP, position or GetStreetAction condition fails.
-            flag2 = false;
-
-            return flag2;
+            return false;
         }
 
 
@@ -551,8 +531,6 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
             // nested if.
             bool flag = a.FlopMadeHandValueInt == 21 || a.FlopMadeHandValueInt == 22;
 
-            bool flag2;
-
             if (flag)
             {
 
@@ -561,16 +539,10 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
                     bool flag4 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
 
-                    bool flag5 = flag4;
-
-                    if (flag5)
+                    if (flag4)
                     {
 
-                        bool flag6 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
-
-                        flag2 = flag6;
-
-                        return flag2;
+                        return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
 
                     }
 
@@ -579,9 +551,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
             }
 
             // Reached when the flop value, VPIP or GetStreetAction condition fails.
-            flag2 = false;
-
-            return flag2;
+            return false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -592,8 +562,6 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
             // Same gates as VpipSetOrTripsSpot, with the position check added.
             bool flag = a.FlopMadeHandValueInt == 21 || a.FlopMadeHandValueInt == 22;
-
-            bool flag2;
 
             if (flag)
             {
@@ -607,16 +575,10 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
                     bool flag7 = flag4 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
 
-                    bool flag8 = flag7;
-
-                    if (flag8)
+                    if (flag7)
                     {
 
-                        bool flag9 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
-
-                        flag2 = flag9;
-
-                        return flag2;
+                        return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
 
                     }
 
@@ -625,9 +587,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
             }
 
             // Reached when any gate before the last GetHighHoleCardRank check fails.
-            flag2 = false;
-
-            return flag2;
+            return false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -639,8 +599,6 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
             // The flop made-hand value must be exactly 21 or 22. Any other value, including 20,
             // makes the method return false.
             bool flag = a.FlopMadeHandValueInt == 21 || a.FlopMadeHandValueInt == 22;
-
-            bool flag2;
 
             if (flag)
             {
@@ -660,18 +618,12 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
                     // to hold first.
                     bool flag9 = flag7 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
 
-                    bool flag10 = flag9;
-
-                    if (flag10)
+                    if (flag9)
                     {
 
                         // This is the last gate. The method's result is exactly this value, and
                         // every earlier path that fails falls through to false.
-                        bool flag11 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
-
-                        flag2 = flag11;
-
-                        return flag2;
+                        return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
 
                     }
 
@@ -681,9 +633,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
             // Reached when any of the made-hand, VPIP, position, all-in or GetStreetAction conditions
             // fails.
-            flag2 = false;
-
-            return flag2;
+            return false;
         }
     }
 }
