@@ -23,11 +23,11 @@ namespace PokerLeakRules
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool CalledThreeBetWithListedHoleCards(ILeakBusterHand a)
         {
-            string e = a.HoleCardString;
+            string holeCards = a.HoleCardString;
             // The list holds hole-card strings, each fetched from the shared string table by
             // numeric key. The first check compares the hand's HoleCardString against this whole
             // list, so adding or removing a key changes which holdings the rule covers.
-            object[] d = new string[]
+            object[] holeCardRanges = new string[]
     {
 
 StringLookup.StringTable.Lookup(29038),
@@ -342,7 +342,7 @@ StringLookup.StringTable.Lookup(21606)};
 
             // The && chain short-circuits left to right. If the hole cards fail the first check,
             // none of the later properties or helpers are read for this hand.
-            return CollectionHelpers.CardTextMatcher.IsOneOf(e, d) &&
+            return CollectionHelpers.CardTextMatcher.IsOneOf(holeCards, holeCardRanges) &&
 
             CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
 
