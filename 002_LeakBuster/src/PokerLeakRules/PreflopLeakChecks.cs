@@ -20,13 +20,13 @@ namespace PokerLeakRules
 		/// method.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static Advice2.HandPredicate[] GetAdvice(PostflopAnalysisStepSpot a)
+        public static Advice2.HandPredicate[] GetAdvice(PostflopAnalysisStepSpot spot)
         {
             // Returns the stored array itself, not a copy, so a caller that writes into it changes
             // the advice for every later lookup of that spot.
-            if (AdviceBySpot.TryGetValue(a, out var d))
+            if (AdviceBySpot.TryGetValue(spot, out var advice))
             {
-                return d;
+                return advice;
             }
 
             // A spot with no rules gets a new empty array rather than null, so callers can loop
@@ -41,11 +41,11 @@ namespace PokerLeakRules
         private static readonly Dictionary<PostflopAnalysisStepSpot, string> ExplanationBySpot;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static string GetExplanation(PostflopAnalysisStepSpot a)
+        public static string GetExplanation(PostflopAnalysisStepSpot spot)
         {
-            if (ExplanationBySpot.TryGetValue(a, out var d))
+            if (ExplanationBySpot.TryGetValue(spot, out var explanation))
             {
-                return d;
+                return explanation;
             }
 
             // A spot with no explanation yields an empty string, never null, so callers can show
@@ -60,11 +60,11 @@ namespace PokerLeakRules
 		private static readonly Dictionary<PostflopAnalysisStepSpot, string> SummaryBySpot;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static string FindSummary(PostflopAnalysisStepSpot a)
+        public static string FindSummary(PostflopAnalysisStepSpot spot)
         {
-            if (SummaryBySpot.TryGetValue(a, out var d))
+            if (SummaryBySpot.TryGetValue(spot, out var summary))
             {
-                return d;
+                return summary;
             }
 
             // Unlike GetExplanation, a missing summary gives null rather than an empty string, so
@@ -81,11 +81,11 @@ namespace PokerLeakRules
         {
             // HoleCardString is read once and passed to the matcher as the text to test against
             // every entry in the range.
-            var e = a.HoleCardString;
+            var holeCards = a.HoleCardString;
             // The range is rebuilt from the string table on every call, so each hand checked
             // repeats every lookup. Entries are compared with the hole card text by the matcher
             // below, so each entry must be written in the same card text format as HoleCardString.
-            var d = new string[]{
+            var holeCardRanges = new string[]{
                 StringLookup.StringTable.Lookup(29030), StringLookup.StringTable.Lookup(29038), StringLookup.StringTable.Lookup(22922), StringLookup.StringTable.Lookup(22914),
                 StringLookup.StringTable.Lookup(22906), StringLookup.StringTable.Lookup(22898), StringLookup.StringTable.Lookup(22890), StringLookup.StringTable.Lookup(22882),
                 StringLookup.StringTable.Lookup(23874), StringLookup.StringTable.Lookup(22728), StringLookup.StringTable.Lookup(22738), StringLookup.StringTable.Lookup(22748),
@@ -129,7 +129,7 @@ namespace PokerLeakRules
             // The hand counts as a leak only when all three hold: the hole cards match an entry in
             // the range, the player four-bet, and the all-in street is not 1. The matcher runs
             // first, so hands outside the range skip the four-bet and all-in checks.
-            return CollectionHelpers.CardTextMatcher.IsOneOf(e, d) && a.DidFourBet && !(a.StreetWentAllInAsInt == 1);
+            return CollectionHelpers.CardTextMatcher.IsOneOf(holeCards, holeCardRanges) && a.DidFourBet && !(a.StreetWentAllInAsInt == 1);
         }
     }
 }
