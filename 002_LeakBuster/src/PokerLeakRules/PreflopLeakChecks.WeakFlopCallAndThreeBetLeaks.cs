@@ -28,7 +28,7 @@ namespace PokerLeakRules
             // Both conditions must hold before position is checked: hole cards in the list and a
             // flop made-hand value of 26-29, 44 or 45. DidVPIP limits this to hands where the
             // player put money in voluntarily preflop.
-            if (CardTextMatcher.IsOneOf(holeCards, weakHands) && CardTextMatcher.IsOneOf((object)hand.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && hand.DidVPIP)
+            if (CardTextMatcher.IsOneOf(holeCards, weakHands) && CardTextMatcher.IsOneOf(hand.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && hand.DidVPIP)
             {
                 // Only position groups 3 and 4 are flagged. GetPositionGroup is called a second
                 // time when the first result is not 3.
@@ -57,7 +57,7 @@ namespace PokerLeakRules
             // with no hole-card or position filter. It requires a called preflop three-bet
             // instead. The value list is repeated here, so a change to one copy has to be made to
             // the other too.
-            return CardTextMatcher.IsOneOf((object)hand.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && hand.DidVPIP && hand.CalledPreflopThreeBet && CardTextMatcher.GetStreetAction(hand, 1) == 11;
+            return CardTextMatcher.IsOneOf(hand.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && hand.DidVPIP && hand.CalledPreflopThreeBet && CardTextMatcher.GetStreetAction(hand, 1) == 11;
         }
     }
 }
