@@ -1675,38 +1675,32 @@ namespace LeakAnalysis
 
                     var advice4 = "22.10. Grinder calls too frequently outside Big Blind with connectors, weak kings, suited one-gappers and weak Ae";
 
-                    var two2 = two;
-
-                    var four2 = three;
-
-                    var five2 = four2;
-
                     if (one.GetMinimum() < 0)
                     {
-                        if (two2.GetMinimum() < 0)
+                        if (two.GetMinimum() < 0)
                         {
-                            if (four2.GetMinimum() < 0 && five2.GetMinimum() < 0)
+                            if (three.GetMinimum() < 0 && three.GetMinimum() < 0)
                             {
-                                stat = five2;
+                                stat = three;
 
                                 advices.Add(advice4);
                             }
-                            else if (four2.GetMinimum() < 0 && five2.GetMinimum() > 0)
+                            else if (three.GetMinimum() < 0 && three.GetMinimum() > 0)
                             {
-                                stat = two2;
+                                stat = two;
 
                                 advices.Add(advice2);
                             }
-                            else if (four2.GetMinimum() > 0 && five2.GetMinimum() > 0)
+                            else if (three.GetMinimum() > 0 && three.GetMinimum() > 0)
                             {
                                 stat = one;
 
                                 advices.Add(advice1);
                             }
                         }
-                        else if (four2.GetMinimum() < 0 && five2.GetMinimum() > 0)
+                        else if (three.GetMinimum() < 0 && three.GetMinimum() > 0)
                         {
-                            stat = four2;
+                            stat = three;
 
                             advices.Add(advice3);
                         }
