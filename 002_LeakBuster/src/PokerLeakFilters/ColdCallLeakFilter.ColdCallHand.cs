@@ -39,7 +39,7 @@ namespace PokerLeakFilters
         /// a separate call.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Boolean MatchesColdCallHand(ILeakBusterHand f_hand)
+        public static Boolean MatchesColdCallHand(ILeakBusterHand hand)
         {
             // A hand is flagged only when every condition holds: the player is on the Button, the
             // first raiser's position type is 3 or 4, the action facing the player is a raise or a
@@ -51,15 +51,15 @@ namespace PokerLeakFilters
             // matches, so editing the range means editing this list. DidColdCall is tested last. A
             // hand that fits the seat, raiser and range is still not flagged unless the player
             // actually cold-called.
-            return f_hand.Position == PositionType.Button && CollectionHelpers.CardTextMatcher.IsOneOf(f_hand.FirstRaiserPositionType, new object[]
+            return hand.Position == PositionType.Button && CollectionHelpers.CardTextMatcher.IsOneOf(hand.FirstRaiserPositionType, new object[]
             {
                 (short)3,
                 (short)4
-            }) && CollectionHelpers.CardTextMatcher.IsOneOf(f_hand.PreflopActionFacingPlayer, new object[]
+            }) && CollectionHelpers.CardTextMatcher.IsOneOf(hand.PreflopActionFacingPlayer, new object[]
             {
                 PreflopActionFacingPlayerType.Raiser,
                 PreflopActionFacingPlayerType.RaiserPlusCallers
-            }) && CollectionHelpers.CardTextMatcher.IsOneOf(f_hand.HoleCardString, new object[]
+            }) && CollectionHelpers.CardTextMatcher.IsOneOf(hand.HoleCardString, new object[]
             {
                 Lookup(22738),
                 Lookup(22748),
@@ -214,7 +214,7 @@ namespace PokerLeakFilters
                 Lookup(21686),
                 Lookup(21606),
                 Lookup(22882)
-            }) && f_hand.DidColdCall;
+            }) && hand.DidColdCall;
         }
     }
 }
