@@ -122,9 +122,9 @@ namespace SelvoLio.HM2
         /// 4 or more for the turn, and exactly 5 for the river. A board longer than 5 would report
         /// flop and turn but not river.
         /// </summary>
-        public bool FlopHappened { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return AOOn5B8mVZ.Length >= 3; } }
-        public bool TurnHappened { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return AOOn5B8mVZ.Length >= 4; } }
-        public bool RiverHappened { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return AOOn5B8mVZ.Length == 5; } }
+        public bool FlopHappened { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return boardCards.Length >= 3; } }
+        public bool TurnHappened { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return boardCards.Length >= 4; } }
+        public bool RiverHappened { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return boardCards.Length == 5; } }
         /// <summary>
         /// On the flop, situation code 1 means a check-raise took place. The properties that follow
         /// read the player's reply from the second character of the action string. The first

@@ -29,15 +29,15 @@ namespace SelvoLio.HM2
             holeCard2 = 0xff;
             holeCard3 = 0xff;
             holeCard4 = 0xff;
-            CequPXPOel = 0xff;
-            wAVu1SGJxZ = 0xff;
-            clJuYryajN = 0xff;
-            ssWuS6CeuM = 0xff;
+            winningHoleCard1 = 0xff;
+            winningHoleCard2 = 0xff;
+            winningHoleCard3 = 0xff;
+            winningHoleCard4 = 0xff;
             // Starts empty so WinningPlayerName returns an empty string, not throwing, when
             // parsing stops before the segments are built.
             preflopStringValues = "";
-            sZ7uMwdu7C = string.Empty;
-            AOOn5B8mVZ = new short[0];
+            actionsLine = string.Empty;
+            boardCards = new short[0];
             try
             {
                 StringBuilder extraInfo = new StringBuilder();
@@ -49,9 +49,9 @@ namespace SelvoLio.HM2
                 {
                     maxStreetSeen = 1;
                 }
-                wd5ustj8Uq = int.Parse(fields[9]);
+                gameInfoId = int.Parse(fields[9]);
                 LBIGameInfo gameInfo;
-                if (!LBPokerManager.Instance.GameInfosByID.TryGetValue(wd5ustj8Uq, out gameInfo))
+                if (!LBPokerManager.Instance.GameInfosByID.TryGetValue(gameInfoId, out gameInfo))
                 {
                     // An unknown game id ends construction quietly. The record keeps only the
                     // fields set so far, and no exception or log entry is raised.
@@ -247,7 +247,7 @@ namespace SelvoLio.HM2
                     }
                 }
                 positionType = byte.Parse(fields[12]);
-                whvuoV6Vg5 = short.Parse(fields[13]);
+                buttonOffset = short.Parse(fields[13]);
                 if ((fields[18] != ""))
                 {
                     string[] holeCardTexts = fields[18].Split('|');
@@ -276,10 +276,10 @@ namespace SelvoLio.HM2
                 // Divides by 100.0, since the constructor builds 1000 with scale 1. For example,
                 // "2550" gives 25.5.
                 accurateRakeAmount = (decimal.Parse(fields[45], CultureInfo.GetCultureInfo("en-US")) / new decimal(1000, 0, 0, false, 1));
-                hMVuAFqVfu = long.Parse(fields[21]);
+                netAmountWonInCents = long.Parse(fields[21]);
                 stackSizeInCents = long.Parse(fields[16]);
-                FPquL2wXYY = byte.Parse(fields[15]);
-                zlQuNW9hoq = (fields[19] == "SB");
+                seatNumber = byte.Parse(fields[15]);
+                isHero = (fields[19] == "SB");
                 allInStreet = byte.Parse(fields[47]);
                 preflopSituation = byte.Parse(fields[22]);
                 preflopActionValue = byte.Parse(((actionValues[0] == "NA") ? "255" : actionValues[0]));
@@ -290,7 +290,7 @@ namespace SelvoLio.HM2
                 stealSituation = byte.Parse(fields[48]);
                 if ((fields[49] != ""))
                 {
-                    Kd8u75KV7u = short.Parse(fields[49]);
+                    equityPctWhenAllIn = short.Parse(fields[49]);
                 }
                 if ((fields[50] != ""))
                 {
@@ -301,7 +301,7 @@ namespace SelvoLio.HM2
                 // Segment 4 is column 59, which WinningPlayerName reads. Optional columns 63 to 65
                 // follow. Changing this order breaks that lookup.
                 extraInfo.Append((fields[51] + "||"));
-                LIiuQMSZK7 = long.Parse(fields[6]);
+                gameNumber = long.Parse(fields[6]);
                 pokerSite = byte.Parse(fields[8]);
                 // Columns 0 to 5 are year, month, day, hour, minute and second. An invalid
                 // combination throws and ends parsing.
@@ -317,32 +317,32 @@ namespace SelvoLio.HM2
                 numberOfPlayers = byte.Parse(fields[36]);
                 if ((fields[37] != ""))
                 {
-                    K9UuzrkXov = byte.Parse(fields[37]);
+                    numberOfPlayersSawFlop = byte.Parse(fields[37]);
                 }
                 if ((fields[38] != ""))
                 {
-                    O9qn8llmcd = byte.Parse(fields[38]);
+                    numberOfPlayersSawTurn = byte.Parse(fields[38]);
                 }
                 if ((fields[39] != ""))
                 {
-                    VFBn92elYL = byte.Parse(fields[39]);
+                    numberOfPlayersSawRiver = byte.Parse(fields[39]);
                 }
                 if ((fields[40] != ""))
                 {
-                    ytXnkxCRVb = byte.Parse(fields[40]);
+                    numberOfPlayersSawShowdown = byte.Parse(fields[40]);
                 }
-                CSpnR4Tvuo = long.Parse(fields[41]);
+                potSizeAfterPreflopInCents = long.Parse(fields[41]);
                 if ((fields[42] != ""))
                 {
-                    RPwnFjUDPL = long.Parse(fields[42]);
+                    potSizeAfterFlopInCents = long.Parse(fields[42]);
                 }
                 if ((fields[43] != ""))
                 {
-                    OManJLBYvH = long.Parse(fields[43]);
+                    potSizeAfterTurnInCents = long.Parse(fields[43]);
                 }
                 if ((fields[44] != ""))
                 {
-                    qu1nc13XKV = long.Parse(fields[44]);
+                    potSizeAfterRiverInCents = long.Parse(fields[44]);
                 }
                 firstLimperPositionType = byte.Parse(fields[52]);
                 firstRaiserPositionType = byte.Parse(fields[53]);
@@ -356,15 +356,15 @@ namespace SelvoLio.HM2
                 if ((fields[57] != ""))
                 {
                     string[] boardTexts = fields[57].Split('|');
-                    AOOn5B8mVZ = new short[boardTexts.Length];
+                    boardCards = new short[boardTexts.Length];
                     for (int i = 0; (i < boardTexts.Length); i++)
                     {
-                        AOOn5B8mVZ[i] = short.Parse(boardTexts[i]);
+                        boardCards[i] = short.Parse(boardTexts[i]);
                     }
                 }
                 else
                 {
-                    AOOn5B8mVZ = new short[0];
+                    boardCards = new short[0];
                 }
                 if ((IsTourney == true))
                 {
@@ -400,22 +400,22 @@ namespace SelvoLio.HM2
                     // first two, leaving slots three and four at 0xff.
                     if ((winningCards.Length == 4))
                     {
-                        CequPXPOel = ((byte)(winningCards[0]));
-                        wAVu1SGJxZ = ((byte)(winningCards[1]));
-                        clJuYryajN = ((byte)(winningCards[2]));
-                        ssWuS6CeuM = ((byte)(winningCards[3]));
+                        winningHoleCard1 = ((byte)(winningCards[0]));
+                        winningHoleCard2 = ((byte)(winningCards[1]));
+                        winningHoleCard3 = ((byte)(winningCards[2]));
+                        winningHoleCard4 = ((byte)(winningCards[3]));
                     }
                     else
                     {
-                        CequPXPOel = ((byte)(winningCards[0]));
-                        wAVu1SGJxZ = ((byte)(winningCards[1]));
+                        winningHoleCard1 = ((byte)(winningCards[0]));
+                        winningHoleCard2 = ((byte)(winningCards[1]));
                     }
                 }
                 // The winner's net amount column is optional. Without it the value stays 0, and
                 // WinningPlayerNetAmountWon returns 0.
                 if ((fields.Length >= 63))
                 {
-                    WrXnbukHWl = long.Parse(fields[62]);
+                    winningPlayerNetAmountWonInCents = long.Parse(fields[62]);
                 }
                 if ((fields.Length >= 66))
                 {
@@ -432,11 +432,11 @@ namespace SelvoLio.HM2
                 // fields.
                 if ((fields.Length >= 82))
                 {
-                    OBAnptUKfc = byte.Parse(fields[77]);
-                    c9anU3XInQ = byte.Parse(fields[78]);
-                    KkMnlLrR9e = byte.Parse(fields[79]);
-                    zKTnXlOf5A = byte.Parse(fields[80]);
-                    q86ngCgScM = byte.Parse(fields[81]);
+                    preflopSituationalBitmask = byte.Parse(fields[77]);
+                    postflopSituationalBitmask = byte.Parse(fields[78]);
+                    facingOpenShoveBitmask = byte.Parse(fields[79]);
+                    facingSqueezeDetails = byte.Parse(fields[80]);
+                    maxStreetSeenByOpponentHero = byte.Parse(fields[81]);
                 }
                 // Built last, so a failure above leaves it as the empty string set at the top.
                 preflopStringValues = extraInfo.ToString();
@@ -547,15 +547,15 @@ namespace SelvoLio.HM2
 		{
 			get 
 	        	{
-				if (ssWuS6CeuM != 0xff) 
+				if (winningHoleCard4 != 0xff) 
 				{
-					short[] cards = new short[]{ CequPXPOel, wAVu1SGJxZ, clJuYryajN, ssWuS6CeuM };
+					short[] cards = new short[]{ winningHoleCard1, winningHoleCard2, winningHoleCard3, winningHoleCard4 };
 					Array.Sort(cards, CompareByRank);
 					return cards;
 				} 
-				else if (wAVu1SGJxZ != 0xff) 
+				else if (winningHoleCard2 != 0xff) 
 				{
-					short[] cards = new short[]{ CequPXPOel, wAVu1SGJxZ };
+					short[] cards = new short[]{ winningHoleCard1, winningHoleCard2 };
 					Array.Sort(cards, CompareByRank);
 					return cards;
 				} 
@@ -573,7 +573,7 @@ namespace SelvoLio.HM2
 		{
 			get
 			{
-				return WrXnbukHWl / new decimal(1000,0,0,false,1);
+				return winningPlayerNetAmountWonInCents / new decimal(1000,0,0,false,1);
 			}
 		}
 		/// <summary>
@@ -591,17 +591,17 @@ namespace SelvoLio.HM2
 			int riverCard = -1;
 			if (SawFlop) 
 			{
-				flopCard1 = AOOn5B8mVZ[0];
-				flopCard2 = AOOn5B8mVZ[1];
-				flopCard3 = AOOn5B8mVZ[2];			
+				flopCard1 = boardCards[0];
+				flopCard2 = boardCards[1];
+				flopCard3 = boardCards[2];			
 			}
 			if (SawTurn) 
 			{
-				turnCard = AOOn5B8mVZ[3];
+				turnCard = boardCards[3];
 			}
 			if (SawRiver) 
 			{
-				riverCard = AOOn5B8mVZ[4];
+				riverCard = boardCards[4];
 			}
 			string typeName;
 			switch (straightType) 
@@ -771,19 +771,19 @@ namespace SelvoLio.HM2
 			int riverCard = -1;
 			if (SawFlop) 
 			{
-				flopCard1 = AOOn5B8mVZ[0];
-				flopCard2 = AOOn5B8mVZ[1];
-				flopCard3 = AOOn5B8mVZ[2];
+				flopCard1 = boardCards[0];
+				flopCard2 = boardCards[1];
+				flopCard3 = boardCards[2];
 				streetCount = 1;
 			}
 			if (SawTurn) 
 			{
-				turnCard = AOOn5B8mVZ[3];
+				turnCard = boardCards[3];
 				streetCount = 2;
 			}
 			if (SawRiver) 
 			{
-				riverCard = AOOn5B8mVZ[4];
+				riverCard = boardCards[4];
 				streetCount = 3;
 			}
 			string typeName;

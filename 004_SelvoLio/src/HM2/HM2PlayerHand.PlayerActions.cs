@@ -577,28 +577,28 @@ namespace SelvoLio.HM2
         {
             get
             {
-                return this.K9UuzrkXov;
+                return this.numberOfPlayersSawFlop;
             }
         }
         public int NumberOfPlayersSawTurn
         {
             get
             {
-                return this.O9qn8llmcd;
+                return this.numberOfPlayersSawTurn;
             }
         }
         public int NumberOfPlayersSawRiver
         {
             get
             {
-                return this.VFBn92elYL;
+                return this.numberOfPlayersSawRiver;
             }
         }
         public int NumberOfPlayersSawShowdown
         {
             get
             {
-                return this.ytXnkxCRVb;
+                return this.numberOfPlayersSawShowdown;
             }
         }
         public bool FlopFacingBet

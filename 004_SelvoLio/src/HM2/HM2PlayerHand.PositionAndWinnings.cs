@@ -116,7 +116,7 @@ namespace SelvoLio.HM2
                 // new Decimal(1000, 0, 0, false, 1) is 1000 with scale 1, which is 100.0. The
                 // stored value is in hundredths, so 12345 becomes 123.45. The same divisor is used
                 // by every money property below.
-                return (Decimal)this.hMVuAFqVfu / new Decimal(1000, 0, 0, false, (byte)1);
+                return (Decimal)this.netAmountWonInCents / new Decimal(1000, 0, 0, false, (byte)1);
             }
         }
 
@@ -136,7 +136,7 @@ namespace SelvoLio.HM2
             {
                 // Both values are in the same hundredths, so the units cancel. 2000 won at a big
                 // blind of 200 gives 10 big blinds. A zero big blind throws DivideByZeroException.
-                return (Decimal)this.hMVuAFqVfu / (Decimal)this.gameInfo.BigBlindInCents;
+                return (Decimal)this.netAmountWonInCents / (Decimal)this.gameInfo.BigBlindInCents;
             }
         }
 
@@ -153,7 +153,7 @@ namespace SelvoLio.HM2
         {
             get
             {
-                return this.hMVuAFqVfu;
+                return this.netAmountWonInCents;
             }
         }
 
@@ -167,7 +167,7 @@ namespace SelvoLio.HM2
                     return 0L;
                 // This is expected all-in earnings minus actual winnings, both in hundredths. For
                 // example, 5000 - 3000 = 2000 means the player won 20.00 less than expected.
-                return this.sklanskyBucksInCents - this.hMVuAFqVfu;
+                return this.sklanskyBucksInCents - this.netAmountWonInCents;
             }
         }
 
@@ -261,7 +261,7 @@ namespace SelvoLio.HM2
         {
             get
             {
-                return (int)this.whvuoV6Vg5;
+                return (int)this.buttonOffset;
             }
         }
 
@@ -295,8 +295,8 @@ namespace SelvoLio.HM2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SortHoleCards()
         {
-            // SHfnfsWOd4 makes the sort run at most once for this object.
-            if (this.SHfnfsWOd4)
+            // holeCardsSorted makes the sort run at most once for this object.
+            if (this.holeCardsSorted)
                 return;
             if ((int)this.holeCard4 != (int)byte.MaxValue)
             {
@@ -321,7 +321,7 @@ namespace SelvoLio.HM2
                 this.holeCard1 = this.holeCard2;
                 this.holeCard2 = num;
             }
-            this.SHfnfsWOd4 = true;
+            this.holeCardsSorted = true;
         }
 
         public short[] FlopCardsAsIntArray
@@ -330,11 +330,11 @@ namespace SelvoLio.HM2
             {
                 short[] numArray = new short[3];
                 // Returns null, not an empty array, when fewer than three board cards are stored.
-                if (this.AOOn5B8mVZ == null || this.AOOn5B8mVZ.Length < 3)
+                if (this.boardCards == null || this.boardCards.Length < 3)
                     return (short[])null;
-                numArray[0] = this.AOOn5B8mVZ[0];
-                numArray[1] = this.AOOn5B8mVZ[1];
-                numArray[2] = this.AOOn5B8mVZ[2];
+                numArray[0] = this.boardCards[0];
+                numArray[1] = this.boardCards[1];
+                numArray[2] = this.boardCards[2];
                 return numArray;
             }
         }
@@ -344,8 +344,8 @@ namespace SelvoLio.HM2
             get
             {
                 // Returns -1 when the board has fewer than four cards.
-                if (this.AOOn5B8mVZ.Length >= 4)
-                    return this.AOOn5B8mVZ[3];
+                if (this.boardCards.Length >= 4)
+                    return this.boardCards[3];
                 return -1;
             }
         }
@@ -355,8 +355,8 @@ namespace SelvoLio.HM2
             get
             {
                 // Returns -1 when the board has fewer than five cards.
-                if (this.AOOn5B8mVZ.Length >= 5)
-                    return this.AOOn5B8mVZ[4];
+                if (this.boardCards.Length >= 5)
+                    return this.boardCards[4];
                 return -1;
             }
         }
@@ -365,7 +365,7 @@ namespace SelvoLio.HM2
         {
             get
             {
-                return this.LIiuQMSZK7;
+                return this.gameNumber;
             }
         }
 
@@ -373,7 +373,7 @@ namespace SelvoLio.HM2
         {
             get
             {
-                return this.LIiuQMSZK7.ToString();
+                return this.gameNumber.ToString();
             }
         }
 
@@ -397,7 +397,7 @@ namespace SelvoLio.HM2
         {
             get
             {
-                return (int)this.FPquL2wXYY;
+                return (int)this.seatNumber;
             }
         }
 
@@ -405,7 +405,7 @@ namespace SelvoLio.HM2
         {
             get
             {
-                return this.zlQuNW9hoq;
+                return this.isHero;
             }
         }
 
@@ -560,7 +560,7 @@ namespace SelvoLio.HM2
                 // This reads flop without a null check, so it relies on that record being
                 // present whenever SawFlop is true.
                 if (this.SawFlop)
-                    return (int)this.flop.flop_relativeposition == (int)this.K9UuzrkXov;
+                    return (int)this.flop.flop_relativeposition == (int)this.numberOfPlayersSawFlop;
                 return false;
             }
         }
@@ -569,10 +569,10 @@ namespace SelvoLio.HM2
         {
             get
             {
-                // Out of position means the relative position is strictly below K9UuzrkXov. A
+                // Out of position means the relative position is strictly below numberOfPlayersSawFlop. A
                 // value above it makes both this and InPositionOnFlop false.
                 if (this.SawFlop)
-                    return (int)this.flop.flop_relativeposition < (int)this.K9UuzrkXov;
+                    return (int)this.flop.flop_relativeposition < (int)this.numberOfPlayersSawFlop;
                 return false;
             }
         }
@@ -583,7 +583,7 @@ namespace SelvoLio.HM2
             {
                 // This relies on turn being set whenever SawTurn is true.
                 if (this.SawTurn)
-                    return (int)this.turn.turn_relativeposition == (int)this.O9qn8llmcd;
+                    return (int)this.turn.turn_relativeposition == (int)this.numberOfPlayersSawTurn;
                 return false;
             }
         }
@@ -593,7 +593,7 @@ namespace SelvoLio.HM2
             get
             {
                 if (this.SawTurn)
-                    return (int)this.turn.turn_relativeposition < (int)this.O9qn8llmcd;
+                    return (int)this.turn.turn_relativeposition < (int)this.numberOfPlayersSawTurn;
                 return false;
             }
         }
@@ -604,7 +604,7 @@ namespace SelvoLio.HM2
             {
                 // This relies on river being set whenever SawRiver is true.
                 if (this.SawRiver)
-                    return (int)this.river.river_relativeposition == (int)this.VFBn92elYL;
+                    return (int)this.river.river_relativeposition == (int)this.numberOfPlayersSawRiver;
                 return false;
             }
         }
@@ -614,7 +614,7 @@ namespace SelvoLio.HM2
             get
             {
                 if (this.SawRiver)
-                    return (int)this.river.river_relativeposition < (int)this.VFBn92elYL;
+                    return (int)this.river.river_relativeposition < (int)this.numberOfPlayersSawRiver;
                 return false;
             }
         }

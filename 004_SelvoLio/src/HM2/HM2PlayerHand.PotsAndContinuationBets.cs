@@ -417,7 +417,7 @@ namespace SelvoLio.HM2
 			{
 				// A net result of exactly zero, as in a split that returns only the amount put in,
 				// does not count as a win.
-				return hMVuAFqVfu > 0;
+				return netAmountWonInCents > 0;
 			}
 		}
 
@@ -428,7 +428,7 @@ namespace SelvoLio.HM2
 			{
 				// A pot of zero or less has no ratio, so -1 is returned and the division by zero
 				// is never reached.
-				if (OManJLBYvH > 0)
+				if (potSizeAfterTurnInCents > 0)
 				{
 					// Remaining stack entering the river in multiples of the pot size going into
 					// it: the starting stack minus what was put in before the flop, then the flop
@@ -437,7 +437,7 @@ namespace SelvoLio.HM2
 					// example, with a start of 10000, 2400 committed before the flop, 0 on the
 					// flop and 1200 on the turn, 6400 is left, and against a pot of 3000 the
 					// result is 2.
-					return (short)((stackSizeInCents - preflopBetAmountInCents - preflopCallAmountInCents - preflopPostedAmountInCents - ((flop != null) ? flop.flop_betamountincents : 0) - ((flop != null) ? flop.flop_callamountincents : 0) - ((turn != null) ? turn.turn_betamountincents : 0) - ((turn != null) ? turn.turn_callamountincents : 0)) / OManJLBYvH);
+					return (short)((stackSizeInCents - preflopBetAmountInCents - preflopCallAmountInCents - preflopPostedAmountInCents - ((flop != null) ? flop.flop_betamountincents : 0) - ((flop != null) ? flop.flop_callamountincents : 0) - ((turn != null) ? turn.turn_betamountincents : 0) - ((turn != null) ? turn.turn_callamountincents : 0)) / potSizeAfterTurnInCents);
 				}
 				return -1;
 			}
@@ -450,7 +450,7 @@ namespace SelvoLio.HM2
 			{
 				// True when the net result equals the whole starting stack as a negative number.
 				// For example, a start of 5000 and a result of -5000 gives true.
-				return hMVuAFqVfu == stackSizeInCents * -1;
+				return netAmountWonInCents == stackSizeInCents * -1;
 			}
 		}
 
@@ -559,10 +559,10 @@ namespace SelvoLio.HM2
 				int num = 0;
 				for (int i = 0; i < 3; i++)
 				{
-					// Indexes 0 to 2 of AOOn5B8mVZ hold the flop. The array must hold at least
+					// Indexes 0 to 2 of boardCards hold the flop. The array must hold at least
 					// four entries here and at least five for the river check, or an
 					// IndexOutOfRangeException is thrown.
-					int num2 = AOOn5B8mVZ[i] % 13;
+					int num2 = boardCards[i] % 13;
 					if (num2 == 0)
 					{
 						return false;
@@ -572,7 +572,7 @@ namespace SelvoLio.HM2
 						num = num2;
 					}
 				}
-				int num3 = AOOn5B8mVZ[3] % 13;
+				int num3 = boardCards[3] % 13;
 				if (num3 != 0)
 				{
 					return num3 > num;
@@ -595,7 +595,7 @@ namespace SelvoLio.HM2
 				int num = 0;
 				for (int i = 0; i < 3; i++)
 				{
-					int num2 = AOOn5B8mVZ[i] % 13;
+					int num2 = boardCards[i] % 13;
 					if (num2 == 0)
 					{
 						return false;
@@ -605,7 +605,7 @@ namespace SelvoLio.HM2
 						num = num2;
 					}
 				}
-				int num3 = AOOn5B8mVZ[4] % 13;
+				int num3 = boardCards[4] % 13;
 				if (num3 != 0)
 				{
 					return num3 > num;
@@ -641,7 +641,7 @@ namespace SelvoLio.HM2
 			{
 				// These pot sizes use double division, so a big blind of 0 gives infinity or NaN
 				// instead of an exception.
-				return (double)CSpnR4Tvuo / (double)gameInfo.BigBlindInCents;
+				return (double)potSizeAfterPreflopInCents / (double)gameInfo.BigBlindInCents;
 			}
 		}
 
@@ -650,7 +650,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return (double)RPwnFjUDPL / (double)gameInfo.BigBlindInCents;
+				return (double)potSizeAfterFlopInCents / (double)gameInfo.BigBlindInCents;
 			}
 		}
 
@@ -659,7 +659,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return (double)OManJLBYvH / (double)gameInfo.BigBlindInCents;
+				return (double)potSizeAfterTurnInCents / (double)gameInfo.BigBlindInCents;
 			}
 		}
 
@@ -668,7 +668,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return (double)qu1nc13XKV / (double)gameInfo.BigBlindInCents;
+				return (double)potSizeAfterRiverInCents / (double)gameInfo.BigBlindInCents;
 			}
 		}
 
@@ -679,7 +679,7 @@ namespace SelvoLio.HM2
 			{
 				// The divisor is decimal 100.0, built as 1000 at scale 1. A pot of 2550 cents
 				// therefore gives 25.50.
-				return (decimal)CSpnR4Tvuo / new decimal(1000, 0, 0, isNegative: false, 1);
+				return (decimal)potSizeAfterPreflopInCents / new decimal(1000, 0, 0, isNegative: false, 1);
 			}
 		}
 
@@ -688,7 +688,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return (decimal)RPwnFjUDPL / new decimal(1000, 0, 0, isNegative: false, 1);
+				return (decimal)potSizeAfterFlopInCents / new decimal(1000, 0, 0, isNegative: false, 1);
 			}
 		}
 
@@ -697,7 +697,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return (decimal)OManJLBYvH / new decimal(1000, 0, 0, isNegative: false, 1);
+				return (decimal)potSizeAfterTurnInCents / new decimal(1000, 0, 0, isNegative: false, 1);
 			}
 		}
 
@@ -706,7 +706,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return (decimal)qu1nc13XKV / new decimal(1000, 0, 0, isNegative: false, 1);
+				return (decimal)potSizeAfterRiverInCents / new decimal(1000, 0, 0, isNegative: false, 1);
 			}
 		}
 
@@ -715,7 +715,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return CSpnR4Tvuo;
+				return potSizeAfterPreflopInCents;
 			}
 		}
 
@@ -724,7 +724,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return RPwnFjUDPL;
+				return potSizeAfterFlopInCents;
 			}
 		}
 
@@ -733,7 +733,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return OManJLBYvH;
+				return potSizeAfterTurnInCents;
 			}
 		}
 
@@ -742,7 +742,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return qu1nc13XKV;
+				return potSizeAfterRiverInCents;
 			}
 		}
 
@@ -751,7 +751,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return Kd8u75KV7u;
+				return equityPctWhenAllIn;
 			}
 		}
 
@@ -862,26 +862,26 @@ namespace SelvoLio.HM2
 				// later pots left at zero, still reports the pot it actually reached. The result
 				// is 0 only when every one of those values is 0 or less.
 				long num = 0L;
-				if (qu1nc13XKV > num)
+				if (potSizeAfterRiverInCents > num)
 				{
-					num = qu1nc13XKV;
+					num = potSizeAfterRiverInCents;
 				}
-				if (OManJLBYvH > num)
+				if (potSizeAfterTurnInCents > num)
 				{
-					num = OManJLBYvH;
+					num = potSizeAfterTurnInCents;
 				}
-				if (RPwnFjUDPL > num)
+				if (potSizeAfterFlopInCents > num)
 				{
-					num = RPwnFjUDPL;
+					num = potSizeAfterFlopInCents;
 				}
-				if (CSpnR4Tvuo > num)
+				if (potSizeAfterPreflopInCents > num)
 				{
-					num = CSpnR4Tvuo;
+					num = potSizeAfterPreflopInCents;
 				}
 				// Math.Abs throws OverflowException when given long.MinValue.
-				if (Math.Abs(hMVuAFqVfu) > num)
+				if (Math.Abs(netAmountWonInCents) > num)
 				{
-					num = Math.Abs(hMVuAFqVfu);
+					num = Math.Abs(netAmountWonInCents);
 				}
 				return num;
 			}

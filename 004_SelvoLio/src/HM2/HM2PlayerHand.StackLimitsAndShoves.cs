@@ -34,7 +34,7 @@ namespace SelvoLio.HM2
         /// preflop "R" and flop "B" give "R;B;". The trailing trim removes commas, not semicolons,
         /// so the final ";" stays.
         /// </summary>
-        public string Line { [MethodImpl(MethodImplOptions.NoInlining)] get { if (sZ7uMwdu7C == string.Empty) { if (PreflopActionsString != string.Empty) { sZ7uMwdu7C = PreflopActionsString + ";"; } if (FlopActionsString != string.Empty) { sZ7uMwdu7C = sZ7uMwdu7C + FlopActionsString + ";"; } if (TurnActionsString != string.Empty) { sZ7uMwdu7C = sZ7uMwdu7C + TurnActionsString + ";"; } if (RiverActionsString != string.Empty) { sZ7uMwdu7C = sZ7uMwdu7C + RiverActionsString + ";"; } if (sZ7uMwdu7C.Length > 0) { sZ7uMwdu7C = sZ7uMwdu7C.TrimEnd(new char[] { ',' }); } }return sZ7uMwdu7C; } [MethodImpl(MethodImplOptions.NoInlining)] set { sZ7uMwdu7C = value; } }
+        public string Line { [MethodImpl(MethodImplOptions.NoInlining)] get { if (actionsLine == string.Empty) { if (PreflopActionsString != string.Empty) { actionsLine = PreflopActionsString + ";"; } if (FlopActionsString != string.Empty) { actionsLine = actionsLine + FlopActionsString + ";"; } if (TurnActionsString != string.Empty) { actionsLine = actionsLine + TurnActionsString + ";"; } if (RiverActionsString != string.Empty) { actionsLine = actionsLine + RiverActionsString + ";"; } if (actionsLine.Length > 0) { actionsLine = actionsLine.TrimEnd(new char[] { ',' }); } }return actionsLine; } [MethodImpl(MethodImplOptions.NoInlining)] set { actionsLine = value; } }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public decimal GetNetBigBlindsWon() { return NetBigBlindsWon; }
@@ -85,11 +85,11 @@ namespace SelvoLio.HM2
         /// These compare the whole value to a single flag, so they are true only when exactly that
         /// one flag is set; a combined value such as 3 makes both PFR and 3-bet false.
         /// </summary>
-        public bool NoPFRPossibleDueToStackSizes { [MethodImpl(MethodImplOptions.NoInlining)] get {return (OBAnptUKfc == 1); } }
-        public bool No3BetPossibleDueToStackSizes { [MethodImpl(MethodImplOptions.NoInlining)] get { return (OBAnptUKfc == 2); } }
-        public bool No4BetPossibleDueToStackSizes { [MethodImpl(MethodImplOptions.NoInlining)] get { return (OBAnptUKfc == 4); } }
-        public bool No5BetPossibleDueToStackSizes { [MethodImpl(MethodImplOptions.NoInlining)] get { return (OBAnptUKfc == 8); } }
-        public bool No6BetPossibleDueToStackSizes { [MethodImpl(MethodImplOptions.NoInlining)] get { return (OBAnptUKfc == 16); } }
+        public bool NoPFRPossibleDueToStackSizes { [MethodImpl(MethodImplOptions.NoInlining)] get {return (preflopSituationalBitmask == 1); } }
+        public bool No3BetPossibleDueToStackSizes { [MethodImpl(MethodImplOptions.NoInlining)] get { return (preflopSituationalBitmask == 2); } }
+        public bool No4BetPossibleDueToStackSizes { [MethodImpl(MethodImplOptions.NoInlining)] get { return (preflopSituationalBitmask == 4); } }
+        public bool No5BetPossibleDueToStackSizes { [MethodImpl(MethodImplOptions.NoInlining)] get { return (preflopSituationalBitmask == 8); } }
+        public bool No6BetPossibleDueToStackSizes { [MethodImpl(MethodImplOptions.NoInlining)] get { return (preflopSituationalBitmask == 16); } }
 
         /// <summary>
         /// Unlike the preflop flags, these test individual bits, so several can be true at once.
@@ -111,7 +111,7 @@ namespace SelvoLio.HM2
         {
             bool retVal = false;
 
-            int curInt = c9anU3XInQ;
+            int curInt = postflopSituationalBitmask;
             if (curInt >= 32)
             {
                 if (whichOne == 32) return true;
@@ -199,7 +199,7 @@ namespace SelvoLio.HM2
         {
             bool retVal = false;
 
-            int curInt = KkMnlLrR9e;
+            int curInt = facingOpenShoveBitmask;
             if (curInt >= 8)
             {
                 if (whichOne == 8) return true;
@@ -225,12 +225,12 @@ namespace SelvoLio.HM2
         /// <summary>
         /// Exact comparison, so only the values 1 and 2 are recognised.
         /// </summary>
-        public bool FacingSqueezeAsRaiser { [MethodImpl(MethodImplOptions.NoInlining)] get { return (zKTnXlOf5A == 1); } }
-        public bool FacingSqueezeAsCaller { [MethodImpl(MethodImplOptions.NoInlining)] get { return (zKTnXlOf5A == 2); } }
+        public bool FacingSqueezeAsRaiser { [MethodImpl(MethodImplOptions.NoInlining)] get { return (facingSqueezeDetails == 1); } }
+        public bool FacingSqueezeAsCaller { [MethodImpl(MethodImplOptions.NoInlining)] get { return (facingSqueezeDetails == 2); } }
 
         /// <summary>
         /// Enum.ToObject accepts values with no named StreetType member without throwing.
         /// </summary>
-        public StreetType MaxStreetSeenByOpponentHero { [MethodImpl(MethodImplOptions.NoInlining)] get { return (StreetType)Enum.ToObject(typeof(StreetType), q86ngCgScM); } }
+        public StreetType MaxStreetSeenByOpponentHero { [MethodImpl(MethodImplOptions.NoInlining)] get { return (StreetType)Enum.ToObject(typeof(StreetType), maxStreetSeenByOpponentHero); } }
     }
 }

@@ -1791,13 +1791,13 @@ namespace SelvoLio.HM2
         {
             get
             {
-                if (AOOn5B8mVZ.Length < 3)
+                if (boardCards.Length < 3)
                 {
                     return 255;
                 }
                 // The stored value is narrowed with an unchecked byte cast, so anything above 255
                 // would wrap round.
-                return (byte)AOOn5B8mVZ[0];
+                return (byte)boardCards[0];
             }
         }
 
@@ -1805,11 +1805,11 @@ namespace SelvoLio.HM2
         {
             get
             {
-                if (AOOn5B8mVZ.Length < 3)
+                if (boardCards.Length < 3)
                 {
                     return 255;
                 }
-                return (byte)AOOn5B8mVZ[1];
+                return (byte)boardCards[1];
             }
         }
 
@@ -1817,11 +1817,11 @@ namespace SelvoLio.HM2
         {
             get
             {
-                if (AOOn5B8mVZ.Length < 3)
+                if (boardCards.Length < 3)
                 {
                     return 255;
                 }
-                return (byte)AOOn5B8mVZ[2];
+                return (byte)boardCards[2];
             }
         }
 
@@ -1833,11 +1833,11 @@ namespace SelvoLio.HM2
         {
             get
             {
-                if (AOOn5B8mVZ.Length < 4)
+                if (boardCards.Length < 4)
                 {
                     return 255;
                 }
-                return (byte)AOOn5B8mVZ[3];
+                return (byte)boardCards[3];
             }
         }
 
@@ -1845,11 +1845,11 @@ namespace SelvoLio.HM2
         {
             get
             {
-                if (AOOn5B8mVZ.Length < 5)
+                if (boardCards.Length < 5)
                 {
                     return 255;
                 }
-                return (byte)AOOn5B8mVZ[4];
+                return (byte)boardCards[4];
             }
         }
 
