@@ -190,7 +190,7 @@ namespace SelvoLio.HM2
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public string BQluiyS0fW()
+        public string GetVpipPfrText()
         {
             // PFR is checked before VPIP, so a hand with both flags reports only "PFR". A hand
             // with neither gives an empty string.

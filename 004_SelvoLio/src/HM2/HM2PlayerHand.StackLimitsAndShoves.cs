@@ -47,7 +47,7 @@ namespace SelvoLio.HM2
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public string DescriptionText()
         {
-            return BQluiyS0fW();
+            return GetVpipPfrText();
         }
 
         /// <summary>
