@@ -241,8 +241,7 @@ namespace SelvoLio.HM2
             // Number = suit enum value * 13 + card type enum value. For example, suit value 2 and
             // card value 1 give 27.
             int int1_suit = (int)this.suitType * 13;
-            int cardIntVal = int1_suit + (int)this.cardType;
-            return cardIntVal;
+            return int1_suit + (int)this.cardType;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -262,8 +261,7 @@ namespace SelvoLio.HM2
             }
 
             // Same as GetCardInt, plus 1, so the smallest card number is 1 rather than 0.
-            int cardIntVal = int1_suit + (int)(this.cardType) + 1;
-            return cardIntVal;
+            return int1_suit + (int)(this.cardType) + 1;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -141,8 +141,7 @@ namespace SelvoLio.HM2
         public override object Clone()
         {
             // Returns a fresh instance with zeroed totals; accumulated state is not copied.
-            StatAllInEVAdjustedWinnings retval = new StatAllInEVAdjustedWinnings();
-            return retval;
+            return new StatAllInEVAdjustedWinnings();
         }
     }
 }

@@ -106,8 +106,7 @@ namespace SelvoLio.HM2
         public override object Clone()
         {
             // Returns a fresh instance with zeroed counters.
-            StatAllInPreflop retval = new StatAllInPreflop();
-            return retval;
+            return new StatAllInPreflop();
         }
     }
 }

@@ -110,8 +110,7 @@ namespace SelvoLio.HM2
         public override object Clone()
         {
             // Returns a fresh instance with zeroed counters.
-            StatAllinFlopEV retval = new StatAllinFlopEV();
-            return retval;
+            return new StatAllinFlopEV();
         }
     }
 }

@@ -110,8 +110,7 @@ namespace SelvoLio.HM2
         public override object Clone()
         {
             // Returns a fresh instance with zeroed counters.
-            StatAllinPreflopEV retval = new StatAllinPreflopEV();
-            return retval;
+            return new StatAllinPreflopEV();
         }
     }
 }

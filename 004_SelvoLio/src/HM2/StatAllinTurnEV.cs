@@ -109,8 +109,7 @@ namespace SelvoLio.HM2
         public override object Clone()
         {
             // Returns a fresh instance with zeroed totals.
-            StatAllinTurnEV retval = new StatAllinTurnEV();
-            return retval;
+            return new StatAllinTurnEV();
         }
     }
 }

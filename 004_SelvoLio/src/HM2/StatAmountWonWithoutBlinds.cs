@@ -123,8 +123,7 @@ namespace SelvoLio.HM2
         public override object Clone()
         {
             // Returns a fresh instance with zeroed totals.
-            StatAmountWonWithoutBlinds retval = new StatAmountWonWithoutBlinds();
-            return retval;
+            return new StatAmountWonWithoutBlinds();
         }
     }
 }

@@ -62,9 +62,7 @@ namespace SelvoLio.HM2
       /// </summary>
       public override object Clone()
       {
-         StatCO1LPFR clone = new StatCO1LPFR();
-
-         return clone;
+         return new StatCO1LPFR();
       }
 
    }

@@ -61,9 +61,7 @@ namespace SelvoLio.HM2
       /// </summary>
       public override object Clone()
       {
-         StatCO1LVPIP clone = new StatCO1LVPIP();
-
-         return clone;
+         return new StatCO1LVPIP();
       }
 
    }

@@ -80,9 +80,7 @@ namespace SelvoLio.HM2
       /// </summary>
       public override object Clone()
       {
-         StatCheckRaiseVsTurnCBetFourBetPotOOP clone = new StatCheckRaiseVsTurnCBetFourBetPotOOP();
-
-         return clone;
+         return new StatCheckRaiseVsTurnCBetFourBetPotOOP();
       }
 
    }

@@ -78,9 +78,7 @@ namespace SelvoLio.HM2
 
       public override object Clone()
       {
-         StatCheckRaiseVsTurnCBetRaisedPotOOP clone = new StatCheckRaiseVsTurnCBetRaisedPotOOP();
-
-         return clone;
+         return new StatCheckRaiseVsTurnCBetRaisedPotOOP();
       }
    }
 }

@@ -80,9 +80,7 @@ namespace SelvoLio.HM2
 
       public override object Clone()
       {
-         StatCheckRaiseVsTurnCBetThreeBetPotOOP clone = new StatCheckRaiseVsTurnCBetThreeBetPotOOP();
-
-         return clone;
+         return new StatCheckRaiseVsTurnCBetThreeBetPotOOP();
       }
    }
 }

@@ -57,9 +57,7 @@ namespace SelvoLio.HM2
       /// </summary>
       public override object Clone()
       {
-         StatCheckRiverAfterFlopBetTurnCheck clone = new StatCheckRiverAfterFlopBetTurnCheck();
-
-         return clone;
+         return new StatCheckRiverAfterFlopBetTurnCheck();
       }
 
    }

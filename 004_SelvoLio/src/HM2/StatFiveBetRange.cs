@@ -65,8 +65,7 @@ namespace SelvoLio.HM2
       public override string MouseOverText {
          [MethodImpl(MethodImplOptions.NoInlining)]
          get {
-            string ret = "";
-            return ret;
+            return "";
          }
       }
       public override object Value {

@@ -147,8 +147,7 @@ namespace SelvoLio.HM2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override object Clone()
         {
-            StatFoldToRiverCBetIP newStat = new StatFoldToRiverCBetIP();
-            return newStat;
+            return new StatFoldToRiverCBetIP();
         }
     }
 }

@@ -140,8 +140,7 @@ namespace SelvoLio.HM2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override object Clone()
         {
-            StatFoldToRiverCBetOOP newStat = new StatFoldToRiverCBetOOP();
-            return newStat;
+            return new StatFoldToRiverCBetOOP();
         }
     }
 }

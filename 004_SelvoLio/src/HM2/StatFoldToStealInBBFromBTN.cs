@@ -138,8 +138,7 @@ namespace SelvoLio.HM2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override object Clone()
         {
-            StatFoldToStealInBBFromBTN newStat = new StatFoldToStealInBBFromBTN();
-            return newStat;
+            return new StatFoldToStealInBBFromBTN();
         }
     }
 }

@@ -140,8 +140,7 @@ namespace SelvoLio.HM2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override object Clone()
         {
-            StatFoldToStealInBBFromBTNHero newStat = new StatFoldToStealInBBFromBTNHero();
-            return newStat;
+            return new StatFoldToStealInBBFromBTNHero();
         }
     }
 }

@@ -136,8 +136,7 @@ namespace SelvoLio.HM2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override object Clone()
         {
-            StatFoldToStealInBBFromCO newStat = new StatFoldToStealInBBFromCO();
-            return newStat;
+            return new StatFoldToStealInBBFromCO();
         }
     }
 }

@@ -135,8 +135,7 @@ namespace SelvoLio.HM2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override object Clone()
         {
-            StatFoldToStealInBBFromSB newStat = new StatFoldToStealInBBFromSB();
-            return newStat;
+            return new StatFoldToStealInBBFromSB();
         }
     }
 }

@@ -66,8 +66,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				StatCategories result = StatCategories.vsSteal;
-				return result;
+				return StatCategories.vsSteal;
 			}
 		}
 
@@ -108,8 +107,7 @@ namespace SelvoLio.HM2
 				// A stat with no eligible hands returns decimal.MinValue as its sentinel.
 				// Otherwise it returns a fraction, not a number out of 100: 3 folds in 12 eligible
 				// hands gives 3 * 1.0 / 12 = 0.25.
-				object result = ((eligibleCount <= 0) ? new decimal(-1, -1, -1, true, 0) : ((decimal)foldCount * new decimal(10, 0, 0, false, 1) / (decimal)eligibleCount));
-				return result;
+				return ((eligibleCount <= 0) ? new decimal(-1, -1, -1, true, 0) : ((decimal)foldCount * new decimal(10, 0, 0, false, 1) / (decimal)eligibleCount));
 			}
 		}
 
@@ -128,8 +126,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				StatAggregators result = StatAggregators.Average;
-				return result;
+				return StatAggregators.Average;
 			}
 		}
 
@@ -138,8 +135,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				StatDataTypes result = StatDataTypes.Percentage;
-				return result;
+				return StatDataTypes.Percentage;
 			}
 		}
 

@@ -64,8 +64,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				StatCategories result = StatCategories.vsSteal;
-				return result;
+				return StatCategories.vsSteal;
 			}
 		}
 
@@ -107,8 +106,7 @@ namespace SelvoLio.HM2
 			{
 				// With zero eligible hands the result is decimal.MinValue. Otherwise it is a 0..1
 				// fraction: 1 fold in 4 hands gives 0.25.
-				object result = ((eligibleCount <= 0) ? new decimal(-1, -1, -1, true, 0) : ((decimal)foldCount * new decimal(10, 0, 0, false, 1) / (decimal)eligibleCount));
-				return result;
+				return ((eligibleCount <= 0) ? new decimal(-1, -1, -1, true, 0) : ((decimal)foldCount * new decimal(10, 0, 0, false, 1) / (decimal)eligibleCount));
 			}
 		}
 
@@ -126,8 +124,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				StatAggregators result = StatAggregators.Average;
-				return result;
+				return StatAggregators.Average;
 			}
 		}
 
@@ -136,8 +133,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				StatDataTypes result = StatDataTypes.Percentage;
-				return result;
+				return StatDataTypes.Percentage;
 			}
 		}
 

@@ -61,8 +61,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				StatCategories result = StatCategories.vsThreeBet;
-				return result;
+				return StatCategories.vsThreeBet;
 			}
 		}
 
@@ -102,8 +101,7 @@ namespace SelvoLio.HM2
 			{
 				// With no eligible hands, decimal.MinValue is returned as a sentinel. Otherwise
 				// the result is a fraction: 5 folds of 20 gives 0.25, not 25.
-				object result = ((eligibleCount <= 0) ? new decimal(-1, -1, -1, true, 0) : ((decimal)foldCount * new decimal(10, 0, 0, false, 1) / (decimal)eligibleCount));
-				return result;
+				return ((eligibleCount <= 0) ? new decimal(-1, -1, -1, true, 0) : ((decimal)foldCount * new decimal(10, 0, 0, false, 1) / (decimal)eligibleCount));
 			}
 		}
 
@@ -121,8 +119,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				StatAggregators result = StatAggregators.Average;
-				return result;
+				return StatAggregators.Average;
 			}
 		}
 
@@ -131,8 +128,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				StatDataTypes result = StatDataTypes.Percentage;
-				return result;
+				return StatDataTypes.Percentage;
 			}
 		}
 

@@ -61,8 +61,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				StatCategories result = StatCategories.vsContinuationBet;
-				return result;
+				return StatCategories.vsContinuationBet;
 			}
 		}
 
@@ -104,8 +103,7 @@ namespace SelvoLio.HM2
 			{
 				// Zero eligible hands give decimal.MinValue. Otherwise the result is a 0..1
 				// fraction: 7 folds of 14 gives 0.5.
-				object result = ((eligibleCount <= 0) ? new decimal(-1, -1, -1, true, 0) : ((decimal)foldCount * new decimal(10, 0, 0, false, 1) / (decimal)eligibleCount));
-				return result;
+				return ((eligibleCount <= 0) ? new decimal(-1, -1, -1, true, 0) : ((decimal)foldCount * new decimal(10, 0, 0, false, 1) / (decimal)eligibleCount));
 			}
 		}
 
@@ -123,8 +121,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				StatAggregators result = StatAggregators.Average;
-				return result;
+				return StatAggregators.Average;
 			}
 		}
 
@@ -133,8 +130,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				StatDataTypes result = StatDataTypes.Percentage;
-				return result;
+				return StatDataTypes.Percentage;
 			}
 		}
 

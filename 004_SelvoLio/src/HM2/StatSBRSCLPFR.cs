@@ -119,8 +119,7 @@ namespace SelvoLio.HM2
         public override object Clone()
         {
             // The clone starts with zeroed counters; counts gathered so far are not copied.
-            var clone = new StatSBRSCLPFR();
-            return clone;
+            return new StatSBRSCLPFR();
         }
     }
 }

@@ -115,9 +115,7 @@ namespace SelvoLio.HM2
         public override object Clone()
         {
             // The new instance has zeroed counters; nothing accumulated is carried over.
-            var clone = new StatSBRSCLVPIP();
-          
-            return clone;
+            return new StatSBRSCLVPIP();
         }
     }
 }

@@ -115,9 +115,7 @@ namespace SelvoLio.HM2
         public override object Clone()
         {
             // The clone begins with empty counters rather than copying tries and made.
-            var clone = new StatSBRSRPFR();
-           
-            return clone;
+            return new StatSBRSRPFR();
         }
     }
 }

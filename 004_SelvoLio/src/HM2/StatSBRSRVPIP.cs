@@ -109,9 +109,7 @@ namespace SelvoLio.HM2
         public override object Clone()
         {
             // A clone starts from zero counts; accumulated results stay with the source instance.
-            var clone = new StatSBRSRVPIP();
-            
-            return clone;
+            return new StatSBRSRVPIP();
         }
     }
 }

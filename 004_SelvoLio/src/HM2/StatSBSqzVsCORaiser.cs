@@ -116,9 +116,7 @@ namespace SelvoLio.HM2
         public override object Clone()
         {
             // The clone has zeroed counters; nothing gathered so far is copied.
-            var clone = new StatSBSqzVsCORaiser();
-            
-            return clone;
+            return new StatSBSqzVsCORaiser();
         }
     }
 }

@@ -113,9 +113,7 @@ namespace SelvoLio.HM2
         public override object Clone()
         {
             // The new instance starts at zero; counts are not carried over.
-            var clone = new StatSBSqzVsEPRaiser();
-
-            return clone;
+            return new StatSBSqzVsEPRaiser();
         }
     }
 }

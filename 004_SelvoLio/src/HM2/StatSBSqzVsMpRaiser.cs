@@ -77,8 +77,7 @@ namespace SelvoLio.HM2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string mouseOverText = "The total squeeze opportunities is " + _opportunities_int.ToString() + ". The total squeeze count is " + _mPFRSqueezeCount_int.ToString();
-                return mouseOverText;
+                return "The total squeeze opportunities is " + _opportunities_int.ToString() + ". The total squeeze count is " + _mPFRSqueezeCount_int.ToString();
             }
         }
 

@@ -81,8 +81,7 @@ namespace SelvoLio.HM2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string mouseOverText = "The num opportunities is " + _opportunityCount_int.ToString() + ". The count is " + _count_int.ToString();
-                return mouseOverText;
+                return "The num opportunities is " + _opportunityCount_int.ToString() + ". The count is " + _count_int.ToString();
             }
         }
 

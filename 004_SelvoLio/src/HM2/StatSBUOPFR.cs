@@ -51,8 +51,7 @@ namespace SelvoLio.HM2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string mouseOverText = "The num opportunities is " + _opportunities_int.ToString() + ". The total rfi count is " + _pRF_int.ToString();
-                return mouseOverText;
+                return "The num opportunities is " + _opportunities_int.ToString() + ". The total rfi count is " + _pRF_int.ToString();
             }
         }
 

@@ -50,8 +50,7 @@ namespace SelvoLio.HM2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string mouseOverText = "The num opportunities is " + _opportunities_int.ToString() + ". The count is " + _pip_int.ToString();
-                return mouseOverText;
+                return "The num opportunities is " + _opportunities_int.ToString() + ". The count is " + _pip_int.ToString();
             }
         }
 

@@ -60,8 +60,7 @@ namespace SelvoLio.HM2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string mouseOverText = "The total hands is " + _totalHands_int.ToString() + ". The hands seen is " + _seenFlop_int.ToString();
-                return mouseOverText;
+                return "The total hands is " + _totalHands_int.ToString() + ". The hands seen is " + _seenFlop_int.ToString();
             }
         }
 

@@ -103,8 +103,7 @@ namespace SelvoLio.HM2
         {
             // Returns a new instance with zeroed counters. The tallies of this instance are not
             // copied.
-            var stat = new StatCheckCallVsFlopCBetFourBetPotOOP();
-            return stat;
+            return new StatCheckCallVsFlopCBetFourBetPotOOP();
         }
 
         /// <summary>
@@ -210,8 +209,7 @@ namespace SelvoLio.HM2
         public override object Clone()
         {
             // A fresh instance starts with both counters at zero.
-            var stat = new StatCheckCallVsFlopCBetRaisedPotOOP();
-            return stat;
+            return new StatCheckCallVsFlopCBetRaisedPotOOP();
         }
 
         private int FlopCBetOpportunities;
@@ -311,8 +309,7 @@ namespace SelvoLio.HM2
         public override object Clone()
         {
             // Clone does not carry over the counters.
-            var stat = new StatCheckCallVsFlopCBetThreeBetPotOOP();
-            return stat;
+            return new StatCheckCallVsFlopCBetThreeBetPotOOP();
         }
 
         private int FlopCBetOpportunities;
@@ -413,8 +410,7 @@ namespace SelvoLio.HM2
         public override object Clone()
         {
             // The new instance starts empty and does not copy any counts.
-            var stat = new StatCheckCallVsRiverCBetFourBetPotOOP();
-            return stat;
+            return new StatCheckCallVsRiverCBetFourBetPotOOP();
         }
 
         private int RiverCBetOpportunities;
@@ -521,8 +517,7 @@ namespace SelvoLio.HM2
         public override object Clone()
         {
             // Clone returns fresh counters at zero.
-            var stat = new StatCheckCallVsRiverCBetRaisedPotOOP();
-            return stat;
+            return new StatCheckCallVsRiverCBetRaisedPotOOP();
         }
 
         private int RiverCBetOpportunities;
@@ -625,8 +620,7 @@ namespace SelvoLio.HM2
         public override object Clone()
         {
             // A cloned stat starts with zeroed river counters.
-            var stat = new StatCheckCallVsRiverCBetThreeBetPotOOP();
-            return stat;
+            return new StatCheckCallVsRiverCBetThreeBetPotOOP();
         }
 
         private int RiverCBetOpportunities;
