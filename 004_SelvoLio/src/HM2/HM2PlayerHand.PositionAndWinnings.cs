@@ -185,7 +185,7 @@ namespace SelvoLio.HM2
             {
                 // All street amounts are added as long before the single division, so nothing is
                 // rounded before the total is formed. A missing street record adds 0.
-                return (Decimal)((long)this.preflopBetAmountInCents + (long)this.preflopCallAmountInCents + (long)this.preflopPostedAmountInCents + (this.flop == null ? 0L : this.flop.flop_callamountincents) + (this.flop == null ? 0L : this.flop.flop_betamountincents) + (this.turn == null ? 0L : this.turn.turn_callamountincents + this.turn.turn_betamountincents) + (this.river == null ? 0L : this.river.river_callamountincents + this.river.river_betamountincents)) / new Decimal(1000, 0, 0, false, (byte)1);
+                return (Decimal)(this.preflopBetAmountInCents + this.preflopCallAmountInCents + (long)this.preflopPostedAmountInCents + (this.flop == null ? 0L : this.flop.flop_callamountincents) + (this.flop == null ? 0L : this.flop.flop_betamountincents) + (this.turn == null ? 0L : this.turn.turn_callamountincents + this.turn.turn_betamountincents) + (this.river == null ? 0L : this.river.river_callamountincents + this.river.river_betamountincents)) / new Decimal(1000, 0, 0, false, (byte)1);
             }
         }
 

@@ -69,7 +69,7 @@ namespace SelvoLio.HM2
         public override object Denominator
         {
             get {
-                return (int)TurnAllInHands;
+                return TurnAllInHands;
             }
         }
 
