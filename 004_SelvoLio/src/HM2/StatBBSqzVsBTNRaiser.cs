@@ -23,7 +23,7 @@ namespace SelvoLio.HM2 {
                 return;
             }
             // Position type 4 is the only raiser type this stat accepts.
-            if (playerhand.FirstRaiserPositionType != 4) {
+            if (playerhand.FirstRaiserPositionType != (short)PositionType.Button) {
                 return;
             }
             // Only hands where a squeeze was possible reach the denominator.

@@ -19,7 +19,7 @@ namespace SelvoLio.HM2 {
             }
             // Unlike the button stat, there is no stack-size check, so hands where a three-bet was
             // impossible can still count if CouldSqueeze is true.
-            if (playerhand.FirstRaiserPositionType != 3) {
+            if (playerhand.FirstRaiserPositionType != (short)PositionType.Cutoff) {
                 return;
             }
             // Hands where no squeeze was possible are left out of both counts.

@@ -18,7 +18,7 @@ namespace SelvoLio.HM2 {
                 return;
             }
             // Only raiser type 1 passes; unlike the button stat, no stack-size filter is applied.
-            if (playerhand.FirstRaiserPositionType != 1) {
+            if (playerhand.FirstRaiserPositionType != (short)PositionType.EarlyPosition) {
                 return;
             }
             // Hands without a squeeze option are left out of both counts.

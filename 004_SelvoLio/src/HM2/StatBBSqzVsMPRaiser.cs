@@ -14,7 +14,7 @@ namespace SelvoLio.HM2
         {
             // Only big-blind hands where the first raiser has position type 2 and a squeeze was
             // possible count as opportunities. Any other hand leaves both counters unchanged.
-            if (playerhand.Position != PositionType.BigBlind || playerhand.FirstRaiserPositionType != 2 || !playerhand.CouldSqueeze)
+            if (playerhand.Position != PositionType.BigBlind || playerhand.FirstRaiserPositionType != (short)PositionType.MiddlePosition || !playerhand.CouldSqueeze)
             {
                 return;
             }

@@ -38,7 +38,7 @@ namespace SelvoLio.HM2
 
             // Only three-bets first made by position types 5 or 6 count here; the OOP stat takes
             // every other value, so each faced three-bet lands in exactly one of the two.
-            if (playerhand.FacingPreflopThreeBet && (playerhand.FirstThreebetPositionType == 5 || playerhand.FirstThreebetPositionType == 6))
+            if (playerhand.FacingPreflopThreeBet && (playerhand.FirstThreebetPositionType == (short)PositionType.SmallBlind || playerhand.FirstThreebetPositionType == (short)PositionType.BigBlind))
             {
                 // A three-bet faced but never answered by fold, call or raise adds nothing, so it
                 // cannot dilute the call rate.

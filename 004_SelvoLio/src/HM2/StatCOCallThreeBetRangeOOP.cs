@@ -38,7 +38,7 @@ namespace SelvoLio.HM2
 
             // Complement of the IP filter; together the two stats split every faced three-bet by
             // the first three-bettor's position type.
-            if (playerhand.FacingPreflopThreeBet && (playerhand.FirstThreebetPositionType != 5 && playerhand.FirstThreebetPositionType != 6))
+            if (playerhand.FacingPreflopThreeBet && (playerhand.FirstThreebetPositionType != (short)PositionType.SmallBlind && playerhand.FirstThreebetPositionType != (short)PositionType.BigBlind))
             {
                 // Only answered three-bets count as chances, so hands with no recorded response
                 // are left out.

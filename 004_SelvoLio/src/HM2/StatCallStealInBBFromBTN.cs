@@ -24,7 +24,7 @@ namespace SelvoLio.HM2
             if (!playerhand.FacingSteal)
                 return;
             // Falls der Steal nicht vom BTN war, auch abbrechen
-            if (playerhand.FirstRaiserPositionType != 4)
+            if (playerhand.FirstRaiserPositionType != (short)PositionType.Button)
                 return;
             // Wenn es soweit gekommen ist, dann ist der Nenner schon mal sicher ...
             Interlocked.Increment(ref _nenner);

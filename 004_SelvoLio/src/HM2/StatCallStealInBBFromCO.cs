@@ -23,7 +23,7 @@ namespace SelvoLio.HM2
             if (!playerhand.FacingSteal)
                 return;
             // Falls der Steal nicht im CO war, auch abbrechen
-            if (playerhand.FirstRaiserPositionType != 3)
+            if (playerhand.FirstRaiserPositionType != (short)PositionType.Cutoff)
                 return;
             // Wenn es soweit gekommen ist, dann ist der Nenner schon mal sicher ...
             Interlocked.Increment(ref _nenner);

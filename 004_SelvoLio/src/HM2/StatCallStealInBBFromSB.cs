@@ -23,7 +23,7 @@ namespace SelvoLio.HM2
             if (!playerhand.FacingSteal)
                 return;
             // Falls der Steal nicht aus der SB war, auch abbrechen
-            if (playerhand.FirstRaiserPositionType != 5)
+            if (playerhand.FirstRaiserPositionType != (short)PositionType.SmallBlind)
                 return;
             // Wenn es soweit gekommen ist, dann ist der Nenner schon mal sicher ...
             Interlocked.Increment(ref _nenner);

@@ -28,7 +28,7 @@ namespace SelvoLio.HM2
 
             // Only position type 3 enters this stat; a steal from any other raiser seat is skipped
             // before the denominator is touched.
-            if (playerhand.FirstRaiserPositionType != 3)
+            if (playerhand.FirstRaiserPositionType != (short)PositionType.Cutoff)
             {
                 return;
             }

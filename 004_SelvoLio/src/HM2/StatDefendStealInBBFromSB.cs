@@ -27,7 +27,7 @@ namespace SelvoLio.HM2
 
             // Position type 5 is the only raiser type counted here; everything else returns before
             // the denominator changes.
-            if (playerhand.FirstRaiserPositionType != 5)
+            if (playerhand.FirstRaiserPositionType != (short)PositionType.SmallBlind)
             {
                 return;
             }

@@ -56,7 +56,7 @@ namespace SelvoLio.HM2
             }
 
             // For 3Bet Stat
-            if (!playerhand.FacingPreflopThreeBet || playerhand.FirstThreebetPositionType != 5 && playerhand.FirstThreebetPositionType != 6)
+            if (!playerhand.FacingPreflopThreeBet || playerhand.FirstThreebetPositionType != (short)PositionType.SmallBlind && playerhand.FirstThreebetPositionType != (short)PositionType.BigBlind)
                 return;
 
             // Only hands with a recorded response count, so the call rate is calls over known

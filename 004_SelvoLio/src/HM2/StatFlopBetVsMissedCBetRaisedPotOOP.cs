@@ -18,7 +18,7 @@ namespace SelvoLio.HM2 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand) {
             // Only process shared limp pots.
-            if (playerhand.FirstThreebetPositionType != 0)
+            if (playerhand.FirstThreebetPositionType != (short)PositionType.NoPositionType)
                 return;
 
             // Flop Continuation Bet.

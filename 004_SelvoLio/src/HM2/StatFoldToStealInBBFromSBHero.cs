@@ -19,7 +19,7 @@ namespace SelvoLio.HM2
 			// All four conditions must hold before the hand counts. The raiser key is built as
 			// name + "#" + site, so it must match the format stored in CurrentPlayer exactly, or
 			// no hand ever qualifies.
-			if (playerhand.Position != PositionType.BigBlind || !playerhand.FacingSteal || playerhand.FirstRaiserPositionType != 5 || !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "#" + playerhand.PokerSite.ToString()))
+			if (playerhand.Position != PositionType.BigBlind || !playerhand.FacingSteal || playerhand.FirstRaiserPositionType != (short)PositionType.SmallBlind || !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "#" + playerhand.PokerSite.ToString()))
 			{
 				return;
 			}

@@ -17,7 +17,7 @@ namespace SelvoLio.HM2
 		{
 			// The raiser key format name + "#" + site must match what CurrentPlayer holds, or this
 			// check filters out every hand.
-			if (playerhand.Position != PositionType.SmallBlind || !playerhand.FacingSteal || playerhand.FirstRaiserPositionType != 4 || !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "#" + playerhand.PokerSite.ToString()))
+			if (playerhand.Position != PositionType.SmallBlind || !playerhand.FacingSteal || playerhand.FirstRaiserPositionType != (short)PositionType.Button || !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "#" + playerhand.PokerSite.ToString()))
 			{
 				return;
 			}

@@ -17,7 +17,7 @@ namespace SelvoLio.HM2
 		{
 			// The condition is the exact negation of StatFoldToThreeBetOOP's filter among
 			// three-bet hands. Change both together, or some hands get counted twice or dropped.
-			if (!playerhand.FacingPreflopThreeBet || playerhand.Position == PositionType.SmallBlind || (playerhand.FirstThreebetPositionType != 5 && playerhand.FirstThreebetPositionType != 6))
+			if (!playerhand.FacingPreflopThreeBet || playerhand.Position == PositionType.SmallBlind || (playerhand.FirstThreebetPositionType != (short)PositionType.SmallBlind && playerhand.FirstThreebetPositionType != (short)PositionType.BigBlind))
 			{
 				return;
 			}

@@ -17,7 +17,7 @@ namespace SelvoLio.HM2
 		{
 			// This must stay the complement of the IP filter, so that IP plus OOP eligible counts
 			// equal StatFoldToThreeBet's count.
-			if (!playerhand.FacingPreflopThreeBet || (playerhand.Position != PositionType.SmallBlind && (playerhand.FirstThreebetPositionType == 5 || playerhand.FirstThreebetPositionType == 6)))
+			if (!playerhand.FacingPreflopThreeBet || (playerhand.Position != PositionType.SmallBlind && (playerhand.FirstThreebetPositionType == (short)PositionType.SmallBlind || playerhand.FirstThreebetPositionType == (short)PositionType.BigBlind)))
 			{
 				return;
 			}

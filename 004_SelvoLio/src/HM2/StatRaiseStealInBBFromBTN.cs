@@ -20,7 +20,7 @@ namespace SelvoLio.HM2
 		{
 			// The first raiser type filter is the only difference from StatRaiseStealBB; changing
 			// the number changes which stealer is counted.
-			if (playerhand.Position != PositionType.BigBlind || !playerhand.FacingSteal || playerhand.FirstRaiserPositionType != 4 || !playerhand.CouldThreeBet)
+			if (playerhand.Position != PositionType.BigBlind || !playerhand.FacingSteal || playerhand.FirstRaiserPositionType != (short)PositionType.Button || !playerhand.CouldThreeBet)
 			{
 				return;
 			}

@@ -20,7 +20,7 @@ namespace SelvoLio.HM2
 		{
 			// Same filter as the other big blind versions apart from first raiser type 3; hands
 			// failing any test are ignored.
-			if (playerhand.Position != PositionType.BigBlind || !playerhand.FacingSteal || playerhand.FirstRaiserPositionType != 3 || !playerhand.CouldThreeBet)
+			if (playerhand.Position != PositionType.BigBlind || !playerhand.FacingSteal || playerhand.FirstRaiserPositionType != (short)PositionType.Cutoff || !playerhand.CouldThreeBet)
 			{
 				return;
 			}

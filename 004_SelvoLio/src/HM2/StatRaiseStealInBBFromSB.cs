@@ -20,7 +20,7 @@ namespace SelvoLio.HM2
 		{
 			// First raiser type 5 is the only change from the other big blind versions; every
 			// other condition must also hold.
-			if (playerhand.Position != PositionType.BigBlind || !playerhand.FacingSteal || playerhand.FirstRaiserPositionType != 5 || !playerhand.CouldThreeBet)
+			if (playerhand.Position != PositionType.BigBlind || !playerhand.FacingSteal || playerhand.FirstRaiserPositionType != (short)PositionType.SmallBlind || !playerhand.CouldThreeBet)
 			{
 				return;
 			}

@@ -19,7 +19,7 @@ namespace SelvoLio.HM2
 		{
 			// A hand counts when the player is in either blind, faces a steal, could three-bet and
 			// the opener is type 3 or 4.
-			if ((playerhand.Position != PositionType.BigBlind && playerhand.Position != PositionType.SmallBlind) || !playerhand.FacingSteal || !playerhand.CouldThreeBet || (playerhand.FirstRaiserPositionType != 4 && playerhand.FirstRaiserPositionType != 3))
+			if ((playerhand.Position != PositionType.BigBlind && playerhand.Position != PositionType.SmallBlind) || !playerhand.FacingSteal || !playerhand.CouldThreeBet || (playerhand.FirstRaiserPositionType != (short)PositionType.Button && playerhand.FirstRaiserPositionType != (short)PositionType.Cutoff))
 			{
 				return;
 			}

@@ -20,7 +20,7 @@ namespace SelvoLio.HM2
 		{
 			// Only hands where the small blind faces a type 4 steal and could three-bet are
 			// counted.
-			if (playerhand.Position != PositionType.SmallBlind || !playerhand.FacingSteal || playerhand.FirstRaiserPositionType != 4 || !playerhand.CouldThreeBet)
+			if (playerhand.Position != PositionType.SmallBlind || !playerhand.FacingSteal || playerhand.FirstRaiserPositionType != (short)PositionType.Button || !playerhand.CouldThreeBet)
 			{
 				return;
 			}

@@ -22,7 +22,7 @@ namespace SelvoLio.HM2
             if (!playerhand.FacingSteal) { return; }
             // Position is compared as a raw number here, not as a PositionType, so the check
             // depends on the numbering used for FirstRaiserPositionType.
-            if (playerhand.FirstRaiserPositionType != 3) { return; } 
+            if (playerhand.FirstRaiserPositionType != (short)PositionType.Cutoff) { return; } 
             if (!playerhand.CouldThreeBet) { return; }
 
             // The denominator is counted before the three-bet check, so hands that could three-bet

@@ -16,7 +16,7 @@ namespace SelvoLio.HM2
 		{
 			// A FirstThreebetPositionType of zero is treated as a raised pot. Any other value
 			// excludes the hand, so 3-bet pots are left to the 3-bet variants of this stat.
-			if (!playerhand.OpponentCheckedRiverContinuationBetAndPlayerIsInPosition || playerhand.FirstThreebetPositionType != 0)
+			if (!playerhand.OpponentCheckedRiverContinuationBetAndPlayerIsInPosition || playerhand.FirstThreebetPositionType != (short)PositionType.NoPositionType)
 			{
 				return;
 			}

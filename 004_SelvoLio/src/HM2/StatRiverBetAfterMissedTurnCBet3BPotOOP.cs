@@ -15,7 +15,7 @@ namespace SelvoLio.HM2
 		{
 			// Here a nonzero FirstThreebetPositionType is required, the reverse of the raised-pot
 			// variant. A hand with zero is never counted by this stat.
-			if (!playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsOutOfPosition || playerhand.FirstThreebetPositionType == 0)
+			if (!playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsOutOfPosition || playerhand.FirstThreebetPositionType == (short)PositionType.NoPositionType)
 			{
 				return;
 			}

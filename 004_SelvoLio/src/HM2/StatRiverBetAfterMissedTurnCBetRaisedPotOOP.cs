@@ -15,7 +15,7 @@ namespace SelvoLio.HM2
 		{
 			// Hands with a nonzero FirstThreebetPositionType return before either counter changes,
 			// so they never enter this sample.
-			if (!playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsOutOfPosition || playerhand.FirstThreebetPositionType != 0)
+			if (!playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsOutOfPosition || playerhand.FirstThreebetPositionType != (short)PositionType.NoPositionType)
 			{
 				return;
 			}

@@ -13,7 +13,7 @@ namespace SelvoLio.HM2
         {
             // Hands are counted only from the small blind and only for this first-raiser position
             // type.
-            if (playerhand.Position != PositionType.SmallBlind || playerhand.FirstRaiserPositionType != 3) { return; }
+            if (playerhand.Position != PositionType.SmallBlind || playerhand.FirstRaiserPositionType != (short)PositionType.Cutoff) { return; }
             // Hands where a squeeze was not possible are dropped before counting, so they never
             // dilute the rate.
             if (!playerhand.CouldSqueeze) return;

@@ -12,7 +12,7 @@ namespace SelvoLio.HM2
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
             // Only small-blind hands with this first-raiser position type are counted.
-            if (playerhand.Position != PositionType.SmallBlind || playerhand.FirstRaiserPositionType != 1) { return; }
+            if (playerhand.Position != PositionType.SmallBlind || playerhand.FirstRaiserPositionType != (short)PositionType.EarlyPosition) { return; }
             // Spots without a squeeze opportunity are excluded before tries, keeping the
             // denominator to real chances.
             if (!playerhand.CouldSqueeze) return;

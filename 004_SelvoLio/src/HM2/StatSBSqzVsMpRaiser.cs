@@ -21,7 +21,7 @@ namespace SelvoLio.HM2
             if (playerhand.Position != PositionType.SmallBlind)
                 return;
 
-            if (playerhand.FirstRaiserPositionType != 2)
+            if (playerhand.FirstRaiserPositionType != (short)PositionType.MiddlePosition)
                 return;
 
             if (playerhand.CouldSqueeze == false)

@@ -25,7 +25,7 @@ namespace SelvoLio.HM2
         {
             // The hero lookup key is the first raiser's name and the poker site joined by a comma,
             // so both must match an entry in CurrentPlayer.
-            if (!playerhand.CouldThreeBet || playerhand.FirstRaiserPositionType != 4 || !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "," + playerhand.PokerSite))
+            if (!playerhand.CouldThreeBet || playerhand.FirstRaiserPositionType != (short)PositionType.Button || !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "," + playerhand.PokerSite))
             {
                 return;
             }

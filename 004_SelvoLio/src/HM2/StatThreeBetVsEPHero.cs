@@ -25,7 +25,7 @@ namespace SelvoLio.HM2
         {
             // The hero key is the first raiser's name and the poker site joined by a comma. Both
             // parts must match an entry in CurrentPlayer.
-            if (!playerhand.CouldThreeBet || playerhand.FirstRaiserPositionType != 1 || !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "," + playerhand.PokerSite))
+            if (!playerhand.CouldThreeBet || playerhand.FirstRaiserPositionType != (short)PositionType.EarlyPosition || !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "," + playerhand.PokerSite))
             {
                 return;
             }

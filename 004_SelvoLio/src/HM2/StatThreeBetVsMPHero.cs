@@ -25,7 +25,7 @@ namespace SelvoLio.HM2
         {
             // The hero key is the first raiser's name and the poker site joined by a comma, so a
             // name matching on another site does not count.
-            if (!playerhand.CouldThreeBet || playerhand.FirstRaiserPositionType != 2 || !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "," + playerhand.PokerSite))
+            if (!playerhand.CouldThreeBet || playerhand.FirstRaiserPositionType != (short)PositionType.MiddlePosition || !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "," + playerhand.PokerSite))
             {
                 return;
             }

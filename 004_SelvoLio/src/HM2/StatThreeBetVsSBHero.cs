@@ -26,7 +26,7 @@ namespace SelvoLio.HM2
         {
             // The site is turned into a string explicitly to build the name-and-site key. The key
             // uses the same comma-joined shape as in the other variants.
-            if (!playerhand.CouldThreeBet || playerhand.NoFlopFirstRaisePossibleDueToStackSizes || (!PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "," + playerhand.PokerSite.ToString()) || playerhand.FirstRaiserPositionType != 5))
+            if (!playerhand.CouldThreeBet || playerhand.NoFlopFirstRaisePossibleDueToStackSizes || (!PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "," + playerhand.PokerSite.ToString()) || playerhand.FirstRaiserPositionType != (short)PositionType.SmallBlind))
             {
                 return;
             }

@@ -24,7 +24,7 @@ namespace SelvoLio.HM2
         {
             // A first three-bet position type of 0 is treated as no three-bet pot, and the hand is
             // excluded on every street.
-            if (playerhand.SawFlop && playerhand.OpponentCheckedFlopContinuationBetAndPlayerIsInPosition && playerhand.FirstThreebetPositionType != 0)
+            if (playerhand.SawFlop && playerhand.OpponentCheckedFlopContinuationBetAndPlayerIsInPosition && playerhand.FirstThreebetPositionType != (short)PositionType.NoPositionType)
             {
                 // The opportunity is counted before the bet check on each street, so bets never
                 // exceed opportunities. For example, a hand taken on the flop and passed on the
@@ -36,7 +36,7 @@ namespace SelvoLio.HM2
                 }
             }
             // The turn is checked on its own, so it counts whether or not the flop spot applied.
-            if (playerhand.SawTurn && playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsInPosition && playerhand.FirstThreebetPositionType != 0)
+            if (playerhand.SawTurn && playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsInPosition && playerhand.FirstThreebetPositionType != (short)PositionType.NoPositionType)
             {
                 Interlocked.Increment(ref this.totalMissedCBetOpportunitiesIP);
                 if (playerhand.BetTurn)
@@ -46,7 +46,7 @@ namespace SelvoLio.HM2
             }
             // The river check is written as an early return. Any new per-street logic must be
             // added above it.
-            if (!playerhand.SawRiver || !playerhand.OpponentCheckedRiverContinuationBetAndPlayerIsInPosition || playerhand.FirstThreebetPositionType == 0)
+            if (!playerhand.SawRiver || !playerhand.OpponentCheckedRiverContinuationBetAndPlayerIsInPosition || playerhand.FirstThreebetPositionType == (short)PositionType.NoPositionType)
             {
                 return;
             }

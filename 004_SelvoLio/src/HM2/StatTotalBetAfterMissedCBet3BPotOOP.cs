@@ -19,7 +19,7 @@ namespace SelvoLio.HM2
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
             // Zero means no 3-bet in the hand, so the hand adds to neither counter.
-            if (playerhand.FirstThreebetPositionType == 0)
+            if (playerhand.FirstThreebetPositionType == (short)PositionType.NoPositionType)
                 return;
 
             // The flop and turn checks do not exclude each other, so one hand can add two

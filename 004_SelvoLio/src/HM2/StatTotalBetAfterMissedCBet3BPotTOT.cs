@@ -18,7 +18,7 @@ namespace SelvoLio.HM2
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
             // Zero means no 3-bet in the hand, so the hand adds to neither counter.
-            if (playerhand.FirstThreebetPositionType == 0)
+            if (playerhand.FirstThreebetPositionType == (short)PositionType.NoPositionType)
                 return;
 
             // In position, each street is scored by a bet on that same street.

@@ -31,7 +31,7 @@ namespace SelvoLio.HM2
         {
             // A FirstThreebetPositionType of zero is read as "no 3-bet", so those hands are left
             // to the raised-pot version of this stat.
-            if (!playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsInPosition || playerhand.FirstThreebetPositionType == 0)
+            if (!playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsInPosition || playerhand.FirstThreebetPositionType == (short)PositionType.NoPositionType)
             {
                 return;
             }

@@ -31,7 +31,7 @@ namespace SelvoLio.HM2
         {
             // The in-position case is tested first. A hand that matches it returns early, so it is
             // never counted a second time by the out-of-position branch below.
-            if (playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsInPosition && playerhand.FirstThreebetPositionType != 0)
+            if (playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsInPosition && playerhand.FirstThreebetPositionType != (short)PositionType.NoPositionType)
             {
                 System.Threading.Interlocked.Increment(ref this._PopportunityCounter);
                 if (!playerhand.BetTurn)
@@ -45,7 +45,7 @@ namespace SelvoLio.HM2
             }
             // The out-of-position branch checks the flop flag, not the turn flag. It also requires
             // a non-zero 3-bet position type.
-            if (!playerhand.OpponentCheckedFlopContinuationBetAndPlayerIsOutOfPosition || playerhand.FirstThreebetPositionType == 0)
+            if (!playerhand.OpponentCheckedFlopContinuationBetAndPlayerIsOutOfPosition || playerhand.FirstThreebetPositionType == (short)PositionType.NoPositionType)
             {
                 return;
             }

@@ -31,7 +31,7 @@ namespace SelvoLio.HM2
             // Any non-zero FirstThreebetPositionType excludes the hand, because those hands belong
             // to the 3-bet-pot version of this stat. Together the two stats split the same hands
             // without overlap.
-            if (!playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsInPosition || playerhand.FirstThreebetPositionType != 0)
+            if (!playerhand.OpponentCheckedTurnContinuationBetAndPlayerIsInPosition || playerhand.FirstThreebetPositionType != (short)PositionType.NoPositionType)
             {
                 return;
             }

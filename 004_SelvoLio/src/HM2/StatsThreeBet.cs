@@ -212,11 +212,11 @@ namespace SelvoLio.HM2
             // First-raiser position codes 1 through 5 are accepted; any other code, and any hand
             // where this player is not the big blind or could not three-bet, is skipped before the
             // denominator moves.
-            if ((playerhand.FirstRaiserPositionType != 1
-                && playerhand.FirstRaiserPositionType != 2
-                && playerhand.FirstRaiserPositionType != 3
-                && playerhand.FirstRaiserPositionType != 4
-                && playerhand.FirstRaiserPositionType != 5)
+            if ((playerhand.FirstRaiserPositionType != (short)PositionType.EarlyPosition
+                && playerhand.FirstRaiserPositionType != (short)PositionType.MiddlePosition
+                && playerhand.FirstRaiserPositionType != (short)PositionType.Cutoff
+                && playerhand.FirstRaiserPositionType != (short)PositionType.Button
+                && playerhand.FirstRaiserPositionType != (short)PositionType.SmallBlind)
                 || (playerhand.Position != PositionType.BigBlind
                 || !playerhand.CouldThreeBet)) return;
             System.Threading.Interlocked.Increment(ref _denominator);
