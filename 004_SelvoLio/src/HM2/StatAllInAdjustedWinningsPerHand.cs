@@ -13,7 +13,7 @@ internal class StatAllInAdjustedWinningsPerHand : SelvoLio.HM2.StatBase {
 		Interlocked.Increment(ref handCount);
 		// A hand is treated as all-in only if an all-in street is recorded and the equity is not
 		// -1000; otherwise its actual net result goes into nonAllInWinnings.
-		if ((int)playerhand.StreetWentAllIn != 0 && playerhand.EquityPCTWhenAllin != -1000) {
+		if (playerhand.StreetWentAllIn != StreetType.NoStreetType && playerhand.EquityPCTWhenAllin != -1000) {
 			double before, after;
 			Interlocked.Increment(ref allInHandCount);
 			// Interlocked has no double Add, so each total is updated with a compare-and-swap loop

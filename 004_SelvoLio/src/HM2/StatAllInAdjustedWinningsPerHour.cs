@@ -42,7 +42,7 @@ internal class StatAllInAdjustedWinningsPerHour : SelvoLio.HM2.StatBase {
 		}
 		// The same all-in test and CAS accumulation as the per-hand stat, so the adjusted totals
 		// match.
-		if ((int)playerhand.StreetWentAllIn != 0 && playerhand.EquityPCTWhenAllin != -1000) {
+		if (playerhand.StreetWentAllIn != StreetType.NoStreetType && playerhand.EquityPCTWhenAllin != -1000) {
 			double before, after;
 			Interlocked.Increment(ref allInHandCount);
 			do {

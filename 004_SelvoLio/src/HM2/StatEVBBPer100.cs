@@ -19,7 +19,7 @@ namespace SelvoLio.HM2
 
             // No all-in street, or an equity of -1000, means the actual net amount in big blinds
             // is added.
-            if ((int)playerhand.StreetWentAllIn == 0 || playerhand.EquityPCTWhenAllin == -1000)
+            if (playerhand.StreetWentAllIn == StreetType.NoStreetType || playerhand.EquityPCTWhenAllin == -1000)
             {
                 double unused;
                 double value;

@@ -17,7 +17,7 @@ namespace SelvoLio.HM2
             Interlocked.Increment(ref mTotalHandsPlayed);
 
             // No all-in street, or an equity of -1000, uses the actual net amount won.
-            if ((int)playerhand.StreetWentAllIn == 0 || playerhand.EquityPCTWhenAllin == -1000)
+            if (playerhand.StreetWentAllIn == StreetType.NoStreetType || playerhand.EquityPCTWhenAllin == -1000)
             {
                 double unused;
                 double value;

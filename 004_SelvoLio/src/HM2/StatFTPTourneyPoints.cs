@@ -24,7 +24,7 @@ namespace SelvoLio.HM2
 		{
 			// The TryAdd must stay last in this condition, so a tournament number is recorded only
 			// for hands that pass the site, tourney and data checks.
-			if (playerhand.PokerSite != 1 || !playerhand.IsTourney || playerhand.TourneyData == null || !countedTourneys.TryAdd(playerhand.TourneyData.TournamentNumber, true))
+			if (playerhand.PokerSite != (short)PokerSiteType.FullTiltPoker || !playerhand.IsTourney || playerhand.TourneyData == null || !countedTourneys.TryAdd(playerhand.TourneyData.TournamentNumber, true))
 			{
 				return;
 			}
