@@ -45,7 +45,7 @@ namespace SelvoLio.HM2
                 playerId = int.Parse(fields[11]);
                 maxStreetSeen = byte.Parse(fields[61]);
                 // A value above 1 is clamped to 1 when the board column is empty.
-                if (((maxStreetSeen > 1) && (fields[57] == "")))
+                if (((maxStreetSeen > (byte)StreetType.Preflop) && (fields[57] == "")))
                 {
                     maxStreetSeen = 1;
                 }
@@ -447,7 +447,7 @@ namespace SelvoLio.HM2
                 {
                     if ((numberOfPlayers == 2))
                     {
-                        if ((positionType == 6))
+                        if ((positionType == (byte)PositionType.BigBlind))
                         {
                             if (((flop != null) && (flop.flop_relativeposition == 2)))
                             {
@@ -464,7 +464,7 @@ namespace SelvoLio.HM2
                         }
                         else
                         {
-                            if ((positionType == 5))
+                            if ((positionType == (byte)PositionType.SmallBlind))
                             {
                                 if (((flop != null) && (flop.flop_relativeposition == 1)))
                                 {

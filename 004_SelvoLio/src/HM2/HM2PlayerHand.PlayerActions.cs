@@ -26,7 +26,7 @@ namespace SelvoLio.HM2
             {
                 // Situation code 1 is the only value treated as an unopened pot. The other preflop
                 // properties split codes 2 to 6 between limped, raised and multi-raiser spots.
-                return this.preflopSituation == 1;
+                return this.preflopSituation == (byte)PreflopActionFacingPlayerType.Unopened;
             }
         }
         public bool CouldLimpUnopenedPot
@@ -80,7 +80,7 @@ namespace SelvoLio.HM2
             {
                 // Codes 2 and 3 both count as a limped pot. This keeps them separate from code 1,
                 // so a hand is never both unopened and limped.
-                return this.preflopSituation == 2 || this.preflopSituation == 3;
+                return this.preflopSituation == (byte)PreflopActionFacingPlayerType.OneLimper || this.preflopSituation == (byte)PreflopActionFacingPlayerType.TwoOrMoreLimpers;
             }
         }
         public bool FacingPreflopLimpRaise
@@ -114,7 +114,7 @@ namespace SelvoLio.HM2
                 // The 3-bet opportunity covers codes 4 and 5, and code 5 alone is also the squeeze
                 // spot. Every squeeze therefore also counts as a 3-bet, unless the stack-size flag
                 // blocks it.
-                return this.preflopSituation == 4 || this.preflopSituation == 5;
+                return this.preflopSituation == (byte)PreflopActionFacingPlayerType.Raiser || this.preflopSituation == (byte)PreflopActionFacingPlayerType.RaiserPlusCallers;
             }
         }
         public bool DidThreeBet
@@ -161,14 +161,14 @@ namespace SelvoLio.HM2
             {
                 // This omits the No3BetPossibleDueToStackSizes check that CouldSqueeze applies. A
                 // hand can therefore report DidSqueeze while CouldSqueeze is false.
-                return this.preflopSituation == 5 && this.preflop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
+                return this.preflopSituation == (byte)PreflopActionFacingPlayerType.RaiserPlusCallers && this.preflop_action_string().StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
             }
         }
         public bool CouldSqueeze
         {
             get
             {
-                return !No3BetPossibleDueToStackSizes && this.preflopSituation == 5;
+                return !No3BetPossibleDueToStackSizes && this.preflopSituation == (byte)PreflopActionFacingPlayerType.RaiserPlusCallers;
             }
         }
         public bool CouldColdCall
@@ -178,7 +178,7 @@ namespace SelvoLio.HM2
                 // Cold-call opportunities are codes 4 and 6, and they overlap the 3-bet codes only
                 // at 4. Code 5 is excluded here, so a squeeze spot is never counted as a cold-call
                 // opportunity.
-                return this.preflopSituation == 4 || this.preflopSituation == 6;
+                return this.preflopSituation == (byte)PreflopActionFacingPlayerType.Raiser || this.preflopSituation == (byte)PreflopActionFacingPlayerType.TwoOrMoreRaisers;
             }
         }
         public bool DidColdCall
@@ -220,7 +220,7 @@ namespace SelvoLio.HM2
             {
                 // Code 6 is the same value that FacingPreflopTwoOrMoreRaisers uses below, so these
                 // two properties always agree.
-                return this.preflopSituation == 6;
+                return this.preflopSituation == (byte)PreflopActionFacingPlayerType.TwoOrMoreRaisers;
             }
         }
         public bool FoldedToPreflopFourBet
@@ -252,7 +252,7 @@ namespace SelvoLio.HM2
         {
             get
             {
-                return this.preflopSituation == 6;
+                return this.preflopSituation == (byte)PreflopActionFacingPlayerType.TwoOrMoreRaisers;
             }
         }
         public bool FoldedToPreflopTwoOrMoreRaisers
@@ -543,7 +543,7 @@ namespace SelvoLio.HM2
                 // is 1, maxStreetSeen equals 2, and the player made exactly one flop action.
                 // Situation code 2 counts toward FlopContinuationBetPossible but never toward
                 // success.
-                return this.flop != null && this.flop.flop_continuationbetsituation_id == 1 && this.maxStreetSeen == 2 && this.flop.flop_action_string().Length == 1;
+                return this.flop != null && this.flop.flop_continuationbetsituation_id == 1 && this.maxStreetSeen == (byte)StreetType.Flop && this.flop.flop_action_string().Length == 1;
             }
         }
         public bool TurnContinuationBetSuccess
@@ -552,7 +552,7 @@ namespace SelvoLio.HM2
             {
                 // The turn uses the same rule as the flop, but with maxStreetSeen equal to 3. A
                 // stored value of 2 will not match here even if the other two conditions hold.
-                return this.turn != null && this.turn.turn_continuationbetsituation_id == 1 && this.maxStreetSeen == 3 && this.turn.turn_action_string().Length == 1;
+                return this.turn != null && this.turn.turn_continuationbetsituation_id == 1 && this.maxStreetSeen == (byte)StreetType.Turn && this.turn.turn_action_string().Length == 1;
             }
         }
         public bool RiverContinuationBetSuccess
@@ -561,7 +561,7 @@ namespace SelvoLio.HM2
             {
                 // The river uses the same rule, with maxStreetSeen equal to 4. These per-street
                 // constants must stay in step if the stored values change.
-                return this.river != null && this.river.river_continuationbetsituation_id == 1 && this.maxStreetSeen == 4 && this.river.river_action_string().Length == 1;
+                return this.river != null && this.river.river_continuationbetsituation_id == 1 && this.maxStreetSeen == (byte)StreetType.River && this.river.river_action_string().Length == 1;
             }
         }
         public int NumberOfPlayers

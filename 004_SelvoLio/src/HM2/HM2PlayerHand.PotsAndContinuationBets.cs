@@ -922,7 +922,7 @@ namespace SelvoLio.HM2
 				// The last street reached is kept as a number: 2 or more means the flop was seen,
 				// 3 the turn, 4 the river, and exactly 5 means the hand went to showdown. The
 				// HeroSaw properties instead depend on whether a street record exists.
-				return maxStreetSeen >= 2;
+				return maxStreetSeen >= (byte)StreetType.Flop;
 			}
 		}
 
@@ -931,7 +931,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return maxStreetSeen >= 3;
+				return maxStreetSeen >= (byte)StreetType.Turn;
 			}
 		}
 
@@ -940,7 +940,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return maxStreetSeen >= 4;
+				return maxStreetSeen >= (byte)StreetType.River;
 			}
 		}
 
@@ -949,7 +949,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return maxStreetSeen == 5;
+				return maxStreetSeen == (byte)StreetType.Showdown;
 			}
 		}
 

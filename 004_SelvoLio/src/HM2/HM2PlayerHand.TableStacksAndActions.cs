@@ -479,7 +479,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return this.preflopSituation != 0;
+				return this.preflopSituation != (byte)PreflopActionFacingPlayerType.FoldedToPlayerInBigBlind;
 			}
 		}
 
@@ -568,7 +568,7 @@ namespace SelvoLio.HM2
 			get
 			{
 				// Raw stored position codes. These are not the values that PositionOrder returns.
-				return this.positionType == 5;
+				return this.positionType == (byte)PositionType.SmallBlind;
 			}
 		}
 
@@ -577,7 +577,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return this.positionType == 6;
+				return this.positionType == (byte)PositionType.BigBlind;
 			}
 		}
 
@@ -1093,7 +1093,7 @@ namespace SelvoLio.HM2
 			{
 				// Preflop situations 1–3 are the unraised pots and 4–6 the opened pots. Situation
 				// 0 means IsHandPlayable is false.
-				return this.preflopSituation == 2 || this.preflopSituation == 3 || this.preflopSituation == 1;
+				return this.preflopSituation == (byte)PreflopActionFacingPlayerType.OneLimper || this.preflopSituation == (byte)PreflopActionFacingPlayerType.TwoOrMoreLimpers || this.preflopSituation == (byte)PreflopActionFacingPlayerType.Unopened;
 			}
 		}
 
@@ -1102,7 +1102,7 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return this.preflopSituation == 4 || this.preflopSituation == 5 || this.preflopSituation == 6;
+				return this.preflopSituation == (byte)PreflopActionFacingPlayerType.Raiser || this.preflopSituation == (byte)PreflopActionFacingPlayerType.RaiserPlusCallers || this.preflopSituation == (byte)PreflopActionFacingPlayerType.TwoOrMoreRaisers;
 			}
 		}
 	}
