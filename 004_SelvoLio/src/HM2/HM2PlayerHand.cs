@@ -38,9 +38,9 @@ namespace SelvoLio.HM2
             // This pre-check asks the potential scorer for its r tally, the highest qualifying
             // window index, which is 0 or between 5 and 14. Hands scoring 5 or less stop here with
             // 0.
-            int suitquaintsRank = ScoreStraightPotential(a, b, c, d, f, g, "Sk9SJPnfqmyTc95lin.ZcZcbD3SuaViV3ROJba");
+            int highestWindow = ScoreStraightPotential(a, b, c, d, f, g, "Sk9SJPnfqmyTc95lin.ZcZcbD3SuaViV3ROJba");
 
-            if (suitquaintsRank <= 5)
+            if (highestWindow <= 5)
             {
                 return 0;
             }
@@ -268,7 +268,7 @@ namespace SelvoLio.HM2
 
 
 
-            if (suitquaintsRank < 6)
+            if (highestWindow < 6)
             {
                 if (r + s + t + x + y == 2)
                 {
@@ -322,7 +322,7 @@ namespace SelvoLio.HM2
 
             }
 
-            if (suitquaintsRank < 7)
+            if (highestWindow < 7)
             {
                 if (s + t + x + y + z == 2)
                 {
@@ -376,7 +376,7 @@ namespace SelvoLio.HM2
 
             }
 
-            if (suitquaintsRank < 8)
+            if (highestWindow < 8)
             {
                 if (t + x + y + z + bb == 2)
                 {
@@ -428,7 +428,7 @@ namespace SelvoLio.HM2
                 }
             }
 
-            if (suitquaintsRank < 9)
+            if (highestWindow < 9)
             {
                 if (x + y + z + bb + cc == 2)
                 {
@@ -480,7 +480,7 @@ namespace SelvoLio.HM2
                 }
             }
 
-            if (suitquaintsRank < 10)
+            if (highestWindow < 10)
             {
                 if (y + z + bb + cc + dd == 2)
                 {
@@ -532,7 +532,7 @@ namespace SelvoLio.HM2
                 }
             }
 
-            if (suitquaintsRank < 11)
+            if (highestWindow < 11)
             {
                 if (z + bb + cc + dd + ee == 2)
                 {
@@ -584,7 +584,7 @@ namespace SelvoLio.HM2
                 }
             }
 
-            if (suitquaintsRank < 12)
+            if (highestWindow < 12)
             {
                 if (bb + cc + dd + ee + ff == 2)
                 {
@@ -636,7 +636,7 @@ namespace SelvoLio.HM2
                 }
             }
 
-            if (suitquaintsRank < 13)
+            if (highestWindow < 13)
             {
                 if (cc + dd + ee + ff + gg == 2)
                 {
@@ -689,7 +689,7 @@ namespace SelvoLio.HM2
             }
 
             // This final window wraps the top flags round to p, the flag for remainder 1.
-            if (suitquaintsRank < 14)
+            if (highestWindow < 14)
             {
                 if (dd + ee + ff + gg + p == 2)
                 {
