@@ -1,8 +1,5 @@
 using System;
-using CpjvNZafk9P7b0LbyNl;
-using jQjRsua6Sr73RMZi2qM;
 using LeakBuster.Common.Log;
-using mWxRYoal6QXyQNl3GLY;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Data.SQLite;
@@ -10,7 +7,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using tDcs4aLBWEVucwcxOhN;
-using zmtPOha8qXxV3mSrD2W;
 namespace SelvoLio.Players
 {
   /// <summary>
@@ -37,9 +33,9 @@ namespace SelvoLio.Players
       }
     }
 
-    protected virtual u0FYdYzbcmkWIVW1Ax GetPlayerMap()
+    protected virtual PlayerMap GetPlayerMap()
     {
-      return gcfxliaL68xTlZWZXTl.HfP95FMZy9X();
+      return SharedPlayerMap.Get();
     }
 
     /// <summary>
@@ -113,12 +109,12 @@ namespace SelvoLio.Players
 
     protected virtual string GetDatabaseName()
     {
-      return akMvmMa7aEKvU8cldxg.d5n95VEISwc();
+      return AppDataPaths.GetDataPath();
     }
 
     protected virtual string GetDataFolder()
     {
-      return akMvmMa7aEKvU8cldxg.XGb95bVyXwp();
+      return AppDataPaths.GetAppDataFolder();
     }
 
     /// <summary>
@@ -131,7 +127,7 @@ namespace SelvoLio.Players
       // The player map is emptied before reading, so a refresh replaces its contents instead of
       // merging into the previous load.
       this.GetPlayerMap().Players.Clear();
-      this.GetPlayerMap().Pr1S0T98g3X().Clear();
+      this.GetPlayerMap().GetAliases().Clear();
       this.GetPlayerMap().CurrentPlayer = string.Empty;
       this.LoadPlayers();
       this.LoadAliases();
@@ -173,20 +169,20 @@ namespace SelvoLio.Players
               // logged and skipped without ending the load.
               try
               {
-                m8IoYfaap8vyn6FZ5OT p = new m8IoYfaap8vyn6FZ5OT();
-                p.h0K9krZ8tvG(dbDataReader.GetInt32(0));
-                p.F2A9kWNaGi6(dbDataReader.GetString(1));
-                p.m709knZBlhP(dbDataReader.GetInt32(2));
-                p.KiN9kCRvD0D(dbDataReader.GetInt32(3));
-                p.UiG9k4sjvPS(dbDataReader.GetInt32(4));
-                m8IoYfaap8vyn6FZ5OT o = p;
+                PlayerRecord p = new PlayerRecord();
+                p.SetId(dbDataReader.GetInt32(0));
+                p.SetName(dbDataReader.GetString(1));
+                p.SetSiteId(dbDataReader.GetInt32(2));
+                p.SetFirstCount(dbDataReader.GetInt32(3));
+                p.SetSecondCount(dbDataReader.GetInt32(4));
+                PlayerRecord o = p;
                 // Negative values in the fourth and fifth columns are clamped to zero.
-                o.KiN9kCRvD0D(o.kng9kAeqXR3() > 0 ? o.kng9kAeqXR3() : 0);
-                o.UiG9k4sjvPS(o.S6u9kNtdYND() > 0 ? o.S6u9kNtdYND() : 0);
+                o.SetFirstCount(o.GetFirstCount() > 0 ? o.GetFirstCount() : 0);
+                o.SetSecondCount(o.GetSecondCount() > 0 ? o.GetSecondCount() : 0);
                 // The first row for a key wins; later duplicates are ignored rather than throwing
                 // from Dictionary.Add.
-                if (!this.GetPlayerMap().Players.ContainsKey(o.wrx9kjMtY8j()))
-                  this.GetPlayerMap().Players.Add(o.wrx9kjMtY8j(), o);
+                if (!this.GetPlayerMap().Players.ContainsKey(o.GetId()))
+                  this.GetPlayerMap().Players.Add(o.GetId(), o);
               }
               catch (Exception ex)
               {
@@ -222,9 +218,9 @@ namespace SelvoLio.Players
                 string str = dbDataReader.GetString(2);
                 // Builds one list per key the first time it is seen; every later row for that key
                 // is appended to the same list, duplicates included.
-                if (!this.GetPlayerMap().Pr1S0T98g3X().ContainsKey(key))
-                  this.GetPlayerMap().Pr1S0T98g3X()[key] = new List<string>();
-                this.GetPlayerMap().Pr1S0T98g3X()[key].Add(string.Format(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(396066), (object) str, (object) num));
+                if (!this.GetPlayerMap().GetAliases().ContainsKey(key))
+                  this.GetPlayerMap().GetAliases()[key] = new List<string>();
+                this.GetPlayerMap().GetAliases()[key].Add(string.Format(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(396066), (object) str, (object) num));
               }
               catch (Exception ex)
               {
@@ -232,7 +228,7 @@ namespace SelvoLio.Players
               }
             }
           }
-          LBLogExtensions.Info(LogProvider.Log, (object) string.Format(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418968), (object) this.GetPlayerMap().Pr1S0T98g3X().Count));
+          LBLogExtensions.Info(LogProvider.Log, (object) string.Format(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418968), (object) this.GetPlayerMap().GetAliases().Count));
         }
       }
       catch (Exception ex)
