@@ -175,14 +175,13 @@ namespace SelvoLio.Players
                 p.SetSiteId(dbDataReader.GetInt32(2));
                 p.SetFirstCount(dbDataReader.GetInt32(3));
                 p.SetSecondCount(dbDataReader.GetInt32(4));
-                PlayerRecord o = p;
                 // Negative values in the fourth and fifth columns are clamped to zero.
-                o.SetFirstCount(o.GetFirstCount() > 0 ? o.GetFirstCount() : 0);
-                o.SetSecondCount(o.GetSecondCount() > 0 ? o.GetSecondCount() : 0);
+                p.SetFirstCount(p.GetFirstCount() > 0 ? p.GetFirstCount() : 0);
+                p.SetSecondCount(p.GetSecondCount() > 0 ? p.GetSecondCount() : 0);
                 // The first row for a key wins; later duplicates are ignored rather than throwing
                 // from Dictionary.Add.
-                if (!this.GetPlayerMap().Players.ContainsKey(o.GetId()))
-                  this.GetPlayerMap().Players.Add(o.GetId(), o);
+                if (!this.GetPlayerMap().Players.ContainsKey(p.GetId()))
+                  this.GetPlayerMap().Players.Add(p.GetId(), p);
               }
               catch (Exception ex)
               {
