@@ -3,7 +3,7 @@ using System;
 using System.Globalization;
 using tDcs4aLBWEVucwcxOhN;
 using kdslkm4qqXXaYO1kOw;
-using NPGSKCQkOLhY538NoW;
+using SessionRecords;
 using static kdslkm4qqXXaYO1kOw.T71jr5HdrGYxFf1Cr0;
 using SelvoLio.HM2;
 using SelvoLio.HM3;

@@ -5,7 +5,7 @@ namespace SelvoLio.HM2
 	using global::LeakBuster.Common.Log;
 	using global::SelvoLio.HM2;
 	using global::SelvoLio;
-	using global::NPGSKCQkOLhY538NoW;
+	using global::SessionRecords;
 	using System;
 	using System.Text;
 	using System.Linq;

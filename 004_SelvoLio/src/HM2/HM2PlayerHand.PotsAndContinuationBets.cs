@@ -1,5 +1,5 @@
 using SelvoLio.HM2;
-using NPGSKCQkOLhY538NoW;
+using SessionRecords;
 using System;
 using System.Runtime.CompilerServices;
 using tDcs4aLBWEVucwcxOhN;

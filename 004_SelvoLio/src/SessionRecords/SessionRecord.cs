@@ -1,12 +1,12 @@
 using Npgsql;
 using System.Runtime.CompilerServices;
 
-namespace NPGSKCQkOLhY538NoW 
+namespace SessionRecords
 {
     /// <summary>
     /// Per-session record whose fields hold raw database values; money amounts are in cents.
     /// </summary>
-    class ysL5n1DXdJsasYCspi
+    class SessionRecord
     {
         public byte SitesrelatedtosessionsiteId;
         public byte Pokergamesrelatedtosessionpokergameid;
@@ -27,7 +27,7 @@ namespace NPGSKCQkOLhY538NoW
         public string Pokergamename() { return kdslkm4qqXXaYO1kOw.T71jr5HdrGYxFf1Cr0.fKNoVOru4U(Pokergamesrelatedtosessionpokergameid); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ysL5n1DXdJsasYCspi()
+        public SessionRecord()
         {
             // Starts non-null so readers can use the JSON text without a null check.
             Toicm_json = string.Empty;
