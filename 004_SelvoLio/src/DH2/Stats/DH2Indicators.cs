@@ -196,16 +196,4 @@ namespace SelvoLio.DH2.Stats
 
     /// <summary>Hands raised preflop.</summary>
     [DHStat(nameof(HandPreFlopBet))] public class HandPreFlopBet : DHIndicatorStat { public override StatDataType DataType => StatDataType.Count; protected override decimal Amount(DHPlayerHand h) => One(Starts(h.PreflopActions, "R")); }
-
-    public static class DHStatUtils
-    {
-        /// <summary>
-        /// Fresh copies of every DH2 stat.
-        /// </summary>
-        public static DHBaseStat[] GetDHStats() => DH2Stats.GetStats();
-    }
-}
-
-namespace SelvoLio.DH2.Stats.Utils
-{
 }

@@ -1,13 +1,3 @@
-namespace SelvoLio.Infrastructure
-{
-    /// <summary>
-    /// Base of the objects a tracker repository hands out.
-    /// </summary>
-    internal abstract class RepositoryObject
-    {
-    }
-}
-
 namespace SelvoLio.Stats
 {
     /// <summary>
