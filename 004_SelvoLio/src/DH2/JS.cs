@@ -12,7 +12,7 @@ namespace SelvoLio.DH2
 
         public static JS Instance => instance;
 
-        public Dictionary<string, Storage.Generic.Single.Card.Player> Players { get; private set; }
+        public Dictionary<string, Storage.Player> Players { get; private set; }
 
         public Dictionary<string, List<string>> AllPlayerFeatures { get; private set; }
 
@@ -20,7 +20,7 @@ namespace SelvoLio.DH2
 
         private JS()
         {
-            this.Players = new Dictionary<string, Storage.Generic.Single.Card.Player>();
+            this.Players = new Dictionary<string, Storage.Player>();
             this.AllPlayerFeatures = new Dictionary<string, List<string>>();
         }
     }

@@ -1,4 +1,4 @@
-namespace SelvoLio.DH2.Storage.Generic.Single.White
+namespace SelvoLio.DH2.Storage
 {
     using System.Data.SQLite;
     using SelvoLio.DH;

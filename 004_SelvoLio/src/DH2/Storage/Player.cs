@@ -1,4 +1,4 @@
-namespace SelvoLio.DH2.Storage.Generic.Single.Card
+namespace SelvoLio.DH2.Storage
 {
     /// <summary>
     /// A player of the DH2 store.

@@ -1,12 +1,10 @@
-namespace SelvoLio.DH2.Storage.Data
+namespace SelvoLio.DH2.Storage
 {
     using System;
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
     using ProtoBuf;
-    using SelvoLio.DH2.Storage.Generic.Single;
-    using SelvoLio.DH2.Storage.Generic.Single.White;
 
     /// <summary>
     /// Reads the DH2 store: the current player, the players' hands (with their game types) and the

@@ -1,9 +1,7 @@
 namespace SelvoLio.DH2
 {
     using System.Collections.Generic;
-    using SelvoLio.DH2.Storage.Generic.Single;
-    using SelvoLio.DH2.Storage.Generic.Single.Card;
-    using SelvoLio.DH2.Storage.Generic.Single.White;
+    using SelvoLio.DH2.Storage;
 
     /// <summary>
     /// The players of the DH2 store (in SelvoLio.DH2, so that the namespace SelvoLio.Players does not
@@ -44,18 +42,5 @@ namespace SelvoLio.DH2
             }
             return index = result;
         }
-    }
-}
-
-namespace SelvoLio.DH2.Storage.Generic.Single
-{
-    using System.Collections.Generic;
-    using SelvoLio.DH2.Storage.Generic.Single.Card;
-
-    public class PlayersIndex
-    {
-        public Dictionary<string, Player> Players { get; } = new Dictionary<string, Player>();
-
-        public Dictionary<string, List<string>> PlayerNameToPlayers { get; } = new Dictionary<string, List<string>>();
     }
 }
