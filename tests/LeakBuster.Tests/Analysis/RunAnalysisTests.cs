@@ -21,7 +21,7 @@ using Xunit;
 namespace LeakBuster.Tests.Analysis
 {
     /// <summary>
-    /// Job 5: the run-analysis dialog's choice, then the report model's analysis over an HM3 store,
+    /// The run-analysis dialog's choice, then the report model's analysis over an HM3 store,
     /// read back through the overall analysis model.
     /// </summary>
     [Collection("ServiceLocator")]
