@@ -106,29 +106,29 @@ namespace SelvoLio.Filtering
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetStartingHand(DH2.DHPlayerHand hand)
         {
-            string str = string.Empty;
+            string startingHand = string.Empty;
 
             // Only a four-character string, two rank/suit pairs, produces a label. Any other
             // length, such as an Omaha holding, yields an empty string. A null HoleCards throws
             // here.
             if (hand.HoleCards.Length == 4)
             {
-                string str2 = hand.HoleCards.Substring(0, 1);
-                string str3 = hand.HoleCards.Substring(1, 1);
-                string str4 = hand.HoleCards.Substring(2, 1);
-                string str5 = hand.HoleCards.Substring(3, 1);
+                string firstRank = hand.HoleCards.Substring(0, 1);
+                string firstSuit = hand.HoleCards.Substring(1, 1);
+                string secondRank = hand.HoleCards.Substring(2, 1);
+                string secondSuit = hand.HoleCards.Substring(3, 1);
 
                 // Ranks are kept in stored order, not sorted, so "KhAs" gives "KAo" while "AsKh"
                 // gives "AKo". A pair such as "9c9d" gets no suffix and stays "99".
-                str = str2 + str4;
+                startingHand = firstRank + secondRank;
 
-                if (str2 != str4)
+                if (firstRank != secondRank)
                 {
-                    str += str3 == str5 ? "s" : "o";
+                    startingHand += firstSuit == secondSuit ? "s" : "o";
                 }
             }
 
-            return str;
+            return startingHand;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -530,9 +530,9 @@ namespace SelvoLio.Filtering
         {
             // Table-type bit 4096 takes precedence over game type 15 when choosing the suffix.
             // Only one of " AT" or " 2-7 " is ever appended.
-            string str = (gameType.TableType & 4096) == 4096 ? " AT" : gameType.PokergametypeId == 15 ? " 2-7 " : string.Empty;
+            string suffix = (gameType.TableType & 4096) == 4096 ? " AT" : gameType.PokergametypeId == 15 ? " 2-7 " : string.Empty;
 
-            string str2;
+            string description;
 
             // A zero small blind is accepted, but the big blind must be positive. Otherwise the
             // method falls back to the bare game-type name.
@@ -541,10 +541,10 @@ namespace SelvoLio.Filtering
                 // Blinds are stored in cents and divided as decimals, so 25 and 50 cents render as
                 // "$0.25/$0.5". Decimal keeps no trailing zero beyond the operands' scale. The
                 // dollar sign is fixed, whatever the currency.
-                str2 = string.Format("${0}/${1} {2}{3}", new object[]
+                description = string.Format("${0}/${1} {2}{3}", new object[]
                 {
                     (decimal) gameType.Smallblindincents / 100, (decimal) gameType.Bigblindincents / 100,
-                    gameType.PokergametypeId != 15 ? (HandGameType) gameType.PokergametypeId : HandGameType.NoLimitHoldem, str
+                    gameType.PokergametypeId != 15 ? (HandGameType) gameType.PokergametypeId : HandGameType.NoLimitHoldem, suffix
                 });
             }
             else
@@ -552,10 +552,10 @@ namespace SelvoLio.Filtering
                 // This fallback casts the raw id to the filter GameType enum, not to the
                 // hand-history enum used above. The same id can therefore name a different game
                 // here.
-                str2 = ((GameType) gameType.PokergametypeId).ToString();
+                description = ((GameType) gameType.PokergametypeId).ToString();
             }
 
-            return str2;
+            return description;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

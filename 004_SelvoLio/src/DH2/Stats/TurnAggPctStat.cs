@@ -71,17 +71,17 @@ namespace SelvoLio.DH2.Stats
             if ((result = playerHand.TurnAggPossible))
             {
                 Interlocked.Increment(ref TotalAggHandsPossible);
-                int num;
-                int num2;
+                int initialValue;
+                int newValue;
                 // The bet count grows by a variable amount, so a compare-and-swap loop is used. It
                 // retries whenever another thread changed the total between the read and the
                 // write.
                 do
                 {
-                    num = TotalBetsAndRaises;
-                    num2 = num + playerHand.TurnTotalBetsAndRaises;
+                    initialValue = TotalBetsAndRaises;
+                    newValue = initialValue + playerHand.TurnTotalBetsAndRaises;
                 }
-                while (num != Interlocked.CompareExchange(ref TotalBetsAndRaises, num2, num));
+                while (initialValue != Interlocked.CompareExchange(ref TotalBetsAndRaises, newValue, initialValue));
             }
             return result;
         }
