@@ -35,10 +35,10 @@ namespace SelvoLio
         {
             OriginalHand = hand;
 
-            HandPokerGame = (GameType)DicExtension.GetGameType(hand);
+            HandPokerGame = DicExtension.GetGameType(hand);
             GameTypeID = hand.GetGameTypeId();
             GameNumberString = DicExtension.GetHandNumber(hand);
-            PokerSite = (short)DicExtension.GetSiteId(hand);
+            PokerSite = DicExtension.GetSiteId(hand);
             HandTimestamp = DicExtension.GetDatePlayed(hand);
             // Hands built from a field dictionary are always treated as cash games, whatever the
             // dictionary holds.
@@ -97,7 +97,7 @@ namespace SelvoLio
             RaisedPreflopThreeBet = DicExtension.GetFlgPreFlop3BetRaise(hand);
             FacingPreflopFourBet = DicExtension.GetFlg4BetDefenseOpportunity(hand);
 
-            FirstRaiserPositionType = (PositionType)DicExtension.GetFirst2BetPositionType(hand);
+            FirstRaiserPositionType = DicExtension.GetFirst2BetPositionType(hand);
 
             FirstThreebetPositionType = (byte)DicExtension.GetFirst3BetPositionType(hand);
 
@@ -116,7 +116,7 @@ namespace SelvoLio
             OutOfPositionOnFlop = MaxStreetSeen >= StreetType.Flop && !InPositionOnFlop;
             FlopFacingRaise = DicExtension.GetFlgFlopFaceARaise(hand);
             FlopFacingRaiseFold = DicExtension.GetFlgPreflopFoldToRaise(hand);
-            StreetWentAllIn = (StreetType)DicExtension.GetAllinStreetType(hand);
+            StreetWentAllIn = DicExtension.GetAllinStreetType(hand);
             StreetWentAllInAsInt = (int)StreetWentAllIn;
             // Relies on the StreetType order running Preflop through Turn, so any value between
             // them counts as an all-in on the turn or earlier.

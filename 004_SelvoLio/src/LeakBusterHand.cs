@@ -193,7 +193,7 @@ namespace SelvoLio
                 MaxStreetSeen = hand.MaxStreetSeen;
                 // The HM2 values are cast to the shared enums without a range check. The numeric
                 // values of the two sides must line up.
-                PreflopActionFacingPlayer = (PreflopActionFacingPlayerType)hand.PreflopActionFacingPlayer;
+                PreflopActionFacingPlayer = hand.PreflopActionFacingPlayer;
                 PreflopActionsString = hand.PreflopActionsString;
                 FlopActionsString = hand.FlopActionsString;
                 TurnActionsString = hand.TurnActionsString;
@@ -217,7 +217,7 @@ namespace SelvoLio
                 // HM2 provides a numeric game number, so GameNumberString stays null here.
                 GameNumber = hand.GameNumber;
                 PokerSite = hand.PokerSite;
-                Position = (PositionType)hand.Position;
+                Position = hand.Position;
                 HoleCardString = hand.HoleCardString;
                 NetBigBlindsWon = hand.NetBigBlindsWon;
                 NetAmountWon = hand.NetAmountWon;
@@ -241,13 +241,13 @@ namespace SelvoLio
                 // The values are copied into a new GameInfo. A null source GameInfo throws and
                 // marks the hand invalid.
                 GameInfo = new GameInfo() { AnteInCents = hand.GameInfo.AnteInCents, BigBlindInCents = hand.GameInfo.BigBlindInCents, SmallBlindInCents = hand.GameInfo.SmallBlindInCents, TableSize = hand.GameInfo.TableSize };
-                FlopFlushDrawValue = (FlushDrawType)hand.FlopFlushDrawValue;
-                TurnFlushDrawValue = (FlushDrawType)hand.TurnFlushDrawValue;
+                FlopFlushDrawValue = hand.FlopFlushDrawValue;
+                TurnFlushDrawValue = hand.TurnFlushDrawValue;
                 FlopMadeBetPctOfPot = hand.FlopMadeBetPctOfPot;
-                TurnStraightDrawValue = (StraightDrawType)hand.TurnStraightDrawValue;
-                FlopMadeHandValue = (MadeHandType)hand.FlopMadeHandValue;
-                TurnMadeHandValue = (MadeHandType)hand.TurnMadeHandValue;
-                RiverMadeHandValue = (MadeHandType)hand.RiverMadeHandValue;
+                TurnStraightDrawValue = hand.TurnStraightDrawValue;
+                FlopMadeHandValue = hand.FlopMadeHandValue;
+                TurnMadeHandValue = hand.TurnMadeHandValue;
+                RiverMadeHandValue = hand.RiverMadeHandValue;
                 FlopCardsAsIntArray = hand.FlopCardsAsIntArray;
                 FirstRaiserPositionType = (PositionType)hand.FirstRaiserPositionType;
                 FacingPreflopFourBet = hand.FacingPreflopFourBet;
@@ -257,7 +257,7 @@ namespace SelvoLio
                 StackSize = hand.StackSize;
                 CalledFlopContinuationBet = hand.CalledFlopContinuationBet;
                 FacingFlopContinuationBet = hand.FacingFlopContinuationBet;
-                FlopStraightDrawValue = (StraightDrawType)hand.FlopStraightDrawValue;
+                FlopStraightDrawValue = hand.FlopStraightDrawValue;
                 RaisedPreflopThreeBet = hand.RaisedPreflopThreeBet;
                 FlopFacingRaise = hand.FlopFacingRaise;
                 NumberOfPlayersSawFlop = hand.NumberOfPlayersSawFlop;
@@ -303,7 +303,7 @@ namespace SelvoLio
                 NumberOfPlayers = hand.Numberofplayers;
                 // The count comes from the flop player count, which may differ from FlopHappened.
                 // That flag comes from WasFlop.
-                NumberOfPlayersSawFlop = (int)hand.NumberOfPlayersOnFlop;
+                NumberOfPlayersSawFlop = hand.NumberOfPlayersOnFlop;
                 GameTypeDescription = hand.GameType;
                 StakesString = hand.CreateStakesString();
                 // Dollar amounts become whole cents. For example, a 0.25 big blind becomes 25, and
@@ -587,7 +587,7 @@ namespace SelvoLio
 
                 IsTourney = hand.IsTourney;
                 NumberOfPlayers = hand.NumberOfPlayers;
-                NumberOfPlayersSawFlop = (int)hand.NumberOfPlayersOnFlop;
+                NumberOfPlayersSawFlop = hand.NumberOfPlayersOnFlop;
                 GameTypeDescription = hand.GameType.DHGameTypeToString();
                 StakesString = hand.CreateStakesString();
                 // The DH2 source already holds cents, so only the type is narrowed.

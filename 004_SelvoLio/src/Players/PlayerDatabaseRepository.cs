@@ -78,19 +78,19 @@ namespace SelvoLio.Players
         using (SQLiteConnection sqLiteConnection = this.OpenConnection())
         {
           SQLiteCommand sqLiteCommand = new SQLiteCommand(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(417926), sqLiteConnection);
-          sqLiteCommand.Parameters.AddWithValue(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418128), (object) tourneyId);
+          sqLiteCommand.Parameters.AddWithValue(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418128), tourneyId);
           sqLiteCommand.Parameters.AddWithValue(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418156), playerId);
-          object obj = ((DbCommand) sqLiteCommand).ExecuteScalar();
+          object obj = sqLiteCommand.ExecuteScalar();
           // A query that matches no row returns null from ExecuteScalar, which is passed on as a
           // null name rather than an empty string.
           if (obj != null)
             return obj.ToString();
-          return (string) null;
+          return null;
         }
       }
       catch (Exception ex)
       {
-        LBLogExtensions.Error(LogProvider.Log, (object) this, (object) string.Format(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418182), playerId, (object) tourneyId), ex);
+        LBLogExtensions.Error(LogProvider.Log, this, string.Format(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418182), playerId, tourneyId), ex);
         // The failure is logged with the player and tourney IDs and then rethrown, so callers
         // still see the original exception.
         throw;
@@ -137,20 +137,20 @@ namespace SelvoLio.Players
     {
       if (string.IsNullOrEmpty(this.connectionString))
       {
-        LBLogExtensions.Error(LogProvider.Log, (object) this, (object) lypW9YLunjHhLnZY06o.U8G9dPAPRkg(5436));
+        LBLogExtensions.Error(LogProvider.Log, this, lypW9YLunjHhLnZY06o.U8G9dPAPRkg(5436));
         // Returns null without throwing. The using blocks that call this then dereference a null
         // connection, and the error is caught by their outer handlers.
-        return (SQLiteConnection) null;
+        return null;
       }
       try
       {
         SQLiteConnection sqLiteConnection = new SQLiteConnection(this.connectionString);
-        ((DbConnection) sqLiteConnection).Open();
+        sqLiteConnection.Open();
         return sqLiteConnection;
       }
       catch
       {
-        LBLogExtensions.Error(LogProvider.Log, (object) this, (object) (lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418260) + this.connectionString));
+        LBLogExtensions.Error(LogProvider.Log, this, lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418260) + this.connectionString);
         throw;
       }
     }
@@ -189,14 +189,14 @@ namespace SelvoLio.Players
               }
             }
           }
-          LBLogExtensions.Info(LogProvider.Log, (object) string.Format(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(393000), (object) this.GetPlayerMap().Players.Count));
+          LBLogExtensions.Info(LogProvider.Log, string.Format(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(393000), this.GetPlayerMap().Players.Count));
         }
       }
       catch (Exception ex)
       {
         // Errors here are logged and swallowed, so Load carries on to the aliases and the map may
         // be left partly filled or empty.
-        LBLogExtensions.Error(LogProvider.Log, (object) this, (object) lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418592), ex);
+        LBLogExtensions.Error(LogProvider.Log, this, lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418592), ex);
       }
     }
 
@@ -219,7 +219,7 @@ namespace SelvoLio.Players
                 // is appended to the same list, duplicates included.
                 if (!this.GetPlayerMap().GetAliases().ContainsKey(key))
                   this.GetPlayerMap().GetAliases()[key] = new List<string>();
-                this.GetPlayerMap().GetAliases()[key].Add(string.Format(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(396066), (object) str, (object) num));
+                this.GetPlayerMap().GetAliases()[key].Add(string.Format(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(396066), str, num));
               }
               catch (Exception ex)
               {
@@ -227,12 +227,12 @@ namespace SelvoLio.Players
               }
             }
           }
-          LBLogExtensions.Info(LogProvider.Log, (object) string.Format(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418968), (object) this.GetPlayerMap().GetAliases().Count));
+          LBLogExtensions.Info(LogProvider.Log, string.Format(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418968), this.GetPlayerMap().GetAliases().Count));
         }
       }
       catch (Exception ex)
       {
-        LBLogExtensions.Error(LogProvider.Log, (object) this, (object) lypW9YLunjHhLnZY06o.U8G9dPAPRkg(419008), ex);
+        LBLogExtensions.Error(LogProvider.Log, this, lypW9YLunjHhLnZY06o.U8G9dPAPRkg(419008), ex);
       }
     }
 
@@ -245,17 +245,17 @@ namespace SelvoLio.Players
         if (array.Length != 0)
         {
           string str = array[0];
-          short result1 = (short) 0;
+          short result1 = 0;
           // A missing or unparsable second line leaves the number at 0. Only a line that is
           // present but fails to parse logs a warning.
           if (array.Length > 1 && !short.TryParse(array[1], out result1))
-            LBLogExtensions.Warn(LogProvider.Log, (object) lypW9YLunjHhLnZY06o.U8G9dPAPRkg(419096));
+            LBLogExtensions.Warn(LogProvider.Log, lypW9YLunjHhLnZY06o.U8G9dPAPRkg(419096));
           return Tuple.Create<string, short?>(str, new short?(result1));
         }
       }
       // A missing or empty file yields an empty name with 0, the same shape as a real result, so
       // callers cannot tell "nothing saved" from a saved empty name by the tuple alone.
-      return Tuple.Create<string, short?>(string.Empty, new short?((short) 0));
+      return Tuple.Create<string, short?>(string.Empty, new short?(0));
     }
   }
 }

@@ -130,11 +130,11 @@ namespace SelvoLio.Stats
       {
         // With no hands processed the average is reported as zero rather than dividing by zero.
         if (this.handCount <= 0)
-          return (object) 0M;
+          return 0M;
         // Converts to decimal before dividing, so the average of a total of 12.5 over 4 hands
         // comes out as exactly 3.125. A double total beyond decimal's range would make the cast
         // throw OverflowException.
-        return (object) ((decimal) this.totalNetWon / (decimal) this.handCount);
+        return (decimal) this.totalNetWon / (decimal) this.handCount;
       }
     }
 
@@ -145,7 +145,7 @@ namespace SelvoLio.Stats
     {
       get
       {
-        return (object) null;
+        return null;
       }
     }
 
@@ -206,7 +206,7 @@ namespace SelvoLio.Stats
     {
       // Returns a fresh stat with zero hands and a zero total; the accumulated state is not
       // carried over to the copy.
-      return (object) new AverageNetWonStat();
+      return new AverageNetWonStat();
     }
   }
 }
