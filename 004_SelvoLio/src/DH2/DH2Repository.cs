@@ -326,8 +326,7 @@ namespace SelvoLio.DH2
                 // Only hands matching the report type are kept. ReportType stays at its default
                 // unless "ListReportType" appears in the query, so without that line the default
                 // decides whether cash or tournament hands survive.
-                var result = dhPlayerHands.Where(x => x.IsTourney == (this.ReportType == CashTournamentType.Tournament));
-                return result;
+                return dhPlayerHands.Where(x => x.IsTourney == (this.ReportType == CashTournamentType.Tournament));
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

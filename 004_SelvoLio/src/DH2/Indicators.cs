@@ -52,8 +52,7 @@ namespace SelvoLio.DH2
         {
             get
             {
-                int count = statsCollection.Count;
-                return count;
+                return statsCollection.Count;
             }
         }
 
