@@ -32,22 +32,22 @@ namespace SelvoLio.Mappers
                 {ShowdownHands.FlushDrawTwoCardNut, FlushDrawType.TwoCardNutFlushDraw}
             };
 
-        public static StreetType GetLastStreet(Playerstatistic a)
+        public static StreetType GetLastStreet(Playerstatistic statistic)
         {
             // Checks run from the latest street backwards so a player who saw showdown reports
             // Showdown even though the river, turn and flop flags are also set.
-            if (a.Sawshowdown > 0) return StreetType.Showdown;
-            if (a.SawRiver > 0) return StreetType.River;
-            if (a.SawTurn > 0) return StreetType.Turn;
-            if (a.Sawflop > 0) return StreetType.Flop;
+            if (statistic.Sawshowdown > 0) return StreetType.Showdown;
+            if (statistic.SawRiver > 0) return StreetType.River;
+            if (statistic.SawTurn > 0) return StreetType.Turn;
+            if (statistic.Sawflop > 0) return StreetType.Flop;
             return StreetType.Preflop;
         }
 
-        public static PreflopActionFacingPlayerType GetPreflopActionFacing(Playerstatistic a)
+        public static PreflopActionFacingPlayerType GetPreflopActionFacing(Playerstatistic statistic)
         {
             // RaiserAndCaller and MultipleCallers collapse into one category, and every re-raise
             // level is grouped under one result, so reports cannot tell those situations apart.
-            switch (a.FacingPreflop)
+            switch (statistic.FacingPreflop)
             {
                 // None is reported as the big blind being folded to, not as an unopened pot.
                 case EnumFacingPreflop.None:
@@ -73,11 +73,11 @@ namespace SelvoLio.Mappers
             }
         }
 
-        private static PositionType ToPositionType(EnumPosition a)
+        private static PositionType ToPositionType(EnumPosition position)
         {
             // Several seat labels collapse into one bucket each: EP and the UTG seats count as
             // early, all MP variants as middle. Seats not listed map to NoPositionType.
-            switch (a)
+            switch (position)
             {
                 case EnumPosition.SB:
                     return PositionType.SmallBlind;
@@ -102,16 +102,16 @@ namespace SelvoLio.Mappers
             }
         }
 
-        public static PositionType GetPosition(Playerstatistic a)
+        public static PositionType GetPosition(Playerstatistic statistic)
         {
-            return ToPositionType(a.Position);
+            return ToPositionType(statistic.Position);
         }
 
-        public static string GetPositionName(Playerstatistic a)
+        public static string GetPositionName(Playerstatistic statistic)
         {
             // Names follow the bucketed position, so UTG and EP share one label; NoPositionType
             // gives an empty string.
-            switch (ToPositionType(a.Position))
+            switch (ToPositionType(statistic.Position))
             {
                 case PositionType.EarlyPosition:
                     return lypW9YLunjHhLnZY06o.U8G9dPAPRkg(5698);
@@ -130,16 +130,16 @@ namespace SelvoLio.Mappers
             }
         }
 
-        public static string GetHoleCardsRange(Playerstatistic a)
+        public static string GetHoleCardsRange(Playerstatistic statistic)
         {
-            return Helper.CardsAsRange(a.Cards);
+            return Helper.CardsAsRange(statistic.Cards);
         }
 
-        public static CurrencyType GetCurrency(Playerstatistic a)
+        public static CurrencyType GetCurrency(Playerstatistic statistic)
         {
             // The stored id is narrowed to a byte before casting, so only its low 8 bits select
             // the currency.
-            switch ((DbCurrency)(byte)a.CurrencyId)
+            switch ((DbCurrency)(byte)statistic.CurrencyId)
             {
                 case DbCurrency.NONE:
                     return CurrencyType.None;
@@ -158,37 +158,37 @@ namespace SelvoLio.Mappers
             return CurrencyType.USD;
         }
 
-        public static StreetType GetAllInStreet(Playerstatistic a)
+        public static StreetType GetAllInStreet(Playerstatistic statistic)
         {
-            StreetType b;
+            StreetType allInStreet;
             // An all-in street counts only when the text parses as a StreetType name and the
             // action line lacks the marker string; otherwise NoStreetType is returned.
             // Enum.TryParse is case-sensitive here, so the stored text must match the member name
             // exactly.
-            if (a.Allin.Length > 0 && !a.Line.Contains(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488)) && Enum.TryParse(a.Allin, out b))
+            if (statistic.Allin.Length > 0 && !statistic.Line.Contains(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488)) && Enum.TryParse(statistic.Allin, out allInStreet))
             {
-                return b;
+                return allInStreet;
             }
             return StreetType.NoStreetType;
         }
 
-        public static short GetThreeBettorPosition(Playerstatistic a)
+        public static short GetThreeBettorPosition(Playerstatistic statistic)
         {
             // Returns the numeric value of the bucketed position, so the stored number depends on
             // PositionType member order.
-            return (short) ToPositionType(a.ThreeBettorPosition);
+            return (short) ToPositionType(statistic.ThreeBettorPosition);
         }
 
-        public static PositionType GetFirstRaiserPosition(Playerstatistic a)
+        public static PositionType GetFirstRaiserPosition(Playerstatistic statistic)
         {
-            return ToPositionType(a.FirstRaiserPosition);
+            return ToPositionType(statistic.FirstRaiserPosition);
         }
 
-        private static short ParseCard(String a)
+        private static short ParseCard(String card)
         {
             // Only two-character tokens are parsed; anything else yields -1, the same sentinel
             // callers get for a missing card.
-            if (a.Length != 2)
+            if (card.Length != 2)
             {
                 return -1;
             }
@@ -196,65 +196,65 @@ namespace SelvoLio.Mappers
             // ranks the 2nd rank of the 3rd suit gives 2 * 13 + 1 = 27. A character missing from
             // either alphabet makes IndexOf return -1, which yields a negative or shifted index
             // instead of an error.
-            int b = lypW9YLunjHhLnZY06o.U8G9dPAPRkg(419692).IndexOf(a[0]);
-            return Convert.ToInt16(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(419722).IndexOf(a[1])*lypW9YLunjHhLnZY06o.U8G9dPAPRkg(419692).Length + b);
+            int rankIndex = lypW9YLunjHhLnZY06o.U8G9dPAPRkg(419692).IndexOf(card[0]);
+            return Convert.ToInt16(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(419722).IndexOf(card[1])*lypW9YLunjHhLnZY06o.U8G9dPAPRkg(419692).Length + rankIndex);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static IEnumerable<short> ParseCards(string s)
+        private static IEnumerable<short> ParseCards(string cards)
         {
             // Null or empty card strings yield an empty sequence rather than throwing, so hole and
             // board arrays can be empty.
-            if (!string.IsNullOrEmpty(s))
-                for (int i = 0; i < s.Length; i += 2)
+            if (!string.IsNullOrEmpty(cards))
+                for (int i = 0; i < cards.Length; i += 2)
                 {
                     // A trailing odd character is skipped, so a string of 5 characters yields two
                     // cards and drops the last character.
-                    if (i + 2 > s.Length) continue;
-                    var str = s.Substring(i, 2);
-                    yield return ParseCard(str);
+                    if (i + 2 > cards.Length) continue;
+                    var card = cards.Substring(i, 2);
+                    yield return ParseCard(card);
                 }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static short GetCardAt(string a, int b)
+        private static short GetCardAt(string cards, int index)
         {
             // The whole string is parsed even though one card is wanted; an index past the end
             // returns -1 rather than throwing.
-            var array = ParseCards(a).ToArray();
-            if (array.Length > b)
+            var array = ParseCards(cards).ToArray();
+            if (array.Length > index)
             {
-                return array.Skip(b).Take(1).First();
+                return array.Skip(index).Take(1).First();
             }
             return -1;
         }
 
-        public static short[] GetHoleCards(Playerstatistic a)
+        public static short[] GetHoleCards(Playerstatistic statistic)
         {
-            return ParseCards(a.Cards).ToArray();
+            return ParseCards(statistic.Cards).ToArray();
         }
-        public static short[] GetFlopCards(Playerstatistic a)
+        public static short[] GetFlopCards(Playerstatistic statistic)
         {
             // At most the first three board cards are taken, so a board that ended preflop yields
             // an empty array and a partial board a shorter one.
-            return ParseCards(a.Board).Take(3).ToArray();
+            return ParseCards(statistic.Board).Take(3).ToArray();
         }
-        public static short GetTurnCard(Playerstatistic a)
+        public static short GetTurnCard(Playerstatistic statistic)
         {
             // Board card at position 3 is the turn; a flop-only board of three cards gives -1.
-            return GetCardAt(a.Board, 3);
+            return GetCardAt(statistic.Board, 3);
         }
 
-        public static short GetRiverCard(Playerstatistic a)
+        public static short GetRiverCard(Playerstatistic statistic)
         {
             // Board card at position 4 is the river; boards with fewer than five cards give -1.
-            return GetCardAt(a.Board, 4);
+            return GetCardAt(statistic.Board, 4);
         }
 
-        public static GameType GetGameType(Playerstatistic a)
+        public static GameType GetGameType(Playerstatistic statistic)
         {
             // As with currency, only the low byte of the stored id selects the game type.
-            switch ((DbGameType)(byte)a.PokergametypeId)
+            switch ((DbGameType)(byte)statistic.PokergametypeId)
             {
                 case DbGameType.NoLimitHoldem:
                     return GameType.HoldemNL;
@@ -290,9 +290,9 @@ namespace SelvoLio.Mappers
             return GameType.AllGames;
         }
 
-        private static string GetCurrencyPrefix(Playerstatistic a)
+        private static string GetCurrencyPrefix(Playerstatistic statistic)
         {
-            switch ((DbCurrency)(byte)a.CurrencyId)
+            switch ((DbCurrency)(byte)statistic.CurrencyId)
             {
                 case DbCurrency.USD:
                     return lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4388);
@@ -305,36 +305,36 @@ namespace SelvoLio.Mappers
             }
         }
 
-        public static string GetLimitName(Playerstatistic a)
+        public static string GetLimitName(Playerstatistic statistic)
         {
             // Stakes are expressed in hundredths of the big blind, so 0.25 becomes 25 and 2
             // becomes 200; Convert.ToInt32 rounds halves to even.
-            int d = Convert.ToInt32((a.BigBlind) * 100);
+            int bigBlindInHundredths = Convert.ToInt32((statistic.BigBlind) * 100);
             // Only USD, GBP and EUR get a prefix; chips, mixed and unknown currencies get none.
-            string e = GetCurrencyPrefix(a);
-            GameType g1 = GetGameType(a);
+            string currencyPrefix = GetCurrencyPrefix(statistic);
+            GameType gameType = GetGameType(statistic);
             // The label combines prefix, big blind in hundredths, mapped game type and table type,
             // so two hands share a label only when all four agree.
-            return string.Format(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4456), e, d, g1, a.TableType);
+            return string.Format(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4456), currencyPrefix, bigBlindInHundredths, gameType, statistic.TableType);
         }
 
-        private static FlushDrawType ToFlushDrawType(ShowdownHands a)
+        private static FlushDrawType ToFlushDrawType(ShowdownHands rank)
         {
             FlushDrawType flushDrawType;
-            if (FlushDrawTypes.TryGetValue(a, out flushDrawType))
+            if (FlushDrawTypes.TryGetValue(rank, out flushDrawType))
             {
                 return flushDrawType;
             }
             return FlushDrawType.NoFlushDraw;
         }
 
-        public static FlushDrawType GetFlushDrawType(IEnumerable<Card> a, BoardCards b)
+        public static FlushDrawType GetFlushDrawType(IEnumerable<Card> playerCards, BoardCards boardCards)
         {
             // A new analyzer is built per call; the false argument is passed through unchanged to
             // select the flush-draw analyzer set.
-            var h = new HandAnalyzer(HandAnalyzer.GetFlushDrawAnalyzers(false));
-            var g = h.Analyze(a, b);
-            return ToFlushDrawType(g.GetRank());
+            var handAnalyzer = new HandAnalyzer(HandAnalyzer.GetFlushDrawAnalyzers(false));
+            var matchedAnalyzer = handAnalyzer.Analyze(playerCards, boardCards);
+            return ToFlushDrawType(matchedAnalyzer.GetRank());
         }
 
         /// <summary>
@@ -441,10 +441,10 @@ namespace SelvoLio.Mappers
                 { ShowdownHands.RoyalFlushTwoPocketCards, MadeHandType.TwoCardStraightFlush }
             };
 
-        private static MadeHandType ToMadeHandType(ShowdownHands a)
+        private static MadeHandType ToMadeHandType(ShowdownHands rank)
         {
             MadeHandType madeHandType;
-            if (MadeHandTypes.TryGetValue(a, out madeHandType))
+            if (MadeHandTypes.TryGetValue(rank, out madeHandType))
             {
                 return madeHandType;
             }
@@ -453,11 +453,11 @@ namespace SelvoLio.Mappers
             return MadeHandType.NoOvercards;
         }
 
-        public static MadeHandType GetMadeHandType(Card[] a, BoardCards b)
+        public static MadeHandType GetMadeHandType(Card[] playerCards, BoardCards boardCards)
         {
-            var e = new HandAnalyzer(HandAnalyzer.GetHandValuesAnalyzers());
-            var h = e.Analyze(a, b);
-            return ToMadeHandType(h.GetRank());
+            var handAnalyzer = new HandAnalyzer(HandAnalyzer.GetHandValuesAnalyzers());
+            var matchedAnalyzer = handAnalyzer.Analyze(playerCards, boardCards);
+            return ToMadeHandType(matchedAnalyzer.GetRank());
         }
 
         /// <summary>
@@ -476,10 +476,10 @@ namespace SelvoLio.Mappers
             {ShowdownHands.StraightDrawNoStraightDraw, StraightDrawType.NoStraightDraw}
         };
 
-        private static StraightDrawType ToStraightDrawType(ShowdownHands a)
+        private static StraightDrawType ToStraightDrawType(ShowdownHands rank)
         {
             StraightDrawType straightDrawType;
-            if (StraightDrawTypes.TryGetValue(a, out straightDrawType))
+            if (StraightDrawTypes.TryGetValue(rank, out straightDrawType))
             {
                 return straightDrawType;
             }
@@ -487,11 +487,11 @@ namespace SelvoLio.Mappers
             return StraightDrawType.NoStraightDraw;
         }
 
-        public static StraightDrawType GetStraightDrawType(IEnumerable<Card> a, BoardCards b)
+        public static StraightDrawType GetStraightDrawType(IEnumerable<Card> playerCards, BoardCards boardCards)
         {
-            var e = new HandAnalyzer(HandAnalyzer.GetStraightDrawAnalyzers(false));
-            var h = e.Analyze(a, b);
-            return ToStraightDrawType(h.GetRank());
+            var handAnalyzer = new HandAnalyzer(HandAnalyzer.GetStraightDrawAnalyzers(false));
+            var matchedAnalyzer = handAnalyzer.Analyze(playerCards, boardCards);
+            return ToStraightDrawType(matchedAnalyzer.GetRank());
         }
     }
 }
