@@ -10,61 +10,61 @@ namespace SelvoLio.DH2
     /// </summary>
     public static class DHPlayerHandExtensions
     {
-        public static GameType DHGameToHM2Game(this DHPlayerHand a) => PlayerstatisticMapper.GetGameType(AsPlayerstatistic(a));
+        public static GameType DHGameToHM2Game(this DHPlayerHand hand) => PlayerstatisticMapper.GetGameType(AsPlayerstatistic(hand));
 
-        public static string CreateStakesString(this DHPlayerHand a) => PlayerstatisticMapper.GetLimitName(AsPlayerstatistic(a));
+        public static string CreateStakesString(this DHPlayerHand hand) => PlayerstatisticMapper.GetLimitName(AsPlayerstatistic(hand));
 
-        public static string CardsAsRange(this DHPlayerHand a) => Helper.CardsAsRange(a.HoleCards ?? string.Empty);
+        public static string CardsAsRange(this DHPlayerHand hand) => Helper.CardsAsRange(hand.HoleCards ?? string.Empty);
 
-        public static short[] HoleCardsAsIntArray(this DHPlayerHand a) => PlayerstatisticMapper.GetHoleCards(AsPlayerstatistic(a));
+        public static short[] HoleCardsAsIntArray(this DHPlayerHand hand) => PlayerstatisticMapper.GetHoleCards(AsPlayerstatistic(hand));
 
-        public static short[] FlopCardsAsIntArray(this DHPlayerHand a) => PlayerstatisticMapper.GetFlopCards(AsPlayerstatistic(a));
+        public static short[] FlopCardsAsIntArray(this DHPlayerHand hand) => PlayerstatisticMapper.GetFlopCards(AsPlayerstatistic(hand));
 
-        public static short TurnCardAsInt(this DHPlayerHand a) => PlayerstatisticMapper.GetTurnCard(AsPlayerstatistic(a));
+        public static short TurnCardAsInt(this DHPlayerHand hand) => PlayerstatisticMapper.GetTurnCard(AsPlayerstatistic(hand));
 
-        public static short RiverCardAsInt(this DHPlayerHand a) => PlayerstatisticMapper.GetRiverCard(AsPlayerstatistic(a));
+        public static short RiverCardAsInt(this DHPlayerHand hand) => PlayerstatisticMapper.GetRiverCard(AsPlayerstatistic(hand));
 
-        public static StreetType MaxStreet(this DHPlayerHand a) => PlayerstatisticMapper.GetLastStreet(AsPlayerstatistic(a));
+        public static StreetType MaxStreet(this DHPlayerHand hand) => PlayerstatisticMapper.GetLastStreet(AsPlayerstatistic(hand));
 
-        public static PositionType GetFirstRaiserPositionType(this DHPlayerHand a) => PlayerstatisticMapper.GetFirstRaiserPosition(AsPlayerstatistic(a));
+        public static PositionType GetFirstRaiserPositionType(this DHPlayerHand hand) => PlayerstatisticMapper.GetFirstRaiserPosition(AsPlayerstatistic(hand));
 
-        public static short GetFirstThreebetPositionType(this DHPlayerHand a) => PlayerstatisticMapper.GetThreeBettorPosition(AsPlayerstatistic(a));
+        public static short GetFirstThreebetPositionType(this DHPlayerHand hand) => PlayerstatisticMapper.GetThreeBettorPosition(AsPlayerstatistic(hand));
 
-        public static CurrencyType GetHandCurrency(this DHPlayerHand a) => PlayerstatisticMapper.GetCurrency(AsPlayerstatistic(a));
+        public static CurrencyType GetHandCurrency(this DHPlayerHand hand) => PlayerstatisticMapper.GetCurrency(AsPlayerstatistic(hand));
 
-        public static PreflopActionFacingPlayerType GetPreflopActionFacingPlayer(this DHPlayerHand a) => PlayerstatisticMapper.GetPreflopActionFacing(AsPlayerstatistic(a));
+        public static PreflopActionFacingPlayerType GetPreflopActionFacingPlayer(this DHPlayerHand hand) => PlayerstatisticMapper.GetPreflopActionFacing(AsPlayerstatistic(hand));
 
-        public static PositionType GetPosition(this DHPlayerHand a) => PlayerstatisticMapper.GetPosition(AsPlayerstatistic(a));
+        public static PositionType GetPosition(this DHPlayerHand hand) => PlayerstatisticMapper.GetPosition(AsPlayerstatistic(hand));
 
-        public static StreetType GetStreetWentAllIn(this DHPlayerHand a) => PlayerstatisticMapper.GetAllInStreet(AsPlayerstatistic(a));
+        public static StreetType GetStreetWentAllIn(this DHPlayerHand hand) => PlayerstatisticMapper.GetAllInStreet(AsPlayerstatistic(hand));
 
         /// <summary>
         /// The report's Limit group: the stakes label of the hand.
         /// </summary>
-        public static string GetLimit(DHPlayerHand a) => CreateStakesString(a);
+        public static string GetLimit(DHPlayerHand hand) => CreateStakesString(hand);
 
-        public static string DHGameTypeToString(this Gametypes a) => Filtering.HandFilterMapper.GetGameTypeDescription(a);
+        public static string DHGameTypeToString(this Gametypes gameType) => Filtering.HandFilterMapper.GetGameTypeDescription(gameType);
 
-        private static Playerstatistic AsPlayerstatistic(DHPlayerHand a)
+        private static Playerstatistic AsPlayerstatistic(DHPlayerHand hand)
         {
             return new Playerstatistic
             {
-                Cards = a.HoleCards,
-                Board = a.BoardCards,
-                Position = (DH.EnumPosition)a.Position,
-                FirstRaiserPosition = (DH.EnumPosition)a.FirstRaiserPosition,
-                ThreeBettorPosition = (DH.EnumPosition)a.ThreeBettorPosition,
-                FacingPreflop = (DH.EnumFacingPreflop)a.PreflopFacingAction,
-                CurrencyId = a.CurrencyId,
-                PokergametypeId = a.GameType?.PokergametypeId ?? 0,
-                TableType = a.TableTypeDescription,
-                BigBlind = a.BigBlind,
-                Sawflop = a.SawFlop ? 1 : 0,
-                SawTurn = a.SawTurn ? 1 : 0,
-                SawRiver = a.SawRiver ? 1 : 0,
-                Sawshowdown = a.Sawshowdown ? 1 : 0,
-                Allin = a.Allin >= HandHistories.Objects.Cards.Street.Preflop && a.Allin <= HandHistories.Objects.Cards.Street.Showdown ? ((StreetType)(int)a.Allin).ToString() : string.Empty,
-                Line = a.Line ?? string.Empty
+                Cards = hand.HoleCards,
+                Board = hand.BoardCards,
+                Position = (DH.EnumPosition)hand.Position,
+                FirstRaiserPosition = (DH.EnumPosition)hand.FirstRaiserPosition,
+                ThreeBettorPosition = (DH.EnumPosition)hand.ThreeBettorPosition,
+                FacingPreflop = (DH.EnumFacingPreflop)hand.PreflopFacingAction,
+                CurrencyId = hand.CurrencyId,
+                PokergametypeId = hand.GameType?.PokergametypeId ?? 0,
+                TableType = hand.TableTypeDescription,
+                BigBlind = hand.BigBlind,
+                Sawflop = hand.SawFlop ? 1 : 0,
+                SawTurn = hand.SawTurn ? 1 : 0,
+                SawRiver = hand.SawRiver ? 1 : 0,
+                Sawshowdown = hand.Sawshowdown ? 1 : 0,
+                Allin = hand.Allin >= HandHistories.Objects.Cards.Street.Preflop && hand.Allin <= HandHistories.Objects.Cards.Street.Showdown ? ((StreetType)(int)hand.Allin).ToString() : string.Empty,
+                Line = hand.Line ?? string.Empty
             };
         }
     }

@@ -30,11 +30,11 @@ namespace SelvoLio.PT4
 			get
 			{
 				// Raises add their count per street while a bet adds at most one per street.
-				decimal a = this.flopBets + this.flopRaises + this.turnBets + this.turnRaises + this.riverBets + this.riverRaises;
-				decimal b = this.flopCalls + this.turnCalls + this.riverCalls;
+				decimal aggressiveActions = this.flopBets + this.flopRaises + this.turnBets + this.turnRaises + this.riverBets + this.riverRaises;
+				decimal calls = this.flopCalls + this.turnCalls + this.riverCalls;
 				// Aggression factor: bets plus raises over calls; e.g. 6 aggressive actions
 				// against 4 calls gives 1.5. With no calls it returns 0, not infinity.
-				return this.SafeDivide(a, b);
+				return this.SafeDivide(aggressiveActions, calls);
 			}
 		}
 

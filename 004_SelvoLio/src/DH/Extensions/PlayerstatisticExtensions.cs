@@ -7,43 +7,43 @@ namespace SelvoLio.DH.Extensions
     /// </summary>
     public static class PlayerstatisticExtensions
     {
-        public static GameType DHGameToHM2Game(this Playerstatistic a) => PlayerstatisticMapper.GetGameType(a);
+        public static GameType DHGameToHM2Game(this Playerstatistic statistic) => PlayerstatisticMapper.GetGameType(statistic);
 
-        public static string CreateStakesString(this Playerstatistic a) => PlayerstatisticMapper.GetLimitName(a);
+        public static string CreateStakesString(this Playerstatistic statistic) => PlayerstatisticMapper.GetLimitName(statistic);
 
-        public static string CardsAsRange(this Playerstatistic a) => PlayerstatisticMapper.GetHoleCardsRange(a);
+        public static string CardsAsRange(this Playerstatistic statistic) => PlayerstatisticMapper.GetHoleCardsRange(statistic);
 
-        public static short[] HoleCardsAsIntArray(this Playerstatistic a) => PlayerstatisticMapper.GetHoleCards(a);
+        public static short[] HoleCardsAsIntArray(this Playerstatistic statistic) => PlayerstatisticMapper.GetHoleCards(statistic);
 
-        public static short[] FlopCardsAsIntArray(this Playerstatistic a) => PlayerstatisticMapper.GetFlopCards(a);
+        public static short[] FlopCardsAsIntArray(this Playerstatistic statistic) => PlayerstatisticMapper.GetFlopCards(statistic);
 
-        public static short TurnCardAsInt(this Playerstatistic a) => PlayerstatisticMapper.GetTurnCard(a);
+        public static short TurnCardAsInt(this Playerstatistic statistic) => PlayerstatisticMapper.GetTurnCard(statistic);
 
-        public static short RiverCardAsInt(this Playerstatistic a) => PlayerstatisticMapper.GetRiverCard(a);
+        public static short RiverCardAsInt(this Playerstatistic statistic) => PlayerstatisticMapper.GetRiverCard(statistic);
 
-        public static StreetType MaxStreet(this Playerstatistic a) => PlayerstatisticMapper.GetLastStreet(a);
+        public static StreetType MaxStreet(this Playerstatistic statistic) => PlayerstatisticMapper.GetLastStreet(statistic);
 
-        public static PositionType FirstRaiseInHandPos(this Playerstatistic a) => PlayerstatisticMapper.GetFirstRaiserPosition(a);
+        public static PositionType FirstRaiseInHandPos(this Playerstatistic statistic) => PlayerstatisticMapper.GetFirstRaiserPosition(statistic);
 
-        public static short FirstThreeBetInHandPos(this Playerstatistic a) => PlayerstatisticMapper.GetThreeBettorPosition(a);
+        public static short FirstThreeBetInHandPos(this Playerstatistic statistic) => PlayerstatisticMapper.GetThreeBettorPosition(statistic);
 
-        public static CurrencyType Currency(this Playerstatistic a) => PlayerstatisticMapper.GetCurrency(a);
+        public static CurrencyType Currency(this Playerstatistic statistic) => PlayerstatisticMapper.GetCurrency(statistic);
 
-        public static PreflopActionFacingPlayerType PreflopActionFacingPlayer(this Playerstatistic a) => PlayerstatisticMapper.GetPreflopActionFacing(a);
+        public static PreflopActionFacingPlayerType PreflopActionFacingPlayer(this Playerstatistic statistic) => PlayerstatisticMapper.GetPreflopActionFacing(statistic);
 
-        public static PositionType CreatePosition(this Playerstatistic a) => PlayerstatisticMapper.GetPosition(a);
+        public static PositionType CreatePosition(this Playerstatistic statistic) => PlayerstatisticMapper.GetPosition(statistic);
 
-        public static StreetType StreetWentAllIn(this Playerstatistic a) => PlayerstatisticMapper.GetAllInStreet(a);
+        public static StreetType StreetWentAllIn(this Playerstatistic statistic) => PlayerstatisticMapper.GetAllInStreet(statistic);
 
         /// <summary>
         /// The report's Source group: the poker site of the hand.
         /// </summary>
-        public static object GetSource(Playerstatistic a) => a.PokersiteId;
+        public static object GetSource(Playerstatistic statistic) => statistic.PokersiteId;
 
         /// <summary>
         /// The report's Position group: the seat name the analysis reads (EP, MP, CO, BTN, SB, BB), null
         /// for a hand with no seat.
         /// </summary>
-        public static object GetPosition(Playerstatistic a) => a.CreatePosition() == PositionType.NoPositionType ? null : PositionMapping.PositionParser.ToPosition(a.CreatePosition()).ToString();
+        public static object GetPosition(Playerstatistic statistic) => statistic.CreatePosition() == PositionType.NoPositionType ? null : PositionMapping.PositionParser.ToPosition(statistic.CreatePosition()).ToString();
     }
 }
