@@ -10,14 +10,13 @@ namespace SelvoLio.DH2.Stats
     public class EAUOPFRBTNUOPFRStat : DHBaseStat
     {
         /// <summary>
-        /// ppfr and ffr count early-position raises and chances; upfr and sfr count button raises
-        /// and chances.
+        /// Early-position and button open raises, and the chances for each.
         /// </summary>
-        int ppfr = 0;
-        int upfr = 0;
+        int earlyRaises = 0;
+        int buttonRaises = 0;
 
-        int ffr = 0;
-        int sfr = 0;
+        int earlyChances = 0;
+        int buttonChances = 0;
 
         public override StatDataType DataType
         {
@@ -46,7 +45,7 @@ namespace SelvoLio.DH2.Stats
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return ratio2();
+                return EarlyToButtonRatio();
             }
         }
 
@@ -59,7 +58,7 @@ namespace SelvoLio.DH2.Stats
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return ratio1();
+                return EarlyRate();
             }
         }
         public override object Denominator
@@ -67,36 +66,36 @@ namespace SelvoLio.DH2.Stats
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return denominator2();
+                return ButtonRate();
             }
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private double ratio1()
+        private double EarlyRate()
         {          
-            if (ffr <= 0)
+            if (earlyChances <= 0)
             {
                 return 0;
             }
 
-            return (double)ppfr / ffr;
+            return (double)earlyRaises / earlyChances;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private double denominator2()
+        private double ButtonRate()
         {
-            if (sfr <= 0)
+            if (buttonChances <= 0)
             {
                 return 0;
             }
 
-            return (double)upfr / sfr;
+            return (double)buttonRaises / buttonChances;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private double ratio2()
+        private double EarlyToButtonRatio()
         {
-            double denominator = denominator2();
+            double denominator = ButtonRate();
 
             // A button rate of zero, from no chances or no raises, reports 0 instead of dividing
             // by zero.
@@ -105,7 +104,7 @@ namespace SelvoLio.DH2.Stats
                 return 0;
             }
 
-            return  ratio1() / denominator;
+            return  EarlyRate() / denominator;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -122,22 +121,22 @@ namespace SelvoLio.DH2.Stats
             {
                 if(playerHand.Position.IsEP())
                 {
-                    Interlocked.Increment(ref ffr);      
+                    Interlocked.Increment(ref earlyChances);      
                 }
 
                 if(playerHand.Position.IsBTN())
                 {
-                    Interlocked.Increment(ref sfr);     
+                    Interlocked.Increment(ref buttonChances);     
                 }
 
                 if (playerHand.DidPFR && playerHand.Position.IsEP())
                 {
-                    Interlocked.Increment(ref ppfr);                    
+                    Interlocked.Increment(ref earlyRaises);                    
                 }
 
                 if (playerHand.DidPFR && playerHand.Position.IsBTN())
                 {
-                    Interlocked.Increment(ref upfr);     
+                    Interlocked.Increment(ref buttonRaises);     
                 }
 
                 // True means an opportunity was recorded, whether or not the player raised.
@@ -151,11 +150,11 @@ namespace SelvoLio.DH2.Stats
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Reset()
         {
-            Interlocked.Exchange(ref ppfr, 0);
-            Interlocked.Exchange(ref ffr, 0);
+            Interlocked.Exchange(ref earlyRaises, 0);
+            Interlocked.Exchange(ref earlyChances, 0);
 
-            Interlocked.Exchange(ref upfr, 0);
-            Interlocked.Exchange(ref sfr, 0);            
+            Interlocked.Exchange(ref buttonRaises, 0);
+            Interlocked.Exchange(ref buttonChances, 0);            
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -163,11 +162,11 @@ namespace SelvoLio.DH2.Stats
         {
             EAUOPFRBTNUOPFRStat result = (EAUOPFRBTNUOPFRStat)base.Clone();
             
-            result.ppfr = ppfr;
-            result.ffr = ffr;
+            result.earlyRaises = earlyRaises;
+            result.earlyChances = earlyChances;
             
-            result.upfr = upfr;
-            result.sfr = sfr;
+            result.buttonRaises = buttonRaises;
+            result.buttonChances = buttonChances;
 
             return result;
         }
