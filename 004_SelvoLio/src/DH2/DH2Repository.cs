@@ -22,7 +22,7 @@ namespace SelvoLio.DH2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IEnumerable<ILeakBusterHand> GetCurrentPlayerHands()
         {
-            var currentPlayerProperties = Website.Instance.GetUserPropertyForCurrentPlayer();
+            var currentPlayerProperties = DH2StoreReader.Instance.GetUserPropertyForCurrentPlayer();
             // Item1 is the player name and Item2 the site id of the current user.
             return GetAllHandsForPlayer(currentPlayerProperties.Item1, currentPlayerProperties.Item2).Select(x => new LeakBusterHand(x));
         }
@@ -30,7 +30,7 @@ namespace SelvoLio.DH2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetCurrentPlayerName()
         {
-            return Website.Instance.GetUserPropertyForCurrentPlayer().Item1;
+            return DH2StoreReader.Instance.GetUserPropertyForCurrentPlayer().Item1;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -62,7 +62,7 @@ namespace SelvoLio.DH2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetHandHistoryText(int pokerSiteId, object gameNumber)
         {
-            return Website.Instance.GetHandText(pokerSiteId, gameNumber);
+            return DH2StoreReader.Instance.GetHandText(pokerSiteId, gameNumber);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -102,11 +102,11 @@ namespace SelvoLio.DH2
             {
                 LBLogExtensions.Warn(LogProvider.Log, this, string.Format(Resources.PlayerHandsNotFoundWarningMessage, playerName, pokerSiteId));
 
-                Website.Instance.WarmUp();
+                DH2StoreReader.Instance.WarmUp();
                 playerNameKeys = this.GetPlayerNameKeys(playerName, pokerSiteId);
             }
 
-            return Website.Instance.GetPlayerObject(playerNameKeys.Select(x => x.Id));
+            return DH2StoreReader.Instance.GetPlayerObject(playerNameKeys.Select(x => x.Id));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

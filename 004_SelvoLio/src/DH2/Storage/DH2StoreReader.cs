@@ -10,11 +10,11 @@ namespace SelvoLio.DH2.Storage
     /// Reads the DH2 store: the current player, the players' hands (with their game types) and the
     /// hand history texts.
     /// </summary>
-    public class Website
+    public class DH2StoreReader
     {
-        private static readonly Website instance = new Website();
+        private static readonly DH2StoreReader instance = new DH2StoreReader();
 
-        public static Website Instance => instance;
+        public static DH2StoreReader Instance => instance;
 
         /// <summary>
         /// The current player's name and site id; an empty name when none is set.
