@@ -11,7 +11,7 @@ namespace SelvoLio.DH2.Stats
     {
         private int preflopSBFacingStealdenom;
         private int preflopSBFacingStealFoldNum;
-        private int preflopSBFacingStealStealNum;
+        private int preflopSBFacingStealCallNum;
 
         public override StatDataType DataType
         {
@@ -32,7 +32,7 @@ namespace SelvoLio.DH2.Stats
                 // and 5 calls give 3 / 20 = 0.15. This assumes a hand never sets both fold and
                 // call, or the result can go negative.
                 return this.preflopSBFacingStealdenom > 0 ?
-                (double)(this.preflopSBFacingStealdenom - this.preflopSBFacingStealFoldNum - this.preflopSBFacingStealStealNum) / this.preflopSBFacingStealdenom
+                (double)(this.preflopSBFacingStealdenom - this.preflopSBFacingStealFoldNum - this.preflopSBFacingStealCallNum) / this.preflopSBFacingStealdenom
                     : 0;
             }
         }
@@ -41,7 +41,7 @@ namespace SelvoLio.DH2.Stats
         {
             get
             {
-                return this.preflopSBFacingStealdenom - this.preflopSBFacingStealFoldNum - this.preflopSBFacingStealStealNum;
+                return this.preflopSBFacingStealdenom - this.preflopSBFacingStealFoldNum - this.preflopSBFacingStealCallNum;
             }
 
         }
@@ -74,7 +74,7 @@ namespace SelvoLio.DH2.Stats
 
             if (playerHand.CalledStealInSB)
             {
-                Interlocked.Increment(ref this.preflopSBFacingStealStealNum);
+                Interlocked.Increment(ref this.preflopSBFacingStealCallNum);
             }
 
             return true;
@@ -84,7 +84,7 @@ namespace SelvoLio.DH2.Stats
         {
             Interlocked.Exchange(ref this.preflopSBFacingStealdenom, 0);
             Interlocked.Exchange(ref this.preflopSBFacingStealFoldNum, 0);
-            Interlocked.Exchange(ref this.preflopSBFacingStealStealNum, 0);
+            Interlocked.Exchange(ref this.preflopSBFacingStealCallNum, 0);
         }
 
         public override DHBaseStat Clone()
@@ -93,7 +93,7 @@ namespace SelvoLio.DH2.Stats
 
             stat.preflopSBFacingStealdenom = this.preflopSBFacingStealdenom;
             stat.preflopSBFacingStealFoldNum = this.preflopSBFacingStealFoldNum;
-            stat.preflopSBFacingStealStealNum = this.preflopSBFacingStealStealNum;
+            stat.preflopSBFacingStealCallNum = this.preflopSBFacingStealCallNum;
 
             return stat;
         }
