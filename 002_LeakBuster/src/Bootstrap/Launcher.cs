@@ -2,7 +2,7 @@ using System;
 
 using LeakBuster;
 
-namespace Bootstrap2
+namespace Bootstrap
 {
     internal class Launcher
     {
