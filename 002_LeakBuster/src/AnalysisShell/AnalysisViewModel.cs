@@ -22,7 +22,7 @@ using StakeContracts;
 using LicenseChecks;
 using PlayerReports;
 using OverallAnalysis2;
-using GeneralStatsView2;
+using GeneralStats;
 using PositionalStats;
 using Notifications;
 using Requests;

@@ -123,7 +123,7 @@ namespace LeakBuster.Tests.Analysis
 
             // The general stats workspace lists the same stat leaks.
             container.RegisterInstance<Prism.Events.IEventAggregator>(new Prism.Events.EventAggregator());
-            var general = new GeneralStatsView2.GeneralStatsViewModel();
+            var general = new GeneralStats.GeneralStatsViewModel();
             general.Refresh();
             int expected = report.GetStatLeaks().Count;
             Assert.True(System.Threading.SpinWait.SpinUntil(() => general.Stats.Count == expected, 10000));

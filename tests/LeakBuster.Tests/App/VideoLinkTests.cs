@@ -1,5 +1,5 @@
 using App.Media;
-using GeneralStatsView2;
+using GeneralStats;
 using LeakBuster.Common.Resources;
 using LeakBuster.Models;
 using Microsoft.Practices.ServiceLocation;

@@ -18,7 +18,7 @@ using Prism.Events;
 using ReactiveUI;
 using Position = LeakBuster.Models.Position;
 
-namespace GeneralStatsView2
+namespace GeneralStats
 {
     /// <summary>
     /// Lists the player's ranked leaks with their advice and opens a leak's advice link as a video
