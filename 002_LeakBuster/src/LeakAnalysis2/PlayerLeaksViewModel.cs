@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using HandFiltering2;
+using HandFiltering;
 using App.Settings2;
 using HandAnalysis;
 using HandFilters2;

@@ -1,5 +1,5 @@
 using System.Windows;
-using Advice2 = HandFiltering2;
+using Advice2 = HandFiltering;
 
 namespace PokerLeakFilters
 {

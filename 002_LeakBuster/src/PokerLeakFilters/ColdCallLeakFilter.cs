@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using SelvoLio;
-using Advice2 = HandFiltering2;
+using Advice2 = HandFiltering;
 
 namespace PokerLeakFilters
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using HandFiltering2;
+using HandFiltering;
 using LeakBuster.Models;
 using SelvoLio;
 

@@ -3,7 +3,7 @@ using LeakBuster.Models;
 using SelvoLio;
 using System.Collections.Generic;
 using System.Linq;
-using Advice2 = HandFiltering2;
+using Advice2 = HandFiltering;
 
 namespace PokerLeakRules
 {

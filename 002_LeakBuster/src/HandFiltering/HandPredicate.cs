@@ -1,6 +1,6 @@
 using SelvoLio;
 
-namespace HandFiltering2
+namespace HandFiltering
 {
     /// <summary>
     /// A yes-or-no test on a single hand.
