@@ -4,7 +4,7 @@ using EquityReplay;
 using Exporting;
 using HandFilters;
 using FilterContracts;
-using HudRendering2;
+using HudRendering;
 using LeakAnalysis;
 using LeakAnalysis2;
 using LeakAnalysis4;

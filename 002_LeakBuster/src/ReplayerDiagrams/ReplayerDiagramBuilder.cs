@@ -13,7 +13,7 @@ using ZalvoTra.ViewModels.Replayer;
 using LeakBuster.ViewModels.ReplayerPanel;
 using LeakBuster.Views.Hud;
 using LeakBuster.Controls;
-using HudRendering2;
+using HudRendering;
 using PositionStats3;
 using ReactiveUI;
 using Replayer;

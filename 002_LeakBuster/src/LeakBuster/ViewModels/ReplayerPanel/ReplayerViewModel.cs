@@ -13,7 +13,7 @@ using HandHistories.Objects.Players;
 using HandHistoryFormats;
 using HandHistoryReports;
 using HandHistoryState;
-using HudRendering2;
+using HudRendering;
 using LeakBuster.Common.Linq;
 using LeakBuster.Common.Log;
 using LeakBuster.Common.Resources;

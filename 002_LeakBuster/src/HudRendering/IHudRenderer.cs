@@ -2,7 +2,7 @@ using System.Windows.Controls;
 using LeakBuster.Controls;
 using LeakBuster.ViewModels.ReplayerPanel;
 
-namespace HudRendering2
+namespace HudRendering
 {
     internal interface IHudRenderer
     {
