@@ -20,7 +20,7 @@ using LeakContracts;
 using LeakListContracts;
 using LicenseChecks;
 using Microsoft.Practices.ServiceLocation;
-using Persistence2;
+using Persistence;
 using PokerLeakFilters;
 using PokerLeakRules;
 using PositionMapping;

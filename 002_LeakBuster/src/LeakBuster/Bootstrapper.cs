@@ -17,7 +17,7 @@ using Mailing2;
 using MessageDialog;
 using Notifications2;
 using OverallAnalysis;
-using Persistence2;
+using Persistence;
 using PositionalStats2;
 using PositionStats3;
 using Reports;

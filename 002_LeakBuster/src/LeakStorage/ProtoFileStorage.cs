@@ -12,7 +12,7 @@ namespace LeakStorage
     /// Keeps the leak summary in a protobuf file whose path comes from the string table; a load
     /// failure falls back to a fresh summary instead of throwing.
     /// </summary>
-    internal class ProtoFileStorage : Persistence2.ISettingsRepository
+    internal class ProtoFileStorage : Persistence.ISettingsRepository
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Reporting.Leaks.LeakSummary Load()

@@ -1,6 +1,6 @@
 using Reporting.Leaks;
 
-namespace Persistence2
+namespace Persistence
 {
     /// <summary>
     /// Loads and saves a LeakSummary, while SettingsModel goes through ISettingsStore.
