@@ -16,7 +16,7 @@ using TroubleHandsText;
 
 namespace LeakAnalysis
 {
-    internal class LeakAnalyzer : LeakAnalysis4.ILeakAnalyzer
+    internal class LeakAnalyzer : ILeakAnalyzer
     {
         /// <summary>
         /// Scores a value from 1 to 10 against its optimal band: 10 inside it, and one point less

@@ -9,7 +9,7 @@ using FilterContracts;
 using HandSession;
 using HandsSessions;
 using HandStatisticsModels;
-using LeakAnalysis4;
+using LeakAnalysis;
 using LeakBuster.Common.Exceptions;
 using LeakBuster.Common.Log;
 using LeakBuster.Common.Resources;

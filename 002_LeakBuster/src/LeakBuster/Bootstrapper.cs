@@ -7,7 +7,6 @@ using FilterContracts;
 using HudRendering;
 using LeakAnalysis;
 using LeakAnalysis2;
-using LeakAnalysis4;
 using LeakStorage;
 using LibraryViews;
 using LicenseChecks;

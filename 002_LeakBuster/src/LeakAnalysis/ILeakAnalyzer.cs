@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using LeakBuster.Models;
 using SelvoLio;
 
-namespace LeakAnalysis4
+namespace LeakAnalysis
 {
     /// <summary>
     /// Methods keyed by Stat return at most one leak per stat, because dictionary keys are unique.
