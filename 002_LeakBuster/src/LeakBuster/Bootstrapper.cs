@@ -6,7 +6,6 @@ using HandFilters;
 using FilterContracts;
 using HudRendering;
 using LeakAnalysis;
-using LeakAnalysis2;
 using LeakStorage;
 using LibraryViews;
 using LicenseChecks;

@@ -9,7 +9,6 @@ using FilterContracts;
 using HandSession;
 using HandsSessions;
 using HandStatisticsModels;
-using LeakAnalysis;
 using LeakBuster.Common.Exceptions;
 using LeakBuster.Common.Log;
 using LeakBuster.Common.Resources;
@@ -35,7 +34,7 @@ using StatFormatting;
 using StringTable = StringLookup.StringTable;
 using TroubleHandsText;
 
-namespace LeakAnalysis2
+namespace LeakAnalysis
 {
   internal sealed class PlayerLeaksViewModel : IReportModel
   {
