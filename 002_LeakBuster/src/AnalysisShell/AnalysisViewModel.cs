@@ -21,7 +21,7 @@ using FilterContracts;
 using StakeContracts;
 using LicenseChecks;
 using PlayerReports;
-using OverallAnalysis2;
+using OverallAnalysis;
 using GeneralStats;
 using PositionalStats;
 using Notifications;

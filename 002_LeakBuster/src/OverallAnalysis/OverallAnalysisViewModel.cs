@@ -27,7 +27,7 @@ using PayloadArgs;
 using PayloadEvents;
 using StatExtensions;
 
-namespace OverallAnalysis2
+namespace OverallAnalysis
 {
     internal class OverallAnalysisViewModel : ServiceBackedViewModel<IOverallAnalysisModel>
     {
