@@ -16,7 +16,7 @@ using MessageDialog;
 using Notifications2;
 using OverallAnalysis;
 using Persistence;
-using PositionalStats2;
+using PositionalStats;
 using PositionStats3;
 using Reports;
 using PlayerReports;

@@ -1,4 +1,4 @@
-namespace PositionalStats2
+namespace PositionalStats
 {
     using LeakBuster.Common;
     using LeakBuster.Models;
