@@ -26,7 +26,7 @@ using PositionMapping;
 using PositionStats;
 using PresetCatalog;
 using PlayerReports;
-using SettingsStorage2;
+using SettingsStorage;
 using StakeAnalysis;
 using StakeContracts;
 using StakeModels;

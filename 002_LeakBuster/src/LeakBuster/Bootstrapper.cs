@@ -22,7 +22,6 @@ using Reports;
 using PlayerReports;
 using ReplayerDiagrams;
 using RunAnalysis;
-using SettingsStorage2;
 using Settings2;
 using SettingsStorage;
 using StakeProviders;

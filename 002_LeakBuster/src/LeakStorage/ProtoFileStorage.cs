@@ -39,7 +39,7 @@ namespace LeakStorage
             }
             // The default carries only the repository type from the stored settings; every other
             // field keeps its constructor value.
-            type = ServiceLocator.Current.GetInstance<SettingsStorage2.ISettingsStore>().Load().RepositoryType;
+            type = ServiceLocator.Current.GetInstance<SettingsStorage.ISettingsStore>().Load().RepositoryType;
             summary = new Reporting.Leaks.LeakSummary
             {
                 RepositoryType = type

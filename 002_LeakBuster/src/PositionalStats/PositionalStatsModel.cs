@@ -13,7 +13,7 @@ namespace PositionalStats
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IEnumerable<Tuple<string, List<ILeakBusterStat>>> ProcessHands(IEnumerable<ILeakBusterHand> hands)
         {
-            SettingsModel model = ServiceLocator.Current.GetInstance<SettingsStorage2.ISettingsStore>().Load();
+            SettingsModel model = ServiceLocator.Current.GetInstance<SettingsStorage.ISettingsStore>().Load();
             // The repository is resolved by name, using the configured repository type's ToString,
             // so that type must match a registered name.
             ISelvoLio instance = ServiceLocator.Current.GetInstance<ISelvoLio>(model.RepositoryType.ToString());

@@ -7,7 +7,7 @@ using LeakBuster.Models;
 using LeakBuster.ViewModels;
 using SelvoLio;
 using ReactiveUI;
-using SettingsStorage2;
+using SettingsStorage;
 using SettingsDialog;
 using SignalArgs;
 using SignalEvents;

@@ -7,7 +7,6 @@ using System.Xml;
 using LeakBuster.Common.Extensions;
 using LeakBuster.Common.Log;
 using LeakBuster.Models;
-using SettingsStorage2;
 
 namespace SettingsStorage;
 

@@ -3,7 +3,7 @@ using TableTypeLookup;
 using StakeListing;
 using StakeProviders;
 using LeakBuster.Models;
-using SettingsStorage2;
+using SettingsStorage;
 using SelvoLio;
 using System.Linq;
 using LicenseChecks;

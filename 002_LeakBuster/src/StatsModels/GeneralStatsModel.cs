@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Practices.ServiceLocation;
 using LeakBuster.Models;
-using SettingsStorage2;
+using SettingsStorage;
 using PresetCatalog;
 using SelvoLio;
 using System.Runtime.CompilerServices;

@@ -11,7 +11,6 @@ using Microsoft.Practices.ServiceLocation;
 using Prism.Unity;
 using SelvoLio;
 using SettingsStorage;
-using SettingsStorage2;
 using Unity;
 using Xunit;
 

@@ -14,7 +14,7 @@ using Prism.Unity;
 using Requests;
 using RunAnalysis;
 using SelvoLio;
-using SettingsStorage2;
+using SettingsStorage;
 using Unity;
 using Xunit;
 

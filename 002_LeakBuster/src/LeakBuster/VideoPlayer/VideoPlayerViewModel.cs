@@ -9,7 +9,7 @@ using App.Media;
 using LeakBuster.Common.Log;
 using LeakBuster.Common.Wpf.Mvvm;
 using LeakBuster.ViewModels;
-using SettingsStorage2;
+using SettingsStorage;
 using Microsoft.Practices.ServiceLocation;
 using ReactiveUI;
 using Unosquare.FFME;

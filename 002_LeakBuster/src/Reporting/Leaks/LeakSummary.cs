@@ -13,7 +13,7 @@ using LeakListContracts;
 using LicenseChecks;
 using Microsoft.Practices.ServiceLocation;
 using ProtoBuf;
-using SettingsStorage2;
+using SettingsStorage;
 using StakeContracts;
 using StakeModels;
 using Position = LeakBuster.Models.Position;

@@ -34,7 +34,7 @@ using NotificationPayloads;
 using Prism.Events;
 using ReactiveUI;
 using ReplayerActions;
-using SettingsStorage2;
+using SettingsStorage;
 
 namespace LeakBuster.ViewModels.ReplayerPanel
 {

@@ -1,6 +1,6 @@
 using LeakBuster.Models;
 
-namespace SettingsStorage2
+namespace SettingsStorage
 {
     /// <summary>
     /// Save and Load both use the same SettingsModel type.
