@@ -22,7 +22,7 @@ using Reports;
 using PlayerReports;
 using ReplayerDiagrams;
 using RunAnalysis;
-using Settings2;
+using SettingsDialog;
 using SettingsStorage;
 using StakeProviders;
 using StakeContracts;

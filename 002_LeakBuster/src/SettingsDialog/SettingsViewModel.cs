@@ -8,11 +8,10 @@ using LeakBuster.ViewModels;
 using SelvoLio;
 using ReactiveUI;
 using SettingsStorage;
-using SettingsDialog;
 using SignalArgs;
 using SignalEvents;
 
-namespace Settings2 {
+namespace SettingsDialog {
     /// <summary>
     /// Settings dialog view model; edits apply to a settings object loaded from the store, and
     /// nothing is persisted until Save runs.
