@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using HandFiltering;
-using App.Settings2;
+using App.Messages;
 using HandAnalysis;
 using HandFilters2;
 using FilterContracts;

@@ -34,7 +34,7 @@ namespace Filtering
 namespace App.Messaging
 {
     [ProtoContract]
-    [ProtoInclude(100, typeof(App.Settings2.MostPlayedSettings))]
+    [ProtoInclude(100, typeof(App.Messages.MostPlayedSettings))]
     [ProtoInclude(101, typeof(App.Messages.LeakReport2))]
     [ProtoInclude(102, typeof(LeakListContracts.LeakListMessage))]
     internal abstract class MessageBase : Filtering.FilteredRecord

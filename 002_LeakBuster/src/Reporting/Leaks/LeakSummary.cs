@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using App.Settings2;
+using App.Messages;
 using Filtering;
 using FilterContracts;
 using LeakBuster.Models;

@@ -1,7 +1,7 @@
 using System.Windows;
 using ProtoBuf;
 
-namespace App.Settings2
+namespace App.Messages
 {
     using App.Messaging;
     using LeakBuster.Models;
