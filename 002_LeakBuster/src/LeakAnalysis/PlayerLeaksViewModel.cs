@@ -4,7 +4,7 @@ using System.Linq;
 using HandFiltering;
 using App.Messages;
 using HandAnalysis;
-using HandFilters2;
+using HandFilters;
 using FilterContracts;
 using HandSession;
 using HandsSessions;

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using SelvoLio;
 using StringTable = StringLookup.StringTable;
 
-namespace HandFilters2
+namespace HandFilters
 { 
     /// <summary>
     /// Static predicates that each test one recognised pattern on a single hand; every method reads
