@@ -17,7 +17,6 @@ using Notifications2;
 using OverallAnalysis;
 using Persistence;
 using PositionalStats;
-using PositionStats3;
 using Reports;
 using PlayerReports;
 using ReplayerDiagrams;

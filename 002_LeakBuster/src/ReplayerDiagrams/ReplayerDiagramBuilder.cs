@@ -14,7 +14,7 @@ using LeakBuster.ViewModels.ReplayerPanel;
 using LeakBuster.Views.Hud;
 using LeakBuster.Controls;
 using HudRendering;
-using PositionStats3;
+using TableLayouts;
 using ReactiveUI;
 using Replayer;
 using System;

@@ -6,7 +6,7 @@ namespace TableLayouts;
 /// <summary>
 /// Seat pixel positions for tables of 2 to 10 players, one x,y row per seat.
 /// </summary>
-internal class TableLayoutProvider : PositionStats3.IPositionStatsProvider
+internal class TableLayoutProvider : IPositionStatsProvider
 {
 	private readonly Dictionary<int, int[,]> _layouts;
 

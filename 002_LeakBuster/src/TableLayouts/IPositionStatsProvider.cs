@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace PositionStats3
+namespace TableLayouts
 {
     /// <summary>
     /// Each int key maps to a two-dimensional int grid, and the type does not fix its dimensions.
