@@ -11,7 +11,6 @@ using LibraryViews;
 using LicenseChecks;
 using LicenseValidation;
 using Mailing;
-using Mailing2;
 using MessageDialog;
 using Notifications2;
 using OverallAnalysis;

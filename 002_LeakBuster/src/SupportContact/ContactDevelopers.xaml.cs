@@ -12,7 +12,7 @@ using System.Reactive.Linq;
 using Microsoft.Practices.ServiceLocation;
 using MailMessage = System.Net.Mail.MailMessage;
 using System.IO;
-using Mailing2;
+using Mailing;
 using Exporting;
 using MessageEvents;
 using MessageArgs;

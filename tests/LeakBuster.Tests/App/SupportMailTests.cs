@@ -8,7 +8,6 @@ using System.Windows.Input;
 using Exporting;
 using LeakBuster.Common.Log;
 using Mailing;
-using Mailing2;
 using MailServer;
 using Microsoft.Practices.ServiceLocation;
 using Prism.Events;

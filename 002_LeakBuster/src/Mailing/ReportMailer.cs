@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Net.Mail;
-using Mailing2;
 
 namespace Mailing
 {

@@ -1,7 +1,7 @@
 using System.IO;
 using System.Net.Mail;
 
-namespace Mailing2
+namespace Mailing
 {
     internal interface IMailSender
     {
