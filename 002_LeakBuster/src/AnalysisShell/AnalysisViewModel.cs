@@ -26,7 +26,6 @@ using GeneralStats;
 using PositionalStats;
 using Notifications;
 using Requests;
-using Notifications4;
 using DialogResults;
 using SettingsDialog;
 using NotificationRequests;

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using Prism.Interactivity.InteractionRequest;
 
-namespace Notifications4
+namespace Notifications
 {
     /// <summary>
     /// Pop-up notice payload: Title is a translated resource string, Content holds the dialog
