@@ -371,7 +371,7 @@ namespace AnalysisShell
 			this.UpgradeCommand = ReactiveCommand.Create(Upgrade);
 			this.OpenLibraryCommand = ReactiveCommand.Create(OpenLibrary);
 			this.OpenManualCommand = ReactiveCommand.Create(() => BrowserHelper.OpenLinkInBrowser(CommonResourceManager.Instance.GetResourceString("LB2NL_Manual")));
-			this.registrationCommand = ReactiveCommand.Create(() => RegistrationNotificationRequest.Raise(new Notifications2.AlertNotification(false)));
+			this.registrationCommand = ReactiveCommand.Create(() => RegistrationNotificationRequest.Raise(new RegistrationNotifications.AlertNotification(false)));
 			this.supportCommand = ReactiveCommand.Create(ShowSupportNotification);
 		}
 
@@ -659,7 +659,7 @@ namespace AnalysisShell
 
 		private void Upgrade()
 		{
-			var arg = new Notifications2.AlertNotification(true);
+			var arg = new RegistrationNotifications.AlertNotification(true);
 			RegistrationNotificationRequest.Raise(arg);
 			// The license state is read again after the registration dialog, because the dialog
 			// may have activated or upgraded a license.

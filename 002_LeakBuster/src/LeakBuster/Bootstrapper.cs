@@ -12,7 +12,7 @@ using LicenseChecks;
 using LicenseValidation;
 using Mailing;
 using MessageDialog;
-using Notifications2;
+using RegistrationNotifications;
 using OverallAnalysis;
 using Persistence;
 using PositionalStats;

@@ -2,7 +2,7 @@ using Prism.Interactivity.InteractionRequest;
 using System.Windows;
 using LeakBuster.Common.Resources;
 
-namespace Notifications2
+namespace RegistrationNotifications
 {
     /// <summary>
     /// Advice notification whose title comes from the localized resource.
