@@ -470,7 +470,7 @@ namespace AnalysisShell
 
 		private void OpenLibrary()
 		{
-			var arg = new Notifications3.AlertNotification();
+			var arg = new LibraryNotifications.AlertNotification();
 			LibraryRequest.Raise(arg);
 		}
 

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using LeakBuster.Common.Resources;
 using Prism.Interactivity.InteractionRequest;
 
-namespace Notifications3
+namespace LibraryNotifications
 {
     /// <summary>
     /// Popup message for Prism interaction requests, holding a title and any content object.
