@@ -18,7 +18,7 @@ namespace LeakAnalysis
 
         List<Leak> AnalyzeSessions(List<HandsSessions.HandsState> sessions);
 
-        List<Leak> AnalyzeThreeAndFourBet(Dictionary<ThreeAndFourBetStepSpot, HandAnalysis.HandAnalysis2> spots);
+        List<Leak> AnalyzeThreeAndFourBet(Dictionary<ThreeAndFourBetStepSpot, HandAnalysis.ThreeAndFourBetSpotAnalysis> spots);
 
         /// <summary>
         /// Hands arrive grouped under an int stake key chosen by the caller.

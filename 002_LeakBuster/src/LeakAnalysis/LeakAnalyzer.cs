@@ -1085,7 +1085,7 @@ namespace LeakAnalysis
         /// Sums Bet over every situational stat whose key appears as a substring of key. key may
         /// therefore list several stat keys in one string. No match gives 0.
         /// </summary>
-        private double GetSituationalStatsSum(HandAnalysis2 stats, string key)
+        private double GetSituationalStatsSum(ThreeAndFourBetSpotAnalysis stats, string key)
         {
             return stats.GetStatsByKey().Where(x => key.Contains(x.Key)).Select(x => x.Value.Bet).DefaultIfEmpty(0).Sum();
         }
@@ -1093,7 +1093,7 @@ namespace LeakAnalysis
         /// <summary>
         /// Same substring matching as above, but counts hands instead of summing bets.
         /// </summary>
-        private double GetSituationalStatsCountSum(HandAnalysis2 stats, string key)
+        private double GetSituationalStatsCountSum(ThreeAndFourBetSpotAnalysis stats, string key)
         {
             return stats.GetStatsByKey().Where(x => key.Contains(x.Key)).Select(x => x.Value.Hands.Count).DefaultIfEmpty(0).Sum();
         }
@@ -1103,11 +1103,11 @@ namespace LeakAnalysis
         /// absent is skipped. Within a spot every losing sub-situation adds one advice and the hole
         /// cards it concerns.
         /// </summary>
-        public List<Leak> AnalyzeThreeAndFourBet(Dictionary<ThreeAndFourBetStepSpot, HandAnalysis2> analyses)
+        public List<Leak> AnalyzeThreeAndFourBet(Dictionary<ThreeAndFourBetStepSpot, ThreeAndFourBetSpotAnalysis> analyses)
         {
             var leaks = new List<Leak>();
 
-            HandAnalysis2 analysis;
+            ThreeAndFourBetSpotAnalysis analysis;
 
             if (analyses.TryGetValue(ThreeAndFourBetStepSpot.ThreeBet, out analysis))
             {
@@ -1458,7 +1458,7 @@ namespace LeakAnalysis
 
             foreach (var spotPair in spotPairs)
             {
-                if (analyses.TryGetValue(spotPair.Item1, out HandAnalysis2 coldCall) && analyses.TryGetValue(spotPair.Item2, out HandAnalysis2 threeBet))
+                if (analyses.TryGetValue(spotPair.Item1, out ThreeAndFourBetSpotAnalysis coldCall) && analyses.TryGetValue(spotPair.Item2, out ThreeAndFourBetSpotAnalysis threeBet))
                 {
                     var name = string.Empty;
 

@@ -495,11 +495,11 @@ namespace LeakAnalysis
         [ThreeAndFourBetStepSpot.ColdCallWithHighSuitedConnectors] = k => LeakRules.IsFacedPreflopTypeFour(k) && highSuitedConnectors.Contains(k.HoleCardString)
       };
 
-      var leakMap = new Dictionary<ThreeAndFourBetStepSpot, HandAnalysis2>();
+      var leakMap = new Dictionary<ThreeAndFourBetStepSpot, ThreeAndFourBetSpotAnalysis>();
 
       foreach (ThreeAndFourBetStepSpot scenario in Enum.GetValues(typeof(ThreeAndFourBetStepSpot)).Cast<ThreeAndFourBetStepSpot>())
       {
-        var analysisState = new HandAnalysis2();
+        var analysisState = new ThreeAndFourBetSpotAnalysis();
         analysisState.SetSpot(scenario);
         // The indexer throws if a ThreeAndFourBetStepSpot value has no entry in the map above.
         var selector = leakTestList[scenario];

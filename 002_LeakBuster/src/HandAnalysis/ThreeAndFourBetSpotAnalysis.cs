@@ -14,7 +14,7 @@ namespace HandAnalysis
     /// Working data for one three-bet/four-bet spot: the pot and bet sizes, stack depth, hand
     /// groups by key, and the hands involved.
     /// </summary>
-    internal class HandAnalysis2
+    internal class ThreeAndFourBetSpotAnalysis
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ThreeAndFourBetStepSpot GetSpot() { return this.spot; }
@@ -73,7 +73,7 @@ namespace HandAnalysis
         /// stores null.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public HandAnalysis2()
+        public ThreeAndFourBetSpotAnalysis()
         {
             this.statsByKey = new Dictionary<string, HandGroup>();
             this.hands = new List<ILeakBusterHand>();
