@@ -25,6 +25,6 @@ namespace LeakAnalysis
         /// </summary>
         List<Leak> AnalyzeHandsByStake(Dictionary<int, List<ILeakBusterHand>> handsByStake);
 
-        List<Leak> AnalyzePostflop(Dictionary<PostflopAnalysisStepSpot, List<HandStatisticsModels.HandStatistics>> spots, PositionStats.PositionStats2 positionStats);
+        List<Leak> AnalyzePostflop(Dictionary<PostflopAnalysisStepSpot, List<HandStatisticsModels.HandStatistics>> spots, PositionStats.PlayerPositionStats positionStats);
     }
 }

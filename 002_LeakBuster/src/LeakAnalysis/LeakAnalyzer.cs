@@ -1613,7 +1613,7 @@ namespace LeakAnalysis
         /// explains the loss and which advice goes with it. A spot reports nothing when no branch
         /// sets stat.
         /// </summary>
-        public List<Leak> AnalyzePostflop(Dictionary<PostflopAnalysisStepSpot, List<HandStatisticsModels.HandStatistics>> iStats, PositionStats2 positionStats)
+        public List<Leak> AnalyzePostflop(Dictionary<PostflopAnalysisStepSpot, List<HandStatisticsModels.HandStatistics>> iStats, PlayerPositionStats positionStats)
         {
             List<Leak> leaks = new List<Leak>();
 

@@ -213,12 +213,12 @@ namespace LeakAnalysis
       return default(T);
     }
 
-    private PositionStats2 CreateInitialPlayerStats(Tuple<string, List<ILeakBusterStat>> handStats)
+    private PlayerPositionStats CreateInitialPlayerStats(Tuple<string, List<ILeakBusterStat>> handStats)
     {
-      var playerStats = new PositionStats2();
+      var playerStats = new PlayerPositionStats();
 
       // A null tuple, for example when the repository returns no rows, gives an empty
-      // PositionStats2 with default values.
+      // PlayerPositionStats with default values.
       if (handStats == null)
         return playerStats;
 
@@ -240,7 +240,7 @@ namespace LeakAnalysis
       return playerStats;
     }
 
-    private LeakSummaries.LeakSummary Breakdown(PositionStats2 p, List<Leak> leaks, MostPlayedStakeLevel selectedStake)
+    private LeakSummaries.LeakSummary Breakdown(PlayerPositionStats p, List<Leak> leaks, MostPlayedStakeLevel selectedStake)
     {
       return new LeakSummaries.LeakSummary
       {

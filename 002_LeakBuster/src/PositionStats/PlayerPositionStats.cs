@@ -12,7 +12,7 @@ namespace PositionStats
     /// Per-position result holder; the stat list starts empty, never null, but the Stats setter can
     /// replace it with null.
     /// </summary>
-    internal class PositionStats2
+    internal class PlayerPositionStats
     {
         public List<ILeakBusterStat> Stats { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.stats; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.stats = value; } }
 
@@ -25,7 +25,7 @@ namespace PositionStats
         public double Winrate { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.winrate; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.winrate = value; } }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public PositionStats2()
+        public PlayerPositionStats()
         {
             this.stats = new List<ILeakBusterStat>();
         }
