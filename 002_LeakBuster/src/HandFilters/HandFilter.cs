@@ -361,7 +361,7 @@ namespace HandFilters
                 yield return this.From <= hand.HandTimestamp && hand.HandTimestamp < this.To;
             }
 
-            yield return TableTypeLookup2.GetTableType(hand.NumberOfPlayers) == this.TableType;
+            yield return TableTypeMapper.GetTableType(hand.NumberOfPlayers) == this.TableType;
 
             // A sub type other than All is compared by its numeric value to the player count. Its
             // enum values must therefore equal seat counts.

@@ -26,7 +26,7 @@ namespace StakeRules
             yield return Stake.AnteInCents == hand.GameInfo.AnteInCents;
             // The table type is derived from the hand's seat count the same way the Stake
             // constructor derives it, so both sides compare alike.
-            yield return TableTypeLookup2.GetTableType(hand.GameInfo.TableSize) == Stake.Table;
+            yield return TableTypeMapper.GetTableType(hand.GameInfo.TableSize) == Stake.Table;
         }
 
         private bool pass(ILeakBusterHand hand)

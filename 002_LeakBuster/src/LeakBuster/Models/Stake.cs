@@ -50,7 +50,7 @@ namespace LeakBuster.Models
             AnteInCents = hand.GameInfo.AnteInCents;
 
             Currency = hand.HandCurrency;
-            Table = TableTypeLookup2.GetTableType(hand.GameInfo.TableSize);
+            Table = TableTypeMapper.GetTableType(hand.GameInfo.TableSize);
         }
 
         /// <inheritdoc />
@@ -70,7 +70,7 @@ namespace LeakBuster.Models
                 yield return $"{AnteInCents / 100.0} {CurrencyLabels.CurrencyLabel(Currency)}";
             }
 
-            yield return StringLookup.StringTable.Lookup(46028) + TableTypeLookup2.GetTableTypeName(Table);
+            yield return StringLookup.StringTable.Lookup(46028) + TableTypeMapper.GetTableTypeName(Table);
         }
 
         /// <inheritdoc />

@@ -13,13 +13,13 @@ namespace TableTypeLookup
     /// <summary>
     /// Maps seat counts to table types and table types to display names.
     /// </summary>
-    internal class TableTypeLookup2
+    internal class TableTypeMapper
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static TableType GetTableType(int a)
         {
             TableType result;
-            if (TableTypeLookup2.tableTypesBySeats.TryGetValue(a, out result))
+            if (TableTypeMapper.tableTypesBySeats.TryGetValue(a, out result))
             {
                 return result;
             }
@@ -30,7 +30,7 @@ namespace TableTypeLookup
         public static string GetTableTypeName(TableType a)
         {
             string result;
-            if (TableTypeLookup2.tableTypeNames.TryGetValue(a, out result))
+            if (TableTypeMapper.tableTypeNames.TryGetValue(a, out result))
             {
                 return result;
             }
@@ -38,16 +38,16 @@ namespace TableTypeLookup
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TableTypeLookup2() { }
+        public TableTypeMapper() { }
 
         /// <summary>
         /// Both tables are filled once before first use, and the names are fetched from the string
         /// table at that point.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static TableTypeLookup2()
+        static TableTypeMapper()
         {
-            TableTypeLookup2.tableTypesBySeats = new Dictionary<int, TableType>
+            TableTypeMapper.tableTypesBySeats = new Dictionary<int, TableType>
             {
                 {
                     5,
@@ -74,7 +74,7 @@ namespace TableTypeLookup
                     TableType.FullRing
                 }
             };
-            TableTypeLookup2.tableTypeNames = new Dictionary<TableType, string>
+            TableTypeMapper.tableTypeNames = new Dictionary<TableType, string>
             {
                 {
                     TableType.ShortHanded,
