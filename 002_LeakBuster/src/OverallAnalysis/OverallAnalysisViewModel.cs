@@ -199,7 +199,7 @@ namespace OverallAnalysis
                         leakModel.SetLowRanges(statLeak.Low);
                         leakModel.SetIdealRanges(statLeak.Ideal);
                         leakModel.SetHighRanges(statLeak.High);
-                        leakModel.SetZoomCapped(StatExtensions2.IsDerived(statLeak.Stat));
+                        leakModel.SetZoomCapped(DerivedStatExtensions.IsDerived(statLeak.Stat));
 
                         if (string.IsNullOrEmpty(leakModel.Advice))
                         {

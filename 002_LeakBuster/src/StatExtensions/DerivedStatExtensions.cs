@@ -8,7 +8,7 @@ namespace StatExtensions
     /// Any Stat not listed here counts as derived, so a newly added enum value is derived by
     /// default.
     /// </summary>
-    internal static class StatExtensions2
+    internal static class DerivedStatExtensions
     {
         private static readonly HashSet<Stat> excludedStats = new HashSet<Stat>
         {
