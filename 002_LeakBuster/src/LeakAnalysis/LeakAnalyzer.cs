@@ -915,7 +915,7 @@ namespace LeakAnalysis
             {
                 var hands = troubleHandsGroupResults.Where(x => x.GetGroup() == level);
 
-                var typeKey = TroubleHandsText2.GetDescription(level);
+                var typeKey = TroubleHandsGroupTexts.GetDescription(level);
 
                 // Only the first amount of each spot is used. The indexers below require the CC,
                 // OOP, IP and PFR spots to exist for the groups that read them.

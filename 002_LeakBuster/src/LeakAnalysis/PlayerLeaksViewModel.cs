@@ -421,7 +421,7 @@ namespace LeakAnalysis
       {
         // A hand joins a group when the group's title text contains its hole-card string. The
         // query is lazy and is evaluated again for every spot.
-        var hs = hands.Where(x => TroubleHandsText2.GetTitle(group).Contains(x.HoleCardString));
+        var hs = hands.Where(x => TroubleHandsGroupTexts.GetTitle(group).Contains(x.HoleCardString));
 
         foreach (TroubleHandsSpot spot in Enum.GetValues(typeof(TroubleHandsSpot)).Cast<TroubleHandsSpot>())
         {

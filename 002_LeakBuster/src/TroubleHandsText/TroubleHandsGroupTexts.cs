@@ -10,13 +10,13 @@ namespace TroubleHandsText
     /// Display text for the trouble hand groups; titles and descriptions are held in two separate
     /// tables.
     /// </summary>
-    internal class TroubleHandsText2
+    internal class TroubleHandsGroupTexts
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetTitle(TroubleHandsGroup a)
         {
             string result;
-            if (TroubleHandsText2.titles.TryGetValue(a, out result))
+            if (TroubleHandsGroupTexts.titles.TryGetValue(a, out result))
             {
                 return result;
             }
@@ -27,7 +27,7 @@ namespace TroubleHandsText
         public static string GetDescription(TroubleHandsGroup a)
         {
             string result;
-            if (TroubleHandsText2.descriptions.TryGetValue(a, out result))
+            if (TroubleHandsGroupTexts.descriptions.TryGetValue(a, out result))
             {
                 return result;
             }
@@ -35,16 +35,16 @@ namespace TroubleHandsText
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TroubleHandsText2() { }
+        public TroubleHandsGroupTexts() { }
 
         /// <summary>
         /// Every group that is given a title also needs a description here, or the description
         /// alone comes back empty.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static TroubleHandsText2()
+        static TroubleHandsGroupTexts()
         {
-            TroubleHandsText2.titles = new Dictionary<TroubleHandsGroup, string>
+            TroubleHandsGroupTexts.titles = new Dictionary<TroubleHandsGroup, string>
             {
                 {
                     TroubleHandsGroup.Broadway,
@@ -63,7 +63,7 @@ namespace TroubleHandsText
          StringTable.Lookup(37084)
                 }
             };
-            TroubleHandsText2.descriptions = new Dictionary<TroubleHandsGroup, string>
+            TroubleHandsGroupTexts.descriptions = new Dictionary<TroubleHandsGroup, string>
             {
                 {
                     TroubleHandsGroup.Broadway,
