@@ -582,7 +582,7 @@ namespace LeakAnalysis
         mAnalyzedPlayer.TierRecords.Remove(matchingResult);
       }
 
-      mAnalyzedPlayer.TierRecords.Add(new App.Messages.LeakReport2
+      mAnalyzedPlayer.TierRecords.Add(new App.Messages.ColdCallLeakReport
       {
         Date = DateTime.Now,
         GameFilter = mcf,

@@ -35,7 +35,7 @@ namespace App.Messaging
 {
     [ProtoContract]
     [ProtoInclude(100, typeof(App.Messages.MostPlayedSettings))]
-    [ProtoInclude(101, typeof(App.Messages.LeakReport2))]
+    [ProtoInclude(101, typeof(App.Messages.ColdCallLeakReport))]
     [ProtoInclude(102, typeof(LeakListContracts.LeakListMessage))]
     internal abstract class MessageBase : Filtering.FilteredRecord
     {

@@ -64,7 +64,7 @@ namespace Reporting.Leaks
         public List<LeakContract> ItemRecords { get; set; }
 
         [ProtoMember(8)]
-        public List<App.Messages.LeakReport2> TierRecords { get; set; }
+        public List<App.Messages.ColdCallLeakReport> TierRecords { get; set; }
 
         [ProtoMember(9)]
         public List<LeakReports.LeakReport2> PatchRecords { get; set; }
@@ -85,7 +85,7 @@ namespace Reporting.Leaks
             QueueRecords = new List<LeakList>();
             RoleRecords = new List<LeakListMessage>();
             ItemRecords = new List<LeakContract>();
-            TierRecords = new List<App.Messages.LeakReport2>();
+            TierRecords = new List<App.Messages.ColdCallLeakReport>();
             PatchRecords = new List<LeakReports.LeakReport2>();
         }
 
@@ -278,7 +278,7 @@ namespace Reporting.Leaks
             {
                 list.AddRange(source4.Last().Leaks);
             }
-            IEnumerable<App.Messages.LeakReport2> source5 = TierRecords.Where(x => MatchesKeys(x, playerKey, championKey));
+            IEnumerable<App.Messages.ColdCallLeakReport> source5 = TierRecords.Where(x => MatchesKeys(x, playerKey, championKey));
             if (source5.Any())
             {
                 list.AddRange(source5.Last().Leaks);

@@ -11,7 +11,7 @@ namespace App.Messages
     /// Report message serialised by protobuf-net; it carries the list of leaks found.
     /// </summary>
     [ProtoContract]
-    internal class LeakReport2 : MessageBase
+    internal class ColdCallLeakReport : MessageBase
     {
         private List<Leak> leaks;
 
@@ -26,7 +26,7 @@ namespace App.Messages
             set => leaks = value;
         }
 
-        public LeakReport2()
+        public ColdCallLeakReport()
         {
             // Starts non-null so callers can add to Leaks straight away and an empty report still
             // has a usable list.
