@@ -657,7 +657,7 @@ namespace LeakAnalysis
         mAnalyzedPlayer.PatchRecords.Remove(matchingAnalysisResult);
       }
 
-      mAnalyzedPlayer.PatchRecords.Add(new LeakReports.LeakReport2
+      mAnalyzedPlayer.PatchRecords.Add(new LeakReports.PostflopLeakReport
       {
         Date = DateTime.Now,
         GameFilter = mcf,

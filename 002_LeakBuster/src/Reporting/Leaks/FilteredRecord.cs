@@ -64,7 +64,7 @@ namespace Contracts
 namespace DJMu7TePrIPjkwTWJQv
 {
     [ProtoContract]
-    [ProtoInclude(100, typeof(LeakReports.LeakReport2))]
+    [ProtoInclude(100, typeof(LeakReports.PostflopLeakReport))]
     internal abstract class kDscEpeCq7dsoy8Gnu5 : Filtering.FilteredRecord
     {
     }

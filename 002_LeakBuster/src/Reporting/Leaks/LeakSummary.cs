@@ -67,7 +67,7 @@ namespace Reporting.Leaks
         public List<App.Messages.ColdCallLeakReport> TierRecords { get; set; }
 
         [ProtoMember(9)]
-        public List<LeakReports.LeakReport2> PatchRecords { get; set; }
+        public List<LeakReports.PostflopLeakReport> PatchRecords { get; set; }
 
         [ProtoMember(10)]
         public SelvoLio.SelvoLioType RepositoryType { get; set; }
@@ -86,7 +86,7 @@ namespace Reporting.Leaks
             RoleRecords = new List<LeakListMessage>();
             ItemRecords = new List<LeakContract>();
             TierRecords = new List<App.Messages.ColdCallLeakReport>();
-            PatchRecords = new List<LeakReports.LeakReport2>();
+            PatchRecords = new List<LeakReports.PostflopLeakReport>();
         }
 
         /// <summary>
@@ -283,7 +283,7 @@ namespace Reporting.Leaks
             {
                 list.AddRange(source5.Last().Leaks);
             }
-            IEnumerable<LeakReports.LeakReport2> source6 = PatchRecords.Where(x => MatchesKeys(x, playerKey, championKey));
+            IEnumerable<LeakReports.PostflopLeakReport> source6 = PatchRecords.Where(x => MatchesKeys(x, playerKey, championKey));
             if (source6.Any())
             {
                 list.AddRange(source6.Last().Leaks);

@@ -10,7 +10,7 @@ namespace LeakReports;
 /// fixed for stored reports to read back.
 /// </summary>
 [ProtoContract]
-internal class LeakReport2 : kDscEpeCq7dsoy8Gnu5
+internal class PostflopLeakReport : kDscEpeCq7dsoy8Gnu5
 {
 	/// <summary>
 	/// Starts as an empty list, but the setter accepts null.
@@ -30,7 +30,7 @@ internal class LeakReport2 : kDscEpeCq7dsoy8Gnu5
 		}
 	}
 
-	public LeakReport2()
+	public PostflopLeakReport()
 	{
 		leaks = new List<Leak>();
 	}
