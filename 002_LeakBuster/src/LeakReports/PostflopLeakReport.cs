@@ -10,7 +10,7 @@ namespace LeakReports;
 /// fixed for stored reports to read back.
 /// </summary>
 [ProtoContract]
-internal class PostflopLeakReport : kDscEpeCq7dsoy8Gnu5
+internal class PostflopLeakReport : LeakReportBase
 {
 	/// <summary>
 	/// Starts as an empty list, but the setter accepts null.

@@ -13,7 +13,7 @@ namespace Filtering
     [ProtoInclude(100, typeof(App.Messaging.MessageBase))]
     [ProtoInclude(101, typeof(DataModels.ProtoModelBase))]
     [ProtoInclude(102, typeof(Contracts.ContractBase))]
-    [ProtoInclude(103, typeof(DJMu7TePrIPjkwTWJQv.kDscEpeCq7dsoy8Gnu5))]
+    [ProtoInclude(103, typeof(DJMu7TePrIPjkwTWJQv.LeakReportBase))]
     internal abstract class FilteredRecord
     {
         [ProtoMember(1)]
@@ -65,7 +65,7 @@ namespace DJMu7TePrIPjkwTWJQv
 {
     [ProtoContract]
     [ProtoInclude(100, typeof(LeakReports.PostflopLeakReport))]
-    internal abstract class kDscEpeCq7dsoy8Gnu5 : Filtering.FilteredRecord
+    internal abstract class LeakReportBase : Filtering.FilteredRecord
     {
     }
 }
