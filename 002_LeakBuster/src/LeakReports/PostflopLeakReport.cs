@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DJMu7TePrIPjkwTWJQv;
 using LeakBuster.Models;
 using ProtoBuf;
 

@@ -13,7 +13,7 @@ namespace Filtering
     [ProtoInclude(100, typeof(App.Messaging.MessageBase))]
     [ProtoInclude(101, typeof(DataModels.ProtoModelBase))]
     [ProtoInclude(102, typeof(Contracts.ContractBase))]
-    [ProtoInclude(103, typeof(DJMu7TePrIPjkwTWJQv.LeakReportBase))]
+    [ProtoInclude(103, typeof(LeakReports.LeakReportBase))]
     internal abstract class FilteredRecord
     {
         [ProtoMember(1)]
@@ -61,7 +61,7 @@ namespace Contracts
     }
 }
 
-namespace DJMu7TePrIPjkwTWJQv
+namespace LeakReports
 {
     [ProtoContract]
     [ProtoInclude(100, typeof(LeakReports.PostflopLeakReport))]
