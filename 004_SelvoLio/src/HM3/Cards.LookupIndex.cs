@@ -30,22 +30,22 @@ namespace SelvoLio.HM3
             // Suits are taken in rank order, high card first. GetCardValue(true) decides which
             // card is high, so two hands with the same cards dealt in a different order give the
             // same index.
-            SuitTypeEnum oppSuitHigh = this.rwv6FPMu3d[0].SuitType();
-            SuitTypeEnum oppSuitLow = this.rwv6FPMu3d[1].SuitType();
+            SuitTypeEnum oppSuitHigh = this._myCards[0].SuitType();
+            SuitTypeEnum oppSuitLow = this._myCards[1].SuitType();
             // When the values are equal (a pair), no swap happens and the stored order stays as it
             // is, so paired hands depend on the card order in storage.
-            if (this.rwv6FPMu3d[0].GetCardValue(true) < this.rwv6FPMu3d[1].GetCardValue(true))
+            if (this._myCards[0].GetCardValue(true) < this._myCards[1].GetCardValue(true))
             {
-                oppSuitHigh = this.rwv6FPMu3d[1].SuitType();
-                oppSuitLow = this.rwv6FPMu3d[0].SuitType();
+                oppSuitHigh = this._myCards[1].SuitType();
+                oppSuitLow = this._myCards[0].SuitType();
             }
 
-            SuitTypeEnum myggSuitHigh = a.rwv6FPMu3d[0].SuitType();
-            SuitTypeEnum myggSuitLow = a.rwv6FPMu3d[1].SuitType();
-            if (a.rwv6FPMu3d[0].GetCardValue(true) < a.rwv6FPMu3d[1].GetCardValue(true))
+            SuitTypeEnum myggSuitHigh = a._myCards[0].SuitType();
+            SuitTypeEnum myggSuitLow = a._myCards[1].SuitType();
+            if (a._myCards[0].GetCardValue(true) < a._myCards[1].GetCardValue(true))
             {
-                myggSuitHigh = a.rwv6FPMu3d[1].SuitType();
-                myggSuitLow = a.rwv6FPMu3d[0].SuitType();
+                myggSuitHigh = a._myCards[1].SuitType();
+                myggSuitLow = a._myCards[0].SuitType();
             }
 
             if (this.IsPaired)

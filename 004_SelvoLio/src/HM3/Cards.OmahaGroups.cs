@@ -16,7 +16,7 @@ namespace SelvoLio.HM3
                 try
                 {
                     // Fewer than four cards cannot be grouped, so such a hand stays OtherHands.
-                    if (rwv6FPMu3d.Count >= 4)
+                    if (_myCards.Count >= 4)
                     {
                         // The wrap tests work on text rather than values. Only the first four
                         // characters of the short string are passed to them.
@@ -26,10 +26,10 @@ namespace SelvoLio.HM3
 
                         // Values are read once here for the pair tests. The wrap tests use the
                         // string s instead.
-                        int[] values = new int[]{rwv6FPMu3d[0].GetCardValue(true),
-                                             rwv6FPMu3d[1].GetCardValue(true),
-                                             rwv6FPMu3d[2].GetCardValue(true),
-                                             rwv6FPMu3d[3].GetCardValue(true)};
+                        int[] values = new int[]{_myCards[0].GetCardValue(true),
+                                             _myCards[1].GetCardValue(true),
+                                             _myCards[2].GetCardValue(true),
+                                             _myCards[3].GetCardValue(true)};
 
                         // The order of these tests is the ranking: the first match wins. Quads
                         // must come before trips and trips before double pairs, so a hand is never
@@ -172,9 +172,9 @@ namespace SelvoLio.HM3
                 if (GetSuitCounts().Count == 4) return false;
                 // This query is lazy, so it is re-evaluated on every Contains call in the loop
                 // below.
-                var aceSuitList = rwv6FPMu3d.Where(card => card.CardType() == CardTypeEnum.CardAce).Select(card => card.SuitType());
+                var aceSuitList = _myCards.Where(card => card.CardType() == CardTypeEnum.CardAce).Select(card => card.SuitType());
                 Dictionary<SuitTypeEnum, int> suitCountDic = new Dictionary<SuitTypeEnum, int>();
-                foreach (Card card in rwv6FPMu3d)
+                foreach (Card card in _myCards)
                 {
                     if (!aceSuitList.Contains(card.SuitType())) continue;
 
@@ -193,7 +193,7 @@ namespace SelvoLio.HM3
             get
             {
                 HashSet<int> counter = new HashSet<int>();
-                foreach(Card card in rwv6FPMu3d)
+                foreach(Card card in _myCards)
                 {
                     counter.Add(card.GetCardValue(true));
                 }
@@ -258,7 +258,7 @@ namespace SelvoLio.HM3
             get
             {
                 HashSet<int> counter = new HashSet<int>();
-                foreach (Card card in rwv6FPMu3d)
+                foreach (Card card in _myCards)
                 {
                     counter.Add(card.GetCardValue(true));
                 }
@@ -289,9 +289,9 @@ namespace SelvoLio.HM3
             get
             {
                 // These checks serve two-card hands only. A four-card hand always returns false.
-                if (rwv6FPMu3d.Count == 0) return false;
-                if (rwv6FPMu3d.Count == 4) return false;
-                return rwv6FPMu3d[0].CardType() == rwv6FPMu3d[1].CardType();
+                if (_myCards.Count == 0) return false;
+                if (_myCards.Count == 4) return false;
+                return _myCards[0].CardType() == _myCards[1].CardType();
             }
         }
 
@@ -301,9 +301,9 @@ namespace SelvoLio.HM3
             {
                 // As with IsPaired, only the first two cards are compared, and four-card hands
                 // return false.
-                if (rwv6FPMu3d.Count == 0) return false;
-                if (rwv6FPMu3d.Count == 4) return false;
-                return rwv6FPMu3d[0].SuitType() == rwv6FPMu3d[1].SuitType();
+                if (_myCards.Count == 0) return false;
+                if (_myCards.Count == 4) return false;
+                return _myCards[0].SuitType() == _myCards[1].SuitType();
             }
         }
 
@@ -312,19 +312,19 @@ namespace SelvoLio.HM3
             get
             {
                 // Reading past the end returns an invalid card instead of throwing.
-                if (index + 1 > rwv6FPMu3d.Count)
+                if (index + 1 > _myCards.Count)
                     return new Card(CardTypeEnum.CardInValid, SuitTypeEnum.InValid);
                 else
-                    return rwv6FPMu3d[index];
+                    return _myCards[index];
             }
             set
             {
                 // Setting the index one past the last card appends through AddCard. Any other
                 // index overwrites the card already there.
-                if (index == rwv6FPMu3d.Count)
+                if (index == _myCards.Count)
                     this.AddCard(value);
                 else
-                    rwv6FPMu3d[index] = value;
+                    _myCards[index] = value;
             }
         }
 
@@ -333,7 +333,7 @@ namespace SelvoLio.HM3
             get
             {
                 HashSet<int> hashSet = new HashSet<int>();
-                foreach (Card card in rwv6FPMu3d)
+                foreach (Card card in _myCards)
                 {
                     int value = card.GetCardValue(true);
                     // This returns the first value seen twice, in card order. It returns 0 when

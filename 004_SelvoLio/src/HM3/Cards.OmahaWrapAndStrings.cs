@@ -29,7 +29,7 @@ namespace SelvoLio.HM3
         {
             // Aces are mapped from 14 to 1 so they sit below the deuce and can join low runs.
             // Values are only tested with Contains, so duplicate ranks count once.
-            var vals = rwv6FPMu3d.Select(c => c.GetCardValue(true)).ToList();
+            var vals = _myCards.Select(c => c.GetCardValue(true)).ToList();
             var aces = vals.Select(c => c == 14 ? (int)1 : c).ToList();
             List<int> ace_diffs = new List<int>();
 
@@ -139,28 +139,28 @@ namespace SelvoLio.HM3
             // hand order.
             if (pSortedCardValues[0] == pSortedCardValues[1] && pSortedCardValues[0] >= 12)
             {
-                return rwv6FPMu3d[0].ToString().Substring(0, 1);
+                return _myCards[0].ToString().Substring(0, 1);
             }
 
             if (pSortedCardValues[1] == pSortedCardValues[2] && pSortedCardValues[1] >= 12)
             {
-                return rwv6FPMu3d[1].ToString().Substring(0, 1);
+                return _myCards[1].ToString().Substring(0, 1);
             }
             if (pSortedCardValues[2] == pSortedCardValues[3] && pSortedCardValues[2] >= 12)
             {
-                return rwv6FPMu3d[2].ToString().Substring(0, 1);
+                return _myCards[2].ToString().Substring(0, 1);
             }
             if (pSortedCardValues[0] == pSortedCardValues[2] && pSortedCardValues[0] >= 12)
             {
-                return rwv6FPMu3d[0].ToString().Substring(0, 1);
+                return _myCards[0].ToString().Substring(0, 1);
             }
             if (pSortedCardValues[0] == pSortedCardValues[3] && pSortedCardValues[0] >= 12)
             {
-                return rwv6FPMu3d[0].ToString().Substring(0, 1);
+                return _myCards[0].ToString().Substring(0, 1);
             }
             if (pSortedCardValues[1] == pSortedCardValues[3] && pSortedCardValues[1] >= 12)
             {
-                return rwv6FPMu3d[1].ToString().Substring(0, 1);
+                return _myCards[1].ToString().Substring(0, 1);
             }
 
             return "";
@@ -172,28 +172,28 @@ namespace SelvoLio.HM3
             // requirement and also compares every pair of positions.
             if (pSortedCardValues[0] == pSortedCardValues[1] && pSortedCardValues[0] < 12)
             {
-                return rwv6FPMu3d[0].ToString().Substring(0, 1);
+                return _myCards[0].ToString().Substring(0, 1);
             }
 
             if (pSortedCardValues[1] == pSortedCardValues[2] && pSortedCardValues[1] < 12)
             {
-                return rwv6FPMu3d[1].ToString().Substring(0, 1);
+                return _myCards[1].ToString().Substring(0, 1);
             }
             if (pSortedCardValues[2] == pSortedCardValues[3] && pSortedCardValues[2] < 12)
             {
-                return rwv6FPMu3d[2].ToString().Substring(0, 1);
+                return _myCards[2].ToString().Substring(0, 1);
             }
             if (pSortedCardValues[0] == pSortedCardValues[2] && pSortedCardValues[0] < 12)
             {
-                return rwv6FPMu3d[0].ToString().Substring(0, 1);
+                return _myCards[0].ToString().Substring(0, 1);
             }
             if (pSortedCardValues[0] == pSortedCardValues[3] && pSortedCardValues[0] < 12)
             {
-                return rwv6FPMu3d[0].ToString().Substring(0, 1);
+                return _myCards[0].ToString().Substring(0, 1);
             }
             if (pSortedCardValues[1] == pSortedCardValues[3] && pSortedCardValues[1] < 12)
             {
-                return rwv6FPMu3d[1].ToString().Substring(0, 1);
+                return _myCards[1].ToString().Substring(0, 1);
             }
 
             return "";
@@ -261,7 +261,7 @@ namespace SelvoLio.HM3
         private int[] GetSortedIntValues()
         {
             List<int> _values = new List<int>();
-            foreach (var _card in rwv6FPMu3d)
+            foreach (var _card in _myCards)
             {
                 _values.Add(_card.GetCardValue(true));
             }
@@ -314,7 +314,7 @@ namespace SelvoLio.HM3
         private SuitTypeEnum[] GetSortedSuitTypes()
         {
             List<SuitTypeEnum> _values = new List<SuitTypeEnum>();
-            foreach (var _card in rwv6FPMu3d)
+            foreach (var _card in _myCards)
             {
                 _values.Add(_card.SuitType());
             }
@@ -324,7 +324,7 @@ namespace SelvoLio.HM3
         #region interface
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return rwv6FPMu3d.GetEnumerator();
+            return _myCards.GetEnumerator();
         }
         #endregion
 
@@ -334,16 +334,16 @@ namespace SelvoLio.HM3
 
             try
             {
-                if (rwv6FPMu3d.Count == 0)
+                if (_myCards.Count == 0)
                 {
                     return "";
                 }
 
                 // Only the first two cards are compared and written. With a single card, the index
                 // throws and the empty string is returned.
-                _ret = rwv6FPMu3d[0].GetCardValue(true) > rwv6FPMu3d[1].GetCardValue(true) ?
-                    rwv6FPMu3d[0].ToString() + "," + rwv6FPMu3d[1].ToString() :
-                    rwv6FPMu3d[1].ToString() + "," + rwv6FPMu3d[0].ToString();
+                _ret = _myCards[0].GetCardValue(true) > _myCards[1].GetCardValue(true) ?
+                    _myCards[0].ToString() + "," + _myCards[1].ToString() :
+                    _myCards[1].ToString() + "," + _myCards[0].ToString();
             }
             catch (Exception ex)
             {
@@ -357,39 +357,39 @@ namespace SelvoLio.HM3
             string _ret = "";
             try
             {
-                if (rwv6FPMu3d.Count != 0)
+                if (_myCards.Count != 0)
                 {
-                    if (rwv6FPMu3d.Count == 2)
+                    if (_myCards.Count == 2)
                     {
-                        if (rwv6FPMu3d[0].CardType() == CardTypeEnum.CardInValid ||
-                            rwv6FPMu3d[1].CardType() == CardTypeEnum.CardInValid)
+                        if (_myCards[0].CardType() == CardTypeEnum.CardInValid ||
+                            _myCards[1].CardType() == CardTypeEnum.CardInValid)
                         {
                             return "";
                         }
 
                         // The higher card is written first. For a pair the order makes no
                         // difference.
-                        _ret = rwv6FPMu3d[0].GetCardValue(true) > rwv6FPMu3d[1].GetCardValue(true) ?
-                            rwv6FPMu3d[0].ToString().Substring(0, 1) + rwv6FPMu3d[1].ToString().Substring(0, 1) :
-                            rwv6FPMu3d[1].ToString().Substring(0, 1) + rwv6FPMu3d[0].ToString().Substring(0, 1);
+                        _ret = _myCards[0].GetCardValue(true) > _myCards[1].GetCardValue(true) ?
+                            _myCards[0].ToString().Substring(0, 1) + _myCards[1].ToString().Substring(0, 1) :
+                            _myCards[1].ToString().Substring(0, 1) + _myCards[0].ToString().Substring(0, 1);
 
                         // A pair can never be suited, so it gets no suffix and prints as, for
                         // example, "QQ".
-                        if (rwv6FPMu3d[0].SuitType() == rwv6FPMu3d[1].SuitType())
+                        if (_myCards[0].SuitType() == _myCards[1].SuitType())
                         {
                             _ret += "s";
                         }
-                        else if (rwv6FPMu3d[0].GetCardValue(true) != rwv6FPMu3d[1].GetCardValue(true))
+                        else if (_myCards[0].GetCardValue(true) != _myCards[1].GetCardValue(true))
                         {
                             _ret += "o";
                         }
                     }
-                    else if (rwv6FPMu3d.Count == 4)
+                    else if (_myCards.Count == 4)
                     {
-                        if (rwv6FPMu3d[0].CardType() == CardTypeEnum.CardInValid ||
-                            rwv6FPMu3d[1].CardType() == CardTypeEnum.CardInValid ||
-                            rwv6FPMu3d[2].CardType() == CardTypeEnum.CardInValid ||
-                            rwv6FPMu3d[3].CardType() == CardTypeEnum.CardInValid)
+                        if (_myCards[0].CardType() == CardTypeEnum.CardInValid ||
+                            _myCards[1].CardType() == CardTypeEnum.CardInValid ||
+                            _myCards[2].CardType() == CardTypeEnum.CardInValid ||
+                            _myCards[3].CardType() == CardTypeEnum.CardInValid)
                         {
                             return "";
                         }
@@ -397,10 +397,10 @@ namespace SelvoLio.HM3
 
                         List<int> _values = new List<int>();
 
-                        _values.Add(rwv6FPMu3d[0].GetCardValue(true));
-                        _values.Add(rwv6FPMu3d[1].GetCardValue(true));
-                        _values.Add(rwv6FPMu3d[2].GetCardValue(true));
-                        _values.Add(rwv6FPMu3d[3].GetCardValue(true));
+                        _values.Add(_myCards[0].GetCardValue(true));
+                        _values.Add(_myCards[1].GetCardValue(true));
+                        _values.Add(_myCards[2].GetCardValue(true));
+                        _values.Add(_myCards[3].GetCardValue(true));
 
                         // The values are sorted ascending and then written from index 3 down, so
                         // the string reads highest first, for example "AKT9".
@@ -415,56 +415,56 @@ namespace SelvoLio.HM3
                         // number of suits in the hand. Every value is the number of cards in that
                         // suit.
                         Dictionary<string, int> _suitCount = new Dictionary<string, int>();
-                        _suitCount.Add(rwv6FPMu3d[0].GetSuitLetter(), 0);
+                        _suitCount.Add(_myCards[0].GetSuitLetter(), 0);
 
-                        if (!_suitCount.ContainsKey(rwv6FPMu3d[1].GetSuitLetter()))
+                        if (!_suitCount.ContainsKey(_myCards[1].GetSuitLetter()))
                         {
-                            _suitCount.Add(rwv6FPMu3d[1].GetSuitLetter(), 0);
+                            _suitCount.Add(_myCards[1].GetSuitLetter(), 0);
                         }
 
-                        if (!_suitCount.ContainsKey(rwv6FPMu3d[2].GetSuitLetter()))
+                        if (!_suitCount.ContainsKey(_myCards[2].GetSuitLetter()))
                         {
-                            _suitCount.Add(rwv6FPMu3d[2].GetSuitLetter(), 0);
+                            _suitCount.Add(_myCards[2].GetSuitLetter(), 0);
                         }
 
-                        if (!_suitCount.ContainsKey(rwv6FPMu3d[3].GetSuitLetter()))
+                        if (!_suitCount.ContainsKey(_myCards[3].GetSuitLetter()))
                         {
-                            _suitCount.Add(rwv6FPMu3d[3].GetSuitLetter(), 0);
+                            _suitCount.Add(_myCards[3].GetSuitLetter(), 0);
                         }
 
-                        _suitCount[rwv6FPMu3d[0].GetSuitLetter()]++;
-                        _suitCount[rwv6FPMu3d[1].GetSuitLetter()]++;
-                        _suitCount[rwv6FPMu3d[2].GetSuitLetter()]++;
-                        _suitCount[rwv6FPMu3d[3].GetSuitLetter()]++;
+                        _suitCount[_myCards[0].GetSuitLetter()]++;
+                        _suitCount[_myCards[1].GetSuitLetter()]++;
+                        _suitCount[_myCards[2].GetSuitLetter()]++;
+                        _suitCount[_myCards[3].GetSuitLetter()]++;
 
                         // "ace" means an ace shares its suit with at least one other card. An ace
                         // alone in its suit does not qualify.
                         bool _containsAce = false;
 
-                        if (rwv6FPMu3d[0].GetCardValue(true) == 14)
+                        if (_myCards[0].GetCardValue(true) == 14)
                         {
-                            if (_suitCount[rwv6FPMu3d[0].GetSuitLetter()] > 1)
+                            if (_suitCount[_myCards[0].GetSuitLetter()] > 1)
                             {
                                 _containsAce = true;
                             }
                         }
-                        if (rwv6FPMu3d[1].GetCardValue(true) == 14)
+                        if (_myCards[1].GetCardValue(true) == 14)
                         {
-                            if (_suitCount[rwv6FPMu3d[1].GetSuitLetter()] > 1)
+                            if (_suitCount[_myCards[1].GetSuitLetter()] > 1)
                             {
                                 _containsAce = true;
                             }
                         }
-                        if (rwv6FPMu3d[2].GetCardValue(true) == 14)
+                        if (_myCards[2].GetCardValue(true) == 14)
                         {
-                            if (_suitCount[rwv6FPMu3d[2].GetSuitLetter()] > 1)
+                            if (_suitCount[_myCards[2].GetSuitLetter()] > 1)
                             {
                                 _containsAce = true;
                             }
                         }
-                        if (rwv6FPMu3d[3].GetCardValue(true) == 14)
+                        if (_myCards[3].GetCardValue(true) == 14)
                         {
-                            if (_suitCount[rwv6FPMu3d[3].GetSuitLetter()] > 1)
+                            if (_suitCount[_myCards[3].GetSuitLetter()] > 1)
                             {
                                 _containsAce = true;
                             }
@@ -534,9 +534,9 @@ namespace SelvoLio.HM3
         {
             StringBuilder builder = new StringBuilder();
 
-            for (int _id = 0; _id < rwv6FPMu3d.Count; _id++)
+            for (int _id = 0; _id < _myCards.Count; _id++)
             {
-                builder.Append(rwv6FPMu3d[_id].ToString());
+                builder.Append(_myCards[_id].ToString());
             }
 
             return builder.ToString();

@@ -10,7 +10,6 @@ namespace SelvoLio.HM3
 		/// Cards keep the order in which they were added, and duplicates are not rejected.
 		/// </summary>
 		private List<Card> _myCards = new List<Card>();
-		private List<Card> rwv6FPMu3d => _myCards;
 
 		/// <summary>
 		/// Returns the Sklansky hand group for this card combination. A return value of 9 indicates that the hand is in no group.
