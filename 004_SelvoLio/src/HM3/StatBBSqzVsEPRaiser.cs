@@ -104,7 +104,7 @@ namespace SelvoLio.HM3
                 // With no opportunities this returns decimal.MinValue, because all bits of the
                 // mantissa are set and the sign is negative. It is a marker for "no data", not a
                 // real rate.
-                return new Decimal(-1, -1, -1, true, 0);
+                return Decimal.MinValue;
             }
         }
 

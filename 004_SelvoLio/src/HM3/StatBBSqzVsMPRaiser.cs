@@ -102,7 +102,7 @@ namespace SelvoLio.HM3
                 }
                 // Returns decimal.MinValue when there were no opportunities, which avoids dividing
                 // by zero.
-                return new Decimal(-1, -1, -1, true, 0);
+                return Decimal.MinValue;
             }
         }
 

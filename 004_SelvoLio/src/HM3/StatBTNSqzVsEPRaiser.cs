@@ -60,7 +60,7 @@ namespace SelvoLio.HM3
                     return (decimal) _DidSqueezeHandCount *  new decimal(10, 0, 0, false, 1) / ((decimal) _CouldSqueezeHandCount);
                 // This is decimal.MinValue (all 96 bits set, negative). It marks "no data" and can
                 // never be a real ratio.
-                return new decimal(-1, -1, -1, true, 0);
+                return decimal.MinValue;
             }
         }
 

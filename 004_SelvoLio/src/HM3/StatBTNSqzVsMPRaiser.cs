@@ -53,7 +53,7 @@ namespace SelvoLio.HM3
                     // Guards the division. No chances returns the decimal.MinValue sentinel below.
                     if (_CouldSqueezeHandCount > 0)
                     return (decimal) _DidSqueezeHandCount *  new decimal(10, 0, 0, false, 1) / ((decimal) _CouldSqueezeHandCount);
-                return new decimal(-1, -1, -1, true, 0);
+                return decimal.MinValue;
             }
         }
 

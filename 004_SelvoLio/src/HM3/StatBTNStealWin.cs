@@ -62,7 +62,7 @@ namespace SelvoLio.HM3
                 // Denominator zero means no button steals were seen yet.
                 if (_StealsTotalHandCount > 0)
                     return (decimal) _StealsWonHandCount *  new decimal(10, 0, 0, false, 1) / ((decimal) _StealsTotalHandCount);
-                return new decimal(-1, -1, -1, true, 0);
+                return decimal.MinValue;
             }
         }
 

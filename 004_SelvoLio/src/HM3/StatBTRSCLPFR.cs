@@ -55,7 +55,7 @@ namespace SelvoLio.HM3
                     // to 1.
                     if (_CouldPfrHandCount > 0)
                     return (decimal) _DidPfrHandCount *  new decimal(10, 0, 0, false, 1) / ((decimal) _CouldPfrHandCount);
-                return new decimal(-1, -1, -1, true, 0);
+                return decimal.MinValue;
             }
         }
 

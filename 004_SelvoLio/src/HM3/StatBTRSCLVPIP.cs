@@ -58,7 +58,7 @@ namespace SelvoLio.HM3
                 // chances the decimal.MinValue sentinel is returned.
                 if (_CouldVpipHandCount > 0)
                     return (decimal) _DidVPipHandCount *  new decimal(10, 0, 0, false, 1) / ((decimal) _CouldVpipHandCount);
-                return new decimal(-1, -1, -1, true, 0);
+                return decimal.MinValue;
             }
         }
 

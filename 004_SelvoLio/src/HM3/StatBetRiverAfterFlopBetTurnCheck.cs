@@ -109,7 +109,7 @@ namespace SelvoLio.HM3
                 }
                 // Returns decimal.MinValue as the "no data" value when no qualifying hand has been
                 // seen.
-                return new Decimal(-1, -1, -1, true, 0);
+                return Decimal.MinValue;
             }
         }
 

@@ -105,7 +105,7 @@ namespace SelvoLio.HM3
                     return (decimal)_ResultSum * new Decimal(1000, 0, 0, false, 1) / (decimal)_HandCount;
                 }
                 // decimal.MinValue marks a stat with no hands.
-                return new Decimal(-1, -1, -1, true, 0);
+                return Decimal.MinValue;
             }
         }
 

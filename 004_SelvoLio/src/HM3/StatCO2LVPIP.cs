@@ -84,7 +84,7 @@ namespace SelvoLio.HM3
 				// With no opportunities the result is decimal.MinValue, meaning "no value".
 				if (_numOpportunitiesToCall <= 0)
 				{
-					result = new decimal(-1, -1, -1, true, 0);
+					result = decimal.MinValue;
 				}
 				else
 				{

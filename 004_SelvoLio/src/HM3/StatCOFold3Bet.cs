@@ -77,7 +77,7 @@ namespace SelvoLio.HM3
                 {
                     // With no hands faced, this returns decimal.MinValue instead of dividing by
                     // zero. Callers can tell it apart from a real 0 rate.
-                    result = new decimal(-1, -1, -1, true, 0);
+                    result = decimal.MinValue;
                 }
                 return result;
             }

@@ -76,7 +76,7 @@ namespace SelvoLio.HM3
                 {
                     // When nothing was faced, the value is decimal.MinValue, which marks that
                     // there is no data rather than a 0% rate.
-                    result = new decimal(-1, -1, -1, true, 0);
+                    result = decimal.MinValue;
                 }
                 return result;
             }

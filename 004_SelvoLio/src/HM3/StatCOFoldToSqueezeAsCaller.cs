@@ -80,7 +80,7 @@ namespace SelvoLio.HM3
                 {
                     // Returns decimal.MinValue when no squeezes were faced, which avoids a
                     // division by zero.
-                    result = new decimal(-1, -1, -1, true, 0);
+                    result = decimal.MinValue;
                 }
                 return result;
             }

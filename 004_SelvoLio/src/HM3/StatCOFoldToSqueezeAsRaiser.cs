@@ -82,7 +82,7 @@ namespace SelvoLio.HM3
                 else
                 {
                     // decimal.MinValue marks that no squeezes were faced yet.
-                    result = new decimal(-1, -1, -1, true, 0);
+                    result = decimal.MinValue;
                 }
                 return result;
             }

@@ -87,7 +87,7 @@ namespace SelvoLio.HM3
 				// value" rather than a rate of zero.
 				if (_numT3SawFullFlop <= 0)
 				{
-					result = new decimal(-1, -1, -1, true, 0);
+					result = decimal.MinValue;
 				}
 				else
 				{

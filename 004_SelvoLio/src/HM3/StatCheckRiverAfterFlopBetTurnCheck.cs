@@ -90,7 +90,7 @@ namespace SelvoLio.HM3
 				// An empty denominator gives decimal.MinValue as a "no value" marker.
 				if (_fullFlopBetTurnCheckCount <= 0)
 				{
-					result = new decimal(-1, -1, -1, true, 0);
+					result = decimal.MinValue;
 				}
 				else
 				{

@@ -81,7 +81,7 @@ namespace SelvoLio.HM3
                 {
                     // With no opportunities, this returns decimal.MinValue so that it is not
                     // mistaken for a 0% cold-call rate.
-                    result = new decimal(-1, -1, -1, true, 0);
+                    result = decimal.MinValue;
                 }
                 return result;
             }

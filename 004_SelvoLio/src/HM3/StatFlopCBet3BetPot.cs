@@ -84,7 +84,7 @@ namespace SelvoLio.HM3
             {
                 // Gives a fraction in decimal. For example, 2 bets in 5 opportunities give 0.4.
                 // With no opportunities it returns decimal.MinValue rather than dividing by zero.
-                return opportunities > 0 ? (decimal)cbets * new decimal(10, 0, 0, false, 1) / (decimal)opportunities : new decimal(-1, -1, -1, true, 0);
+                return opportunities > 0 ? (decimal)cbets * new decimal(10, 0, 0, false, 1) / (decimal)opportunities : decimal.MinValue;
             }
         }
 

@@ -90,7 +90,7 @@ namespace SelvoLio.HM3
             {
                 // The rate divides by bets made, not by opportunities. For example, 3 successes
                 // from 4 bets give 0.75. With no bets made it returns decimal.MinValue.
-                return cbetsMade > 0 ? (decimal)cbetSuccesses * new decimal(10, 0, 0, false, 1) / (decimal)cbetsMade : new decimal(-1, -1, -1, true, 0);
+                return cbetsMade > 0 ? (decimal)cbetSuccesses * new decimal(10, 0, 0, false, 1) / (decimal)cbetsMade : decimal.MinValue;
             }
         }
 

@@ -85,7 +85,7 @@ namespace SelvoLio.HM3
             {
                 // Gives a decimal fraction. For example, 1 bet in 4 opportunities gives 0.25. With
                 // no opportunities it returns decimal.MinValue.
-                return opportunities > 0 ? (decimal)cbets * new decimal(10, 0, 0, false, 1) / (decimal)opportunities : new decimal(-1, -1, -1, true, 0);
+                return opportunities > 0 ? (decimal)cbets * new decimal(10, 0, 0, false, 1) / (decimal)opportunities : decimal.MinValue;
             }
         }
 

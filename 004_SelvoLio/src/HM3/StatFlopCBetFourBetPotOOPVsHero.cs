@@ -87,7 +87,7 @@ namespace SelvoLio.HM3
             {
                 // Gives a decimal fraction. For example, 3 bets in 6 opportunities give 0.5. With
                 // no opportunities it returns decimal.MinValue instead of dividing by zero.
-                return opportunities > 0 ? (decimal)cbets * new decimal(10, 0, 0, false, 1) / (decimal)opportunities : new decimal(-1, -1, -1, true, 0);
+                return opportunities > 0 ? (decimal)cbets * new decimal(10, 0, 0, false, 1) / (decimal)opportunities : decimal.MinValue;
             }
         }
 

@@ -81,7 +81,7 @@ namespace SelvoLio.HM3
                 // decimal arithmetic. For example, 3 calls in 4 opportunities give 0.75. With no
                 // opportunities it returns decimal.MinValue, the value this constructor builds
                 // with all bits set, negative and scale 0.
-                return opportunities > 0 ? (decimal)calls * new decimal(10, 0, 0, false, 1) / (decimal)opportunities : new decimal(-1, -1, -1, true, 0);
+                return opportunities > 0 ? (decimal)calls * new decimal(10, 0, 0, false, 1) / (decimal)opportunities : decimal.MinValue;
             }
         }
 

@@ -103,7 +103,7 @@ namespace SelvoLio.HM3
 			{
 				// The ratio is successes × 1.0 / chances, so 3 folds in 4 chances gives 0.75. With
 				// no chances, the result is decimal.MinValue rather than a division by zero.
-				return (this.m_AttemptedFoldSBPreFlop3Bet > 0) ? ((decimal)this.m_SuccessfulFoldSBPreFlop3Bet * new decimal(10, 0, 0, false, 1) / (decimal)this.m_AttemptedFoldSBPreFlop3Bet) : new decimal(-1, -1, -1, true, 0);
+				return (this.m_AttemptedFoldSBPreFlop3Bet > 0) ? ((decimal)this.m_SuccessfulFoldSBPreFlop3Bet * new decimal(10, 0, 0, false, 1) / (decimal)this.m_AttemptedFoldSBPreFlop3Bet) : decimal.MinValue;
 			}
 		}
 

@@ -104,7 +104,7 @@ namespace SelvoLio.HM3
 			{
 				// For example, 2 folds in 5 chances gives 0.4. With zero chances, decimal.MinValue
 				// is returned in place of a ratio.
-				return (this.m_AttemptedFoldCOSqzVs4Bet > 0) ? ((decimal)this.m_SuccessfulFoldCOSqzVs4Bet * new decimal(10, 0, 0, false, 1) / (decimal)this.m_AttemptedFoldCOSqzVs4Bet) : new decimal(-1, -1, -1, true, 0);
+				return (this.m_AttemptedFoldCOSqzVs4Bet > 0) ? ((decimal)this.m_SuccessfulFoldCOSqzVs4Bet * new decimal(10, 0, 0, false, 1) / (decimal)this.m_AttemptedFoldCOSqzVs4Bet) : decimal.MinValue;
 			}
 		}
 

@@ -104,7 +104,7 @@ namespace SelvoLio.HM3
 			{
 				// For example, 1 fold in 4 chances gives 0.25. When no chance was recorded,
 				// decimal.MinValue is returned instead of dividing by zero.
-				return (this.m_AttemptedFoldCOToSqueeze > 0) ? ((decimal)this.m_SuccessfulFoldCOToSqueeze * new decimal(10, 0, 0, false, 1) / (decimal)this.m_AttemptedFoldCOToSqueeze) : new decimal(-1, -1, -1, true, 0);
+				return (this.m_AttemptedFoldCOToSqueeze > 0) ? ((decimal)this.m_SuccessfulFoldCOToSqueeze * new decimal(10, 0, 0, false, 1) / (decimal)this.m_AttemptedFoldCOToSqueeze) : decimal.MinValue;
 			}
 		}
 

@@ -105,7 +105,7 @@ namespace SelvoLio.HM3
 			{
 				// For example, 3 folds in 6 chances gives 0.5. With zero chances, decimal.MinValue
 				// is returned rather than a ratio.
-				return (this.m_AttemptedFoldCORaiseSqueezed > 0) ? ((decimal)this.m_SuccessfulFoldCORaiseSqueezed * new decimal(10, 0, 0, false, 1) / (decimal)this.m_AttemptedFoldCORaiseSqueezed) : new decimal(-1, -1, -1, true, 0);
+				return (this.m_AttemptedFoldCORaiseSqueezed > 0) ? ((decimal)this.m_SuccessfulFoldCORaiseSqueezed * new decimal(10, 0, 0, false, 1) / (decimal)this.m_AttemptedFoldCORaiseSqueezed) : decimal.MinValue;
 			}
 		}
 

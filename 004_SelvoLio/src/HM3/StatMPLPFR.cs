@@ -104,7 +104,7 @@ namespace SelvoLio.HM3
 			{
 				// For example, 1 raise in 8 chances gives 0.125. With no chances, decimal.MinValue
 				// is returned in place of a ratio.
-				return (this.m_AttemptedLPFR > 0) ? ((decimal)this.m_SuccessfulLPFR * new decimal(10, 0, 0, false, 1) / (decimal)this.m_AttemptedLPFR) : new decimal(-1, -1, -1, true, 0);
+				return (this.m_AttemptedLPFR > 0) ? ((decimal)this.m_SuccessfulLPFR * new decimal(10, 0, 0, false, 1) / (decimal)this.m_AttemptedLPFR) : decimal.MinValue;
 			}
 		}
 

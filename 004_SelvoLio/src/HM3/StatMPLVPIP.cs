@@ -104,7 +104,7 @@ namespace SelvoLio.HM3
 			{
 				// For example, 5 of 10 chances gives 0.5. Zero chances yields decimal.MinValue
 				// instead of a division by zero.
-				return (this.m_AttemptedLVPIP > 0) ? ((decimal)this.m_SuccessfulLVPIP * new decimal(10, 0, 0, false, 1) / (decimal)this.m_AttemptedLVPIP) : new decimal(-1, -1, -1, true, 0);
+				return (this.m_AttemptedLVPIP > 0) ? ((decimal)this.m_SuccessfulLVPIP * new decimal(10, 0, 0, false, 1) / (decimal)this.m_AttemptedLVPIP) : decimal.MinValue;
 			}
 		}
 

@@ -112,7 +112,7 @@ namespace SelvoLio.HM3
         if (this.opportunities > 0)
           return (object) ((Decimal) this.raises * new Decimal(10, 0, 0, false, (byte) 1) / (Decimal) this.opportunities);
         else
-          return (object) new Decimal(-1, -1, -1, true, (byte) 0);
+          return (object) Decimal.MinValue;
       }
     }
 

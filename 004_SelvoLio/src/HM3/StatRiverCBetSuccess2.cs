@@ -46,7 +46,7 @@ namespace SelvoLio.HM3
         public override object Value =>
             this.riverCBetCount > 0
                 ? (decimal)this.riverCBetSuccessCount * new decimal(10, 0, 0, false, 1) / (decimal)this.riverCBetCount
-                : new decimal(-1, -1, -1, true, 0);
+                : decimal.MinValue;
 
         public override object Denominator => this.riverCBetCount;
 

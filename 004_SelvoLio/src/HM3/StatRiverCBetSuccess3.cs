@@ -45,7 +45,7 @@ namespace SelvoLio.HM3
         /// </summary>
         public override object Value =>
             this.riverCBetCount <= 0
-                ? new decimal(-1, -1, -1, true, 0)
+                ? decimal.MinValue
                 : (decimal)this.riverCBetSuccessCount * new decimal(10, 0, 0, false, 1) /
                   (decimal)this.riverCBetCount;
 

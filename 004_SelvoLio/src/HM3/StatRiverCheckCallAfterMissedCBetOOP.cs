@@ -45,7 +45,7 @@ namespace SelvoLio.HM3
 			this.missedCBetCheckCount > 0
 				? (decimal)this.checkCallCount * new decimal(10, 0, 0, false, 1) /
 				  (decimal)this.missedCBetCheckCount
-				: new decimal(-1, -1, -1, true, 0);
+				: decimal.MinValue;
 
 		public override object Denominator => this.missedCBetCheckCount;
 

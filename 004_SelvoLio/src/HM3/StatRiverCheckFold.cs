@@ -46,7 +46,7 @@ namespace SelvoLio.HM3
             this.riverCheckCount > 0
                 ? (decimal)this.riverCheckFoldCount * new decimal(10, 0, 0, false, 1) /
                   (decimal)this.riverCheckCount
-                : new decimal(-1, -1, -1, true, 0);
+                : decimal.MinValue;
 
         public override object Denominator => this.riverCheckCount;
 

@@ -47,7 +47,7 @@ namespace SelvoLio.HM3
             this.riverCheckCount > 0
                 ? (decimal)this.riverCheckRaiseCount * new decimal(10, 0, 0, false, 1) /
                   (decimal)this.riverCheckCount
-                : new decimal(-1, -1, -1, true, 0);
+                : decimal.MinValue;
 
         public override object Denominator => this.riverCheckCount;
 

@@ -80,7 +80,7 @@ namespace SelvoLio.HM3
 				// The scale-1 constant is 1.0, so this is a 0 to 1 ratio, not a 0 to 100 figure: 3
 				// three-bets in 12 chances gives 0.25. With no chances, decimal.MinValue is
 				// returned instead of dividing by zero.
-				return StatThreeBetVsMPHeroCount > 0 ? (decimal)StatThreeBetVsMPHeroSuccesess * new decimal(10, 0, 0, false, (byte)1) / (decimal)StatThreeBetVsMPHeroCount : new decimal(-1, -1, -1, true, (byte)0);
+				return StatThreeBetVsMPHeroCount > 0 ? (decimal)StatThreeBetVsMPHeroSuccesess * new decimal(10, 0, 0, false, (byte)1) / (decimal)StatThreeBetVsMPHeroCount : decimal.MinValue;
 			}
 		}
 		public override object Denominator

@@ -79,7 +79,7 @@ namespace SelvoLio.HM3
 			{
 				// The scale-1 constant is 1.0, so the result is a ratio: 2 in 8 gives 0.25. When
 				// the count is zero, decimal.MinValue is returned rather than dividing by zero.
-				return StatThreeBetVsSBHeroCount > 0 ? (decimal)StatThreeBetVsSBHeroSuccesess * new decimal(10, 0, 0, false, (byte)1) / (decimal)StatThreeBetVsSBHeroCount : new decimal(-1, -1, -1, true, (byte)0);
+				return StatThreeBetVsSBHeroCount > 0 ? (decimal)StatThreeBetVsSBHeroSuccesess * new decimal(10, 0, 0, false, (byte)1) / (decimal)StatThreeBetVsSBHeroCount : decimal.MinValue;
 			}
 		}
 		public override object Denominator

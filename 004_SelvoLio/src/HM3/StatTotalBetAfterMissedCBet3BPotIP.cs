@@ -98,7 +98,7 @@ namespace SelvoLio.HM3
 			{
 				// The result is a 0 to 1 ratio: 3 bets from 6 chances gives 0.5. With no chances,
 				// decimal.MinValue is returned.
-				return StatTotalBetAfterMissedCBet3BPotIPCount > 0 ? (decimal)StatTotalBetAfterMissedCBet3BPotIPSuccesess * new decimal(10, 0, 0, false, (byte)1) / (decimal)StatTotalBetAfterMissedCBet3BPotIPCount : new decimal(-1, -1, -1, true, (byte)0);
+				return StatTotalBetAfterMissedCBet3BPotIPCount > 0 ? (decimal)StatTotalBetAfterMissedCBet3BPotIPSuccesess * new decimal(10, 0, 0, false, (byte)1) / (decimal)StatTotalBetAfterMissedCBet3BPotIPCount : decimal.MinValue;
 			}
 		}
 		public override object Denominator

@@ -89,7 +89,7 @@ namespace SelvoLio.HM3
 			{
 				// The result is a 0 to 1 ratio: 1 in 4 gives 0.25. With a zero count,
 				// decimal.MinValue is returned.
-				return StatTotalBetAfterMissedCBet3BPotOOPCount > 0 ? (decimal)StatTotalBetAfterMissedCBet3BPotOOPSuccesess * new decimal(10, 0, 0, false, (byte)1) / (decimal)StatTotalBetAfterMissedCBet3BPotOOPCount : new decimal(-1, -1, -1, true, (byte)0);
+				return StatTotalBetAfterMissedCBet3BPotOOPCount > 0 ? (decimal)StatTotalBetAfterMissedCBet3BPotOOPSuccesess * new decimal(10, 0, 0, false, (byte)1) / (decimal)StatTotalBetAfterMissedCBet3BPotOOPCount : decimal.MinValue;
 			}
 		}
 		public override object Denominator

@@ -114,7 +114,7 @@ namespace SelvoLio.HM3
 			{
 				// The result is a 0 to 1 ratio: 2 in 5 gives 0.4. With a zero count,
 				// decimal.MinValue is returned.
-				return StatTotalBetAfterMissedCBet3BPotTOTCount > 0 ? (decimal)StatTotalBetAfterMissedCBet3BPotTOTSuccesess * new decimal(10, 0, 0, false, (byte)1) / (decimal)StatTotalBetAfterMissedCBet3BPotTOTCount : new decimal(-1, -1, -1, true, (byte)0);
+				return StatTotalBetAfterMissedCBet3BPotTOTCount > 0 ? (decimal)StatTotalBetAfterMissedCBet3BPotTOTSuccesess * new decimal(10, 0, 0, false, (byte)1) / (decimal)StatTotalBetAfterMissedCBet3BPotTOTCount : decimal.MinValue;
 			}
 		}
 		public override object Denominator

@@ -109,7 +109,7 @@ namespace SelvoLio.HM3
             // decimal.MinValue, a sentinel that keeps the division from running on zero.
             return opportunities > 0
                ? (object)(((decimal)successes) * new decimal(10, 0, 0, false, 1) / (decimal)opportunities)
-               : new decimal(-1, -1, -1, true, 0);
+               : decimal.MinValue;
          }
       }
 

@@ -99,7 +99,7 @@ namespace SelvoLio.HM3
             // decimal.MinValue.
             return opportunities > 0
                ? (object)(((decimal)successes) * new decimal(10, 0, 0, false, 1) / (decimal)opportunities)
-               : new decimal(-1, -1, -1, true, 0);
+               : decimal.MinValue;
          }
       }
 

@@ -109,7 +109,7 @@ namespace SelvoLio.HM3
 				// With zero opportunities, return decimal.MinValue instead of dividing by zero.
 				if (this.cbetOpportunities <= 0)
 				{
-					return new decimal(-1, -1, -1, true, 0);
+					return decimal.MinValue;
 				}
 				// This is a fraction scaled by 1.0, not a 0-100 figure. For example, 5 bets from 8
 				// opportunities gives 0.625.

@@ -109,7 +109,7 @@ namespace SelvoLio.HM3
 				// With no opportunities, return decimal.MinValue instead of dividing by zero.
 				if (this.cbetOpportunities <= 0)
 				{
-					return new decimal(-1, -1, -1, true, 0);
+					return decimal.MinValue;
 				}
 				// This gives a fraction with scale 1. For example, 1 bet from 4 opportunities
 				// gives 0.25.

@@ -108,7 +108,7 @@ namespace SelvoLio.HM3
 				// With no opportunities, return decimal.MinValue instead of dividing by zero.
 				if (this.cbetOpportunities <= 0)
 				{
-					return new decimal(-1, -1, -1, true, 0);
+					return decimal.MinValue;
 				}
 				// This gives a fraction, not a percent. For example, 7 bets from 10 opportunities
 				// gives 0.7.

@@ -109,7 +109,7 @@ namespace SelvoLio.HM3
 				// With no opportunities, return decimal.MinValue instead of dividing by zero.
 				if (this.cbetOpportunities <= 0)
 				{
-					return new decimal(-1, -1, -1, true, 0);
+					return decimal.MinValue;
 				}
 				// This gives a fraction. For example, 2 bets from 5 opportunities gives 0.4.
 				return (decimal)this.cbetsMade * new decimal(10, 0, 0, false, 1) / (decimal)this.cbetOpportunities;

@@ -108,7 +108,7 @@ namespace SelvoLio.HM3
 				// With no c-bets examined, return decimal.MinValue instead of dividing by zero.
 				if (this.cbetsExamined <= 0)
 				{
-					return new decimal(-1, -1, -1, true, 0);
+					return decimal.MinValue;
 				}
 				// This gives a fraction. For example, 6 successes from 9 bets gives about 0.667.
 				return (decimal)this.cbetsSuccessful * new decimal(10, 0, 0, false, 1) / (decimal)this.cbetsExamined;

@@ -110,7 +110,7 @@ namespace SelvoLio.HM3
 				// With no turn bets faced, return decimal.MinValue instead of dividing by zero.
 				if (this.turnFacingBetCount <= 0)
 				{
-					return new decimal(-1, -1, -1, true, 0);
+					return decimal.MinValue;
 				}
 				// Multiplying by 1.0 gives a decimal fraction, not 0-100. For example, 3 calls of
 				// 12 bets gives 0.25.
