@@ -14,19 +14,19 @@ namespace SelvoLio.HM3
             // match wins and returns.
             if (playerhand.HandDateTime.Month <= 3) //q1
             {
-                quarter = (string)StringTable.Get(246854);
+                quarter = StringTable.Get(246854);
                 return;
             }
 
             if (playerhand.HandDateTime.Month <= 6)//q2
             {
-                quarter = (string)StringTable.Get(246876);
+                quarter = StringTable.Get(246876);
                 return;
             }
 
             if (playerhand.HandDateTime.Month <= 9)//q3
             {
-                quarter = (string)StringTable.Get(246898);
+                quarter = StringTable.Get(246898);
                 return;
             }
 
@@ -35,23 +35,23 @@ namespace SelvoLio.HM3
             if (playerhand.HandDateTime.Month > 12) { return; }
 
             //q4
-            quarter = (string) StringTable.Get(246920);
+            quarter = StringTable.Get(246920);
 
             return;
         }
 
         public override string Header
         {
-            get { return (string) StringTable.Get(246942); }
+            get { return StringTable.Get(246942); }
         }
         public override string SearchTerms
         {
-            get { return (string) StringTable.Get(246960); }
+            get { return StringTable.Get(246960); }
         }
 
         public override string UserStatname
         {
-            get { return (string) StringTable.Get(246942); }
+            get { return StringTable.Get(246942); }
         }
 
         public override StatCategories Category
@@ -60,11 +60,11 @@ namespace SelvoLio.HM3
         }
         public override string NumericalSortKey1
         {
-            get { return (string) StringTable.Get(107468); }
+            get { return StringTable.Get(107468); }
         }
         public override string HeaderMouseOverText
         {
-            get { return (string) StringTable.Get(246942); }
+            get { return StringTable.Get(246942); }
         }
         public override string MouseOverText
         {

@@ -15,16 +15,16 @@ namespace SelvoLio.HM3
 
         public override string Header
         {
-            get { return (string) StringTable.Get(247214); }
+            get { return StringTable.Get(247214); }
         }
         public override string SearchTerms
         {
-            get { return (string) StringTable.Get(247226); }
+            get { return StringTable.Get(247226); }
         }
 
         public override string UserStatname
         {
-            get { return (string) StringTable.Get(247214); }
+            get { return StringTable.Get(247214); }
         }
 
         public override StatCategories Category
@@ -33,11 +33,11 @@ namespace SelvoLio.HM3
         }
         public override string NumericalSortKey1
         {
-            get { return (string) StringTable.Get(107468); }
+            get { return StringTable.Get(107468); }
         }
         public override string HeaderMouseOverText
         {
-            get { return (string) StringTable.Get(247214); }
+            get { return StringTable.Get(247214); }
         }
         public override string MouseOverText
         {

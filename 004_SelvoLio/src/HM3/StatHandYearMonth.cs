@@ -11,16 +11,16 @@ namespace SelvoLio.HM3
         {
             // The month is padded to two digits so text sorting keeps months in order, for example
             // 2015 then 02 sorts before 2015 then 11.
-            yearMonth =  playerhand.HandDateTime.Year.ToString() + (string) StringTable.Get(1174) + playerhand.HandDateTime.Month.ToString().PadLeft(2, '0');
+            yearMonth =  playerhand.HandDateTime.Year.ToString() + StringTable.Get(1174) + playerhand.HandDateTime.Month.ToString().PadLeft(2, '0');
         }
 
         public override string Header
         {
-            get { return (string) StringTable.Get(246704); }
+            get { return StringTable.Get(246704); }
         }
         public override string HeaderMouseOverText
         {
-            get { return (string) StringTable.Get(246704); }
+            get { return StringTable.Get(246704); }
         }
         public override string MouseOverText
         {
@@ -49,7 +49,7 @@ namespace SelvoLio.HM3
         }
         public override string SearchTerms
         {
-            get { return (string) StringTable.Get(247274); }
+            get { return StringTable.Get(247274); }
         }
 
         public override object Clone()

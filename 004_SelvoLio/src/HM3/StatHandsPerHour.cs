@@ -55,16 +55,16 @@ namespace SelvoLio.HM3
 
         public override string Header
         {
-            get { return (string) StringTable.Get(247036); }
+            get { return StringTable.Get(247036); }
         }
         public override string SearchTerms
         {
-            get { return (string) StringTable.Get(247056); }
+            get { return StringTable.Get(247056); }
         }
 
         public override string UserStatname
         {
-            get { return (string) StringTable.Get(247036); }
+            get { return StringTable.Get(247036); }
         }
 
         public override StatCategories Category
@@ -73,11 +73,11 @@ namespace SelvoLio.HM3
         }
         public override string NumericalSortKey1
         {
-            get { return (string) StringTable.Get(107198); }
+            get { return StringTable.Get(107198); }
         }
         public override string HeaderMouseOverText
         {
-            get { return (string) StringTable.Get(247182); }
+            get { return StringTable.Get(247182); }
         }
         public override string MouseOverText
         {

@@ -23,18 +23,18 @@ namespace SelvoLio.HM3
             // Only ranks 9 to 13 get their own label; every lower rank shares the default label.
             switch (third)
             {
-                case 9: highCard = (string) StringTable.Get(247342); break;
-                case 10: highCard = (string) StringTable.Get(247360); break;
-                case 11: highCard = (string) StringTable.Get(247380); break;
-                case 12: highCard = (string) StringTable.Get(247402); break;
-                case 13: highCard = (string) StringTable.Get(247422); break;
-                default: highCard = (string) StringTable.Get(247440); break;
+                case 9: highCard = StringTable.Get(247342); break;
+                case 10: highCard = StringTable.Get(247360); break;
+                case 11: highCard = StringTable.Get(247380); break;
+                case 12: highCard = StringTable.Get(247402); break;
+                case 13: highCard = StringTable.Get(247422); break;
+                default: highCard = StringTable.Get(247440); break;
             }
         }
 
         public override string Header
         {
-            get { return (string) StringTable.Get(247476); }
+            get { return StringTable.Get(247476); }
         }
         public override string SearchTerms
         {
@@ -43,7 +43,7 @@ namespace SelvoLio.HM3
 
         public override string UserStatname
         {
-            get { return (string) StringTable.Get(247508); }
+            get { return StringTable.Get(247508); }
         }
 
         public override StatCategories Category
@@ -52,11 +52,11 @@ namespace SelvoLio.HM3
         }
         public override string NumericalSortKey1
         {
-            get { return (string) StringTable.Get(107468); }
+            get { return StringTable.Get(107468); }
         }
         public override string HeaderMouseOverText
         {
-            get { return (string) StringTable.Get(247508); }
+            get { return StringTable.Get(247508); }
         }
         public override string MouseOverText
         {

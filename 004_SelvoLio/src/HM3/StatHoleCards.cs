@@ -22,21 +22,21 @@ namespace SelvoLio.HM3
         /// </summary>
         public override List<string> StatIncludeOnlyInReports
         {
-            get { return new List<string> { (string) StringTable.Get(247540), (string) StringTable.Get(247572) }; }
+            get { return new List<string> { StringTable.Get(247540), StringTable.Get(247572) }; }
         }
 
         public override string Header
         {
-            get { return (string) StringTable.Get(247616); }
+            get { return StringTable.Get(247616); }
         }
         public override string SearchTerms
         {
-            get { return (string) StringTable.Get(247630); }
+            get { return StringTable.Get(247630); }
         }
 
         public override string UserStatname
         {
-            get { return (string) StringTable.Get(247616); }
+            get { return StringTable.Get(247616); }
         }
 
         public override StatCategories Category
@@ -45,11 +45,11 @@ namespace SelvoLio.HM3
         }
         public override string NumericalSortKey1
         {
-            get { return (string) StringTable.Get(107468); }
+            get { return StringTable.Get(107468); }
         }
         public override string HeaderMouseOverText
         {
-            get { return (string) StringTable.Get(247706); }
+            get { return StringTable.Get(247706); }
         }
         public override string MouseOverText
         {

@@ -35,16 +35,16 @@ namespace SelvoLio.HM3
 
         public override string Header
         {
-            get { return (string) StringTable.Get(247732); }
+            get { return StringTable.Get(247732); }
         }
         public override string SearchTerms
         {
-            get { return (string) StringTable.Get(247754); }
+            get { return StringTable.Get(247754); }
         }
 
         public override string UserStatname
         {
-            get { return (string) StringTable.Get(247944); }
+            get { return StringTable.Get(247944); }
         }
 
         public override StatCategories Category
@@ -53,11 +53,11 @@ namespace SelvoLio.HM3
         }
         public override string NumericalSortKey1
         {
-            get { return (string) StringTable.Get(247982); }
+            get { return StringTable.Get(247982); }
         }
         public override string HeaderMouseOverText
         {
-            get { return (string) StringTable.Get(247998); }
+            get { return StringTable.Get(247998); }
         }
         public override string MouseOverText
         {
