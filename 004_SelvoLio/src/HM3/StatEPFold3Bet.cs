@@ -63,7 +63,7 @@ namespace SelvoLio.HM3
     public override string MouseOverText
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get { return lypW9YLunjHhLnZY06o.U8G9dPAPRkg(187958) + (object) this.facing3BetCount + lypW9YLunjHhLnZY06o.U8G9dPAPRkg(190742) + (object) this.folded3BetCount; }
+      get { return lypW9YLunjHhLnZY06o.U8G9dPAPRkg(187958) + this.facing3BetCount + lypW9YLunjHhLnZY06o.U8G9dPAPRkg(190742) + this.folded3BetCount; }
     }
 
     public override object Value
@@ -74,16 +74,16 @@ namespace SelvoLio.HM3
         // With no opportunities, Decimal.MinValue is returned instead of dividing by zero, so a
         // caller can tell "no data" apart from 0%.
         if (this.facing3BetCount <= 0)
-          return (object) Decimal.MinValue;
+          return Decimal.MinValue;
         // Kept as a fraction, 3 folds out of 4 three-bets gives 0.75; DataType marks it as a
         // percentage for display.
-        return (object) ((Decimal) this.folded3BetCount * 1.0M / (Decimal) this.facing3BetCount);
+        return (Decimal) this.folded3BetCount * 1.0M / (Decimal) this.facing3BetCount;
       }
     }
 
     public override object Denominator
     {
-      [MethodImpl(MethodImplOptions.NoInlining)] get { return (object) this.facing3BetCount; }
+      [MethodImpl(MethodImplOptions.NoInlining)] get { return this.facing3BetCount; }
     }
 
     public override StatAggregators Aggregator
@@ -97,7 +97,7 @@ namespace SelvoLio.HM3
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public override object Clone() { return (object) new StatEPFold3Bet(); }
+    public override object Clone() { return new StatEPFold3Bet(); }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public StatEPFold3Bet()

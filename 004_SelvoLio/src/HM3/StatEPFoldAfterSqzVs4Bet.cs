@@ -63,7 +63,7 @@ namespace SelvoLio.HM3
     public override string MouseOverText
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get { return lypW9YLunjHhLnZY06o.U8G9dPAPRkg(191412) + (object) this.facing4BetCount + lypW9YLunjHhLnZY06o.U8G9dPAPRkg(191476) + (object) this.foldedTo4BetCount; }
+      get { return lypW9YLunjHhLnZY06o.U8G9dPAPRkg(191412) + this.facing4BetCount + lypW9YLunjHhLnZY06o.U8G9dPAPRkg(191476) + this.foldedTo4BetCount; }
     }
 
     public override object Value
@@ -74,15 +74,15 @@ namespace SelvoLio.HM3
         // Zero opportunities return Decimal.MinValue as a "no data" marker rather than dividing by
         // zero.
         if (this.facing4BetCount <= 0)
-          return (object) Decimal.MinValue;
+          return Decimal.MinValue;
         // A fraction between 0 and 1; for example, 2 folds out of 5 four-bets gives 0.4.
-        return (object) ((Decimal) this.foldedTo4BetCount * 1.0M / (Decimal) this.facing4BetCount);
+        return (Decimal) this.foldedTo4BetCount * 1.0M / (Decimal) this.facing4BetCount;
       }
     }
 
     public override object Denominator
     {
-      [MethodImpl(MethodImplOptions.NoInlining)] get { return (object) this.facing4BetCount; }
+      [MethodImpl(MethodImplOptions.NoInlining)] get { return this.facing4BetCount; }
     }
 
     public override StatAggregators Aggregator
@@ -96,7 +96,7 @@ namespace SelvoLio.HM3
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public override object Clone() { return (object) new StatEPFoldAfterSqzVs4Bet(); }
+    public override object Clone() { return new StatEPFoldAfterSqzVs4Bet(); }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public StatEPFoldAfterSqzVs4Bet()

@@ -62,7 +62,7 @@ namespace SelvoLio.HM3
     public override string MouseOverText
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get { return lypW9YLunjHhLnZY06o.U8G9dPAPRkg(188420) + (object) this.facingSqueezeCount + lypW9YLunjHhLnZY06o.U8G9dPAPRkg(191824) + (object) this.foldedToSqueezeCount; }
+      get { return lypW9YLunjHhLnZY06o.U8G9dPAPRkg(188420) + this.facingSqueezeCount + lypW9YLunjHhLnZY06o.U8G9dPAPRkg(191824) + this.foldedToSqueezeCount; }
     }
 
     public override object Value
@@ -72,15 +72,15 @@ namespace SelvoLio.HM3
       {
         // Decimal.MinValue marks "no opportunities" and avoids a division by zero.
         if (this.facingSqueezeCount <= 0)
-          return (object) Decimal.MinValue;
+          return Decimal.MinValue;
         // A fraction between 0 and 1; for example, 1 fold out of 4 squeezes gives 0.25.
-        return (object) ((Decimal) this.foldedToSqueezeCount * 1.0M / (Decimal) this.facingSqueezeCount);
+        return (Decimal) this.foldedToSqueezeCount * 1.0M / (Decimal) this.facingSqueezeCount;
       }
     }
 
     public override object Denominator
     {
-      [MethodImpl(MethodImplOptions.NoInlining)] get { return (object) this.facingSqueezeCount; }
+      [MethodImpl(MethodImplOptions.NoInlining)] get { return this.facingSqueezeCount; }
     }
 
     public override StatAggregators Aggregator
@@ -94,7 +94,7 @@ namespace SelvoLio.HM3
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public override object Clone() { return (object) new StatEPFoldToSqueezeAsCaller(); }
+    public override object Clone() { return new StatEPFoldToSqueezeAsCaller(); }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public StatEPFoldToSqueezeAsCaller()

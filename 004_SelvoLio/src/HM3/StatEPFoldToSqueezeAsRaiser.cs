@@ -62,7 +62,7 @@ namespace SelvoLio.HM3
     public override string MouseOverText
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get { return lypW9YLunjHhLnZY06o.U8G9dPAPRkg(188902) + (object) this.facingSqueezeCount + lypW9YLunjHhLnZY06o.U8G9dPAPRkg(192170) + (object) this.foldedToSqueezeCount; }
+      get { return lypW9YLunjHhLnZY06o.U8G9dPAPRkg(188902) + this.facingSqueezeCount + lypW9YLunjHhLnZY06o.U8G9dPAPRkg(192170) + this.foldedToSqueezeCount; }
     }
 
     public override object Value
@@ -72,15 +72,15 @@ namespace SelvoLio.HM3
       {
         // When nothing has been counted, Decimal.MinValue is returned instead of dividing by zero.
         if (this.facingSqueezeCount <= 0)
-          return (object) Decimal.MinValue;
+          return Decimal.MinValue;
         // A fraction between 0 and 1; for example, 3 folds out of 6 squeezes gives 0.5.
-        return (object) ((Decimal) this.foldedToSqueezeCount * 1.0M / (Decimal) this.facingSqueezeCount);
+        return (Decimal) this.foldedToSqueezeCount * 1.0M / (Decimal) this.facingSqueezeCount;
       }
     }
 
     public override object Denominator
     {
-      [MethodImpl(MethodImplOptions.NoInlining)] get { return (object) this.facingSqueezeCount; }
+      [MethodImpl(MethodImplOptions.NoInlining)] get { return this.facingSqueezeCount; }
     }
 
     public override StatAggregators Aggregator
@@ -94,7 +94,7 @@ namespace SelvoLio.HM3
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public override object Clone() { return (object) new StatEPFoldToSqueezeAsRaiser(); }
+    public override object Clone() { return new StatEPFoldToSqueezeAsRaiser(); }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public StatEPFoldToSqueezeAsRaiser()

@@ -62,7 +62,7 @@ namespace SelvoLio.HM3
     public override string MouseOverText
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get { return lypW9YLunjHhLnZY06o.U8G9dPAPRkg(192426) + (object) this.facingLimpersCount + lypW9YLunjHhLnZY06o.U8G9dPAPRkg(192496) + (object) this.raisedCount; }
+      get { return lypW9YLunjHhLnZY06o.U8G9dPAPRkg(192426) + this.facingLimpersCount + lypW9YLunjHhLnZY06o.U8G9dPAPRkg(192496) + this.raisedCount; }
     }
 
     public override object Value
@@ -73,15 +73,15 @@ namespace SelvoLio.HM3
         // With no limped opportunities, Decimal.MinValue stands for "no value" and no division
         // happens.
         if (this.facingLimpersCount <= 0)
-          return (object) Decimal.MinValue;
+          return Decimal.MinValue;
         // A fraction between 0 and 1; for example, 2 raises out of 8 limped pots gives 0.25.
-        return (object) ((Decimal) this.raisedCount * 1.0M / (Decimal) this.facingLimpersCount);
+        return (Decimal) this.raisedCount * 1.0M / (Decimal) this.facingLimpersCount;
       }
     }
 
     public override object Denominator
     {
-      [MethodImpl(MethodImplOptions.NoInlining)] get { return (object) this.facingLimpersCount; }
+      [MethodImpl(MethodImplOptions.NoInlining)] get { return this.facingLimpersCount; }
     }
 
     public override StatAggregators Aggregator
@@ -95,7 +95,7 @@ namespace SelvoLio.HM3
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public override object Clone() { return (object) new StatEPLPFR(); }
+    public override object Clone() { return new StatEPLPFR(); }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public StatEPLPFR()

@@ -61,7 +61,7 @@ namespace SelvoLio.HM3
     public override string MouseOverText
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get { return lypW9YLunjHhLnZY06o.U8G9dPAPRkg(192426) + (object) this.facingLimpersCount + lypW9YLunjHhLnZY06o.U8G9dPAPRkg(192988) + (object) this.vpipCount; }
+      get { return lypW9YLunjHhLnZY06o.U8G9dPAPRkg(192426) + this.facingLimpersCount + lypW9YLunjHhLnZY06o.U8G9dPAPRkg(192988) + this.vpipCount; }
     }
 
     public override object Value
@@ -71,15 +71,15 @@ namespace SelvoLio.HM3
       {
         // Decimal.MinValue is returned when there are no opportunities, to avoid dividing by zero.
         if (this.facingLimpersCount <= 0)
-          return (object) Decimal.MinValue;
+          return Decimal.MinValue;
         // A fraction between 0 and 1; for example, 5 VPIP hands out of 10 limped pots gives 0.5.
-        return (object) ((Decimal) this.vpipCount * 1.0M / (Decimal) this.facingLimpersCount);
+        return (Decimal) this.vpipCount * 1.0M / (Decimal) this.facingLimpersCount;
       }
     }
 
     public override object Denominator
     {
-      [MethodImpl(MethodImplOptions.NoInlining)] get { return (object) this.facingLimpersCount; }
+      [MethodImpl(MethodImplOptions.NoInlining)] get { return this.facingLimpersCount; }
     }
 
     public override StatAggregators Aggregator
@@ -93,7 +93,7 @@ namespace SelvoLio.HM3
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public override object Clone() { return (object) new StatEPLVPIP(); }
+    public override object Clone() { return new StatEPLVPIP(); }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public StatEPLVPIP()

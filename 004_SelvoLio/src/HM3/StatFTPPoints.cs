@@ -198,7 +198,7 @@ namespace SelvoLio.HM3
             {
                 // A total of zero or less reads as double.MinValue, marking a player with no
                 // qualifying rake.
-                return ((this.totalPoints > 0.0) ? ((object) this.totalPoints) : ((object) double.MinValue));
+                return this.totalPoints > 0.0 ? this.totalPoints : double.MinValue;
             }
         }
 

@@ -125,7 +125,7 @@ namespace SelvoLio.HM3
       get
       {
         // The sample size is returned boxed as an int.
-        return (object)faced;
+        return faced;
       }
     }
     public override StatAggregators Aggregator

@@ -124,7 +124,7 @@ namespace SelvoLio.HM3
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return (object)faced;
+        return faced;
       }
     }
     public override StatAggregators Aggregator

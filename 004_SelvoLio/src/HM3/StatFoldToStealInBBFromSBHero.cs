@@ -126,7 +126,7 @@ namespace SelvoLio.HM3
       get
       {
         // The sample size, boxed as an int.
-        return (object)faced;
+        return faced;
       }
     }
     public override StatAggregators Aggregator

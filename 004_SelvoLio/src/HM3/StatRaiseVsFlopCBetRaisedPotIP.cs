@@ -115,9 +115,9 @@ namespace SelvoLio.HM3
         // For example, 3 raises in 12 opportunities gives 0.25. With no opportunities it returns
         // decimal.MinValue as a sentinel instead of dividing by zero.
         if (this.opportunities > 0)
-          return (object) ((Decimal) this.raises * new Decimal(10, 0, 0, false, (byte) 1) / (Decimal) this.opportunities);
+          return (Decimal) this.raises * new Decimal(10, 0, 0, false, 1) / (Decimal) this.opportunities;
         else
-          return (object) Decimal.MinValue;
+          return Decimal.MinValue;
       }
     }
 
@@ -126,7 +126,7 @@ namespace SelvoLio.HM3
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return (object) this.opportunities;
+        return this.opportunities;
       }
     }
 
@@ -152,7 +152,7 @@ namespace SelvoLio.HM3
     public override object Clone()
     {
       // Returns a fresh instance with zeroed counters. Tallies are not copied.
-      return (object) new StatRaiseVsFlopCBetRaisedPotIP();
+      return new StatRaiseVsFlopCBetRaisedPotIP();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

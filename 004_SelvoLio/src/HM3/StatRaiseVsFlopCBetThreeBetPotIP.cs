@@ -110,9 +110,9 @@ namespace SelvoLio.HM3
         // The multiplier 1.0 keeps the result a fraction: 2 raises in 8 opportunities gives 0.25.
         // Zero opportunities yields decimal.MinValue as a no-data marker.
         if (this.opportunities > 0)
-          return (object) ((Decimal) this.raises * new Decimal(10, 0, 0, false, (byte) 1) / (Decimal) this.opportunities);
+          return (Decimal) this.raises * new Decimal(10, 0, 0, false, 1) / (Decimal) this.opportunities;
         else
-          return (object) Decimal.MinValue;
+          return Decimal.MinValue;
       }
     }
 
@@ -121,7 +121,7 @@ namespace SelvoLio.HM3
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return (object) this.opportunities;
+        return this.opportunities;
       }
     }
 
@@ -147,7 +147,7 @@ namespace SelvoLio.HM3
     public override object Clone()
     {
       // Creates an empty counter rather than copying the tallies.
-      return (object) new StatRaiseVsFlopCBetThreeBetPotIP();
+      return new StatRaiseVsFlopCBetThreeBetPotIP();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

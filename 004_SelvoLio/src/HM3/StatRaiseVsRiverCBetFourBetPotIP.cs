@@ -111,9 +111,9 @@ namespace SelvoLio.HM3
         // The multiplier 1.0 gives a fraction: 5 raises in 20 gives 0.25. Zero opportunities
         // returns decimal.MinValue, which callers must treat as no data.
         if (this.opportunities > 0)
-          return (object) ((Decimal) this.raises * new Decimal(10, 0, 0, false, (byte) 1) / (Decimal) this.opportunities);
+          return (Decimal) this.raises * new Decimal(10, 0, 0, false, 1) / (Decimal) this.opportunities;
         else
-          return (object) Decimal.MinValue;
+          return Decimal.MinValue;
       }
     }
 
@@ -122,7 +122,7 @@ namespace SelvoLio.HM3
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return (object) this.opportunities;
+        return this.opportunities;
       }
     }
 
@@ -148,7 +148,7 @@ namespace SelvoLio.HM3
     public override object Clone()
     {
       // Produces an empty instance and does not copy the counts.
-      return (object) new StatRaiseVsRiverCBetFourBetPotIP();
+      return new StatRaiseVsRiverCBetFourBetPotIP();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

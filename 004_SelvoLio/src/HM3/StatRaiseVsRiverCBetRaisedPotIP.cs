@@ -112,9 +112,9 @@ namespace SelvoLio.HM3
         // The multiplier 1.0 means the result is a fraction, so 3 of 6 gives 0.5. An empty sample
         // returns decimal.MinValue instead of dividing by zero.
         if (this.opportunities > 0)
-          return (object) ((Decimal) this.raises * new Decimal(10, 0, 0, false, (byte) 1) / (Decimal) this.opportunities);
+          return (Decimal) this.raises * new Decimal(10, 0, 0, false, 1) / (Decimal) this.opportunities;
         else
-          return (object) Decimal.MinValue;
+          return Decimal.MinValue;
       }
     }
 
@@ -123,7 +123,7 @@ namespace SelvoLio.HM3
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return (object) this.opportunities;
+        return this.opportunities;
       }
     }
 
@@ -149,7 +149,7 @@ namespace SelvoLio.HM3
     public override object Clone()
     {
       // Returns a fresh, zeroed instance rather than a copy.
-      return (object) new StatRaiseVsRiverCBetRaisedPotIP();
+      return new StatRaiseVsRiverCBetRaisedPotIP();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

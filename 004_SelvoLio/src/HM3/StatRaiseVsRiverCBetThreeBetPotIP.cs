@@ -112,9 +112,9 @@ namespace SelvoLio.HM3
         // The multiplier 1.0 yields a fraction: 1 raise in 5 gives 0.2. Zero opportunities returns
         // decimal.MinValue as the no-data value.
         if (this.opportunities > 0)
-          return (object) ((Decimal) this.raises * new Decimal(10, 0, 0, false, (byte) 1) / (Decimal) this.opportunities);
+          return (Decimal) this.raises * new Decimal(10, 0, 0, false, 1) / (Decimal) this.opportunities;
         else
-          return (object) Decimal.MinValue;
+          return Decimal.MinValue;
       }
     }
 
@@ -123,7 +123,7 @@ namespace SelvoLio.HM3
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return (object) this.opportunities;
+        return this.opportunities;
       }
     }
 
@@ -149,7 +149,7 @@ namespace SelvoLio.HM3
     public override object Clone()
     {
       // Builds a new instance with zero counts and does not copy this one's tallies.
-      return (object) new StatRaiseVsRiverCBetThreeBetPotIP();
+      return new StatRaiseVsRiverCBetThreeBetPotIP();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

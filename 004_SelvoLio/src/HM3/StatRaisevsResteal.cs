@@ -74,9 +74,9 @@ namespace SelvoLio.HM3
         // The result is the fraction raises / opportunities, for example 1 in 4 gives 0.25. With
         // no data it returns decimal.MinValue.
         if (this.opportunities > 0)
-          return (object) ((Decimal) this.raises * new Decimal(10, 0, 0, false, (byte) 1) / (Decimal) this.opportunities);
+          return (Decimal) this.raises * new Decimal(10, 0, 0, false, 1) / (Decimal) this.opportunities;
         else
-          return (object) Decimal.MinValue;
+          return Decimal.MinValue;
       }
     }
 
@@ -85,7 +85,7 @@ namespace SelvoLio.HM3
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return (object) this.opportunities;
+        return this.opportunities;
       }
     }
 
@@ -129,7 +129,7 @@ namespace SelvoLio.HM3
     public override object Clone()
     {
       // Returns a new instance with both counters at zero.
-      return (object) new StatRaisevsResteal();
+      return new StatRaisevsResteal();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

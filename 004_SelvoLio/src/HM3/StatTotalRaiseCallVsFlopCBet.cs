@@ -108,7 +108,7 @@ namespace SelvoLio.HM3
             // not a percent: 3 of 4 gives 0.75. With no opportunities the result is
             // decimal.MinValue, a sentinel that keeps the division from running on zero.
             return opportunities > 0
-               ? (object)(((decimal)successes) * new decimal(10, 0, 0, false, 1) / (decimal)opportunities)
+               ? ((decimal)successes) * new decimal(10, 0, 0, false, 1) / (decimal)opportunities
                : decimal.MinValue;
          }
       }

@@ -107,7 +107,7 @@ namespace SelvoLio.HM3
             // The multiplier is decimal 1.0, so the value is a fraction: 2 of 8 gives 0.25. With
             // no opportunities it is decimal.MinValue.
             return opportunities > 0
-               ? (object)(((decimal)successes) * new decimal(10, 0, 0, false, 1) / (decimal)opportunities)
+               ? ((decimal)successes) * new decimal(10, 0, 0, false, 1) / (decimal)opportunities
                : decimal.MinValue;
          }
       }

@@ -106,7 +106,7 @@ namespace SelvoLio.HM3
             // Multiplying by decimal 1.0 yields a fraction: 1 of 5 gives 0.2. Zero opportunities
             // return decimal.MinValue instead of dividing.
             return opportunities > 0
-               ? (object)(((decimal)successes) * new decimal(10, 0, 0, false, 1) / (decimal)opportunities)
+               ? ((decimal)successes) * new decimal(10, 0, 0, false, 1) / (decimal)opportunities
                : decimal.MinValue;
          }
       }

@@ -109,7 +109,7 @@ namespace SelvoLio.HM3
             // The value is a fraction (successes times 1.0 over opportunities): 5 of 10 gives 0.5.
             // With no opportunities it is decimal.MinValue.
             return opportunities > 0
-               ? (object)(((decimal)successes) * new decimal(10, 0, 0, false, 1) / (decimal)opportunities)
+               ? ((decimal)successes) * new decimal(10, 0, 0, false, 1) / (decimal)opportunities
                : decimal.MinValue;
          }
       }

@@ -98,7 +98,7 @@ namespace SelvoLio.HM3
             // The value is a fraction: 1 of 4 gives 0.25. With zero opportunities it is
             // decimal.MinValue.
             return opportunities > 0
-               ? (object)(((decimal)successes) * new decimal(10, 0, 0, false, 1) / (decimal)opportunities)
+               ? ((decimal)successes) * new decimal(10, 0, 0, false, 1) / (decimal)opportunities
                : decimal.MinValue;
          }
       }
