@@ -78,8 +78,7 @@ namespace SelvoLio.HM3
         /// </summary>
         public override object Clone()
         {
-            StatFlopCBetFourBetPotVsHero clone = new StatFlopCBetFourBetPotVsHero();
-            return clone;
+            return new StatFlopCBetFourBetPotVsHero();
         }
     }
 
@@ -131,8 +130,7 @@ namespace SelvoLio.HM3
 
         public override object Clone()
         {
-            StatFlopCBetIP clone = new StatFlopCBetIP();
-            return clone;
+            return new StatFlopCBetIP();
         }
 	}
 
@@ -185,8 +183,7 @@ namespace SelvoLio.HM3
 
         public override object Clone()
         {
-            StatFlopCBetIPVsHero clone = new StatFlopCBetIPVsHero();
-            return clone;
+            return new StatFlopCBetIPVsHero();
         }
 	}
 
@@ -241,8 +238,7 @@ namespace SelvoLio.HM3
 
         public override object Clone()
         {
-            StatFlopCBetOOPVsHero clone = new StatFlopCBetOOPVsHero();
-            return clone;
+            return new StatFlopCBetOOPVsHero();
         }
     }
 
@@ -306,8 +302,7 @@ namespace SelvoLio.HM3
 
         public override object Clone()
         {
-            StatFlopCBetRsdPotIPVsHero clone = new StatFlopCBetRsdPotIPVsHero();
-            return clone;
+            return new StatFlopCBetRsdPotIPVsHero();
         }
     }
 
@@ -368,8 +363,7 @@ namespace SelvoLio.HM3
 
         public override object Clone()
         {
-            StatFlopCBetRsdPotOOPVsHero clone = new StatFlopCBetRsdPotOOPVsHero();
-            return clone;
+            return new StatFlopCBetRsdPotOOPVsHero();
         }
     }
 }

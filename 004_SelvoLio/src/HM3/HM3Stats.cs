@@ -65,9 +65,7 @@ namespace SelvoLio.HM3
         {
             // Clone returns a new instance whose counters start at zero. The accumulated counts
             // are not carried over.
-            StatStealPct clone = new StatStealPct();
-            
-            return clone;
+            return new StatStealPct();
         }
     }
 
@@ -108,9 +106,7 @@ namespace SelvoLio.HM3
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override object Clone()
         {
-            StatThreeBet clone = new StatThreeBet();
-
-            return clone;
+            return new StatThreeBet();
         }
     }
 
@@ -154,9 +150,7 @@ namespace SelvoLio.HM3
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override object Clone()
         {
-            StatTotalHands clone = new StatTotalHands();
-
-            return clone;
+            return new StatTotalHands();
         }
     }
 
@@ -202,9 +196,7 @@ namespace SelvoLio.HM3
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override object Clone()
         {
-            StatTurnAggPct clone = new StatTurnAggPct();
-
-            return clone;
+            return new StatTurnAggPct();
         }
     }
 
@@ -251,8 +243,7 @@ namespace SelvoLio.HM3
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override object Clone()
         {
-            StatTurnBetSizeOverbet clone = new StatTurnBetSizeOverbet();
-            return clone;
+            return new StatTurnBetSizeOverbet();
         }
     }
 
@@ -294,9 +285,7 @@ namespace SelvoLio.HM3
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override object Clone()
         {
-            StatTurnCBet clone = new StatTurnCBet();
-
-            return clone;
+            return new StatTurnCBet();
         }
     }
 
@@ -336,9 +325,7 @@ namespace SelvoLio.HM3
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override object Clone()
         {
-            StatVPIP clone = new StatVPIP();
-
-            return clone;
+            return new StatVPIP();
         }
     }
 }

@@ -173,8 +173,7 @@ namespace SelvoLio.HM3
         /// </summary>
         public override Object Clone()
         {
-            var clone = new StatBigBlindsPer100();
-            return clone;
+            return new StatBigBlindsPer100();
         }
 
 
@@ -399,8 +398,7 @@ namespace SelvoLio.HM3
 
         public override Object Clone()
         {
-            var clone = new StatBTUOPFR();
-            return clone;
+            return new StatBTUOPFR();
         }
 
 
@@ -529,8 +527,7 @@ namespace SelvoLio.HM3
 
         public override Object Clone()
         {
-            var clone = new StatCalledThreeBet();
-            return clone;
+            return new StatCalledThreeBet();
         }
 
 
@@ -641,8 +638,7 @@ namespace SelvoLio.HM3
 
         public override Object Clone()
         {
-            var clone = new StatCOUOPFR();
-            return clone;
+            return new StatCOUOPFR();
         }
 
 
@@ -770,8 +766,7 @@ namespace SelvoLio.HM3
 
         public override Object Clone()
         {
-            var clone = new StatEAUOPFR();
-            return clone;
+            return new StatEAUOPFR();
         }
 
 

@@ -101,8 +101,7 @@ namespace SelvoLio.HM3
         /// </summary>
         public override object Clone()
         {
-            var statclone = new StatHandQuarter();
-            return statclone;
+            return new StatHandQuarter();
         }
         public StatHandQuarter()
         {

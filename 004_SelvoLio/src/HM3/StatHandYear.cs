@@ -65,8 +65,7 @@ namespace SelvoLio.HM3
         /// </summary>
         public override object Clone()
         {
-            var statclone = new StatHandYear();
-            return statclone;
+            return new StatHandYear();
         }
         /// <summary>
         /// Starts as an empty string so Value is never null before any hand is processed.

@@ -54,8 +54,7 @@ namespace SelvoLio.HM3
 
         public override object Clone()
         {
-            var statclone = new StatHandYearMonth();
-            return statclone;
+            return new StatHandYearMonth();
         }
         /// <summary>
         /// Empty until a hand is processed, so Value is never null.

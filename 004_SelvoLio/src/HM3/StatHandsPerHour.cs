@@ -123,8 +123,7 @@ namespace SelvoLio.HM3
 
         public override object Clone()
         {
-            var statclone = new StatHandsPerHour();
-            return statclone;
+            return new StatHandsPerHour();
         }
         public StatHandsPerHour()
         {

@@ -81,8 +81,7 @@ namespace SelvoLio.HM3
 
         public override object Clone()
         {
-            var statclone = new StatHighCardOnFlop();
-            return statclone;
+            return new StatHighCardOnFlop();
         }
         /// <summary>
         /// Empty until a flop hand is processed.

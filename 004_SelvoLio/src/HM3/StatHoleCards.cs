@@ -85,8 +85,7 @@ namespace SelvoLio.HM3
 
         public override object Clone()
         {
-            var statclone = new StatHoleCards();
-            return statclone;
+            return new StatHoleCards();
         }
         /// <summary>
         /// Empty until a hand is processed, so Value is never null.

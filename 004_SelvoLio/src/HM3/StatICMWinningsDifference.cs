@@ -82,8 +82,7 @@ namespace SelvoLio.HM3
 
         public override object Clone()
         {
-            var statclone = new StatICMWinningsDifference();
-            return statclone;
+            return new StatICMWinningsDifference();
         }
 
         /// <summary>

@@ -142,8 +142,7 @@ namespace SelvoLio.HM3
 
       public override object Clone()
       {
-         var ret = new StatTotalRaiseCallVsFlopCBet();
-         return ret;
+         return new StatTotalRaiseCallVsFlopCBet();
       }
    }
 }

@@ -140,8 +140,7 @@ namespace SelvoLio.HM3
 
       public override object Clone()
       {
-         var ret = new StatTotalRaiseCallVsFlopCBet3BetPot();
-         return ret;
+         return new StatTotalRaiseCallVsFlopCBet3BetPot();
       }
    }
 }

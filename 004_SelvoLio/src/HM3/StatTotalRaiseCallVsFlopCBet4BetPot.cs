@@ -139,8 +139,7 @@ namespace SelvoLio.HM3
 
       public override object Clone()
       {
-         var ret = new StatTotalRaiseCallVsFlopCBet4BetPot();
-         return ret;
+         return new StatTotalRaiseCallVsFlopCBet4BetPot();
       }
    }
 }

@@ -142,8 +142,7 @@ namespace SelvoLio.HM3
 
       public override object Clone()
       {
-         var ret = new StatTotalRaiseCallVsFlopCBetRaisedPot();
-         return ret;
+         return new StatTotalRaiseCallVsFlopCBetRaisedPot();
       }
    }
 }

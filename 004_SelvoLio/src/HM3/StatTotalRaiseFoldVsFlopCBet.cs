@@ -131,8 +131,7 @@ namespace SelvoLio.HM3
 
       public override object Clone()
       {
-         var ret = new StatTotalRaiseFoldVsFlopCBet();
-         return ret;
+         return new StatTotalRaiseFoldVsFlopCBet();
       }
    }
 }
