@@ -13,7 +13,7 @@ namespace SelvoLio.HM3 {
             // Every clause must hold: two players saw the flop, the street value exceeds 1, the
             // player is not the hero, a c-bet was possible, at most two preflop action characters
             // exist, and a three-bettor name is present.
-            if (playerhand.NumberOfPlayersSawFlop == 2 && (int)playerhand.MaxStreetSeenByOpponentHero > 1 && !playerhand.IsHero &&
+            if (playerhand.NumberOfPlayersSawFlop == 2 && playerhand.MaxStreetSeenByOpponentHero > StreetType.Preflop && !playerhand.IsHero &&
                 playerhand.FlopContinuationBetPossible && !playerhand.FacingPreFlopFourBet && !playerhand.DidFourBet &&
                 playerhand.PreFlopActionsString.Length <= 2 && playerhand.FirstThreeBetPlayerName != string.Empty &&
                 !playerhand.FacingPreFlopFourBet && !playerhand.DidFourBet) {

@@ -11,7 +11,7 @@ namespace SelvoLio.HM3 {
 
         public override void ProcessPlayerHand(HM3PlayerHand playerhand) {
             // The hero's own hands are excluded, and the street value must exceed 1.
-            if (playerhand.NumberOfPlayersSawFlop == 2 && (int)playerhand.MaxStreetSeenByOpponentHero > 1 && !playerhand.IsHero &&
+            if (playerhand.NumberOfPlayersSawFlop == 2 && playerhand.MaxStreetSeenByOpponentHero > StreetType.Preflop && !playerhand.IsHero &&
                 playerhand.FlopContinuationBetPossible) {
                 // Chances and successes are incremented atomically so concurrent processing loses
                 // no counts.
