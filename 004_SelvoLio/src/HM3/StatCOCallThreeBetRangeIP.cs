@@ -45,8 +45,8 @@ namespace SelvoLio.HM3
             if (!playerhand.FacingPreFlopThreeBet) return;
             // Only the facing pair is restricted by position type; the opening ratio covers every
             // qualifying cutoff hand.
-            if (playerhand.FirstThreeBetPositionType != 5 &&
-            playerhand.FirstThreeBetPositionType != 6) return;
+            if (playerhand.FirstThreeBetPositionType != (short)PositionType.SmallBlind &&
+            playerhand.FirstThreeBetPositionType != (short)PositionType.BigBlind) return;
 
             // A three-bet is counted as faced only when a fold, call or raise is recorded for it.
             if (playerhand.FoldedToPreFlopThreeBet ||

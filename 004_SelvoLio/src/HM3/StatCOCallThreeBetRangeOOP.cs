@@ -33,9 +33,9 @@ namespace SelvoLio.HM3
                     System.Threading.Interlocked.Increment(ref pfrMade);
                 }
             }
-            // Hands where FirstThreeBetPositionType is 5 or 6 stop here. They keep any raise-first
+            // Hands whose first 3-bettor sat in a blind stop here. They keep any raise-first
             // count already added above.
-            if (!playerhand.FacingPreFlopThreeBet || playerhand.FirstThreeBetPositionType == 5 || playerhand.FirstThreeBetPositionType == 6)
+            if (!playerhand.FacingPreFlopThreeBet || playerhand.FirstThreeBetPositionType == (short)PositionType.SmallBlind || playerhand.FirstThreeBetPositionType == (short)PositionType.BigBlind)
             {
                 return;
             }

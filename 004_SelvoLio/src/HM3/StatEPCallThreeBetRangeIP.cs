@@ -35,10 +35,10 @@ namespace SelvoLio.HM3
             if (!playerhand.FacingPreFlopThreeBet)
                 return;
 
-            // Only three-bets whose first three-bettor has position type 5 or 6 count here; the
+            // Only three-bets whose first three-bettor sat in a blind count here; the
             // out-of-position variant takes every other type, so the two split the faced hands.
-            if (playerhand.FirstThreeBetPositionType != 5 &&
-                playerhand.FirstThreeBetPositionType != 6)
+            if (playerhand.FirstThreeBetPositionType != (short)PositionType.SmallBlind &&
+                playerhand.FirstThreeBetPositionType != (short)PositionType.BigBlind)
                 return;
             
             // This counts every decision versus the three-bet, not only folds, and is the call

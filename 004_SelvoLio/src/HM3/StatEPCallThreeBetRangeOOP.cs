@@ -36,8 +36,8 @@ namespace SelvoLio.HM3
 
             // Excludes exactly the position types the in-position variant keeps, so each faced
             // three-bet lands in one of the two stats.
-            if (playerhand.FirstThreeBetPositionType == 5 ||
-                playerhand.FirstThreeBetPositionType == 6)
+            if (playerhand.FirstThreeBetPositionType == (short)PositionType.SmallBlind ||
+                playerhand.FirstThreeBetPositionType == (short)PositionType.BigBlind)
                 return;
 
             // Counts every decision versus the three-bet, fold, call or raise, as the call ratio's

@@ -79,9 +79,9 @@ namespace SelvoLio.HM3
                 }
 
 
-                // Only 3-bets whose first 3-bettor has position type 5 or 6 count here. The OOP
+                // Only 3-bets whose first 3-bettor sat in a blind count here. The OOP
                 // stat takes every other type, so the two splits never overlap.
-                if (playerhand.FacingPreFlopThreeBet && (playerhand.FirstThreeBetPositionType == 5 || playerhand.FirstThreeBetPositionType == 6))
+                if (playerhand.FacingPreFlopThreeBet && (playerhand.FirstThreeBetPositionType == (short)PositionType.SmallBlind || playerhand.FirstThreeBetPositionType == (short)PositionType.BigBlind))
                 {
                     //(All)
                     if (playerhand.FoldedToPreFlopThreeBet || playerhand.CalledPreFlopThreeBet || playerhand.RaisedPreFlopThreeBet)

@@ -78,9 +78,9 @@ namespace SelvoLio.HM3
                     }
                 }
 
-                // Any first 3-bettor position type other than 5 or 6 counts here. Together with
+                // Any first 3-bettor position other than the blinds counts here. Together with
                 // the IP stat this covers every 3-bet exactly once.
-                if (playerhand.FacingPreFlopThreeBet && (playerhand.FirstThreeBetPositionType != 5 && playerhand.FirstThreeBetPositionType != 6))
+                if (playerhand.FacingPreFlopThreeBet && (playerhand.FirstThreeBetPositionType != (short)PositionType.SmallBlind && playerhand.FirstThreeBetPositionType != (short)PositionType.BigBlind))
                 {
                     //(All)
                     if (playerhand.FoldedToPreFlopThreeBet || playerhand.CalledPreFlopThreeBet || playerhand.RaisedPreFlopThreeBet)
