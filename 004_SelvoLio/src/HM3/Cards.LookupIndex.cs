@@ -40,12 +40,12 @@ namespace SelvoLio.HM3
                 oppSuitLow = this._myCards[0].SuitType();
             }
 
-            SuitTypeEnum myggSuitHigh = a._myCards[0].SuitType();
-            SuitTypeEnum myggSuitLow = a._myCards[1].SuitType();
+            SuitTypeEnum mySuitHigh = a._myCards[0].SuitType();
+            SuitTypeEnum mySuitLow = a._myCards[1].SuitType();
             if (a._myCards[0].GetCardValue(true) < a._myCards[1].GetCardValue(true))
             {
-                myggSuitHigh = a._myCards[1].SuitType();
-                myggSuitLow = a._myCards[0].SuitType();
+                mySuitHigh = a._myCards[1].SuitType();
+                mySuitLow = a._myCards[0].SuitType();
             }
 
             if (this.IsPaired)
@@ -56,22 +56,22 @@ namespace SelvoLio.HM3
                     // 2. With each hand holding two different suits, at most two of the four
                     // checks can be true.
                     int score = 0;
-                    if (oppSuitHigh == myggSuitHigh)
+                    if (oppSuitHigh == mySuitHigh)
                         score++;
-                    if (oppSuitLow == myggSuitLow)
+                    if (oppSuitLow == mySuitLow)
                         score++;
-                    if (oppSuitHigh == myggSuitLow)
+                    if (oppSuitHigh == mySuitLow)
                         score++;
-                    if (oppSuitLow == myggSuitHigh)
+                    if (oppSuitLow == mySuitHigh)
                         score++;
                     return score;
 
                 }
                 else if (a.IsSuited)
                 {
-                    // A suited hand has one suit, so only myggSuitHigh needs checking against the
+                    // A suited hand has one suit, so only mySuitHigh needs checking against the
                     // pair's two suits, which gives 0 or 1.
-                    if (oppSuitHigh != myggSuitHigh && oppSuitLow != myggSuitHigh)
+                    if (oppSuitHigh != mySuitHigh && oppSuitLow != mySuitHigh)
                         return 0;
                     else
                         return 1;
@@ -81,9 +81,9 @@ namespace SelvoLio.HM3
                     // 2 means only the high card does, 1 means only the low card does.
                     bool matchHigh = false;
                     bool matchLow = false;
-                    if (oppSuitHigh == myggSuitHigh || oppSuitLow == myggSuitHigh)
+                    if (oppSuitHigh == mySuitHigh || oppSuitLow == mySuitHigh)
                         matchHigh = true;
-                    if (oppSuitHigh == myggSuitLow || oppSuitLow == myggSuitLow)
+                    if (oppSuitHigh == mySuitLow || oppSuitLow == mySuitLow)
                         matchLow = true;
                     if (matchHigh && matchLow)
                         return 3;
@@ -99,7 +99,7 @@ namespace SelvoLio.HM3
             {                
                 if (a.IsPaired)
                 {
-                    if (myggSuitHigh != oppSuitHigh && myggSuitLow != oppSuitHigh)
+                    if (mySuitHigh != oppSuitHigh && mySuitLow != oppSuitHigh)
                         return 0;
                     else
                         return 1;
@@ -107,14 +107,14 @@ namespace SelvoLio.HM3
                 else if (a.IsSuited)
                 {
                     // Both suited: the result is 1 only when the single suit is the same.
-                    if (oppSuitHigh == myggSuitHigh)
+                    if (oppSuitHigh == mySuitHigh)
                         return 1;
                     return 0;
                 } else
                 {
-                    if (oppSuitHigh == myggSuitHigh)
+                    if (oppSuitHigh == mySuitHigh)
                         return 2;
-                    if (oppSuitHigh == myggSuitLow)
+                    if (oppSuitHigh == mySuitLow)
                         return 1;
                     return 0;
                 }
@@ -124,9 +124,9 @@ namespace SelvoLio.HM3
                 {
                     bool matchHigh = false;
                     bool matchLow = false;
-                    if (myggSuitHigh == oppSuitHigh || myggSuitLow == oppSuitHigh)
+                    if (mySuitHigh == oppSuitHigh || mySuitLow == oppSuitHigh)
                         matchHigh = true;
-                    if (myggSuitHigh == oppSuitLow || myggSuitLow == oppSuitLow)
+                    if (mySuitHigh == oppSuitLow || mySuitLow == oppSuitLow)
                         matchLow = true;
                     if (matchHigh && matchLow)
                         return 3;
@@ -139,30 +139,30 @@ namespace SelvoLio.HM3
                 }
                 else if (a.IsSuited)
                 {
-                    if (myggSuitHigh == oppSuitHigh)
+                    if (mySuitHigh == oppSuitHigh)
                         return 2;
-                    if (myggSuitHigh == oppSuitLow)
+                    if (mySuitHigh == oppSuitLow)
                         return 1;
                     return 0;
                 }
                 // Both offsuit: the four flags compare each high/low suit of this hand with each
                 // high/low suit of the other hand. A full match in the same order returns 6, the
                 // crossed order returns 5, and single matches return 4 down to 1.
-                bool grDggLowMatch = oppSuitHigh == myggSuitHigh;
-                bool grDtLowMatch = oppSuitHigh == myggSuitLow;
-                bool inDggLowMatch = oppSuitLow == myggSuitHigh;
-                bool inDtLowMatch = oppSuitLow == myggSuitLow;
-                if (grDggLowMatch && inDtLowMatch)
+                bool highHighMatch = oppSuitHigh == mySuitHigh;
+                bool highLowMatch = oppSuitHigh == mySuitLow;
+                bool lowHighMatch = oppSuitLow == mySuitHigh;
+                bool lowLowMatch = oppSuitLow == mySuitLow;
+                if (highHighMatch && lowLowMatch)
                     return 6;
-                if (grDtLowMatch && inDggLowMatch)
+                if (highLowMatch && lowHighMatch)
                     return 5;
-                if (grDggLowMatch)
+                if (highHighMatch)
                     return 4;
-                if (grDtLowMatch)
+                if (highLowMatch)
                     return 3;
-                if (inDggLowMatch)
+                if (lowHighMatch)
                     return 2;
-                if (inDtLowMatch)
+                if (lowLowMatch)
                     return 1;
                 return 0;
             }
