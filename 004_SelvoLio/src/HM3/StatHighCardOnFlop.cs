@@ -16,9 +16,9 @@ namespace SelvoLio.HM3
 
             // Card values are reduced modulo 13; a remainder of 0 is treated as 13, the top rank.
             // Each later card keeps the running maximum, so third holds the highest of the three.
-            var first = (int)c[0] % 13 == 0 ? 13 : (int)c[0] % 13;
-            var second = (int)c[1] % 13 == 0 ? 13 : (int)c[1] % 13 > first ? (int)c[1] % 13 : first;
-            var third = (int)c[2] % 13 == 0 ? 13 : (int)c[2] % 13 > second ? (int)c[2] % 13 : second;
+            var first = c[0] % 13 == 0 ? 13 : c[0] % 13;
+            var second = c[1] % 13 == 0 ? 13 : c[1] % 13 > first ? c[1] % 13 : first;
+            var third = c[2] % 13 == 0 ? 13 : c[2] % 13 > second ? c[2] % 13 : second;
 
             // Only ranks 9 to 13 get their own label; every lower rank shares the default label.
             switch (third)
