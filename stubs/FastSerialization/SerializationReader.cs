@@ -1,5 +1,5 @@
 // Stands in for the fast binary SerializationReader that the HM3 player-hand blobs (Handsplayers.Runit)
-// are read with; written from the calls in 004_SelvoLio/src/HM3/HM3PlayerHand.cs only.
+// are read with; written from the calls in src/SelvoLio/HM3/HM3PlayerHand.cs only.
 // Layout read here: little-endian fixed-width numbers; DateTime as Int64 ticks; BitVector32 as Int32;
 // strings as BinaryReader strings (7-bit length prefix, UTF-8);
 // arrays as an Int32 count (-1 = null) followed by the items.

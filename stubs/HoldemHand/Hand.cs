@@ -1,5 +1,5 @@
 // Stand-in for the HoldemHand library's Hand evaluator (not served by NuGet), written from its
-// callers in 001_HoldemHand (HandSixPlusLite/HandSixPlusStd) and 004_SelvoLio/src/Model/HandAnalyzers.
+// callers in src/HoldemHand (HandSixPlusLite/HandSixPlusStd) and src/Model/HandAnalyzers.
 // A real 7-card evaluator: cards are a 52-bit mask, four 13-bit suit fields (bit 0 = deuce ..
 // bit 12 = ace); a hand value holds the hand type above HANDTYPE_SHIFT and up to five 4-bit card
 // ranks below it, so values compare as plain uints.

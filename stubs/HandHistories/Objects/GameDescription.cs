@@ -1,5 +1,5 @@
 // Stand-in for the HandHistories library's game description (HandHistories.Objects.GameDescription),
-// not served by NuGet; written from the callers in 002_LeakBuster, 003_HandHistories and 004_SelvoLio.
+// not served by NuGet; written from the program's callers (src/).
 using System;
 using System.Collections.Generic;
 using System.Globalization;

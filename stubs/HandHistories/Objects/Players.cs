@@ -1,5 +1,5 @@
 // Stand-in for the HandHistories library's players (HandHistories.Objects.Players), not served by
-// NuGet; written from the callers in 002_LeakBuster, 003_HandHistories and 004_SelvoLio.
+// NuGet; written from the program's callers (src/).
 using System.Collections.Generic;
 using System.Linq;
 using HandHistories.Objects.Cards;

@@ -1,5 +1,5 @@
 // Stand-in for the HandHistories library's parse exceptions (HandHistories.Parser.Parsers.Exceptions),
-// not served by NuGet; written from the callers in 003_HandHistories. Each carries the text that
+// not served by NuGet; written from the hand-history parsers (src/). Each carries the text that
 // failed to parse.
 using System;
 

@@ -1,5 +1,5 @@
 // Stand-in for the HandHistories library's parser utilities (HandHistories.Parser.Utils and .FastParsing), not served
-// by NuGet; written from the callers in 003_HandHistories.
+// by NuGet; written from the hand-history parsers (src/).
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,6 +1,6 @@
 // Stand-in for the HandHistories library's WPN tournament-summary records
-// (HandHistories.Parser.Parsers.FastParser.Winning), not served by NuGet; written from the callers in
-// 003_HandHistories. Field names are those of the summary JSON.
+// (HandHistories.Parser.Parsers.FastParser.Winning), not served by NuGet; written from the hand-history
+// parsers (src/). Field names are those of the summary JSON.
 using System;
 
 namespace HandHistories.Parser.Parsers.FastParser.Winning
