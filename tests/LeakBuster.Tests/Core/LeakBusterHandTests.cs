@@ -2,7 +2,7 @@ using SelvoLio;
 using SelvoLio.DH;
 using Xunit;
 
-namespace LeakBuster.Tests.Core004
+namespace LeakBuster.Tests.Core
 {
     public class LeakBusterHandTests
     {

@@ -4,7 +4,7 @@ using Model.Enums;
 using Model.HandAnalyzers;
 using Xunit;
 
-namespace LeakBuster.Tests.Core004
+namespace LeakBuster.Tests.Core
 {
     public class HandAnalyzerTests
     {

@@ -4,7 +4,7 @@ using System.IO;
 using SelvoLio;
 using Xunit;
 
-namespace LeakBuster.Tests.Core004
+namespace LeakBuster.Tests.Core
 {
     public class ExportTests
     {
