@@ -14,14 +14,14 @@ using Prism.Unity;
 using Requests;
 using RunAnalysis;
 using SelvoLio;
-using SettingsStorage2;
+using SettingsStorage;
 using Unity;
 using Xunit;
 
 namespace LeakBuster.Tests.Analysis
 {
     /// <summary>
-    /// Job 5: the run-analysis dialog's choice, then the report model's analysis over an HM3 store,
+    /// The run-analysis dialog's choice, then the report model's analysis over an HM3 store,
     /// read back through the overall analysis model.
     /// </summary>
     [Collection("ServiceLocator")]
@@ -123,7 +123,7 @@ namespace LeakBuster.Tests.Analysis
 
             // The general stats workspace lists the same stat leaks.
             container.RegisterInstance<Prism.Events.IEventAggregator>(new Prism.Events.EventAggregator());
-            var general = new GeneralStatsView2.GeneralStatsViewModel();
+            var general = new GeneralStats.GeneralStatsViewModel();
             general.Refresh();
             int expected = report.GetStatLeaks().Count;
             Assert.True(System.Threading.SpinWait.SpinUntil(() => general.Stats.Count == expected, 10000));

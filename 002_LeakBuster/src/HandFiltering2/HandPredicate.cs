@@ -1,9 +1,0 @@
-using SelvoLio;
-
-namespace HandFiltering2
-{
-    /// <summary>
-    /// A yes-or-no test on a single hand.
-    /// </summary>
-    internal delegate bool HandPredicate(ILeakBusterHand hand);
-}

@@ -1,6 +1,0 @@
-namespace rV2ojX4rDSljRfxEPrE
-{
-    internal interface IHandParser
-    {
-    }
-}

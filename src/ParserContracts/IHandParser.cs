@@ -1,0 +1,6 @@
+namespace ParserContracts
+{
+    internal interface IHandParser
+    {
+    }
+}
