@@ -1,5 +1,5 @@
 using System.Windows;
-using Advice2 = HandFiltering;
+using HandFiltering;
 
 namespace PokerLeakFilters
 {
@@ -133,65 +133,65 @@ namespace PokerLeakFilters
 
             // Fallback predicate that matches no hand, for callers that find no entry in
             // FilterByCode, so an unknown code selects nothing instead of everything.
-            DefaultHandFilter = new Advice2.HandPredicate(x => false);
+            DefaultHandFilter = new HandPredicate(x => false);
             // Maps each leak test's numeric code to its predicate. Keys run from 1 to 52 with no
             // zero, so a zero-based index must have 1 added before the lookup. The dictionary
             // indexer overwrites on a repeated key, so a duplicated number would silently drop the
             // earlier predicate instead of throwing.
-            FilterByCode = new System.Collections.Generic.Dictionary<int, Advice2.HandPredicate>
+            FilterByCode = new System.Collections.Generic.Dictionary<int, HandPredicate>
                 {
-                    [1] = new Advice2.HandPredicate(IsMadeHandHeldToShowdown),
-                    [2] = new Advice2.HandPredicate(IsFlopMadeHandUnraisedSpot),
-                    [3] = new Advice2.HandPredicate(IsTurnMadeHandShowdownSpot),
-                    [4] = new Advice2.HandPredicate(IsTurnMadeHandCheckedSpot),
-                    [5] = new Advice2.HandPredicate(IsHeadsUpFlopNotAllIn),
-                    [6] = new Advice2.HandPredicate(IsEarlyPositionHeadsUpCallerSpot),
-                    [7] = new Advice2.HandPredicate(IsEarlyPositionMultiwayCallerSpot),
-                    [8] = new Advice2.HandPredicate(IsSelectHoleCardsFlopSpot),
-                    [9] = new Advice2.HandPredicate(IsSelectHoleCardsPositionThree),
-                    [10] = new Advice2.HandPredicate(IsAltHoleCardsFlopSpot),
-                    [11] = new Advice2.HandPredicate(IsExtendedHoleCardsPositionThree),
-                    [12] = new Advice2.HandPredicate(IsFlushDrawFirstRaiserSpot),
-                    [13] = new Advice2.HandPredicate(IsFlushDrawMidPositionSpot),
-                    [14] = new Advice2.HandPredicate(IsStraightDrawFirstRaiserSpot),
-                    [15] = new Advice2.HandPredicate(IsFlopContinuationBetSpot),
-                    [16] = new Advice2.HandPredicate(IsFlopMadeHandCbetVsRaise),
-                    [17] = new Advice2.HandPredicate(IsPfrFlopCbetRangeSpot),
-                    [18] = new Advice2.HandPredicate(IsFlopMissedCbetSpot),
-                    [19] = new Advice2.HandPredicate(IsTurnCardRangeSpot),
-                    [20] = new Advice2.HandPredicate(IsTurnCbetSpot),
-                    [21] = new Advice2.HandPredicate(IsThreeBetHand),
-                    [22] = new Advice2.HandPredicate(IsCalledThreeBetHand),
-                    [23] = new Advice2.HandPredicate(IsThreeBetLeak),
-                    [24] = new Advice2.HandPredicate(IsFourHandedCallHand),
-                    [25] = new Advice2.HandPredicate(IsThreeHandedRaiserHand),
-                    [26] = new Advice2.HandPredicate(IsLatePositionThreeBetHand),
-                    [27] = new Advice2.HandPredicate(IsLatePositionThreeBetPremium),
-                    [28] = new Advice2.HandPredicate(IsLatePositionThreeBetSuited),
-                    [29] = new Advice2.HandPredicate(IsThreeBetHoleCards),
-                    [30] = new Advice2.HandPredicate(IsPremiumThreeBetHand),
-                    [31] = new Advice2.HandPredicate(MatchesColdCallHand),
-                    [32] = new Advice2.HandPredicate(IsColdCallAgainstEarlyRaise),
-                    [33] = new Advice2.HandPredicate(IsLateColdCallSpot),
-                    [34] = new Advice2.HandPredicate(IsFourBetHand),
-                    [35] = new Advice2.HandPredicate(IsThreeBetWithListedHoleCards),
-                    [36] = new Advice2.HandPredicate(IsFacingFlopBetWithStrongMadeHand),
-                    [37] = new Advice2.HandPredicate(IsFlopMadeHandWithDraws),
-                    [38] = new Advice2.HandPredicate(IsRiverMadeHandInLowRange),
-                    [39] = new Advice2.HandPredicate(IsRiverMadeHandInHighRange),
-                    [40] = new Advice2.HandPredicate(IsFlopCalledContinuationBet),
-                    [41] = new Advice2.HandPredicate(IsSelectedHoleCards),
-                    [42] = new Advice2.HandPredicate(IsShortStackPushSpot),
-                    [43] = new Advice2.HandPredicate(IsRiverMadeHandSpecificValue),
-                    [44] = new Advice2.HandPredicate(IsBlindColdCallVsEarlyRaise),
-                    [45] = new Advice2.HandPredicate(IsBlindColdCallVsLateRaise),
-                    [46] = new Advice2.HandPredicate(IsFullBarrelPfrRiverMade),
-                    [47] = new Advice2.HandPredicate(IsRiverMadeWithBoardPatternA),
-                    [48] = new Advice2.HandPredicate(MatchesBoardPatternC),
-                    [49] = new Advice2.HandPredicate(MatchesBoardPatternD),
-                    [50] = new Advice2.HandPredicate(MatchesBoardPatternE),
-                    [51] = new Advice2.HandPredicate(MatchesBoardPatternF),
-                    [52] = new Advice2.HandPredicate(MatchesBoardPatternG)
+                    [1] = new HandPredicate(IsMadeHandHeldToShowdown),
+                    [2] = new HandPredicate(IsFlopMadeHandUnraisedSpot),
+                    [3] = new HandPredicate(IsTurnMadeHandShowdownSpot),
+                    [4] = new HandPredicate(IsTurnMadeHandCheckedSpot),
+                    [5] = new HandPredicate(IsHeadsUpFlopNotAllIn),
+                    [6] = new HandPredicate(IsEarlyPositionHeadsUpCallerSpot),
+                    [7] = new HandPredicate(IsEarlyPositionMultiwayCallerSpot),
+                    [8] = new HandPredicate(IsSelectHoleCardsFlopSpot),
+                    [9] = new HandPredicate(IsSelectHoleCardsPositionThree),
+                    [10] = new HandPredicate(IsAltHoleCardsFlopSpot),
+                    [11] = new HandPredicate(IsExtendedHoleCardsPositionThree),
+                    [12] = new HandPredicate(IsFlushDrawFirstRaiserSpot),
+                    [13] = new HandPredicate(IsFlushDrawMidPositionSpot),
+                    [14] = new HandPredicate(IsStraightDrawFirstRaiserSpot),
+                    [15] = new HandPredicate(IsFlopContinuationBetSpot),
+                    [16] = new HandPredicate(IsFlopMadeHandCbetVsRaise),
+                    [17] = new HandPredicate(IsPfrFlopCbetRangeSpot),
+                    [18] = new HandPredicate(IsFlopMissedCbetSpot),
+                    [19] = new HandPredicate(IsTurnCardRangeSpot),
+                    [20] = new HandPredicate(IsTurnCbetSpot),
+                    [21] = new HandPredicate(IsThreeBetHand),
+                    [22] = new HandPredicate(IsCalledThreeBetHand),
+                    [23] = new HandPredicate(IsThreeBetLeak),
+                    [24] = new HandPredicate(IsFourHandedCallHand),
+                    [25] = new HandPredicate(IsThreeHandedRaiserHand),
+                    [26] = new HandPredicate(IsLatePositionThreeBetHand),
+                    [27] = new HandPredicate(IsLatePositionThreeBetPremium),
+                    [28] = new HandPredicate(IsLatePositionThreeBetSuited),
+                    [29] = new HandPredicate(IsThreeBetHoleCards),
+                    [30] = new HandPredicate(IsPremiumThreeBetHand),
+                    [31] = new HandPredicate(MatchesColdCallHand),
+                    [32] = new HandPredicate(IsColdCallAgainstEarlyRaise),
+                    [33] = new HandPredicate(IsLateColdCallSpot),
+                    [34] = new HandPredicate(IsFourBetHand),
+                    [35] = new HandPredicate(IsThreeBetWithListedHoleCards),
+                    [36] = new HandPredicate(IsFacingFlopBetWithStrongMadeHand),
+                    [37] = new HandPredicate(IsFlopMadeHandWithDraws),
+                    [38] = new HandPredicate(IsRiverMadeHandInLowRange),
+                    [39] = new HandPredicate(IsRiverMadeHandInHighRange),
+                    [40] = new HandPredicate(IsFlopCalledContinuationBet),
+                    [41] = new HandPredicate(IsSelectedHoleCards),
+                    [42] = new HandPredicate(IsShortStackPushSpot),
+                    [43] = new HandPredicate(IsRiverMadeHandSpecificValue),
+                    [44] = new HandPredicate(IsBlindColdCallVsEarlyRaise),
+                    [45] = new HandPredicate(IsBlindColdCallVsLateRaise),
+                    [46] = new HandPredicate(IsFullBarrelPfrRiverMade),
+                    [47] = new HandPredicate(IsRiverMadeWithBoardPatternA),
+                    [48] = new HandPredicate(MatchesBoardPatternC),
+                    [49] = new HandPredicate(MatchesBoardPatternD),
+                    [50] = new HandPredicate(MatchesBoardPatternE),
+                    [51] = new HandPredicate(MatchesBoardPatternF),
+                    [52] = new HandPredicate(MatchesBoardPatternG)
                 };
         }
     }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using SelvoLio;
-using Advice2 = HandFiltering;
+using HandFiltering;
 
 namespace PokerLeakFilters
 {
@@ -23,13 +23,13 @@ namespace PokerLeakFilters
         /// </summary>
         private static readonly List<List<string>> StringGroups;
 
-        private static readonly Advice2.HandPredicate DefaultHandFilter;
+        private static readonly HandPredicate DefaultHandFilter;
 
         /// <summary>
         /// Spot code to predicate. SpotCount reports this map's size, not the length of
         /// LookupStrings, so the two can differ.
         /// </summary>
-        private static readonly Dictionary<int, Advice2.HandPredicate> FilterByCode;
+        private static readonly Dictionary<int, HandPredicate> FilterByCode;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int SpotCount()
@@ -38,7 +38,7 @@ namespace PokerLeakFilters
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Advice2.HandPredicate GetSpot(int code)
+        public static HandPredicate GetSpot(int code)
         {
             // An unknown code falls back to DefaultHandFilter instead of returning null, so
             // callers can always invoke the result.

@@ -3,7 +3,7 @@ using LeakBuster.Models;
 using SelvoLio;
 using System.Collections.Generic;
 using System.Linq;
-using Advice2 = HandFiltering;
+using HandFiltering;
 
 namespace PokerLeakRules
 {
@@ -13,14 +13,14 @@ namespace PokerLeakRules
         /// Rules per postflop spot. The field is static readonly and only read in this file, so it
         /// must be filled before GetAdvice first runs, or TryGetValue throws on a null dictionary.
         /// </summary>
-        private static readonly Dictionary<PostflopAnalysisStepSpot, Advice2.HandPredicate[]> AdviceBySpot;
+        private static readonly Dictionary<PostflopAnalysisStepSpot, HandPredicate[]> AdviceBySpot;
 
 		/// <summary>
 		/// Inlining is turned off for each lookup, so every call stays a separate call to this
 		/// method.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static Advice2.HandPredicate[] GetAdvice(PostflopAnalysisStepSpot spot)
+        public static HandPredicate[] GetAdvice(PostflopAnalysisStepSpot spot)
         {
             // Returns the stored array itself, not a copy, so a caller that writes into it changes
             // the advice for every later lookup of that spot.
@@ -31,7 +31,7 @@ namespace PokerLeakRules
 
             // A spot with no rules gets a new empty array rather than null, so callers can loop
             // over the result without a null check. Each miss allocates a fresh array.
-            return new Advice2.HandPredicate[0];
+            return new HandPredicate[0];
         }
         
         /// <summary>
