@@ -471,9 +471,9 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
                 // Two-pair and set rules take the result of GetStreetAction(a, 1) and check it against
                 // 28 and 33. The earlier made-hand rules instead require that same call to equal
                 // 11.
-                bool flag4 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
+                bool flopActionMatches = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
 
-                if (flag4)
+                if (flopActionMatches)
                 {
 
                     // GetHighHoleCardRank is reached only when the made-hand, VPIP and GetStreetAction
@@ -502,12 +502,12 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
                 // This method differs from TwoPairVpipSpot only by this position requirement.
                 // Out-of-position hands are therefore a subset of the hands that method accepts.
-                bool flag4 = a.InPositionOnFlop == false;
+                bool outOfPosition = a.InPositionOnFlop == false;
 
                 // The GetStreetAction call is skipped for in-position hands because && short-circuits.
-                bool flag7 = flag4 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
+                bool outOfPositionActionMatches = outOfPosition && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
 
-                if (flag7)
+                if (outOfPositionActionMatches)
                 {
 
                     return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
@@ -537,9 +537,9 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
                 if (a.DidVPIP)
                 {
 
-                    bool flag4 = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
+                    bool flopActionMatches = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
 
-                    if (flag4)
+                    if (flopActionMatches)
                     {
 
                         return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
@@ -571,11 +571,11 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
                     // Same position filter as TwoPairOutOfPositionVpip, applied here to a
                     // set-or-trips flop.
-                    bool flag4 = a.InPositionOnFlop == false;
+                    bool outOfPosition = a.InPositionOnFlop == false;
 
-                    bool flag7 = flag4 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
+                    bool outOfPositionActionMatches = outOfPosition && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
 
-                    if (flag7)
+                    if (outOfPositionActionMatches)
                     {
 
                         return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
@@ -607,18 +607,18 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
                 {
 
                     // A hand counts as out of position only when InPositionOnFlop is false.
-                    bool flag4 = a.InPositionOnFlop == false;
+                    bool outOfPosition = a.InPositionOnFlop == false;
 
                     // StreetWentAllInAsInt must equal exactly 2. It is tested only after the
                     // out-of-position check, so hands that are in position never read it.
-                    bool flag7 = flag4 && a.StreetWentAllInAsInt == 2;
+                    bool outOfPositionAllIn = outOfPosition && a.StreetWentAllInAsInt == 2;
 
                     // This method runs the same test on GetStreetAction(a, 1) as the other set-or-trips
                     // rules. Here it also needs both the out-of-position and the all-in conditions
                     // to hold first.
-                    bool flag9 = flag7 && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
+                    bool allInActionMatches = outOfPositionAllIn && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
 
-                    if (flag9)
+                    if (allInActionMatches)
                     {
 
                         // This is the last gate. The method's result is exactly this value, and
