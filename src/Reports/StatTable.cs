@@ -55,10 +55,10 @@ namespace Reports
 			// becomes the separator plus the position label, or null when the position is also
 			// unmapped.
 			string text = StatLabel(stat);
-			string text2 = PositionLabel(position);
-			if (text2 != null)
+			string positionLabel = PositionLabel(position);
+			if (positionLabel != null)
 			{
-				return text + StringLookup.StringTable.Lookup(21282) + text2;
+				return text + StringLookup.StringTable.Lookup(21282) + positionLabel;
 			}
 			return text;
 		}
@@ -99,11 +99,11 @@ namespace Reports
 		public StatResults.HandStatistics FindLeaks(Stat stat, MostPlayedStakeLevel stakeLevel, Position position)
 		{
 			string item = StatPositionKey(stat, position);
-			if (GetStatsByStake().TryGetValue(stakeLevel, out Dictionary<string, StatResults.HandStatistics> value) && value.TryGetValue(item, out StatResults.HandStatistics value2))
+			if (GetStatsByStake().TryGetValue(stakeLevel, out Dictionary<string, StatResults.HandStatistics> value) && value.TryGetValue(item, out StatResults.HandStatistics statistics))
 			{
 				// Callers get a clone, so changes they make never reach the cached table shared by
 				// later lookups.
-				return (StatResults.HandStatistics)value2.Clone();
+				return (StatResults.HandStatistics)statistics.Clone();
 			}
 			// A missing stake level and a missing stat/position key both end here; the message
 			// names the stake and position only, not the stat.
