@@ -142,7 +142,7 @@ namespace Reporting.Leaks
             }
             if (licenseService.IsTrial)
             {
-                List<Leak> list2 = GetTrialLeaks();
+                List<Leak> trialLeaks = GetTrialLeaks();
                 // In trial mode, entries that CollectLeaks drops (default importance or BB100 at
                 // or above zero) are always shown, because they are not leaks and are not capped.
                 var source = from leak in settings.Config.Leaks
@@ -152,7 +152,7 @@ namespace Reporting.Leaks
                 // default equality of Leak, so duplicate equal entries on either side give
                 // repeated results.
                 var enumerable = from leak in settings.Config.Leaks
-                                 join trialLeak in list2 on leak equals trialLeak
+                                 join trialLeak in trialLeaks on leak equals trialLeak
                                  select leak;
                 // Capped leaks come first, then the non-leak entries. Every element must be a
                 // StatLeak, or Cast throws InvalidCastException.
@@ -177,7 +177,7 @@ namespace Reporting.Leaks
             }
             if (licenseService.IsTrial)
             {
-                List<Leak> list2 = GetTrialLeaks();
+                List<Leak> trialLeaks = GetTrialLeaks();
                 // Same trial rule as GetStatLeaks, applied to a single position. The cap still
                 // comes from every record type together, so a position can show fewer leaks than
                 // its own limit.
@@ -185,7 +185,7 @@ namespace Reporting.Leaks
                              where leak.Importance == default(LeakImportance) || leak.BB100 >= 0.0
                              select leak;
                 var enumerable = from leak in positionSummary.Leaks
-                                 join trialLeak in list2 on leak equals trialLeak
+                                 join trialLeak in trialLeaks on leak equals trialLeak
                                  select leak;
                 list.AddRange(enumerable.Concat(source).Cast<StatLeak>());
                 return list;
@@ -263,30 +263,30 @@ namespace Reporting.Leaks
                 // Leaks from every position of the matching stake record are merged into one list.
                 list.AddRange(source.Last().PositionStats.Select((KeyValuePair<Position, LeakSummaries.LeakSummary> x) => x.Value).SelectMany((LeakSummaries.LeakSummary x) => x.Leaks));
             }
-            IEnumerable<LeakList> source2 = QueueRecords.Where(x => MatchesKeys(x, playerKey, championKey));
-            if (source2.Any())
+            IEnumerable<LeakList> matchingQueueRecords = QueueRecords.Where(x => MatchesKeys(x, playerKey, championKey));
+            if (matchingQueueRecords.Any())
             {
-                list.AddRange(source2.Last().Leaks);
+                list.AddRange(matchingQueueRecords.Last().Leaks);
             }
-            IEnumerable<LeakListMessage> source3 = RoleRecords.Where(x => MatchesKeys(x, playerKey, championKey));
-            if (source3.Any())
+            IEnumerable<LeakListMessage> matchingRoleRecords = RoleRecords.Where(x => MatchesKeys(x, playerKey, championKey));
+            if (matchingRoleRecords.Any())
             {
-                list.AddRange(source3.Last().Leaks);
+                list.AddRange(matchingRoleRecords.Last().Leaks);
             }
-            IEnumerable<LeakContract> source4 = ItemRecords.Where(x => MatchesKeys(x, playerKey, championKey));
-            if (source4.Any())
+            IEnumerable<LeakContract> matchingItemRecords = ItemRecords.Where(x => MatchesKeys(x, playerKey, championKey));
+            if (matchingItemRecords.Any())
             {
-                list.AddRange(source4.Last().Leaks);
+                list.AddRange(matchingItemRecords.Last().Leaks);
             }
-            IEnumerable<App.Messages.ColdCallLeakReport> source5 = TierRecords.Where(x => MatchesKeys(x, playerKey, championKey));
-            if (source5.Any())
+            IEnumerable<App.Messages.ColdCallLeakReport> matchingTierRecords = TierRecords.Where(x => MatchesKeys(x, playerKey, championKey));
+            if (matchingTierRecords.Any())
             {
-                list.AddRange(source5.Last().Leaks);
+                list.AddRange(matchingTierRecords.Last().Leaks);
             }
-            IEnumerable<LeakReports.PostflopLeakReport> source6 = PatchRecords.Where(x => MatchesKeys(x, playerKey, championKey));
-            if (source6.Any())
+            IEnumerable<LeakReports.PostflopLeakReport> matchingPatchRecords = PatchRecords.Where(x => MatchesKeys(x, playerKey, championKey));
+            if (matchingPatchRecords.Any())
             {
-                list.AddRange(source6.Last().Leaks);
+                list.AddRange(matchingPatchRecords.Last().Leaks);
             }
             // Only leaks with a non-default importance and a negative BB100 count as leaks; all
             // other entries are dropped here, so GetTrialLeaks and CountLeaks never see them.
