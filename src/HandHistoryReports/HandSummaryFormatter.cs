@@ -115,12 +115,12 @@ namespace HandHistoryReports
                         }
 
                         decimal num = GetStatValue(playerStats.Stats, Stat.VPIP, ref playerStats);
-                        decimal num2 = GetStatValue(playerStats.Stats, Stat.PFR, ref playerStats);
-                        decimal num3 = GetStatValue(playerStats.Stats, Stat.FlopAggPct, ref playerStats);
-                        decimal num4 = GetStatValue(playerStats.Stats, Stat.ThreeBet, ref playerStats);
-                        decimal num5 = GetStatValue(playerStats.Stats, Stat.TotalHands, ref playerStats);
+                        decimal pfr = GetStatValue(playerStats.Stats, Stat.PFR, ref playerStats);
+                        decimal flopAggPct = GetStatValue(playerStats.Stats, Stat.FlopAggPct, ref playerStats);
+                        decimal threeBet = GetStatValue(playerStats.Stats, Stat.ThreeBet, ref playerStats);
+                        decimal totalHands = GetStatValue(playerStats.Stats, Stat.TotalHands, ref playerStats);
                         builder.Append(string.Format(StringLookup.StringTable.Lookup(19462), prefix,
-                            num, num2, num3, num4, num5, suffix));
+                            num, pfr, flopAggPct, threeBet, totalHands, suffix));
                     }
 
                     builder.Append(Environment.NewLine);
@@ -447,7 +447,7 @@ namespace HandHistoryReports
 
                     // The remaining stack is shown only after streets other than preflop, for
                     // bets, raises and calls that are not all-in.
-                    string text2 = handAction.Street != Street.Preflop &&
+                    string remainingStackNote = handAction.Street != Street.Preflop &&
                                    (handAction.IsAggressiveAction || handAction.IsCall) &&
                                    !handAction.IsAllIn && !handAction.IsAllInAction
                         ? string.Format(StringLookup.StringTable.Lookup(20296),
@@ -468,7 +468,7 @@ namespace HandHistoryReports
                                        WrapTag(
                                            text + StringLookup.StringTable.Lookup(7558) + arg, highlight,
                                            StringLookup.StringTable.Lookup(20336),
-                                           StringLookup.StringTable.Lookup(20358)) + text2,
+                                           StringLookup.StringTable.Lookup(20358)) + remainingStackNote,
                                        folded, StringLookup.StringTable.Lookup(20372), null) +
                                    StringLookup.StringTable.Lookup(20378));
                 }
@@ -525,10 +525,10 @@ namespace HandHistoryReports
 
             // Whole amounts and fractional amounts use different number formats. The test is
             // whether amount modulo 1 equals 0.
-            string text2 = ((amount % decimal.One == decimal.Zero)) ? amount.ToString(StringLookup.StringTable.Lookup(20440))
+            string amountText = ((amount % decimal.One == decimal.Zero)) ? amount.ToString(StringLookup.StringTable.Lookup(20440))
                 : amount.ToString(StringLookup.StringTable.Lookup(20432));
 
-            text = text + StringLookup.StringTable.Lookup(20448) + text2;
+            text = text + StringLookup.StringTable.Lookup(20448) + amountText;
 
             if (action.IsAllInAction || action.IsAllIn)
             {
