@@ -120,12 +120,12 @@ namespace Localization
                 foreach (XmlElement xmlElement in xmlDocument.GetElementsByTagName(StringTable.Lookup(42540)))
                 {
                     var dictionary = new Dictionary<string, string>();
-                    foreach (XmlElement xmlElement2 in xmlElement.GetElementsByTagName(StringTable.Lookup(42554)))
+                    foreach (XmlElement languageElement in xmlElement.GetElementsByTagName(StringTable.Lookup(42554)))
                     {
                         // Add throws on a duplicate language attribute within one entry. That ends
                         // the whole load in the catch, so the entries already added are kept and
                         // the rest are not loaded.
-                        dictionary.Add(xmlElement2.GetAttribute(StringTable.Lookup(744)), xmlElement2.InnerText);
+                        dictionary.Add(languageElement.GetAttribute(StringTable.Lookup(744)), languageElement.InnerText);
                     }
                     // TryAdd keeps the first entry for a repeated key, so a later duplicate is
                     // ignored silently.
@@ -188,9 +188,9 @@ namespace Localization
             }
             // Both lookups must hit. A known key with no text in the current language is treated
             // as missing.
-            if (translations.TryGetValue(key, out var value) && value.TryGetValue(currentLanguageCode, out var value2))
+            if (translations.TryGetValue(key, out var value) && value.TryGetValue(currentLanguageCode, out var translation))
             {
-                return value2;
+                return translation;
             }
 
             if (returnKeyIfMissing)
@@ -286,7 +286,7 @@ namespace Localization
             // suffixes, then the second name, and so on.
             if (extended)
             {
-                var list2 = new List<string>();
+                var suffixedKeys = new List<string>();
                 string[] array = {
                             StringTable.Lookup(27014),
                             StringTable.Lookup(27040),
@@ -297,12 +297,12 @@ namespace Localization
                         };
                 foreach (string item in list)
                 {
-                    foreach (string item2 in array)
+                    foreach (string suffix in array)
                     {
-                        list2.Add(item + StringTable.Lookup(21282) + item2);
+                        suffixedKeys.Add(item + StringTable.Lookup(21282) + suffix);
                     }
                 }
-                list = list2;
+                list = suffixedKeys;
             }
             // The file's numbers are parsed with the invariant culture, so a decimal point is read
             // the same way in every UI locale.
@@ -331,15 +331,15 @@ namespace Localization
                     // The four Alt thresholds are optional. When empty, each copies its primary
                     // threshold; when present but malformed, the entry is skipped.
                     stats.AltLowThreshold = (string.IsNullOrEmpty(value) ? stats.LowThreshold : double.Parse(value, culture));
-                    string value2 = GetXmlValue(document, stakeLevel, key,
+                    string altHighThresholdText = GetXmlValue(document, stakeLevel, key,
                         StringTable.Lookup(43148));
-                    stats.AltHighThreshold = (string.IsNullOrEmpty(value2) ? stats.HighThreshold : double.Parse(value2, culture));
-                    string value3 = GetXmlValue(document, stakeLevel, key,
+                    stats.AltHighThreshold = (string.IsNullOrEmpty(altHighThresholdText) ? stats.HighThreshold : double.Parse(altHighThresholdText, culture));
+                    string altLowWarningThresholdText = GetXmlValue(document, stakeLevel, key,
                         StringTable.Lookup(43168));
-                    stats.AltLowWarningThreshold = (string.IsNullOrEmpty(value3) ? stats.LowWarningThreshold : double.Parse(value3, culture));
-                    string value4 = GetXmlValue(document, stakeLevel, key,
+                    stats.AltLowWarningThreshold = (string.IsNullOrEmpty(altLowWarningThresholdText) ? stats.LowWarningThreshold : double.Parse(altLowWarningThresholdText, culture));
+                    string altHighWarningThresholdText = GetXmlValue(document, stakeLevel, key,
                         StringTable.Lookup(43190));
-                    stats.AltHighWarningThreshold = (string.IsNullOrEmpty(value4) ? stats.HighWarningThreshold : double.Parse(value4, culture));
+                    stats.AltHighWarningThreshold = (string.IsNullOrEmpty(altHighWarningThresholdText) ? stats.HighWarningThreshold : double.Parse(altHighWarningThresholdText, culture));
                     stats.ChartMinimum = double.Parse(GetXmlValue(document, stakeLevel, key, StringTable.Lookup(43210)), culture);
                     stats.ChartMaximum = double.Parse(GetXmlValue(document, stakeLevel, key, StringTable.Lookup(43232)), culture);
                     stats.ChartStep = double.Parse(GetXmlValue(document, stakeLevel, key, StringTable.Lookup(43252)), culture);
@@ -354,32 +354,32 @@ namespace Localization
                     stats.NormalText = GetXmlValue(document, stakeLevel, key, StringTable.Lookup(43466));
                     stats.Formula = GetXmlValue(document, stakeLevel, key, StringTable.Lookup(43490));
                     stats.Tooltip = GetXmlValue(document, stakeLevel, key, StringTable.Lookup(43526));
-                    string[] array2 = (GetXmlValue(document, stakeLevel, key,
+                    string[] idTexts = (GetXmlValue(document, stakeLevel, key,
                         StringTable.Lookup(43560))).Split(new char[1]
                     {
                                 ','
                     });
-                    foreach (string text2 in array2)
+                    foreach (string relatedIdText in idTexts)
                     {
-                        int result2;
+                        int relatedId;
                         // Items that are not integers are ignored and duplicate ids are dropped,
                         // so an empty field gives an empty list.
-                        if (int.TryParse(text2, out result2) && !stats.RelatedIds.Contains(result2))
+                        if (int.TryParse(relatedIdText, out relatedId) && !stats.RelatedIds.Contains(relatedId))
                         {
-                            stats.RelatedIds.Add(result2);
+                            stats.RelatedIds.Add(relatedId);
                         }
                     }
-                    array2 = (GetXmlValue(document, stakeLevel, key,
+                    idTexts = (GetXmlValue(document, stakeLevel, key,
                             StringTable.Lookup(43588))).Split(new char[1]
                         {
                                 ','
                         });
-                    foreach (string text3 in array2)
+                    foreach (string dependentIdText in idTexts)
                     {
-                        int result3;
-                        if (int.TryParse(text3, out result3) && !stats.DependentIds.Contains(result3))
+                        int dependentId;
+                        if (int.TryParse(dependentIdText, out dependentId) && !stats.DependentIds.Contains(dependentId))
                         {
-                            stats.DependentIds.Add(result3);
+                            stats.DependentIds.Add(dependentId);
                         }
                     }
                     stats.Key = key;
@@ -395,12 +395,12 @@ namespace Localization
                             stats.Distribution5Values, stats.Distribution5Points);
                     ParseDistribution(StringTable.Lookup(43720),
                             stats.Distribution6Values, stats.Distribution6Points);
-                    // StakeName is the text before the first separator. Requiring num2 > 0 means a
+                    // StakeName is the text before the first separator. Requiring separatorIndex > 0 means a
                     // key that starts with the separator, or has none, keeps the whole key.
-                    int num2 = key.IndexOf(StringTable.Lookup(21282));
-                    if (num2 > 0)
+                    int separatorIndex = key.IndexOf(StringTable.Lookup(21282));
+                    if (separatorIndex > 0)
                     {
-                        stats.StakeName = key.Substring(0, num2);
+                        stats.StakeName = key.Substring(0, separatorIndex);
                     }
                     else
                     {
