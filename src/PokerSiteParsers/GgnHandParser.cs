@@ -79,27 +79,27 @@ namespace PokerSiteParsers {
 			var text = headerLines[ 0 ].Replace(Lookup.vfhMRO3Vr2( 12536), Lookup.vfhMRO3Vr2( 12548)).TakeBetween(string.Empty, Lookup.vfhMRO3Vr2( 29322), false, true);
 			var startIndex = GetTournamentInfoOffset(headerLines);
 			var num = text.IndexOf(',', startIndex) + 2;
-			var num2 = text.IndexOf(' ', num);
-			var text2 = text.Substring(num, num2 - num);
-			while(!text2.Any(char.IsDigit) || text2.StartsWith(Lookup.vfhMRO3Vr2( 3384))) {
+			var tokenEnd = text.IndexOf(' ', num);
+			var buyinText = text.Substring(num, tokenEnd - num);
+			while(!buyinText.Any(char.IsDigit) || buyinText.StartsWith(Lookup.vfhMRO3Vr2( 3384))) {
 				// Restart the scan just past the rejected token; every candidate is the text
 				// between a space and the next space.
-				num = num2 + 1;
-				num2 = text.IndexOf(' ', num);
+				num = tokenEnd + 1;
+				tokenEnd = text.IndexOf(' ', num);
 				// Ran out of tokens without finding a buy-in: throw only when the flag is set,
 				// otherwise fall back to an all-zero buy-in.
-				if(num2 == -1) {
+				if(tokenEnd == -1) {
 					if(StrictBuyin) {
 						throw new BuyinException(headerLines[ 0 ], Lookup.vfhMRO3Vr2( 12554));
 					}
 					return Buyin.FromBuyinRake(decimal.Zero, decimal.Zero, Currency.All, false, decimal.Zero);
 				} else {
-					text2 = text.Substring(num, num2 - num);
+					buyinText = text.Substring(num, tokenEnd - num);
 				}
 			}
 			decimal prizePoolComponent = 0m;
 			decimal bountyComponent = 0m, rakeComponent = 0m;
-			var array = text2.Split(new[] {
+			var array = buyinText.Split(new[] {
 				'+'
 			});
 			var currency = Currency.All;
@@ -118,9 +118,9 @@ namespace PokerSiteParsers {
 			else if(array.Length == 1) {
 				// A single buy-in figure is split 8 % to bounty and 92 % to prize pool, e.g. 10.00
 				// gives bounty 0.80 and prize pool 9.20.
-				var num3 = ParserUtils.ParseMoney(array[ 0 ], out currency);
-				bountyComponent = num3 * 0.08m;
-				prizePoolComponent = num3 - bountyComponent;
+				var totalBuyin = ParserUtils.ParseMoney(array[ 0 ], out currency);
+				bountyComponent = totalBuyin * 0.08m;
+				prizePoolComponent = totalBuyin - bountyComponent;
 			}
 			else if(StrictBuyin) {
 				throw new BuyinException(headerLines[ 0 ], Lookup.vfhMRO3Vr2( 12554));
@@ -165,11 +165,11 @@ namespace PokerSiteParsers {
 				if(!TryParseTotalPotLine(line, out var num)) {
 					continue;
 				}
-				var num2 = ParseFirstPotDeduction(line);
-				var num3 = ParseSecondPotDeduction(line);
+				var firstDeduction = ParseFirstPotDeduction(line);
+				var secondDeduction = ParseSecondPotDeduction(line);
 				// Net pot is the total minus both deductions; a deduction that is absent or fails
 				// to parse counts as zero.
-				return num - num2 - num3;
+				return num - firstDeduction - secondDeduction;
 			}
 			// Having no total pot line at all is treated as malformed input, not as a zero pot.
 			throw new TotalPotLineException(lines, Lookup.vfhMRO3Vr2( 29632));
@@ -181,12 +181,12 @@ namespace PokerSiteParsers {
 				return null;
 			}
 			var value = match.Groups[ Lookup.vfhMRO3Vr2( 11126)].Value;
-			if(!decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 11142)].Value, out var result) || !decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 30008)].Value, out var result2)) {
+			if(!decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 11142)].Value, out var result) || !decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 30008)].Value, out var fee)) {
 				return null;
 			}
 			// The player's amount is the gross figure minus the fee, and the gross figure is kept
 			// as the last argument.
-			return new CashOutAction(value, result - result2, decimal.Zero, result);
+			return new CashOutAction(value, result - fee, decimal.Zero, result);
 		}
 
 		private CashOutAction ParseCashOutFromPot(string line, decimal? totalPot, string[] lines) {
@@ -210,10 +210,10 @@ namespace PokerSiteParsers {
 			match = Regex.Match(line, Lookup.vfhMRO3Vr2( 30244));
 			if(match.Success) {
 				// A zero amount is treated as no cash-out.
-				if(!decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 30314)].Value, out var result2) || result2 == decimal.Zero) {
+				if(!decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 30314)].Value, out var amount) || amount == decimal.Zero) {
 					return null;
 				}
-				return new CashOutAction(value, result2, decimal.Zero, decimal.Zero);
+				return new CashOutAction(value, amount, decimal.Zero, decimal.Zero);
 			}
 			return null;
 		}
@@ -293,30 +293,30 @@ namespace PokerSiteParsers {
 					continue;
 				}
 				if(text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 13268))) {
-					var text2 = text.TakeBetween(string.Empty, Lookup.vfhMRO3Vr2( 4412), false, true);
-					var text3 = text.TakeBetween(Lookup.vfhMRO3Vr2( 30450), Lookup.vfhMRO3Vr2( 4318));
+					var playerName = text.TakeBetween(string.Empty, Lookup.vfhMRO3Vr2( 4412), false, true);
+					var holeCardsText = text.TakeBetween(Lookup.vfhMRO3Vr2( 30450), Lookup.vfhMRO3Vr2( 4318));
 					// Fewer than four characters cannot hold two cards, so the line is ignored.
-					if(text3.Length >= 4) {
-						playerList[ text2 ].HoleCards = HoleCards.FromCards(text3);
+					if(holeCardsText.Length >= 4) {
+						playerList[ playerName ].HoleCards = HoleCards.FromCards(holeCardsText);
 					}
 					continue;
 				}
 				if(text.Contains(Lookup.vfhMRO3Vr2( 4500))) {
-					int num2 = text.IndexOf(Lookup.vfhMRO3Vr2( 4500)),
-					num3 = text.IndexOf(' ') + 1,
-					num4 = text.IndexOf(Lookup.vfhMRO3Vr2( 4412));
+					int cardsMarkerIndex = text.IndexOf(Lookup.vfhMRO3Vr2( 4500)),
+					seatStart = text.IndexOf(' ') + 1,
+					seatEnd = text.IndexOf(Lookup.vfhMRO3Vr2( 4412));
 					int seatNumber;
 					// The seat number is the text between the first space and the marker; lines
 					// where it does not parse as an integer are skipped.
-					if(num3 <= 0 || num4 < 0 || num4 - num3 < 1 || !int.TryParse(text.Substring(num3, num4 - num3), out seatNumber)) {
+					if(seatStart <= 0 || seatEnd < 0 || seatEnd - seatStart < 1 || !int.TryParse(text.Substring(seatStart, seatEnd - seatStart), out seatNumber)) {
 						continue;
 					}
 					var player = playerList.FirstOrDefault(x => x.SeatNumber == seatNumber);
 					if(player != null) {
 						// Cards start 8 characters after the marker and run up to the next ']'.
-						int startIndex = num2 + 8, num5 = text.IndexOf(']', startIndex);
-						var cards2 = text.Substring(startIndex, num5 - startIndex);
-						player.HoleCards = HoleCards.FromCards(cards2);
+						int startIndex = cardsMarkerIndex + 8, cardsEnd = text.IndexOf(']', startIndex);
+						var seatCards = text.Substring(startIndex, cardsEnd - startIndex);
+						player.HoleCards = HoleCards.FromCards(seatCards);
 					}
 				}
 			}
@@ -385,27 +385,27 @@ namespace PokerSiteParsers {
 			// Scan from the end so that the last line matching the header check wins; the line
 			// after it holds rake and total pot.
 			for(var i = handLines.Length - 1; i >= 0; i--) {
-				var text2 = handLines[ i ];
+				var headerLine = handLines[ i ];
 				// Assumes every line has at least five characters and that the matched line is not
 				// the last one.
-				if(text2[ 0 ] != '*' || text2[ 4 ] != 'S') {
+				if(headerLine[ 0 ] != '*' || headerLine[ 4 ] != 'S') {
 					continue;
 				}
-				var text3 = handLines[ i + 1 ];
-				var text4 = text3.TakeBetween(Lookup.vfhMRO3Vr2( 30606), Lookup.vfhMRO3Vr2( 2550));
+				var totalsLine = handLines[ i + 1 ];
+				var rakeText = totalsLine.TakeBetween(Lookup.vfhMRO3Vr2( 30606), Lookup.vfhMRO3Vr2( 2550));
 				// When the value has no terminator, take the rest of the line instead.
-				if(string.IsNullOrEmpty(text4)) {
-					text4 = text3.TakeBetween(Lookup.vfhMRO3Vr2( 30606), string.Empty);
+				if(string.IsNullOrEmpty(rakeText)) {
+					rakeText = totalsLine.TakeBetween(Lookup.vfhMRO3Vr2( 30606), string.Empty);
 				}
-				if(!string.IsNullOrEmpty(text4)) {
-					summary.Rake = ParserUtils.ParseMoney(text4);
+				if(!string.IsNullOrEmpty(rakeText)) {
+					summary.Rake = ParserUtils.ParseMoney(rakeText);
 				}
-				var text5 = text3.TakeBetween(Lookup.vfhMRO3Vr2( 30620), Lookup.vfhMRO3Vr2( 2550));
-				if(string.IsNullOrEmpty(text5)) {
-					text5 = text3.TakeBetween(Lookup.vfhMRO3Vr2( 30620), string.Empty);
+				var totalPotText = totalsLine.TakeBetween(Lookup.vfhMRO3Vr2( 30620), Lookup.vfhMRO3Vr2( 2550));
+				if(string.IsNullOrEmpty(totalPotText)) {
+					totalPotText = totalsLine.TakeBetween(Lookup.vfhMRO3Vr2( 30620), string.Empty);
 				}
-				if(!string.IsNullOrEmpty(text5)) {
-					summary.TotalPot = ParserUtils.ParseMoney(text5);
+				if(!string.IsNullOrEmpty(totalPotText)) {
+					summary.TotalPot = ParserUtils.ParseMoney(totalPotText);
 				}
 				break;
 			}
