@@ -338,32 +338,32 @@ namespace WinningPokerNetwork {
 			{
 				throw new LimitException(text, Resources.Lookup.vfhMRO3Vr2(3876));
 			}
-			int num2 = text.LastIndexOf('/', num);
-			if (num2 < 0)
+			int slashIndex = text.LastIndexOf('/', num);
+			if (slashIndex < 0)
 			{
 				throw new LimitException(text, Resources.Lookup.vfhMRO3Vr2(3876));
 			}
-			int num3 = text.LastIndexOf(' ', num2) + 1;
-			int num4 = text.IndexOf(' ', num2) - 1;
-			// num3 is 0 when no space precedes the '/', so a token at the very start of the line
+			int stakesStart = text.LastIndexOf(' ', slashIndex) + 1;
+			int stakesEnd = text.IndexOf(' ', slashIndex) - 1;
+			// stakesStart is 0 when no space precedes the '/', so a token at the very start of the line
 			// is also rejected.
-			if (num3 < 1 || num4 < 0)
+			if (stakesStart < 1 || stakesEnd < 0)
 			{
 				throw new LimitException(text, Resources.Lookup.vfhMRO3Vr2(3876));
 			}
-			string text2 = text.Substring(num3, num4 - num3 + 1).Trim(new char[]
+			string stakesText = text.Substring(stakesStart, stakesEnd - stakesStart + 1).Trim(new char[]
 			{
 				' ',
 				'-',
 				')',
 				'('
 			});
-			num2 = text2.IndexOf('/');
-			string text3 = text2.Substring(0, num2);
-			string text4 = text2.Substring(num2 + 1);
+			slashIndex = stakesText.IndexOf('/');
+			string smallBlindText = stakesText.Substring(0, slashIndex);
+			string bigBlindText = stakesText.Substring(slashIndex + 1);
 			Currency currency;
-			decimal smallBlind = ParserUtils.ParseMoney(text3, out currency);
-			decimal bigBlind = ParserUtils.ParseMoney(text4, out currency);
+			decimal smallBlind = ParserUtils.ParseMoney(smallBlindText, out currency);
+			decimal bigBlind = ParserUtils.ParseMoney(bigBlindText, out currency);
 			// Tournament stakes are always chips, whatever currency was parsed. This call also
 			// sets _afterSummary again.
 			if (this.ParsePokerFormat(handLines) == PokerFormat.Tournament)
@@ -413,15 +413,15 @@ namespace WinningPokerNetwork {
 		{
 			string tableLine = this.GetTableLine(handLines);
 			int seats = 0;
-			int num2 = tableLine.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(3976), StringComparison.OrdinalIgnoreCase);
-			if (num2 < 0)
+			int seatMarkerIndex = tableLine.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(3976), StringComparison.OrdinalIgnoreCase);
+			if (seatMarkerIndex < 0)
 			{
 				throw new SeatTypeException(tableLine, Resources.Lookup.vfhMRO3Vr2(3988));
 			}
 			// Only the single character before the last seat marker is read, so it can't give a
 			// value above 9; 1 or less maps to 10. A marker at index 0 makes the index -1 and
 			// throws.
-			seats = NumberParsing.ParseDigit(tableLine[num2 - 1], 1);
+			seats = NumberParsing.ParseDigit(tableLine[seatMarkerIndex - 1], 1);
 			if (seats <= 1)
 			{
 				seats = 10;
@@ -471,15 +471,15 @@ namespace WinningPokerNetwork {
 			{
 				// Without the buy-in line, the total is the name's first word. A name with no
 				// space makes the length -1 and Substring throws.
-				int num2 = tournamentName.IndexOf(' ');
-				ParserUtils.TryParseMoney(tournamentName.Substring(0, num2), out total);
+				int firstSpace = tournamentName.IndexOf(' ');
+				ParserUtils.TryParseMoney(tournamentName.Substring(0, firstSpace), out total);
 			}
 			else
 			{
-				int num2 = text.IndexOf(Resources.Lookup.vfhMRO3Vr2(4108), StringComparison.OrdinalIgnoreCase);
-				if (num2 > 0)
+				int markerIndex = text.IndexOf(Resources.Lookup.vfhMRO3Vr2(4108), StringComparison.OrdinalIgnoreCase);
+				if (markerIndex > 0)
 				{
-					ParserUtils.TryParseMoney(text.Substring(num2 + 17), out total);
+					ParserUtils.TryParseMoney(text.Substring(markerIndex + 17), out total);
 				}
 			}
 			// The total is split with a 6% rake: 10.60 gives a prize pool of 10.00 and rake of
@@ -496,9 +496,9 @@ namespace WinningPokerNetwork {
 			{
 				return Buyin.AllBuyin();
 			}
-			string text2;
-			string text3 = string.Empty;
-			// In this branch text3 stays empty, so GetCachedBuyin returns null and the 10% split
+			string totalText;
+			string tournamentName = string.Empty;
+			// In this branch tournamentName stays empty, so GetCachedBuyin returns null and the 10% split
 			// below always applies.
 			if (text.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(4146)))
 			{
@@ -507,11 +507,11 @@ namespace WinningPokerNetwork {
 				{
 					return Buyin.AllBuyin();
 				}
-				text2 = text.Substring(num + 1).TrimEnd(new char[]
+				totalText = text.Substring(num + 1).TrimEnd(new char[]
 				{
 					'\''
 				});
-				if (string.IsNullOrEmpty(text2))
+				if (string.IsNullOrEmpty(totalText))
 				{
 					return Buyin.AllBuyin();
 				}
@@ -522,17 +522,17 @@ namespace WinningPokerNetwork {
 				{
 					return Buyin.FromBuyinRake(0m, 0m, Currency.USD, false, 0m);
 				}
-				text2 = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4184), Resources.Lookup.vfhMRO3Vr2(4042), false, false, StringComparison.Ordinal, false, false).Trim();
-				text3 = text.Substring(7).Trim();
+				totalText = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4184), Resources.Lookup.vfhMRO3Vr2(4042), false, false, StringComparison.Ordinal, false, false).Trim();
+				tournamentName = text.Substring(7).Trim();
 			}
 			decimal total;
 			Currency currency;
 			// An unparsable or zero amount yields a zero buy-in, not AllBuyin.
-			if (!ParserUtils.TryParseMoney(text2, out total, out currency, Currency.USD, null) || total == 0m)
+			if (!ParserUtils.TryParseMoney(totalText, out total, out currency, Currency.USD, null) || total == 0m)
 			{
 				return Buyin.FromBuyinRake(0m, 0m, Currency.USD, false, 0m);
 			}
-			Buyin cachedBuyin = this.GetCachedBuyin(text3, total, currency);
+			Buyin cachedBuyin = this.GetCachedBuyin(tournamentName, total, currency);
 			if (cachedBuyin != null)
 			{
 				return cachedBuyin;
@@ -579,8 +579,8 @@ namespace WinningPokerNetwork {
 				}
 				else
 				{
-					int num2 = text.LastIndexOf('\'');
-					result = text.Substring(7, num2 - 7);
+					int lastApostrophe = text.LastIndexOf('\'');
+					result = text.Substring(7, lastApostrophe - 7);
 				}
 			}
 			catch
@@ -621,12 +621,12 @@ namespace WinningPokerNetwork {
 					}
 					if (flag && text[text.Length - 1] == ']')
 					{
-						string text2 = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4312), Resources.Lookup.vfhMRO3Vr2(4318), false, true, StringComparison.Ordinal, false, false).Replace(Resources.Lookup.vfhMRO3Vr2(4312), "").Replace(Resources.Lookup.vfhMRO3Vr2(4318), "");
-						if (!string.IsNullOrEmpty(text2))
+						string boardText = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4312), Resources.Lookup.vfhMRO3Vr2(4318), false, true, StringComparison.Ordinal, false, false).Replace(Resources.Lookup.vfhMRO3Vr2(4312), "").Replace(Resources.Lookup.vfhMRO3Vr2(4318), "");
+						if (!string.IsNullOrEmpty(boardText))
 						{
 							try
 							{
-								boardCards = BoardCards.FromCards(text2);
+								boardCards = BoardCards.FromCards(boardText);
 								return boardCards;
 							}
 							catch
@@ -642,10 +642,10 @@ namespace WinningPokerNetwork {
 					if (!flag && text.Length > 2 && text[0] == 'B' && text[2] == 'a')
 					{
 						int num = text.IndexOf(Resources.Lookup.vfhMRO3Vr2(4312), StringComparison.Ordinal) + 1;
-						int num2 = text.Length - 1;
+						int cardsEnd = text.Length - 1;
 						try
 						{
-							boardCards = BoardCards.FromCards(text.Substring(num, num2 - num));
+							boardCards = BoardCards.FromCards(text.Substring(num, cardsEnd - num));
 						}
 						catch
 						{
@@ -672,8 +672,8 @@ namespace WinningPokerNetwork {
 				if (text.Length > 2 && text[0] == 'B' && text[2] == 'a')
 				{
 					int num = text.IndexOf(Resources.Lookup.vfhMRO3Vr2(4312), StringComparison.Ordinal) + 1;
-					int num2 = text.Length - 1;
-					BoardCards boardCards = BoardCards.FromCards(text.Substring(num, num2 - num));
+					int cardsEnd = text.Length - 1;
+					BoardCards boardCards = BoardCards.FromCards(text.Substring(num, cardsEnd - num));
 					if (boardCards.Equals(board))
 					{
 						return null;
@@ -704,18 +704,18 @@ namespace WinningPokerNetwork {
 					}
 					if (text.StartsWithIgnoreCase(Resources.Lookup.vfhMRO3Vr2(4398)) && text.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(4412)))
 					{
-						string text2 = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4418), Resources.Lookup.vfhMRO3Vr2(1968), false, true, StringComparison.Ordinal, false, true);
-						if (!string.IsNullOrEmpty(text2))
+						string playerName = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4418), Resources.Lookup.vfhMRO3Vr2(1968), false, true, StringComparison.Ordinal, false, true);
+						if (!string.IsNullOrEmpty(playerName))
 						{
-							string text3 = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(2550), Resources.Lookup.vfhMRO3Vr2(4412), false, false, StringComparison.Ordinal, false, false);
+							string seatText = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(2550), Resources.Lookup.vfhMRO3Vr2(4412), false, false, StringComparison.Ordinal, false, false);
 							string value = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4426), Resources.Lookup.vfhMRO3Vr2(4432), true, true, StringComparison.Ordinal, false, false);
-							int seat = int.Parse(text3);
+							int seat = int.Parse(seatText);
 							decimal stack = ParserUtils.ParseMoney(value);
-							if (playerList.Contains(text2))
+							if (playerList.Contains(playerName))
 							{
-								throw new PlayersException(text, Resources.Lookup.vfhMRO3Vr2(4438) + text2 + Resources.Lookup.vfhMRO3Vr2(4458));
+								throw new PlayersException(text, Resources.Lookup.vfhMRO3Vr2(4438) + playerName + Resources.Lookup.vfhMRO3Vr2(4458));
 							}
-							playerList.Add(new Player(text2, stack, seat));
+							playerList.Add(new Player(playerName, stack, seat));
 						}
 					}
 				}
@@ -819,11 +819,11 @@ namespace WinningPokerNetwork {
 				.ToArray<IGrouping<string, HandAction>>();
 			for (int i = 0; i < array.Length; i++)
 			{
-				IGrouping<string, HandAction> grouping2 = array[i];
-				HandAction handAction2 = grouping2.First<HandAction>();
-				foreach (HandAction current in grouping2.Skip(1))
+				IGrouping<string, HandAction> playerWinnings = array[i];
+				HandAction firstWinnings = playerWinnings.First<HandAction>();
+				foreach (HandAction current in playerWinnings.Skip(1))
 				{
-					handAction2.Amount += current.Amount;
+					firstWinnings.Amount += current.Amount;
 					list.Remove(current);
 				}
 			}
@@ -847,13 +847,13 @@ namespace WinningPokerNetwork {
 					int num = text.LastIndexOf('[');
 					// Substring(9, num - 10) ends at num - 2, dropping the one character just
 					// before the last '['.
-					string text2 = text.Substring(9, num - 10);
-					if (players != null && players[text2] != null && players[text2].HoleCards == null)
+					string heroName = text.Substring(9, num - 10);
+					if (players != null && players[heroName] != null && players[heroName].HoleCards == null)
 					{
-						string text3 = text.Substring(num + 1, text.Length - num - 2).Replace(Resources.Lookup.vfhMRO3Vr2(4312), string.Empty).Replace(Resources.Lookup.vfhMRO3Vr2(4318), string.Empty).Replace(Resources.Lookup.vfhMRO3Vr2(3206), Resources.Lookup.vfhMRO3Vr2(2550));
-						players[text2].HoleCards = HoleCards.FromCards(text3, false);
+						string holeCardsText = text.Substring(num + 1, text.Length - num - 2).Replace(Resources.Lookup.vfhMRO3Vr2(4312), string.Empty).Replace(Resources.Lookup.vfhMRO3Vr2(4318), string.Empty).Replace(Resources.Lookup.vfhMRO3Vr2(3206), Resources.Lookup.vfhMRO3Vr2(2550));
+						players[heroName].HoleCards = HoleCards.FromCards(holeCardsText, false);
 					}
-					return text2;
+					return heroName;
 				}
 			}
 			return null;
@@ -868,12 +868,12 @@ namespace WinningPokerNetwork {
 				// A seat line starts with 'S' and has ':' at index 6 or 7. Actions start at the
 				// first line after the first run of such lines; no run, or a run that reaches the
 				// end, throws.
-				bool flag2 = text[0] == 'S' && text.Length > 7 && (text[6] == ':' || text[7] == ':');
-				if (flag && !flag2)
+				bool isSeatLine = text[0] == 'S' && text.Length > 7 && (text[6] == ':' || text[7] == ':');
+				if (flag && !isSeatLine)
 				{
 					return i;
 				}
-				if (!flag & flag2)
+				if (!flag & isSeatLine)
 				{
 					flag = true;
 				}
@@ -962,26 +962,26 @@ namespace WinningPokerNetwork {
 				return null;
 			}
 			int num;
-			int num2;
+			int amountStart;
 			HandActionType actionType;
 			if ((num = line.IndexOf(Resources.Lookup.vfhMRO3Vr2(4996), StringComparison.OrdinalIgnoreCase)) > 0)
 			{
 				actionType = (hasSmallBlind ? HandActionType.ALLIN : HandActionType.BIG_BLIND);
-				num2 = num + 21;
+				amountStart = num + 21;
 			}
 			else
 			{
 				if ((num = line.IndexOf(Resources.Lookup.vfhMRO3Vr2(5042), StringComparison.OrdinalIgnoreCase)) > 0)
 				{
 					actionType = (hasBigBlind ? HandActionType.ALLIN : HandActionType.SMALL_BLIND);
-					num2 = num + 19;
+					amountStart = num + 19;
 				}
 				else
 				{
 					if ((num = line.IndexOf(Resources.Lookup.vfhMRO3Vr2(5084), StringComparison.OrdinalIgnoreCase)) > 0)
 					{
 						actionType = HandActionType.ANTE;
-						num2 = num + 10;
+						amountStart = num + 10;
 					}
 					else
 					{
@@ -992,7 +992,7 @@ namespace WinningPokerNetwork {
 			// The name ends one character before the marker, unlike ParseActionLine, which cuts at
 			// the marker itself.
 			string playerName = line.Substring(0, num - 1);
-			decimal amount = ParserUtils.ParseMoney(line.Substring(num2, line.Length - num2));
+			decimal amount = ParserUtils.ParseMoney(line.Substring(amountStart, line.Length - amountStart));
 			return new HandAction(playerName, actionType, amount, Street.Preflop, isAllIn, 0);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1078,7 +1078,7 @@ namespace WinningPokerNetwork {
 				line = line.Remove(line.Length - 14);
 			}
 			int num;
-			int num2 = -1;
+			int amountStart = -1;
 			decimal amount = 0m;
 			HandActionType actionType;
 			// The markers are tried in this fixed order, and the first one found after index 0
@@ -1094,23 +1094,23 @@ namespace WinningPokerNetwork {
 			else if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5182))) > 0)
 			{
 				actionType = HandActionType.CALL;
-				num2 = num + 6;
+				amountStart = num + 6;
 			}
 			else if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5200))) > 0)
 			{
 				actionType = HandActionType.BET;
-				num2 = num + 5;
+				amountStart = num + 5;
 			}
 			else if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5216))) > 0)
 			{
 				actionType = HandActionType.RAISE;
 				// The raise amount is the line's last word, not text at a fixed offset.
-				num2 = line.LastIndexOf(' ') + 1;
+				amountStart = line.LastIndexOf(' ') + 1;
 			}
 			else if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5236))) > 0)
 			{
 				actionType = (handActions.Any((HandAction x) => x.HandActionType == HandActionType.SMALL_BLIND) ? HandActionType.ALLIN : HandActionType.BIG_BLIND);
-				num2 = num + 23;
+				amountStart = num + 23;
 			}
 			else
 			{
@@ -1119,12 +1119,12 @@ namespace WinningPokerNetwork {
 					return false;
 				}
 				actionType = (handActions.Any((HandAction x) => x.HandActionType == HandActionType.BIG_BLIND) ? HandActionType.ALLIN : HandActionType.SMALL_BLIND);
-				num2 = num + 21;
+				amountStart = num + 21;
 			}
 			string playerName = line.Substring(0, num);
-			if (num2 > 0)
+			if (amountStart > 0)
 			{
-				amount = ParserUtils.ParseMoney(line.Substring(num2, line.Length - num2));
+				amount = ParserUtils.ParseMoney(line.Substring(amountStart, line.Length - amountStart));
 			}
 			HandAction item = new HandAction(playerName, actionType, amount, street, isAllIn, 0);
 			handActions.Add(item);
@@ -1138,8 +1138,8 @@ namespace WinningPokerNetwork {
 			// characters past that ')'. It is recorded as UNCALLED_BET on the current street.
 			int num = line.IndexOf(')', 14);
 			decimal amount = ParserUtils.ParseMoney(line.Substring(14, num - 14));
-			int num3 = num + 14;
-			string playerName = line.Substring(num3, line.Length - num3);
+			int nameStart = num + 14;
+			string playerName = line.Substring(nameStart, line.Length - nameStart);
 			return new HandAction(playerName, HandActionType.UNCALLED_BET, amount, street, false, 0);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1285,11 +1285,11 @@ namespace WinningPokerNetwork {
 					}
 				}
 			}
-			int num2 = line.LastIndexOf(' ') + 1;
-			decimal winnings = ParserUtils.ParseMoney(line.Substring(num2, line.Length - num2));
+			int amountStart = line.LastIndexOf(' ') + 1;
+			decimal winnings = ParserUtils.ParseMoney(line.Substring(amountStart, line.Length - amountStart));
 			// The amount is the last word; the name is the text before it minus the eleven
 			// characters that separate them.
-			return new WinningsAction(line.Substring(0, num2 - 11), handActionType, winnings, sidePot, 0);
+			return new WinningsAction(line.Substring(0, amountStart - 11), handActionType, winnings, sidePot, 0);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private HandAction ParseShowAction(string line, GameType gameType = GameType.Unknown)
@@ -1345,37 +1345,37 @@ namespace WinningPokerNetwork {
 			// winnings.
 			for (int i = handLines.Length - 1; i > 0; i--)
 			{
-				string text3 = handLines[i];
-				if (text3.StartsWith(Resources.Lookup.vfhMRO3Vr2(3966)))
+				string handLine = handLines[i];
+				if (handLine.StartsWith(Resources.Lookup.vfhMRO3Vr2(3966)))
 				{
 					break;
 				}
-				int num2;
-				if (text3.Contains(playerName))
+				int markerIndex;
+				if (handLine.Contains(playerName))
 				{
-					num2 = text3.IndexOf(Resources.Lookup.vfhMRO3Vr2(5940), StringComparison.OrdinalIgnoreCase);
+					markerIndex = handLine.IndexOf(Resources.Lookup.vfhMRO3Vr2(5940), StringComparison.OrdinalIgnoreCase);
 				}
 				else
 				{
-					num2 = -1;
+					markerIndex = -1;
 				}
-				if (num2 >= 0)
+				if (markerIndex >= 0)
 				{
 					// The amount starts nine characters after the marker's start and runs to the
 					// next space or the end of the line. AddMissingWinnings reads it the same way.
-					int num3 = text3.IndexOf(' ', num2 + 9);
-					string text4;
-					if (num3 < 0)
+					int amountEnd = handLine.IndexOf(' ', markerIndex + 9);
+					string winningsText;
+					if (amountEnd < 0)
 					{
-						text4 = text3.Substring(num2 + 9);
+						winningsText = handLine.Substring(markerIndex + 9);
 					}
 					else
 					{
-						text4 = text3.Substring(num2 + 9, num3 - num2 - 9);
+						winningsText = handLine.Substring(markerIndex + 9, amountEnd - markerIndex - 9);
 					}
-					if (!ParserUtils.TryParseMoney(text4, out winnings))
+					if (!ParserUtils.TryParseMoney(winningsText, out winnings))
 					{
-						throw new HandActionException(text3, Resources.Lookup.vfhMRO3Vr2(5962) + text4);
+						throw new HandActionException(handLine, Resources.Lookup.vfhMRO3Vr2(5962) + winningsText);
 					}
 				}
 			}
@@ -1395,18 +1395,18 @@ namespace WinningPokerNetwork {
 				int num = text.IndexOf(Resources.Lookup.vfhMRO3Vr2(5940), StringComparison.OrdinalIgnoreCase);
 				if (num > 0)
 				{
-					int num2 = text.IndexOf(' ', num + 9);
-					string text2;
-					if (num2 < 0)
+					int amountEnd = text.IndexOf(' ', num + 9);
+					string winningsText;
+					if (amountEnd < 0)
 					{
-						text2 = text.Substring(num + 9);
+						winningsText = text.Substring(num + 9);
 					}
 					else
 					{
-						text2 = text.Substring(num + 9, num2 - num - 9);
+						winningsText = text.Substring(num + 9, amountEnd - num - 9);
 					}
 					decimal winnings;
-					if (ParserUtils.TryParseMoney(text2, out winnings))
+					if (ParserUtils.TryParseMoney(winningsText, out winnings))
 					{
 						string playerName = this.ParseSummaryPlayerName(text);
 						// Added only for players with no winnings or cash-out yet. Because the
