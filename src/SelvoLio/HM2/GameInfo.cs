@@ -217,56 +217,56 @@ namespace SelvoLio.HM2 {
             // Currency IDs 0, 1 and 3 get a prefix. Any other currency, and tournaments, leave the
             // format empty.
             var numFormat = CurrencyType_ID != 0 ? CurrencyType_ID != 1 ? CurrencyType_ID != 3 ? "" : "Z" : "Z" : "E";
-            decimal num1;
-            decimal num2;
+            decimal higherStake;
+            decimal lowerStake;
             string numFormatWithTwoDp;
 
             // Fixed-limit types report the bets as BigBlind/2xBigBlind. All other types report
-            // SmallBlind/BigBlind. For example, NL with blinds 50 and 100 gives num2 = 0.5 and
-            // num1 = 1.0.
+            // SmallBlind/BigBlind. For example, NL with blinds 50 and 100 gives lowerStake = 0.5
+            // and higherStake = 1.0.
             if (GameType == GameType.HoldemFL || GameType == GameType.OmahaFL || GameType == GameType.OmahaHiLoFL) {
-                num1 = Convert.ToDecimal(BigBlindInCents / 100.0 * 2.0);
-                num2 = Convert.ToDecimal(BigBlindInCents / 100.0);
+                higherStake = Convert.ToDecimal(BigBlindInCents / 100.0 * 2.0);
+                lowerStake = Convert.ToDecimal(BigBlindInCents / 100.0);
                 numFormatWithTwoDp = "Z";
             } else if (GameType == GameType.HoldemFLRush || GameType == GameType.OmahaFLRush || GameType == GameType.OmahaHiLoFLRush) {
-                num1 = Convert.ToDecimal(BigBlindInCents / 100.0 * 2.0);
-                num2 = Convert.ToDecimal(BigBlindInCents / 100.0);
+                higherStake = Convert.ToDecimal(BigBlindInCents / 100.0 * 2.0);
+                lowerStake = Convert.ToDecimal(BigBlindInCents / 100.0);
                 numFormatWithTwoDp = "R";
             } else if (GameType == GameType.HoldemNL || GameType == GameType.OmahaNL || GameType == GameType.OmahaHiLoNL) {
-                num1 = Convert.ToDecimal(BigBlindInCents / 100.0);
-                num2 = Convert.ToDecimal(SmallBlindInCents / 100.0);
+                higherStake = Convert.ToDecimal(BigBlindInCents / 100.0);
+                lowerStake = Convert.ToDecimal(SmallBlindInCents / 100.0);
                 numFormatWithTwoDp = "NL";
             } else if (GameType == GameType.HoldemNLCAP) {
-                num1 = Convert.ToDecimal(BigBlindInCents / 100.0);
-                num2 = Convert.ToDecimal(SmallBlindInCents / 100.0);
+                higherStake = Convert.ToDecimal(BigBlindInCents / 100.0);
+                lowerStake = Convert.ToDecimal(SmallBlindInCents / 100.0);
                 numFormatWithTwoDp = "CAP";
             } else if (GameType == GameType.OmahaPLCAP) {
-                num1 = Convert.ToDecimal(BigBlindInCents / 100.0);
-                num2 = Convert.ToDecimal(SmallBlindInCents / 100.0);
+                higherStake = Convert.ToDecimal(BigBlindInCents / 100.0);
+                lowerStake = Convert.ToDecimal(SmallBlindInCents / 100.0);
                 numFormatWithTwoDp = "PLOCAP";
             } else if (GameType == GameType.HoldemNLRush || GameType == GameType.OmahaNLRush || GameType == GameType.OmahaHiLoNLRush) {
-                num1 = Convert.ToDecimal(BigBlindInCents / 100.0);
-                num2 = Convert.ToDecimal(SmallBlindInCents / 100.0);
+                higherStake = Convert.ToDecimal(BigBlindInCents / 100.0);
+                lowerStake = Convert.ToDecimal(SmallBlindInCents / 100.0);
                 numFormatWithTwoDp = "NLR";
             } else if (GameType == GameType.HoldemPL || GameType == GameType.OmahaPL || GameType == GameType.OmahaHiLoPL) {
-                num1 = Convert.ToDecimal(BigBlindInCents / 100.0);
-                num2 = Convert.ToDecimal(SmallBlindInCents / 100.0);
+                higherStake = Convert.ToDecimal(BigBlindInCents / 100.0);
+                lowerStake = Convert.ToDecimal(SmallBlindInCents / 100.0);
                 numFormatWithTwoDp = "PL";
             } else if (GameType == GameType.HoldemPLRush || GameType == GameType.OmahaPLRush || GameType == GameType.OmahaHiLoPLRush) {
-                num1 = Convert.ToDecimal(BigBlindInCents / 100.0);
-                num2 = Convert.ToDecimal(SmallBlindInCents / 100.0);
+                higherStake = Convert.ToDecimal(BigBlindInCents / 100.0);
+                lowerStake = Convert.ToDecimal(SmallBlindInCents / 100.0);
                 numFormatWithTwoDp = "PLR";
             } else if (GameType == GameType.HoldemNLFast || GameType == GameType.OmahaNLFast || GameType == GameType.OmahaHiLoNLFast) {
-                num1 = Convert.ToDecimal(BigBlindInCents / 100.0);
-                num2 = Convert.ToDecimal(SmallBlindInCents / 100.0);
+                higherStake = Convert.ToDecimal(BigBlindInCents / 100.0);
+                lowerStake = Convert.ToDecimal(SmallBlindInCents / 100.0);
                 numFormatWithTwoDp = "NLR";
             } else if (GameType == GameType.HoldemFLFast || GameType == GameType.OmahaFLFast || GameType == GameType.OmahaHiLoFLFast) {
-                num1 = Convert.ToDecimal(BigBlindInCents / 100.0 * 2.0);
-                num2 = Convert.ToDecimal(BigBlindInCents / 100.0);
+                higherStake = Convert.ToDecimal(BigBlindInCents / 100.0 * 2.0);
+                lowerStake = Convert.ToDecimal(BigBlindInCents / 100.0);
                 numFormatWithTwoDp = "R";
             } else if (GameType == GameType.HoldemPLFast || GameType == GameType.OmahaPLFast || GameType == GameType.OmahaHiLoPLFast) {
-                num1 = Convert.ToDecimal(BigBlindInCents / 100.0);
-                num2 = Convert.ToDecimal(SmallBlindInCents / 100.0);
+                higherStake = Convert.ToDecimal(BigBlindInCents / 100.0);
+                lowerStake = Convert.ToDecimal(SmallBlindInCents / 100.0);
                 numFormatWithTwoDp = "PLR";
             } else {
                 // Unrecognised types yield an empty description. This also keeps
@@ -278,9 +278,9 @@ namespace SelvoLio.HM2 {
             // code.
             var string_builder = new StringBuilder();
 
-            string_builder.Append(num2.ToString(numFormat));
+            string_builder.Append(lowerStake.ToString(numFormat));
             string_builder.Append("/");
-            string_builder.Append(num1.ToString(numFormat));
+            string_builder.Append(higherStake.ToString(numFormat));
             string_builder.Append(" ");
             string_builder.Append(numFormatWithTwoDp);
 
