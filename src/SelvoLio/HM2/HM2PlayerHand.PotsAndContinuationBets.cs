@@ -556,26 +556,26 @@ namespace SelvoLio.HM2
 				// remainder of 0 always counts as an overcard, since it sits above every nonzero
 				// remainder. For example, flop remainders 3, 7 and 5 give a maximum of 7, so a
 				// turn remainder of 9 returns true.
-				int num = 0;
+				int highestFlopRank = 0;
 				for (int i = 0; i < 3; i++)
 				{
 					// Indexes 0 to 2 of boardCards hold the flop. The array must hold at least
 					// four entries here and at least five for the river check, or an
 					// IndexOutOfRangeException is thrown.
-					int num2 = boardCards[i] % 13;
-					if (num2 == 0)
+					int flopRank = boardCards[i] % 13;
+					if (flopRank == 0)
 					{
 						return false;
 					}
-					if (num2 > num)
+					if (flopRank > highestFlopRank)
 					{
-						num = num2;
+						highestFlopRank = flopRank;
 					}
 				}
-				int num3 = boardCards[3] % 13;
-				if (num3 != 0)
+				int turnRank = boardCards[3] % 13;
+				if (turnRank != 0)
 				{
-					return num3 > num;
+					return turnRank > highestFlopRank;
 				}
 				return true;
 			}
@@ -592,23 +592,23 @@ namespace SelvoLio.HM2
 				}
 				// Same rule as TurnOverCard, comparing the river card at index 4 against the three
 				// flop cards only. The turn card is not part of the comparison.
-				int num = 0;
+				int highestFlopRank = 0;
 				for (int i = 0; i < 3; i++)
 				{
-					int num2 = boardCards[i] % 13;
-					if (num2 == 0)
+					int flopRank = boardCards[i] % 13;
+					if (flopRank == 0)
 					{
 						return false;
 					}
-					if (num2 > num)
+					if (flopRank > highestFlopRank)
 					{
-						num = num2;
+						highestFlopRank = flopRank;
 					}
 				}
-				int num3 = boardCards[4] % 13;
-				if (num3 != 0)
+				int riverRank = boardCards[4] % 13;
+				if (riverRank != 0)
 				{
-					return num3 > num;
+					return riverRank > highestFlopRank;
 				}
 				return true;
 			}
