@@ -630,8 +630,8 @@ namespace SelvoLio.HM2
                 {
           "!Hero Collected "
                 }, StringSplitOptions.None)[0].Split('|');
-                List<string> stringList1 = new List<string>();
-                List<string> stringList2 = new List<string>();
+                List<string> opponentNameList = new List<string>();
+                List<string> amountList = new List<string>();
                 try
                 {
                     int length;
@@ -656,21 +656,21 @@ namespace SelvoLio.HM2
                             str = str + "|" + strArray1[index2];
                         }
                         // "#c" in the stored name stands for a comma and is turned back into one.
-                        stringList1.Add(str.Replace("#c", ","));
-                        stringList2.Add(strArray1[index1 + length]);
+                        opponentNameList.Add(str.Replace("#c", ","));
+                        amountList.Add(strArray1[index1 + length]);
                     }
                 }
                 catch (Exception ex)
                 {
                     LogProvider.Log.Error(ex);
                 }
-                string[] array1 = stringList1.ToArray();
-                string[] array2 = stringList2.ToArray();
+                string[] opponentNames = opponentNameList.ToArray();
+                string[] amounts = amountList.ToArray();
                 List<IPVPResultInHand> pvpResultInHandList = new List<IPVPResultInHand>();
-                for (int index = 0; index < array1.Length; ++index)
+                for (int index = 0; index < opponentNames.Length; ++index)
                 {
-                    string strOpponentName = array1[index];
-                    string str = array2[index];
+                    string strOpponentName = opponentNames[index];
+                    string str = amounts[index];
                     PVPResultInHand pvpResultInHand = new PVPResultInHand();
                     IPlayer player = (IPlayer)null;
                     // Players are looked up by "name_site". An opponent who is not in the loaded
