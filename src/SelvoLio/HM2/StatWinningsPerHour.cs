@@ -29,8 +29,8 @@ namespace SelvoLio.HM2
             //assumption is that older stats come first, else data may be bogus but possible just as well with multiple threads
 
             //1. determine start/end time of current selection
-            double t1;
-            double t2;
+            double oldTotal;
+            double newTotal;
 
             // The check outside the loop skips the compare-exchange when this hand cannot move the
             // start earlier.
@@ -65,10 +65,10 @@ namespace SelvoLio.HM2
             //2. update running total
             do
             {
-                t1 = totalWinnings;
-                t2 = t1 + (double)playerhand.NetAmountWon;
+                oldTotal = totalWinnings;
+                newTotal = oldTotal + (double)playerhand.NetAmountWon;
             }
-            while (t1 != Interlocked.CompareExchange(ref totalWinnings, t2, t1));
+            while (oldTotal != Interlocked.CompareExchange(ref totalWinnings, newTotal, oldTotal));
         }
 
         public override string Header

@@ -26,43 +26,43 @@ namespace SelvoLio.HM3
 
 		public override void ProcessPlayerHand(HM3PlayerHand playerhand)
 		{
-			double num;
-			double num2;
+			double oldTotal;
+			double newTotal;
 			// Lock-free minimum: retry the compare-exchange until no other thread changed
 			// firstHandTicks between the read and the write.
 			if (playerhand.HandDateTime.Ticks < firstHandTicks)
 			{
-				long num3;
-				long num4;
+				long oldStart;
+				long newStart;
 				do
 				{
-					num3 = firstHandTicks;
+					oldStart = firstHandTicks;
 					long ticks = playerhand.HandDateTime.Ticks;
-					num4 = ((ticks < num3) ? ticks : num3);
+					newStart = ((ticks < oldStart) ? ticks : oldStart);
 				}
-				while (num3 != Interlocked.CompareExchange(ref firstHandTicks, num4, num3));
+				while (oldStart != Interlocked.CompareExchange(ref firstHandTicks, newStart, oldStart));
 			}
 			// Lock-free maximum, same retry pattern as the minimum above.
 			if (playerhand.HandDateTime.Ticks > lastHandTicks)
 			{
-				long num6;
-				long num7;
+				long oldEnd;
+				long newEnd;
 				do
 				{
-					num6 = lastHandTicks;
-					long ticks2 = playerhand.HandDateTime.Ticks;
-					num7 = ((ticks2 > num6) ? ticks2 : num6);
+					oldEnd = lastHandTicks;
+					long ticks = playerhand.HandDateTime.Ticks;
+					newEnd = ((ticks > oldEnd) ? ticks : oldEnd);
 				}
-				while (num6 != Interlocked.CompareExchange(ref lastHandTicks, num7, num6));
+				while (oldEnd != Interlocked.CompareExchange(ref lastHandTicks, newEnd, oldEnd));
 			}
 			// Interlocked has no double Add, so the running total is summed with a
 			// compare-exchange loop.
 			do
 			{
-				num = totalWon;
-				num2 = num + (double)playerhand.NetAmountWon;
+				oldTotal = totalWon;
+				newTotal = oldTotal + (double)playerhand.NetAmountWon;
 			}
-			while (num != Interlocked.CompareExchange(ref totalWon, num2, num));
+			while (oldTotal != Interlocked.CompareExchange(ref totalWon, newTotal, oldTotal));
 		}
 
 		public override string Header
