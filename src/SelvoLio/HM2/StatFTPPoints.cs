@@ -23,29 +23,29 @@ namespace SelvoLio.HM2
             // Per-hand rake cap in dollars: 0 unless at least two players saw the flop; otherwise
             // it depends on the big blind tier (up to 0.10, up to 0.25, higher) and the number of
             // players. The two higher tiers give the same caps.
-            double num = playerhand.NumberOfPlayersSawFlop < 2 ? 0.0 : (!(playerhand.HandBigBlindSize <= 0.10m) ? (!(playerhand.HandBigBlindSize <= 0.25m) ? (playerhand.NumberOfPlayers != 2 ? ((playerhand.NumberOfPlayers != 3) ? (playerhand.NumberOfPlayers != 4 ? 3.0 : 2.0) : 1.0) : 0.5) : (playerhand.NumberOfPlayers != 2 ? ((playerhand.NumberOfPlayers != 3) ? (playerhand.NumberOfPlayers != 4 ? 3.0 : 2.0) : 1.0) : 0.5)) : (playerhand.NumberOfPlayers != 2 ? ((playerhand.NumberOfPlayers < 5) ? 1.0 : 2.0) : 0.5));
+            double rakeCap = playerhand.NumberOfPlayersSawFlop < 2 ? 0.0 : (!(playerhand.HandBigBlindSize <= 0.10m) ? (!(playerhand.HandBigBlindSize <= 0.25m) ? (playerhand.NumberOfPlayers != 2 ? ((playerhand.NumberOfPlayers != 3) ? (playerhand.NumberOfPlayers != 4 ? 3.0 : 2.0) : 1.0) : 0.5) : (playerhand.NumberOfPlayers != 2 ? ((playerhand.NumberOfPlayers != 3) ? (playerhand.NumberOfPlayers != 4 ? 3.0 : 2.0) : 1.0) : 0.5)) : (playerhand.NumberOfPlayers != 2 ? ((playerhand.NumberOfPlayers < 5) ? 1.0 : 2.0) : 0.5));
             // Takes the smaller of the cap and the actual rake, in dollars. Example: a cap of 1.0
             // with 150 cents raked gives 1.0; with 60 cents it gives 0.6.
-            double num2 = (!(num * 100.0 < playerhand.HandRakeAmountInCents)) ? (playerhand.HandRakeAmountInCents / 100.0) : num;
-            pointsToAdd = num2 * 10.0;
+            double cappedRake = (!(rakeCap * 100.0 < playerhand.HandRakeAmountInCents)) ? (playerhand.HandRakeAmountInCents / 100.0) : rakeCap;
+            pointsToAdd = cappedRake * 10.0;
             perfectRake = 0.0;
-            if (num2 > 0.0)
+            if (cappedRake > 0.0)
             {
-                // Only evaluated when num2 is positive, so the division by the rake in cents does
-                // not run for a zero cap.
+                // Only evaluated when cappedRake is positive, so the division by the rake in cents
+                // does not run for a zero cap.
                 perfectRake = (double)playerhand.AccurateRakeAmount * 100.0 / playerhand.HandRakeAmountInCents;
             }
-            double num3;
+            double location;
             double value;
             // A compare-exchange retry loop, because Interlocked has no add for double; it repeats
             // until no other thread changed totalPoints between the read and the write.
             do
             {
-                num3 = totalPoints;
+                location = totalPoints;
                 // The total grows by ten times AccurateRakeAmount, not by pointsToAdd.
-                value = num3 + (double)playerhand.AccurateRakeAmount * 10.0;
+                value = location + (double)playerhand.AccurateRakeAmount * 10.0;
             }
-            while (num3 != System.Threading.Interlocked.CompareExchange(ref totalPoints, value, num3));
+            while (location != System.Threading.Interlocked.CompareExchange(ref totalPoints, value, location));
         }
 
         public override string Header

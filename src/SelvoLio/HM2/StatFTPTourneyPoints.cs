@@ -30,16 +30,16 @@ namespace SelvoLio.HM2
 			}
 			// Lock-free add for a double, since Interlocked.Add only accepts integer types: read,
 			// compute, and retry if another thread changed the total in between.
-			double num;
-			double num2;
+			double location;
+			double value;
 			do
 			{
-				num = totalPoints;
+				location = totalPoints;
 				// Rake is in cents and one point is earned per ten cents, so a rake of 250 cents
 				// adds 25 points.
-				num2 = num + (double)playerhand.TourneyData.RakeInCents / 10.0;
+				value = location + (double)playerhand.TourneyData.RakeInCents / 10.0;
 			}
-			while (num != Interlocked.CompareExchange(ref totalPoints, num2, num));
+			while (location != Interlocked.CompareExchange(ref totalPoints, value, location));
 		}
 
 		public override string Header

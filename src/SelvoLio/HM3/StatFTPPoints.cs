@@ -21,13 +21,13 @@ namespace SelvoLio.HM3
             // hands out.
             if (playerhand.PokerSite == (short)PokerSiteType.FullTiltPoker)
             {
-                double num2;
-                double num;
+                double cappedRake;
+                double rakeCap;
                 // The per-hand cap is in dollars. It is 0 when fewer than two players saw the
                 // flop, and otherwise depends on the big blind and the player count.
                 if (playerhand.NumberOfPlayersSawFlop < 2)
                 {
-                    num = 0.0;
+                    rakeCap = 0.0;
                 }
                 else if (playerhand.HandBigBlindSize > 0.10M)
                 {
@@ -36,65 +36,65 @@ namespace SelvoLio.HM3
                     switch (playerhand.NumberOfPlayers)
                     {
                         case 2:
-                            num = 0.5;
+                            rakeCap = 0.5;
                             break;
 
                         case 3:
-                            num = 1.0;
+                            rakeCap = 1.0;
                             break;
 
                         case 4:
-                            num = 2.0;
+                            rakeCap = 2.0;
                             break;
 
                         default:
-                            num = 3.0;
+                            rakeCap = 3.0;
                             break;
                     }
                 }
                 else if (playerhand.NumberOfPlayers == 2)
                 {
-                    num = 0.5;
+                    rakeCap = 0.5;
                 }
                 else if (playerhand.NumberOfPlayers < 5)
                 {
-                    num = 1.0;
+                    rakeCap = 1.0;
                 }
                 else
                 {
-                    num = 2.0;
+                    rakeCap = 2.0;
                 }
                 // The cap is compared in cents. For example, a 2.0 cap against 150 cents of rake
-                // gives num2 = 1.5 and cappedPoints = 15.
-                if ((num * 100.0) < playerhand.RakeAmountInCents)
+                // gives cappedRake = 1.5 and cappedPoints = 15.
+                if ((rakeCap * 100.0) < playerhand.RakeAmountInCents)
                 {
-                    num2 = num;
+                    cappedRake = rakeCap;
                 }
                 else
                 {
-                    num2 = ((double) playerhand.RakeAmountInCents) / 100.0;
+                    cappedRake = ((double) playerhand.RakeAmountInCents) / 100.0;
                 }
                 // cappedPoints and rakeRatio hold only the latest hand's values and do not feed
                 // totalPoints.
-                this.cappedPoints = num2 * 10.0;
+                this.cappedPoints = cappedRake * 10.0;
                 this.rakeRatio = 0.0;
-                if (num2 > 0.0)
+                if (cappedRake > 0.0)
                 {
-                    // This ratio is guarded by num2 > 0. That requires RakeAmountInCents > 0, so
-                    // the division cannot be by zero.
+                    // This ratio is guarded by cappedRake > 0. That requires RakeAmountInCents > 0,
+                    // so the division cannot be by zero.
                     this.rakeRatio = (((double) playerhand.AccurateRakeAmount) * 100.0) / playerhand.RakeAmountInCents;
                 }
                 // Each hand adds AccurateRakeAmount × 10. For example, 0.75 of rake adds 7.5
                 // points.
                 double y = ((double) playerhand.AccurateRakeAmount) * 10.0;
                 double location = this.totalPoints;
-                double num5 = location + y;
+                double value = location + y;
                 // Interlocked has no Add for double, so a compare-exchange loop retries until no
                 // other thread has changed the total in between.
-                while (location != Interlocked.CompareExchange(ref this.totalPoints, num5, location))
+                while (location != Interlocked.CompareExchange(ref this.totalPoints, value, location))
                 {
                     location = this.totalPoints;
-                    num5 = location + y;
+                    value = location + y;
                 }
             }
         }
