@@ -22,31 +22,31 @@ namespace SelvoLio.HM3
 			{
 				return;
 			}
-			double num;
-			double num2;
+			double shareBefore;
+			double shareAfter;
 			do
 			{
-				num = flopShare;
+				shareBefore = flopShare;
 				// Example: a four-way flop adds 0.25, so winning a quarter of such flops gives a
 				// rating of 1.0. A zero player count would add infinity.
-				num2 = num + 1.0 / (double)playerhand.NumberOfPlayersSawFlop;
+				shareAfter = shareBefore + 1.0 / (double)playerhand.NumberOfPlayersSawFlop;
 			}
-			while (num != Interlocked.CompareExchange(ref flopShare, num2, num));
+			while (shareBefore != Interlocked.CompareExchange(ref flopShare, shareAfter, shareBefore));
 			// The fair share is added before the win test so lost flops still raise the
 			// denominator.
 			if (!playerhand.WonHand)
 			{
 				return;
 			}
-			double num3;
-			double num4;
+			double wonBefore;
+			double wonAfter;
 			// handsWon is a double only so it can use the same compare-exchange loop as flopShare.
 			do
 			{
-				num3 = handsWon;
-				num4 = num3 + 1.0;
+				wonBefore = handsWon;
+				wonAfter = wonBefore + 1.0;
 			}
-			while (num3 != Interlocked.CompareExchange(ref handsWon, num4, num3));
+			while (wonBefore != Interlocked.CompareExchange(ref handsWon, wonAfter, wonBefore));
 		}
 
 		public override string Header
