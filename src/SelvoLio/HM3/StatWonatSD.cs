@@ -18,16 +18,16 @@ namespace SelvoLio.HM3
 			{
 				return;
 			}
-			double num;
-			double num2;
+			double before;
+			double after;
 			// Compare-exchange loop adds a double atomically; a plain += could lose updates from
 			// parallel threads.
 			do
 			{
-				num = showdownWinnings;
-				num2 = num + (double)playerhand.NetAmountWon;
+				before = showdownWinnings;
+				after = before + (double)playerhand.NetAmountWon;
 			}
-			while (num != Interlocked.CompareExchange(ref showdownWinnings, num2, num));
+			while (before != Interlocked.CompareExchange(ref showdownWinnings, after, before));
 		}
 
 		public override string Header

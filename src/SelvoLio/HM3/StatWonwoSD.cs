@@ -17,16 +17,16 @@ namespace SelvoLio.HM3
 			{
 				return;
 			}
-			double num;
-			double num2;
+			double before;
+			double after;
 			// Retry until no other thread changed the total between the read and the
 			// compare-exchange.
 			do
 			{
-				num = nonShowdownWinnings;
-				num2 = num + (double)playerhand.NetAmountWon;
+				before = nonShowdownWinnings;
+				after = before + (double)playerhand.NetAmountWon;
 			}
-			while (num != Interlocked.CompareExchange(ref nonShowdownWinnings, num2, num));
+			while (before != Interlocked.CompareExchange(ref nonShowdownWinnings, after, before));
 		}
 
 		public override string Header
