@@ -52,16 +52,16 @@ namespace SelvoLio.HM2
             catch
             {
             }
-            double obj;
-            double num2;
+            double oldSum;
+            double newSum;
             // As in StatBigBetsPer100, a compare-exchange loop adds to the double atomically. Big
             // blinds are halved to get big bets.
             do
             {
-                obj = this.totalBigBets;
-                num2 = obj + decimal.ToDouble(playerhand.NetBigBlindsWon / new decimal(2, 0, 0, false, 0));
+                oldSum = this.totalBigBets;
+                newSum = oldSum + decimal.ToDouble(playerhand.NetBigBlindsWon / new decimal(2, 0, 0, false, 0));
             }
-            while (obj != System.Threading.Interlocked.CompareExchange(ref this.totalBigBets, num2, obj));
+            while (oldSum != System.Threading.Interlocked.CompareExchange(ref this.totalBigBets, newSum, oldSum));
         }
 
         public override string Header
