@@ -118,21 +118,21 @@ namespace SelvoLio.HM3
 				{
 					continue;
 				}
-				string text = value.Substring(0, num).Trim();
-				string value2 = value.Substring(num + 1).Trim();
-				if (text.Equals("Stats"))
+				string settingName = value.Substring(0, num).Trim();
+				string settingValue = value.Substring(num + 1).Trim();
+				if (settingName.Equals("Stats"))
 				{
-					string[] array2 = value2.Replace("Stat.", "Stat").Split(new char[1]
+					string[] statNames = settingValue.Replace("Stat.", "Stat").Split(new char[1]
 					{
 						','
 					});
-					foreach (string text2 in array2)
+					foreach (string statName in statNames)
 					{
 						try
 						{
 							Assembly executingAssembly = Assembly.GetExecutingAssembly();
-							string text3 = FullyQualifiedStatName(text2);
-							Type type = executingAssembly.GetType(text3);
+							string fullStatName = FullyQualifiedStatName(statName);
+							Type type = executingAssembly.GetType(fullStatName);
 							// Names with no matching type are dropped without logging; only
 							// exceptions during lookup or creation are logged.
 							if (!(type != null))
@@ -145,22 +145,22 @@ namespace SelvoLio.HM3
 								Stats.Add(stat);
 								// StatList and Stats are appended together so that an index in one
 								// matches the same stat in the other.
-								StatList.Add(text3);
+								StatList.Add(fullStatName);
 							}
 						}
 						catch (Exception x)
 						{
-							LogProvider.Log.Error(this, "Stat not found in assembly: " + text2, x);
+							LogProvider.Log.Error(this, "Stat not found in assembly: " + statName, x);
 						}
 					}
 				}
-				else if (text.Equals("StatGroups"))
+				else if (settingName.Equals("StatGroups"))
 				{
-					string[] array2 = value2.Split(new char[1]
+					string[] statNames = settingValue.Split(new char[1]
 					{
 						','
 					});
-					foreach (string statName in array2)
+					foreach (string statName in statNames)
 					{
 						// Group names are not checked here; a name absent from StatList is
 						// skipped when ProcessCurrencyStat builds the group key.
@@ -168,9 +168,9 @@ namespace SelvoLio.HM3
 						StatGroups.Add(item);
 					}
 				}
-				else if (text.Equals("ReportType"))
+				else if (settingName.Equals("ReportType"))
 				{
-					switch (value2.ToLower())
+					switch (settingValue.ToLower())
 					{
 					case "cash":
 						ReportType = CashTournamentType.Cash;
@@ -185,7 +185,7 @@ namespace SelvoLio.HM3
 				}
 				// Reached for every line not handled above; only an exact "Type" key with a
 				// "Tournament" value changes StatType.
-				if (text.Equals("Type") && value2.Equals("Tournament", StringComparison.OrdinalIgnoreCase))
+				if (settingName.Equals("Type") && settingValue.Equals("Tournament", StringComparison.OrdinalIgnoreCase))
 				{
 					StatType = StatTypes.Tournament;
 				}
