@@ -219,7 +219,7 @@ namespace SelvoLio.HM2 {
             var numFormat = CurrencyType_ID != 0 ? CurrencyType_ID != 1 ? CurrencyType_ID != 3 ? "" : "Z" : "Z" : "E";
             decimal higherStake;
             decimal lowerStake;
-            string numFormatWithTwoDp;
+            string limitCode;
 
             // Fixed-limit types report the bets as BigBlind/2xBigBlind. All other types report
             // SmallBlind/BigBlind. For example, NL with blinds 50 and 100 gives lowerStake = 0.5
@@ -227,47 +227,47 @@ namespace SelvoLio.HM2 {
             if (GameType == GameType.HoldemFL || GameType == GameType.OmahaFL || GameType == GameType.OmahaHiLoFL) {
                 higherStake = Convert.ToDecimal(BigBlindInCents / 100.0 * 2.0);
                 lowerStake = Convert.ToDecimal(BigBlindInCents / 100.0);
-                numFormatWithTwoDp = "Z";
+                limitCode = "Z";
             } else if (GameType == GameType.HoldemFLRush || GameType == GameType.OmahaFLRush || GameType == GameType.OmahaHiLoFLRush) {
                 higherStake = Convert.ToDecimal(BigBlindInCents / 100.0 * 2.0);
                 lowerStake = Convert.ToDecimal(BigBlindInCents / 100.0);
-                numFormatWithTwoDp = "R";
+                limitCode = "R";
             } else if (GameType == GameType.HoldemNL || GameType == GameType.OmahaNL || GameType == GameType.OmahaHiLoNL) {
                 higherStake = Convert.ToDecimal(BigBlindInCents / 100.0);
                 lowerStake = Convert.ToDecimal(SmallBlindInCents / 100.0);
-                numFormatWithTwoDp = "NL";
+                limitCode = "NL";
             } else if (GameType == GameType.HoldemNLCAP) {
                 higherStake = Convert.ToDecimal(BigBlindInCents / 100.0);
                 lowerStake = Convert.ToDecimal(SmallBlindInCents / 100.0);
-                numFormatWithTwoDp = "CAP";
+                limitCode = "CAP";
             } else if (GameType == GameType.OmahaPLCAP) {
                 higherStake = Convert.ToDecimal(BigBlindInCents / 100.0);
                 lowerStake = Convert.ToDecimal(SmallBlindInCents / 100.0);
-                numFormatWithTwoDp = "PLOCAP";
+                limitCode = "PLOCAP";
             } else if (GameType == GameType.HoldemNLRush || GameType == GameType.OmahaNLRush || GameType == GameType.OmahaHiLoNLRush) {
                 higherStake = Convert.ToDecimal(BigBlindInCents / 100.0);
                 lowerStake = Convert.ToDecimal(SmallBlindInCents / 100.0);
-                numFormatWithTwoDp = "NLR";
+                limitCode = "NLR";
             } else if (GameType == GameType.HoldemPL || GameType == GameType.OmahaPL || GameType == GameType.OmahaHiLoPL) {
                 higherStake = Convert.ToDecimal(BigBlindInCents / 100.0);
                 lowerStake = Convert.ToDecimal(SmallBlindInCents / 100.0);
-                numFormatWithTwoDp = "PL";
+                limitCode = "PL";
             } else if (GameType == GameType.HoldemPLRush || GameType == GameType.OmahaPLRush || GameType == GameType.OmahaHiLoPLRush) {
                 higherStake = Convert.ToDecimal(BigBlindInCents / 100.0);
                 lowerStake = Convert.ToDecimal(SmallBlindInCents / 100.0);
-                numFormatWithTwoDp = "PLR";
+                limitCode = "PLR";
             } else if (GameType == GameType.HoldemNLFast || GameType == GameType.OmahaNLFast || GameType == GameType.OmahaHiLoNLFast) {
                 higherStake = Convert.ToDecimal(BigBlindInCents / 100.0);
                 lowerStake = Convert.ToDecimal(SmallBlindInCents / 100.0);
-                numFormatWithTwoDp = "NLR";
+                limitCode = "NLR";
             } else if (GameType == GameType.HoldemFLFast || GameType == GameType.OmahaFLFast || GameType == GameType.OmahaHiLoFLFast) {
                 higherStake = Convert.ToDecimal(BigBlindInCents / 100.0 * 2.0);
                 lowerStake = Convert.ToDecimal(BigBlindInCents / 100.0);
-                numFormatWithTwoDp = "R";
+                limitCode = "R";
             } else if (GameType == GameType.HoldemPLFast || GameType == GameType.OmahaPLFast || GameType == GameType.OmahaHiLoPLFast) {
                 higherStake = Convert.ToDecimal(BigBlindInCents / 100.0);
                 lowerStake = Convert.ToDecimal(SmallBlindInCents / 100.0);
-                numFormatWithTwoDp = "PLR";
+                limitCode = "PLR";
             } else {
                 // Unrecognised types yield an empty description. This also keeps
                 // GameTypeDescription from caching anything for them.
@@ -282,7 +282,7 @@ namespace SelvoLio.HM2 {
             string_builder.Append("/");
             string_builder.Append(higherStake.ToString(numFormat));
             string_builder.Append(" ");
-            string_builder.Append(numFormatWithTwoDp);
+            string_builder.Append(limitCode);
 
             return string_builder.ToString();
         }

@@ -24,14 +24,14 @@ namespace SelvoLio.HM2
             {
 			    // Interlocked has no Add for double, so both totals are updated with a
 			    // compare-exchange retry loop.
-			    double _localdouble1, _localdouble2;
+			    double before, after;
                 do
                 {
-                    _localdouble1 = this._hands;
+                    before = this._hands;
                     // Each flop seen adds 1 divided by the number of players who saw it. For
                     // example, with 4 players the denominator grows by 0.25.
-                    _localdouble2 = _localdouble1 + (double)1 / (double)playerhand.NumberOfPlayersSawFlop;
-                } while (_localdouble1 != System.Threading.Interlocked.CompareExchange(ref this._hands, _localdouble2, _localdouble1));
+                    after = before + (double)1 / (double)playerhand.NumberOfPlayersSawFlop;
+                } while (before != System.Threading.Interlocked.CompareExchange(ref this._hands, after, before));
 
                 // Here a win is judged by WonHand, not by the net amount as in the plain version
                 // of this stat.
@@ -40,10 +40,10 @@ namespace SelvoLio.HM2
 				    // atomic add 
 				    do
 				    {
-					    _localdouble1 = this._hands_won;
+					    before = this._hands_won;
 					    // A win adds a full 1, while the denominator grows only by a share.
-					    _localdouble2 = _localdouble1 + (double)1;
-				    } while (_localdouble1 != System.Threading.Interlocked.CompareExchange(ref this._hands_won, _localdouble2, _localdouble1));
+					    after = before + (double)1;
+				    } while (before != System.Threading.Interlocked.CompareExchange(ref this._hands_won, after, before));
                   
                 }
             }

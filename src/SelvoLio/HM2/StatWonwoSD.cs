@@ -23,16 +23,16 @@ namespace SelvoLio.HM2
             if (!playerhand.SawShowdown)
             {
 			    // atomic add 
-			    double _localdouble1, _localdouble2;
+			    double before, after;
 			    // Interlocked has no double Add, so a compare-exchange loop repeats until no other
 			    // thread has changed _value in between.
 			    do
 			    {
-				    _localdouble1 = this._value;
+				    before = this._value;
                     // The decimal net amount is converted to double. For example, hands of +3.50
                     // and -1.00 leave a total of 2.5.
-                    _localdouble2 = _localdouble1 + (double)(double)playerhand.NetAmountWon;
-			    } while (_localdouble1 != System.Threading.Interlocked.CompareExchange(ref this._value, _localdouble2, _localdouble1));
+                    after = before + (double)playerhand.NetAmountWon;
+			    } while (before != System.Threading.Interlocked.CompareExchange(ref this._value, after, before));
             }
         }
 

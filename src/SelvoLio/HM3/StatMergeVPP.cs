@@ -31,7 +31,7 @@ namespace SelvoLio.HM3 {
 			// previous is set only for positive rake, while the sum below also adds zero or
 			// negative rake.
 			if (playerhand.AccurateRakeAmount > 0.0M)
-				previous = (double)(double)playerhand.AccurateRakeAmount * (double)10;
+				previous = (double)playerhand.AccurateRakeAmount * (double)10;
 
 			double initial,computed;
 			// The compare-and-swap retry keeps concurrent additions to the double total from being

@@ -21,7 +21,7 @@ namespace SelvoLio.HM3
             do
             {
                 original = m_value;   // note the original value
-                sum = original + (double)(double)playerhand.NetAmountWon;	// calculate what we need to add atomically
+                sum = original + (double)playerhand.NetAmountWon;	// calculate what we need to add atomically
             } while (original != System.Threading.Interlocked.CompareExchange(ref m_value, sum, original));	// try and update if value still same as original, ortherwise loop
         }	
         public override string Header
