@@ -20,8 +20,8 @@ namespace PokerSiteParsers {
 			Lookup.vfhMRO3Vr2( 13850)
 		};
 
-		public GgnHandParser(EnumPokerSites site = EnumPokerSites.GGN, bool flag = false)
-			: base(site, flag) {
+		public GgnHandParser(EnumPokerSites site = EnumPokerSites.GGN, bool strictBuyin = false)
+			: base(site, strictBuyin) {
 			SetTournamentMarkers(new string[] {
 				Lookup.vfhMRO3Vr2( 3720)
 			}, Lookup.vfhMRO3Vr2( 13850));
@@ -31,21 +31,21 @@ namespace PokerSiteParsers {
 			return Splitters;
 		}
 
-		public static bool CanParse(string text) {
+		public static bool CanParse(string handText) {
 			// Texts shorter than 50 characters are rejected, because the search below looks only
 			// within the first 50 characters.
-			if(text.Length < 50) {
+			if(handText.Length < 50) {
 				return false;
 			}
 			// Returns -1 when there is no match within those characters, which the check below
 			// rejects.
-			var num = text.IndexOf(Lookup.vfhMRO3Vr2(13850), 0, 50, StringComparison.OrdinalIgnoreCase);
-			if(num == 0) {
+			var markerIndex = handText.IndexOf(Lookup.vfhMRO3Vr2(13850), 0, 50, StringComparison.OrdinalIgnoreCase);
+			if(markerIndex == 0) {
 				return true;
 			}
 			// A match at offset zero is accepted outright; otherwise the character right before it
 			// must not be a 'P' or 'p', in either case.
-			return num > 0 && text[ num - 1 ] != 'P' && text[ num - 1 ] != 'p';
+			return markerIndex > 0 && handText[ markerIndex - 1 ] != 'P' && handText[ markerIndex - 1 ] != 'p';
 		}
 
 		protected override GameType ParseGameType(string[] header) {
