@@ -49,30 +49,30 @@ namespace PokerSiteParsers {
 		}
 
 		protected override GameType ParseGameType(string[] header) {
-			var text = header[ 0 ];
-			if(text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 29256))) {
+			var headerLine = header[ 0 ];
+			if(headerLine.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 29256))) {
 				return GameType.FiveCardPotLimitOmaha;
 			}
-			if(text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 29270))) {
+			if(headerLine.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 29270))) {
 				return GameType.SixCardPotLimitOmaha;
 			}
-			if(text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 29284))) {
+			if(headerLine.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 29284))) {
 				return GameType.PotLimitOmaha;
 			}
-			if(Regex.Match(text, Lookup.vfhMRO3Vr2( 29294)).Success) {
+			if(Regex.Match(headerLine, Lookup.vfhMRO3Vr2( 29294)).Success) {
 				return GameType.NoLimitOmaha;
 			}
 			return base.ParseGameType(header);
 		}
 
 		protected override Limit ParseLimit(string[] headerLines) {
-			var text = headerLines[ 0 ].TakeBetween(Lookup.vfhMRO3Vr2( 4426), Lookup.vfhMRO3Vr2( 4432), true);
-			decimal num;
+			var bigBlindText = headerLines[ 0 ].TakeBetween(Lookup.vfhMRO3Vr2( 4426), Lookup.vfhMRO3Vr2( 4432), true);
+			decimal bigBlind;
 			Currency currency;
-			if(string.IsNullOrEmpty(text) || !ParserUtils.TryParseMoney(text, out num, out currency)) {
+			if(string.IsNullOrEmpty(bigBlindText) || !ParserUtils.TryParseMoney(bigBlindText, out bigBlind, out currency)) {
 				throw new LimitException(headerLines[ 0 ], Lookup.vfhMRO3Vr2( 12444));
 			}
-			return Limit.FromSmallBlindBigBlind(decimal.Zero, num, currency, true, num);
+			return Limit.FromSmallBlindBigBlind(decimal.Zero, bigBlind, currency, true, bigBlind);
 		}
 
 		protected override Buyin ParseBuyin(string[] headerLines) {
