@@ -76,16 +76,16 @@ namespace PokerSiteParsers {
 		}
 
 		protected override Buyin ParseBuyin(string[] headerLines) {
-			var text = headerLines[ 0 ].Replace(Lookup.vfhMRO3Vr2( 12536), Lookup.vfhMRO3Vr2( 12548)).TakeBetween(string.Empty, Lookup.vfhMRO3Vr2( 29322), false, true);
+			var headerText = headerLines[ 0 ].Replace(Lookup.vfhMRO3Vr2( 12536), Lookup.vfhMRO3Vr2( 12548)).TakeBetween(string.Empty, Lookup.vfhMRO3Vr2( 29322), false, true);
 			var startIndex = GetTournamentInfoOffset(headerLines);
-			var num = text.IndexOf(',', startIndex) + 2;
-			var tokenEnd = text.IndexOf(' ', num);
-			var buyinText = text.Substring(num, tokenEnd - num);
+			var tokenStart = headerText.IndexOf(',', startIndex) + 2;
+			var tokenEnd = headerText.IndexOf(' ', tokenStart);
+			var buyinText = headerText.Substring(tokenStart, tokenEnd - tokenStart);
 			while(!buyinText.Any(char.IsDigit) || buyinText.StartsWith(Lookup.vfhMRO3Vr2( 3384))) {
 				// Restart the scan just past the rejected token; every candidate is the text
 				// between a space and the next space.
-				num = tokenEnd + 1;
-				tokenEnd = text.IndexOf(' ', num);
+				tokenStart = tokenEnd + 1;
+				tokenEnd = headerText.IndexOf(' ', tokenStart);
 				// Ran out of tokens without finding a buy-in: throw only when the flag is set,
 				// otherwise fall back to an all-zero buy-in.
 				if(tokenEnd == -1) {
@@ -94,31 +94,31 @@ namespace PokerSiteParsers {
 					}
 					return Buyin.FromBuyinRake(decimal.Zero, decimal.Zero, Currency.All, false, decimal.Zero);
 				} else {
-					buyinText = text.Substring(num, tokenEnd - num);
+					buyinText = headerText.Substring(tokenStart, tokenEnd - tokenStart);
 				}
 			}
 			decimal prizePoolComponent = 0m;
 			decimal bountyComponent = 0m, rakeComponent = 0m;
-			var array = buyinText.Split(new[] {
+			var buyinParts = buyinText.Split(new[] {
 				'+'
 			});
 			var currency = Currency.All;
 			// Three parts are read as prize pool, rake, bounty; two parts as prize pool and bounty
 			// with no rake.
-			if(array.Length==3) {
-				prizePoolComponent = ParserUtils.ParseMoney(array[ 0 ], out currency);
-				rakeComponent = ParserUtils.ParseMoney(array[ 1 ]);
-				bountyComponent = ParserUtils.ParseMoney(array[ 2 ]);
+			if(buyinParts.Length==3) {
+				prizePoolComponent = ParserUtils.ParseMoney(buyinParts[ 0 ], out currency);
+				rakeComponent = ParserUtils.ParseMoney(buyinParts[ 1 ]);
+				bountyComponent = ParserUtils.ParseMoney(buyinParts[ 2 ]);
 			}
 			else
-			if(array.Length==2) {
-				prizePoolComponent = ParserUtils.ParseMoney(array[ 0 ], out currency);
-				bountyComponent = ParserUtils.ParseMoney(array[ 1 ]);
+			if(buyinParts.Length==2) {
+				prizePoolComponent = ParserUtils.ParseMoney(buyinParts[ 0 ], out currency);
+				bountyComponent = ParserUtils.ParseMoney(buyinParts[ 1 ]);
 			}
-			else if(array.Length == 1) {
+			else if(buyinParts.Length == 1) {
 				// A single buy-in figure is split 8 % to bounty and 92 % to prize pool, e.g. 10.00
 				// gives bounty 0.80 and prize pool 9.20.
-				var totalBuyin = ParserUtils.ParseMoney(array[ 0 ], out currency);
+				var totalBuyin = ParserUtils.ParseMoney(buyinParts[ 0 ], out currency);
 				bountyComponent = totalBuyin * 0.08m;
 				prizePoolComponent = totalBuyin - bountyComponent;
 			}
