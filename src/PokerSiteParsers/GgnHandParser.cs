@@ -162,14 +162,14 @@ namespace PokerSiteParsers {
 		private decimal CalculateNetPot(string[] lines) {
 			for(var i = 0; i < lines.Length; i++) {
 				var line = lines[ i ];
-				if(!TryParseTotalPotLine(line, out var num)) {
+				if(!TryParseTotalPotLine(line, out var totalPot)) {
 					continue;
 				}
 				var firstDeduction = ParseFirstPotDeduction(line);
 				var secondDeduction = ParseSecondPotDeduction(line);
 				// Net pot is the total minus both deductions; a deduction that is absent or fails
 				// to parse counts as zero.
-				return num - firstDeduction - secondDeduction;
+				return totalPot - firstDeduction - secondDeduction;
 			}
 			// Having no total pot line at all is treated as malformed input, not as a zero pot.
 			throw new TotalPotLineException(lines, Lookup.vfhMRO3Vr2( 29632));
@@ -180,13 +180,13 @@ namespace PokerSiteParsers {
 			if(!match.Success) {
 				return null;
 			}
-			var value = match.Groups[ Lookup.vfhMRO3Vr2( 11126)].Value;
-			if(!decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 11142)].Value, out var result) || !decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 30008)].Value, out var fee)) {
+			var playerName = match.Groups[ Lookup.vfhMRO3Vr2( 11126)].Value;
+			if(!decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 11142)].Value, out var grossAmount) || !decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 30008)].Value, out var fee)) {
 				return null;
 			}
 			// The player's amount is the gross figure minus the fee, and the gross figure is kept
 			// as the last argument.
-			return new CashOutAction(value, result - fee, decimal.Zero, result);
+			return new CashOutAction(playerName, grossAmount - fee, decimal.Zero, grossAmount);
 		}
 
 		private CashOutAction ParseCashOutFromPot(string line, decimal? totalPot, string[] lines) {
@@ -194,10 +194,10 @@ namespace PokerSiteParsers {
 			if(!match.Success) {
 				return null;
 			}
-			var value = match.Groups[ Lookup.vfhMRO3Vr2( 11126)].Value;
+			var playerName = match.Groups[ Lookup.vfhMRO3Vr2( 11126)].Value;
 			match = Regex.Match(line, Lookup.vfhMRO3Vr2( 30166));
 			if(match.Success) {
-				if(!decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 30008)].Value, out var result)) {
+				if(!decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 30008)].Value, out var fee)) {
 					return null;
 				}
 				// The net pot is computed lazily, only when a line actually needs it.
@@ -205,7 +205,7 @@ namespace PokerSiteParsers {
 					totalPot = CalculateNetPot(lines);
 				}
 				// The cash-out amount is the net pot less the parsed figure.
-				return new CashOutAction(value, totalPot.Value - result, decimal.Zero, decimal.Zero);
+				return new CashOutAction(playerName, totalPot.Value - fee, decimal.Zero, decimal.Zero);
 			}
 			match = Regex.Match(line, Lookup.vfhMRO3Vr2( 30244));
 			if(match.Success) {
@@ -213,7 +213,7 @@ namespace PokerSiteParsers {
 				if(!decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 30314)].Value, out var amount) || amount == decimal.Zero) {
 					return null;
 				}
-				return new CashOutAction(value, amount, decimal.Zero, decimal.Zero);
+				return new CashOutAction(playerName, amount, decimal.Zero, decimal.Zero);
 			}
 			return null;
 		}
