@@ -228,41 +228,41 @@ namespace PokerSiteParsers {
 
 		public override void ParseShowdownActions(string[] handLines, ref List<HandAction> actions, int startIndex, GameType gameType) {
 			// Cash-outs are looked for only after the marker line; the marker itself is skipped.
-			var array = handLines.SkipWhile(x => x != Lookup.vfhMRO3Vr2( 6386)).Skip(1).ToArray();
+			var linesAfterMarker = handLines.SkipWhile(x => x != Lookup.vfhMRO3Vr2( 6386)).Skip(1).ToArray();
 			decimal? totalPot = null;
-			var dictionary = new Dictionary<string, CashOutAction>();
-			for(var i = 0; i < array.Length; i++) {
-				var line = array[ i ];
+			var cashOutsByPlayer = new Dictionary<string, CashOutAction>();
+			for(var i = 0; i < linesAfterMarker.Length; i++) {
+				var line = linesAfterMarker[ i ];
 				// totalPot is never assigned in this loop, so each matching line may recompute the
 				// net pot.
-				var cashOutAction = ParseCashOut(line, totalPot, array);
+				var cashOutAction = ParseCashOut(line, totalPot, linesAfterMarker);
 				if(cashOutAction != null) {
 					// Dictionary.Add throws if the same player name yields two cash-outs.
-					dictionary.Add(cashOutAction.PlayerName, cashOutAction);
+					cashOutsByPlayer.Add(cashOutAction.PlayerName, cashOutAction);
 				}
 			}
 			// With no cash-outs the base parser handles the whole hand unchanged.
-			if(dictionary.Count == 0) {
+			if(cashOutsByPlayer.Count == 0) {
 				base.ParseShowdownActions(handLines, ref actions, startIndex, gameType);
 				return;
 			}
 			// Cash-out actions are added ahead of the street actions parsed below.
-			actions.AddRange(dictionary.Values);
+			actions.AddRange(cashOutsByPlayer.Values);
 			for(var j = startIndex; j < handLines.Length; j++) {
-				var text = handLines[ j ];
-				if(text == Lookup.vfhMRO3Vr2( 6386)) {
+				var line = handLines[ j ];
+				if(line == Lookup.vfhMRO3Vr2( 6386)) {
 					break;
 				}
-				var match = Regex.Match(text, Lookup.vfhMRO3Vr2( 30322));
+				var match = Regex.Match(line, Lookup.vfhMRO3Vr2( 30322));
 				if(match.Success) {
-					var value = match.Groups[ Lookup.vfhMRO3Vr2( 11126)].Value;
+					var playerName = match.Groups[ Lookup.vfhMRO3Vr2( 11126)].Value;
 					// A line matching this pattern whose player already has a cash-out is skipped,
 					// so that player is not recorded twice.
-					if(dictionary.ContainsKey(value)) {
+					if(cashOutsByPlayer.ContainsKey(playerName)) {
 						continue;
 					}
 				}
-				ParseSummaryLine(handLines, text, ref actions, gameType);
+				ParseSummaryLine(handLines, line, ref actions, gameType);
 			}
 		}
 
