@@ -267,55 +267,55 @@ namespace PokerSiteParsers {
 		}
 
 		protected override string ParseHandId(string[] handLines) {
-			var text = handLines[ 0 ].TakeBetween(Lookup.vfhMRO3Vr2( 3384), Lookup.vfhMRO3Vr2( 4412));
-			if(string.IsNullOrEmpty(text)) {
+			var handId = handLines[ 0 ].TakeBetween(Lookup.vfhMRO3Vr2( 3384), Lookup.vfhMRO3Vr2( 4412));
+			if(string.IsNullOrEmpty(handId)) {
 				throw new HandIdException(handLines[ 0 ], Lookup.vfhMRO3Vr2( 30400));
 			}
-			return text;
+			return handId;
 		}
 
 		protected override PlayerList ParsePlayers(string[] handLines) {
 			var playerList = base.ParsePlayers(handLines);
 			for(var i = 0; i < handLines.Length; i++) {
-				var text = handLines[ i ];
-				if(text.StartsWith(Lookup.vfhMRO3Vr2( 4714), StringComparison.Ordinal)) {
-					var num = text.IndexOf('[');
-					if(num != -1) {
+				var line = handLines[ i ];
+				if(line.StartsWith(Lookup.vfhMRO3Vr2( 4714), StringComparison.Ordinal)) {
+					var bracketIndex = line.IndexOf('[');
+					if(bracketIndex != -1) {
 						// The name starts at a fixed offset of 9 and ends one character before
 						// '['.
-						var name = text.Substring(9, num - 10);
+						var name = line.Substring(9, bracketIndex - 10);
 						// Existing hole cards are never overwritten.
 						if(playerList != null && playerList[ name ] != null && playerList[ name ].HoleCards == null) {
-							var cards = text.Substring(num + 1, text.Length - num - 2).Replace(Lookup.vfhMRO3Vr2( 4312), string.Empty).Replace(Lookup.vfhMRO3Vr2( 4318), string.Empty).Replace(Lookup.vfhMRO3Vr2( 3206), Lookup.vfhMRO3Vr2( 2550));
+							var cards = line.Substring(bracketIndex + 1, line.Length - bracketIndex - 2).Replace(Lookup.vfhMRO3Vr2( 4312), string.Empty).Replace(Lookup.vfhMRO3Vr2( 4318), string.Empty).Replace(Lookup.vfhMRO3Vr2( 3206), Lookup.vfhMRO3Vr2( 2550));
 							playerList[ name ].HoleCards = HoleCards.FromCards(cards);
 						}
 					}
 					continue;
 				}
-				if(text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 13268))) {
-					var playerName = text.TakeBetween(string.Empty, Lookup.vfhMRO3Vr2( 4412), false, true);
-					var holeCardsText = text.TakeBetween(Lookup.vfhMRO3Vr2( 30450), Lookup.vfhMRO3Vr2( 4318));
+				if(line.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 13268))) {
+					var playerName = line.TakeBetween(string.Empty, Lookup.vfhMRO3Vr2( 4412), false, true);
+					var holeCardsText = line.TakeBetween(Lookup.vfhMRO3Vr2( 30450), Lookup.vfhMRO3Vr2( 4318));
 					// Fewer than four characters cannot hold two cards, so the line is ignored.
 					if(holeCardsText.Length >= 4) {
 						playerList[ playerName ].HoleCards = HoleCards.FromCards(holeCardsText);
 					}
 					continue;
 				}
-				if(text.Contains(Lookup.vfhMRO3Vr2( 4500))) {
-					int cardsMarkerIndex = text.IndexOf(Lookup.vfhMRO3Vr2( 4500)),
-					seatStart = text.IndexOf(' ') + 1,
-					seatEnd = text.IndexOf(Lookup.vfhMRO3Vr2( 4412));
+				if(line.Contains(Lookup.vfhMRO3Vr2( 4500))) {
+					int cardsMarkerIndex = line.IndexOf(Lookup.vfhMRO3Vr2( 4500)),
+					seatStart = line.IndexOf(' ') + 1,
+					seatEnd = line.IndexOf(Lookup.vfhMRO3Vr2( 4412));
 					int seatNumber;
 					// The seat number is the text between the first space and the marker; lines
 					// where it does not parse as an integer are skipped.
-					if(seatStart <= 0 || seatEnd < 0 || seatEnd - seatStart < 1 || !int.TryParse(text.Substring(seatStart, seatEnd - seatStart), out seatNumber)) {
+					if(seatStart <= 0 || seatEnd < 0 || seatEnd - seatStart < 1 || !int.TryParse(line.Substring(seatStart, seatEnd - seatStart), out seatNumber)) {
 						continue;
 					}
 					var player = playerList.FirstOrDefault(x => x.SeatNumber == seatNumber);
 					if(player != null) {
 						// Cards start 8 characters after the marker and run up to the next ']'.
-						int startIndex = cardsMarkerIndex + 8, cardsEnd = text.IndexOf(']', startIndex);
-						var seatCards = text.Substring(startIndex, cardsEnd - startIndex);
+						int startIndex = cardsMarkerIndex + 8, cardsEnd = line.IndexOf(']', startIndex);
+						var seatCards = line.Substring(startIndex, cardsEnd - startIndex);
 						player.HoleCards = HoleCards.FromCards(seatCards);
 					}
 				}
@@ -325,13 +325,13 @@ namespace PokerSiteParsers {
 
 		protected override string ParseHeroName(string[] handLines, PlayerList playerList) {
 			for(var i = 0; i < handLines.Length; i++) {
-				var text = handLines[ i ];
-				if(text.StartsWith(Lookup.vfhMRO3Vr2( 4714), StringComparison.Ordinal)) {
-					var num = text.IndexOf('[');
-					if(num != -1) {
-						var name = text.Substring(9, num - 10);
+				var line = handLines[ i ];
+				if(line.StartsWith(Lookup.vfhMRO3Vr2( 4714), StringComparison.Ordinal)) {
+					var bracketIndex = line.IndexOf('[');
+					if(bracketIndex != -1) {
+						var name = line.Substring(9, bracketIndex - 10);
 						if(playerList != null && playerList[ name ] != null && playerList[ name ].HoleCards == null) {
-							var cards = text.Substring(num + 1, text.Length - num - 2).Replace(Lookup.vfhMRO3Vr2( 4312), string.Empty).Replace(Lookup.vfhMRO3Vr2( 4318), string.Empty).Replace(Lookup.vfhMRO3Vr2( 3206), Lookup.vfhMRO3Vr2( 2550));
+							var cards = line.Substring(bracketIndex + 1, line.Length - bracketIndex - 2).Replace(Lookup.vfhMRO3Vr2( 4312), string.Empty).Replace(Lookup.vfhMRO3Vr2( 4318), string.Empty).Replace(Lookup.vfhMRO3Vr2( 3206), Lookup.vfhMRO3Vr2( 2550));
 							playerList[ name ].HoleCards = HoleCards.FromCards(cards);
 						}
 						// The name is returned even when the player is missing from the list or
