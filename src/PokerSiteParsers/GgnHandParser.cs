@@ -346,36 +346,36 @@ namespace PokerSiteParsers {
 		public override int ParseStreets(string[] handLines, ref List<HandAction> actions, int sIndex, out Street street) {
 			street = Street.Preflop;
 			for(var i = sIndex; i < handLines.Length; i++) {
-				var text = handLines[ i ];
+				var line = handLines[ i ];
 				// Lines holding any of these markers are skipped rather than parsed as actions.
-				if(text.Contains(Lookup.vfhMRO3Vr2( 30468)) || text.Contains(Lookup.vfhMRO3Vr2( 30514)) || text.Contains(Lookup.vfhMRO3Vr2( 30550))) {
+				if(line.Contains(Lookup.vfhMRO3Vr2( 30468)) || line.Contains(Lookup.vfhMRO3Vr2( 30514)) || line.Contains(Lookup.vfhMRO3Vr2( 30550))) {
 					continue;
 				}
 				try {
-					if(TryParseActionLine(text, ref street, ref actions)) {
+					if(TryParseActionLine(line, ref street, ref actions)) {
 						return i + 1;
 					}
 				} catch(Exception e) {
-					LogProvider.Log.Error(this, text, e);
+					LogProvider.Log.Error(this, line, e);
 					break;
 				}
 			}
 			throw new InvalidHandException(string.Join(Environment.NewLine, handLines));
 		}
 
-		protected override bool TryParseActionLine(string text, ref Street street, ref List<HandAction> actions) {
+		protected override bool TryParseActionLine(string line, ref Street street, ref List<HandAction> actions) {
 			// A line with this prefix and without the closing marker does not end the street.
-			if(text.StartsWithIgnoreCase(Lookup.vfhMRO3Vr2( 4714)) && !text.EndsWithIgnoreCase(Lookup.vfhMRO3Vr2( 4318))) {
+			if(line.StartsWithIgnoreCase(Lookup.vfhMRO3Vr2( 4714)) && !line.EndsWithIgnoreCase(Lookup.vfhMRO3Vr2( 4318))) {
 				return false;
 			}
-			if(!text.StartsWithIgnoreCase(Lookup.vfhMRO3Vr2( 3966)) && (text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 17662)) || text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 30588)))) {
-				var num = text.LastIndexOf(':');
+			if(!line.StartsWithIgnoreCase(Lookup.vfhMRO3Vr2( 3966)) && (line.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 17662)) || line.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 30588)))) {
+				var colonIndex = line.LastIndexOf(':');
 				// Such lines are parsed with an unknown game type and never end the street.
-				var item = ParseShowOrMuck(text, num, GameType.Unknown);
-				actions.Add(item);
+				var showOrMuckAction = ParseShowOrMuck(line, colonIndex, GameType.Unknown);
+				actions.Add(showOrMuckAction);
 				return false;
 			}
-			return base.TryParseActionLine(text, ref street, ref actions);
+			return base.TryParseActionLine(line, ref street, ref actions);
 		}
 
 		protected override void ParseTotals(string[] handLines, HandHistorySummary summary, string text) {
