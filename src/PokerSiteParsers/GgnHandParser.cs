@@ -378,7 +378,7 @@ namespace PokerSiteParsers {
 			return base.TryParseActionLine(line, ref street, ref actions);
 		}
 
-		protected override void ParseTotals(string[] handLines, HandHistorySummary summary, string text) {
+		protected override void ParseTotals(string[] handLines, HandHistorySummary summary, string heroName) {
 			if(summary.Cancelled) {
 				return;
 			}
@@ -412,8 +412,8 @@ namespace PokerSiteParsers {
 			// Only more than one straddle marks the table as allowing voluntary straddles; the
 			// existing table descriptions are kept.
 			if(summary is HandHistory handHistory && handHistory.HandActions.Count(x => x.HandActionType == HandActionType.STRADDLE) > 1) {
-				var t = handHistory.GameDescription.TableType.Descriptions | TableTypeDescription.VoluntaryStraddle;
-				handHistory.GameDescription.TableType = TableType.FromTableTypeDescriptions(t);
+				var descriptions = handHistory.GameDescription.TableType.Descriptions | TableTypeDescription.VoluntaryStraddle;
+				handHistory.GameDescription.TableType = TableType.FromTableTypeDescriptions(descriptions);
 			}
 		}
 
