@@ -417,12 +417,12 @@ namespace PokerSiteParsers {
 			}
 		}
 
-		public override HandAction ParseBetAction(string line, int actionNumberInStreet, bool actionNumberExecutedByThisPlayer, bool flag) {
+		public override HandAction ParseBetAction(string line, int positionOfOriginalColonDivider, bool wasSmallBlind, bool wasBigBlind) {
 			// Lines with this prefix produce no action.
 			if(line.StartsWithIgnoreCase(Lookup.vfhMRO3Vr2( 30644))) {
 				return null;
 			}
-			return base.ParseBetAction(line, actionNumberInStreet, actionNumberExecutedByThisPlayer, flag);
+			return base.ParseBetAction(line, positionOfOriginalColonDivider, wasSmallBlind, wasBigBlind);
 		}
 
 		protected override bool IsAnteLine(string line) {
