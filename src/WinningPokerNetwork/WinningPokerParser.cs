@@ -241,27 +241,27 @@ namespace WinningPokerNetwork {
 			// Fields are read at fixed offsets 0, 5, 8 and 11 of the match. Minutes begin after
 			// the first ':' at or past index 12, and seconds three characters after that, so the
 			// pattern must keep this layout. The values are stored as UTC without conversion.
-			string value = match.Value;
-			int year = NumberParsing.ParseInt(value, 0);
-			int month = NumberParsing.ParseInt(value, 5);
-			int day = NumberParsing.ParseInt(value, 8);
-			int hours = NumberParsing.ParseInt(value, 11);
-			int start = value.IndexOf(':', 12) + 1;
-			int minutes = NumberParsing.ParseInt(value, start);
-			int secs = NumberParsing.ParseInt(value, start + 3);
+			string dateText = match.Value;
+			int year = NumberParsing.ParseInt(dateText, 0);
+			int month = NumberParsing.ParseInt(dateText, 5);
+			int day = NumberParsing.ParseInt(dateText, 8);
+			int hours = NumberParsing.ParseInt(dateText, 11);
+			int start = dateText.IndexOf(':', 12) + 1;
+			int minutes = NumberParsing.ParseInt(dateText, start);
+			int secs = NumberParsing.ParseInt(dateText, start + 3);
 			return new DateTime(year, month, day, hours, minutes, secs, DateTimeKind.Utc);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override PokerFormat ParsePokerFormat(string[] handLines)
 		{
-			string text = this.GetHeaderLine(handLines);
-			int num = text.IndexOf(Resources.Lookup.vfhMRO3Vr2(3720), StringComparison.OrdinalIgnoreCase);
-			if (num > 0)
+			string headerLine = this.GetHeaderLine(handLines);
+			int markerIndex = headerLine.IndexOf(Resources.Lookup.vfhMRO3Vr2(3720), StringComparison.OrdinalIgnoreCase);
+			if (markerIndex > 0)
 			{
 				// Side effect: stores the index twelve characters past the marker's start, where
 				// ParseTournamentDescriptor starts reading the tournament id. A marker at index 0
 				// is not counted, so that header parses as a cash game.
-				this._afterSummary = num + 12;
+				this._afterSummary = markerIndex + 12;
 				return PokerFormat.Tournament;
 			}
 			return PokerFormat.CashGame;
