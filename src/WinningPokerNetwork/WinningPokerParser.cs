@@ -269,16 +269,16 @@ namespace WinningPokerNetwork {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override GameType ParseGameType(string[] handLines)
 		{
-			string text = this.GetHeaderLine(handLines);
+			string headerLine = this.GetHeaderLine(handLines);
 			// Pot-limit wins when both limit markers appear; with neither, the game is
 			// fixed-limit.
-			bool isPotLimit = text.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(3748));
-			bool isNoLimit = !isPotLimit && text.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(3770));
+			bool isPotLimit = headerLine.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(3748));
+			bool isNoLimit = !isPotLimit && headerLine.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(3770));
 			// Hold'em is tested first and excludes hi-lo. A hi-lo match skips the plain Omaha
 			// test, so a hi-lo header that also holds the Omaha text keeps its hi-lo type.
-			bool isHoldem = text.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(3790));
-			bool isOmahaHiLo = !isHoldem && text.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(3806));
-			bool isOmaha = !isOmahaHiLo && text.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(1128));
+			bool isHoldem = headerLine.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(3790));
+			bool isOmahaHiLo = !isHoldem && headerLine.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(3806));
+			bool isOmaha = !isOmahaHiLo && headerLine.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(1128));
 			if (isOmahaHiLo)
 			{
 				if (isPotLimit)
@@ -321,7 +321,7 @@ namespace WinningPokerNetwork {
 					}
 					else
 					{
-						throw new UnrecognizedGameTypeException(text, Resources.Lookup.vfhMRO3Vr2(3828));
+						throw new UnrecognizedGameTypeException(headerLine, Resources.Lookup.vfhMRO3Vr2(3828));
 					}
 				}
 			}
@@ -329,29 +329,29 @@ namespace WinningPokerNetwork {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override Limit ParseLimit(string[] handLines)
 		{
-			string text = this.GetHeaderLine(handLines);
+			string headerLine = this.GetHeaderLine(handLines);
 			// The stakes are the space-delimited token around the last '/' before the last '-'.
 			// Trimming spaces, dashes and parentheses turns a token such as (1/2) into 1/2, giving
 			// small blind 1 and big blind 2.
-			int num = text.LastIndexOf('-');
-			if (num < 0)
+			int dashIndex = headerLine.LastIndexOf('-');
+			if (dashIndex < 0)
 			{
-				throw new LimitException(text, Resources.Lookup.vfhMRO3Vr2(3876));
+				throw new LimitException(headerLine, Resources.Lookup.vfhMRO3Vr2(3876));
 			}
-			int slashIndex = text.LastIndexOf('/', num);
+			int slashIndex = headerLine.LastIndexOf('/', dashIndex);
 			if (slashIndex < 0)
 			{
-				throw new LimitException(text, Resources.Lookup.vfhMRO3Vr2(3876));
+				throw new LimitException(headerLine, Resources.Lookup.vfhMRO3Vr2(3876));
 			}
-			int stakesStart = text.LastIndexOf(' ', slashIndex) + 1;
-			int stakesEnd = text.IndexOf(' ', slashIndex) - 1;
+			int stakesStart = headerLine.LastIndexOf(' ', slashIndex) + 1;
+			int stakesEnd = headerLine.IndexOf(' ', slashIndex) - 1;
 			// stakesStart is 0 when no space precedes the '/', so a token at the very start of the line
 			// is also rejected.
 			if (stakesStart < 1 || stakesEnd < 0)
 			{
-				throw new LimitException(text, Resources.Lookup.vfhMRO3Vr2(3876));
+				throw new LimitException(headerLine, Resources.Lookup.vfhMRO3Vr2(3876));
 			}
-			string stakesText = text.Substring(stakesStart, stakesEnd - stakesStart + 1).Trim(new char[]
+			string stakesText = headerLine.Substring(stakesStart, stakesEnd - stakesStart + 1).Trim(new char[]
 			{
 				' ',
 				'-',
