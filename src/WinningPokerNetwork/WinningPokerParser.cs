@@ -434,8 +434,8 @@ namespace WinningPokerNetwork {
 			string headerLine = GetHeaderLine(handLines);
 			// The id runs from _afterSummary to the next marker; a missing marker gives a negative
 			// length and throws.
-			int num = headerLine.IndexOf(Resources.Lookup.vfhMRO3Vr2(4042), _afterSummary, StringComparison.OrdinalIgnoreCase);
-			string tournamentId = headerLine.Substring(_afterSummary, num - _afterSummary);
+			int idEnd = headerLine.IndexOf(Resources.Lookup.vfhMRO3Vr2(4042), _afterSummary, StringComparison.OrdinalIgnoreCase);
+			string tournamentId = headerLine.Substring(_afterSummary, idEnd - _afterSummary);
 			string nameLine = handLines.FirstOrDefault((string el) => el.StartsWith(Resources.Lookup.vfhMRO3Vr2(4184), StringComparison.OrdinalIgnoreCase));
 			string tournamentName = string.Empty;
 			if (nameLine != null)
@@ -448,11 +448,11 @@ namespace WinningPokerNetwork {
 			{
 				tournamentName = (headerLine.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(4050)) ? (Resources.Lookup.vfhMRO3Vr2(4086) + tournamentId) : (Resources.Lookup.vfhMRO3Vr2(4064) + tournamentId));
 			}
-			bool flag = tournamentName.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(3120));
-			Buyin buyIn = flag ? ParseSummaryBuyin(handLines, tournamentName) : ParseBuyin(handLines);
+			bool useSummaryBuyin = tournamentName.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(3120));
+			Buyin buyIn = useSummaryBuyin ? ParseSummaryBuyin(handLines, tournamentName) : ParseBuyin(handLines);
 			// For these names TotalPrize is twice the whole buy-in: a total of 10.60 splits into
 			// 10.00 and 0.60, giving 21.20. Other tournaments get 0.
-			decimal prize = flag ? (2m * (buyIn.PrizePoolValue + buyIn.Rake)) : 0m;
+			decimal prize = useSummaryBuyin ? (2m * (buyIn.PrizePoolValue + buyIn.Rake)) : 0m;
 			return new TournamentDescriptor
 			{
 				TournamentId = tournamentId,
