@@ -465,9 +465,9 @@ namespace WinningPokerNetwork {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private Buyin ParseSummaryBuyin(string[] handLines, string tournamentName)
 		{
-			string text = handLines.FirstOrDefault((string el) => el.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(47062)));
+			string buyinLine = handLines.FirstOrDefault((string el) => el.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(47062)));
 			decimal total = 0m;
-			if (text == null)
+			if (buyinLine == null)
 			{
 				// Without the buy-in line, the total is the name's first word. A name with no
 				// space makes the length -1 and Substring throws.
@@ -476,10 +476,10 @@ namespace WinningPokerNetwork {
 			}
 			else
 			{
-				int markerIndex = text.IndexOf(Resources.Lookup.vfhMRO3Vr2(4108), StringComparison.OrdinalIgnoreCase);
+				int markerIndex = buyinLine.IndexOf(Resources.Lookup.vfhMRO3Vr2(4108), StringComparison.OrdinalIgnoreCase);
 				if (markerIndex > 0)
 				{
-					ParserUtils.TryParseMoney(text.Substring(markerIndex + 17), out total);
+					ParserUtils.TryParseMoney(buyinLine.Substring(markerIndex + 17), out total);
 				}
 			}
 			// The total is split with a 6% rake: 10.60 gives a prize pool of 10.00 and rake of
