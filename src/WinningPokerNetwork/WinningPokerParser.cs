@@ -491,8 +491,8 @@ namespace WinningPokerNetwork {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override Buyin ParseBuyin(string[] handLines)
 		{
-			string text = handLines.FirstOrDefault((string el) => el.StartsWith(Resources.Lookup.vfhMRO3Vr2(4184), StringComparison.OrdinalIgnoreCase));
-			if (text == null)
+			string nameLine = handLines.FirstOrDefault((string el) => el.StartsWith(Resources.Lookup.vfhMRO3Vr2(4184), StringComparison.OrdinalIgnoreCase));
+			if (nameLine == null)
 			{
 				return Buyin.AllBuyin();
 			}
@@ -500,14 +500,14 @@ namespace WinningPokerNetwork {
 			string tournamentName = string.Empty;
 			// In this branch tournamentName stays empty, so GetCachedBuyin returns null and the 10% split
 			// below always applies.
-			if (text.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(4146)))
+			if (nameLine.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(4146)))
 			{
-				int num = text.LastIndexOf(' ');
-				if (num < 0)
+				int lastSpace = nameLine.LastIndexOf(' ');
+				if (lastSpace < 0)
 				{
 					return Buyin.AllBuyin();
 				}
-				totalText = text.Substring(num + 1).TrimEnd(new char[]
+				totalText = nameLine.Substring(lastSpace + 1).TrimEnd(new char[]
 				{
 					'\''
 				});
@@ -518,12 +518,12 @@ namespace WinningPokerNetwork {
 			}
 			else
 			{
-				if (text.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(4164)))
+				if (nameLine.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(4164)))
 				{
 					return Buyin.FromBuyinRake(0m, 0m, Currency.USD, false, 0m);
 				}
-				totalText = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4184), Resources.Lookup.vfhMRO3Vr2(4042), false, false, StringComparison.Ordinal, false, false).Trim();
-				tournamentName = text.Substring(7).Trim();
+				totalText = nameLine.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4184), Resources.Lookup.vfhMRO3Vr2(4042), false, false, StringComparison.Ordinal, false, false).Trim();
+				tournamentName = nameLine.Substring(7).Trim();
 			}
 			decimal total;
 			Currency currency;
@@ -539,9 +539,9 @@ namespace WinningPokerNetwork {
 			}
 			// The fallback split uses a 10% rake: 11.00 gives 10.00 and 1.00, and 5.50 gives 5.00
 			// and 0.50. The currency is always USD, whatever TryParseMoney reported.
-			decimal value = Math.Round(total / 1.1m, 2);
-			decimal amount = total - value;
-			return Buyin.FromBuyinRake(value, amount, Currency.USD, false, 0m);
+			decimal prizePool = Math.Round(total / 1.1m, 2);
+			decimal rake = total - prizePool;
+			return Buyin.FromBuyinRake(prizePool, rake, Currency.USD, false, 0m);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override string ParseHandId(string[] handLines)
