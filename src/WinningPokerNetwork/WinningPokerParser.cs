@@ -546,17 +546,17 @@ namespace WinningPokerNetwork {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override string ParseHandId(string[] handLines)
 		{
-			string text = this.GetHeaderLine(handLines);
-			// num is one past where the marker starts. A missing marker makes it 0, so the id
+			string headerLine = this.GetHeaderLine(handLines);
+			// idStart is one past where the marker starts. A missing marker makes it 0, so the id
 			// starts at the beginning of the line.
-			int num = text.IndexOf(Resources.Lookup.vfhMRO3Vr2(3384)) + 1;
-			int length = text.IndexOf(Resources.Lookup.vfhMRO3Vr2(4042), num);
-			return text.Substring(num, length - num);
+			int idStart = headerLine.IndexOf(Resources.Lookup.vfhMRO3Vr2(3384)) + 1;
+			int idEnd = headerLine.IndexOf(Resources.Lookup.vfhMRO3Vr2(4042), idStart);
+			return headerLine.Substring(idStart, idEnd - idStart);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override string ParseTableName(string[] handLines)
 		{
-			string text = this.GetTableLine(handLines);
+			string tableLine = this.GetTableLine(handLines);
 			string result;
 			try
 			{
@@ -564,28 +564,28 @@ namespace WinningPokerNetwork {
 				// preceding the seat marker. Otherwise it runs from index 7 to the last
 				// apostrophe. Any exception, including a missing seat marker, becomes
 				// TableNameException.
-				if (text.Count((char ch) => ch == '\'') < 2)
+				if (tableLine.Count((char ch) => ch == '\'') < 2)
 				{
-					int length = text.IndexOf(Resources.Lookup.vfhMRO3Vr2(3976));
-					int num = text.LastIndexOf(' ', length);
-					if (num < 0)
+					int seatMarkerIndex = tableLine.IndexOf(Resources.Lookup.vfhMRO3Vr2(3976));
+					int nameEnd = tableLine.LastIndexOf(' ', seatMarkerIndex);
+					if (nameEnd < 0)
 					{
 						result = string.Empty;
 					}
 					else
 					{
-						result = text.Substring(0, num);
+						result = tableLine.Substring(0, nameEnd);
 					}
 				}
 				else
 				{
-					int lastApostrophe = text.LastIndexOf('\'');
-					result = text.Substring(7, lastApostrophe - 7);
+					int lastApostrophe = tableLine.LastIndexOf('\'');
+					result = tableLine.Substring(7, lastApostrophe - 7);
 				}
 			}
 			catch
 			{
-				throw new TableNameException(text, Resources.Lookup.vfhMRO3Vr2(4202));
+				throw new TableNameException(tableLine, Resources.Lookup.vfhMRO3Vr2(4202));
 			}
 			return result;
 		}
@@ -593,12 +593,12 @@ namespace WinningPokerNetwork {
 		protected override int ParseDealerPosition(string[] handLines)
 		{
 			string tableLine = this.GetTableLine(handLines);
-			int num = tableLine.LastIndexOf('#') + 1;
-			if (num < 1)
+			int positionStart = tableLine.LastIndexOf('#') + 1;
+			if (positionStart < 1)
 			{
 				throw new DealerPositionException(handLines[1], Resources.Lookup.vfhMRO3Vr2(4242));
 			}
-			return NumberParsing.ParseInt(tableLine, num);
+			return NumberParsing.ParseInt(tableLine, positionStart);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override BoardCards ParseCommunityCards(string[] handLines)
