@@ -604,7 +604,7 @@ namespace WinningPokerNetwork {
 		protected override BoardCards ParseCommunityCards(string[] handLines)
 		{
 			BoardCards boardCards = BoardCards.ForPreflop();
-			bool flag = false;
+			bool seenHeader = false;
 			// Scans upward from the second-to-last line. A board line, starting with 'B' and with
 			// 'a' at index 2, is taken only before any '*' line is met, and the next '*' line then
 			// returns it. Otherwise the first '*' line met is skipped. The next one either ends
@@ -612,16 +612,16 @@ namespace WinningPokerNetwork {
 			// it ends in ']'.
 			for (int i = handLines.Length - 2; i >= 0; i--)
 			{
-				string text = handLines[i].TrimEnd(new char[0]);
-				if (text[0] == '*')
+				string line = handLines[i].TrimEnd(new char[0]);
+				if (line[0] == '*')
 				{
-					if (boardCards.Street != Street.Preflop || (flag && text.Length > 5 && text[4] == 'H'))
+					if (boardCards.Street != Street.Preflop || (seenHeader && line.Length > 5 && line[4] == 'H'))
 					{
 						return boardCards;
 					}
-					if (flag && text[text.Length - 1] == ']')
+					if (seenHeader && line[line.Length - 1] == ']')
 					{
-						string boardText = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4312), Resources.Lookup.vfhMRO3Vr2(4318), false, true, StringComparison.Ordinal, false, false).Replace(Resources.Lookup.vfhMRO3Vr2(4312), "").Replace(Resources.Lookup.vfhMRO3Vr2(4318), "");
+						string boardText = line.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4312), Resources.Lookup.vfhMRO3Vr2(4318), false, true, StringComparison.Ordinal, false, false).Replace(Resources.Lookup.vfhMRO3Vr2(4312), "").Replace(Resources.Lookup.vfhMRO3Vr2(4318), "");
 						if (!string.IsNullOrEmpty(boardText))
 						{
 							try
@@ -631,25 +631,25 @@ namespace WinningPokerNetwork {
 							}
 							catch
 							{
-								throw new CardException(text, Resources.Lookup.vfhMRO3Vr2(4324) + text);
+								throw new CardException(line, Resources.Lookup.vfhMRO3Vr2(4324) + line);
 							}
 						}
 					}
-					flag = true;
+					seenHeader = true;
 				}
 				else
 				{
-					if (!flag && text.Length > 2 && text[0] == 'B' && text[2] == 'a')
+					if (!seenHeader && line.Length > 2 && line[0] == 'B' && line[2] == 'a')
 					{
-						int num = text.IndexOf(Resources.Lookup.vfhMRO3Vr2(4312), StringComparison.Ordinal) + 1;
-						int cardsEnd = text.Length - 1;
+						int cardsStart = line.IndexOf(Resources.Lookup.vfhMRO3Vr2(4312), StringComparison.Ordinal) + 1;
+						int cardsEnd = line.Length - 1;
 						try
 						{
-							boardCards = BoardCards.FromCards(text.Substring(num, cardsEnd - num));
+							boardCards = BoardCards.FromCards(line.Substring(cardsStart, cardsEnd - cardsStart));
 						}
 						catch
 						{
-							throw new CardException(text, Resources.Lookup.vfhMRO3Vr2(4324) + text);
+							throw new CardException(line, Resources.Lookup.vfhMRO3Vr2(4324) + line);
 						}
 					}
 				}
