@@ -664,16 +664,16 @@ namespace WinningPokerNetwork {
 			// here.
 			for (int i = handLines.Length - 2; i >= 0; i--)
 			{
-				string text = handLines[i];
-				if (text[0] == '*')
+				string line = handLines[i];
+				if (line[0] == '*')
 				{
 					return null;
 				}
-				if (text.Length > 2 && text[0] == 'B' && text[2] == 'a')
+				if (line.Length > 2 && line[0] == 'B' && line[2] == 'a')
 				{
-					int num = text.IndexOf(Resources.Lookup.vfhMRO3Vr2(4312), StringComparison.Ordinal) + 1;
-					int cardsEnd = text.Length - 1;
-					BoardCards boardCards = BoardCards.FromCards(text.Substring(num, cardsEnd - num));
+					int cardsStart = line.IndexOf(Resources.Lookup.vfhMRO3Vr2(4312), StringComparison.Ordinal) + 1;
+					int cardsEnd = line.Length - 1;
+					BoardCards boardCards = BoardCards.FromCards(line.Substring(cardsStart, cardsEnd - cardsStart));
 					if (boardCards.Equals(board))
 					{
 						return null;
