@@ -689,7 +689,7 @@ namespace WinningPokerNetwork {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override PlayerList ParsePlayers(string[] handLines)
 		{
-			string text = string.Empty;
+			string line = string.Empty;
 			PlayerList playerList = new PlayerList();
 			try
 			{
@@ -697,76 +697,76 @@ namespace WinningPokerNetwork {
 				// that yield an empty name are skipped; a repeated name throws PlayersException.
 				for (int i = 2; i < handLines.Length; i++)
 				{
-					text = handLines[i];
-					if (text.StartsWith(Resources.Lookup.vfhMRO3Vr2(4386)))
+					line = handLines[i];
+					if (line.StartsWith(Resources.Lookup.vfhMRO3Vr2(4386)))
 					{
 						break;
 					}
-					if (text.StartsWithIgnoreCase(Resources.Lookup.vfhMRO3Vr2(4398)) && text.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(4412)))
+					if (line.StartsWithIgnoreCase(Resources.Lookup.vfhMRO3Vr2(4398)) && line.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(4412)))
 					{
-						string playerName = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4418), Resources.Lookup.vfhMRO3Vr2(1968), false, true, StringComparison.Ordinal, false, true);
+						string playerName = line.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4418), Resources.Lookup.vfhMRO3Vr2(1968), false, true, StringComparison.Ordinal, false, true);
 						if (!string.IsNullOrEmpty(playerName))
 						{
-							string seatText = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(2550), Resources.Lookup.vfhMRO3Vr2(4412), false, false, StringComparison.Ordinal, false, false);
-							string value = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4426), Resources.Lookup.vfhMRO3Vr2(4432), true, true, StringComparison.Ordinal, false, false);
+							string seatText = line.TakeBetween(Resources.Lookup.vfhMRO3Vr2(2550), Resources.Lookup.vfhMRO3Vr2(4412), false, false, StringComparison.Ordinal, false, false);
+							string stackText = line.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4426), Resources.Lookup.vfhMRO3Vr2(4432), true, true, StringComparison.Ordinal, false, false);
 							int seat = int.Parse(seatText);
-							decimal stack = ParserUtils.ParseMoney(value);
+							decimal stack = ParserUtils.ParseMoney(stackText);
 							if (playerList.Contains(playerName))
 							{
-								throw new PlayersException(text, Resources.Lookup.vfhMRO3Vr2(4438) + playerName + Resources.Lookup.vfhMRO3Vr2(4458));
+								throw new PlayersException(line, Resources.Lookup.vfhMRO3Vr2(4438) + playerName + Resources.Lookup.vfhMRO3Vr2(4458));
 							}
 							playerList.Add(new Player(playerName, stack, seat));
 						}
 					}
 				}
-				bool flag = false;
+				bool seenStopLine = false;
 				// The second pass runs bottom-up, stops at the second stop-prefix line from the
 				// end, and never reaches line 2. Because it runs upward, the topmost matching
 				// line's cards win for each player.
 				for (int j = handLines.Length - 1; j > 2; j--)
 				{
-					text = handLines[j];
-					if (text.StartsWith(Resources.Lookup.vfhMRO3Vr2(4386)))
+					line = handLines[j];
+					if (line.StartsWith(Resources.Lookup.vfhMRO3Vr2(4386)))
 					{
-						if (flag)
+						if (seenStopLine)
 						{
 							break;
 						}
-						flag = true;
+						seenStopLine = true;
 					}
 					string cards;
 					string playerName;
 					// Lines containing ':' are summary lines whose name comes from
 					// ParseSummaryPlayerName; for other lines the name is the text before the
 					// marker.
-					if (text.IndexOf(':') >= 0)
+					if (line.IndexOf(':') >= 0)
 					{
-						cards = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4500), Resources.Lookup.vfhMRO3Vr2(4318), false, false, StringComparison.OrdinalIgnoreCase, false, false);
+						cards = line.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4500), Resources.Lookup.vfhMRO3Vr2(4318), false, false, StringComparison.OrdinalIgnoreCase, false, false);
 						if (string.IsNullOrEmpty(cards))
 						{
-							cards = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4520), Resources.Lookup.vfhMRO3Vr2(4318), false, false, StringComparison.OrdinalIgnoreCase, false, false);
+							cards = line.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4520), Resources.Lookup.vfhMRO3Vr2(4318), false, false, StringComparison.OrdinalIgnoreCase, false, false);
 							if (string.IsNullOrEmpty(cards))
 							{
 								continue;
 							}
 						}
-						playerName = this.ParseSummaryPlayerName(text);
+						playerName = this.ParseSummaryPlayerName(line);
 					}
 					else
 					{
-						cards = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4540), Resources.Lookup.vfhMRO3Vr2(4318), false, false, StringComparison.Ordinal, false, false);
+						cards = line.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4540), Resources.Lookup.vfhMRO3Vr2(4318), false, false, StringComparison.Ordinal, false, false);
 						if (string.IsNullOrEmpty(cards))
 						{
 							continue;
 						}
-						playerName = text.Substring(0, text.IndexOf(Resources.Lookup.vfhMRO3Vr2(4540)));
+						playerName = line.Substring(0, line.IndexOf(Resources.Lookup.vfhMRO3Vr2(4540)));
 					}
 					if (!string.IsNullOrEmpty(playerName))
 					{
 						Player player = playerList.FirstOrDefault((Player x) => x.PlayerName == playerName);
 						if (player == null)
 						{
-							throw new PlayersException(text, Resources.Lookup.vfhMRO3Vr2(4560) + playerName);
+							throw new PlayersException(line, Resources.Lookup.vfhMRO3Vr2(4560) + playerName);
 						}
 						// Cards containing this text are not assigned, so HoleCards stays as it
 						// was.
@@ -785,7 +785,7 @@ namespace WinningPokerNetwork {
 			}
 			catch
 			{
-				throw new PlayersException(text, Resources.Lookup.vfhMRO3Vr2(4608));
+				throw new PlayersException(line, Resources.Lookup.vfhMRO3Vr2(4608));
 			}
 			if (playerList.Count == 0)
 			{
