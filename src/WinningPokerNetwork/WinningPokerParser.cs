@@ -800,34 +800,34 @@ namespace WinningPokerNetwork {
 			// actions follow until a terminal header or a cash-out line. Showdown lines are read
 			// only when that stop was a showdown header. Missing winnings then come from the
 			// summary.
-			int num = this.FindActionsStart(handLines);
-			List<HandAction> list = new List<HandAction>(handLines.Length - num);
-			num = this.ParsePreflopActions(handLines, ref list, num);
+			int lineIndex = this.FindActionsStart(handLines);
+			List<HandAction> handActions = new List<HandAction>(handLines.Length - lineIndex);
+			lineIndex = this.ParsePreflopActions(handLines, ref handActions, lineIndex);
 			Street street;
-			num = this.ParseStreetActions(handLines, ref list, num, out street);
+			lineIndex = this.ParseStreetActions(handLines, ref handActions, lineIndex, out street);
 			if (street == Street.Showdown)
 			{
-				this.ParseShowdown(handLines, ref list, num, gameType);
+				this.ParseShowdown(handLines, ref handActions, lineIndex, gameType);
 			}
-			this.AddMissingWinnings(handLines, ref list, num, gameType);
+			this.AddMissingWinnings(handLines, ref handActions, lineIndex, gameType);
 			// Winnings split over several actions for one player, such as 3 and 2 from two pots,
 			// are summed into the first action, giving 5, and the rest are removed. This runs
 			// after AddMissingWinnings, so those entries are merged too.
-			IGrouping<string, HandAction>[] array = list.Where((HandAction handAction) => handAction.IsWinningsAction)
+			IGrouping<string, HandAction>[] splitWinnings = handActions.Where((HandAction handAction) => handAction.IsWinningsAction)
 				.GroupBy((HandAction handAction) => handAction.PlayerName)
 				.Where((IGrouping<string, HandAction> grouping) => grouping.Count<HandAction>() > 1)
 				.ToArray<IGrouping<string, HandAction>>();
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < splitWinnings.Length; i++)
 			{
-				IGrouping<string, HandAction> playerWinnings = array[i];
+				IGrouping<string, HandAction> playerWinnings = splitWinnings[i];
 				HandAction firstWinnings = playerWinnings.First<HandAction>();
 				foreach (HandAction current in playerWinnings.Skip(1))
 				{
 					firstWinnings.Amount += current.Amount;
-					list.Remove(current);
+					handActions.Remove(current);
 				}
 			}
-			return list;
+			return handActions;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override string ParseHeroName(string[] handLines, PlayerList players)
