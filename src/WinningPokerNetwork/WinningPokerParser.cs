@@ -832,25 +832,25 @@ namespace WinningPokerNetwork {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override string ParseHeroName(string[] handLines, PlayerList players)
 		{
-			bool flag = false;
+			bool pastOpeningLine = false;
 			for (int i = 0; i < handLines.Length; i++)
 			{
-				string text = handLines[i];
-				if (text.StartsWith(Resources.Lookup.vfhMRO3Vr2(4694), StringComparison.OrdinalIgnoreCase))
+				string line = handLines[i];
+				if (line.StartsWith(Resources.Lookup.vfhMRO3Vr2(4694), StringComparison.OrdinalIgnoreCase))
 				{
-					flag = true;
+					pastOpeningLine = true;
 				}
 				// The hero is the first line with this prefix after the opening marker line. Hole
 				// cards read here never replace cards already set from the summary.
-				if (text.StartsWith(Resources.Lookup.vfhMRO3Vr2(4714), StringComparison.Ordinal) & flag)
+				if (line.StartsWith(Resources.Lookup.vfhMRO3Vr2(4714), StringComparison.Ordinal) & pastOpeningLine)
 				{
-					int num = text.LastIndexOf('[');
-					// Substring(9, num - 10) ends at num - 2, dropping the one character just
-					// before the last '['.
-					string heroName = text.Substring(9, num - 10);
+					int bracketIndex = line.LastIndexOf('[');
+					// Substring(9, bracketIndex - 10) ends at bracketIndex - 2,
+					// dropping the one character just before the last '['.
+					string heroName = line.Substring(9, bracketIndex - 10);
 					if (players != null && players[heroName] != null && players[heroName].HoleCards == null)
 					{
-						string holeCardsText = text.Substring(num + 1, text.Length - num - 2).Replace(Resources.Lookup.vfhMRO3Vr2(4312), string.Empty).Replace(Resources.Lookup.vfhMRO3Vr2(4318), string.Empty).Replace(Resources.Lookup.vfhMRO3Vr2(3206), Resources.Lookup.vfhMRO3Vr2(2550));
+						string holeCardsText = line.Substring(bracketIndex + 1, line.Length - bracketIndex - 2).Replace(Resources.Lookup.vfhMRO3Vr2(4312), string.Empty).Replace(Resources.Lookup.vfhMRO3Vr2(4318), string.Empty).Replace(Resources.Lookup.vfhMRO3Vr2(3206), Resources.Lookup.vfhMRO3Vr2(2550));
 						players[heroName].HoleCards = HoleCards.FromCards(holeCardsText, false);
 					}
 					return heroName;
