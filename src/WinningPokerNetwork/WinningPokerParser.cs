@@ -861,21 +861,21 @@ namespace WinningPokerNetwork {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int FindActionsStart(string[] handLines)
 		{
-			bool flag = false;
+			bool seenSeatLine = false;
 			for (int i = 2; i < handLines.Length; i++)
 			{
-				string text = handLines[i];
+				string line = handLines[i];
 				// A seat line starts with 'S' and has ':' at index 6 or 7. Actions start at the
 				// first line after the first run of such lines; no run, or a run that reaches the
 				// end, throws.
-				bool isSeatLine = text[0] == 'S' && text.Length > 7 && (text[6] == ':' || text[7] == ':');
-				if (flag && !isSeatLine)
+				bool isSeatLine = line[0] == 'S' && line.Length > 7 && (line[6] == ':' || line[7] == ':');
+				if (seenSeatLine && !isSeatLine)
 				{
 					return i;
 				}
-				if (!flag & isSeatLine)
+				if (!seenSeatLine & isSeatLine)
 				{
-					flag = true;
+					seenSeatLine = true;
 				}
 			}
 			throw new HandActionException(string.Empty, Resources.Lookup.vfhMRO3Vr2(4820));
