@@ -887,9 +887,9 @@ namespace WinningPokerNetwork {
 			bool hasBigBlind = false;
 			for (int i = startIndex; i < handLines.Length; i++)
 			{
-				string text = handLines[i];
-				text = TrimLine(text);
-				char lastChar = text[text.Length - 1];
+				string line = handLines[i];
+				line = TrimLine(line);
+				char lastChar = line[line.Length - 1];
 				// Lines are sorted by their last character. Punctuation endings are skipped, and
 				// '*' ends the section and returns the next index. ']' lines are allowed only with
 				// the marker prefix. Only digit endings, or an 'n' ending without 'o' in the two
@@ -905,11 +905,11 @@ namespace WinningPokerNetwork {
 				case '*':
 					return i + 1;
 				case ']':
-					if (text.StartsWith(Resources.Lookup.vfhMRO3Vr2(4884), StringComparison.OrdinalIgnoreCase))
+					if (line.StartsWith(Resources.Lookup.vfhMRO3Vr2(4884), StringComparison.OrdinalIgnoreCase))
 					{
 						continue;
 					}
-					throw new HandActionException(string.Join(Environment.NewLine, handLines), Resources.Lookup.vfhMRO3Vr2(4904) + text);
+					throw new HandActionException(string.Join(Environment.NewLine, handLines), Resources.Lookup.vfhMRO3Vr2(4904) + line);
 				case '0':
 				case '1':
 				case '2':
@@ -922,13 +922,13 @@ namespace WinningPokerNetwork {
 				case '9':
 					break;
 				default:
-					if (lastChar != 'n' || text[text.Length - 2] == 'o' || text[text.Length - 3] == 'o')
+					if (lastChar != 'n' || line[line.Length - 2] == 'o' || line[line.Length - 3] == 'o')
 					{
 						continue;
 					}
 					break;
 				}
-				HandAction handAction = this.ParsePostingAction(text, hasSmallBlind, hasBigBlind);
+				HandAction handAction = this.ParsePostingAction(line, hasSmallBlind, hasBigBlind);
 				if (handAction != null)
 				{
 					if (handAction.HandActionType == HandActionType.SMALL_BLIND)
