@@ -961,27 +961,27 @@ namespace WinningPokerNetwork {
 			{
 				return null;
 			}
-			int num;
+			int markerIndex;
 			int amountStart;
 			HandActionType actionType;
-			if ((num = line.IndexOf(Resources.Lookup.vfhMRO3Vr2(4996), StringComparison.OrdinalIgnoreCase)) > 0)
+			if ((markerIndex = line.IndexOf(Resources.Lookup.vfhMRO3Vr2(4996), StringComparison.OrdinalIgnoreCase)) > 0)
 			{
 				actionType = (hasSmallBlind ? HandActionType.ALLIN : HandActionType.BIG_BLIND);
-				amountStart = num + 21;
+				amountStart = markerIndex + 21;
 			}
 			else
 			{
-				if ((num = line.IndexOf(Resources.Lookup.vfhMRO3Vr2(5042), StringComparison.OrdinalIgnoreCase)) > 0)
+				if ((markerIndex = line.IndexOf(Resources.Lookup.vfhMRO3Vr2(5042), StringComparison.OrdinalIgnoreCase)) > 0)
 				{
 					actionType = (hasBigBlind ? HandActionType.ALLIN : HandActionType.SMALL_BLIND);
-					amountStart = num + 19;
+					amountStart = markerIndex + 19;
 				}
 				else
 				{
-					if ((num = line.IndexOf(Resources.Lookup.vfhMRO3Vr2(5084), StringComparison.OrdinalIgnoreCase)) > 0)
+					if ((markerIndex = line.IndexOf(Resources.Lookup.vfhMRO3Vr2(5084), StringComparison.OrdinalIgnoreCase)) > 0)
 					{
 						actionType = HandActionType.ANTE;
-						amountStart = num + 10;
+						amountStart = markerIndex + 10;
 					}
 					else
 					{
@@ -991,7 +991,7 @@ namespace WinningPokerNetwork {
 			}
 			// The name ends one character before the marker, unlike ParseActionLine, which cuts at
 			// the marker itself.
-			string playerName = line.Substring(0, num - 1);
+			string playerName = line.Substring(0, markerIndex - 1);
 			decimal amount = ParserUtils.ParseMoney(line.Substring(amountStart, line.Length - amountStart));
 			return new HandAction(playerName, actionType, amount, Street.Preflop, isAllIn, 0);
 		}
