@@ -1077,57 +1077,57 @@ namespace WinningPokerNetwork {
 			{
 				line = line.Remove(line.Length - 14);
 			}
-			int num;
+			int markerIndex;
 			int amountStart = -1;
 			decimal amount = 0m;
 			HandActionType actionType;
 			// The markers are tried in this fixed order, and the first one found after index 0
 			// decides the type.
-			if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5148))) > 0)
+			if ((markerIndex = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5148))) > 0)
 			{
 				actionType = HandActionType.FOLD;
 			}
-			else if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5164))) > 0)
+			else if ((markerIndex = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5164))) > 0)
 			{
 				actionType = HandActionType.CHECK;
 			}
-			else if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5182))) > 0)
+			else if ((markerIndex = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5182))) > 0)
 			{
 				actionType = HandActionType.CALL;
-				amountStart = num + 6;
+				amountStart = markerIndex + 6;
 			}
-			else if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5200))) > 0)
+			else if ((markerIndex = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5200))) > 0)
 			{
 				actionType = HandActionType.BET;
-				amountStart = num + 5;
+				amountStart = markerIndex + 5;
 			}
-			else if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5216))) > 0)
+			else if ((markerIndex = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5216))) > 0)
 			{
 				actionType = HandActionType.RAISE;
 				// The raise amount is the line's last word, not text at a fixed offset.
 				amountStart = line.LastIndexOf(' ') + 1;
 			}
-			else if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5236))) > 0)
+			else if ((markerIndex = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5236))) > 0)
 			{
 				actionType = (handActions.Any((HandAction x) => x.HandActionType == HandActionType.SMALL_BLIND) ? HandActionType.ALLIN : HandActionType.BIG_BLIND);
-				amountStart = num + 23;
+				amountStart = markerIndex + 23;
 			}
 			else
 			{
-				if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5286))) <= 0)
+				if ((markerIndex = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5286))) <= 0)
 				{
 					return false;
 				}
 				actionType = (handActions.Any((HandAction x) => x.HandActionType == HandActionType.BIG_BLIND) ? HandActionType.ALLIN : HandActionType.SMALL_BLIND);
-				amountStart = num + 21;
+				amountStart = markerIndex + 21;
 			}
-			string playerName = line.Substring(0, num);
+			string playerName = line.Substring(0, markerIndex);
 			if (amountStart > 0)
 			{
 				amount = ParserUtils.ParseMoney(line.Substring(amountStart, line.Length - amountStart));
 			}
-			HandAction item = new HandAction(playerName, actionType, amount, street, isAllIn, 0);
-			handActions.Add(item);
+			HandAction action = new HandAction(playerName, actionType, amount, street, isAllIn, 0);
+			handActions.Add(action);
 			// An action line never ends the section; only headers and cash-out lines do.
 			return false;
 		}
