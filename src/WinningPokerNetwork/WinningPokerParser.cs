@@ -1136,9 +1136,9 @@ namespace WinningPokerNetwork {
 		{
 			// The amount runs from index 14 to the first ')' after it, and the name begins 14
 			// characters past that ')'. It is recorded as UNCALLED_BET on the current street.
-			int num = line.IndexOf(')', 14);
-			decimal amount = ParserUtils.ParseMoney(line.Substring(14, num - 14));
-			int nameStart = num + 14;
+			int amountEnd = line.IndexOf(')', 14);
+			decimal amount = ParserUtils.ParseMoney(line.Substring(14, amountEnd - 14));
+			int nameStart = amountEnd + 14;
 			string playerName = line.Substring(nameStart, line.Length - nameStart);
 			return new HandAction(playerName, HandActionType.UNCALLED_BET, amount, street, false, 0);
 		}
