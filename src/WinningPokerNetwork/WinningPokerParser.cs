@@ -1182,17 +1182,17 @@ namespace WinningPokerNetwork {
 		{
 			for (int i = startIndex; i < handLines.Length; i++)
 			{
-				string text = handLines[i];
-				text = TrimLine(text);
-				char lastChar = text[text.Length - 1];
+				string line = handLines[i];
+				line = TrimLine(line);
+				char lastChar = line[line.Length - 1];
 				switch (lastChar)
 				{
 				case ']':
 					continue;
 				case 't':
-					if (text.EndsWith(Resources.Lookup.vfhMRO3Vr2(1698), StringComparison.Ordinal))
+					if (line.EndsWith(Resources.Lookup.vfhMRO3Vr2(1698), StringComparison.Ordinal))
 					{
-						handActions.Add(this.ParseWinningsAction(text, Street.Showdown));
+						handActions.Add(this.ParseWinningsAction(line, Street.Showdown));
 					}
 					continue;
 				case '0':
@@ -1205,47 +1205,47 @@ namespace WinningPokerNetwork {
 				case '7':
 				case '8':
 				case '9':
-					if (text.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(5386)))
+					if (line.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(5386)))
 					{
-						handActions.Add(this.ParseCashOutAction(text, handLines));
+						handActions.Add(this.ParseCashOutAction(line, handLines));
 					}
 					// A digit-ending line becomes winnings only when its second-last character is
 					// '-', giving a side-pot number, or when it has ' ' at -2, 't' at -3 and 'p'
 					// at -5.
-					if ((text[text.Length - 1] == 't' && text[text.Length - 2] == 's') || (text[text.Length - 2] != '-' && (text[text.Length - 2] != ' ' || text[text.Length - 3] != 't' || text[text.Length - 5] != 'p')))
+					if ((line[line.Length - 1] == 't' && line[line.Length - 2] == 's') || (line[line.Length - 2] != '-' && (line[line.Length - 2] != ' ' || line[line.Length - 3] != 't' || line[line.Length - 5] != 'p')))
 					{
 						continue;
 					}
-					handActions.Add(this.ParseWinningsAction(text, Street.Showdown));
+					handActions.Add(this.ParseWinningsAction(line, Street.Showdown));
 					continue;
 				case '*':
 				{
 					// Street headers with 'E', 'H' or 'I' at index 5, or with 'U' there and 'R' at
 					// index 4, are passed over. Any other 'U' header ends the showdown. Anything
 					// else throws ArgumentException, which nothing here catches.
-					char streetChar = text[5];
+					char streetChar = line[5];
 					if (streetChar == 'E' || streetChar == 'H' || streetChar == 'I')
 					{
 						continue;
 					}
 					if (streetChar == 'U')
 					{
-						if (text[4] == 'R')
+						if (line[4] == 'R')
 						{
 							continue;
 						}
 						return;
 					}
-					throw new ArgumentException(Resources.Lookup.vfhMRO3Vr2(5410) + text);
+					throw new ArgumentException(Resources.Lookup.vfhMRO3Vr2(5410) + line);
 				}
 				case 'd':
-					if (text.EndsWith(Resources.Lookup.vfhMRO3Vr2(5446), StringComparison.Ordinal))
+					if (line.EndsWith(Resources.Lookup.vfhMRO3Vr2(5446), StringComparison.Ordinal))
 					{
-						handActions.Add(this.ParseShowAction(text, gameType));
+						handActions.Add(this.ParseShowAction(line, gameType));
 					}
 					continue;
 				case ')':
-					handActions.Add(this.ParseShowAction(text, gameType));
+					handActions.Add(this.ParseShowAction(line, gameType));
 					continue;
 				default:
 					continue;
