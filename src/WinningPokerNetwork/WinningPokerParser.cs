@@ -1294,23 +1294,23 @@ namespace WinningPokerNetwork {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private HandAction ParseShowAction(string line, GameType gameType = GameType.Unknown)
 		{
-			int num;
+			int markerIndex;
 			HandActionType actionType;
 			// The first two markers both mean a muck. The name ends one character before the
 			// marker.
-			if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5546), StringComparison.OrdinalIgnoreCase)) > 0)
+			if ((markerIndex = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5546), StringComparison.OrdinalIgnoreCase)) > 0)
 			{
 				actionType = HandActionType.MUCKS;
 			}
 			else
 			{
-				if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5576), StringComparison.OrdinalIgnoreCase)) > 0)
+				if ((markerIndex = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5576), StringComparison.OrdinalIgnoreCase)) > 0)
 				{
 					actionType = HandActionType.MUCKS;
 				}
 				else
 				{
-					if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5600), StringComparison.OrdinalIgnoreCase)) > 0)
+					if ((markerIndex = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5600), StringComparison.OrdinalIgnoreCase)) > 0)
 					{
 						actionType = HandActionType.SHOW;
 					}
@@ -1320,7 +1320,7 @@ namespace WinningPokerNetwork {
 					}
 				}
 			}
-			return new HandAction(line.Substring(0, num - 1), actionType, Street.Showdown, false, 0);
+			return new HandAction(line.Substring(0, markerIndex - 1), actionType, Street.Showdown, false, 0);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private HandAction ParseCashOutAction(string line, string[] handLines)
