@@ -1386,36 +1386,36 @@ namespace WinningPokerNetwork {
 		{
 			for (int i = handLines.Length - 1; i > 0; i--)
 			{
-				string text = handLines[i];
-				text = TrimLine(text);
-				if (text.StartsWith(Resources.Lookup.vfhMRO3Vr2(6046)))
+				string line = handLines[i];
+				line = TrimLine(line);
+				if (line.StartsWith(Resources.Lookup.vfhMRO3Vr2(6046)))
 				{
 					return;
 				}
-				int num = text.IndexOf(Resources.Lookup.vfhMRO3Vr2(5940), StringComparison.OrdinalIgnoreCase);
-				if (num > 0)
+				int markerIndex = line.IndexOf(Resources.Lookup.vfhMRO3Vr2(5940), StringComparison.OrdinalIgnoreCase);
+				if (markerIndex > 0)
 				{
-					int amountEnd = text.IndexOf(' ', num + 9);
+					int amountEnd = line.IndexOf(' ', markerIndex + 9);
 					string winningsText;
 					if (amountEnd < 0)
 					{
-						winningsText = text.Substring(num + 9);
+						winningsText = line.Substring(markerIndex + 9);
 					}
 					else
 					{
-						winningsText = text.Substring(num + 9, amountEnd - num - 9);
+						winningsText = line.Substring(markerIndex + 9, amountEnd - markerIndex - 9);
 					}
 					decimal winnings;
 					if (ParserUtils.TryParseMoney(winningsText, out winnings))
 					{
-						string playerName = this.ParseSummaryPlayerName(text);
+						string playerName = this.ParseSummaryPlayerName(line);
 						// Added only for players with no winnings or cash-out yet. Because the
 						// list includes entries added here, each player gets at most one. The scan
 						// stops at the first line with the stop prefix.
 						if (!string.IsNullOrEmpty(playerName) && !handActions.Any((HandAction x) => (x.IsWinningsAction || x.IsCashOutAction) && x.PlayerName == playerName))
 						{
-							WinningsAction value = new WinningsAction(playerName, HandActionType.WINS, winnings, 0, 0);
-							handActions.Add(value);
+							WinningsAction winningsAction = new WinningsAction(playerName, HandActionType.WINS, winnings, 0, 0);
+							handActions.Add(winningsAction);
 						}
 					}
 				}
