@@ -64,7 +64,7 @@ namespace HandHistoryReports
                 {
                     Player current = player;
                     // The hero gets a fixed label instead of a position label.
-                    string text = (object)hand.Hero != null
+                    string playerLabel = (object)hand.Hero != null
                                                     && (object)hand.Hero == (object)current
                         ? StringLookup.StringTable.Lookup(19330)
                         : GetPositionLabel(current.PlayerName, hand);
@@ -72,7 +72,7 @@ namespace HandHistoryReports
                     // one label.
                     if (!playerLabels.ContainsKey(current.PlayerName))
                     {
-                        playerLabels.Add(current.PlayerName, text);
+                        playerLabels.Add(current.PlayerName, playerLabel);
                     }
 
                     // A player counts as having seen the flop if they have any action on the flop.
@@ -93,7 +93,7 @@ namespace HandHistoryReports
                     builder.Append(string.Format(
                         StringLookup.StringTable.Lookup(19404),
                         prefix,
-                        text,
+                        playerLabel,
                         current.StartingStack,
                         suffix
                     ));
@@ -114,13 +114,13 @@ namespace HandHistoryReports
                             suffix = StringLookup.StringTable.Lookup(19450);
                         }
 
-                        decimal num = GetStatValue(playerStats.Stats, Stat.VPIP, ref playerStats);
+                        decimal vpip = GetStatValue(playerStats.Stats, Stat.VPIP, ref playerStats);
                         decimal pfr = GetStatValue(playerStats.Stats, Stat.PFR, ref playerStats);
                         decimal flopAggPct = GetStatValue(playerStats.Stats, Stat.FlopAggPct, ref playerStats);
                         decimal threeBet = GetStatValue(playerStats.Stats, Stat.ThreeBet, ref playerStats);
                         decimal totalHands = GetStatValue(playerStats.Stats, Stat.TotalHands, ref playerStats);
                         builder.Append(string.Format(StringLookup.StringTable.Lookup(19462), prefix,
-                            num, pfr, flopAggPct, threeBet, totalHands, suffix));
+                            vpip, pfr, flopAggPct, threeBet, totalHands, suffix));
                     }
 
                     builder.Append(Environment.NewLine);
@@ -316,13 +316,13 @@ namespace HandHistoryReports
             // The second character selects the suit: h, s and d have their own labels and any
             // other character falls to the last one. The card string needs at least two
             // characters.
-            string text = (card[1] == 'h')
+            string suitLabel = (card[1] == 'h')
                 ? StringLookup.StringTable.Lookup(20174)
                 : ((card[1] == 's') ? StringLookup.StringTable.Lookup(20160) :
                     ((card[1] == 'd') ? StringLookup.StringTable.Lookup(20142) :
                         StringLookup.StringTable.Lookup(20130)));
 
-            return card[0] + StringLookup.StringTable.Lookup(662) + text +
+            return card[0] + StringLookup.StringTable.Lookup(662) + suitLabel +
                    StringLookup.StringTable.Lookup(662);
         }
 
@@ -388,7 +388,7 @@ namespace HandHistoryReports
                         x.PlayerName);
                 })).OrderBy(FormatterCache.StartingStackSelector ?? (FormatterCache.StartingStackSelector = FormatterCache
                     .Instance.GetStartingStack)).FirstOrDefault<Player>();
-            decimal num = default(decimal);
+            decimal stackToPotRatio = default(decimal);
             if (shortestStack != null)
             {
                 // The player's preflop amounts are summed first and Abs is applied to the total,
@@ -399,10 +399,10 @@ namespace HandHistoryReports
                 // The ratio is the stack left after preflop divided by the pot. For example, a
                 // starting stack of 100 with 10 put in preflop and a pot of 25 gives 90 / 25 =
                 // 3.6. A zero pot gives 0, and so does having no remaining player.
-                num = ((pot != decimal.Zero) ? ((shortestStack.StartingStack - invested) / pot) : decimal.Zero);
+                stackToPotRatio = ((pot != decimal.Zero) ? ((shortestStack.StartingStack - invested) / pot) : decimal.Zero);
             }
 
-            return string.Format(StringLookup.StringTable.Lookup(20188), num);
+            return string.Format(StringLookup.StringTable.Lookup(20188), stackToPotRatio);
         }
 
 
@@ -437,10 +437,10 @@ namespace HandHistoryReports
                 if (!handAction.IsBlinds && handAction.HandActionType != HandActionType.POSTS)
                 {
                     pot += Math.Abs(handAction.Amount);
-                    string text;
-                    if (!playerLabels.TryGetValue(handAction.PlayerName, out text))
+                    string playerLabel;
+                    if (!playerLabels.TryGetValue(handAction.PlayerName, out playerLabel))
                     {
-                        text = GetPositionLabel(handAction.PlayerName, hand);
+                        playerLabel = GetPositionLabel(handAction.PlayerName, hand);
                     }
 
                     string arg = FormatActionText(handAction, streetTotals[handAction.PlayerName]);
@@ -466,7 +466,7 @@ namespace HandHistoryReports
                     // player who folded.
                     builder.Append(WrapTag(
                                        WrapTag(
-                                           text + StringLookup.StringTable.Lookup(7558) + arg, highlight,
+                                           playerLabel + StringLookup.StringTable.Lookup(7558) + arg, highlight,
                                            StringLookup.StringTable.Lookup(20336),
                                            StringLookup.StringTable.Lookup(20358)) + remainingStackNote,
                                        folded, StringLookup.StringTable.Lookup(20372), null) +
@@ -482,7 +482,7 @@ namespace HandHistoryReports
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private static string FormatActionText(HandAction action, decimal streetTotal)
         {
-            String text = string.Empty;
+            String actionText = string.Empty;
 
             HandActionType actionType;
             AllInAction allInAction = action as AllInAction;
@@ -493,10 +493,10 @@ namespace HandHistoryReports
             {
 
                 case HandActionType.BIG_BLIND:
-                    text = StringLookup.StringTable.Lookup(18726);
+                    actionText = StringLookup.StringTable.Lookup(18726);
                     break;
                 case HandActionType.SMALL_BLIND:
-                    text = StringLookup.StringTable.Lookup(18734);
+                    actionText = StringLookup.StringTable.Lookup(18734);
                     break;
                 case HandActionType.FOLD:
                     // Fold and check return without any amount.
@@ -506,16 +506,16 @@ namespace HandHistoryReports
                     return StringLookup.StringTable.Lookup(18852);
 
                 case HandActionType.CALL:
-                    text = StringLookup.StringTable.Lookup(18838);
+                    actionText = StringLookup.StringTable.Lookup(18838);
                     break;
                 case HandActionType.BET:
-                    text = StringLookup.StringTable.Lookup(20386);
+                    actionText = StringLookup.StringTable.Lookup(20386);
                     break;
                 case HandActionType.RAISE:
-                    text = StringLookup.StringTable.Lookup(18884);
+                    actionText = StringLookup.StringTable.Lookup(18884);
                     break;
                 case HandActionType.UNCALLED_BET:
-                    text = StringLookup.StringTable.Lookup(20408);
+                    actionText = StringLookup.StringTable.Lookup(20408);
                     break;
             }
             // A raise shows the player's running total on this street, including blinds, rather
@@ -528,13 +528,13 @@ namespace HandHistoryReports
             string amountText = ((amount % decimal.One == decimal.Zero)) ? amount.ToString(StringLookup.StringTable.Lookup(20440))
                 : amount.ToString(StringLookup.StringTable.Lookup(20432));
 
-            text = text + StringLookup.StringTable.Lookup(20448) + amountText;
+            actionText = actionText + StringLookup.StringTable.Lookup(20448) + amountText;
 
             if (action.IsAllInAction || action.IsAllIn)
             {
-                return text + StringLookup.StringTable.Lookup(20456);
+                return actionText + StringLookup.StringTable.Lookup(20456);
             }
-            return text;
+            return actionText;
         }
 
 
