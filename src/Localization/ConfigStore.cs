@@ -44,32 +44,32 @@ namespace Localization
         {
             // An unrecognised code falls through to English at the end, so this method never
             // fails.
-            string text = currentLanguageCode;
-            if (text == StringTable.Lookup(42442))
+            string languageCode = currentLanguageCode;
+            if (languageCode == StringTable.Lookup(42442))
             {
                 return Languages.English;
             }
-            if (text == StringTable.Lookup(42450))
+            if (languageCode == StringTable.Lookup(42450))
             {
                 return Languages.Spanish;
             }
-            if (text == StringTable.Lookup(42460))
+            if (languageCode == StringTable.Lookup(42460))
             {
                 return Languages.Italian;
             }
-            if (text == StringTable.Lookup(42470))
+            if (languageCode == StringTable.Lookup(42470))
             {
                 return Languages.Russian;
             }
-            if (text == StringTable.Lookup(42480))
+            if (languageCode == StringTable.Lookup(42480))
             {
                 return Languages.French;
             }
-            if (text == StringTable.Lookup(42490))
+            if (languageCode == StringTable.Lookup(42490))
             {
                 return Languages.German;
             }
-            if (text == StringTable.Lookup(42506))
+            if (languageCode == StringTable.Lookup(42506))
             {
                 return Languages.Dutch;
             }
@@ -117,10 +117,10 @@ namespace Localization
                 // If decryption fails, DecryptFileContents returns null and LoadXml throws. The
                 // catch below logs it and the table stays as it was.
                 xmlDocument.LoadXml(DecryptFileContents(GetTranslationsPath(), StringTable.Lookup(42520)));
-                foreach (XmlElement xmlElement in xmlDocument.GetElementsByTagName(StringTable.Lookup(42540)))
+                foreach (XmlElement entryElement in xmlDocument.GetElementsByTagName(StringTable.Lookup(42540)))
                 {
                     var dictionary = new Dictionary<string, string>();
-                    foreach (XmlElement languageElement in xmlElement.GetElementsByTagName(StringTable.Lookup(42554)))
+                    foreach (XmlElement languageElement in entryElement.GetElementsByTagName(StringTable.Lookup(42554)))
                     {
                         // Add throws on a duplicate language attribute within one entry. That ends
                         // the whole load in the catch, so the entries already added are kept and
@@ -129,7 +129,7 @@ namespace Localization
                     }
                     // TryAdd keeps the first entry for a repeated key, so a later duplicate is
                     // ignored silently.
-                    translations.TryAdd(xmlElement.GetAttribute(StringTable.Lookup(42580)), dictionary);
+                    translations.TryAdd(entryElement.GetAttribute(StringTable.Lookup(42580)), dictionary);
                 }
             }
             catch (Exception e) { LBLogExtensions.Error(LogProvider.Log, typeof(ConfigStore), StringTable.Lookup(42588), e); }
@@ -156,26 +156,26 @@ namespace Localization
             // Switches the shared language temporarily and restores it afterwards. Translate reads
             // the static code, not a parameter, so this swap is how a particular language gets
             // selected.
-            Languages languages = GetCurrentLanguage();
+            Languages previousLanguage = GetCurrentLanguage();
             SetCurrentLanguage(language);
-            string text = Translate(key);
-            SetCurrentLanguage(languages);
-            return text;
+            string translation = Translate(key);
+            SetCurrentLanguage(previousLanguage);
+            return translation;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string Translate(string key)
         {
-            string text = LookupTranslation(key, returnKeyIfMissing: false);
+            string translation = LookupTranslation(key, returnKeyIfMissing: false);
             // The English check stops the recursion. A key missing in English as well returns an
             // empty string, not the key itself.
-            if (string.IsNullOrWhiteSpace(text) && GetCurrentLanguage() != Languages.English)
+            if (string.IsNullOrWhiteSpace(translation) && GetCurrentLanguage() != Languages.English)
             {
                 // Whitespace-only text counts as missing too, so a blank translation falls back to
                 // English.
-                text = TranslateForLanguage(key, Languages.English);
+                translation = TranslateForLanguage(key, Languages.English);
             }
-            return text;
+            return translation;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -188,7 +188,7 @@ namespace Localization
             }
             // Both lookups must hit. A known key with no text in the current language is treated
             // as missing.
-            if (translations.TryGetValue(key, out var value) && value.TryGetValue(currentLanguageCode, out var translation))
+            if (translations.TryGetValue(key, out var textsByLanguage) && textsByLanguage.TryGetValue(currentLanguageCode, out var translation))
             {
                 return translation;
             }
@@ -273,21 +273,21 @@ namespace Localization
             var dictionary = new Dictionary<string, HandStatistics>();
             // This failure is not caught here. A null result makes LoadXml throw out to the
             // caller, unlike the per-entry failures below.
-            string text = DecryptFileContents(extended ? GetExtendedStatsPath() : GetStatsPath(),
+            string xml = DecryptFileContents(extended ? GetExtendedStatsPath() : GetStatsPath(),
                 StringTable.Lookup(42520));
             var document = new XmlDocument();
-            document.LoadXml(text);
+            document.LoadXml(xml);
             // The file is decrypted and parsed a second time inside GetStakeNames. Its result
             // leaves out the first three names.
-            var list = new List<string>(GetStakeNames(extended, false));
-            int num = 0;
+            var keys = new List<string>(GetStakeNames(extended, false));
+            int order = 0;
             // In extended mode each stake name is combined with six suffixes through a separator,
             // in stake-major order. For example, 4 names give 24 keys: the first name with all six
             // suffixes, then the second name, and so on.
             if (extended)
             {
                 var suffixedKeys = new List<string>();
-                string[] array = {
+                string[] suffixes = {
                             StringTable.Lookup(27014),
                             StringTable.Lookup(27040),
                             StringTable.Lookup(26952),
@@ -295,19 +295,19 @@ namespace Localization
                             StringTable.Lookup(26982),
                             StringTable.Lookup(26998)
                         };
-                foreach (string item in list)
+                foreach (string stakeName in keys)
                 {
-                    foreach (string suffix in array)
+                    foreach (string suffix in suffixes)
                     {
-                        suffixedKeys.Add(item + StringTable.Lookup(21282) + suffix);
+                        suffixedKeys.Add(stakeName + StringTable.Lookup(21282) + suffix);
                     }
                 }
-                list = suffixedKeys;
+                keys = suffixedKeys;
             }
             // The file's numbers are parsed with the invariant culture, so a decimal point is read
             // the same way in every UI locale.
             CultureInfo culture = CultureInfo.InvariantCulture;
-            foreach (string key in list)
+            foreach (string key in keys)
             {
                 try
                 {
@@ -326,11 +326,11 @@ namespace Localization
                         LowWarningThreshold = double.Parse(GetXmlValue(document, stakeLevel, key, StringTable.Lookup(43084)), culture),
                         HighWarningThreshold = double.Parse(GetXmlValue(document, stakeLevel, key, StringTable.Lookup(43106)), culture),
                     };
-                    string value = GetXmlValue(document, stakeLevel, key,
+                    string altLowThresholdText = GetXmlValue(document, stakeLevel, key,
                         StringTable.Lookup(43126));
                     // The four Alt thresholds are optional. When empty, each copies its primary
                     // threshold; when present but malformed, the entry is skipped.
-                    stats.AltLowThreshold = (string.IsNullOrEmpty(value) ? stats.LowThreshold : double.Parse(value, culture));
+                    stats.AltLowThreshold = (string.IsNullOrEmpty(altLowThresholdText) ? stats.LowThreshold : double.Parse(altLowThresholdText, culture));
                     string altHighThresholdText = GetXmlValue(document, stakeLevel, key,
                         StringTable.Lookup(43148));
                     stats.AltHighThreshold = (string.IsNullOrEmpty(altHighThresholdText) ? stats.HighThreshold : double.Parse(altHighThresholdText, culture));
@@ -406,9 +406,9 @@ namespace Localization
                     {
                         stats.StakeName = key;
                     }
-                    // num advances only after every field has parsed, so Order numbers just the
+                    // order advances only after every field has parsed, so Order numbers just the
                     // stored entries, with no gaps left by skipped ones.
-                    stats.Order = num++;
+                    stats.Order = order++;
                     // Add would throw on a repeated key, for example a stake name listed twice.
                     // The outer catch logs it and the first entry is kept.
                     dictionary.Add(key, stats);
@@ -481,23 +481,23 @@ namespace Localization
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string[] GetStakeNames(bool extended, bool includeAll)
         {
-            string text = DecryptFileContents(extended ? GetExtendedStatsPath() : GetStatsPath(),
+            string xml = DecryptFileContents(extended ? GetExtendedStatsPath() : GetStatsPath(),
                 StringTable.Lookup(42520));
             var xmlDocument = new XmlDocument();
-            xmlDocument.LoadXml(text);
+            xmlDocument.LoadXml(xml);
             // Stake names are read from a fixed entry in the section that GetXmlValue chooses for
             // Unknown.
-            string[] array = GetXmlValue(xmlDocument, MostPlayedStakeLevel.Unknown,
+            string[] stakeNames = GetXmlValue(xmlDocument, MostPlayedStakeLevel.Unknown,
                 StringTable.Lookup(43738),
                 StringTable.Lookup(43756)).Split(new char[1] { ',' });
             if (includeAll)
             {
-                return array;
+                return stakeNames;
             }
 
             // The first three names are left out unless includeAll is set. Fewer than three gives
             // an empty array.
-            return array.Skip(3).ToArray();
+            return stakeNames.Skip(3).ToArray();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
