@@ -533,8 +533,8 @@ namespace PokerHandParsers
                     decimal smallBlindAmount;
                     if (Adda52HandParser.TryParseSmallBlind(line, out smallBlindPlayer, out smallBlindAmount))
                     {
-                        HandAction item = Adda52HandParser.CreateSmallBlind(smallBlindPlayer, smallBlindAmount);
-                        actions.Add(item);
+                        HandAction smallBlindAction = Adda52HandParser.CreateSmallBlind(smallBlindPlayer, smallBlindAmount);
+                        actions.Add(smallBlindAction);
                         smallBlindFound = true;
                     }
                 }
@@ -544,8 +544,8 @@ namespace PokerHandParsers
                     decimal bigBlindAmount;
                     if (Adda52HandParser.TryParseBigBlind(line, out bigBlindPlayer, out bigBlindAmount))
                     {
-                        HandAction item2 = Adda52HandParser.CreateBigBlind(bigBlindPlayer, bigBlindAmount);
-                        actions.Add(item2);
+                        HandAction bigBlindAction = Adda52HandParser.CreateBigBlind(bigBlindPlayer, bigBlindAmount);
+                        actions.Add(bigBlindAction);
                         bigBlindFound = true;
                     }
                 }
@@ -616,26 +616,26 @@ namespace PokerHandParsers
                         }
                         else
                         {
-                            string playerName;
-                            if (Adda52HandParser.TryParseCheck(line, out playerName))
+                            string checkPlayer;
+                            if (Adda52HandParser.TryParseCheck(line, out checkPlayer))
                             {
-                                action = Adda52HandParser.CreateCheck(currentStreet, playerName);
+                                action = Adda52HandParser.CreateCheck(currentStreet, checkPlayer);
                             }
                             else
                             {
-                                string playerName2;
+                                string raisePlayer;
                                 decimal raiseAmount;
-                                if (Adda52HandParser.TryParseRaise(line, out playerName2, out raiseAmount))
+                                if (Adda52HandParser.TryParseRaise(line, out raisePlayer, out raiseAmount))
                                 {
-                                    action = Adda52HandParser.CreateRaise(currentStreet, playerName2, raiseAmount);
+                                    action = Adda52HandParser.CreateRaise(currentStreet, raisePlayer, raiseAmount);
                                 }
                                 else
                                 {
-                                    string playerName3;
+                                    string callPlayer;
                                     decimal callAmount;
-                                    if (Adda52HandParser.TryParseCall(line, out playerName3, out callAmount))
+                                    if (Adda52HandParser.TryParseCall(line, out callPlayer, out callAmount))
                                     {
-                                        action = Adda52HandParser.CreateCall(currentStreet, playerName3, callAmount);
+                                        action = Adda52HandParser.CreateCall(currentStreet, callPlayer, callAmount);
                                     }
                                     else
                                     {
@@ -1178,20 +1178,20 @@ namespace PokerHandParsers
         private static string NormalizeCards(string cards)
         {
             cards = Adda52HandParser.ReplaceTens(cards).Replace('1', 'A').Replace("[", "").Replace("]", "");
-            char[] array = cards.ToCharArray();
-            for (int i = 0; i < array.Length; i++)
+            char[] cardChars = cards.ToCharArray();
+            for (int i = 0; i < cardChars.Length; i++)
             {
-                if (array[i] != ' ')
+                if (cardChars[i] != ' ')
                 {
-                    char c = array[i];
+                    char suit = cardChars[i];
                     // Swaps the pair in place and skips the second character; input is taken as
                     // suit-then-rank, output is rank-then-suit.
-                    array[i] = cards[i + 1];
-                    array[i + 1] = c;
+                    cardChars[i] = cards[i + 1];
+                    cardChars[i + 1] = suit;
                     i++;
                 }
             }
-            return new string(array);
+            return new string(cardChars);
         }
 
         protected override BoardCards ParseCommunityCards(string[] handLines)
