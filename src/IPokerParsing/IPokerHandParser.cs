@@ -253,12 +253,12 @@ namespace IPokerParsing
                         else if (tag == Lookup.vfhMRO3Vr2(20246))
                         {
                             string actionNumberValue = handLine.TakeBetween(Lookup.vfhMRO3Vr2(21772), Lookup.vfhMRO3Vr2(2788), false, false, System.StringComparison.OrdinalIgnoreCase);
-                            int streetNumber2;
-                            if (string.IsNullOrEmpty(actionNumberValue) || !int.TryParse(actionNumberValue, out streetNumber2))
+                            int actionNumber;
+                            if (string.IsNullOrEmpty(actionNumberValue) || !int.TryParse(actionNumberValue, out actionNumber))
                             {
                                 throw new HandActionException(handLine, Lookup.vfhMRO3Vr2(21830));
                             }
-                            actionLines.Add(Tuple.Create(streetNumber2, handLine));
+                            actionLines.Add(Tuple.Create(actionNumber, handLine));
                         }
                         else if (tag == Lookup.vfhMRO3Vr2(21302))
                         {
@@ -553,9 +553,9 @@ namespace IPokerParsing
 
             player.HoleCards = HoleCards.NoHolecards(playerName);
 
-            foreach (var r in cardValues)
+            foreach (var cardValue in cardValues)
             {
-                player.HoleCards.AddCard(new Card(r[1], r[0]));
+                player.HoleCards.AddCard(new Card(cardValue[1], cardValue[0]));
             }
         }
 
@@ -742,9 +742,9 @@ namespace IPokerParsing
             }
         }
 
-        protected virtual Version ParseClientVersion(string text)
+        protected virtual Version ParseClientVersion(string handLine)
         {
-            var value = text.TakeBetween(Lookup.vfhMRO3Vr2(21014), Lookup.vfhMRO3Vr2(21050), false, false, System.StringComparison.OrdinalIgnoreCase);
+            var value = handLine.TakeBetween(Lookup.vfhMRO3Vr2(21014), Lookup.vfhMRO3Vr2(21050), false, false, System.StringComparison.OrdinalIgnoreCase);
             Version version;
             if (!string.IsNullOrEmpty(value) && Version.TryParse(value, out version))
             {
@@ -753,9 +753,9 @@ namespace IPokerParsing
             return null;
         }
 
-        protected virtual bool? ParseBooleanFlag(string text)
+        protected virtual bool? ParseBooleanFlag(string handLine)
         {
-            var value = text.TakeBetween(Lookup.vfhMRO3Vr2(22612), Lookup.vfhMRO3Vr2(22660), false, false, System.StringComparison.OrdinalIgnoreCase);
+            var value = handLine.TakeBetween(Lookup.vfhMRO3Vr2(22612), Lookup.vfhMRO3Vr2(22660), false, false, System.StringComparison.OrdinalIgnoreCase);
             bool result;
             if (!string.IsNullOrEmpty(value) && bool.TryParse(value, out result))
             {
@@ -771,17 +771,17 @@ namespace IPokerParsing
         /// </summary>
         protected virtual void SetGameType(string gameModeValue, HandHistory handHistory)
         {
-            char letter1 = gameModeValue[10];
+            char gameLetter = gameModeValue[10];
 
-            if (letter1 == 'O')
+            if (gameLetter == 'O')
             {
-                char letter2 = gameModeValue[16];
+                char omahaLimitLetter = gameModeValue[16];
 
-                if (letter2 == 'H')
+                if (omahaLimitLetter == 'H')
                 {
-                    char letter3 = gameModeValue[22];
+                    char hiLoLimitLetter = gameModeValue[22];
 
-                    switch (letter3)
+                    switch (hiLoLimitLetter)
                     {
                         case 'P':
                             handHistory.GameDescription.GameType = GameType.PotLimitOmahaHiLo;
@@ -796,7 +796,7 @@ namespace IPokerParsing
                 }
                 else
                 {
-                    switch (letter2)
+                    switch (omahaLimitLetter)
                     {
                         case 'P':
                             handHistory.GameDescription.GameType = GameType.PotLimitOmaha;
@@ -814,7 +814,7 @@ namespace IPokerParsing
                 return;
             }
 
-            if (letter1 == 'P')
+            if (gameLetter == 'P')
             {
                 if (gameModeValue.ContainsIgnoreCase(Lookup.vfhMRO3Vr2(19800)))
                 {
@@ -825,7 +825,7 @@ namespace IPokerParsing
                 return;
             }
 
-            if (letter1 == 'S')
+            if (gameLetter == 'S')
             {
                 if (gameModeValue.Length > 26 &&
                     gameModeValue[19] == 'H' &&
@@ -838,21 +838,21 @@ namespace IPokerParsing
 
             // If no earlier branch returned, position 17 picks the Holdem limit. An unknown letter
             // leaves the game type unchanged.
-            char letter4 = gameModeValue[17];
+            char holdemLimitLetter = gameModeValue[17];
 
-            if (letter4 == 'L')
+            if (holdemLimitLetter == 'L')
             {
                 handHistory.GameDescription.GameType = GameType.FixedLimitHoldem;
             }
-            else if (letter4 == 'N')
+            else if (holdemLimitLetter == 'N')
             {
                 handHistory.GameDescription.GameType = GameType.NoLimitHoldem;
             }
-            else if (letter4 == 'P')
+            else if (holdemLimitLetter == 'P')
             {
                 handHistory.GameDescription.GameType = GameType.PotLimitHoldem;
             }
-            else if (letter4 == 'S')
+            else if (holdemLimitLetter == 'S')
             {
                 handHistory.GameDescription.GameType = GameType.SpreadLimitHoldem;
             }
@@ -1457,14 +1457,14 @@ namespace IPokerParsing
         /// "seat". A '/' after '&lt;' and before the name ends gives empty, so closing tags and
         /// self-closing tags with no space before '/' are skipped.
         /// </summary>
-        protected static string GetXmlElementName(string text)
+        protected static string GetXmlElementName(string handLine)
         {
             int startIndex = -1;
             int endIndex = -1;
 
-            for (int i = 0; i < text.Length; i++)
+            for (int i = 0; i < handLine.Length; i++)
             {
-                char ch = text[i];
+                char ch = handLine[i];
 
                 if (ch == '<')
                 {
@@ -1490,7 +1490,7 @@ namespace IPokerParsing
             // A tag that has no name, such as "<>", gives empty.
             if (startIndex >= 0 && endIndex > startIndex + 1)
             {
-                return text.Substring(startIndex + 1, endIndex - startIndex - 1);
+                return handLine.Substring(startIndex + 1, endIndex - startIndex - 1);
             }
 
             return string.Empty;
@@ -1521,17 +1521,17 @@ namespace IPokerParsing
 
                 var matches = HandSegmentRegex.Matches(rawHandHistories, firstHandEndIndex + 9);
 
-                foreach (Match m in matches)
+                foreach (Match match in matches)
                 {
-                    var matchedHandHistory = firstHandHistory + Lookup.vfhMRO3Vr2(16304) + m.Value + Lookup.vfhMRO3Vr2(47606);
+                    var matchedHandHistory = firstHandHistory + Lookup.vfhMRO3Vr2(16304) + match.Value + Lookup.vfhMRO3Vr2(47606);
                     yield return matchedHandHistory;
                 }
                 yield break;
             }
             var handHistoriesMatches = handStartIndex >= 0 ? HandStartRegex.Matches(rawHandHistories) : FallbackHandStartRegex.Matches(rawHandHistories);
-            foreach (Match m in handHistoriesMatches)
+            foreach (Match match in handHistoriesMatches)
             {
-                yield return m.Value;
+                yield return match.Value;
             }
         }
 
