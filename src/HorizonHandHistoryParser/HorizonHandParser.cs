@@ -584,19 +584,19 @@ namespace HorizonHandHistoryParser
             if (headerString.IndexOf("3-max", StringComparison.OrdinalIgnoreCase) >= 0)
                 return SeatType.FromMaxPlayers(3);
 
-            int num = 0;
+            int maxPlayers = 0;
             int max = headerString.IndexOf("-max", StringComparison.OrdinalIgnoreCase);
             if (max > 0)
             {
                 // The fallback reads only the single digit before "-max", and a 0 is taken to mean
                 // 10. With no "-max" at all the result is a 0-player seat type.
-                num = int.Parse(headerString.Substring(max - 1, 1));
-                if (num == 0)
+                maxPlayers = int.Parse(headerString.Substring(max - 1, 1));
+                if (maxPlayers == 0)
                 {
-                    num = 10;
+                    maxPlayers = 10;
                 }
             }
-            return SeatType.FromMaxPlayers(num);
+            return SeatType.FromMaxPlayers(maxPlayers);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
