@@ -17,54 +17,54 @@ namespace LeakBuster.Converters
 			{
 				return string.Empty;
 			}
-			double num = (double)value;
+			double score = (double)value;
 			// Each band runs from its lower bound up to the lower bound of the band above it,
 			// so values such as 9.75 fall into the band below.
-			if (num >= 9.8 && num <= 10.0)
+			if (score >= 9.8 && score <= 10.0)
 			{
 				return "A+";
 			}
-			if (num >= 9.3 && num < 9.8)
+			if (score >= 9.3 && score < 9.8)
 			{
 				return "A";
 			}
-			if (num >= 9.0 && num < 9.3)
+			if (score >= 9.0 && score < 9.3)
 			{
 				return "A-";
 			}
-			if (num >= 8.6 && num < 9.0)
+			if (score >= 8.6 && score < 9.0)
 			{
 				return "B+";
 			}
-			if (num >= 8.0 && num < 8.6)
+			if (score >= 8.0 && score < 8.6)
 			{
 				return "B";
 			}
-			if (num >= 7.6 && num < 8.0)
+			if (score >= 7.6 && score < 8.0)
 			{
 				return "B-";
 			}
-			if (num >= 7.2 && num < 7.6)
+			if (score >= 7.2 && score < 7.6)
 			{
 				return "C+";
 			}
-			if (num >= 6.6 && num < 7.2)
+			if (score >= 6.6 && score < 7.2)
 			{
 				return "C";
 			}
-			if (num >= 6.3 && num < 6.6)
+			if (score >= 6.3 && score < 6.6)
 			{
 				return "C-";
 			}
-			if (num >= 6.0 && num < 6.3)
+			if (score >= 6.0 && score < 6.3)
 			{
 				return "D+";
 			}
-			if (num >= 5.5 && num < 6.0)
+			if (score >= 5.5 && score < 6.0)
 			{
 				return "D";
 			}
-			if (num >= 5.1 && num < 5.5)
+			if (score >= 5.1 && score < 5.5)
 			{
 				return "D-";
 			}
