@@ -366,7 +366,7 @@ namespace BossMediaParser
 
       // A failed parse leaves the amount at zero rather than throwing, so actions such as folds
       // and checks carry zero.
-      decimal.TryParse(actionAmountString, out var num);
+      decimal.TryParse(actionAmountString, out var amount);
 
       var playerName = line.TakeBetween("&nbsp;", "<", false, false, StringComparison.OrdinalIgnoreCase);
 
@@ -379,11 +379,11 @@ namespace BossMediaParser
       if (handActionType == HandActionType.WINS)
       {
         // Every win is put in pot 1, so side pots are not told apart.
-        action = new WinningsAction(playerName, handActionType, num, potNumber: 1);
+        action = new WinningsAction(playerName, handActionType, amount, potNumber: 1);
       }
       else
       {
-        action = new HandAction(playerName, handActionType, num, street);
+        action = new HandAction(playerName, handActionType, amount, street);
       }
 
       handActions.Add(action);
@@ -514,16 +514,16 @@ namespace BossMediaParser
         if(handLines[i].ContainsIgnoreCase("** Dealing down cards **"))
           break;
 
-        var line2 = line.TakeBetween("<font color='#FFFFFF'>&nbsp;", "[", false, false, StringComparison.OrdinalIgnoreCase);
+        var playerName = line.TakeBetween("<font color='#FFFFFF'>&nbsp;", "[", false, false, StringComparison.OrdinalIgnoreCase);
         var seatString = line.TakeBetween("[Seat: ", "<", false, false, StringComparison.OrdinalIgnoreCase);
         var stackString = line.TakeBetween("[Stack: ", "<", false, false, StringComparison.OrdinalIgnoreCase);
         
-        if(string.IsNullOrEmpty(line2))
+        if(string.IsNullOrEmpty(playerName))
         {
           throw new PlayersException(line, "Could not parse Player Line.");
         }
 
-        if(strList.Contains(line2))
+        if(strList.Contains(playerName))
         {
           continue;
         }
@@ -539,9 +539,9 @@ namespace BossMediaParser
           throw new PlayersException(line, "Could not parse player stack.");
 
         // non-tournaments need to be divided by 100
-        newPlayerList.Add(new Player(line2, isTournament ? playerStack : playerStack / 100, seat + 1));
+        newPlayerList.Add(new Player(playerName, isTournament ? playerStack : playerStack / 100, seat + 1));
 
-        strList.Add(line2);
+        strList.Add(playerName);
       }
 
       // Reading backwards from the end stops at the preflop deal, so only cards dealt or shown
