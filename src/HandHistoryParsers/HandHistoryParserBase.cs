@@ -198,7 +198,7 @@ namespace HandHistoryParsers
         {
             var rawHandStrings = TextUtilities.HandTextSplitter.SplitByChar(rawHandHistories, '\n', 10, 2);
 
-            var l = new List<string>(50);
+            var blockLines = new List<string>(50);
 
             foreach (var currentLine in rawHandStrings)
             {
@@ -206,22 +206,22 @@ namespace HandHistoryParsers
 
                 if (String.IsNullOrWhiteSpace(trimmedLine))
                 {
-                    if (l.Count > 0)
+                    if (blockLines.Count > 0)
                     {
-                        yield return l.ToArray();
+                        yield return blockLines.ToArray();
                         
-                        l = new List<string>(50);
+                        blockLines = new List<string>(50);
                     }
 
                     continue;
                 }
 
-                l.Add(trimmedLine);
+                blockLines.Add(trimmedLine);
             }
 
-            if (l.Count > 0)
+            if (blockLines.Count > 0)
             {
-                yield return l.ToArray();
+                yield return blockLines.ToArray();
             }
         }
 
@@ -408,12 +408,12 @@ namespace HandHistoryParsers
         {
             var tournamentDescriptor = new TournamentDescriptor();
             tournamentDescriptor.Summary = string.Join(Environment.NewLine, handLines);
-            int i = 0;
+            int markerLineNumber = 0;
             string tournamentIndicator = null;
 
             foreach (var currentLine in handLines)
             {
-                ++i;
+                ++markerLineNumber;
                 if (tournamentIndicator == null)
                 {
                     tournamentIndicator = this.tournamentMarkers.FirstOrDefault(x => currentLine.ContainsIgnoreCase(x));
@@ -437,18 +437,18 @@ namespace HandHistoryParsers
                 return handHistory;
 
             // Finish
-            for (var i2 = handLines.Length - 1; i2 > 0; i2--)
+            for (var i = handLines.Length - 1; i > 0; i--)
             {
-                if (handLines[i2].StartsWith("Tournament ended. Finished", StringComparison.OrdinalIgnoreCase))
+                if (handLines[i].StartsWith("Tournament ended. Finished", StringComparison.OrdinalIgnoreCase))
                 {
-                    var positionStart = handLines[i2].IndexOf(",", "Tournament ended. Finished".Length);
+                    var positionStart = handLines[i].IndexOf(",", "Tournament ended. Finished".Length);
                     // Two characters before the comma are cut, and the leading space is accepted
                     // by short.TryParse. For example, " 3rd," yields 3.
-                    var finishString = handLines[i2].Substring("Tournament ended. Finished".Length, positionStart - "Tournament ended. Finished".Length - 2);
+                    var finishString = handLines[i].Substring("Tournament ended. Finished".Length, positionStart - "Tournament ended. Finished".Length - 2);
                     short finishPosition = 0;
                     if (!short.TryParse(finishString, out finishPosition))
                     {
-                        LBLogExtensions.Error(LogProvider.Log, string.Format("PokerStars: Error parsing hand summary finish [{0}].", handLines[i2]));
+                        LBLogExtensions.Error(LogProvider.Log, string.Format("PokerStars: Error parsing hand summary finish [{0}].", handLines[i]));
                         break;
                     }
 
@@ -457,8 +457,8 @@ namespace HandHistoryParsers
                 }
             }
 
-            // Starts at the marker line. i counts lines up to and including it.
-            foreach (var currentLine in handLines.Skip(i - 1))
+            // Starts at the marker line. markerLineNumber counts lines up to and including it.
+            foreach (var currentLine in handLines.Skip(markerLineNumber - 1))
             {
                 // pokerstars seems to get number of players at the beginning
                 if (tournamentDescriptor.TotalPlayers == 0 && currentLine.IndexOf("entrants", StringComparison.OrdinalIgnoreCase) > 0)
@@ -1257,9 +1257,9 @@ namespace HandHistoryParsers
             }
 
             string playerName = line.Substring(0, positionOfOriginalColonDivider);
-            char c12 = char.ToLowerInvariant(line[positionOfOriginalColonDivider + 2]);
+            char verbLetter = char.ToLowerInvariant(line[positionOfOriginalColonDivider + 2]);
 
-            switch (c12)
+            switch (verbLetter)
             {
                 case 'm':
                 case 'd':
@@ -1282,22 +1282,22 @@ namespace HandHistoryParsers
         {
             var playerName = line.Substring(0, positionOfOriginalColonDivider);
             var isAllIn = false;
-            char c10;
+            char kindLetter;
 
             // Lines too short to have a character at colon+14 fall back to the first letter of the
             // verb at colon+2.
             if (line.Length < positionOfOriginalColonDivider + 15)
             {
-                c10 = line[positionOfOriginalColonDivider + 2];
+                kindLetter = line[positionOfOriginalColonDivider + 2];
             }
             else
             {
-                c10 = line[positionOfOriginalColonDivider + 14];
+                kindLetter = line[positionOfOriginalColonDivider + 14];
             }
 
             // A space at colon+14 moves the probe three characters further on, to colon+17.
-            if (c10 == ' ' && line.Length > positionOfOriginalColonDivider + 17)
-                c10 = line[positionOfOriginalColonDivider + 17];
+            if (kindLetter == ' ' && line.Length > positionOfOriginalColonDivider + 17)
+                kindLetter = line[positionOfOriginalColonDivider + 17];
 
             var lastChar = line[line.Length - 1];
             // Drops the 14-character suffix " and is all-in", so the amount is always the text
@@ -1317,7 +1317,7 @@ namespace HandHistoryParsers
             int stringIndex;
 
             HandActionType handActionType;
-            switch (c10)
+            switch (kindLetter)
             {
                 case 'b':
                     stringIndex = positionOfOriginalColonDivider + 20;
@@ -1399,9 +1399,9 @@ namespace HandHistoryParsers
 
             int stringIndex;
 
-            var c = line[positionOfOriginalColonDivider + 2];
+            var verbLetter = line[positionOfOriginalColonDivider + 2];
 
-            switch (c)
+            switch (verbLetter)
             {
                 case 'f':
                     return new HandAction(playerName, HandActionType.FOLD, currentStreet);
@@ -1465,28 +1465,28 @@ namespace HandHistoryParsers
             }
 
             decimal collected = 0;
-            for (int i2 = handHistory.Length - 1; i2 > 0; i2--)
+            for (int i = handHistory.Length - 1; i > 0; i--)
             {
-                if (handHistory[i2].StartsWith("***"))
+                if (handHistory[i].StartsWith("***"))
                     break;
 
-                int indexOffCollected = handHistory[i2].Contains(playerName) ? handHistory[i2].IndexOf("collected ", StringComparison.OrdinalIgnoreCase) : -1;
+                int indexOffCollected = handHistory[i].Contains(playerName) ? handHistory[i].IndexOf("collected ", StringComparison.OrdinalIgnoreCase) : -1;
                 if (indexOffCollected >= 0)
                 {
-                    var endIndexOfNumber = handHistory[i2].IndexOf(' ', indexOffCollected + 9);
+                    var endIndexOfNumber = handHistory[i].IndexOf(' ', indexOffCollected + 9);
                     string possibleMoney;
                     if (endIndexOfNumber < 0)
                     {
-                        possibleMoney = handHistory[i2].Substring(indexOffCollected + 9);
+                        possibleMoney = handHistory[i].Substring(indexOffCollected + 9);
                     }
                     else
                     {
-                        possibleMoney = handHistory[i2].Substring(indexOffCollected + 9, endIndexOfNumber - indexOffCollected - 9);
+                        possibleMoney = handHistory[i].Substring(indexOffCollected + 9, endIndexOfNumber - indexOffCollected - 9);
                     }
 
                     if (!ParserUtils.TryParseMoney(possibleMoney, out collected))
                     {
-                        throw new HandActionException(handHistory[i2], "Player collected strings could not be parsed" + possibleMoney);
+                        throw new HandActionException(handHistory[i], "Player collected strings could not be parsed" + possibleMoney);
                     }
                 }
             }
