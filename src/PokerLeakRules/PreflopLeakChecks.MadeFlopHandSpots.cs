@@ -21,9 +21,9 @@ namespace PokerLeakRules
         /// NoInlining keeps each rule as its own call frame. Every method here carries it.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool CalledThreeBetWithListedHoleCards(ILeakBusterHand a)
+        public static bool CalledThreeBetWithListedHoleCards(ILeakBusterHand hand)
         {
-            string holeCards = a.HoleCardString;
+            string holeCards = hand.HoleCardString;
             // The list holds hole-card strings, each fetched from the shared string table by
             // numeric key. The first check compares the hand's HoleCardString against this whole
             // list, so adding or removing a key changes which holdings the rule covers.
@@ -344,13 +344,13 @@ StringLookup.StringTable.Lookup(21606)};
             // none of the later properties or helpers are read for this hand.
             return CollectionHelpers.CardTextMatcher.IsOneOf(holeCards, holeCardRanges) &&
 
-            CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
+            CollectionHelpers.CardTextMatcher.IsOneOf(hand.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
 
-            a.DidVPIP &&
+            hand.DidVPIP &&
 
-            a.CalledPreflopThreeBet &&
+            hand.CalledPreflopThreeBet &&
 
-            CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1) == 11;
+            CollectionHelpers.CardTextMatcher.GetStreetAction(hand, 1) == 11;
 
         }
 
@@ -361,7 +361,7 @@ StringLookup.StringTable.Lookup(21606)};
 
 
 
-public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
+public static bool VpipWithMadeFlopHand(ILeakBusterHand hand)
 
         {
 
@@ -369,11 +369,11 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
             // with VPIP and a GetStreetAction result of 11.
             return
 
-            CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
+            CollectionHelpers.CardTextMatcher.IsOneOf(hand.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
 
-            a.DidVPIP &&
+            hand.DidVPIP &&
 
-            CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1) == 11;
+            CollectionHelpers.CardTextMatcher.GetStreetAction(hand, 1) == 11;
         }
 
         /// <summary>
@@ -381,7 +381,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
 
-        public static bool PfrWithMadeFlopHand(ILeakBusterHand a)
+        public static bool PfrWithMadeFlopHand(ILeakBusterHand hand)
 
         {
 
@@ -389,13 +389,13 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
             // that rule rejects.
             return
 
-            CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
+            CollectionHelpers.CardTextMatcher.IsOneOf(hand.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
 
-            a.DidVPIP &&
+            hand.DidVPIP &&
 
-            a.DidPFR &&
+            hand.DidPFR &&
 
-            CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1) == 11;
+            CollectionHelpers.CardTextMatcher.GetStreetAction(hand, 1) == 11;
         }
 
         /// <summary>
@@ -403,7 +403,7 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
 
-        public static bool VpipWithPreflopActionPrefix(ILeakBusterHand a)
+        public static bool VpipWithPreflopActionPrefix(ILeakBusterHand hand)
 
         {
 
@@ -412,20 +412,20 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
             // hold.
             return
 
-            CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
+            CollectionHelpers.CardTextMatcher.IsOneOf(hand.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
 
-            a.DidVPIP &&
+            hand.DidVPIP &&
 
-            a.NumberOfPlayersSawFlop == 3 &&
+            hand.NumberOfPlayersSawFlop == 3 &&
 
-            a.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(7300)) &&
+            hand.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(7300)) &&
 
-            CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1) == 11;
+            CollectionHelpers.CardTextMatcher.GetStreetAction(hand, 1) == 11;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
 
-        public static bool VpipStraightDrawsAgainstNuts(ILeakBusterHand a)
+        public static bool VpipStraightDrawsAgainstNuts(ILeakBusterHand hand)
 
         {
 
@@ -442,43 +442,43 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
             // that already passed the others.
             return
 
-            CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
+            CollectionHelpers.CardTextMatcher.IsOneOf(hand.FlopMadeHandValueInt, new object[] { 26, 27, 28, 29, 44, 45 }) && //made hand
 
-            a.DidVPIP &&
+            hand.DidVPIP &&
 
-            a.NumberOfPlayersSawFlop == 3 &&
+            hand.NumberOfPlayersSawFlop == 3 &&
 
-            a.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(7300)) &&
+            hand.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(7300)) &&
 
-            CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1) == 11 &&
+            CollectionHelpers.CardTextMatcher.GetStreetAction(hand, 1) == 11 &&
 
-            CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetNumberOfStraightDrawsToBeatNuts(a, straightType, street), new object[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 });
+            CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetNumberOfStraightDrawsToBeatNuts(hand, straightType, street), new object[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 });
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
 
-        public static bool TwoPairVpipSpot(ILeakBusterHand a)
+        public static bool TwoPairVpipSpot(ILeakBusterHand hand)
 
         {
 
             // The two-pair rules accept only a flop made-hand value of exactly 20. They do not use
             // the 26–29 and 44–45 list used by the rules above.
-            bool flag = a.FlopMadeHandValueInt == 20;
+            bool flopTwoPair = hand.FlopMadeHandValueInt == 20;
 
-            if (flag && a.DidVPIP)
+            if (flopTwoPair && hand.DidVPIP)
             {
 
-                // Two-pair and set rules take the result of GetStreetAction(a, 1) and check it against
+                // Two-pair and set rules take the result of GetStreetAction(hand, 1) and check it against
                 // 28 and 33. The earlier made-hand rules instead require that same call to equal
                 // 11.
-                bool flopActionMatches = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
+                bool flopActionMatches = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(hand, 1), new object[] { 28, 33 });
 
                 if (flopActionMatches)
                 {
 
                     // GetHighHoleCardRank is reached only when the made-hand, VPIP and GetStreetAction
                     // conditions have all passed.
-                    return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
+                    return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(hand), new object[] { 11, 10, 9, 8 });
 
                 }
 
@@ -490,27 +490,27 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
         [MethodImpl(MethodImplOptions.NoInlining)]
 
-        public static bool TwoPairOutOfPositionVpip(ILeakBusterHand a)
+        public static bool TwoPairOutOfPositionVpip(ILeakBusterHand hand)
 
         {
 
-            bool flag = a.FlopMadeHandValueInt == 20;
+            bool flopTwoPair = hand.FlopMadeHandValueInt == 20;
             
 
-            if (flag && a.DidVPIP)
+            if (flopTwoPair && hand.DidVPIP)
             {
 
                 // This method differs from TwoPairVpipSpot only by this position requirement.
                 // Out-of-position hands are therefore a subset of the hands that method accepts.
-                bool outOfPosition = a.InPositionOnFlop == false;
+                bool outOfPosition = hand.InPositionOnFlop == false;
 
                 // The GetStreetAction call is skipped for in-position hands because && short-circuits.
-                bool outOfPositionActionMatches = outOfPosition && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
+                bool outOfPositionActionMatches = outOfPosition && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(hand, 1), new object[] { 28, 33 });
 
                 if (outOfPositionActionMatches)
                 {
 
-                    return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
+                    return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(hand), new object[] { 11, 10, 9, 8 });
 
                 }
 
@@ -523,26 +523,26 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
         [MethodImpl(MethodImplOptions.NoInlining)]
 
-        public static bool VpipSetOrTripsSpot(ILeakBusterHand a)
+        public static bool VpipSetOrTripsSpot(ILeakBusterHand hand)
 
         {
 
             // A flop value of 21 or 22 passes the first gate. DidVPIP is then checked in its own
             // nested if.
-            bool flag = a.FlopMadeHandValueInt == 21 || a.FlopMadeHandValueInt == 22;
+            bool flopSetOrTrips = hand.FlopMadeHandValueInt == 21 || hand.FlopMadeHandValueInt == 22;
 
-            if (flag)
+            if (flopSetOrTrips)
             {
 
-                if (a.DidVPIP)
+                if (hand.DidVPIP)
                 {
 
-                    bool flopActionMatches = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
+                    bool flopActionMatches = CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(hand, 1), new object[] { 28, 33 });
 
                     if (flopActionMatches)
                     {
 
-                        return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
+                        return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(hand), new object[] { 11, 10, 9, 8 });
 
                     }
 
@@ -556,29 +556,29 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
         [MethodImpl(MethodImplOptions.NoInlining)]
 
-        public static bool VpipSetOrTripsOutOfPosition(ILeakBusterHand a)
+        public static bool VpipSetOrTripsOutOfPosition(ILeakBusterHand hand)
 
         {
 
             // Same gates as VpipSetOrTripsSpot, with the position check added.
-            bool flag = a.FlopMadeHandValueInt == 21 || a.FlopMadeHandValueInt == 22;
+            bool flopSetOrTrips = hand.FlopMadeHandValueInt == 21 || hand.FlopMadeHandValueInt == 22;
 
-            if (flag)
+            if (flopSetOrTrips)
             {
 
-                if (a.DidVPIP)
+                if (hand.DidVPIP)
                 {
 
                     // Same position filter as TwoPairOutOfPositionVpip, applied here to a
                     // set-or-trips flop.
-                    bool outOfPosition = a.InPositionOnFlop == false;
+                    bool outOfPosition = hand.InPositionOnFlop == false;
 
-                    bool outOfPositionActionMatches = outOfPosition && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
+                    bool outOfPositionActionMatches = outOfPosition && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(hand, 1), new object[] { 28, 33 });
 
                     if (outOfPositionActionMatches)
                     {
 
-                        return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
+                        return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(hand), new object[] { 11, 10, 9, 8 });
 
                     }
 
@@ -592,38 +592,38 @@ public static bool VpipWithMadeFlopHand(ILeakBusterHand a)
 
         [MethodImpl(MethodImplOptions.NoInlining)]
 
-        public static bool VpipSetOrTripsAllInOutOfPosition(ILeakBusterHand a)
+        public static bool VpipSetOrTripsAllInOutOfPosition(ILeakBusterHand hand)
 
         {
 
             // The flop made-hand value must be exactly 21 or 22. Any other value, including 20,
             // makes the method return false.
-            bool flag = a.FlopMadeHandValueInt == 21 || a.FlopMadeHandValueInt == 22;
+            bool flopSetOrTrips = hand.FlopMadeHandValueInt == 21 || hand.FlopMadeHandValueInt == 22;
 
-            if (flag)
+            if (flopSetOrTrips)
             {
 
-                if (a.DidVPIP)
+                if (hand.DidVPIP)
                 {
 
                     // A hand counts as out of position only when InPositionOnFlop is false.
-                    bool outOfPosition = a.InPositionOnFlop == false;
+                    bool outOfPosition = hand.InPositionOnFlop == false;
 
                     // StreetWentAllInAsInt must equal exactly 2. It is tested only after the
                     // out-of-position check, so hands that are in position never read it.
-                    bool outOfPositionAllIn = outOfPosition && a.StreetWentAllInAsInt == 2;
+                    bool outOfPositionAllIn = outOfPosition && hand.StreetWentAllInAsInt == 2;
 
-                    // This method runs the same test on GetStreetAction(a, 1) as the other set-or-trips
+                    // This method runs the same test on GetStreetAction(hand, 1) as the other set-or-trips
                     // rules. Here it also needs both the out-of-position and the all-in conditions
                     // to hold first.
-                    bool allInActionMatches = outOfPositionAllIn && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1), new object[] { 28, 33 });
+                    bool allInActionMatches = outOfPositionAllIn && CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetStreetAction(hand, 1), new object[] { 28, 33 });
 
                     if (allInActionMatches)
                     {
 
                         // This is the last gate. The method's result is exactly this value, and
                         // every earlier path that fails falls through to false.
-                        return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(a), new object[] { 11, 10, 9, 8 });
+                        return CollectionHelpers.CardTextMatcher.IsOneOf(CollectionHelpers.CardTextMatcher.GetHighHoleCardRank(hand), new object[] { 11, 10, 9, 8 });
 
                     }
 
