@@ -18,13 +18,13 @@ namespace PokerLeakFilters
         /// one hand and returns a single yes/no answer.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static bool IsThreeBetWithListedHoleCards(SelvoLio.ILeakBusterHand a)
+		public static bool IsThreeBetWithListedHoleCards(SelvoLio.ILeakBusterHand hand)
 		{
 			// The hole-card text must equal one of these looked-up entries and the hand must also
 			// be flagged as a preflop three-bet raise; a match on cards alone gives false.
 			// Repeated or reordered entries do not change the result, since only membership is
 			// tested.
-			return CollectionHelpers.CardTextMatcher.IsOneOf(a.HoleCardString, new object[]
+			return CollectionHelpers.CardTextMatcher.IsOneOf(hand.HoleCardString, new object[]
 			{
 
 				StringLookup.StringTable.Lookup(29030),
@@ -189,86 +189,86 @@ namespace PokerLeakFilters
 				StringLookup.StringTable.Lookup(21616),
 				StringLookup.StringTable.Lookup(21686),
 				StringLookup.StringTable.Lookup(21606)
-			}) && a.RaisedPreflopThreeBet;
+			}) && hand.RaisedPreflopThreeBet;
 		}
         /// <summary>
         /// This is true only when a non-preflop-raiser faces a flop continuation bet holding one of
         /// the listed flop made-hand values and the flop action code equals 66.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static bool IsFacingFlopBetWithStrongMadeHand(SelvoLio.ILeakBusterHand a)
+        public static bool IsFacingFlopBetWithStrongMadeHand(SelvoLio.ILeakBusterHand hand)
 		{
 			// Every condition must hold, and && stops at the first false one, so the street-action
 			// lookup only runs once the hand type, the flop value, the preflop-raiser flag and the
 			// facing-c-bet flag all pass. The value 0 counts as a match like 10 and 11, so a hand
 			// whose flop value is 0 qualifies too.
-			return CollectionHelpers.CardTextMatcher.GetHandType(a) == 3 && CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, new object[]
+			return CollectionHelpers.CardTextMatcher.GetHandType(hand) == 3 && CollectionHelpers.CardTextMatcher.IsOneOf(hand.FlopMadeHandValueInt, new object[]
 			{
 				10,
 				11,
 				0
-			}) && !a.DidPFR && a.FacingFlopContinuationBet && CollectionHelpers.CardTextMatcher.GetStreetIndex(a.MaxStreetSeen) >= 1 && CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1) == 66;
+			}) && !hand.DidPFR && hand.FacingFlopContinuationBet && CollectionHelpers.CardTextMatcher.GetStreetIndex(hand.MaxStreetSeen) >= 1 && CollectionHelpers.CardTextMatcher.GetStreetAction(hand, 1) == 66;
 		}
         /// <summary>
         /// Unlike the facing-bet rule, this one does not look at the preflop raiser, the
         /// continuation-bet flags or the street reached.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static bool IsFlopMadeHandWithDraws(SelvoLio.ILeakBusterHand a)
+        public static bool IsFlopMadeHandWithDraws(SelvoLio.ILeakBusterHand hand)
 		{
 			// All three value lists accept 0, so a hand qualifies even when its flush or straight
 			// draw value is 0. The draw values are cast to int before matching because IsOneOf is
 			// handed boxed ints.
-			return CollectionHelpers.CardTextMatcher.GetHandType(a) == 3 && CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, new object[]
+			return CollectionHelpers.CardTextMatcher.GetHandType(hand) == 3 && CollectionHelpers.CardTextMatcher.IsOneOf(hand.FlopMadeHandValueInt, new object[]
 			{
 				10,
 				11,
 				0
-			}) && CollectionHelpers.CardTextMatcher.IsOneOf((int)a.FlopFlushDrawValue, new object[]
+			}) && CollectionHelpers.CardTextMatcher.IsOneOf((int)hand.FlopFlushDrawValue, new object[]
 			{
 				6,
 				7,
 				8,
 				9,
 				0
-			}) && CollectionHelpers.CardTextMatcher.IsOneOf((int)a.FlopStraightDrawValue, new object[]
+			}) && CollectionHelpers.CardTextMatcher.IsOneOf((int)hand.FlopStraightDrawValue, new object[]
 			{
 				2,
 				4,
 				5,
 				0
-			}) && CollectionHelpers.CardTextMatcher.GetStreetAction(a, 1) == 66;
+			}) && CollectionHelpers.CardTextMatcher.GetStreetAction(hand, 1) == 66;
 		}
         /// <summary>
         /// This is true for the listed river made-hand values when the river was reached and its
         /// action code lies in the lower window.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static bool IsRiverMadeHandInLowRange(SelvoLio.ILeakBusterHand a)
+        public static bool IsRiverMadeHandInLowRange(SelvoLio.ILeakBusterHand hand)
 		{
 			// The river action code must fall within 23 to 44 inclusive, with both ends counting.
 			// The street test comes before the action code is read, so hands that stopped before
 			// street 3 never reach it.
-			return CollectionHelpers.CardTextMatcher.IsOneOf(a.RiverMadeHandValueInt, new object[]
+			return CollectionHelpers.CardTextMatcher.IsOneOf(hand.RiverMadeHandValueInt, new object[]
 			{
 				10,
 				11,
 				0,
 				28,
 				29
-			}) && CollectionHelpers.CardTextMatcher.GetStreetIndex(a.MaxStreetSeen) >= 3 && CollectionHelpers.CardTextMatcher.GetStreetAction(a, 3) >= 23 && !(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 3) > 44);
+			}) && CollectionHelpers.CardTextMatcher.GetStreetIndex(hand.MaxStreetSeen) >= 3 && CollectionHelpers.CardTextMatcher.GetStreetAction(hand, 3) >= 23 && !(CollectionHelpers.CardTextMatcher.GetStreetAction(hand, 3) > 44);
 		}
         /// <summary>
         /// This is true for the listed river made-hand values when the river action code lies in
         /// the upper window.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static bool IsRiverMadeHandInHighRange(SelvoLio.ILeakBusterHand a)
+        public static bool IsRiverMadeHandInHighRange(SelvoLio.ILeakBusterHand hand)
 		{
 			// This is the same shape as the low-range check, but with a wider made-hand list (26
 			// and 27 added) and an action code window of 67 to 88 inclusive. Changing one of the
 			// two methods does not change the other.
-			return CollectionHelpers.CardTextMatcher.IsOneOf(a.RiverMadeHandValueInt, new object[]
+			return CollectionHelpers.CardTextMatcher.IsOneOf(hand.RiverMadeHandValueInt, new object[]
 			{
 				10,
 				11,
@@ -277,19 +277,19 @@ namespace PokerLeakFilters
 				27,
 				28,
 				29
-			}) && CollectionHelpers.CardTextMatcher.GetStreetIndex(a.MaxStreetSeen) >= 3 && CollectionHelpers.CardTextMatcher.GetStreetAction(a, 3) >= 67 && !(CollectionHelpers.CardTextMatcher.GetStreetAction(a, 3) > 88);
+			}) && CollectionHelpers.CardTextMatcher.GetStreetIndex(hand.MaxStreetSeen) >= 3 && CollectionHelpers.CardTextMatcher.GetStreetAction(hand, 3) >= 67 && !(CollectionHelpers.CardTextMatcher.GetStreetAction(hand, 3) > 88);
 		}
         /// <summary>
         /// This is true when the flop made-hand value is in the listed set and a flop continuation
         /// bet was called without a preflop three-bet.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static bool IsFlopCalledContinuationBet(SelvoLio.ILeakBusterHand a)
+        public static bool IsFlopCalledContinuationBet(SelvoLio.ILeakBusterHand hand)
 		{
 			// This is the only rule here with no street or action-code check. It depends solely on
 			// the flop made-hand value and the two c-bet/three-bet flags, so a hand that never
 			// faced a preflop three-bet and called a flop c-bet is enough.
-			return CollectionHelpers.CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, new object[]
+			return CollectionHelpers.CardTextMatcher.IsOneOf(hand.FlopMadeHandValueInt, new object[]
 			{
 				10,
 				11,
@@ -300,17 +300,17 @@ namespace PokerLeakFilters
 				27,
 				28,
 				29
-			}) && !a.FacingPreflopThreeBet && a.CalledFlopContinuationBet;
+			}) && !hand.FacingPreflopThreeBet && hand.CalledFlopContinuationBet;
 		}
         /// <summary>
         /// This matches on hole cards alone.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static bool IsSelectedHoleCards(SelvoLio.ILeakBusterHand a)
+        public static bool IsSelectedHoleCards(SelvoLio.ILeakBusterHand hand)
 		{
 			// This list is a subset of the entries checked by IsThreeBetWithListedHoleCards, but
 			// no betting condition is applied: any hand with these cards qualifies.
-			return CollectionHelpers.CardTextMatcher.IsOneOf(a.HoleCardString, new object[]
+			return CollectionHelpers.CardTextMatcher.IsOneOf(hand.HoleCardString, new object[]
 			{
 				StringLookup.StringTable.Lookup(22906),
 				StringLookup.StringTable.Lookup(22898),
@@ -323,13 +323,13 @@ namespace PokerLeakFilters
         /// listed, and the preflop action text must start with the looked-up prefix.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static bool IsShortStackPushSpot(SelvoLio.ILeakBusterHand a)
+        public static bool IsShortStackPushSpot(SelvoLio.ILeakBusterHand hand)
 		{
 			// Division precedes the hole-card lookup, so a big blind size of zero throws
 			// DivideByZeroException here rather than returning false. The stack test is strict, so
 			// exactly 25 big blinds does not count: a 1000 stack at a 40 big blind is 25 and
 			// fails, while 39 big blinds at 40 passes.
-			return CollectionHelpers.CardTextMatcher.GetHandType(a) == 4 && a.StackSize / a.HandBigBlindSize < new decimal(25) && CollectionHelpers.CardTextMatcher.IsOneOf(a.HoleCardString, new object[]
+			return CollectionHelpers.CardTextMatcher.GetHandType(hand) == 4 && hand.StackSize / hand.HandBigBlindSize < new decimal(25) && CollectionHelpers.CardTextMatcher.IsOneOf(hand.HoleCardString, new object[]
 			{
 				StringLookup.StringTable.Lookup(23884),
 				StringLookup.StringTable.Lookup(23874),
@@ -360,24 +360,24 @@ namespace PokerLeakFilters
 				StringLookup.StringTable.Lookup(23470),
 				StringLookup.StringTable.Lookup(22992),
 				StringLookup.StringTable.Lookup(23002)
-			}) && CollectionHelpers.CardTextMatcher.GetHandType(a) == 4 && a.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704));
+			}) && CollectionHelpers.CardTextMatcher.GetHandType(hand) == 4 && hand.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704));
 		}
         /// <summary>
         /// This is true for the listed river made-hand values when the river action code is one
         /// specific value.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static bool IsRiverMadeHandSpecificValue(SelvoLio.ILeakBusterHand a)
+        public static bool IsRiverMadeHandSpecificValue(SelvoLio.ILeakBusterHand hand)
 		{
 			// Here the river action code must equal 22 exactly, not fall in a range. The street
 			// guard (at least 3) still runs first.
-			return CollectionHelpers.CardTextMatcher.IsOneOf(a.RiverMadeHandValueInt, new object[]
+			return CollectionHelpers.CardTextMatcher.IsOneOf(hand.RiverMadeHandValueInt, new object[]
 			{
 				20,
 				23,
 				24,
 				25
-			}) && CollectionHelpers.CardTextMatcher.GetStreetIndex(a.MaxStreetSeen) >= 3 && CollectionHelpers.CardTextMatcher.GetStreetAction(a, 3) == 22;
+			}) && CollectionHelpers.CardTextMatcher.GetStreetIndex(hand.MaxStreetSeen) >= 3 && CollectionHelpers.CardTextMatcher.GetStreetAction(hand, 3) == 22;
 		}
     }
 }

@@ -11,16 +11,16 @@ namespace PokerLeakFilters
         /// keeps this method as its own call rather than folding it into callers.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool IsFourHandedCallHand(ILeakBusterHand a)
+        public static bool IsFourHandedCallHand(ILeakBusterHand hand)
         {
 			// The count is wrapped in a nullable that always holds a value. GetValueOrDefault()
 			// therefore returns the count itself, and the null checks below never reject a hand.
-			int? num = new int?(a.NumberOfPlayersSawFlop);
+			int? num = new int?(hand.NumberOfPlayersSawFlop);
 			// The call stops at the first false term, so the card list and the action-string test
 			// run only for a count of 4. A null PreflopActionsString throws here only once every
 			// earlier term has passed. StartsWith(string) with no comparison argument compares
 			// using the current culture.
-			return num.GetValueOrDefault() == 4 && num != null && CollectionHelpers.CardTextMatcher.IsOneOf(a.HoleCardString, new object[]
+			return num.GetValueOrDefault() == 4 && num != null && CollectionHelpers.CardTextMatcher.IsOneOf(hand.HoleCardString, new object[]
 			{
 				StringLookup.StringTable.Lookup(22922),
 				StringLookup.StringTable.Lookup(22914),
@@ -172,7 +172,7 @@ namespace PokerLeakFilters
 				StringLookup.StringTable.Lookup(21616),
 				StringLookup.StringTable.Lookup(21686),
 				StringLookup.StringTable.Lookup(21606)
-			}) && ((num = new int?(a.NumberOfPlayersSawFlop)).GetValueOrDefault() == 3 || num.GetValueOrDefault() == 4) && num != null && a.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704));
+			}) && ((num = new int?(hand.NumberOfPlayersSawFlop)).GetValueOrDefault() == 3 || num.GetValueOrDefault() == 4) && num != null && hand.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704));
         }
 
         /// <summary>
@@ -181,17 +181,17 @@ namespace PokerLeakFilters
         /// four-handed rule.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool IsThreeHandedRaiserHand(ILeakBusterHand a)
+        public static bool IsThreeHandedRaiserHand(ILeakBusterHand hand)
         {
 			// The count is computed once here and again inside the return expression. Both calls
 			// take the same hand.
-			int? num = new int?(a.NumberOfPlayersSawFlop);
+			int? num = new int?(hand.NumberOfPlayersSawFlop);
 			// Terms run in order and stop at the first false one. FirstRaiserPositionType is cast
 			// to int before the check against the literal values 0 through 5, so a change to that
 			// enum's numbering changes which hands pass. The action-string prefix uses the same
 			// lookup key, 18704, as the four-handed rule, so both rules change together if that
 			// entry changes.
-			return num.GetValueOrDefault() == 3 && num != null && CollectionHelpers.CardTextMatcher.IsOneOf((int)a.FirstRaiserPositionType, new object[]
+			return num.GetValueOrDefault() == 3 && num != null && CollectionHelpers.CardTextMatcher.IsOneOf((int)hand.FirstRaiserPositionType, new object[]
 			{
 				0,
 				1,
@@ -199,14 +199,14 @@ namespace PokerLeakFilters
 				3,
 				4,
 				5
-			}) && CollectionHelpers.CardTextMatcher.IsOneOf(a.HoleCardString, new object[]
+			}) && CollectionHelpers.CardTextMatcher.IsOneOf(hand.HoleCardString, new object[]
 			{
 				StringLookup.StringTable.Lookup(22552),
 				StringLookup.StringTable.Lookup(22542),
 				StringLookup.StringTable.Lookup(22532),
 				StringLookup.StringTable.Lookup(22522),
 				StringLookup.StringTable.Lookup(22512)
-			}) && ((num = new int?(a.NumberOfPlayersSawFlop)).GetValueOrDefault() == 3 || num.GetValueOrDefault() == 4) && num != null && a.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704));
+			}) && ((num = new int?(hand.NumberOfPlayersSawFlop)).GetValueOrDefault() == 3 || num.GetValueOrDefault() == 4) && num != null && hand.PreflopActionsString.StartsWith(StringLookup.StringTable.Lookup(18704));
         }
 
         /// <summary>
@@ -214,16 +214,16 @@ namespace PokerLeakFilters
         /// three-bet. Each call allocates new object arrays for the position and card lists.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool IsLatePositionThreeBetHand(ILeakBusterHand a)
+        public static bool IsLatePositionThreeBetHand(ILeakBusterHand hand)
         {
             // The hole-card array is built and checked before DidThreeBet is read. So every Cutoff
             // or Button hand pays for the lookups, even when no three-bet was made. The two rules
             // below read the flag first.
-            return CollectionHelpers.CardTextMatcher.IsOneOf(a.Position, new object[]
+            return CollectionHelpers.CardTextMatcher.IsOneOf(hand.Position, new object[]
             {
                 PositionType.Cutoff,
                 PositionType.Button
-            }) && CollectionHelpers.CardTextMatcher.IsOneOf(a.HoleCardString, new object[]
+            }) && CollectionHelpers.CardTextMatcher.IsOneOf(hand.HoleCardString, new object[]
             {
                 StringLookup.StringTable.Lookup(22562),
                 StringLookup.StringTable.Lookup(22552),
@@ -231,7 +231,7 @@ namespace PokerLeakFilters
                 StringLookup.StringTable.Lookup(22532),
                 StringLookup.StringTable.Lookup(22522),
                 StringLookup.StringTable.Lookup(22512)
-            }) && a.DidThreeBet;
+            }) && hand.DidThreeBet;
         }
 
         /// <summary>
@@ -239,15 +239,15 @@ namespace PokerLeakFilters
         /// list.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool IsLatePositionThreeBetPremium(ILeakBusterHand a)
+        public static bool IsLatePositionThreeBetPremium(ILeakBusterHand hand)
         {
             // DidThreeBet comes before the card list, so a hand that did not three-bet never
             // reaches the lookups or the array allocation.
-            return CollectionHelpers.CardTextMatcher.IsOneOf(a.Position, new object[]
+            return CollectionHelpers.CardTextMatcher.IsOneOf(hand.Position, new object[]
             {
                 PositionType.Cutoff,
                 PositionType.Button
-            }) && a.DidThreeBet && CollectionHelpers.CardTextMatcher.IsOneOf(a.HoleCardString, new object[]
+            }) && hand.DidThreeBet && CollectionHelpers.CardTextMatcher.IsOneOf(hand.HoleCardString, new object[]
             {
                 StringLookup.StringTable.Lookup(23894),
                 StringLookup.StringTable.Lookup(28250),
@@ -261,16 +261,16 @@ namespace PokerLeakFilters
         /// four-entry list.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool IsLatePositionThreeBetSuited(ILeakBusterHand a)
+        public static bool IsLatePositionThreeBetSuited(ILeakBusterHand hand)
         {
             // This has the same shape as the premium rule, with a different set of four table
             // entries. Position, the three-bet flag and the hole cards must all hold; the order
             // only affects cost, not the result.
-            return CollectionHelpers.CardTextMatcher.IsOneOf(a.Position, new object[]
+            return CollectionHelpers.CardTextMatcher.IsOneOf(hand.Position, new object[]
             {
                 PositionType.Cutoff,
                 PositionType.Button
-            }) && a.DidThreeBet && CollectionHelpers.CardTextMatcher.IsOneOf(a.HoleCardString, new object[]
+            }) && hand.DidThreeBet && CollectionHelpers.CardTextMatcher.IsOneOf(hand.HoleCardString, new object[]
             {
                 StringLookup.StringTable.Lookup(22906),
                 StringLookup.StringTable.Lookup(22898),

@@ -13,18 +13,18 @@ namespace PokerLeakRules
 		/// tell an unraised qualifying hand from one that never qualified.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static bool CanRaiseFromStealPosition(ILeakBusterHand a)
+		public static bool CanRaiseFromStealPosition(ILeakBusterHand hand)
 		{
 			// A hand qualifies only if HandPlaying returns 1 or 2, the seat is Cutoff, Button or
 			// SmallBlind, the hole cards match one of the looked-up strings, and DidVPIP is set.
 			// Any other HandPlaying value, including 0, rejects the hand before the string table
 			// is touched.
-			if ((((CardTextMatcher.HandPlaying(a) == 1 || CardTextMatcher.HandPlaying(a) == 2) && CardTextMatcher.IsOneOf(a.Position, new object[]
+			if ((((CardTextMatcher.HandPlaying(hand) == 1 || CardTextMatcher.HandPlaying(hand) == 2) && CardTextMatcher.IsOneOf(hand.Position, new object[]
 			{
 			PositionType.Cutoff,
 			PositionType.Button,
 			PositionType.SmallBlind
-		})) && CardTextMatcher.IsOneOf(a.HoleCardString, new object[]
+		})) && CardTextMatcher.IsOneOf(hand.HoleCardString, new object[]
 			{
 			StringTable.Lookup(28280), StringTable.Lookup(28290), StringTable.Lookup(28300), StringTable.Lookup(28310), StringTable.Lookup(28320), StringTable.Lookup(28330),
 			StringTable.Lookup(28340), StringTable.Lookup(28360), StringTable.Lookup(28370), StringTable.Lookup(28380), StringTable.Lookup(28390), StringTable.Lookup(28400),
@@ -45,11 +45,11 @@ namespace PokerLeakRules
 			StringTable.Lookup(21716), StringTable.Lookup(28970), StringTable.Lookup(28980), StringTable.Lookup(28990), StringTable.Lookup(21636), StringTable.Lookup(21706),
 			StringTable.Lookup(29000), StringTable.Lookup(29010), StringTable.Lookup(21626), StringTable.Lookup(21696), StringTable.Lookup(29020), StringTable.Lookup(21616),
 			StringTable.Lookup(21686), StringTable.Lookup(21606)
-		}) && a.DidVPIP))
+		}) && hand.DidVPIP))
 			{
 				// The result is DidPFR itself, so a qualifying hand that was only called, not
 				// raised, yields false.
-				return a.DidPFR;
+				return hand.DidPFR;
 			}
 			return false;
 		}
@@ -60,17 +60,17 @@ namespace PokerLeakRules
         /// continuation bet. Unlike the raise check, DidPFR is a precondition here, not the result.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool CanFlopContinuationBet(ILeakBusterHand a)
+        public static bool CanFlopContinuationBet(ILeakBusterHand hand)
     {
 		// Same position and hole-card gates as CanRaiseFromStealPosition, plus a flop-hand filter,
 		// so edits to either list have to be made in both methods or the two checks will disagree
 		// about which hands qualify.
-		if (((((CardTextMatcher.HandPlaying(a) == 1 || CardTextMatcher.HandPlaying(a) == 2) && CardTextMatcher.IsOneOf(a.Position, new object[]
+		if (((((CardTextMatcher.HandPlaying(hand) == 1 || CardTextMatcher.HandPlaying(hand) == 2) && CardTextMatcher.IsOneOf(hand.Position, new object[]
 		{
 			PositionType.Cutoff,
 			PositionType.Button,
 			PositionType.SmallBlind
-		})) && CardTextMatcher.IsOneOf(a.HoleCardString, new object[]
+		})) && CardTextMatcher.IsOneOf(hand.HoleCardString, new object[]
 		{
 			StringTable.Lookup(28280), StringTable.Lookup(28290), StringTable.Lookup(28300), StringTable.Lookup(28310), StringTable.Lookup(28320), StringTable.Lookup(28330),
 			StringTable.Lookup(28340), StringTable.Lookup(28360), StringTable.Lookup(28370), StringTable.Lookup(28380), StringTable.Lookup(28390), StringTable.Lookup(28400),
@@ -91,7 +91,7 @@ namespace PokerLeakRules
 			StringTable.Lookup(21716), StringTable.Lookup(28970), StringTable.Lookup(28980), StringTable.Lookup(28990), StringTable.Lookup(21636), StringTable.Lookup(21706),
 			StringTable.Lookup(29000), StringTable.Lookup(29010), StringTable.Lookup(21626), StringTable.Lookup(21696), StringTable.Lookup(29020), StringTable.Lookup(21616),
 			StringTable.Lookup(21686), StringTable.Lookup(21606)
-		}) && CardTextMatcher.IsOneOf(a.FlopMadeHandValueInt, new object[]
+		}) && CardTextMatcher.IsOneOf(hand.FlopMadeHandValueInt, new object[]
 		{
 			10,
 			11,
@@ -99,11 +99,11 @@ namespace PokerLeakRules
 			30,
 			31,
 			32
-		})) && a.DidVPIP) && a.DidPFR)
+		})) && hand.DidVPIP) && hand.DidPFR)
         {
             // DidPFR is already required above, so the result depends only on whether the
             // continuation bet was made.
-            return a.FlopContinuationBetMade;
+            return hand.FlopContinuationBetMade;
         }
         // Hands outside the position, card, flop-value or VPIP/PFR gates fall through to false,
         // the same as a qualifying hand with no continuation bet.

@@ -77,11 +77,11 @@ namespace PokerLeakRules
 		/// all-in preflop.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static bool IsFourBetLeak(ILeakBusterHand a)
+        public static bool IsFourBetLeak(ILeakBusterHand hand)
         {
             // HoleCardString is read once and passed to the matcher as the text to test against
             // every entry in the range.
-            var holeCards = a.HoleCardString;
+            var holeCards = hand.HoleCardString;
             // The range is rebuilt from the string table on every call, so each hand checked
             // repeats every lookup. Entries are compared with the hole card text by the matcher
             // below, so each entry must be written in the same card text format as HoleCardString.
@@ -129,7 +129,7 @@ namespace PokerLeakRules
             // The hand counts as a leak only when all three hold: the hole cards match an entry in
             // the range, the player four-bet, and the all-in street is not 1. The matcher runs
             // first, so hands outside the range skip the four-bet and all-in checks.
-            return CollectionHelpers.CardTextMatcher.IsOneOf(holeCards, holeCardRanges) && a.DidFourBet && !(a.StreetWentAllInAsInt == 1);
+            return CollectionHelpers.CardTextMatcher.IsOneOf(holeCards, holeCardRanges) && hand.DidFourBet && !(hand.StreetWentAllInAsInt == 1);
         }
     }
 }
