@@ -96,30 +96,30 @@ namespace SelvoLio.HM2
 					// No tournament data gives a placeholder string instead of a buy-in.
 					return StringResources.Lookup.GetString(414074);
 				}
-				string text = StringResources.Lookup.GetString(416786);
+				string currencySymbol = StringResources.Lookup.GetString(416786);
 				short currencyID = this.TourneyData.CurrencyID;
 				// Currency IDs 1–3 each choose a symbol string. Any other ID keeps the default.
 				if (currencyID != 1)
 				{
 					if (currencyID == 2)
 					{
-						text = StringResources.Lookup.GetString(416830);
+						currencySymbol = StringResources.Lookup.GetString(416830);
 					}
 					else if (currencyID == 3)
 					{
-						text = StringResources.Lookup.GetString(416852);
+						currencySymbol = StringResources.Lookup.GetString(416852);
 					}
 				}
 				else
 				{
-					text = StringResources.Lookup.GetString(416808);
+					currencySymbol = StringResources.Lookup.GetString(416808);
 				}
 				// The symbol goes in twice, once for the buy-in and once for the rake. For
 				// example, 1000 and 100 cents are shown as 10 and 1.
 				return string.Format(StringResources.Lookup.GetString(416876) +
-					text +
+					currencySymbol +
 					StringResources.Lookup.GetString(416886) +
-					text +
+					currencySymbol +
 					StringResources.Lookup.GetString(416900), 0.01 * this.TourneyData.BuyInInCents, 0.01 * this.TourneyData.RakeInCents);
 			}
 		}
@@ -218,12 +218,12 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				double num = (double)this.effectiveStackSizeInCents - this.PreflopInvestedInCents;
-				if (num < 0.0)
+				double remainingStack = (double)this.effectiveStackSizeInCents - this.PreflopInvestedInCents;
+				if (remainingStack < 0.0)
 				{
 					return 0.0;
 				}
-				return num / this.PotSizeAfterPreflopInCents;
+				return remainingStack / this.PotSizeAfterPreflopInCents;
 			}
 		}
 
@@ -236,12 +236,12 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				double num = (double)this.effectiveStackSizeInCents - this.PreflopInvestedInCents - this.FlopInvestedInCents;
-				if (num < 0.0)
+				double remainingStack = (double)this.effectiveStackSizeInCents - this.PreflopInvestedInCents - this.FlopInvestedInCents;
+				if (remainingStack < 0.0)
 				{
 					return 0.0;
 				}
-				return num / this.PotSizeAfterFlopInCents;
+				return remainingStack / this.PotSizeAfterFlopInCents;
 			}
 		}
 
@@ -250,12 +250,12 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				double num = (double)this.effectiveStackSizeInCents - this.PreflopInvestedInCents - this.FlopInvestedInCents - this.TurnInvestedInCents;
-				if (num < 0.0)
+				double remainingStack = (double)this.effectiveStackSizeInCents - this.PreflopInvestedInCents - this.FlopInvestedInCents - this.TurnInvestedInCents;
+				if (remainingStack < 0.0)
 				{
 					return 0.0;
 				}
-				return num / this.PotSizeAfterTurnInCents;
+				return remainingStack / this.PotSizeAfterTurnInCents;
 			}
 		}
 
@@ -330,9 +330,9 @@ namespace SelvoLio.HM2
 		/// 5. NoPositionType and unknown values give -1.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private int PositionOrder(PositionType a)
+		private int PositionOrder(PositionType position)
 		{
-			switch (a)
+			switch (position)
 			{
 			case PositionType.NoPositionType:
 				return -1;
@@ -404,18 +404,18 @@ namespace SelvoLio.HM2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetTourneyData()
 		{
-			string[] array = this.preflopStringValues.Split(new string[]
+			string[] fields = this.preflopStringValues.Split(new string[]
 			{
 				StringResources.Lookup.GetString(395580)
 			}, StringSplitOptions.None);
-			if (4 > array.Length)
+			if (4 > fields.Length)
 			{
 				return;
 			}
-			string text = array[3];
-			if (text != "" && PokerManager.Instance.SelectedPlayerTourneys.ContainsKey(text))
+			string tourneyKey = fields[3];
+			if (tourneyKey != "" && PokerManager.Instance.SelectedPlayerTourneys.ContainsKey(tourneyKey))
 			{
-				this.TourneyData = PokerManager.Instance.SelectedPlayerTourneys[text];
+				this.TourneyData = PokerManager.Instance.SelectedPlayerTourneys[tourneyKey];
 				// Writes to the object held in SelectedPlayerTourneys, so each hand that resolves
 				// this tournament resets IcmAdjustedWinnings to 0.
 				this.TourneyData.IcmAdjustedWinnings = 0;
@@ -761,36 +761,36 @@ namespace SelvoLio.HM2
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private string ActionCodesToString(short[] a)
+		private string ActionCodesToString(short[] actionCodes)
 		{
-			string text = string.Empty;
-			if (a == null || a.Length == 0)
+			string actions = string.Empty;
+			if (actionCodes == null || actionCodes.Length == 0)
 			{
-				return text;
+				return actions;
 			}
 			// Each code from 1 to 5 appends its lookup string. Any other value adds nothing.
-			foreach (short num in a)
+			foreach (short code in actionCodes)
 			{
-				switch (num)
+				switch (code)
 				{
 				case 1:
-					text += StringResources.Lookup.GetString(4488);
+					actions += StringResources.Lookup.GetString(4488);
 					break;
 				case 2:
-					text += StringResources.Lookup.GetString(105632);
+					actions += StringResources.Lookup.GetString(105632);
 					break;
 				case 3:
-					text += StringResources.Lookup.GetString(5692);
+					actions += StringResources.Lookup.GetString(5692);
 					break;
 				case 4:
-					text += StringResources.Lookup.GetString(4494);
+					actions += StringResources.Lookup.GetString(4494);
 					break;
 				case 5:
-					text += StringResources.Lookup.GetString(4500);
+					actions += StringResources.Lookup.GetString(4500);
 					break;
 				}
 			}
-			return text;
+			return actions;
 		}
 
 		public short FlopMadeBetPctOfPot
@@ -802,12 +802,12 @@ namespace SelvoLio.HM2
 				{
 					return 0;
 				}
-				double num = this.FlopPlayerActionAmountInBBs(0);
-				if (num > 0.0)
+				double betAmountInBBs = this.FlopPlayerActionAmountInBBs(0);
+				if (betAmountInBBs > 0.0)
 				{
 					// The bet size as a whole percentage of the pot, truncated by the short cast.
 					// For example, 4 BB into 6 BB gives 66.
-					return (short)(num * 100.0 / this.FlopPotSizesPerActionInBBs(0));
+					return (short)(betAmountInBBs * 100.0 / this.FlopPotSizesPerActionInBBs(0));
 				}
 				return 0;
 			}
@@ -823,10 +823,10 @@ namespace SelvoLio.HM2
 				{
 					return 0;
 				}
-				double num = this.FlopPlayerActionAmountInBBs(0);
-				if (num > 0.0)
+				double betAmountInBBs = this.FlopPlayerActionAmountInBBs(0);
+				if (betAmountInBBs > 0.0)
 				{
-					return (short)(num * 100.0 / this.FlopPotSizesPerActionInBBs(0));
+					return (short)(betAmountInBBs * 100.0 / this.FlopPotSizesPerActionInBBs(0));
 				}
 				return 0;
 			}
@@ -841,10 +841,10 @@ namespace SelvoLio.HM2
 				{
 					return 0;
 				}
-				double num = this.FlopBetOrRaisedFacingPlayerPerActionInBBs(0);
-				if (num > 0.0)
+				double betAmountInBBs = this.FlopBetOrRaisedFacingPlayerPerActionInBBs(0);
+				if (betAmountInBBs > 0.0)
 				{
-					return (short)(num * 100.0 / this.FlopPotSizesPerActionInBBs(0));
+					return (short)(betAmountInBBs * 100.0 / this.FlopPotSizesPerActionInBBs(0));
 				}
 				return 0;
 			}
@@ -862,16 +862,16 @@ namespace SelvoLio.HM2
 				// After the player's own bet, the raise faced is the second action (index 1).
 				// Otherwise it is the first. The pot is read at the same index so that the two
 				// values match.
-				double num = this.BetFlop ? this.FlopBetOrRaisedFacingPlayerPerActionInBBs(1) : this.FlopBetOrRaisedFacingPlayerPerActionInBBs(0);
-				if (num <= 0.0)
+				double betAmountInBBs = this.BetFlop ? this.FlopBetOrRaisedFacingPlayerPerActionInBBs(1) : this.FlopBetOrRaisedFacingPlayerPerActionInBBs(0);
+				if (betAmountInBBs <= 0.0)
 				{
 					return 0;
 				}
 				if (this.BetFlop)
 				{
-					return (short)(num * 100.0 / this.FlopPotSizesPerActionInBBs(1));
+					return (short)(betAmountInBBs * 100.0 / this.FlopPotSizesPerActionInBBs(1));
 				}
-				return (short)(num * 100.0 / this.FlopPotSizesPerActionInBBs(0));
+				return (short)(betAmountInBBs * 100.0 / this.FlopPotSizesPerActionInBBs(0));
 			}
 		}
 
@@ -884,10 +884,10 @@ namespace SelvoLio.HM2
 				{
 					return 0;
 				}
-				double num = this.TurnPlayerActionAmountInBBs(0);
-				if (num > 0.0)
+				double betAmountInBBs = this.TurnPlayerActionAmountInBBs(0);
+				if (betAmountInBBs > 0.0)
 				{
-					return (short)(num * 100.0 / this.TurnPotSizesPerActionInBBs(0));
+					return (short)(betAmountInBBs * 100.0 / this.TurnPotSizesPerActionInBBs(0));
 				}
 				return 0;
 			}
@@ -902,10 +902,10 @@ namespace SelvoLio.HM2
 				{
 					return 0;
 				}
-				double num = this.TurnPlayerActionAmountInBBs(0);
-				if (num > 0.0)
+				double betAmountInBBs = this.TurnPlayerActionAmountInBBs(0);
+				if (betAmountInBBs > 0.0)
 				{
-					return (short)(num * 100.0 / this.TurnPotSizesPerActionInBBs(0));
+					return (short)(betAmountInBBs * 100.0 / this.TurnPotSizesPerActionInBBs(0));
 				}
 				return 0;
 			}
@@ -920,10 +920,10 @@ namespace SelvoLio.HM2
 				{
 					return 0;
 				}
-				double num = this.TurnBetOrRaisedFacingPlayerPerActionInBBs(0);
-				if (num > 0.0)
+				double betAmountInBBs = this.TurnBetOrRaisedFacingPlayerPerActionInBBs(0);
+				if (betAmountInBBs > 0.0)
 				{
-					return (short)(num * 100.0 / this.TurnPotSizesPerActionInBBs(0));
+					return (short)(betAmountInBBs * 100.0 / this.TurnPotSizesPerActionInBBs(0));
 				}
 				return 0;
 			}
@@ -940,16 +940,16 @@ namespace SelvoLio.HM2
 				}
 				// The turn uses the same index choice as the flop: 1 after the player's own bet,
 				// otherwise 0.
-				double num = this.BetTurn ? this.TurnBetOrRaisedFacingPlayerPerActionInBBs(1) : this.TurnBetOrRaisedFacingPlayerPerActionInBBs(0);
-				if (num <= 0.0)
+				double betAmountInBBs = this.BetTurn ? this.TurnBetOrRaisedFacingPlayerPerActionInBBs(1) : this.TurnBetOrRaisedFacingPlayerPerActionInBBs(0);
+				if (betAmountInBBs <= 0.0)
 				{
 					return 0;
 				}
 				if (this.BetTurn)
 				{
-					return (short)(num * 100.0 / this.TurnPotSizesPerActionInBBs(1));
+					return (short)(betAmountInBBs * 100.0 / this.TurnPotSizesPerActionInBBs(1));
 				}
-				return (short)(num * 100.0 / this.TurnPotSizesPerActionInBBs(0));
+				return (short)(betAmountInBBs * 100.0 / this.TurnPotSizesPerActionInBBs(0));
 			}
 		}
 
@@ -962,10 +962,10 @@ namespace SelvoLio.HM2
 				{
 					return 0;
 				}
-				double num = this.RiverPlayerActionAmountInBBs(0);
-				if (num > 0.0)
+				double betAmountInBBs = this.RiverPlayerActionAmountInBBs(0);
+				if (betAmountInBBs > 0.0)
 				{
-					return (short)(num * 100.0 / this.RiverPotSizesPerActionInBBs(0));
+					return (short)(betAmountInBBs * 100.0 / this.RiverPotSizesPerActionInBBs(0));
 				}
 				return 0;
 			}
@@ -980,10 +980,10 @@ namespace SelvoLio.HM2
 				{
 					return 0;
 				}
-				double num = this.RiverPlayerActionAmountInBBs(0);
-				if (num > 0.0)
+				double betAmountInBBs = this.RiverPlayerActionAmountInBBs(0);
+				if (betAmountInBBs > 0.0)
 				{
-					return (short)(num * 100.0 / this.RiverPotSizesPerActionInBBs(0));
+					return (short)(betAmountInBBs * 100.0 / this.RiverPotSizesPerActionInBBs(0));
 				}
 				return 0;
 			}
@@ -998,10 +998,10 @@ namespace SelvoLio.HM2
 				{
 					return 0;
 				}
-				double num = this.RiverBetOrRaisedFacingPlayerPerActionInBBs(0);
-				if (num > 0.0)
+				double betAmountInBBs = this.RiverBetOrRaisedFacingPlayerPerActionInBBs(0);
+				if (betAmountInBBs > 0.0)
 				{
-					return (short)(num * 100.0 / this.RiverPotSizesPerActionInBBs(0));
+					return (short)(betAmountInBBs * 100.0 / this.RiverPotSizesPerActionInBBs(0));
 				}
 				return 0;
 			}
@@ -1018,16 +1018,16 @@ namespace SelvoLio.HM2
 				}
 				// The river uses the same index choice as the flop: 1 after the player's own bet,
 				// otherwise 0.
-				double num = this.BetRiver ? this.RiverBetOrRaisedFacingPlayerPerActionInBBs(1) : this.RiverBetOrRaisedFacingPlayerPerActionInBBs(0);
-				if (num <= 0.0)
+				double betAmountInBBs = this.BetRiver ? this.RiverBetOrRaisedFacingPlayerPerActionInBBs(1) : this.RiverBetOrRaisedFacingPlayerPerActionInBBs(0);
+				if (betAmountInBBs <= 0.0)
 				{
 					return 0;
 				}
 				if (this.BetRiver)
 				{
-					return (short)(num * 100.0 / this.RiverPotSizesPerActionInBBs(1));
+					return (short)(betAmountInBBs * 100.0 / this.RiverPotSizesPerActionInBBs(1));
 				}
-				return (short)(num * 100.0 / this.RiverPotSizesPerActionInBBs(0));
+				return (short)(betAmountInBBs * 100.0 / this.RiverPotSizesPerActionInBBs(0));
 			}
 		}
 
