@@ -861,29 +861,29 @@ namespace SelvoLio.HM2
 				// Taking the maximum instead of one street means a hand that ended early, with
 				// later pots left at zero, still reports the pot it actually reached. The result
 				// is 0 only when every one of those values is 0 or less.
-				long num = 0L;
-				if (potSizeAfterRiverInCents > num)
+				long largestPot = 0L;
+				if (potSizeAfterRiverInCents > largestPot)
 				{
-					num = potSizeAfterRiverInCents;
+					largestPot = potSizeAfterRiverInCents;
 				}
-				if (potSizeAfterTurnInCents > num)
+				if (potSizeAfterTurnInCents > largestPot)
 				{
-					num = potSizeAfterTurnInCents;
+					largestPot = potSizeAfterTurnInCents;
 				}
-				if (potSizeAfterFlopInCents > num)
+				if (potSizeAfterFlopInCents > largestPot)
 				{
-					num = potSizeAfterFlopInCents;
+					largestPot = potSizeAfterFlopInCents;
 				}
-				if (potSizeAfterPreflopInCents > num)
+				if (potSizeAfterPreflopInCents > largestPot)
 				{
-					num = potSizeAfterPreflopInCents;
+					largestPot = potSizeAfterPreflopInCents;
 				}
 				// Math.Abs throws OverflowException when given long.MinValue.
-				if (Math.Abs(netAmountWonInCents) > num)
+				if (Math.Abs(netAmountWonInCents) > largestPot)
 				{
-					num = Math.Abs(netAmountWonInCents);
+					largestPot = Math.Abs(netAmountWonInCents);
 				}
-				return num;
+				return largestPot;
 			}
 		}
 
