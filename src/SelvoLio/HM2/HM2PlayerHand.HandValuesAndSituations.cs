@@ -49,23 +49,23 @@ namespace SelvoLio.HM2
         /// gives 2. The SawFlop guard returns 0 before the string is read, so this count relies on
         /// SawFlop being false whenever the flop record is null.
         /// </summary>
-        public int FlopTotalBetsAndRaises { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { if (!SawFlop) { return 0; } int num = 0; string text = flop.flop_action_string(); for (int i = 0; i < text.Length; i++) { char c = text[i]; if (((c == 'B') || (c == 'R'))) { num++; } } return num; } }
+        public int FlopTotalBetsAndRaises { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { if (!SawFlop) { return 0; } int count = 0; string actions = flop.flop_action_string(); for (int i = 0; i < actions.Length; i++) { char action = actions[i]; if (((action == 'B') || (action == 'R'))) { count++; } } return count; } }
         /// <summary>
         /// This counts the 'C' characters in the flop action string. For example, "BCRC" gives 2.
         /// It returns 0 when SawFlop is false.
         /// </summary>
-        public int FlopTotalCalls { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { if (!SawFlop) { return 0; } int num = 0; string text = flop.flop_action_string(); for (int i = 0; i < text.Length; i++) { char c = text[i]; if ((c == 'C')) { num++; } } return num; } }
+        public int FlopTotalCalls { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { if (!SawFlop) { return 0; } int count = 0; string actions = flop.flop_action_string(); for (int i = 0; i < actions.Length; i++) { char action = actions[i]; if ((action == 'C')) { count++; } } return count; } }
         /// <summary>
         /// The turn count works the same way as the flop count. It relies on SawTurn to keep the
         /// turn record from being dereferenced when it is null.
         /// </summary>
-        public int TurnTotalBetsAndRaises { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { if (!SawTurn) { return 0; } int num = 0; string text = turn.turn_action_string(); for (int i = 0; i < text.Length; i++) { char c = text[i]; if (((c == 'B') || (c == 'R'))) { num++; } } return num; } }
-        public int TurnTotalCalls { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { if (!SawTurn) { return 0; } int num = 0; string text = turn.turn_action_string(); for (int i = 0; i < text.Length; i++) { char c = text[i]; if ((c == 'C')) { num++; } } return num; } }
+        public int TurnTotalBetsAndRaises { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { if (!SawTurn) { return 0; } int count = 0; string actions = turn.turn_action_string(); for (int i = 0; i < actions.Length; i++) { char action = actions[i]; if (((action == 'B') || (action == 'R'))) { count++; } } return count; } }
+        public int TurnTotalCalls { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { if (!SawTurn) { return 0; } int count = 0; string actions = turn.turn_action_string(); for (int i = 0; i < actions.Length; i++) { char action = actions[i]; if ((action == 'C')) { count++; } } return count; } }
         /// <summary>
         /// The river count depends on SawRiver in the same way, before the river record is read.
         /// </summary>
-        public int RiverTotalBetsAndRaises { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { if (!SawRiver) { return 0; } int num = 0; string text = river.river_action_string(); for (int i = 0; i < text.Length; i++) { char c = text[i]; if (((c == 'B') || (c == 'R'))) { num++; } } return num; } }
-        public int RiverTotalCalls { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { if (!SawRiver) { return 0; } int num = 0; string text = river.river_action_string(); for (int i = 0; i < text.Length; i++) { char c = text[i]; if ((c == 'C')) { num++; } } return num; } }
+        public int RiverTotalBetsAndRaises { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { if (!SawRiver) { return 0; } int count = 0; string actions = river.river_action_string(); for (int i = 0; i < actions.Length; i++) { char action = actions[i]; if (((action == 'B') || (action == 'R'))) { count++; } } return count; } }
+        public int RiverTotalCalls { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { if (!SawRiver) { return 0; } int count = 0; string actions = river.river_action_string(); for (int i = 0; i < actions.Length; i++) { char action = actions[i]; if ((action == 'C')) { count++; } } return count; } }
         /// <summary>
         /// Each of the four hole-card slots is added only when it is not 255, the empty-slot
         /// marker. Hands with fewer dealt cards still build a valid set. For example, two cards
