@@ -347,14 +347,14 @@ namespace SelvoLio.HM2
             {
                 try
                 {
-                    double i = double.Parse(flop.flop_stringvalues.Split('~')[0].Split('|')[actionIndex], CultureInfo.GetCultureInfo(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395590)));
+                    double potInBBs = double.Parse(flop.flop_stringvalues.Split('~')[0].Split('|')[actionIndex], CultureInfo.GetCultureInfo(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395590)));
                     // The first stored flop pot already includes the first bet faced, so it is
                     // subtracted to give the pot before that bet; e.g. stored 12 BB with a 4 BB
                     // bet faced gives 8 BB.
                     if (actionIndex == 0)
-                        return i - FlopBetOrRaisedFacingPlayerPerActionInBBs(0);
+                        return potInBBs - FlopBetOrRaisedFacingPlayerPerActionInBBs(0);
                     else
-                        return i;
+                        return potInBBs;
                 }
                 catch
                 {
@@ -528,15 +528,15 @@ namespace SelvoLio.HM2
             {
                 try
                 {
-                    double i = double.Parse(
+                    double potInBBs = double.Parse(
                             turn.turn_stringvalues.Split('~')[0].Split('|')[actionIndex]
                         , CultureInfo.GetCultureInfo(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395590)));
                     // As on the flop, the first stored pot includes the first bet faced, which is
                     // removed to give the pot before that bet.
                     if (actionIndex == 0)
-                        return i - TurnBetOrRaisedFacingPlayerPerActionInBBs(0);
+                        return potInBBs - TurnBetOrRaisedFacingPlayerPerActionInBBs(0);
                     else
-                        return i;
+                        return potInBBs;
                 }
                 catch
                 {
@@ -620,13 +620,13 @@ namespace SelvoLio.HM2
             {
                 try
                 {
-                    double i = double.Parse(river.river_stringvalues.Split('~')[0].Split('|')[actionIndex], CultureInfo.GetCultureInfo(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395590)));
+                    double potInBBs = double.Parse(river.river_stringvalues.Split('~')[0].Split('|')[actionIndex], CultureInfo.GetCultureInfo(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(395590)));
                     // As on the flop, the first stored pot includes the first bet faced, which is
                     // removed to give the pot before that bet.
                     if (actionIndex == 0)
-                        return i - RiverBetOrRaisedFacingPlayerPerActionInBBs(0);
+                        return potInBBs - RiverBetOrRaisedFacingPlayerPerActionInBBs(0);
                     else
-                        return i;
+                        return potInBBs;
                 }
                 catch
                 {
