@@ -317,9 +317,9 @@ namespace SelvoLio.HM2
             }
             else if ((int)this.holeCard2 != (int)byte.MaxValue && CompareByRank((short)this.holeCard1, (short)this.holeCard2) > 0)
             {
-                byte num = this.holeCard1;
+                byte firstCard = this.holeCard1;
                 this.holeCard1 = this.holeCard2;
-                this.holeCard2 = num;
+                this.holeCard2 = firstCard;
             }
             this.holeCardsSorted = true;
         }
