@@ -71,13 +71,13 @@ namespace SelvoLio.HM2
         /// Concatenates each card's text in array order; an empty array gives an empty string.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        string ConvertShortArrayCardsToString(short[] sArr)
+        string ConvertShortArrayCardsToString(short[] cards)
         {
             string retStr = string.Empty;
-            foreach (short i in sArr)
+            foreach (short cardValue in cards)
             {
-                Card c = new Card((int)i);
-                retStr += c.ToString();
+                Card card = new Card((int)cardValue);
+                retStr += card.ToString();
             }
             return retStr;
         }
