@@ -7,10 +7,10 @@ namespace SelvoLio.HM2
         /// <summary>
         /// This scores two-flag windows the same way the potential scorer does, but with each flag
         /// shifted one window lower, so p here plays the role of s there. It returns m or o as
-        /// chosen by l, 0 for a negative first card or a weak straight potential, and -1 for an
+        /// chosen by selector, 0 for a negative first card or a weak straight potential, and -1 for an
         /// unknown selector.
         /// </summary>
-        private int ScoreStraightDraws(int a, int b, int c, int d, int f, int g, string l)
+        private int ScoreStraightDraws(int flopCard1, int flopCard2, int flopCard3, int turnCard, int riverCard, int street, string selector)
         {
             int m = 0;
             int o = 0;
@@ -30,7 +30,7 @@ namespace SelvoLio.HM2
 
             // This check comes before the potential call, so a negative first card returns 0
             // without any scoring.
-            if (a < 0)
+            if (flopCard1 < 0)
             {
                 return 0;
             }
@@ -38,7 +38,7 @@ namespace SelvoLio.HM2
             // This pre-check asks the potential scorer for its r tally, the highest qualifying
             // window index, which is 0 or between 5 and 14. Hands scoring 5 or less stop here with
             // 0.
-            int highestWindow = ScoreStraightPotential(a, b, c, d, f, g, "Sk9SJPnfqmyTc95lin.ZcZcbD3SuaViV3ROJba");
+            int highestWindow = ScoreStraightPotential(flopCard1, flopCard2, flopCard3, turnCard, riverCard, street, "Sk9SJPnfqmyTc95lin.ZcZcbD3SuaViV3ROJba");
 
             if (highestWindow <= 5)
             {
@@ -47,7 +47,7 @@ namespace SelvoLio.HM2
 
             // The flags are 0/1, so repeated remainders collapse into a single flag, as in the
             // potential scorer.
-            switch (a % 13)
+            switch (flopCard1 % 13)
             {
                 case 1:
                     p = 1;
@@ -91,7 +91,7 @@ namespace SelvoLio.HM2
             }
 
 
-            switch (b % 13)
+            switch (flopCard2 % 13)
             {
                 case 1:
                     p = 1;
@@ -134,7 +134,7 @@ namespace SelvoLio.HM2
                     break;
             }
 
-            switch (c % 13)
+            switch (flopCard3 % 13)
             {
                 case 1:
                     p = 1;
@@ -177,10 +177,10 @@ namespace SelvoLio.HM2
                     break;
             }
 
-            // As in the potential scorer, d and f count only when g is 2 or 3.
-            if (g == 2 || g == 3)
+            // As in the potential scorer, turnCard and riverCard count only when street is 2 or 3.
+            if (street == 2 || street == 3)
             {
-                switch (d % 13)
+                switch (turnCard % 13)
                 {
                     case 1:
                         p = 1;
@@ -222,7 +222,7 @@ namespace SelvoLio.HM2
                         gg = 1;
                         break;
                 }
-                switch (f % 13)
+                switch (riverCard % 13)
                 {
                     case 1:
                         p = 1;
@@ -744,12 +744,12 @@ namespace SelvoLio.HM2
 
             // An unknown selector falls through to -1, and the p and r tallies are not offered
             // here.
-            if (l == "Sk9SJPnfqmyTc95lin.J4HO97z1JBYSAaz2QO1")
+            if (selector == "Sk9SJPnfqmyTc95lin.J4HO97z1JBYSAaz2QO1")
             {
                 return m;
             }
 
-            if (l == "Sk9SJPnfqmyTc95lin.QsodR9abGwhCLpE204M")
+            if (selector == "Sk9SJPnfqmyTc95lin.QsodR9abGwhCLpE204M")
             {
                 return o;
             }
@@ -759,9 +759,9 @@ namespace SelvoLio.HM2
         /// <summary>
         /// This method scores the ranks of up to five cards against ten five-rank windows. The
         /// window order runs from s..z up to ff..s, with the last one wrapping round. It keeps four
-        /// tallies, m, o, p and r, and returns the one chosen by l.
+        /// tallies, m, o, p and r, and returns the one chosen by selector.
         /// </summary>
-        private int ScoreStraightPotential(int a, int b, int c, int d, int f, int g, string l)
+        private int ScoreStraightPotential(int flopCard1, int flopCard2, int flopCard3, int turnCard, int riverCard, int street, string selector)
         {
             int m = 0;
             int o = 0;
@@ -783,7 +783,7 @@ namespace SelvoLio.HM2
 
             // A negative first card means there is nothing to score, so every selector gets 0 here
             // rather than -1.
-            if (a < 0)
+            if (flopCard1 < 0)
             {
                 return 0;
             }
@@ -791,7 +791,7 @@ namespace SelvoLio.HM2
             // Each card sets a 0/1 flag chosen by its value mod 13. Because flags are set rather
             // than counted, two cards of the same remainder count once, and every window sum
             // therefore stays between 0 and 5.
-            switch (a % 13)
+            switch (flopCard1 % 13)
             {
                 case 1:
                     s = 1;
@@ -835,7 +835,7 @@ namespace SelvoLio.HM2
             }
 
 
-            switch (b % 13)
+            switch (flopCard2 % 13)
             {
                 case 1:
                     s = 1;
@@ -878,7 +878,7 @@ namespace SelvoLio.HM2
                     break;
             }
 
-            switch (c % 13)
+            switch (flopCard3 % 13)
             {
                 case 1:
                     s = 1;
@@ -921,11 +921,11 @@ namespace SelvoLio.HM2
                     break;
             }
 
-            // The cards d and f join the flags only when g is 2 or 3. For any other g, only a, b
-            // and c are scored, so the same five inputs can score differently depending on g.
-            if (g == 2 || g == 3)
+            // turnCard and riverCard join the flags only when street is 2 or 3. Otherwise only the
+            // three flop cards are scored, so the same five inputs can score differently by street.
+            if (street == 2 || street == 3)
             {
-                switch (d % 13)
+                switch (turnCard % 13)
                 {
                     case 1:
                         s = 1;
@@ -967,7 +967,7 @@ namespace SelvoLio.HM2
                         ii = 1;
                         break;
                 }
-                switch (f % 13)
+                switch (riverCard % 13)
                 {
                     case 1:
                         s = 1;
@@ -1743,30 +1743,30 @@ namespace SelvoLio.HM2
                 }
             }
 
-            // The selector l picks which single tally is returned, so every other tally computed
+            // The selector picks which single tally is returned, so every other tally computed
             // in this call is thrown away. A selector that matches none of the four strings
             // returns -1, which callers must tell apart from a real score of 0.
-            if (l == "Sk9SJPnfqmyTc95lin.J4HO97z1JBYSAaz2QO1")
+            if (selector == "Sk9SJPnfqmyTc95lin.J4HO97z1JBYSAaz2QO1")
             {
                 return m;
             }
 
-            if (l == "Sk9SJPnfqmyTc95lin.QsodR9abGwhCLpE204M")
+            if (selector == "Sk9SJPnfqmyTc95lin.QsodR9abGwhCLpE204M")
             {
                 return o;
             }
 
-            if (l == "Sk9SJPnfqmyTc95lin.Till61Ki9W7XairFsQV")
+            if (selector == "Sk9SJPnfqmyTc95lin.Till61Ki9W7XairFsQV")
             {
                 return p;
             }
 
-            if (l == "Sk9SJPnfqmyTc95lin.ZcZcbD3SuaViV3ROJba")
+            if (selector == "Sk9SJPnfqmyTc95lin.ZcZcbD3SuaViV3ROJba")
             {
                 return r;
             }
 
-            // This value is reached only when l matches no selector.
+            // This value is reached only when selector matches none of them.
             return -1;
         }
 
