@@ -26,17 +26,17 @@ namespace SelvoLio.HM2
             // hands without preflop raising reach the street loops.
             if (playerhand.FirstRaiserPositionType != (short)PositionType.NoPositionType || playerhand.FirstThreebetPositionType != (short)PositionType.NoPositionType)
                 return;
-            string text;
+            string actions;
             int i;
             // Each street is scanned only if the player saw it; characters other than 'B', 'C' and
             // 'R' are ignored.
             if (playerhand.SawFlop)
             {
-                text = playerhand.FlopActionsString;
-                for (i = 0; i < text.Length; i++)
+                actions = playerhand.FlopActionsString;
+                for (i = 0; i < actions.Length; i++)
                 {
-                    char c = text[i];
-                    switch (c)
+                    char action = actions[i];
+                    switch (action)
                     {
                         case 'B':
                             Interlocked.Increment(ref numberBets);
@@ -58,10 +58,10 @@ namespace SelvoLio.HM2
             // written with break per case.
             if (playerhand.SawTurn)
             {
-                text = playerhand.TurnActionsString;
-                for (i = 0; i < text.Length; i++)
+                actions = playerhand.TurnActionsString;
+                for (i = 0; i < actions.Length; i++)
                 {
-                    switch (text[i])
+                    switch (actions[i])
                     {
                         case 'B':
                             Interlocked.Increment(ref numberBets);
@@ -79,11 +79,11 @@ namespace SelvoLio.HM2
             // players who reached it.
             if (!playerhand.SawRiver)
                 return;
-            text = playerhand.RiverActionsString;
-            for (i = 0; i < text.Length; i++)
+            actions = playerhand.RiverActionsString;
+            for (i = 0; i < actions.Length; i++)
             {
-                char c = text[i];
-                switch (c)
+                char action = actions[i];
+                switch (action)
                 {
                     case 'B':
                         Interlocked.Increment(ref numberBets);

@@ -27,18 +27,18 @@ namespace SelvoLio.HM3
             // the one above. Keep both if the first condition is ever relaxed.
             if (playerhand.FirstThreeBetPositionType == 0)
             {
-                string str;
-                int num;
+                string actions;
+                int i;
                 // Each street is scanned only if the player saw it. Letters other than B, C and R,
                 // such as checks and folds, are ignored.
                 if (playerhand.SawFlop)
                 {
-                    str = playerhand.FlopActionsString;
+                    actions = playerhand.FlopActionsString;
                     // Every matching letter adds one, so a string holding two bets adds two to the
                     // count.
-                    for (num = 0; num < str.Length; num++)
+                    for (i = 0; i < actions.Length; i++)
                     {
-                        switch (str[num])
+                        switch (actions[i])
                         {
                             case 'B':
                                 Interlocked.Increment(ref this.bets);
@@ -56,10 +56,10 @@ namespace SelvoLio.HM3
                 }
                 if (playerhand.SawTurn)
                 {
-                    str = playerhand.TurnActionsString;
-                    for (num = 0; num < str.Length; num++)
+                    actions = playerhand.TurnActionsString;
+                    for (i = 0; i < actions.Length; i++)
                     {
-                        switch (str[num])
+                        switch (actions[i])
                         {
                             case 'B':
                                 Interlocked.Increment(ref this.bets);
@@ -77,10 +77,10 @@ namespace SelvoLio.HM3
                 }
                 if (playerhand.SawRiver)
                 {
-                    str = playerhand.RiverActionsString;
-                    for (num = 0; num < str.Length; num++)
+                    actions = playerhand.RiverActionsString;
+                    for (i = 0; i < actions.Length; i++)
                     {
-                        switch (str[num])
+                        switch (actions[i])
                         {
                             case 'B':
                                 Interlocked.Increment(ref this.bets);
