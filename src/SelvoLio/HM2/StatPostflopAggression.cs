@@ -27,8 +27,8 @@ namespace SelvoLio.HM2
 				testString = playerhand.FlopActionsString;
 				for (index = 0; index < testString.Length; index++)
 				{
-					char x = testString[index];
-					switch (x)
+					char action = testString[index];
+					switch (action)
 					{
 					case 'B':
 						Interlocked.Increment(ref rBets);
@@ -47,8 +47,8 @@ namespace SelvoLio.HM2
 				testString = playerhand.TurnActionsString;
 				for (index = 0; index < testString.Length; index++)
 				{
-					char x = testString[index];
-					switch (x)
+					char action = testString[index];
+					switch (action)
 					{
 					case 'B':
 						Interlocked.Increment(ref rBets);
@@ -70,8 +70,8 @@ namespace SelvoLio.HM2
 			testString = playerhand.RiverActionsString;
 			for (index = 0; index < testString.Length; index++)
 			{
-				char x = testString[index];
-				switch (x)
+				char action = testString[index];
+				switch (action)
 				{
 				case 'B':
 					Interlocked.Increment(ref rBets);

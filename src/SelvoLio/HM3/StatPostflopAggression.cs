@@ -17,9 +17,9 @@ namespace SelvoLio.HM3
             // R, B and C, such as checks and folds, are ignored.
             if (playerhand.SawFlop && playerhand.FlopActionsString.Length > 0)
             {
-                foreach (char c in playerhand.FlopActionsString)
+                foreach (char action in playerhand.FlopActionsString)
                 {
-                    switch (c)
+                    switch (action)
                     {
                         case 'R':
                             {
@@ -43,9 +43,9 @@ namespace SelvoLio.HM3
             }
             if (playerhand.SawTurn && playerhand.TurnActionsString.Length > 0)
             {
-                foreach (char c2 in playerhand.TurnActionsString)
+                foreach (char action in playerhand.TurnActionsString)
                 {
-                    switch (c2)
+                    switch (action)
                     {
                         case 'R':
                             {
@@ -71,9 +71,9 @@ namespace SelvoLio.HM3
             {
                 return;
             }
-            foreach (char c3 in playerhand.RiverActionsString)
+            foreach (char action in playerhand.RiverActionsString)
             {
-                switch (c3)
+                switch (action)
                 {
                     case 'R':
                         {
