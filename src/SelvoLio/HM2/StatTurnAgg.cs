@@ -21,23 +21,23 @@ namespace SelvoLio.HM2
             // non-short-circuit "|" still reads TurnActionsString when SawTurn is false.
             if (playerhand.SawTurn == false | playerhand.TurnActionsString.Length <= 0) return;
 
-            string s = playerhand.TurnActionsString;
+            string actions = playerhand.TurnActionsString;
 
             // Each character is one action, so a string such as "CR" adds one check and one raise.
             // Only upper-case B, C and R are counted; any other character is ignored.
-            for (int i = 0; i < s.Length; i++)
+            for (int i = 0; i < actions.Length; i++)
             {
-                if (s[i] == 'B')
+                if (actions[i] == 'B')
                 {
                     // Interlocked keeps the counts correct when several threads feed hands into
                     // the same instance.
                     Interlocked.Increment(ref _turnbetcount);
                 }
-                else if (s[i] == 'C')
+                else if (actions[i] == 'C')
                 {
                     Interlocked.Increment(ref _turncheckcount);
                 }
-                else if (s[i] == 'R')
+                else if (actions[i] == 'R')
                 {
                     Interlocked.Increment(ref _turnraisecount);
                 }
