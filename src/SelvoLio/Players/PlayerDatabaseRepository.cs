@@ -80,11 +80,11 @@ namespace SelvoLio.Players
           SQLiteCommand sqLiteCommand = new SQLiteCommand(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(417926), sqLiteConnection);
           sqLiteCommand.Parameters.AddWithValue(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418128), tourneyId);
           sqLiteCommand.Parameters.AddWithValue(lypW9YLunjHhLnZY06o.U8G9dPAPRkg(418156), playerId);
-          object obj = sqLiteCommand.ExecuteScalar();
+          object playerName = sqLiteCommand.ExecuteScalar();
           // A query that matches no row returns null from ExecuteScalar, which is passed on as a
           // null name rather than an empty string.
-          if (obj != null)
-            return obj.ToString();
+          if (playerName != null)
+            return playerName.ToString();
           return null;
         }
       }
@@ -169,19 +169,19 @@ namespace SelvoLio.Players
               // logged and skipped without ending the load.
               try
               {
-                PlayerRecord p = new PlayerRecord();
-                p.SetId(dbDataReader.GetInt32(0));
-                p.SetName(dbDataReader.GetString(1));
-                p.SetSiteId(dbDataReader.GetInt32(2));
-                p.SetFirstCount(dbDataReader.GetInt32(3));
-                p.SetSecondCount(dbDataReader.GetInt32(4));
+                PlayerRecord player = new PlayerRecord();
+                player.SetId(dbDataReader.GetInt32(0));
+                player.SetName(dbDataReader.GetString(1));
+                player.SetSiteId(dbDataReader.GetInt32(2));
+                player.SetFirstCount(dbDataReader.GetInt32(3));
+                player.SetSecondCount(dbDataReader.GetInt32(4));
                 // Negative values in the fourth and fifth columns are clamped to zero.
-                p.SetFirstCount(p.GetFirstCount() > 0 ? p.GetFirstCount() : 0);
-                p.SetSecondCount(p.GetSecondCount() > 0 ? p.GetSecondCount() : 0);
+                player.SetFirstCount(player.GetFirstCount() > 0 ? player.GetFirstCount() : 0);
+                player.SetSecondCount(player.GetSecondCount() > 0 ? player.GetSecondCount() : 0);
                 // The first row for a key wins; later duplicates are ignored rather than throwing
                 // from Dictionary.Add.
-                if (!this.GetPlayerMap().Players.ContainsKey(p.GetId()))
-                  this.GetPlayerMap().Players.Add(p.GetId(), p);
+                if (!this.GetPlayerMap().Players.ContainsKey(player.GetId()))
+                  this.GetPlayerMap().Players.Add(player.GetId(), player);
               }
               catch (Exception ex)
               {
@@ -241,16 +241,16 @@ namespace SelvoLio.Players
       string path = this.GetDataFolder() + lypW9YLunjHhLnZY06o.U8G9dPAPRkg(419056);
       if (File.Exists(path))
       {
-        string[] array = File.ReadAllLines(path);
-        if (array.Length != 0)
+        string[] lines = File.ReadAllLines(path);
+        if (lines.Length != 0)
         {
-          string str = array[0];
+          string playerName = lines[0];
           short result1 = 0;
           // A missing or unparsable second line leaves the number at 0. Only a line that is
           // present but fails to parse logs a warning.
-          if (array.Length > 1 && !short.TryParse(array[1], out result1))
+          if (lines.Length > 1 && !short.TryParse(lines[1], out result1))
             LBLogExtensions.Warn(LogProvider.Log, lypW9YLunjHhLnZY06o.U8G9dPAPRkg(419096));
-          return Tuple.Create<string, short?>(str, new short?(result1));
+          return Tuple.Create<string, short?>(playerName, new short?(result1));
         }
       }
       // A missing or empty file yields an empty name with 0, the same shape as a real result, so
