@@ -94,7 +94,7 @@ namespace SelvoLio.Configuration
                                         else if (field == StringTable.Get(4824))
                                             inst.Server = val;
                                         else if (field == StringTable.Get(4840))
-                                            inst.Port = int.TryParse(val, out int num) ? num : 5432;
+                                            inst.Port = int.TryParse(val, out int port) ? port : 5432;
                                         else if (field == StringTable.Get(4852))
                                             inst.User = val;
                                         else if (field == StringTable.Get(4864))
@@ -125,7 +125,7 @@ namespace SelvoLio.Configuration
                                     // An unparsable site id becomes 0 rather than failing the
                                     // load.
                                     if (parts[0] == StringTable.Get(4928))
-                                        CurrentPlayer.SetSiteId(int.TryParse(parts[1], out int num) ? num : 0);
+                                        CurrentPlayer.SetSiteId(int.TryParse(parts[1], out int siteId) ? siteId : 0);
                                     if (parts[0] == StringTable.Get(4956))
                                         CurrentPlayer.SetPlayerName(parts[1]);
                                 }
