@@ -15,34 +15,34 @@ namespace SelvoLio.HM2
         {
             // 1,200,000,000 ticks is 120 seconds, so each slot is a two-minute window. Hands in
             // the same window share a slot.
-            int item = System.Convert.ToInt32(playerhand.HandTimestamp.Ticks / 1200000000L);
-            bool flag = false;
+            int timeSlot = System.Convert.ToInt32(playerhand.HandTimestamp.Ticks / 1200000000L);
+            bool found = false;
             try
             {
-                int num = 0;
+                int checkedCount = 0;
                 // Only the last five slots are checked for a duplicate. This relies on hands
                 // arriving in time order (see RequiresTemporalOrder); out-of-order hands would add
                 // repeated slots and inflate the estimated time played.
                 for (int i = this.timeSlots.Count; i > 0; i--)
                 {
-                    num++;
-                    if (num > 5)
+                    checkedCount++;
+                    if (checkedCount > 5)
                     {
                         break;
                     }
-                    if (this.timeSlots[i - 1] == item)
+                    if (this.timeSlots[i - 1] == timeSlot)
                     {
-                        flag = true;
+                        found = true;
                         break;
                     }
                 }
                 // A slot is added only the first time a two-minute window is seen. The slot count
                 // therefore estimates active play time.
-                if (!flag)
+                if (!found)
                 {
                     try
                     {
-                        this.timeSlots.Add(item);
+                        this.timeSlots.Add(timeSlot);
                     }
                     catch
                     {
