@@ -16,18 +16,18 @@ namespace SelvoLio.HM2
             // The hand is counted before its winnings are added, so a reader in between can
             // briefly see one extra hand.
             System.Threading.Interlocked.Increment(ref hands);
-            double obj;
-            double num;
+            double oldSum;
+            double newSum;
             // Interlocked has no add for double, so this compare-exchange loop retries until no
             // other thread has changed the total between the read and the write.
             do
             {
-                obj = totalBigBets;
+                oldSum = totalBigBets;
                 // Net won is divided by the big blind and then by 2, giving big bets at two big
                 // blinds each. For example, winning 4.00 at a 1.00 blind adds 2 big bets.
-                num = obj + (double)playerhand.NetAmountWon / (double)playerhand.HandBigBlindSize / 2.0;
+                newSum = oldSum + (double)playerhand.NetAmountWon / (double)playerhand.HandBigBlindSize / 2.0;
             }
-            while (obj != System.Threading.Interlocked.CompareExchange(ref totalBigBets, num, obj));
+            while (oldSum != System.Threading.Interlocked.CompareExchange(ref totalBigBets, newSum, oldSum));
         }
 
         public override object Clone()

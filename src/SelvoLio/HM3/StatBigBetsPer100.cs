@@ -19,17 +19,17 @@ namespace SelvoLio.HM3
             // The hand count and the sum are updated separately, so a concurrent reader may see
             // one updated before the other.
             Interlocked.Increment(ref this._HandCount);
-            double same;
-            double newValue;
+            double oldSum;
+            double newSum;
             // Interlocked has no add for double, so this loop retries a compare-and-swap until no
             // other thread has changed the sum in between.
             do
             {
-                same = this._ResultSum;
+                oldSum = this._ResultSum;
                 // Each hand contributes its net win divided by the big blind and halved. For
                 // example, winning 4 with a big blind of 1 adds 2.
-                newValue = same + (double)playerhand.NetAmountWon / (double)playerhand.HandBigBlindSize / 2d;
-            } while (same != Interlocked.CompareExchange(ref this._ResultSum, newValue, same));
+                newSum = oldSum + (double)playerhand.NetAmountWon / (double)playerhand.HandBigBlindSize / 2d;
+            } while (oldSum != Interlocked.CompareExchange(ref this._ResultSum, newSum, oldSum));
         }
 
         public override object Clone()
