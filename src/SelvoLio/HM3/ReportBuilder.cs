@@ -105,21 +105,21 @@ namespace SelvoLio.HM3
 				// Empty strings are rejected here too, with the same exception type as null.
 				throw new ArgumentNullException("Report Query cannot be null");
 			}
-			string[] array = reportQuery.Split(new char[1]
+			string[] lines = reportQuery.Split(new char[1]
 			{
 				'\n'
 			});
-			foreach (string value in array)
+			foreach (string line in lines)
 			{
 				// Lines without "=" or ":" are skipped; only the first of them splits. ":" is the form
 				// of a stat preset's lines ("Stats: Stat.VPIP, Stat.PFR").
-				int num = value.IndexOfAny(new char[] { '=', ':' });
-				if (num < 0)
+				int separatorIndex = line.IndexOfAny(new char[] { '=', ':' });
+				if (separatorIndex < 0)
 				{
 					continue;
 				}
-				string settingName = value.Substring(0, num).Trim();
-				string settingValue = value.Substring(num + 1).Trim();
+				string settingName = line.Substring(0, separatorIndex).Trim();
+				string settingValue = line.Substring(separatorIndex + 1).Trim();
 				if (settingName.Equals("Stats"))
 				{
 					string[] statNames = settingValue.Replace("Stat.", "Stat").Split(new char[1]
@@ -148,9 +148,9 @@ namespace SelvoLio.HM3
 								StatList.Add(fullStatName);
 							}
 						}
-						catch (Exception x)
+						catch (Exception ex)
 						{
-							LogProvider.Log.Error(this, "Stat not found in assembly: " + statName, x);
+							LogProvider.Log.Error(this, "Stat not found in assembly: " + statName, ex);
 						}
 					}
 				}
@@ -199,9 +199,9 @@ namespace SelvoLio.HM3
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private ILeakBusterStat GetLeakBusterStat(IStat x)
+		private ILeakBusterStat GetLeakBusterStat(IStat stat)
 		{
-			return new LeakBusterStat(x);
+			return new LeakBusterStat(stat);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
