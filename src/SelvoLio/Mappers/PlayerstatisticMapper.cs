@@ -221,10 +221,10 @@ namespace SelvoLio.Mappers
         {
             // The whole string is parsed even though one card is wanted; an index past the end
             // returns -1 rather than throwing.
-            var array = ParseCards(cards).ToArray();
-            if (array.Length > index)
+            var parsedCards = ParseCards(cards).ToArray();
+            if (parsedCards.Length > index)
             {
-                return array.Skip(index).Take(1).First();
+                return parsedCards.Skip(index).Take(1).First();
             }
             return -1;
         }
