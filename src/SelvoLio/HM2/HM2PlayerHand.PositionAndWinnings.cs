@@ -626,7 +626,7 @@ namespace SelvoLio.HM2
             {
                 // Everything after the first "!Hero Collected " is dropped, and the rest is read
                 // as '|'-separated tokens that alternate between an opponent name and an amount.
-                string[] strArray1 = this.preflopStringValues.Split(new string[1]
+                string[] tokens = this.preflopStringValues.Split(new string[1]
                 {
           "!Hero Collected "
                 }, StringSplitOptions.None)[0].Split('|');
@@ -637,27 +637,27 @@ namespace SelvoLio.HM2
                     int length;
                     // The last token is never used to start an entry. Each pass moves past the
                     // name, any name pieces that were joined onto it, and the amount.
-                    for (int index1 = 0; index1 < strArray1.Length - 1; index1 = index1 + length + 1)
+                    for (int index1 = 0; index1 < tokens.Length - 1; index1 = index1 + length + 1)
                     {
-                        string str = strArray1[index1];
+                        string opponentName = tokens[index1];
                         length = 0;
                         // A following token that parses to zero, or fails to parse, is treated as
                         // part of a name that contains '|' and is joined back on. The first
                         // nonzero number ends the name and becomes its amount.
-                        for (int index2 = index1 + 1; index2 < strArray1.Length - 1; ++index2)
+                        for (int index2 = index1 + 1; index2 < tokens.Length - 1; ++index2)
                         {
                             ++length;
                             Decimal result;
                             // The parse result is ignored on purpose. A failed parse leaves zero,
                             // which is what marks the token as part of the name.
-                            decimal.TryParse(strArray1[index2], out result);
+                            decimal.TryParse(tokens[index2], out result);
                             if (!(result == 0M))
                                 break;
-                            str = str + "|" + strArray1[index2];
+                            opponentName = opponentName + "|" + tokens[index2];
                         }
                         // "#c" in the stored name stands for a comma and is turned back into one.
-                        opponentNameList.Add(str.Replace("#c", ","));
-                        amountList.Add(strArray1[index1 + length]);
+                        opponentNameList.Add(opponentName.Replace("#c", ","));
+                        amountList.Add(tokens[index1 + length]);
                     }
                 }
                 catch (Exception ex)
@@ -670,7 +670,7 @@ namespace SelvoLio.HM2
                 for (int index = 0; index < opponentNames.Length; ++index)
                 {
                     string strOpponentName = opponentNames[index];
-                    string str = amounts[index];
+                    string amount = amounts[index];
                     PVPResultInHand pvpResultInHand = new PVPResultInHand();
                     IPlayer player = (IPlayer)null;
                     // Players are looked up by "name_site". An opponent who is not in the loaded
@@ -682,7 +682,7 @@ namespace SelvoLio.HM2
                         Decimal result = new Decimal(0);
                         // The amount is parsed with en-US rules so it reads the same whatever the
                         // user's culture. If it fails to parse, the amount is zero.
-                        decimal.TryParse(str, NumberStyles.Any, (IFormatProvider)CultureInfo.GetCultureInfo("en-US"), out result);
+                        decimal.TryParse(amount, NumberStyles.Any, (IFormatProvider)CultureInfo.GetCultureInfo("en-US"), out result);
                         // The stored amount is in hundredths, so "1250" becomes 12.50.
                         pvpResultInHand.AmountWon = result / new Decimal(100);
                         pvpResultInHandList.Add((IPVPResultInHand)pvpResultInHand);
@@ -710,27 +710,27 @@ namespace SelvoLio.HM2
         {
             // The number is formatted without its sign so the minus can be put in front of the
             // symbol. Grouping and decimal separators follow the current culture.
-            string str = System.Math.Abs(subjAmt).ToString("#,#0.00");
+            string formatted = System.Math.Abs(subjAmt).ToString("#,#0.00");
             switch (currency)
             {
                 case CurrencyType.USD:
-                    str = "$" + str;
+                    formatted = "$" + formatted;
                     break;
                 case CurrencyType.CAD:
-                    str = "C$" + str;
+                    formatted = "C$" + formatted;
                     break;
                 case CurrencyType.EUR:
-                    str = "€" + str;
+                    formatted = "€" + formatted;
                     break;
                 case CurrencyType.GBP:
-                    str = "£" + str;
+                    formatted = "£" + formatted;
                     break;
             }
             // This puts the sign before the symbol, so -1234.5 in USD becomes "-$1,234.50". A
             // currency with no case above gets no symbol, such as "-1,234.50".
             if (subjAmt < new Decimal(0))
-                str = "-" + str;
-            return str;
+                formatted = "-" + formatted;
+            return formatted;
         }
     }
 }
