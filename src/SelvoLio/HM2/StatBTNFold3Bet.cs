@@ -35,8 +35,8 @@ namespace SelvoLio.HM2
             // Interlocked keeps the count exact when several threads feed hands to the same
             // instance at once.
             Interlocked.Increment(ref this._FacingPreflop3Bet);
-            bool flag = playerhand.FoldedToPreflopThreeBet;
-            if (flag)
+            bool folded = playerhand.FoldedToPreflopThreeBet;
+            if (folded)
             {
                 // Counted only after the denominator has been counted, so the ratio stays within 0
                 // to 1.

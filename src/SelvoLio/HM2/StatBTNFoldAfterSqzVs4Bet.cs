@@ -33,8 +33,8 @@ namespace SelvoLio.HM2
             }
             // Atomic, so concurrent hand processing does not lose counts.
             Interlocked.Increment(ref this._CouldSqueezeVs4Bet);
-            bool flag = playerhand.FoldedToPreflopFourBet;
-            if (flag)
+            bool folded = playerhand.FoldedToPreflopFourBet;
+            if (folded)
             {
                 // Only a fold counts here. A call or a raise of the four-bet counts in the
                 // denominator alone.

@@ -36,8 +36,8 @@ namespace SelvoLio.HM2
             Interlocked.Increment(ref this._FacingSqueezed);
             // A fold is decided by the prefix of the preflop action string, not by a flag. Changes
             // to how that string is built will change this stat.
-            bool flag = playerhand.PreflopActionsString.StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(113834));
-            if (flag)
+            bool folded = playerhand.PreflopActionsString.StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(113834));
+            if (folded)
             {
                 // Counted only after the denominator, so the ratio cannot exceed 1.
                 Interlocked.Increment(ref this._FoldSbSqueezeAsCaller);

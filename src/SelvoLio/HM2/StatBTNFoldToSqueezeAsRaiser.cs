@@ -35,8 +35,8 @@ namespace SelvoLio.HM2
             Interlocked.Increment(ref this._FacingSqueezedAsRaiser);
             // A fold is detected from the start of the preflop action string. This depends on how
             // that string is encoded.
-            bool flag = playerhand.PreflopActionsString.StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(114282));
-            if (flag)
+            bool folded = playerhand.PreflopActionsString.StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(114282));
+            if (folded)
             {
                 Interlocked.Increment(ref this._FoldSbSqueezeAsRaiser);
             }

@@ -34,8 +34,8 @@ namespace SelvoLio.HM2
             // Atomic, so hands processed in parallel are all counted.
             Interlocked.Increment(ref this._FacingSteal);
             // A fold is judged by the prefix of the preflop action string.
-            bool flag = playerhand.PreflopActionsString.StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488));
-            if (flag)
+            bool folded = playerhand.PreflopActionsString.StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4488));
+            if (folded)
             {
                 Interlocked.Increment(ref this._FoldingSteal);
             }

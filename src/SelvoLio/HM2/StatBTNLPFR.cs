@@ -34,8 +34,8 @@ namespace SelvoLio.HM2
             // Interlocked keeps the count exact under concurrent processing.
             Interlocked.Increment(ref this._FacingLimpers);
             // A raise is detected from the prefix of the preflop action string, not from a flag.
-            bool flag = playerhand.PreflopActionsString.StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
-            if (flag)
+            bool raised = playerhand.PreflopActionsString.StartsWith(tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(4500));
+            if (raised)
             {
                 Interlocked.Increment(ref this._LPFRLimpers);
             }
