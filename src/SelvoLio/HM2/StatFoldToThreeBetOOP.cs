@@ -90,9 +90,9 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string text = "";
-				text = text + "Fold Count: " + foldCount.ToString();
-				return text + "  Eligible Count: " + eligibleCount.ToString();
+				string hoverText = "";
+				hoverText = hoverText + "Fold Count: " + foldCount.ToString();
+				return hoverText + "  Eligible Count: " + eligibleCount.ToString();
 			}
 		}
 

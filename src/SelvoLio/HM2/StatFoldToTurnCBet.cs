@@ -88,11 +88,11 @@ namespace SelvoLio.HM2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string text = "";
+				string hoverText = "";
 				// Unlike the other stats, the hover text lists the eligible count before the fold
 				// count.
-				text = text + "Eligible Count: " + eligibleCount.ToString();
-				return text + "  Fold Count: " + foldCount.ToString();
+				hoverText = hoverText + "Eligible Count: " + eligibleCount.ToString();
+				return hoverText + "  Fold Count: " + foldCount.ToString();
 			}
 		}
 
