@@ -106,12 +106,12 @@ namespace SelvoLio.HM2
 				GameInfo gameInfo = (GameInfo)PokerManager.Instance.GameInfosByID[gameTypeId];
 				// The Omaha test comes before Omaha Hi-Lo and Hold'em, so a game meeting more than
 				// one test gets the Omaha suffix; other games keep the bare description.
-				string text = (!gameInfo.IsOmaha()) ? (gameInfo.IsOmahaHiLo() ? (gameInfo.GameTypeDescription + tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(245812)) : ((!gameInfo.IsHoldem()) ? gameInfo.GameTypeDescription : (gameInfo.GameTypeDescription + tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(245822)))) : (gameInfo.GameTypeDescription + tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(245796));
-				cachedDescription = text;
+				string description = (!gameInfo.IsOmaha()) ? (gameInfo.IsOmahaHiLo() ? (gameInfo.GameTypeDescription + tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(245812)) : ((!gameInfo.IsHoldem()) ? gameInfo.GameTypeDescription : (gameInfo.GameTypeDescription + tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(245822)))) : (gameInfo.GameTypeDescription + tDcs4aLBWEVucwcxOhN.lypW9YLunjHhLnZY06o.U8G9dPAPRkg(245796));
+				cachedDescription = description;
 				// Set after the description so a read that matches the id always finds the
 				// matching text.
 				cachedGameTypeId = gameTypeId;
-				return text;
+				return description;
 			}
 		}
 
