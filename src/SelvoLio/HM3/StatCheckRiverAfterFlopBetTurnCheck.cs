@@ -70,14 +70,14 @@ namespace SelvoLio.HM3
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				object[] obj = new object[4]
+				object[] parts = new object[4]
 				{
 					"Check-behind river following failed c-bet\r\n",
 					_fullFlopBetTurnCheckCount,
 					" spots checked\r\n",
 					_fullFlopBetTurnCheckRiverBetCount
 				};
-				return string.Concat(obj);
+				return string.Concat(parts);
 			}
 		}
 
