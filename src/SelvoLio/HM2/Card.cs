@@ -33,35 +33,35 @@ namespace SelvoLio.HM2
             // letter or an empty string.
             try
             {
-                string t = "";
+                string cardText = "";
                 switch (this.cardType)
                 {
                     case CardTypeEnum.CardAce:
-                        { t = "A"; } break;
+                        { cardText = "A"; } break;
                     case CardTypeEnum.CardTwo:
-                        { t = "2"; } break;
+                        { cardText = "2"; } break;
                     case CardTypeEnum.CardThree:
-                        { t = "3"; } break;
+                        { cardText = "3"; } break;
                     case CardTypeEnum.CardFour:
-                        { t = "4"; } break;
+                        { cardText = "4"; } break;
                     case CardTypeEnum.CardFive:
-                        { t = "5"; } break;
+                        { cardText = "5"; } break;
                     case CardTypeEnum.CardSix:
-                        { t = "6"; } break;
+                        { cardText = "6"; } break;
                     case CardTypeEnum.CardSeven:
-                        { t = "7"; } break;
+                        { cardText = "7"; } break;
                     case CardTypeEnum.CardEight:
-                        { t = "8"; } break;
+                        { cardText = "8"; } break;
                     case CardTypeEnum.CardNine:
-                        { t = "9"; } break;
+                        { cardText = "9"; } break;
                     case CardTypeEnum.CardTen:
-                        { t = "T"; } break;
+                        { cardText = "T"; } break;
                     case CardTypeEnum.CardJack:
-                        { t = "J"; } break;
+                        { cardText = "J"; } break;
                     case CardTypeEnum.CardQueen:
-                        { t = "Q"; } break;
+                        { cardText = "Q"; } break;
                     case CardTypeEnum.CardKing:
-                        { t = "K"; } break;
+                        { cardText = "K"; } break;
                     default:
                         break;
                 }
@@ -69,18 +69,18 @@ namespace SelvoLio.HM2
                 switch (this.suitType)
                 {
                     case SuitTypeEnum.Diamonds:
-                        { t += "d"; } break;
+                        { cardText += "d"; } break;
                     case SuitTypeEnum.Clubs:
-                        { t += "c"; } break;
+                        { cardText += "c"; } break;
                     case SuitTypeEnum.Hearts:
-                        { t += "h"; } break;
+                        { cardText += "h"; } break;
                     case SuitTypeEnum.Spades:
-                        { t += "s"; } break;
+                        { cardText += "s"; } break;
                     default:
                         break;
                 }
 
-                return t;
+                return cardText;
             }
             catch
             {
@@ -148,29 +148,29 @@ namespace SelvoLio.HM2
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool TryParseSuit(string a, out SuitTypeEnum b)
+        private bool TryParseSuit(string cardString, out SuitTypeEnum suit)
         {
             try
             {
                 // The suit is the second character. Lowercase only, so "AC" parses as an InValid
                 // suit.
-                string g = a.Substring(1, 1);
-                switch (g)
+                string suitLetter = cardString.Substring(1, 1);
+                switch (suitLetter)
                 {
                     case "d":
-                        b = SuitTypeEnum.Diamonds; break;
+                        suit = SuitTypeEnum.Diamonds; break;
                     case "c":
-                        b = SuitTypeEnum.Clubs; break;
+                        suit = SuitTypeEnum.Clubs; break;
                     case "h":
-                        b = SuitTypeEnum.Hearts; break;
+                        suit = SuitTypeEnum.Hearts; break;
                     case "s":
-                        b = SuitTypeEnum.Spades; break;
+                        suit = SuitTypeEnum.Spades; break;
                     // "?" marks a hidden or unknown card in a hand history. It is kept apart from
                     // InValid.
                     case "?":
-                        b = SuitTypeEnum.Unknown; break;
+                        suit = SuitTypeEnum.Unknown; break;
                     default:
-                        b = SuitTypeEnum.InValid; break;
+                        suit = SuitTypeEnum.InValid; break;
                 }
                 // Returns true even for an unrecognised letter. Only a failed Substring returns
                 // false.
@@ -178,59 +178,59 @@ namespace SelvoLio.HM2
             }
             catch
             {
-                b = SuitTypeEnum.InValid;
+                suit = SuitTypeEnum.InValid;
                 return false;
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool TryParseCardType(string a, out CardTypeEnum b)
+        private bool TryParseCardType(string cardString, out CardTypeEnum rank)
         {
             try
             {
-                CardTypeEnum d;
+                CardTypeEnum parsedRank;
                 // The rank is the first character. Uppercase letters only, so "a" or "t" give
                 // CardInValid.
-                string f = a.Substring(0, 1);
-                switch (f)
+                string rankLetter = cardString.Substring(0, 1);
+                switch (rankLetter)
                 {
                     case "A":
-                        d = CardTypeEnum.CardAce; break;
+                        parsedRank = CardTypeEnum.CardAce; break;
                     case "2":
-                        d = CardTypeEnum.CardTwo; break;
+                        parsedRank = CardTypeEnum.CardTwo; break;
                     case "3":
-                        d = CardTypeEnum.CardThree; break;
+                        parsedRank = CardTypeEnum.CardThree; break;
                     case "4":
-                        d = CardTypeEnum.CardFour; break;
+                        parsedRank = CardTypeEnum.CardFour; break;
                     case "5":
-                        d = CardTypeEnum.CardFive; break;
+                        parsedRank = CardTypeEnum.CardFive; break;
                     case "6":
-                        d = CardTypeEnum.CardSix; break;
+                        parsedRank = CardTypeEnum.CardSix; break;
                     case "7":
-                        d = CardTypeEnum.CardSeven; break;
+                        parsedRank = CardTypeEnum.CardSeven; break;
                     case "8":
-                        d = CardTypeEnum.CardEight; break;
+                        parsedRank = CardTypeEnum.CardEight; break;
                     case "9":
-                        d = CardTypeEnum.CardNine; break;
+                        parsedRank = CardTypeEnum.CardNine; break;
                     case "T":
-                        d = CardTypeEnum.CardTen; break;
+                        parsedRank = CardTypeEnum.CardTen; break;
                     case "J":
-                        d = CardTypeEnum.CardJack; break;
+                        parsedRank = CardTypeEnum.CardJack; break;
                     case "Q":
-                        d = CardTypeEnum.CardQueen; break;
+                        parsedRank = CardTypeEnum.CardQueen; break;
                     case "K":
-                        d = CardTypeEnum.CardKing; break;
+                        parsedRank = CardTypeEnum.CardKing; break;
                     case "?":
-                        d = CardTypeEnum.CardUnknown; break;
+                        parsedRank = CardTypeEnum.CardUnknown; break;
                     default:
-                        d = CardTypeEnum.CardInValid; break;
+                        parsedRank = CardTypeEnum.CardInValid; break;
                 }
-                b = d;
+                rank = parsedRank;
                 return true;
             }
             catch
             {
-                b = CardTypeEnum.CardInValid;
+                rank = CardTypeEnum.CardInValid;
                 return false;
             }
         }
