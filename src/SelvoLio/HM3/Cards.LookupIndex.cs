@@ -11,21 +11,21 @@ namespace SelvoLio.HM3
         /// pair, suited or offsuit.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private int GetOffsetIndex(Cards a)
+        private int GetOffsetIndex(Cards other)
         {
             // IsPaired is checked before IsSuited, so a paired hand always takes the VsPair path.
             if (IsPaired)
             {
-                return EVCardsOffset.From(this).Offset + EVCardsOffset.From(a).VsPair;
+                return EVCardsOffset.From(this).Offset + EVCardsOffset.From(other).VsPair;
             } else if (IsSuited)
             {
-                return EVCardsOffset.From(this).Offset + EVCardsOffset.From(a).VsSuited;
+                return EVCardsOffset.From(this).Offset + EVCardsOffset.From(other).VsSuited;
             }
-            return EVCardsOffset.From(this).Offset + EVCardsOffset.From(a).VsOffsuit;
+            return EVCardsOffset.From(this).Offset + EVCardsOffset.From(other).VsOffsuit;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private int GetSuitIndex(Cards a)
+        private int GetSuitIndex(Cards other)
         {
             // Suits are taken in rank order, high card first. GetCardValue(true) decides which
             // card is high, so two hands with the same cards dealt in a different order give the
@@ -40,17 +40,17 @@ namespace SelvoLio.HM3
                 oppSuitLow = this._myCards[0].SuitType();
             }
 
-            SuitTypeEnum mySuitHigh = a._myCards[0].SuitType();
-            SuitTypeEnum mySuitLow = a._myCards[1].SuitType();
-            if (a._myCards[0].GetCardValue(true) < a._myCards[1].GetCardValue(true))
+            SuitTypeEnum mySuitHigh = other._myCards[0].SuitType();
+            SuitTypeEnum mySuitLow = other._myCards[1].SuitType();
+            if (other._myCards[0].GetCardValue(true) < other._myCards[1].GetCardValue(true))
             {
-                mySuitHigh = a._myCards[1].SuitType();
-                mySuitLow = a._myCards[0].SuitType();
+                mySuitHigh = other._myCards[1].SuitType();
+                mySuitLow = other._myCards[0].SuitType();
             }
 
             if (this.IsPaired)
             {
-                if (a.IsPaired)
+                if (other.IsPaired)
                 {
                     // Both paired: the score counts every high/low suit match, so it can be 0 to
                     // 2. With each hand holding two different suits, at most two of the four
@@ -67,7 +67,7 @@ namespace SelvoLio.HM3
                     return score;
 
                 }
-                else if (a.IsSuited)
+                else if (other.IsSuited)
                 {
                     // A suited hand has one suit, so only mySuitHigh needs checking against the
                     // pair's two suits, which gives 0 or 1.
@@ -97,14 +97,14 @@ namespace SelvoLio.HM3
             }
             else if (this.IsSuited)
             {                
-                if (a.IsPaired)
+                if (other.IsPaired)
                 {
                     if (mySuitHigh != oppSuitHigh && mySuitLow != oppSuitHigh)
                         return 0;
                     else
                         return 1;
                 }
-                else if (a.IsSuited)
+                else if (other.IsSuited)
                 {
                     // Both suited: the result is 1 only when the single suit is the same.
                     if (oppSuitHigh == mySuitHigh)
@@ -120,7 +120,7 @@ namespace SelvoLio.HM3
                 }
             } else
             {
-                if (a.IsPaired)
+                if (other.IsPaired)
                 {
                     bool matchHigh = false;
                     bool matchLow = false;
@@ -137,7 +137,7 @@ namespace SelvoLio.HM3
                     else
                         return 0;
                 }
-                else if (a.IsSuited)
+                else if (other.IsSuited)
                 {
                     if (mySuitHigh == oppSuitHigh)
                         return 2;
