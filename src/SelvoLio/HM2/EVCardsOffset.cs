@@ -104,12 +104,12 @@ namespace SelvoLio.HM2
 
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static EVCardsOffset From(Cards c)
+        public static EVCardsOffset From(Cards cards)
         {
             // Indexer lookup, not TryGetValue: a hand whose short string is not a key throws
             // KeyNotFoundException rather than returning null, so every caller must either pass a
             // listed hand or catch that exception.
-            return offsetsByCards[c.ToShortString()];
+            return offsetsByCards[cards.ToShortString()];
         }
 
         [System.Runtime.CompilerServices.MethodImpl(

@@ -1504,13 +1504,13 @@ namespace SelvoLio.HM3
         /// every call for the same hand class.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static EVCardsOffset From(Cards c)
+        public static EVCardsOffset From(Cards cards)
         {
             // The dictionary indexer throws KeyNotFoundException when the short string is not one
             // of the 169 keys. For example, that happens for a differently cased rank or a suffix
-            // other than "s". The lookup also fails when c is null, because ToShortString is
+            // other than "s". The lookup also fails when cards is null, because ToShortString is
             // called on it.
-            return offsets[c.ToShortString()];
+            return offsets[cards.ToShortString()];
         }
     }
 }
