@@ -1076,18 +1076,18 @@ namespace SelvoLio.HM2
                             return "";
                         if (this._Cards[3].CardType() == CardTypeEnum.CardInValid)
                             return "";
-                        var v = new List<int>
+                        var ranks = new List<int>
                         {
                             this._Cards[0].GetCardValue(true),
                             this._Cards[1].GetCardValue(true),
                             this._Cards[2].GetCardValue(true),
                             this._Cards[3].GetCardValue(true)
                         };
-                        // With four cards, the ranks are sorted ascending and written from v[3]
+                        // With four cards, the ranks are sorted ascending and written from ranks[3]
                         // down, so the text is always highest rank first, whatever the dealt
                         // order.
-                        v.Sort();
-                        rv = string2value.GetRankString(v[3]) + string2value.GetRankString(v[2]) + string2value.GetRankString(v[1]) + string2value.GetRankString(v[0]);
+                        ranks.Sort();
+                        rv = string2value.GetRankString(ranks[3]) + string2value.GetRankString(ranks[2]) + string2value.GetRankString(ranks[1]) + string2value.GetRankString(ranks[0]);
 
                         // The suit counts are keyed by suit letter, so the dictionary size equals
                         // the number of distinct suits (1 to 4) and the values sum to 4.
