@@ -176,26 +176,26 @@ namespace SelvoLio.HM2 {
                     return range + suffix;
                 } else {
                     // num_format is empty for tournaments, so tournament stakes use plain "N0".
-                    var s = num_format + "N0";
+                    var numberFormat = num_format + "N0";
 
                     // Unreachable for fixed-limit types, which return in the branch above. Kept so
                     // each type group maps to one label.
                     if (GameType == GameType.HoldemFL || GameType == GameType.OmahaFL || GameType == GameType.OmahaHiLoFL)
-                        return (BigBlindInCents * 2).ToString(s) + "Z";
+                        return (BigBlindInCents * 2).ToString(numberFormat) + "Z";
                     if (GameType == GameType.HoldemFLRush || GameType == GameType.OmahaFLRush || GameType == GameType.OmahaHiLoFLRush || GameType == GameType.HoldemFLFast || GameType == GameType.OmahaFLFast || GameType == GameType.OmahaHiLoFLFast)
-                        return (BigBlindInCents * 2).ToString(s) + " Rush";
+                        return (BigBlindInCents * 2).ToString(numberFormat) + " Rush";
                     if (GameType == GameType.HoldemNL || GameType == GameType.OmahaNL || GameType == GameType.OmahaHiLoNL)
-                        return BigBlindInCents.ToString(s) + " NL";
+                        return BigBlindInCents.ToString(numberFormat) + " NL";
                     if (GameType == GameType.HoldemNLCAP)
-                        return BigBlindInCents.ToString(s) + " CAP";
+                        return BigBlindInCents.ToString(numberFormat) + " CAP";
                     if (GameType == GameType.OmahaPLCAP)
-                        return BigBlindInCents.ToString(s) + " PLOCAP";
+                        return BigBlindInCents.ToString(numberFormat) + " PLOCAP";
                     if (GameType == GameType.HoldemNLRush || GameType == GameType.OmahaNLRush || GameType == GameType.OmahaHiLoNLRush || GameType == GameType.HoldemNLFast || GameType == GameType.OmahaNLFast || GameType == GameType.OmahaHiLoNLFast)
-                        return BigBlindInCents.ToString(s) + " NLR";
+                        return BigBlindInCents.ToString(numberFormat) + " NLR";
                     if (GameType == GameType.HoldemPL || GameType == GameType.OmahaPL || GameType == GameType.OmahaHiLoPL)
-                        return BigBlindInCents.ToString(s) + " PL";
+                        return BigBlindInCents.ToString(numberFormat) + " PL";
                     if (GameType == GameType.HoldemPLRush || GameType == GameType.OmahaPLRush || GameType == GameType.OmahaHiLoPLRush || GameType == GameType.HoldemPLFast || GameType == GameType.OmahaPLFast || GameType == GameType.OmahaHiLoPLFast)
-                        return BigBlindInCents.ToString(s) + " PLR";
+                        return BigBlindInCents.ToString(numberFormat) + " PLR";
                     // Types outside every group give an empty label.
                     return string.Empty;
                 }
