@@ -74,19 +74,19 @@ namespace SelvoLio.HM3
             {
                 using (var conn = this.CreateConnection())
                 {
-                    var s = new SQLiteCommand("SELECT PlayId, TableName from Playinfo", conn);
+                    var cmd = new SQLiteCommand("SELECT PlayId, TableName from Playinfo", conn);
                     // The timeout is in seconds: 1800 gives 30 minutes for large tables.
-                    s.CommandTimeout = 1800;
-                    using (var r = s.ExecuteReader())
+                    cmd.CommandTimeout = 1800;
+                    using (var dr = cmd.ExecuteReader())
                     {
-                        while (r.Read())
+                        while (dr.Read())
                         {
                             try
                             {
                                 var pt = new PokerTable()
                                 {
-                                    PokerTableId = r.GetInt32(0),
-                                    TableName = r.GetString(1),
+                                    PokerTableId = dr.GetInt32(0),
+                                    TableName = dr.GetString(1),
                                 };
                                 // A duplicate PlayId makes Add throw. The per-row catch logs that
                                 // row and goes on with the rest.
@@ -114,22 +114,22 @@ namespace SelvoLio.HM3
             {
                 using (var conn = this.CreateConnection())
                 {
-                    var s = new SQLiteCommand("SELECT Ante/100.0, Sb/100.0, Bb/100.0, GameTypeId, IsTourney, PokerGameTypeId, Gamecurrency, TableSize from Gametypes", conn);
-                    s.CommandTimeout = 1800;
-                    using (var r = s.ExecuteReader())
+                    var cmd = new SQLiteCommand("SELECT Ante/100.0, Sb/100.0, Bb/100.0, GameTypeId, IsTourney, PokerGameTypeId, Gamecurrency, TableSize from Gametypes", conn);
+                    cmd.CommandTimeout = 1800;
+                    using (var dr = cmd.ExecuteReader())
                     {
-                        while (r.Read())
+                        while (dr.Read())
                         {
                             var gi = new GameInfo()
                             {
-                                AnteInCents = Convert.ToInt32(r.GetDouble(0)),
-                                BigBlindInCents = Convert.ToInt32(r.GetDouble(2)),
-                                CurrencyTypeId = r.GetInt16(6),
-                                GameTypeId = r.GetInt32(3),
-                                IsTournament = r.GetBoolean(4),
-                                PokerGameTypeId = r.GetInt16(5),
-                                SmallBlindInCents = Convert.ToInt32(r.GetDouble(1)),
-                                TableSize = r.GetInt16(7),
+                                AnteInCents = Convert.ToInt32(dr.GetDouble(0)),
+                                BigBlindInCents = Convert.ToInt32(dr.GetDouble(2)),
+                                CurrencyTypeId = dr.GetInt16(6),
+                                GameTypeId = dr.GetInt32(3),
+                                IsTournament = dr.GetBoolean(4),
+                                PokerGameTypeId = dr.GetInt16(5),
+                                SmallBlindInCents = Convert.ToInt32(dr.GetDouble(1)),
+                                TableSize = dr.GetInt16(7),
                             };
                             // This loop has no per-row catch. A bad value or a duplicate
                             // GameTypeId ends the whole load at that row, and the outer catch logs
@@ -153,22 +153,22 @@ namespace SelvoLio.HM3
             {
                 using (var conn = this.CreateConnection())
                 {
-                    var s = new SQLiteCommand("SELECT PlayerId, PlayerName, SiteId, CashHands, TourneyHands, OptimizationStatus from Players", conn);
-                    s.CommandTimeout = 1800;
-                    using (var r = s.ExecuteReader())
+                    var cmd = new SQLiteCommand("SELECT PlayerId, PlayerName, SiteId, CashHands, TourneyHands, OptimizationStatus from Players", conn);
+                    cmd.CommandTimeout = 1800;
+                    using (var dr = cmd.ExecuteReader())
                     {
-                        while (r.Read())
+                        while (dr.Read())
                         {
                             try
                             {
                                 var pl = new Player()
                                 {
-                                    PlayerId = r.GetInt32(0),
-                                    PlayerName = r.GetString(1),
-                                    PokerSiteId = r.GetInt16(2),
-                                    CashHands = r.GetInt32(3),
-                                    TourneyHands = r.GetInt32(4),
-                                    OptimizationStatus = r.GetInt16(5),
+                                    PlayerId = dr.GetInt32(0),
+                                    PlayerName = dr.GetString(1),
+                                    PokerSiteId = dr.GetInt16(2),
+                                    CashHands = dr.GetInt32(3),
+                                    TourneyHands = dr.GetInt32(4),
+                                    OptimizationStatus = dr.GetInt16(5),
                                 };
                                 // HM3's SQLite DB can hold -1 for hand counts, which it interprets as zero; replicating that behavior
                                 pl.CashHands = pl.CashHands > 0 ? pl.CashHands : 0;
@@ -206,16 +206,16 @@ namespace SelvoLio.HM3
             {
                 using (var conn = this.CreateConnection())
                 {
-                    var s = new SQLiteCommand("SELECT PlayerName, AliasName from Aliases", conn);
-                    s.CommandTimeout = 1800;
-                    using (var r = s.ExecuteReader())
+                    var cmd = new SQLiteCommand("SELECT PlayerName, AliasName from Aliases", conn);
+                    cmd.CommandTimeout = 1800;
+                    using (var dr = cmd.ExecuteReader())
                     {
-                        while (r.Read())
+                        while (dr.Read())
                         {
                             try
                             {
-                                var leftAlias = r.GetString(0);
-                                var rightAlias = r.GetString(1);
+                                var leftAlias = dr.GetString(0);
+                                var rightAlias = dr.GetString(1);
 
                                 Player lp;
                                 // Both alias columns are looked up as Players keys. They must
