@@ -86,15 +86,15 @@ namespace SelvoLio.HM3
                 }
                 // Each hand adds AccurateRakeAmount × 10. For example, 0.75 of rake adds 7.5
                 // points.
-                double y = ((double) playerhand.AccurateRakeAmount) * 10.0;
+                double pointsToAdd = ((double) playerhand.AccurateRakeAmount) * 10.0;
                 double location = this.totalPoints;
-                double value = location + y;
+                double value = location + pointsToAdd;
                 // Interlocked has no Add for double, so a compare-exchange loop retries until no
                 // other thread has changed the total in between.
                 while (location != Interlocked.CompareExchange(ref this.totalPoints, value, location))
                 {
                     location = this.totalPoints;
-                    value = location + y;
+                    value = location + pointsToAdd;
                 }
             }
         }

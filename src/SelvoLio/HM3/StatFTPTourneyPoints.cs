@@ -24,14 +24,14 @@ namespace SelvoLio.HM3
                 double location;
                 // The fee in cents is divided by 10. For example, 1100 cents adds 110 to the
                 // total.
-                double y = ((double) playerhand.TournamentData.RakeInCents) / 10.0;
+                double pointsToAdd = ((double) playerhand.TournamentData.RakeInCents) / 10.0;
                 // This is the same lock-free double addition as the cash stat. Re-read and retry
                 // whenever another thread wins the exchange.
                 do
                 {
                     location = this.totalPoints;
                 }
-                while (location != Interlocked.CompareExchange(ref this.totalPoints, location + y, location));
+                while (location != Interlocked.CompareExchange(ref this.totalPoints, location + pointsToAdd, location));
             }
         }
 
