@@ -16,15 +16,15 @@ namespace SelvoLio.HM3
             Int32 Handperiod = Convert.ToInt32(playerhand.HandDateTime.Ticks / 1200000000L);
 
             bool found = false;
-            Int32 c = 0;
+            Int32 checkedCount = 0;
             try
             {
                 // Scans only the last five stored periods, relying on hands arriving in time order
                 // (see RequiresTemporalOrder) so a repeated period is near the end.
                 for (Int32 x = _handperiods.Count; x > 0; x--)
                 {
-                    c++;
-                    if (c > 5)
+                    checkedCount++;
+                    if (checkedCount > 5)
                         break;
 
                     if (_handperiods[x - 1] == Handperiod)
