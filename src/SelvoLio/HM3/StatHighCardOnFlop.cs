@@ -12,13 +12,13 @@ namespace SelvoLio.HM3
             // Hands with no flop leave the previous value unchanged.
             if (!playerhand.FlopHappened) { return; }
 
-            var c = playerhand.FlopCardsAsIntArray;
+            var flopcards = playerhand.FlopCardsAsIntArray;
 
             // Card values are reduced modulo 13; a remainder of 0 is treated as 13, the top rank.
             // Each later card keeps the running maximum, so third holds the highest of the three.
-            var first = c[0] % 13 == 0 ? 13 : c[0] % 13;
-            var second = c[1] % 13 == 0 ? 13 : c[1] % 13 > first ? c[1] % 13 : first;
-            var third = c[2] % 13 == 0 ? 13 : c[2] % 13 > second ? c[2] % 13 : second;
+            var first = flopcards[0] % 13 == 0 ? 13 : flopcards[0] % 13;
+            var second = flopcards[1] % 13 == 0 ? 13 : flopcards[1] % 13 > first ? flopcards[1] % 13 : first;
+            var third = flopcards[2] % 13 == 0 ? 13 : flopcards[2] % 13 > second ? flopcards[2] % 13 : second;
 
             // Only ranks 9 to 13 get their own label; every lower rank shares the default label.
             switch (third)
