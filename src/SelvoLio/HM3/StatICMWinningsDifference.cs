@@ -21,14 +21,14 @@ namespace SelvoLio.HM3
             if (playerhand.TournamentData == null) { return; }
             if (10 < playerhand.TournamentData.TournamentSeats) { return; }
 
-            double a, b;
+            double oldvalue, newvalue;
             // Lock-free add: retry until no other thread changed the total between the read and
             // the swap, so concurrent hands are never lost.
             do
             {
-                a = icmDifference;
-                b = a + (double)playerhand.IcmDifference;
-            } while (a != Interlocked.CompareExchange(ref icmDifference, b, a));
+                oldvalue = icmDifference;
+                newvalue = oldvalue + (double)playerhand.IcmDifference;
+            } while (oldvalue != Interlocked.CompareExchange(ref icmDifference, newvalue, oldvalue));
 
             return;
         }
