@@ -120,12 +120,12 @@ namespace SelvoLio.HM2
             {
                 // With no hands this is MinValue minus MaxValue, a negative span, so the
                 // zero-duration branch below returns 0.
-                var t = lastHandTicks - firstHandTicks;
-                var t1 = TimeSpan.FromTicks(t).TotalMinutes;
+                var elapsedTicks = lastHandTicks - firstHandTicks;
+                var minutes = TimeSpan.FromTicks(elapsedTicks).TotalMinutes;
                 // Minutes are turned into hours before dividing, e.g. 150 won over 90 minutes
                 // gives 150 / 1.5 = 100 per hour. A single hand or identical timestamps give a
                 // zero span and return 0.
-                return (t1 > 0.0) ? (decimal)totalWinnings / ((decimal)t1 / 60) : 0;
+                return (minutes > 0.0) ? (decimal)totalWinnings / ((decimal)minutes / 60) : 0;
             }
         }
 
