@@ -225,9 +225,9 @@ namespace SelvoLio.Filtering
                     // the loop steps by two, the guard fires only on the last pass.
                     if (index + 2 > cardText.Length) continue;
 
-                    string s = cardText.Substring(index, 2);
+                    string card = cardText.Substring(index, 2);
 
-                    yield return ToCardIndex(s);
+                    yield return ToCardIndex(card);
                 }
             }
         }
