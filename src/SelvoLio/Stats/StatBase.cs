@@ -24,13 +24,13 @@ namespace SelvoLio.Stats
 		/// Any divisor that is not above zero, including negative ones, yields 0 rather than
 		/// throwing, so a stat with no opportunities reads as zero.
 		/// </summary>
-		protected decimal SafeDivide(decimal a, decimal b)
+		protected decimal SafeDivide(decimal numerator, decimal denominator)
 		{
-			if (!(b > 0m))
+			if (!(denominator > 0m))
 			{
 				return 0m;
 			}
-			return a / b;
+			return numerator / denominator;
 		}
 
 		/// <summary>
