@@ -22,30 +22,30 @@ namespace SelvoLio.HM3
 			}
 			// A double has no Interlocked.Add, so the loop reads the total, adds to it, and
 			// retries the write whenever another thread changed the total in between.
-			double comparand;
-			double value;
+			double oldCalled;
+			double newCalled;
 			do
 			{
-				comparand = calledInCents;
-				value = calledInCents + playerhand.RiverCallAmountInCents;
+				oldCalled = calledInCents;
+				newCalled = calledInCents + playerhand.RiverCallAmountInCents;
 			}
-			while (comparand != Interlocked.CompareExchange(ref calledInCents, value, comparand));
+			while (oldCalled != Interlocked.CompareExchange(ref calledInCents, newCalled, oldCalled));
 			// Only hands with a positive net win add to the won total; break-even and losing hands
 			// add nothing.
 			if (!(playerhand.NetAmountWon > 0m))
 			{
 				return;
 			}
-			double comparand2;
-			double value2;
+			double oldWon;
+			double newWon;
 			do
 			{
-				comparand2 = wonInCents;
+				oldWon = wonInCents;
 				// The whole final pot is counted as the win, so the player's own river call is
 				// inside it and is also subtracted as called.
-				value2 = wonInCents + playerhand.FinalPotSizeInCents;
+				newWon = wonInCents + playerhand.FinalPotSizeInCents;
 			}
-			while (comparand2 != Interlocked.CompareExchange(ref wonInCents, value2, comparand2));
+			while (oldWon != Interlocked.CompareExchange(ref wonInCents, newWon, oldWon));
 		}
 
 		public override string Header
