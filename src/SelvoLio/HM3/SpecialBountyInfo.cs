@@ -16,14 +16,14 @@ namespace SelvoLio.HM3
         private string _loser;
         public string Loser { get => _loser; set => _loser = value; }
 
-        public SpecialBountyInfo(IMPLIB_out.special_bounty_info f, long curr_stake)
+        public SpecialBountyInfo(IMPLIB_out.special_bounty_info bountyInfo, long curr_stake)
         {
             _stake = curr_stake;
             // The loser name arrives as raw bytes and is decoded as UTF-8.
-            Loser = Encoding.UTF8.GetString(f.m_loser);
+            Loser = Encoding.UTF8.GetString(bountyInfo.m_loser);
             // The raw amount is scaled by the stake, or by 1 when the stake is zero or negative,
             // then divided by 10000 and rounded; e.g. 5000 at stake 200 gives 100.
-            AmountInCents = (long)Math.Round(f.m_amt * (curr_stake > 0 ? curr_stake : 1d) / 10000.0);
+            AmountInCents = (long)Math.Round(bountyInfo.m_amt * (curr_stake > 0 ? curr_stake : 1d) / 10000.0);
         }
 
         public SpecialBountyInfo(string loser, long amt)
