@@ -300,7 +300,7 @@ namespace SelvoLio.HM2
                 return;
             if ((int)this.holeCard4 != (int)byte.MaxValue)
             {
-                short[] numArray = new short[4]
+                short[] holeCards = new short[4]
                 {
           (short) this.holeCard1,
           (short) this.holeCard2,
@@ -309,11 +309,11 @@ namespace SelvoLio.HM2
                 };
                 // The order comes from CompareByRank. The sorted values are written back into the
                 // same four fields.
-                System.Array.Sort<short>(numArray, new System.Comparison<short>(CompareByRank));
-                this.holeCard1 = (byte)numArray[0];
-                this.holeCard2 = (byte)numArray[1];
-                this.holeCard3 = (byte)numArray[2];
-                this.holeCard4 = (byte)numArray[3];
+                System.Array.Sort<short>(holeCards, new System.Comparison<short>(CompareByRank));
+                this.holeCard1 = (byte)holeCards[0];
+                this.holeCard2 = (byte)holeCards[1];
+                this.holeCard3 = (byte)holeCards[2];
+                this.holeCard4 = (byte)holeCards[3];
             }
             else if ((int)this.holeCard2 != (int)byte.MaxValue && CompareByRank((short)this.holeCard1, (short)this.holeCard2) > 0)
             {
@@ -328,14 +328,14 @@ namespace SelvoLio.HM2
         {
             get
             {
-                short[] numArray = new short[3];
+                short[] flopCards = new short[3];
                 // Returns null, not an empty array, when fewer than three board cards are stored.
                 if (this.boardCards == null || this.boardCards.Length < 3)
                     return (short[])null;
-                numArray[0] = this.boardCards[0];
-                numArray[1] = this.boardCards[1];
-                numArray[2] = this.boardCards[2];
-                return numArray;
+                flopCards[0] = this.boardCards[0];
+                flopCards[1] = this.boardCards[1];
+                flopCards[2] = this.boardCards[2];
+                return flopCards;
             }
         }
 
