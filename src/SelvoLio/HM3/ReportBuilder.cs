@@ -211,25 +211,25 @@ namespace SelvoLio.HM3
 			{
 				throw new ArgumentNullException("Player Hands cannot be null");
 			}
-			IEnumerable<HM3PlayerHand> source = WhereFilteredByReportType(hands);
+			IEnumerable<HM3PlayerHand> filteredHands = WhereFilteredByReportType(hands);
 			// The first matching hand sets the starting currency; with no hands the cast value is
 			// -2.
-			HM3PlayerHand hM3PlayerHand = source.FirstOrDefault();
+			HM3PlayerHand firstHand = filteredHands.FirstOrDefault();
 			foreach (IStat stat in Stats)
 			{
 				if (StatDataTypes.Currency == stat.DataType)
 				{
-					stat.CurrencyType = (CurrencyType)((hM3PlayerHand != null) ? ((int)hM3PlayerHand.HandCurrency) : (-2));
+					stat.CurrencyType = (CurrencyType)((firstHand != null) ? ((int)firstHand.HandCurrency) : (-2));
 				}
 			}
-			Dictionary<string, List<IStat>> dictionary = new Dictionary<string, List<IStat>>();
-			foreach (HM3PlayerHand item in source)
+			Dictionary<string, List<IStat>> allStats = new Dictionary<string, List<IStat>>();
+			foreach (HM3PlayerHand hand in filteredHands)
 			{
-				AddCurrencyStatsToProcessPlayerHand(item, dictionary);
+				AddCurrencyStatsToProcessPlayerHand(hand, allStats);
 			}
 			// Each group's stats are copied into LeakBusterStat snapshots; the order of groups
 			// follows dictionary enumeration.
-			return dictionary.Select((KeyValuePair<string, List<IStat>> kvp) => new Tuple<string, List<ILeakBusterStat>>(kvp.Key, kvp.Value.Select((IStat x) => new LeakBusterStat(x)).ToList<ILeakBusterStat>())).ToList<Tuple<string, List<ILeakBusterStat>>>();
+			return allStats.Select((KeyValuePair<string, List<IStat>> kvp) => new Tuple<string, List<ILeakBusterStat>>(kvp.Key, kvp.Value.Select((IStat x) => new LeakBusterStat(x)).ToList<ILeakBusterStat>())).ToList<Tuple<string, List<ILeakBusterStat>>>();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
