@@ -1138,9 +1138,9 @@ namespace SelvoLio.HM2
                         }
                         else
                         {
-                            foreach (var s in suits)
+                            foreach (var suitCount in suits)
                             {
-                                if (s.Value != 2)
+                                if (suitCount.Value != 2)
                                     hasDoubleSuited = false;
                             }
                         }
