@@ -20,8 +20,8 @@ namespace PokerSiteParsers {
 			Lookup.vfhMRO3Vr2( 13850)
 		};
 
-		public GgnHandParser(EnumPokerSites site = EnumPokerSites.GGN, bool flag = false)
-			: base(site, flag) {
+		public GgnHandParser(EnumPokerSites site = EnumPokerSites.GGN, bool strictBuyin = false)
+			: base(site, strictBuyin) {
 			SetTournamentMarkers(new string[] {
 				Lookup.vfhMRO3Vr2( 3720)
 			}, Lookup.vfhMRO3Vr2( 13850));
@@ -31,61 +31,61 @@ namespace PokerSiteParsers {
 			return Splitters;
 		}
 
-		public static bool CanParse(string text) {
+		public static bool CanParse(string handText) {
 			// Texts shorter than 50 characters are rejected, because the search below looks only
 			// within the first 50 characters.
-			if(text.Length < 50) {
+			if(handText.Length < 50) {
 				return false;
 			}
 			// Returns -1 when there is no match within those characters, which the check below
 			// rejects.
-			var num = text.IndexOf(Lookup.vfhMRO3Vr2(13850), 0, 50, StringComparison.OrdinalIgnoreCase);
-			if(num == 0) {
+			var markerIndex = handText.IndexOf(Lookup.vfhMRO3Vr2(13850), 0, 50, StringComparison.OrdinalIgnoreCase);
+			if(markerIndex == 0) {
 				return true;
 			}
 			// A match at offset zero is accepted outright; otherwise the character right before it
 			// must not be a 'P' or 'p', in either case.
-			return num > 0 && text[ num - 1 ] != 'P' && text[ num - 1 ] != 'p';
+			return markerIndex > 0 && handText[ markerIndex - 1 ] != 'P' && handText[ markerIndex - 1 ] != 'p';
 		}
 
 		protected override GameType ParseGameType(string[] header) {
-			var text = header[ 0 ];
-			if(text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 29256))) {
+			var headerLine = header[ 0 ];
+			if(headerLine.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 29256))) {
 				return GameType.FiveCardPotLimitOmaha;
 			}
-			if(text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 29270))) {
+			if(headerLine.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 29270))) {
 				return GameType.SixCardPotLimitOmaha;
 			}
-			if(text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 29284))) {
+			if(headerLine.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 29284))) {
 				return GameType.PotLimitOmaha;
 			}
-			if(Regex.Match(text, Lookup.vfhMRO3Vr2( 29294)).Success) {
+			if(Regex.Match(headerLine, Lookup.vfhMRO3Vr2( 29294)).Success) {
 				return GameType.NoLimitOmaha;
 			}
 			return base.ParseGameType(header);
 		}
 
 		protected override Limit ParseLimit(string[] headerLines) {
-			var text = headerLines[ 0 ].TakeBetween(Lookup.vfhMRO3Vr2( 4426), Lookup.vfhMRO3Vr2( 4432), true);
-			decimal num;
+			var bigBlindText = headerLines[ 0 ].TakeBetween(Lookup.vfhMRO3Vr2( 4426), Lookup.vfhMRO3Vr2( 4432), true);
+			decimal bigBlind;
 			Currency currency;
-			if(string.IsNullOrEmpty(text) || !ParserUtils.TryParseMoney(text, out num, out currency)) {
+			if(string.IsNullOrEmpty(bigBlindText) || !ParserUtils.TryParseMoney(bigBlindText, out bigBlind, out currency)) {
 				throw new LimitException(headerLines[ 0 ], Lookup.vfhMRO3Vr2( 12444));
 			}
-			return Limit.FromSmallBlindBigBlind(decimal.Zero, num, currency, true, num);
+			return Limit.FromSmallBlindBigBlind(decimal.Zero, bigBlind, currency, true, bigBlind);
 		}
 
 		protected override Buyin ParseBuyin(string[] headerLines) {
-			var text = headerLines[ 0 ].Replace(Lookup.vfhMRO3Vr2( 12536), Lookup.vfhMRO3Vr2( 12548)).TakeBetween(string.Empty, Lookup.vfhMRO3Vr2( 29322), false, true);
+			var headerText = headerLines[ 0 ].Replace(Lookup.vfhMRO3Vr2( 12536), Lookup.vfhMRO3Vr2( 12548)).TakeBetween(string.Empty, Lookup.vfhMRO3Vr2( 29322), false, true);
 			var startIndex = GetTournamentInfoOffset(headerLines);
-			var num = text.IndexOf(',', startIndex) + 2;
-			var tokenEnd = text.IndexOf(' ', num);
-			var buyinText = text.Substring(num, tokenEnd - num);
+			var tokenStart = headerText.IndexOf(',', startIndex) + 2;
+			var tokenEnd = headerText.IndexOf(' ', tokenStart);
+			var buyinText = headerText.Substring(tokenStart, tokenEnd - tokenStart);
 			while(!buyinText.Any(char.IsDigit) || buyinText.StartsWith(Lookup.vfhMRO3Vr2( 3384))) {
 				// Restart the scan just past the rejected token; every candidate is the text
 				// between a space and the next space.
-				num = tokenEnd + 1;
-				tokenEnd = text.IndexOf(' ', num);
+				tokenStart = tokenEnd + 1;
+				tokenEnd = headerText.IndexOf(' ', tokenStart);
 				// Ran out of tokens without finding a buy-in: throw only when the flag is set,
 				// otherwise fall back to an all-zero buy-in.
 				if(tokenEnd == -1) {
@@ -94,31 +94,31 @@ namespace PokerSiteParsers {
 					}
 					return Buyin.FromBuyinRake(decimal.Zero, decimal.Zero, Currency.All, false, decimal.Zero);
 				} else {
-					buyinText = text.Substring(num, tokenEnd - num);
+					buyinText = headerText.Substring(tokenStart, tokenEnd - tokenStart);
 				}
 			}
 			decimal prizePoolComponent = 0m;
 			decimal bountyComponent = 0m, rakeComponent = 0m;
-			var array = buyinText.Split(new[] {
+			var buyinParts = buyinText.Split(new[] {
 				'+'
 			});
 			var currency = Currency.All;
 			// Three parts are read as prize pool, rake, bounty; two parts as prize pool and bounty
 			// with no rake.
-			if(array.Length==3) {
-				prizePoolComponent = ParserUtils.ParseMoney(array[ 0 ], out currency);
-				rakeComponent = ParserUtils.ParseMoney(array[ 1 ]);
-				bountyComponent = ParserUtils.ParseMoney(array[ 2 ]);
+			if(buyinParts.Length==3) {
+				prizePoolComponent = ParserUtils.ParseMoney(buyinParts[ 0 ], out currency);
+				rakeComponent = ParserUtils.ParseMoney(buyinParts[ 1 ]);
+				bountyComponent = ParserUtils.ParseMoney(buyinParts[ 2 ]);
 			}
 			else
-			if(array.Length==2) {
-				prizePoolComponent = ParserUtils.ParseMoney(array[ 0 ], out currency);
-				bountyComponent = ParserUtils.ParseMoney(array[ 1 ]);
+			if(buyinParts.Length==2) {
+				prizePoolComponent = ParserUtils.ParseMoney(buyinParts[ 0 ], out currency);
+				bountyComponent = ParserUtils.ParseMoney(buyinParts[ 1 ]);
 			}
-			else if(array.Length == 1) {
+			else if(buyinParts.Length == 1) {
 				// A single buy-in figure is split 8 % to bounty and 92 % to prize pool, e.g. 10.00
 				// gives bounty 0.80 and prize pool 9.20.
-				var totalBuyin = ParserUtils.ParseMoney(array[ 0 ], out currency);
+				var totalBuyin = ParserUtils.ParseMoney(buyinParts[ 0 ], out currency);
 				bountyComponent = totalBuyin * 0.08m;
 				prizePoolComponent = totalBuyin - bountyComponent;
 			}
@@ -162,14 +162,14 @@ namespace PokerSiteParsers {
 		private decimal CalculateNetPot(string[] lines) {
 			for(var i = 0; i < lines.Length; i++) {
 				var line = lines[ i ];
-				if(!TryParseTotalPotLine(line, out var num)) {
+				if(!TryParseTotalPotLine(line, out var totalPot)) {
 					continue;
 				}
 				var firstDeduction = ParseFirstPotDeduction(line);
 				var secondDeduction = ParseSecondPotDeduction(line);
 				// Net pot is the total minus both deductions; a deduction that is absent or fails
 				// to parse counts as zero.
-				return num - firstDeduction - secondDeduction;
+				return totalPot - firstDeduction - secondDeduction;
 			}
 			// Having no total pot line at all is treated as malformed input, not as a zero pot.
 			throw new TotalPotLineException(lines, Lookup.vfhMRO3Vr2( 29632));
@@ -180,13 +180,13 @@ namespace PokerSiteParsers {
 			if(!match.Success) {
 				return null;
 			}
-			var value = match.Groups[ Lookup.vfhMRO3Vr2( 11126)].Value;
-			if(!decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 11142)].Value, out var result) || !decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 30008)].Value, out var fee)) {
+			var playerName = match.Groups[ Lookup.vfhMRO3Vr2( 11126)].Value;
+			if(!decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 11142)].Value, out var grossAmount) || !decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 30008)].Value, out var fee)) {
 				return null;
 			}
 			// The player's amount is the gross figure minus the fee, and the gross figure is kept
 			// as the last argument.
-			return new CashOutAction(value, result - fee, decimal.Zero, result);
+			return new CashOutAction(playerName, grossAmount - fee, decimal.Zero, grossAmount);
 		}
 
 		private CashOutAction ParseCashOutFromPot(string line, decimal? totalPot, string[] lines) {
@@ -194,10 +194,10 @@ namespace PokerSiteParsers {
 			if(!match.Success) {
 				return null;
 			}
-			var value = match.Groups[ Lookup.vfhMRO3Vr2( 11126)].Value;
+			var playerName = match.Groups[ Lookup.vfhMRO3Vr2( 11126)].Value;
 			match = Regex.Match(line, Lookup.vfhMRO3Vr2( 30166));
 			if(match.Success) {
-				if(!decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 30008)].Value, out var result)) {
+				if(!decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 30008)].Value, out var fee)) {
 					return null;
 				}
 				// The net pot is computed lazily, only when a line actually needs it.
@@ -205,7 +205,7 @@ namespace PokerSiteParsers {
 					totalPot = CalculateNetPot(lines);
 				}
 				// The cash-out amount is the net pot less the parsed figure.
-				return new CashOutAction(value, totalPot.Value - result, decimal.Zero, decimal.Zero);
+				return new CashOutAction(playerName, totalPot.Value - fee, decimal.Zero, decimal.Zero);
 			}
 			match = Regex.Match(line, Lookup.vfhMRO3Vr2( 30244));
 			if(match.Success) {
@@ -213,7 +213,7 @@ namespace PokerSiteParsers {
 				if(!decimal.TryParse(match.Groups[ Lookup.vfhMRO3Vr2( 30314)].Value, out var amount) || amount == decimal.Zero) {
 					return null;
 				}
-				return new CashOutAction(value, amount, decimal.Zero, decimal.Zero);
+				return new CashOutAction(playerName, amount, decimal.Zero, decimal.Zero);
 			}
 			return null;
 		}
@@ -228,94 +228,94 @@ namespace PokerSiteParsers {
 
 		public override void ParseShowdownActions(string[] handLines, ref List<HandAction> actions, int startIndex, GameType gameType) {
 			// Cash-outs are looked for only after the marker line; the marker itself is skipped.
-			var array = handLines.SkipWhile(x => x != Lookup.vfhMRO3Vr2( 6386)).Skip(1).ToArray();
+			var linesAfterMarker = handLines.SkipWhile(x => x != Lookup.vfhMRO3Vr2( 6386)).Skip(1).ToArray();
 			decimal? totalPot = null;
-			var dictionary = new Dictionary<string, CashOutAction>();
-			for(var i = 0; i < array.Length; i++) {
-				var line = array[ i ];
+			var cashOutsByPlayer = new Dictionary<string, CashOutAction>();
+			for(var i = 0; i < linesAfterMarker.Length; i++) {
+				var line = linesAfterMarker[ i ];
 				// totalPot is never assigned in this loop, so each matching line may recompute the
 				// net pot.
-				var cashOutAction = ParseCashOut(line, totalPot, array);
+				var cashOutAction = ParseCashOut(line, totalPot, linesAfterMarker);
 				if(cashOutAction != null) {
 					// Dictionary.Add throws if the same player name yields two cash-outs.
-					dictionary.Add(cashOutAction.PlayerName, cashOutAction);
+					cashOutsByPlayer.Add(cashOutAction.PlayerName, cashOutAction);
 				}
 			}
 			// With no cash-outs the base parser handles the whole hand unchanged.
-			if(dictionary.Count == 0) {
+			if(cashOutsByPlayer.Count == 0) {
 				base.ParseShowdownActions(handLines, ref actions, startIndex, gameType);
 				return;
 			}
 			// Cash-out actions are added ahead of the street actions parsed below.
-			actions.AddRange(dictionary.Values);
+			actions.AddRange(cashOutsByPlayer.Values);
 			for(var j = startIndex; j < handLines.Length; j++) {
-				var text = handLines[ j ];
-				if(text == Lookup.vfhMRO3Vr2( 6386)) {
+				var line = handLines[ j ];
+				if(line == Lookup.vfhMRO3Vr2( 6386)) {
 					break;
 				}
-				var match = Regex.Match(text, Lookup.vfhMRO3Vr2( 30322));
+				var match = Regex.Match(line, Lookup.vfhMRO3Vr2( 30322));
 				if(match.Success) {
-					var value = match.Groups[ Lookup.vfhMRO3Vr2( 11126)].Value;
+					var playerName = match.Groups[ Lookup.vfhMRO3Vr2( 11126)].Value;
 					// A line matching this pattern whose player already has a cash-out is skipped,
 					// so that player is not recorded twice.
-					if(dictionary.ContainsKey(value)) {
+					if(cashOutsByPlayer.ContainsKey(playerName)) {
 						continue;
 					}
 				}
-				ParseSummaryLine(handLines, text, ref actions, gameType);
+				ParseSummaryLine(handLines, line, ref actions, gameType);
 			}
 		}
 
 		protected override string ParseHandId(string[] handLines) {
-			var text = handLines[ 0 ].TakeBetween(Lookup.vfhMRO3Vr2( 3384), Lookup.vfhMRO3Vr2( 4412));
-			if(string.IsNullOrEmpty(text)) {
+			var handId = handLines[ 0 ].TakeBetween(Lookup.vfhMRO3Vr2( 3384), Lookup.vfhMRO3Vr2( 4412));
+			if(string.IsNullOrEmpty(handId)) {
 				throw new HandIdException(handLines[ 0 ], Lookup.vfhMRO3Vr2( 30400));
 			}
-			return text;
+			return handId;
 		}
 
 		protected override PlayerList ParsePlayers(string[] handLines) {
 			var playerList = base.ParsePlayers(handLines);
 			for(var i = 0; i < handLines.Length; i++) {
-				var text = handLines[ i ];
-				if(text.StartsWith(Lookup.vfhMRO3Vr2( 4714), StringComparison.Ordinal)) {
-					var num = text.IndexOf('[');
-					if(num != -1) {
+				var line = handLines[ i ];
+				if(line.StartsWith(Lookup.vfhMRO3Vr2( 4714), StringComparison.Ordinal)) {
+					var bracketIndex = line.IndexOf('[');
+					if(bracketIndex != -1) {
 						// The name starts at a fixed offset of 9 and ends one character before
 						// '['.
-						var name = text.Substring(9, num - 10);
+						var name = line.Substring(9, bracketIndex - 10);
 						// Existing hole cards are never overwritten.
 						if(playerList != null && playerList[ name ] != null && playerList[ name ].HoleCards == null) {
-							var cards = text.Substring(num + 1, text.Length - num - 2).Replace(Lookup.vfhMRO3Vr2( 4312), string.Empty).Replace(Lookup.vfhMRO3Vr2( 4318), string.Empty).Replace(Lookup.vfhMRO3Vr2( 3206), Lookup.vfhMRO3Vr2( 2550));
+							var cards = line.Substring(bracketIndex + 1, line.Length - bracketIndex - 2).Replace(Lookup.vfhMRO3Vr2( 4312), string.Empty).Replace(Lookup.vfhMRO3Vr2( 4318), string.Empty).Replace(Lookup.vfhMRO3Vr2( 3206), Lookup.vfhMRO3Vr2( 2550));
 							playerList[ name ].HoleCards = HoleCards.FromCards(cards);
 						}
 					}
 					continue;
 				}
-				if(text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 13268))) {
-					var playerName = text.TakeBetween(string.Empty, Lookup.vfhMRO3Vr2( 4412), false, true);
-					var holeCardsText = text.TakeBetween(Lookup.vfhMRO3Vr2( 30450), Lookup.vfhMRO3Vr2( 4318));
+				if(line.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 13268))) {
+					var playerName = line.TakeBetween(string.Empty, Lookup.vfhMRO3Vr2( 4412), false, true);
+					var holeCardsText = line.TakeBetween(Lookup.vfhMRO3Vr2( 30450), Lookup.vfhMRO3Vr2( 4318));
 					// Fewer than four characters cannot hold two cards, so the line is ignored.
 					if(holeCardsText.Length >= 4) {
 						playerList[ playerName ].HoleCards = HoleCards.FromCards(holeCardsText);
 					}
 					continue;
 				}
-				if(text.Contains(Lookup.vfhMRO3Vr2( 4500))) {
-					int cardsMarkerIndex = text.IndexOf(Lookup.vfhMRO3Vr2( 4500)),
-					seatStart = text.IndexOf(' ') + 1,
-					seatEnd = text.IndexOf(Lookup.vfhMRO3Vr2( 4412));
+				if(line.Contains(Lookup.vfhMRO3Vr2( 4500))) {
+					int cardsMarkerIndex = line.IndexOf(Lookup.vfhMRO3Vr2( 4500)),
+					seatStart = line.IndexOf(' ') + 1,
+					seatEnd = line.IndexOf(Lookup.vfhMRO3Vr2( 4412));
 					int seatNumber;
 					// The seat number is the text between the first space and the marker; lines
 					// where it does not parse as an integer are skipped.
-					if(seatStart <= 0 || seatEnd < 0 || seatEnd - seatStart < 1 || !int.TryParse(text.Substring(seatStart, seatEnd - seatStart), out seatNumber)) {
+					if(seatStart <= 0 || seatEnd < 0 || seatEnd - seatStart < 1 || !int.TryParse(line.Substring(seatStart, seatEnd - seatStart), out seatNumber)) {
 						continue;
 					}
 					var player = playerList.FirstOrDefault(x => x.SeatNumber == seatNumber);
 					if(player != null) {
 						// Cards start 8 characters after the marker and run up to the next ']'.
-						int startIndex = cardsMarkerIndex + 8, cardsEnd = text.IndexOf(']', startIndex);
-						var seatCards = text.Substring(startIndex, cardsEnd - startIndex);
+						int startIndex = cardsMarkerIndex + 8, cardsEnd = line.IndexOf(']', startIndex);
+						var seatCards = line.Substring(startIndex, cardsEnd - startIndex);
 						player.HoleCards = HoleCards.FromCards(seatCards);
 					}
 				}
@@ -325,13 +325,13 @@ namespace PokerSiteParsers {
 
 		protected override string ParseHeroName(string[] handLines, PlayerList playerList) {
 			for(var i = 0; i < handLines.Length; i++) {
-				var text = handLines[ i ];
-				if(text.StartsWith(Lookup.vfhMRO3Vr2( 4714), StringComparison.Ordinal)) {
-					var num = text.IndexOf('[');
-					if(num != -1) {
-						var name = text.Substring(9, num - 10);
+				var line = handLines[ i ];
+				if(line.StartsWith(Lookup.vfhMRO3Vr2( 4714), StringComparison.Ordinal)) {
+					var bracketIndex = line.IndexOf('[');
+					if(bracketIndex != -1) {
+						var name = line.Substring(9, bracketIndex - 10);
 						if(playerList != null && playerList[ name ] != null && playerList[ name ].HoleCards == null) {
-							var cards = text.Substring(num + 1, text.Length - num - 2).Replace(Lookup.vfhMRO3Vr2( 4312), string.Empty).Replace(Lookup.vfhMRO3Vr2( 4318), string.Empty).Replace(Lookup.vfhMRO3Vr2( 3206), Lookup.vfhMRO3Vr2( 2550));
+							var cards = line.Substring(bracketIndex + 1, line.Length - bracketIndex - 2).Replace(Lookup.vfhMRO3Vr2( 4312), string.Empty).Replace(Lookup.vfhMRO3Vr2( 4318), string.Empty).Replace(Lookup.vfhMRO3Vr2( 3206), Lookup.vfhMRO3Vr2( 2550));
 							playerList[ name ].HoleCards = HoleCards.FromCards(cards);
 						}
 						// The name is returned even when the player is missing from the list or
@@ -346,39 +346,39 @@ namespace PokerSiteParsers {
 		public override int ParseStreets(string[] handLines, ref List<HandAction> actions, int sIndex, out Street street) {
 			street = Street.Preflop;
 			for(var i = sIndex; i < handLines.Length; i++) {
-				var text = handLines[ i ];
+				var line = handLines[ i ];
 				// Lines holding any of these markers are skipped rather than parsed as actions.
-				if(text.Contains(Lookup.vfhMRO3Vr2( 30468)) || text.Contains(Lookup.vfhMRO3Vr2( 30514)) || text.Contains(Lookup.vfhMRO3Vr2( 30550))) {
+				if(line.Contains(Lookup.vfhMRO3Vr2( 30468)) || line.Contains(Lookup.vfhMRO3Vr2( 30514)) || line.Contains(Lookup.vfhMRO3Vr2( 30550))) {
 					continue;
 				}
 				try {
-					if(TryParseActionLine(text, ref street, ref actions)) {
+					if(TryParseActionLine(line, ref street, ref actions)) {
 						return i + 1;
 					}
 				} catch(Exception e) {
-					LogProvider.Log.Error(this, text, e);
+					LogProvider.Log.Error(this, line, e);
 					break;
 				}
 			}
 			throw new InvalidHandException(string.Join(Environment.NewLine, handLines));
 		}
 
-		protected override bool TryParseActionLine(string text, ref Street street, ref List<HandAction> actions) {
+		protected override bool TryParseActionLine(string line, ref Street street, ref List<HandAction> actions) {
 			// A line with this prefix and without the closing marker does not end the street.
-			if(text.StartsWithIgnoreCase(Lookup.vfhMRO3Vr2( 4714)) && !text.EndsWithIgnoreCase(Lookup.vfhMRO3Vr2( 4318))) {
+			if(line.StartsWithIgnoreCase(Lookup.vfhMRO3Vr2( 4714)) && !line.EndsWithIgnoreCase(Lookup.vfhMRO3Vr2( 4318))) {
 				return false;
 			}
-			if(!text.StartsWithIgnoreCase(Lookup.vfhMRO3Vr2( 3966)) && (text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 17662)) || text.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 30588)))) {
-				var num = text.LastIndexOf(':');
+			if(!line.StartsWithIgnoreCase(Lookup.vfhMRO3Vr2( 3966)) && (line.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 17662)) || line.ContainsIgnoreCase(Lookup.vfhMRO3Vr2( 30588)))) {
+				var colonIndex = line.LastIndexOf(':');
 				// Such lines are parsed with an unknown game type and never end the street.
-				var item = ParseShowOrMuck(text, num, GameType.Unknown);
-				actions.Add(item);
+				var showOrMuckAction = ParseShowOrMuck(line, colonIndex, GameType.Unknown);
+				actions.Add(showOrMuckAction);
 				return false;
 			}
-			return base.TryParseActionLine(text, ref street, ref actions);
+			return base.TryParseActionLine(line, ref street, ref actions);
 		}
 
-		protected override void ParseTotals(string[] handLines, HandHistorySummary summary, string text) {
+		protected override void ParseTotals(string[] handLines, HandHistorySummary summary, string heroName) {
 			if(summary.Cancelled) {
 				return;
 			}
@@ -412,17 +412,17 @@ namespace PokerSiteParsers {
 			// Only more than one straddle marks the table as allowing voluntary straddles; the
 			// existing table descriptions are kept.
 			if(summary is HandHistory handHistory && handHistory.HandActions.Count(x => x.HandActionType == HandActionType.STRADDLE) > 1) {
-				var t = handHistory.GameDescription.TableType.Descriptions | TableTypeDescription.VoluntaryStraddle;
-				handHistory.GameDescription.TableType = TableType.FromTableTypeDescriptions(t);
+				var descriptions = handHistory.GameDescription.TableType.Descriptions | TableTypeDescription.VoluntaryStraddle;
+				handHistory.GameDescription.TableType = TableType.FromTableTypeDescriptions(descriptions);
 			}
 		}
 
-		public override HandAction ParseBetAction(string line, int actionNumberInStreet, bool actionNumberExecutedByThisPlayer, bool flag) {
+		public override HandAction ParseBetAction(string line, int positionOfOriginalColonDivider, bool wasSmallBlind, bool wasBigBlind) {
 			// Lines with this prefix produce no action.
 			if(line.StartsWithIgnoreCase(Lookup.vfhMRO3Vr2( 30644))) {
 				return null;
 			}
-			return base.ParseBetAction(line, actionNumberInStreet, actionNumberExecutedByThisPlayer, flag);
+			return base.ParseBetAction(line, positionOfOriginalColonDivider, wasSmallBlind, wasBigBlind);
 		}
 
 		protected override bool IsAnteLine(string line) {

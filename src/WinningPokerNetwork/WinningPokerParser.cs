@@ -241,27 +241,27 @@ namespace WinningPokerNetwork {
 			// Fields are read at fixed offsets 0, 5, 8 and 11 of the match. Minutes begin after
 			// the first ':' at or past index 12, and seconds three characters after that, so the
 			// pattern must keep this layout. The values are stored as UTC without conversion.
-			string value = match.Value;
-			int year = NumberParsing.ParseInt(value, 0);
-			int month = NumberParsing.ParseInt(value, 5);
-			int day = NumberParsing.ParseInt(value, 8);
-			int hours = NumberParsing.ParseInt(value, 11);
-			int start = value.IndexOf(':', 12) + 1;
-			int minutes = NumberParsing.ParseInt(value, start);
-			int secs = NumberParsing.ParseInt(value, start + 3);
+			string dateText = match.Value;
+			int year = NumberParsing.ParseInt(dateText, 0);
+			int month = NumberParsing.ParseInt(dateText, 5);
+			int day = NumberParsing.ParseInt(dateText, 8);
+			int hours = NumberParsing.ParseInt(dateText, 11);
+			int start = dateText.IndexOf(':', 12) + 1;
+			int minutes = NumberParsing.ParseInt(dateText, start);
+			int secs = NumberParsing.ParseInt(dateText, start + 3);
 			return new DateTime(year, month, day, hours, minutes, secs, DateTimeKind.Utc);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override PokerFormat ParsePokerFormat(string[] handLines)
 		{
-			string text = this.GetHeaderLine(handLines);
-			int num = text.IndexOf(Resources.Lookup.vfhMRO3Vr2(3720), StringComparison.OrdinalIgnoreCase);
-			if (num > 0)
+			string headerLine = this.GetHeaderLine(handLines);
+			int markerIndex = headerLine.IndexOf(Resources.Lookup.vfhMRO3Vr2(3720), StringComparison.OrdinalIgnoreCase);
+			if (markerIndex > 0)
 			{
 				// Side effect: stores the index twelve characters past the marker's start, where
 				// ParseTournamentDescriptor starts reading the tournament id. A marker at index 0
 				// is not counted, so that header parses as a cash game.
-				this._afterSummary = num + 12;
+				this._afterSummary = markerIndex + 12;
 				return PokerFormat.Tournament;
 			}
 			return PokerFormat.CashGame;
@@ -269,16 +269,16 @@ namespace WinningPokerNetwork {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override GameType ParseGameType(string[] handLines)
 		{
-			string text = this.GetHeaderLine(handLines);
+			string headerLine = this.GetHeaderLine(handLines);
 			// Pot-limit wins when both limit markers appear; with neither, the game is
 			// fixed-limit.
-			bool isPotLimit = text.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(3748));
-			bool isNoLimit = !isPotLimit && text.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(3770));
+			bool isPotLimit = headerLine.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(3748));
+			bool isNoLimit = !isPotLimit && headerLine.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(3770));
 			// Hold'em is tested first and excludes hi-lo. A hi-lo match skips the plain Omaha
 			// test, so a hi-lo header that also holds the Omaha text keeps its hi-lo type.
-			bool isHoldem = text.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(3790));
-			bool isOmahaHiLo = !isHoldem && text.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(3806));
-			bool isOmaha = !isOmahaHiLo && text.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(1128));
+			bool isHoldem = headerLine.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(3790));
+			bool isOmahaHiLo = !isHoldem && headerLine.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(3806));
+			bool isOmaha = !isOmahaHiLo && headerLine.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(1128));
 			if (isOmahaHiLo)
 			{
 				if (isPotLimit)
@@ -321,7 +321,7 @@ namespace WinningPokerNetwork {
 					}
 					else
 					{
-						throw new UnrecognizedGameTypeException(text, Resources.Lookup.vfhMRO3Vr2(3828));
+						throw new UnrecognizedGameTypeException(headerLine, Resources.Lookup.vfhMRO3Vr2(3828));
 					}
 				}
 			}
@@ -329,29 +329,29 @@ namespace WinningPokerNetwork {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override Limit ParseLimit(string[] handLines)
 		{
-			string text = this.GetHeaderLine(handLines);
+			string headerLine = this.GetHeaderLine(handLines);
 			// The stakes are the space-delimited token around the last '/' before the last '-'.
 			// Trimming spaces, dashes and parentheses turns a token such as (1/2) into 1/2, giving
 			// small blind 1 and big blind 2.
-			int num = text.LastIndexOf('-');
-			if (num < 0)
+			int dashIndex = headerLine.LastIndexOf('-');
+			if (dashIndex < 0)
 			{
-				throw new LimitException(text, Resources.Lookup.vfhMRO3Vr2(3876));
+				throw new LimitException(headerLine, Resources.Lookup.vfhMRO3Vr2(3876));
 			}
-			int slashIndex = text.LastIndexOf('/', num);
+			int slashIndex = headerLine.LastIndexOf('/', dashIndex);
 			if (slashIndex < 0)
 			{
-				throw new LimitException(text, Resources.Lookup.vfhMRO3Vr2(3876));
+				throw new LimitException(headerLine, Resources.Lookup.vfhMRO3Vr2(3876));
 			}
-			int stakesStart = text.LastIndexOf(' ', slashIndex) + 1;
-			int stakesEnd = text.IndexOf(' ', slashIndex) - 1;
+			int stakesStart = headerLine.LastIndexOf(' ', slashIndex) + 1;
+			int stakesEnd = headerLine.IndexOf(' ', slashIndex) - 1;
 			// stakesStart is 0 when no space precedes the '/', so a token at the very start of the line
 			// is also rejected.
 			if (stakesStart < 1 || stakesEnd < 0)
 			{
-				throw new LimitException(text, Resources.Lookup.vfhMRO3Vr2(3876));
+				throw new LimitException(headerLine, Resources.Lookup.vfhMRO3Vr2(3876));
 			}
-			string stakesText = text.Substring(stakesStart, stakesEnd - stakesStart + 1).Trim(new char[]
+			string stakesText = headerLine.Substring(stakesStart, stakesEnd - stakesStart + 1).Trim(new char[]
 			{
 				' ',
 				'-',
@@ -434,8 +434,8 @@ namespace WinningPokerNetwork {
 			string headerLine = GetHeaderLine(handLines);
 			// The id runs from _afterSummary to the next marker; a missing marker gives a negative
 			// length and throws.
-			int num = headerLine.IndexOf(Resources.Lookup.vfhMRO3Vr2(4042), _afterSummary, StringComparison.OrdinalIgnoreCase);
-			string tournamentId = headerLine.Substring(_afterSummary, num - _afterSummary);
+			int idEnd = headerLine.IndexOf(Resources.Lookup.vfhMRO3Vr2(4042), _afterSummary, StringComparison.OrdinalIgnoreCase);
+			string tournamentId = headerLine.Substring(_afterSummary, idEnd - _afterSummary);
 			string nameLine = handLines.FirstOrDefault((string el) => el.StartsWith(Resources.Lookup.vfhMRO3Vr2(4184), StringComparison.OrdinalIgnoreCase));
 			string tournamentName = string.Empty;
 			if (nameLine != null)
@@ -448,11 +448,11 @@ namespace WinningPokerNetwork {
 			{
 				tournamentName = (headerLine.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(4050)) ? (Resources.Lookup.vfhMRO3Vr2(4086) + tournamentId) : (Resources.Lookup.vfhMRO3Vr2(4064) + tournamentId));
 			}
-			bool flag = tournamentName.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(3120));
-			Buyin buyIn = flag ? ParseSummaryBuyin(handLines, tournamentName) : ParseBuyin(handLines);
+			bool useSummaryBuyin = tournamentName.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(3120));
+			Buyin buyIn = useSummaryBuyin ? ParseSummaryBuyin(handLines, tournamentName) : ParseBuyin(handLines);
 			// For these names TotalPrize is twice the whole buy-in: a total of 10.60 splits into
 			// 10.00 and 0.60, giving 21.20. Other tournaments get 0.
-			decimal prize = flag ? (2m * (buyIn.PrizePoolValue + buyIn.Rake)) : 0m;
+			decimal prize = useSummaryBuyin ? (2m * (buyIn.PrizePoolValue + buyIn.Rake)) : 0m;
 			return new TournamentDescriptor
 			{
 				TournamentId = tournamentId,
@@ -465,9 +465,9 @@ namespace WinningPokerNetwork {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private Buyin ParseSummaryBuyin(string[] handLines, string tournamentName)
 		{
-			string text = handLines.FirstOrDefault((string el) => el.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(47062)));
+			string buyinLine = handLines.FirstOrDefault((string el) => el.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(47062)));
 			decimal total = 0m;
-			if (text == null)
+			if (buyinLine == null)
 			{
 				// Without the buy-in line, the total is the name's first word. A name with no
 				// space makes the length -1 and Substring throws.
@@ -476,10 +476,10 @@ namespace WinningPokerNetwork {
 			}
 			else
 			{
-				int markerIndex = text.IndexOf(Resources.Lookup.vfhMRO3Vr2(4108), StringComparison.OrdinalIgnoreCase);
+				int markerIndex = buyinLine.IndexOf(Resources.Lookup.vfhMRO3Vr2(4108), StringComparison.OrdinalIgnoreCase);
 				if (markerIndex > 0)
 				{
-					ParserUtils.TryParseMoney(text.Substring(markerIndex + 17), out total);
+					ParserUtils.TryParseMoney(buyinLine.Substring(markerIndex + 17), out total);
 				}
 			}
 			// The total is split with a 6% rake: 10.60 gives a prize pool of 10.00 and rake of
@@ -491,8 +491,8 @@ namespace WinningPokerNetwork {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override Buyin ParseBuyin(string[] handLines)
 		{
-			string text = handLines.FirstOrDefault((string el) => el.StartsWith(Resources.Lookup.vfhMRO3Vr2(4184), StringComparison.OrdinalIgnoreCase));
-			if (text == null)
+			string nameLine = handLines.FirstOrDefault((string el) => el.StartsWith(Resources.Lookup.vfhMRO3Vr2(4184), StringComparison.OrdinalIgnoreCase));
+			if (nameLine == null)
 			{
 				return Buyin.AllBuyin();
 			}
@@ -500,14 +500,14 @@ namespace WinningPokerNetwork {
 			string tournamentName = string.Empty;
 			// In this branch tournamentName stays empty, so GetCachedBuyin returns null and the 10% split
 			// below always applies.
-			if (text.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(4146)))
+			if (nameLine.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(4146)))
 			{
-				int num = text.LastIndexOf(' ');
-				if (num < 0)
+				int lastSpace = nameLine.LastIndexOf(' ');
+				if (lastSpace < 0)
 				{
 					return Buyin.AllBuyin();
 				}
-				totalText = text.Substring(num + 1).TrimEnd(new char[]
+				totalText = nameLine.Substring(lastSpace + 1).TrimEnd(new char[]
 				{
 					'\''
 				});
@@ -518,12 +518,12 @@ namespace WinningPokerNetwork {
 			}
 			else
 			{
-				if (text.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(4164)))
+				if (nameLine.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(4164)))
 				{
 					return Buyin.FromBuyinRake(0m, 0m, Currency.USD, false, 0m);
 				}
-				totalText = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4184), Resources.Lookup.vfhMRO3Vr2(4042), false, false, StringComparison.Ordinal, false, false).Trim();
-				tournamentName = text.Substring(7).Trim();
+				totalText = nameLine.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4184), Resources.Lookup.vfhMRO3Vr2(4042), false, false, StringComparison.Ordinal, false, false).Trim();
+				tournamentName = nameLine.Substring(7).Trim();
 			}
 			decimal total;
 			Currency currency;
@@ -539,24 +539,24 @@ namespace WinningPokerNetwork {
 			}
 			// The fallback split uses a 10% rake: 11.00 gives 10.00 and 1.00, and 5.50 gives 5.00
 			// and 0.50. The currency is always USD, whatever TryParseMoney reported.
-			decimal value = Math.Round(total / 1.1m, 2);
-			decimal amount = total - value;
-			return Buyin.FromBuyinRake(value, amount, Currency.USD, false, 0m);
+			decimal prizePool = Math.Round(total / 1.1m, 2);
+			decimal rake = total - prizePool;
+			return Buyin.FromBuyinRake(prizePool, rake, Currency.USD, false, 0m);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override string ParseHandId(string[] handLines)
 		{
-			string text = this.GetHeaderLine(handLines);
-			// num is one past where the marker starts. A missing marker makes it 0, so the id
+			string headerLine = this.GetHeaderLine(handLines);
+			// idStart is one past where the marker starts. A missing marker makes it 0, so the id
 			// starts at the beginning of the line.
-			int num = text.IndexOf(Resources.Lookup.vfhMRO3Vr2(3384)) + 1;
-			int length = text.IndexOf(Resources.Lookup.vfhMRO3Vr2(4042), num);
-			return text.Substring(num, length - num);
+			int idStart = headerLine.IndexOf(Resources.Lookup.vfhMRO3Vr2(3384)) + 1;
+			int idEnd = headerLine.IndexOf(Resources.Lookup.vfhMRO3Vr2(4042), idStart);
+			return headerLine.Substring(idStart, idEnd - idStart);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override string ParseTableName(string[] handLines)
 		{
-			string text = this.GetTableLine(handLines);
+			string tableLine = this.GetTableLine(handLines);
 			string result;
 			try
 			{
@@ -564,28 +564,28 @@ namespace WinningPokerNetwork {
 				// preceding the seat marker. Otherwise it runs from index 7 to the last
 				// apostrophe. Any exception, including a missing seat marker, becomes
 				// TableNameException.
-				if (text.Count((char ch) => ch == '\'') < 2)
+				if (tableLine.Count((char ch) => ch == '\'') < 2)
 				{
-					int length = text.IndexOf(Resources.Lookup.vfhMRO3Vr2(3976));
-					int num = text.LastIndexOf(' ', length);
-					if (num < 0)
+					int seatMarkerIndex = tableLine.IndexOf(Resources.Lookup.vfhMRO3Vr2(3976));
+					int nameEnd = tableLine.LastIndexOf(' ', seatMarkerIndex);
+					if (nameEnd < 0)
 					{
 						result = string.Empty;
 					}
 					else
 					{
-						result = text.Substring(0, num);
+						result = tableLine.Substring(0, nameEnd);
 					}
 				}
 				else
 				{
-					int lastApostrophe = text.LastIndexOf('\'');
-					result = text.Substring(7, lastApostrophe - 7);
+					int lastApostrophe = tableLine.LastIndexOf('\'');
+					result = tableLine.Substring(7, lastApostrophe - 7);
 				}
 			}
 			catch
 			{
-				throw new TableNameException(text, Resources.Lookup.vfhMRO3Vr2(4202));
+				throw new TableNameException(tableLine, Resources.Lookup.vfhMRO3Vr2(4202));
 			}
 			return result;
 		}
@@ -593,18 +593,18 @@ namespace WinningPokerNetwork {
 		protected override int ParseDealerPosition(string[] handLines)
 		{
 			string tableLine = this.GetTableLine(handLines);
-			int num = tableLine.LastIndexOf('#') + 1;
-			if (num < 1)
+			int positionStart = tableLine.LastIndexOf('#') + 1;
+			if (positionStart < 1)
 			{
 				throw new DealerPositionException(handLines[1], Resources.Lookup.vfhMRO3Vr2(4242));
 			}
-			return NumberParsing.ParseInt(tableLine, num);
+			return NumberParsing.ParseInt(tableLine, positionStart);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override BoardCards ParseCommunityCards(string[] handLines)
 		{
 			BoardCards boardCards = BoardCards.ForPreflop();
-			bool flag = false;
+			bool seenHeader = false;
 			// Scans upward from the second-to-last line. A board line, starting with 'B' and with
 			// 'a' at index 2, is taken only before any '*' line is met, and the next '*' line then
 			// returns it. Otherwise the first '*' line met is skipped. The next one either ends
@@ -612,16 +612,16 @@ namespace WinningPokerNetwork {
 			// it ends in ']'.
 			for (int i = handLines.Length - 2; i >= 0; i--)
 			{
-				string text = handLines[i].TrimEnd(new char[0]);
-				if (text[0] == '*')
+				string line = handLines[i].TrimEnd(new char[0]);
+				if (line[0] == '*')
 				{
-					if (boardCards.Street != Street.Preflop || (flag && text.Length > 5 && text[4] == 'H'))
+					if (boardCards.Street != Street.Preflop || (seenHeader && line.Length > 5 && line[4] == 'H'))
 					{
 						return boardCards;
 					}
-					if (flag && text[text.Length - 1] == ']')
+					if (seenHeader && line[line.Length - 1] == ']')
 					{
-						string boardText = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4312), Resources.Lookup.vfhMRO3Vr2(4318), false, true, StringComparison.Ordinal, false, false).Replace(Resources.Lookup.vfhMRO3Vr2(4312), "").Replace(Resources.Lookup.vfhMRO3Vr2(4318), "");
+						string boardText = line.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4312), Resources.Lookup.vfhMRO3Vr2(4318), false, true, StringComparison.Ordinal, false, false).Replace(Resources.Lookup.vfhMRO3Vr2(4312), "").Replace(Resources.Lookup.vfhMRO3Vr2(4318), "");
 						if (!string.IsNullOrEmpty(boardText))
 						{
 							try
@@ -631,25 +631,25 @@ namespace WinningPokerNetwork {
 							}
 							catch
 							{
-								throw new CardException(text, Resources.Lookup.vfhMRO3Vr2(4324) + text);
+								throw new CardException(line, Resources.Lookup.vfhMRO3Vr2(4324) + line);
 							}
 						}
 					}
-					flag = true;
+					seenHeader = true;
 				}
 				else
 				{
-					if (!flag && text.Length > 2 && text[0] == 'B' && text[2] == 'a')
+					if (!seenHeader && line.Length > 2 && line[0] == 'B' && line[2] == 'a')
 					{
-						int num = text.IndexOf(Resources.Lookup.vfhMRO3Vr2(4312), StringComparison.Ordinal) + 1;
-						int cardsEnd = text.Length - 1;
+						int cardsStart = line.IndexOf(Resources.Lookup.vfhMRO3Vr2(4312), StringComparison.Ordinal) + 1;
+						int cardsEnd = line.Length - 1;
 						try
 						{
-							boardCards = BoardCards.FromCards(text.Substring(num, cardsEnd - num));
+							boardCards = BoardCards.FromCards(line.Substring(cardsStart, cardsEnd - cardsStart));
 						}
 						catch
 						{
-							throw new CardException(text, Resources.Lookup.vfhMRO3Vr2(4324) + text);
+							throw new CardException(line, Resources.Lookup.vfhMRO3Vr2(4324) + line);
 						}
 					}
 				}
@@ -664,16 +664,16 @@ namespace WinningPokerNetwork {
 			// here.
 			for (int i = handLines.Length - 2; i >= 0; i--)
 			{
-				string text = handLines[i];
-				if (text[0] == '*')
+				string line = handLines[i];
+				if (line[0] == '*')
 				{
 					return null;
 				}
-				if (text.Length > 2 && text[0] == 'B' && text[2] == 'a')
+				if (line.Length > 2 && line[0] == 'B' && line[2] == 'a')
 				{
-					int num = text.IndexOf(Resources.Lookup.vfhMRO3Vr2(4312), StringComparison.Ordinal) + 1;
-					int cardsEnd = text.Length - 1;
-					BoardCards boardCards = BoardCards.FromCards(text.Substring(num, cardsEnd - num));
+					int cardsStart = line.IndexOf(Resources.Lookup.vfhMRO3Vr2(4312), StringComparison.Ordinal) + 1;
+					int cardsEnd = line.Length - 1;
+					BoardCards boardCards = BoardCards.FromCards(line.Substring(cardsStart, cardsEnd - cardsStart));
 					if (boardCards.Equals(board))
 					{
 						return null;
@@ -689,7 +689,7 @@ namespace WinningPokerNetwork {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override PlayerList ParsePlayers(string[] handLines)
 		{
-			string text = string.Empty;
+			string line = string.Empty;
 			PlayerList playerList = new PlayerList();
 			try
 			{
@@ -697,76 +697,76 @@ namespace WinningPokerNetwork {
 				// that yield an empty name are skipped; a repeated name throws PlayersException.
 				for (int i = 2; i < handLines.Length; i++)
 				{
-					text = handLines[i];
-					if (text.StartsWith(Resources.Lookup.vfhMRO3Vr2(4386)))
+					line = handLines[i];
+					if (line.StartsWith(Resources.Lookup.vfhMRO3Vr2(4386)))
 					{
 						break;
 					}
-					if (text.StartsWithIgnoreCase(Resources.Lookup.vfhMRO3Vr2(4398)) && text.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(4412)))
+					if (line.StartsWithIgnoreCase(Resources.Lookup.vfhMRO3Vr2(4398)) && line.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(4412)))
 					{
-						string playerName = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4418), Resources.Lookup.vfhMRO3Vr2(1968), false, true, StringComparison.Ordinal, false, true);
+						string playerName = line.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4418), Resources.Lookup.vfhMRO3Vr2(1968), false, true, StringComparison.Ordinal, false, true);
 						if (!string.IsNullOrEmpty(playerName))
 						{
-							string seatText = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(2550), Resources.Lookup.vfhMRO3Vr2(4412), false, false, StringComparison.Ordinal, false, false);
-							string value = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4426), Resources.Lookup.vfhMRO3Vr2(4432), true, true, StringComparison.Ordinal, false, false);
+							string seatText = line.TakeBetween(Resources.Lookup.vfhMRO3Vr2(2550), Resources.Lookup.vfhMRO3Vr2(4412), false, false, StringComparison.Ordinal, false, false);
+							string stackText = line.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4426), Resources.Lookup.vfhMRO3Vr2(4432), true, true, StringComparison.Ordinal, false, false);
 							int seat = int.Parse(seatText);
-							decimal stack = ParserUtils.ParseMoney(value);
+							decimal stack = ParserUtils.ParseMoney(stackText);
 							if (playerList.Contains(playerName))
 							{
-								throw new PlayersException(text, Resources.Lookup.vfhMRO3Vr2(4438) + playerName + Resources.Lookup.vfhMRO3Vr2(4458));
+								throw new PlayersException(line, Resources.Lookup.vfhMRO3Vr2(4438) + playerName + Resources.Lookup.vfhMRO3Vr2(4458));
 							}
 							playerList.Add(new Player(playerName, stack, seat));
 						}
 					}
 				}
-				bool flag = false;
+				bool seenStopLine = false;
 				// The second pass runs bottom-up, stops at the second stop-prefix line from the
 				// end, and never reaches line 2. Because it runs upward, the topmost matching
 				// line's cards win for each player.
 				for (int j = handLines.Length - 1; j > 2; j--)
 				{
-					text = handLines[j];
-					if (text.StartsWith(Resources.Lookup.vfhMRO3Vr2(4386)))
+					line = handLines[j];
+					if (line.StartsWith(Resources.Lookup.vfhMRO3Vr2(4386)))
 					{
-						if (flag)
+						if (seenStopLine)
 						{
 							break;
 						}
-						flag = true;
+						seenStopLine = true;
 					}
 					string cards;
 					string playerName;
 					// Lines containing ':' are summary lines whose name comes from
 					// ParseSummaryPlayerName; for other lines the name is the text before the
 					// marker.
-					if (text.IndexOf(':') >= 0)
+					if (line.IndexOf(':') >= 0)
 					{
-						cards = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4500), Resources.Lookup.vfhMRO3Vr2(4318), false, false, StringComparison.OrdinalIgnoreCase, false, false);
+						cards = line.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4500), Resources.Lookup.vfhMRO3Vr2(4318), false, false, StringComparison.OrdinalIgnoreCase, false, false);
 						if (string.IsNullOrEmpty(cards))
 						{
-							cards = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4520), Resources.Lookup.vfhMRO3Vr2(4318), false, false, StringComparison.OrdinalIgnoreCase, false, false);
+							cards = line.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4520), Resources.Lookup.vfhMRO3Vr2(4318), false, false, StringComparison.OrdinalIgnoreCase, false, false);
 							if (string.IsNullOrEmpty(cards))
 							{
 								continue;
 							}
 						}
-						playerName = this.ParseSummaryPlayerName(text);
+						playerName = this.ParseSummaryPlayerName(line);
 					}
 					else
 					{
-						cards = text.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4540), Resources.Lookup.vfhMRO3Vr2(4318), false, false, StringComparison.Ordinal, false, false);
+						cards = line.TakeBetween(Resources.Lookup.vfhMRO3Vr2(4540), Resources.Lookup.vfhMRO3Vr2(4318), false, false, StringComparison.Ordinal, false, false);
 						if (string.IsNullOrEmpty(cards))
 						{
 							continue;
 						}
-						playerName = text.Substring(0, text.IndexOf(Resources.Lookup.vfhMRO3Vr2(4540)));
+						playerName = line.Substring(0, line.IndexOf(Resources.Lookup.vfhMRO3Vr2(4540)));
 					}
 					if (!string.IsNullOrEmpty(playerName))
 					{
 						Player player = playerList.FirstOrDefault((Player x) => x.PlayerName == playerName);
 						if (player == null)
 						{
-							throw new PlayersException(text, Resources.Lookup.vfhMRO3Vr2(4560) + playerName);
+							throw new PlayersException(line, Resources.Lookup.vfhMRO3Vr2(4560) + playerName);
 						}
 						// Cards containing this text are not assigned, so HoleCards stays as it
 						// was.
@@ -785,7 +785,7 @@ namespace WinningPokerNetwork {
 			}
 			catch
 			{
-				throw new PlayersException(text, Resources.Lookup.vfhMRO3Vr2(4608));
+				throw new PlayersException(line, Resources.Lookup.vfhMRO3Vr2(4608));
 			}
 			if (playerList.Count == 0)
 			{
@@ -800,57 +800,57 @@ namespace WinningPokerNetwork {
 			// actions follow until a terminal header or a cash-out line. Showdown lines are read
 			// only when that stop was a showdown header. Missing winnings then come from the
 			// summary.
-			int num = this.FindActionsStart(handLines);
-			List<HandAction> list = new List<HandAction>(handLines.Length - num);
-			num = this.ParsePreflopActions(handLines, ref list, num);
+			int lineIndex = this.FindActionsStart(handLines);
+			List<HandAction> handActions = new List<HandAction>(handLines.Length - lineIndex);
+			lineIndex = this.ParsePreflopActions(handLines, ref handActions, lineIndex);
 			Street street;
-			num = this.ParseStreetActions(handLines, ref list, num, out street);
+			lineIndex = this.ParseStreetActions(handLines, ref handActions, lineIndex, out street);
 			if (street == Street.Showdown)
 			{
-				this.ParseShowdown(handLines, ref list, num, gameType);
+				this.ParseShowdown(handLines, ref handActions, lineIndex, gameType);
 			}
-			this.AddMissingWinnings(handLines, ref list, num, gameType);
+			this.AddMissingWinnings(handLines, ref handActions, lineIndex, gameType);
 			// Winnings split over several actions for one player, such as 3 and 2 from two pots,
 			// are summed into the first action, giving 5, and the rest are removed. This runs
 			// after AddMissingWinnings, so those entries are merged too.
-			IGrouping<string, HandAction>[] array = list.Where((HandAction handAction) => handAction.IsWinningsAction)
+			IGrouping<string, HandAction>[] splitWinnings = handActions.Where((HandAction handAction) => handAction.IsWinningsAction)
 				.GroupBy((HandAction handAction) => handAction.PlayerName)
 				.Where((IGrouping<string, HandAction> grouping) => grouping.Count<HandAction>() > 1)
 				.ToArray<IGrouping<string, HandAction>>();
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < splitWinnings.Length; i++)
 			{
-				IGrouping<string, HandAction> playerWinnings = array[i];
+				IGrouping<string, HandAction> playerWinnings = splitWinnings[i];
 				HandAction firstWinnings = playerWinnings.First<HandAction>();
 				foreach (HandAction current in playerWinnings.Skip(1))
 				{
 					firstWinnings.Amount += current.Amount;
-					list.Remove(current);
+					handActions.Remove(current);
 				}
 			}
-			return list;
+			return handActions;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override string ParseHeroName(string[] handLines, PlayerList players)
 		{
-			bool flag = false;
+			bool pastOpeningLine = false;
 			for (int i = 0; i < handLines.Length; i++)
 			{
-				string text = handLines[i];
-				if (text.StartsWith(Resources.Lookup.vfhMRO3Vr2(4694), StringComparison.OrdinalIgnoreCase))
+				string line = handLines[i];
+				if (line.StartsWith(Resources.Lookup.vfhMRO3Vr2(4694), StringComparison.OrdinalIgnoreCase))
 				{
-					flag = true;
+					pastOpeningLine = true;
 				}
 				// The hero is the first line with this prefix after the opening marker line. Hole
 				// cards read here never replace cards already set from the summary.
-				if (text.StartsWith(Resources.Lookup.vfhMRO3Vr2(4714), StringComparison.Ordinal) & flag)
+				if (line.StartsWith(Resources.Lookup.vfhMRO3Vr2(4714), StringComparison.Ordinal) & pastOpeningLine)
 				{
-					int num = text.LastIndexOf('[');
-					// Substring(9, num - 10) ends at num - 2, dropping the one character just
-					// before the last '['.
-					string heroName = text.Substring(9, num - 10);
+					int bracketIndex = line.LastIndexOf('[');
+					// Substring(9, bracketIndex - 10) ends at bracketIndex - 2,
+					// dropping the one character just before the last '['.
+					string heroName = line.Substring(9, bracketIndex - 10);
 					if (players != null && players[heroName] != null && players[heroName].HoleCards == null)
 					{
-						string holeCardsText = text.Substring(num + 1, text.Length - num - 2).Replace(Resources.Lookup.vfhMRO3Vr2(4312), string.Empty).Replace(Resources.Lookup.vfhMRO3Vr2(4318), string.Empty).Replace(Resources.Lookup.vfhMRO3Vr2(3206), Resources.Lookup.vfhMRO3Vr2(2550));
+						string holeCardsText = line.Substring(bracketIndex + 1, line.Length - bracketIndex - 2).Replace(Resources.Lookup.vfhMRO3Vr2(4312), string.Empty).Replace(Resources.Lookup.vfhMRO3Vr2(4318), string.Empty).Replace(Resources.Lookup.vfhMRO3Vr2(3206), Resources.Lookup.vfhMRO3Vr2(2550));
 						players[heroName].HoleCards = HoleCards.FromCards(holeCardsText, false);
 					}
 					return heroName;
@@ -861,21 +861,21 @@ namespace WinningPokerNetwork {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int FindActionsStart(string[] handLines)
 		{
-			bool flag = false;
+			bool seenSeatLine = false;
 			for (int i = 2; i < handLines.Length; i++)
 			{
-				string text = handLines[i];
+				string line = handLines[i];
 				// A seat line starts with 'S' and has ':' at index 6 or 7. Actions start at the
 				// first line after the first run of such lines; no run, or a run that reaches the
 				// end, throws.
-				bool isSeatLine = text[0] == 'S' && text.Length > 7 && (text[6] == ':' || text[7] == ':');
-				if (flag && !isSeatLine)
+				bool isSeatLine = line[0] == 'S' && line.Length > 7 && (line[6] == ':' || line[7] == ':');
+				if (seenSeatLine && !isSeatLine)
 				{
 					return i;
 				}
-				if (!flag & isSeatLine)
+				if (!seenSeatLine & isSeatLine)
 				{
-					flag = true;
+					seenSeatLine = true;
 				}
 			}
 			throw new HandActionException(string.Empty, Resources.Lookup.vfhMRO3Vr2(4820));
@@ -887,9 +887,9 @@ namespace WinningPokerNetwork {
 			bool hasBigBlind = false;
 			for (int i = startIndex; i < handLines.Length; i++)
 			{
-				string text = handLines[i];
-				text = TrimLine(text);
-				char lastChar = text[text.Length - 1];
+				string line = handLines[i];
+				line = TrimLine(line);
+				char lastChar = line[line.Length - 1];
 				// Lines are sorted by their last character. Punctuation endings are skipped, and
 				// '*' ends the section and returns the next index. ']' lines are allowed only with
 				// the marker prefix. Only digit endings, or an 'n' ending without 'o' in the two
@@ -905,11 +905,11 @@ namespace WinningPokerNetwork {
 				case '*':
 					return i + 1;
 				case ']':
-					if (text.StartsWith(Resources.Lookup.vfhMRO3Vr2(4884), StringComparison.OrdinalIgnoreCase))
+					if (line.StartsWith(Resources.Lookup.vfhMRO3Vr2(4884), StringComparison.OrdinalIgnoreCase))
 					{
 						continue;
 					}
-					throw new HandActionException(string.Join(Environment.NewLine, handLines), Resources.Lookup.vfhMRO3Vr2(4904) + text);
+					throw new HandActionException(string.Join(Environment.NewLine, handLines), Resources.Lookup.vfhMRO3Vr2(4904) + line);
 				case '0':
 				case '1':
 				case '2':
@@ -922,13 +922,13 @@ namespace WinningPokerNetwork {
 				case '9':
 					break;
 				default:
-					if (lastChar != 'n' || text[text.Length - 2] == 'o' || text[text.Length - 3] == 'o')
+					if (lastChar != 'n' || line[line.Length - 2] == 'o' || line[line.Length - 3] == 'o')
 					{
 						continue;
 					}
 					break;
 				}
-				HandAction handAction = this.ParsePostingAction(text, hasSmallBlind, hasBigBlind);
+				HandAction handAction = this.ParsePostingAction(line, hasSmallBlind, hasBigBlind);
 				if (handAction != null)
 				{
 					if (handAction.HandActionType == HandActionType.SMALL_BLIND)
@@ -961,27 +961,27 @@ namespace WinningPokerNetwork {
 			{
 				return null;
 			}
-			int num;
+			int markerIndex;
 			int amountStart;
 			HandActionType actionType;
-			if ((num = line.IndexOf(Resources.Lookup.vfhMRO3Vr2(4996), StringComparison.OrdinalIgnoreCase)) > 0)
+			if ((markerIndex = line.IndexOf(Resources.Lookup.vfhMRO3Vr2(4996), StringComparison.OrdinalIgnoreCase)) > 0)
 			{
 				actionType = (hasSmallBlind ? HandActionType.ALLIN : HandActionType.BIG_BLIND);
-				amountStart = num + 21;
+				amountStart = markerIndex + 21;
 			}
 			else
 			{
-				if ((num = line.IndexOf(Resources.Lookup.vfhMRO3Vr2(5042), StringComparison.OrdinalIgnoreCase)) > 0)
+				if ((markerIndex = line.IndexOf(Resources.Lookup.vfhMRO3Vr2(5042), StringComparison.OrdinalIgnoreCase)) > 0)
 				{
 					actionType = (hasBigBlind ? HandActionType.ALLIN : HandActionType.SMALL_BLIND);
-					amountStart = num + 19;
+					amountStart = markerIndex + 19;
 				}
 				else
 				{
-					if ((num = line.IndexOf(Resources.Lookup.vfhMRO3Vr2(5084), StringComparison.OrdinalIgnoreCase)) > 0)
+					if ((markerIndex = line.IndexOf(Resources.Lookup.vfhMRO3Vr2(5084), StringComparison.OrdinalIgnoreCase)) > 0)
 					{
 						actionType = HandActionType.ANTE;
-						amountStart = num + 10;
+						amountStart = markerIndex + 10;
 					}
 					else
 					{
@@ -991,7 +991,7 @@ namespace WinningPokerNetwork {
 			}
 			// The name ends one character before the marker, unlike ParseActionLine, which cuts at
 			// the marker itself.
-			string playerName = line.Substring(0, num - 1);
+			string playerName = line.Substring(0, markerIndex - 1);
 			decimal amount = ParserUtils.ParseMoney(line.Substring(amountStart, line.Length - amountStart));
 			return new HandAction(playerName, actionType, amount, Street.Preflop, isAllIn, 0);
 		}
@@ -1077,57 +1077,57 @@ namespace WinningPokerNetwork {
 			{
 				line = line.Remove(line.Length - 14);
 			}
-			int num;
+			int markerIndex;
 			int amountStart = -1;
 			decimal amount = 0m;
 			HandActionType actionType;
 			// The markers are tried in this fixed order, and the first one found after index 0
 			// decides the type.
-			if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5148))) > 0)
+			if ((markerIndex = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5148))) > 0)
 			{
 				actionType = HandActionType.FOLD;
 			}
-			else if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5164))) > 0)
+			else if ((markerIndex = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5164))) > 0)
 			{
 				actionType = HandActionType.CHECK;
 			}
-			else if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5182))) > 0)
+			else if ((markerIndex = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5182))) > 0)
 			{
 				actionType = HandActionType.CALL;
-				amountStart = num + 6;
+				amountStart = markerIndex + 6;
 			}
-			else if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5200))) > 0)
+			else if ((markerIndex = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5200))) > 0)
 			{
 				actionType = HandActionType.BET;
-				amountStart = num + 5;
+				amountStart = markerIndex + 5;
 			}
-			else if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5216))) > 0)
+			else if ((markerIndex = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5216))) > 0)
 			{
 				actionType = HandActionType.RAISE;
 				// The raise amount is the line's last word, not text at a fixed offset.
 				amountStart = line.LastIndexOf(' ') + 1;
 			}
-			else if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5236))) > 0)
+			else if ((markerIndex = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5236))) > 0)
 			{
 				actionType = (handActions.Any((HandAction x) => x.HandActionType == HandActionType.SMALL_BLIND) ? HandActionType.ALLIN : HandActionType.BIG_BLIND);
-				amountStart = num + 23;
+				amountStart = markerIndex + 23;
 			}
 			else
 			{
-				if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5286))) <= 0)
+				if ((markerIndex = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5286))) <= 0)
 				{
 					return false;
 				}
 				actionType = (handActions.Any((HandAction x) => x.HandActionType == HandActionType.BIG_BLIND) ? HandActionType.ALLIN : HandActionType.SMALL_BLIND);
-				amountStart = num + 21;
+				amountStart = markerIndex + 21;
 			}
-			string playerName = line.Substring(0, num);
+			string playerName = line.Substring(0, markerIndex);
 			if (amountStart > 0)
 			{
 				amount = ParserUtils.ParseMoney(line.Substring(amountStart, line.Length - amountStart));
 			}
-			HandAction item = new HandAction(playerName, actionType, amount, street, isAllIn, 0);
-			handActions.Add(item);
+			HandAction action = new HandAction(playerName, actionType, amount, street, isAllIn, 0);
+			handActions.Add(action);
 			// An action line never ends the section; only headers and cash-out lines do.
 			return false;
 		}
@@ -1136,9 +1136,9 @@ namespace WinningPokerNetwork {
 		{
 			// The amount runs from index 14 to the first ')' after it, and the name begins 14
 			// characters past that ')'. It is recorded as UNCALLED_BET on the current street.
-			int num = line.IndexOf(')', 14);
-			decimal amount = ParserUtils.ParseMoney(line.Substring(14, num - 14));
-			int nameStart = num + 14;
+			int amountEnd = line.IndexOf(')', 14);
+			decimal amount = ParserUtils.ParseMoney(line.Substring(14, amountEnd - 14));
+			int nameStart = amountEnd + 14;
 			string playerName = line.Substring(nameStart, line.Length - nameStart);
 			return new HandAction(playerName, HandActionType.UNCALLED_BET, amount, street, false, 0);
 		}
@@ -1182,17 +1182,17 @@ namespace WinningPokerNetwork {
 		{
 			for (int i = startIndex; i < handLines.Length; i++)
 			{
-				string text = handLines[i];
-				text = TrimLine(text);
-				char lastChar = text[text.Length - 1];
+				string line = handLines[i];
+				line = TrimLine(line);
+				char lastChar = line[line.Length - 1];
 				switch (lastChar)
 				{
 				case ']':
 					continue;
 				case 't':
-					if (text.EndsWith(Resources.Lookup.vfhMRO3Vr2(1698), StringComparison.Ordinal))
+					if (line.EndsWith(Resources.Lookup.vfhMRO3Vr2(1698), StringComparison.Ordinal))
 					{
-						handActions.Add(this.ParseWinningsAction(text, Street.Showdown));
+						handActions.Add(this.ParseWinningsAction(line, Street.Showdown));
 					}
 					continue;
 				case '0':
@@ -1205,47 +1205,47 @@ namespace WinningPokerNetwork {
 				case '7':
 				case '8':
 				case '9':
-					if (text.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(5386)))
+					if (line.ContainsIgnoreCase(Resources.Lookup.vfhMRO3Vr2(5386)))
 					{
-						handActions.Add(this.ParseCashOutAction(text, handLines));
+						handActions.Add(this.ParseCashOutAction(line, handLines));
 					}
 					// A digit-ending line becomes winnings only when its second-last character is
 					// '-', giving a side-pot number, or when it has ' ' at -2, 't' at -3 and 'p'
 					// at -5.
-					if ((text[text.Length - 1] == 't' && text[text.Length - 2] == 's') || (text[text.Length - 2] != '-' && (text[text.Length - 2] != ' ' || text[text.Length - 3] != 't' || text[text.Length - 5] != 'p')))
+					if ((line[line.Length - 1] == 't' && line[line.Length - 2] == 's') || (line[line.Length - 2] != '-' && (line[line.Length - 2] != ' ' || line[line.Length - 3] != 't' || line[line.Length - 5] != 'p')))
 					{
 						continue;
 					}
-					handActions.Add(this.ParseWinningsAction(text, Street.Showdown));
+					handActions.Add(this.ParseWinningsAction(line, Street.Showdown));
 					continue;
 				case '*':
 				{
 					// Street headers with 'E', 'H' or 'I' at index 5, or with 'U' there and 'R' at
 					// index 4, are passed over. Any other 'U' header ends the showdown. Anything
 					// else throws ArgumentException, which nothing here catches.
-					char streetChar = text[5];
+					char streetChar = line[5];
 					if (streetChar == 'E' || streetChar == 'H' || streetChar == 'I')
 					{
 						continue;
 					}
 					if (streetChar == 'U')
 					{
-						if (text[4] == 'R')
+						if (line[4] == 'R')
 						{
 							continue;
 						}
 						return;
 					}
-					throw new ArgumentException(Resources.Lookup.vfhMRO3Vr2(5410) + text);
+					throw new ArgumentException(Resources.Lookup.vfhMRO3Vr2(5410) + line);
 				}
 				case 'd':
-					if (text.EndsWith(Resources.Lookup.vfhMRO3Vr2(5446), StringComparison.Ordinal))
+					if (line.EndsWith(Resources.Lookup.vfhMRO3Vr2(5446), StringComparison.Ordinal))
 					{
-						handActions.Add(this.ParseShowAction(text, gameType));
+						handActions.Add(this.ParseShowAction(line, gameType));
 					}
 					continue;
 				case ')':
-					handActions.Add(this.ParseShowAction(text, gameType));
+					handActions.Add(this.ParseShowAction(line, gameType));
 					continue;
 				default:
 					continue;
@@ -1294,23 +1294,23 @@ namespace WinningPokerNetwork {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private HandAction ParseShowAction(string line, GameType gameType = GameType.Unknown)
 		{
-			int num;
+			int markerIndex;
 			HandActionType actionType;
 			// The first two markers both mean a muck. The name ends one character before the
 			// marker.
-			if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5546), StringComparison.OrdinalIgnoreCase)) > 0)
+			if ((markerIndex = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5546), StringComparison.OrdinalIgnoreCase)) > 0)
 			{
 				actionType = HandActionType.MUCKS;
 			}
 			else
 			{
-				if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5576), StringComparison.OrdinalIgnoreCase)) > 0)
+				if ((markerIndex = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5576), StringComparison.OrdinalIgnoreCase)) > 0)
 				{
 					actionType = HandActionType.MUCKS;
 				}
 				else
 				{
-					if ((num = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5600), StringComparison.OrdinalIgnoreCase)) > 0)
+					if ((markerIndex = line.LastIndexOf(Resources.Lookup.vfhMRO3Vr2(5600), StringComparison.OrdinalIgnoreCase)) > 0)
 					{
 						actionType = HandActionType.SHOW;
 					}
@@ -1320,7 +1320,7 @@ namespace WinningPokerNetwork {
 					}
 				}
 			}
-			return new HandAction(line.Substring(0, num - 1), actionType, Street.Showdown, false, 0);
+			return new HandAction(line.Substring(0, markerIndex - 1), actionType, Street.Showdown, false, 0);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private HandAction ParseCashOutAction(string line, string[] handLines)
@@ -1386,36 +1386,36 @@ namespace WinningPokerNetwork {
 		{
 			for (int i = handLines.Length - 1; i > 0; i--)
 			{
-				string text = handLines[i];
-				text = TrimLine(text);
-				if (text.StartsWith(Resources.Lookup.vfhMRO3Vr2(6046)))
+				string line = handLines[i];
+				line = TrimLine(line);
+				if (line.StartsWith(Resources.Lookup.vfhMRO3Vr2(6046)))
 				{
 					return;
 				}
-				int num = text.IndexOf(Resources.Lookup.vfhMRO3Vr2(5940), StringComparison.OrdinalIgnoreCase);
-				if (num > 0)
+				int markerIndex = line.IndexOf(Resources.Lookup.vfhMRO3Vr2(5940), StringComparison.OrdinalIgnoreCase);
+				if (markerIndex > 0)
 				{
-					int amountEnd = text.IndexOf(' ', num + 9);
+					int amountEnd = line.IndexOf(' ', markerIndex + 9);
 					string winningsText;
 					if (amountEnd < 0)
 					{
-						winningsText = text.Substring(num + 9);
+						winningsText = line.Substring(markerIndex + 9);
 					}
 					else
 					{
-						winningsText = text.Substring(num + 9, amountEnd - num - 9);
+						winningsText = line.Substring(markerIndex + 9, amountEnd - markerIndex - 9);
 					}
 					decimal winnings;
 					if (ParserUtils.TryParseMoney(winningsText, out winnings))
 					{
-						string playerName = this.ParseSummaryPlayerName(text);
+						string playerName = this.ParseSummaryPlayerName(line);
 						// Added only for players with no winnings or cash-out yet. Because the
 						// list includes entries added here, each player gets at most one. The scan
 						// stops at the first line with the stop prefix.
 						if (!string.IsNullOrEmpty(playerName) && !handActions.Any((HandAction x) => (x.IsWinningsAction || x.IsCashOutAction) && x.PlayerName == playerName))
 						{
-							WinningsAction value = new WinningsAction(playerName, HandActionType.WINS, winnings, 0, 0);
-							handActions.Add(value);
+							WinningsAction winningsAction = new WinningsAction(playerName, HandActionType.WINS, winnings, 0, 0);
+							handActions.Add(winningsAction);
 						}
 					}
 				}

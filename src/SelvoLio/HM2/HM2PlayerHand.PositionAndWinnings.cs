@@ -300,7 +300,7 @@ namespace SelvoLio.HM2
                 return;
             if ((int)this.holeCard4 != (int)byte.MaxValue)
             {
-                short[] numArray = new short[4]
+                short[] holeCards = new short[4]
                 {
           (short) this.holeCard1,
           (short) this.holeCard2,
@@ -309,17 +309,17 @@ namespace SelvoLio.HM2
                 };
                 // The order comes from CompareByRank. The sorted values are written back into the
                 // same four fields.
-                System.Array.Sort<short>(numArray, new System.Comparison<short>(CompareByRank));
-                this.holeCard1 = (byte)numArray[0];
-                this.holeCard2 = (byte)numArray[1];
-                this.holeCard3 = (byte)numArray[2];
-                this.holeCard4 = (byte)numArray[3];
+                System.Array.Sort<short>(holeCards, new System.Comparison<short>(CompareByRank));
+                this.holeCard1 = (byte)holeCards[0];
+                this.holeCard2 = (byte)holeCards[1];
+                this.holeCard3 = (byte)holeCards[2];
+                this.holeCard4 = (byte)holeCards[3];
             }
             else if ((int)this.holeCard2 != (int)byte.MaxValue && CompareByRank((short)this.holeCard1, (short)this.holeCard2) > 0)
             {
-                byte num = this.holeCard1;
+                byte firstCard = this.holeCard1;
                 this.holeCard1 = this.holeCard2;
-                this.holeCard2 = num;
+                this.holeCard2 = firstCard;
             }
             this.holeCardsSorted = true;
         }
@@ -328,14 +328,14 @@ namespace SelvoLio.HM2
         {
             get
             {
-                short[] numArray = new short[3];
+                short[] flopCards = new short[3];
                 // Returns null, not an empty array, when fewer than three board cards are stored.
                 if (this.boardCards == null || this.boardCards.Length < 3)
                     return (short[])null;
-                numArray[0] = this.boardCards[0];
-                numArray[1] = this.boardCards[1];
-                numArray[2] = this.boardCards[2];
-                return numArray;
+                flopCards[0] = this.boardCards[0];
+                flopCards[1] = this.boardCards[1];
+                flopCards[2] = this.boardCards[2];
+                return flopCards;
             }
         }
 
@@ -626,7 +626,7 @@ namespace SelvoLio.HM2
             {
                 // Everything after the first "!Hero Collected " is dropped, and the rest is read
                 // as '|'-separated tokens that alternate between an opponent name and an amount.
-                string[] strArray1 = this.preflopStringValues.Split(new string[1]
+                string[] tokens = this.preflopStringValues.Split(new string[1]
                 {
           "!Hero Collected "
                 }, StringSplitOptions.None)[0].Split('|');
@@ -637,27 +637,27 @@ namespace SelvoLio.HM2
                     int length;
                     // The last token is never used to start an entry. Each pass moves past the
                     // name, any name pieces that were joined onto it, and the amount.
-                    for (int index1 = 0; index1 < strArray1.Length - 1; index1 = index1 + length + 1)
+                    for (int index1 = 0; index1 < tokens.Length - 1; index1 = index1 + length + 1)
                     {
-                        string str = strArray1[index1];
+                        string opponentName = tokens[index1];
                         length = 0;
                         // A following token that parses to zero, or fails to parse, is treated as
                         // part of a name that contains '|' and is joined back on. The first
                         // nonzero number ends the name and becomes its amount.
-                        for (int index2 = index1 + 1; index2 < strArray1.Length - 1; ++index2)
+                        for (int index2 = index1 + 1; index2 < tokens.Length - 1; ++index2)
                         {
                             ++length;
                             Decimal result;
                             // The parse result is ignored on purpose. A failed parse leaves zero,
                             // which is what marks the token as part of the name.
-                            decimal.TryParse(strArray1[index2], out result);
+                            decimal.TryParse(tokens[index2], out result);
                             if (!(result == 0M))
                                 break;
-                            str = str + "|" + strArray1[index2];
+                            opponentName = opponentName + "|" + tokens[index2];
                         }
                         // "#c" in the stored name stands for a comma and is turned back into one.
-                        opponentNameList.Add(str.Replace("#c", ","));
-                        amountList.Add(strArray1[index1 + length]);
+                        opponentNameList.Add(opponentName.Replace("#c", ","));
+                        amountList.Add(tokens[index1 + length]);
                     }
                 }
                 catch (Exception ex)
@@ -670,7 +670,7 @@ namespace SelvoLio.HM2
                 for (int index = 0; index < opponentNames.Length; ++index)
                 {
                     string strOpponentName = opponentNames[index];
-                    string str = amounts[index];
+                    string amount = amounts[index];
                     PVPResultInHand pvpResultInHand = new PVPResultInHand();
                     IPlayer player = (IPlayer)null;
                     // Players are looked up by "name_site". An opponent who is not in the loaded
@@ -682,7 +682,7 @@ namespace SelvoLio.HM2
                         Decimal result = new Decimal(0);
                         // The amount is parsed with en-US rules so it reads the same whatever the
                         // user's culture. If it fails to parse, the amount is zero.
-                        decimal.TryParse(str, NumberStyles.Any, (IFormatProvider)CultureInfo.GetCultureInfo("en-US"), out result);
+                        decimal.TryParse(amount, NumberStyles.Any, (IFormatProvider)CultureInfo.GetCultureInfo("en-US"), out result);
                         // The stored amount is in hundredths, so "1250" becomes 12.50.
                         pvpResultInHand.AmountWon = result / new Decimal(100);
                         pvpResultInHandList.Add((IPVPResultInHand)pvpResultInHand);
@@ -710,27 +710,27 @@ namespace SelvoLio.HM2
         {
             // The number is formatted without its sign so the minus can be put in front of the
             // symbol. Grouping and decimal separators follow the current culture.
-            string str = System.Math.Abs(subjAmt).ToString("#,#0.00");
+            string formatted = System.Math.Abs(subjAmt).ToString("#,#0.00");
             switch (currency)
             {
                 case CurrencyType.USD:
-                    str = "$" + str;
+                    formatted = "$" + formatted;
                     break;
                 case CurrencyType.CAD:
-                    str = "C$" + str;
+                    formatted = "C$" + formatted;
                     break;
                 case CurrencyType.EUR:
-                    str = "€" + str;
+                    formatted = "€" + formatted;
                     break;
                 case CurrencyType.GBP:
-                    str = "£" + str;
+                    formatted = "£" + formatted;
                     break;
             }
             // This puts the sign before the symbol, so -1234.5 in USD becomes "-$1,234.50". A
             // currency with no case above gets no symbol, such as "-1,234.50".
             if (subjAmt < new Decimal(0))
-                str = "-" + str;
-            return str;
+                formatted = "-" + formatted;
+            return formatted;
         }
     }
 }

@@ -105,21 +105,21 @@ namespace SelvoLio.HM3
 				// Empty strings are rejected here too, with the same exception type as null.
 				throw new ArgumentNullException("Report Query cannot be null");
 			}
-			string[] array = reportQuery.Split(new char[1]
+			string[] lines = reportQuery.Split(new char[1]
 			{
 				'\n'
 			});
-			foreach (string value in array)
+			foreach (string line in lines)
 			{
 				// Lines without "=" or ":" are skipped; only the first of them splits. ":" is the form
 				// of a stat preset's lines ("Stats: Stat.VPIP, Stat.PFR").
-				int num = value.IndexOfAny(new char[] { '=', ':' });
-				if (num < 0)
+				int separatorIndex = line.IndexOfAny(new char[] { '=', ':' });
+				if (separatorIndex < 0)
 				{
 					continue;
 				}
-				string settingName = value.Substring(0, num).Trim();
-				string settingValue = value.Substring(num + 1).Trim();
+				string settingName = line.Substring(0, separatorIndex).Trim();
+				string settingValue = line.Substring(separatorIndex + 1).Trim();
 				if (settingName.Equals("Stats"))
 				{
 					string[] statNames = settingValue.Replace("Stat.", "Stat").Split(new char[1]
@@ -148,9 +148,9 @@ namespace SelvoLio.HM3
 								StatList.Add(fullStatName);
 							}
 						}
-						catch (Exception x)
+						catch (Exception ex)
 						{
-							LogProvider.Log.Error(this, "Stat not found in assembly: " + statName, x);
+							LogProvider.Log.Error(this, "Stat not found in assembly: " + statName, ex);
 						}
 					}
 				}
@@ -199,9 +199,9 @@ namespace SelvoLio.HM3
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private ILeakBusterStat GetLeakBusterStat(IStat x)
+		private ILeakBusterStat GetLeakBusterStat(IStat stat)
 		{
-			return new LeakBusterStat(x);
+			return new LeakBusterStat(stat);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -211,25 +211,25 @@ namespace SelvoLio.HM3
 			{
 				throw new ArgumentNullException("Player Hands cannot be null");
 			}
-			IEnumerable<HM3PlayerHand> source = WhereFilteredByReportType(hands);
+			IEnumerable<HM3PlayerHand> filteredHands = WhereFilteredByReportType(hands);
 			// The first matching hand sets the starting currency; with no hands the cast value is
 			// -2.
-			HM3PlayerHand hM3PlayerHand = source.FirstOrDefault();
+			HM3PlayerHand firstHand = filteredHands.FirstOrDefault();
 			foreach (IStat stat in Stats)
 			{
 				if (StatDataTypes.Currency == stat.DataType)
 				{
-					stat.CurrencyType = (CurrencyType)((hM3PlayerHand != null) ? ((int)hM3PlayerHand.HandCurrency) : (-2));
+					stat.CurrencyType = (CurrencyType)((firstHand != null) ? ((int)firstHand.HandCurrency) : (-2));
 				}
 			}
-			Dictionary<string, List<IStat>> dictionary = new Dictionary<string, List<IStat>>();
-			foreach (HM3PlayerHand item in source)
+			Dictionary<string, List<IStat>> allStats = new Dictionary<string, List<IStat>>();
+			foreach (HM3PlayerHand hand in filteredHands)
 			{
-				AddCurrencyStatsToProcessPlayerHand(item, dictionary);
+				AddCurrencyStatsToProcessPlayerHand(hand, allStats);
 			}
 			// Each group's stats are copied into LeakBusterStat snapshots; the order of groups
 			// follows dictionary enumeration.
-			return dictionary.Select((KeyValuePair<string, List<IStat>> kvp) => new Tuple<string, List<ILeakBusterStat>>(kvp.Key, kvp.Value.Select((IStat x) => new LeakBusterStat(x)).ToList<ILeakBusterStat>())).ToList<Tuple<string, List<ILeakBusterStat>>>();
+			return allStats.Select((KeyValuePair<string, List<IStat>> kvp) => new Tuple<string, List<ILeakBusterStat>>(kvp.Key, kvp.Value.Select((IStat x) => new LeakBusterStat(x)).ToList<ILeakBusterStat>())).ToList<Tuple<string, List<ILeakBusterStat>>>();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
