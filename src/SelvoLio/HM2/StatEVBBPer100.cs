@@ -21,27 +21,27 @@ namespace SelvoLio.HM2
             // is added.
             if (playerhand.StreetWentAllIn == StreetType.NoStreetType || playerhand.EquityPCTWhenAllin == -1000)
             {
-                double unused;
-                double value;
+                double oldTotal;
+                double newTotal;
                 // Interlocked has no double add, so a compare-and-swap loop retries until no other
                 // thread changed the total in between.
                 do
                 {
-                    unused = mTotalProfit;
-                    value = unused + (double)(playerhand.NetAmountWon/playerhand.HandBigBlindSize);
-                } while (unused != Interlocked.CompareExchange(ref mTotalProfit, value, unused));
+                    oldTotal = mTotalProfit;
+                    newTotal = oldTotal + (double)(playerhand.NetAmountWon/playerhand.HandBigBlindSize);
+                } while (oldTotal != Interlocked.CompareExchange(ref mTotalProfit, newTotal, oldTotal));
             }
             else
             {
-                double unused;
-                double value;
+                double oldTotal;
+                double newTotal;
                 do
                 {
-                    unused = mTotalProfit;
+                    oldTotal = mTotalProfit;
                     // The new total is built from a fresh read of the field, not the snapshot the
                     // exchange compares against.
-                    value = mTotalProfit + (double)(playerhand.ExpectedAllInEarningsForHand/playerhand.HandBigBlindSize);
-                } while (unused != Interlocked.CompareExchange(ref mTotalProfit, value, unused));
+                    newTotal = mTotalProfit + (double)(playerhand.ExpectedAllInEarningsForHand/playerhand.HandBigBlindSize);
+                } while (oldTotal != Interlocked.CompareExchange(ref mTotalProfit, newTotal, oldTotal));
             }
         }
 

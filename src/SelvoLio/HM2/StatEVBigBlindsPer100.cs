@@ -19,27 +19,27 @@ namespace SelvoLio.HM2
             // No all-in street, or an equity of -1000, uses the actual net amount won.
             if (playerhand.StreetWentAllIn == StreetType.NoStreetType || playerhand.EquityPCTWhenAllin == -1000)
             {
-                double unused;
-                double value;
+                double oldTotal;
+                double newTotal;
                 // Compare-and-swap loop: re-read and retry until the total is replaced without
                 // another thread's write in between.
                 do
                 {
-                    unused = mTotalProfit;
-                    value = unused + (double)(playerhand.NetAmountWon/playerhand.HandBigBlindSize);
-                } while (unused != Interlocked.CompareExchange(ref mTotalProfit, value, unused));
+                    oldTotal = mTotalProfit;
+                    newTotal = oldTotal + (double)(playerhand.NetAmountWon/playerhand.HandBigBlindSize);
+                } while (oldTotal != Interlocked.CompareExchange(ref mTotalProfit, newTotal, oldTotal));
             }
             else
             {
-                double unused;
-                double value;
+                double oldTotal;
+                double newTotal;
                 do
                 {
-                    unused = mTotalProfit;
+                    oldTotal = mTotalProfit;
                     // Built from the same snapshot that is compared, so a lost race just
                     // recomputes.
-                    value = unused + (double)(playerhand.ExpectedAllInEarningsForHand/playerhand.HandBigBlindSize);
-                } while (unused != Interlocked.CompareExchange(ref mTotalProfit, value, unused));
+                    newTotal = oldTotal + (double)(playerhand.ExpectedAllInEarningsForHand/playerhand.HandBigBlindSize);
+                } while (oldTotal != Interlocked.CompareExchange(ref mTotalProfit, newTotal, oldTotal));
             }
         }
 

@@ -20,14 +20,14 @@ namespace SelvoLio.HM2 {
       int hourid = Convert.ToInt32(playerhand.HandTimestamp.Ticks / 1200000000);
 
       bool foundid = false;
-      int iii = 0;
+      int checkedCount = 0;
 
       try {
         // Scans at most the last five ids from the end. A duplicate is caught only if hands arrive
         // in time order, which is why RequiresTemporalOrder is true.
         for(int i = slotIds.Count; i > 0; i--) {
-          iii++;
-          if(iii > 5) { break; }
+          checkedCount++;
+          if(checkedCount > 5) { break; }
 
           if(slotIds[(i - 1)] == hourid) {
             foundid = true;
