@@ -44,10 +44,10 @@ namespace SelvoLio.HM2
                 string[] fields = line.Split(',');
                 playerId = int.Parse(fields[11]);
                 maxStreetSeen = byte.Parse(fields[61]);
-                // A value above 1 is clamped to 1 when the board column is empty.
+                // A street past preflop is clamped to preflop when the board column is empty.
                 if (((maxStreetSeen > (byte)StreetType.Preflop) && (fields[57] == "")))
                 {
-                    maxStreetSeen = 1;
+                    maxStreetSeen = (byte)StreetType.Preflop;
                 }
                 gameInfoId = int.Parse(fields[9]);
                 LBIGameInfo gameInfo;
