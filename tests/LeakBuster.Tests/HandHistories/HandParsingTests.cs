@@ -378,6 +378,32 @@ Bob: wins [15";
             Assert.Contains(hand.HandActions, a => a.PlayerName == "Ali" && a.HandActionType == HandActionType.FOLD);
         }
 
+        [Theory]
+        [InlineData("Alice", "Ali")]
+        [InlineData("Bob", "Bobby")]
+        public void Pocket52HeroLineSetsTheHeroAndTheHoleCards(string hero, string heroNick)
+        {
+            string text =
+@"Game Hand #1004 - Hold'em No Limit - Blind 5/10) - 2020/01/02 10:11:12]}
+Table: Delhi (6-max)
+Hand Id [1004
+Seat button number is Seat Alice
+Seat 1: Alice (1000.0 in chips) Ali) : 1000 (
+Seat 2: Bob (1000.0 in chips) Bobby) : 1000 (
+Seat 1: " + hero + @" : [As Kd
+Alice: posted small blind [5
+Bob: posted big blind [10
+Alice: folds
+Bob: wins [15";
+
+            HandHistory hand = Parse(EnumPokerSites.Pocket52, text);
+
+            Assert.Null(hand.Exception);
+            Assert.Equal(heroNick, hand.HeroName);
+            Assert.Equal("AsKd", hand.Hero.HoleCards.ToString());
+            Assert.Equal(4, hand.HandActions.Count);
+        }
+
         [Fact]
         public void Adda52HandReadsTheShowLineTheSeatCollectAndTheSeatCount()
         {

@@ -87,15 +87,14 @@ namespace HandHistories.Parser.Parsers.FastParser.Pocket52
 
                         handHistory.HandId = handId;
                     }
-                    else if (row.StartsWithIgnoreCase("Seat"))
+                    else if (row.StartsWithIgnoreCase("Seat") && row.ContainsIgnoreCase(" in chips)"))
                     {
                         ParseSeatLine(row, handHistory, dealerButtonPlayerPosition);
                     }
                     else
                     {
-                        // This branch is reached only when the row does not start with "Seat".
-                        // Rows starting with "Seat" are always handled by the branch above, so
-                        // this test never matches.
+                        // Seat lines carry the stack's " in chips)"; the hero line, which also
+                        // starts with "Seat", has none and is read here, not as an action.
                         if (row.StartsWithIgnoreCase("Seat 1:"))
                         {
                             var heroNick = row.TakeBetween("Seat 1:", ":", false, true, StringComparison.OrdinalIgnoreCase);
@@ -112,8 +111,7 @@ namespace HandHistories.Parser.Parsers.FastParser.Pocket52
                             }
 
                         }
-
-                        if (row.StartsWithIgnoreCase("*** FLOP"))
+                        else if (row.StartsWithIgnoreCase("*** FLOP"))
                         {
                             handHistory.CommunityCards.AddCards(CardGroup.Parse(row.TakeBetween("[", string.Empty)));
                             currentStreet = Street.Flop;
