@@ -66,8 +66,8 @@ namespace IgnitionSites
         }
 
         /// <summary>
-        /// When the hero folded preflop, a preflop fold is added for every listed player, including
-        /// the hero, who then has two folds. With five players, five actions are added.
+        /// When the hero folded preflop, a preflop fold is added for every listed player who has not
+        /// acted yet (a posted blind is no action); the hero and players who acted get none.
         /// </summary>
         protected virtual void NormalizeHandActions(HandHistory handHistory)
         {
@@ -77,7 +77,7 @@ namespace IgnitionSites
             var hasPreFlopAction = handHistory.HandActions.Any(x => x.Street == Street.Preflop && handHistory.HeroName == x.PlayerName && x.IsFold);
             if (hasPreFlopAction)
             {
-                foreach (var player in handHistory.Players)
+                foreach (var player in handHistory.Players.Where(p => !handHistory.HandActions.Any(x => x.PlayerName == p.PlayerName && x.IsGameAction)))
                 {
                     var action = new HandAction(player.PlayerName, HandActionType.FOLD, decimal.Zero, Street.Preflop);
                     handHistory.HandActions.Add(action);

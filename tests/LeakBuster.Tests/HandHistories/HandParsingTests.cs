@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using HandHistories.Objects.Actions;
 using HandHistories.Objects.Cards;
 using HandHistories.Objects.GameDescription;
 using HandHistories.Objects.Hand;
+using HandHistories.Objects.Players;
 using HandHistories.Parser.Parsers.Exceptions;
 using HandHistories.Parser.Parsers.Factory;
 using LeakBuster.Entities;
@@ -402,6 +404,35 @@ Bob: wins [15";
             Assert.Equal(heroNick, hand.HeroName);
             Assert.Equal("AsKd", hand.Hero.HoleCards.ToString());
             Assert.Equal(4, hand.HandActions.Count);
+        }
+
+        private sealed class FastFoldSite : IgnitionSites.IgnitionSite
+        {
+            public void Normalize(HandHistory hand)
+            {
+                NormalizeHandActions(hand);
+            }
+        }
+
+        [Fact]
+        public void FastFoldHeroFoldAddsAFoldOnlyForPlayersWhoHaveNotActed()
+        {
+            var hand = new HandHistory
+            {
+                HeroName = "Hero",
+                Players = new PlayerList { new Player("Hero", 100m, 1), new Player("Ann", 100m, 2), new Player("Ben", 100m, 3), new Player("Cal", 100m, 4) },
+                HandActions = new List<HandAction>
+                {
+                    new HandAction("Ben", HandActionType.SMALL_BLIND, -0.5m, Street.Preflop),
+                    new HandAction("Ann", HandActionType.RAISE, -3m, Street.Preflop),
+                    new HandAction("Hero", HandActionType.FOLD, 0m, Street.Preflop),
+                }
+            };
+
+            new FastFoldSite().Normalize(hand);
+
+            Assert.Equal(new[] { "Hero", "Ben", "Cal" }, hand.HandActions.Where(a => a.IsFold).Select(a => a.PlayerName));
+            Assert.Equal(5, hand.HandActions.Count);
         }
 
         [Fact]
