@@ -157,13 +157,13 @@ namespace HorizonHandHistoryParser
             // broader phrase it contains.
             if (headerLine.Contains("Holdem - No Limit"))
                 return GameType.NoLimitHoldem;
-            if (headerLine.Contains("Omaha Pot Limit"))
+            if (headerLine.Contains("Holdem Pot Limit"))
                 return GameType.PotLimitHoldem;
             if (headerLine.Contains("FL Holdem"))
                 return GameType.FixedLimitHoldem;
-            if (headerLine.Contains("Omaha Hi Lo") || headerLine.Contains("Omaha - No Limit"))
+            if ((headerLine.Contains("Omaha Hi Lo") && !headerLine.Contains("FL Omaha")) || (headerLine.Contains("Omaha - No Limit") && headerLine.Contains("Hi Lo")))
                 return GameType.NoLimitOmahaHiLo;
-            if (headerLine.Contains("Omaha Pot Limit") || headerLine.Contains("Omaha Pot  Limit"))
+            if ((headerLine.Contains("Omaha Pot Limit") || headerLine.Contains("Omaha Pot  Limit")) && headerLine.Contains("Hi Lo"))
                 return GameType.PotLimitOmahaHiLo;
             if (headerLine.Contains("FL Omaha Hi Lo") || headerLine.Contains("FL Omaha - Hi Lo"))
                 return GameType.FixedLimitOmahaHiLo;

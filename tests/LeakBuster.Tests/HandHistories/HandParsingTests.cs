@@ -194,6 +194,31 @@ Alice collected $0.13";
             Assert.Equal(0.13m, hand.WinningActions.Single().Amount);
         }
     
+        [Theory]
+        [InlineData("Omaha Pot Limit", GameType.PotLimitOmaha)]
+        [InlineData("Holdem Pot Limit", GameType.PotLimitHoldem)]
+        [InlineData("Omaha - No Limit", GameType.NoLimitOmaha)]
+        [InlineData("FL Omaha Hi Lo", GameType.FixedLimitOmahaHiLo)]
+        [InlineData("Omaha Hi Lo", GameType.NoLimitOmahaHiLo)]
+        [InlineData("Omaha Pot Limit Hi Lo", GameType.PotLimitOmahaHiLo)]
+        [InlineData("FL Omaha", GameType.FixedLimitOmaha)]
+        public void HorizonHeaderGivesItsOwnGame(string game, GameType gameType)
+        {
+            const string text =
+@"Hand:4002 Game: ""GAME - Paris - $0.01/$0.02 USD - CEST[2020/01/02: 10:11:12
+Button at seat 1
+Seat 1: Alice ($2.00)
+Seat 2: Bob ($2.00)
+Bob: posts the small blind $0.01
+Alice: posts the big blind $0.02
+Bob folds
+Alice collected $0.03";
+
+            HandHistory hand = Parse(EnumPokerSites.Horizon, text.Replace("GAME", game));
+
+            Assert.Equal(gameType, hand.GameDescription.GameType);
+        }
+
         [Fact]
         public void RoomMappedHandTakesNicknamesAndSiteFromItsMetadata()
         {
