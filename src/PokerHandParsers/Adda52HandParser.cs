@@ -361,9 +361,8 @@ namespace PokerHandParsers
         }
 
         /// <summary>
-        /// Checks run in order and the first match wins. Any name containing "PLO", including
-        /// "5-Card PLO", returns PotLimitOmaha first, so the five-card branch is reached only for
-        /// names without "PLO".
+        /// Checks run in order and the first match wins. A name containing "PLO" returns
+        /// PotLimitOmaha unless it is "5-Card PLO", which the five-card branch takes.
         /// </summary>
         protected override GameType ParseGameType(string[] handLines)
         {
@@ -372,7 +371,7 @@ namespace PokerHandParsers
             {
                 return GameType.Unknown;
             }
-            if (game.ContainsIgnoreCase("PLO"))
+            if (game.ContainsIgnoreCase("PLO") && !game.ContainsIgnoreCase("5-Card PLO"))
             {
                 return GameType.PotLimitOmaha;
             }

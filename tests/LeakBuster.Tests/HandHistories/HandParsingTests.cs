@@ -460,6 +460,31 @@ Bob: wins [15";
             Assert.Equal(5, hand.HandActions.Count);
         }
 
+        [Theory]
+        [InlineData("PLO", GameType.PotLimitOmaha)]
+        [InlineData("5-Card PLO", GameType.FiveCardPotLimitOmaha)]
+        public void Adda52GameLineGivesItsOwnGame(string game, GameType gameType)
+        {
+            const string text =
+@"GAME #5003
+2020/01/02 10:11:12 ET
+Table ID - Delhi #6
+Game - GAME
+Stakes - ₹1/₹2
+gamecode: GAME-5003
+Bob is the button
+Bob : Small blind of ₹1
+Carol : Big blind of ₹2
+Alice: raises ₹6
+Bob: folds
+Carol: folds
+(Alice collects ₹9";
+
+            HandHistory hand = Parse(EnumPokerSites.Adda52, text.Replace("Game - GAME", "Game - " + game));
+
+            Assert.Equal(gameType, hand.GameDescription.GameType);
+        }
+
         [Fact]
         public void Adda52HandReadsTheShowLineTheSeatCollectAndTheSeatCount()
         {
