@@ -114,6 +114,26 @@ namespace LeakBuster.Tests.Trackers
         }
 
         [Fact]
+        public void DH2_RaiseStealBB_CountsTheBigBlindsStealSpots()
+        {
+            // Button steals: the big blind reraises one and folds one; the small blind calls one.
+            DHPlayerHand Steal(string game, SelvoLio.DH2.EnumPosition position, string actions)
+            {
+                var hand = Hand(game, Street.Preflop, 0, position);
+                hand.PreflopFacingAction = EnumFacingPreflop.Raiser;
+                hand.FirstRaiserPosition = SelvoLio.DH2.EnumPosition.BTN;
+                hand.PreflopActions = actions;
+                return hand;
+            }
+            ISelvoLio repository = Store(Steal("1", SelvoLio.DH2.EnumPosition.BB, "R"), Steal("2", SelvoLio.DH2.EnumPosition.BB, "F"), Steal("4", SelvoLio.DH2.EnumPosition.SB, "C"));
+            LoadStatTable();
+
+            var stat = repository.ProcessPlayerHands(repository.GetPlayerHands("Hero", 400, false).ToList(), "Stats: Stat.RaiseStealBB").Single().Item2.Single();
+
+            Assert.Equal(0.5, stat.Value);
+        }
+
+        [Fact]
         public void DH2_AnalysisReadsThePresetStats_SampleWinrateAndSeatVpip()
         {
             // At 0.10/0.25, five seated: +4, -2 and 0 big blinds on the button (two played), -3 and -1

@@ -3,7 +3,7 @@ using System.Threading;
 namespace SelvoLio.DH2.Stats
 {
     /// <summary>
-    /// Share of small-blind steal spots where the player neither folded nor called, taken as
+    /// Share of big-blind steal spots where the player neither folded nor called, taken as
     /// reraising.
     /// </summary>
     [DHStat("RaiseStealBB")]
@@ -56,23 +56,23 @@ namespace SelvoLio.DH2.Stats
         }
 
         /// <summary>
-        /// Only hands where the player faced a steal in the small blind are counted.
+        /// Only hands where the player faced a steal in the big blind are counted.
         /// </summary>
         public override bool ProcessHand(DHPlayerHand playerHand)
         {
-            if (!playerHand.FacedStealInSB)
+            if (!playerHand.FacedStealInBB)
             {
                 return false;
             }
 
             Interlocked.Increment(ref this.preflopSBFacingStealdenom);
 
-            if (playerHand.FoldToStealInSB)
+            if (playerHand.FoldToStealInBB)
             {
                 Interlocked.Increment(ref this.preflopSBFacingStealFoldNum);
             }
 
-            if (playerHand.CalledStealInSB)
+            if (playerHand.CalledStealInBB)
             {
                 Interlocked.Increment(ref this.preflopSBFacingStealCallNum);
             }
