@@ -85,11 +85,11 @@ namespace SelvoLio
         OmahaPLFast,
         [Description("FL Omaha Fast")]
         OmahaFLFast,
-        [Description("NL Omaha H/L Fast")]
-        OmahaHiLoPLFast,
         [Description("PL Omaha H/L Fast")]
-        OmahaHiLoFLFast,
+        OmahaHiLoPLFast,
         [Description("FL Omaha H/L Fast")]
+        OmahaHiLoFLFast,
+        [Description("NL Omaha H/L Fast")]
         OmahaHiLoNLFast,
         [Description("Omaha Hi")]
         AllOmahaHi,

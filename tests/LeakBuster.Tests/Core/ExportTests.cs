@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
+using System.Reflection;
 using SelvoLio;
 using Xunit;
 
@@ -42,6 +44,15 @@ namespace LeakBuster.Tests.Core
             {
                 File.Delete(path);
             }
+        }
+
+        [Theory]
+        [InlineData(GameType.OmahaHiLoNLFast, "NL Omaha H/L Fast")]
+        [InlineData(GameType.OmahaHiLoPLFast, "PL Omaha H/L Fast")]
+        [InlineData(GameType.OmahaHiLoFLFast, "FL Omaha H/L Fast")]
+        public void GameTypeDescriptionNamesTheMembersLimit(GameType gameType, string description)
+        {
+            Assert.Equal(description, typeof(GameType).GetField(gameType.ToString()).GetCustomAttribute<DescriptionAttribute>().Description);
         }
     }
 }
