@@ -46,6 +46,26 @@ namespace LeakBuster.Tests.Core
             }
         }
 
+        [Fact]
+        public void ToCsvLabelsTheFlopFoldToRaiseColumnAsSuch()
+        {
+            var hands = new List<ILeakBusterHand> { new LeakBusterHand { GameNumber = 1001, FlopFacingRaise = true, FlopFacingRaiseFold = true, GameInfo = new GameInfo() } };
+            string path = Path.Combine(Path.GetTempPath(), "core004-export-" + Guid.NewGuid() + ".csv");
+            try
+            {
+                Export.ToCsv(hands, path);
+
+                string[] lines = File.ReadAllLines(path);
+                var header = new List<string>(lines[0].Split(';'));
+                Assert.DoesNotContain("Flop check-raise", header);
+                Assert.Equal("True", lines[1].Split(';')[header.IndexOf("Flop facing raise fold")]);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
         [Theory]
         [InlineData(GameType.OmahaHiLoNLFast, "NL Omaha H/L Fast")]
         [InlineData(GameType.OmahaHiLoPLFast, "PL Omaha H/L Fast")]
