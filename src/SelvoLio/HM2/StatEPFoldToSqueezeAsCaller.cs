@@ -15,16 +15,16 @@ namespace SelvoLio.HM2
 
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
-            // A preflop all-in with exactly this action string is left out of attempts; any other
-            // all-in still counts.
-            if (!playerhand.FacingSqueezeAsCaller || (playerhand.AllInOnPreflop && playerhand.PreflopActionsString == "P1-f\tP2-cc\tP3-cc\tP4-A") || playerhand.Position != PositionType.EarlyPosition)
+            // A preflop all-in whose whole action is the call "C" is left out of attempts; any
+            // other all-in still counts.
+            if (!playerhand.FacingSqueezeAsCaller || (playerhand.AllInOnPreflop && playerhand.PreflopActionsString == "C") || playerhand.Position != PositionType.EarlyPosition)
                 return;
             // The attempt is counted only after the position check, so the order of the conditions
             // above does not change the result.
             Interlocked.Increment(ref attempts);
-            // A fold is recognised only by this exact action prefix; a hand matching the flags but
-            // written another way counts as an attempt and never as a fold.
-            if (!playerhand.PreflopActionsString.StartsWith("P1-f\tP2-c\tP3-c\t"))
+            // A fold is recognised only by the prefix "CF" (the call, then the fold); any other
+            // action string counts as an attempt and never as a fold.
+            if (!playerhand.PreflopActionsString.StartsWith("CF"))
                 return;
             Interlocked.Increment(ref folds);
         }

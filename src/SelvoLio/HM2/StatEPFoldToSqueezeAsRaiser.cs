@@ -15,16 +15,15 @@ namespace SelvoLio.HM2
 
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
-            // A preflop all-in with exactly this action string is excluded from attempts; other
-            // all-in hands remain.
-            if (!playerhand.FacingSqueezeAsRaiser || (playerhand.AllInOnPreflop && playerhand.PreflopActionsString == "P1-f\tP2-cc\tP3-cc\tP4-r3") || playerhand.Position != PositionType.EarlyPosition)
+            // A preflop all-in whose whole action is the raise "R" is excluded from attempts;
+            // other all-in hands remain.
+            if (!playerhand.FacingSqueezeAsRaiser || (playerhand.AllInOnPreflop && playerhand.PreflopActionsString == "R") || playerhand.Position != PositionType.EarlyPosition)
                 return;
 
             // Attempts include every qualifying hand, whatever the player did after the squeeze.
             Interlocked.Increment(ref attempts);
-            // Folds are matched by the same action prefix used by the caller variant, so both
-            // stats change if that string format changes.
-            if (!playerhand.PreflopActionsString.StartsWith("P1-f\tP2-c\tP3-c\t"))
+            // A fold is matched by the prefix "RF" (the raise, then the fold).
+            if (!playerhand.PreflopActionsString.StartsWith("RF"))
                 return;
             Interlocked.Increment(ref folds);
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Npgsql;
 using SelvoLio;
 using SelvoLio.HM2;
@@ -253,6 +254,56 @@ namespace LeakBuster.Tests.HM2
             // fraction 0.25, which the display shows as 25%.
             Assert.Equal(4, hands.Count);
             Assert.Equal(new object[] { 50d, 0.25m }, stats.Select(s => s.Value).ToArray());
+        }
+
+        /// <summary>
+        /// An HM2 player hand whose members read the given values, every other member its type's
+        /// default (strings empty): the input of one stat's ProcessPlayerHand.
+        /// </summary>
+        public class FakeHand : DispatchProxy
+        {
+            private Dictionary<string, object> values;
+
+            public static IHM2PlayerHand With(params (string Name, object Value)[] values)
+            {
+                IHM2PlayerHand hand = Create<IHM2PlayerHand, FakeHand>();
+                ((FakeHand)(object)hand).values = values.ToDictionary(v => v.Name, v => v.Value);
+                return hand;
+            }
+
+            protected override object Invoke(MethodInfo method, object[] args)
+            {
+                if (values.TryGetValue(method.Name.Substring("get_".Length), out object value))
+                {
+                    return value;
+                }
+                return method.ReturnType == typeof(string) ? string.Empty
+                    : method.ReturnType.IsValueType ? Activator.CreateInstance(method.ReturnType) : null;
+            }
+        }
+
+        private static object ValueAfter(StatBase stat, IEnumerable<IHM2PlayerHand> hands)
+        {
+            foreach (IHM2PlayerHand hand in hands)
+            {
+                stat.ProcessPlayerHand(hand);
+            }
+            return stat.Value;
+        }
+
+        [Fact]
+        public void EarlyPositionFoldToSqueezeStatsReadThePlayersOwnActionLetters()
+        {
+            // Facing a squeeze after calling ("CF" folds) or after raising ("RF" folds); a call or
+            // raise all in ("C" / "R") leaves no decision and is no attempt.
+            IHM2PlayerHand Hand(string facing, string actions, bool allIn = false) => FakeHand.With(
+                (facing, true), ("Position", PositionType.EarlyPosition), ("PreflopActionsString", actions), ("AllInOnPreflop", allIn));
+
+            Assert.Equal(1m / 3m, ValueAfter(new StatEPFoldToSqueezeAsCaller(), new[] {
+                Hand("FacingSqueezeAsCaller", "CF"), Hand("FacingSqueezeAsCaller", "CC"),
+                Hand("FacingSqueezeAsCaller", "CR"), Hand("FacingSqueezeAsCaller", "C", true) }));
+            Assert.Equal(0.5m, ValueAfter(new StatEPFoldToSqueezeAsRaiser(), new[] {
+                Hand("FacingSqueezeAsRaiser", "RF"), Hand("FacingSqueezeAsRaiser", "RC"), Hand("FacingSqueezeAsRaiser", "R", true) }));
         }
     }
 }
