@@ -19,8 +19,8 @@ namespace SelvoLio.HM2
         {
             // Only heads-up flops count, so the single opponent on the flop is the hero.
             if (playerhand.NumberOfPlayersSawFlop != 2) return;
-            // The hand is dropped unless the hero's opponent saw a street beyond the flop.
-            if (playerhand.MaxStreetSeenByOpponentHero <= StreetType.Flop) return;
+            // The hand is dropped unless the hero's opponent saw a street beyond preflop.
+            if (playerhand.MaxStreetSeenByOpponentHero <= StreetType.Preflop) return;
             // The hero's own hands are skipped; this stat describes the hero's opponents.
             if (playerhand.IsHero) return;
             if (!playerhand.FlopContinuationBetPossible) return;

@@ -19,8 +19,8 @@ namespace SelvoLio.HM2
         {
             // Heads-up flops only, so the one opponent on the flop is the hero.
             if (playerhand.NumberOfPlayersSawFlop != 2) return;
-            // Hands are rejected unless the hero's opponent reached a street beyond the flop.
-            if (playerhand.MaxStreetSeenByOpponentHero <= StreetType.Flop) return;
+            // Hands are rejected unless the hero's opponent reached a street beyond preflop.
+            if (playerhand.MaxStreetSeenByOpponentHero <= StreetType.Preflop) return;
             if (playerhand.IsHero) return;
             if (!playerhand.FlopContinuationBetPossible) return;
             // This checks OutOfPositionOnFlop, not !InPositionOnFlop as the plain OOP stat does,

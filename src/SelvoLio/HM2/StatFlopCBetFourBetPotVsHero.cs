@@ -19,8 +19,8 @@ namespace SelvoLio.HM2
         {
             // Requiring exactly two players on the flop makes the hero the only opponent.
             if (playerhand.NumberOfPlayersSawFlop != 2) return;
-            // The hero's opponent must have seen a street beyond the flop.
-            if (playerhand.MaxStreetSeenByOpponentHero <= StreetType.Flop) return;
+            // The hero's opponent must have seen a street beyond preflop.
+            if (playerhand.MaxStreetSeenByOpponentHero <= StreetType.Preflop) return;
             // Only the hero's opponents are measured, never the hero.
             if (playerhand.IsHero) return;
             if (!playerhand.FlopContinuationBetPossible) return;

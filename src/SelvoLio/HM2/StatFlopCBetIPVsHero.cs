@@ -18,8 +18,8 @@ namespace SelvoLio.HM2
         {
             // Exactly two players on the flop, so the other one is the hero.
             if (playerhand.NumberOfPlayersSawFlop != 2) return;
-            // The hand is skipped unless the hero's opponent reached a street past the flop.
-            if (playerhand.MaxStreetSeenByOpponentHero <= StreetType.Flop) return;
+            // The hand is skipped unless the hero's opponent reached a street past preflop.
+            if (playerhand.MaxStreetSeenByOpponentHero <= StreetType.Preflop) return;
             // The hero's own hands are not counted.
             if (playerhand.IsHero) return;
             if (!playerhand.FlopContinuationBetPossible) return;

@@ -305,5 +305,22 @@ namespace LeakBuster.Tests.HM2
             Assert.Equal(0.5m, ValueAfter(new StatEPFoldToSqueezeAsRaiser(), new[] {
                 Hand("FacingSqueezeAsRaiser", "RF"), Hand("FacingSqueezeAsRaiser", "RC"), Hand("FacingSqueezeAsRaiser", "R", true) }));
         }
+
+        [Fact]
+        public void FlopCBetVsHeroStatsCountTheCBetTheHeroFoldedTo()
+        {
+            // Heads-up flops of the hero's opponent after a preflop 4-bet: a c-bet the hero folds
+            // to (the hand ends on the flop) and a check back to the turn, in and out of position.
+            IHM2PlayerHand Hand(bool inPosition, bool cbet) => FakeHand.With(
+                ("NumberOfPlayersSawFlop", 2), ("MaxStreetSeenByOpponentHero", cbet ? StreetType.Flop : StreetType.Turn),
+                ("FlopContinuationBetPossible", true), ("FlopContinuationBetMade", cbet), ("DidFourBet", true),
+                ("InPositionOnFlop", inPosition), ("OutOfPositionOnFlop", !inPosition));
+            var hands = new[] { Hand(true, true), Hand(true, false), Hand(false, true), Hand(false, false) };
+
+            Assert.Equal(0.5m, ValueAfter(new StatFlopCBetIPVsHero(), hands));
+            Assert.Equal(0.5m, ValueAfter(new StatFlopCBetFourBetPotVsHero(), hands));
+            Assert.Equal(0.5m, ValueAfter(new StatFlopCBetFourBetPotIPVsHero(), hands));
+            Assert.Equal(0.5m, ValueAfter(new StatFlopCBetFourBetPotOOPVsHero(), hands));
+        }
     }
 }
