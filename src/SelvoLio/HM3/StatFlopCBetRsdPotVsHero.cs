@@ -17,7 +17,7 @@ namespace SelvoLio.HM3
         public override void ProcessPlayerHand(HM3PlayerHand playerhand)
         {
             //Case 1) Heads-up flop, this player is the hero's opponent and a flop continuation bet was possible in a raised pot
-            if (playerhand.NumberOfPlayersSawFlop != 2 || playerhand.MaxStreetSeenByOpponentHero <= StreetType.Flop || playerhand.IsHero || !playerhand.FlopContinuationBetPossible || playerhand.FacingPreFlopFourBet || playerhand.DidFourBet || playerhand.PreFlopActionsString.Length > 2 || (playerhand.FirstThreeBetPlayerName != string.Empty && !playerhand.FacingPreFlopFourBet && !playerhand.DidFourBet)) return;
+            if (playerhand.NumberOfPlayersSawFlop != 2 || playerhand.MaxStreetSeenByOpponentHero <= StreetType.Preflop || playerhand.IsHero || !playerhand.FlopContinuationBetPossible || playerhand.FacingPreFlopFourBet || playerhand.DidFourBet || playerhand.PreFlopActionsString.Length > 2 || (playerhand.FirstThreeBetPlayerName != string.Empty && !playerhand.FacingPreFlopFourBet && !playerhand.DidFourBet)) return;
             // Interlocked keeps counts exact if hands are processed on several threads; the
             // denominator is raised before the bet check, so every counted bet is also a counted
             // chance.

@@ -17,7 +17,7 @@ namespace SelvoLio.HM3
         public override void ProcessPlayerHand(HM3PlayerHand playerhand)
         {
             //Case 1) Heads-up flop in position, this player is the hero's opponent and a flop continuation bet was possible in a 3-bet pot
-            if (playerhand.NumberOfPlayersSawFlop != 2 || playerhand.MaxStreetSeenByOpponentHero <= StreetType.Flop || playerhand.IsHero || !playerhand.FlopContinuationBetPossible || !playerhand.InPositionOnFlop || playerhand.FacingPreFlopFourBet || playerhand.DidFourBet || playerhand.PreFlopActionsString.Length > 2 || !(playerhand.FirstThreeBetPlayerName != string.Empty) || playerhand.FacingPreFlopFourBet || playerhand.DidFourBet) return;
+            if (playerhand.NumberOfPlayersSawFlop != 2 || playerhand.MaxStreetSeenByOpponentHero <= StreetType.Preflop || playerhand.IsHero || !playerhand.FlopContinuationBetPossible || !playerhand.InPositionOnFlop || playerhand.FacingPreFlopFourBet || playerhand.DidFourBet || playerhand.PreFlopActionsString.Length > 2 || !(playerhand.FirstThreeBetPlayerName != string.Empty) || playerhand.FacingPreFlopFourBet || playerhand.DidFourBet) return;
             // Interlocked keeps counts exact under concurrent processing; the chance is counted
             // before the bet check, so bets never exceed chances.
             System.Threading.Interlocked.Increment(ref this._countCBetOpponents);

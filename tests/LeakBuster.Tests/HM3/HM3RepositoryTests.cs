@@ -219,5 +219,55 @@ namespace LeakBuster.Tests.HM3
 
             Assert.Equal(new object[] { 1m / 3m, 1m / 3m, 1m / 3m }, stats.Select(s => s.Value));   // 1 of 3 raises each
         }
+
+        // A cash hand of a player who is not the hero, heads up on the flop with the hero: in
+        // position on the button or out of position in the big blind, a flop c-bet the hero folds
+        // to (the hand ends on the flop: B, c-bet situation 1) or a c-bet chance checked back to
+        // the turn (X, situation 2), in a raised pot or a 3-bet pot (the store's player named as
+        // the first 3-bettor in the hand strings). Field order as TurnRecord's.
+        private static byte[] FlopVsHeroRecord(string gameNumber, bool inPosition, bool cbet, bool threeBetPot)
+        {
+            const byte Bet = 4, Check = 2;
+            byte street = cbet ? (byte)2 : (byte)3;                             // flop, or turn
+            var stream = new System.IO.MemoryStream();
+            var w = new System.IO.BinaryWriter(stream);
+            w.Write((short)14); w.Write(8 | 16); w.Write(new DateTime(2026, 1, 2).Ticks); w.Write(gameNumber);
+            w.Write((byte)2); w.Write(HM3StoreFile.GameTypeId); w.Write(0); w.Write(1);
+            w.Write(inPosition ? new byte[] { 4, 0, 1, 1 } : new byte[] { 6, 0, 1, 4 });   // seat, button seat 1
+            w.Write(10000L); w.Write(0L); w.Write(0L);
+            w.Write(new byte[] { 1, 0, 0, 0, 0, street });                      // unopened, ..., max street
+            w.Write(2); w.Write(new byte[] { Raise, cbet ? Bet : Check });
+            for (int i = 0; i < 3; i++) { w.Write(1); w.Write(0L); }            // preflop bets, raises, calls
+            w.Write(1); w.Write(cbet ? (byte)1 : (byte)2); w.Write(0);          // c-bet situation; no relative positions
+            for (int i = 0; i < 5; i++) w.Write(0);
+            w.Write((byte)2); w.Write(150L); w.Write((byte)2); w.Write(0L); w.Write((byte)0); w.Write("");   // 2 players
+            w.Write((byte)0); w.Write(0L); w.Write("");
+            w.Write((byte)0); w.Write(0L); w.Write(""); w.Write((byte)0);
+            w.Write(0L); w.Write(new byte[4]); w.Write(0L);
+            w.Write("<separator><separator>" + (threeBetPot ? "Hero" : "") + "<separator><separator>"); w.Write(0);
+            w.Write(new byte[] { 0, 0, 0, street, 12, 25 });                    // max street seen by the hero's opponent, hole cards
+            w.Write((int)street + 1); w.Write(new byte[] { 0, 14, 28, 42 }, 0, street + 1);   // board
+            w.Write(0L); w.Write((byte)0); w.Write((byte)0);
+            for (int i = 0; i < 5; i++) w.Write(0L);
+            return stream.ToArray();
+        }
+
+        [Fact]
+        public void FlopCBetVsHeroStatsCountTheCBetTheHeroFoldedTo()
+        {
+            var records = new System.Collections.Generic.List<byte[]>();
+            foreach (bool threeBetPot in new[] { false, true })
+                foreach (bool inPosition in new[] { true, false })
+                    foreach (bool cbet in new[] { true, false })
+                        records.Add(FlopVsHeroRecord((7000 + records.Count).ToString(), inPosition, cbet, threeBetPot));
+            var repository = RepositoryOver(HM3StoreFile.Create("hm3-cbet-vs-hero", records.ToArray()));
+            var hands = repository.GetCurrentPlayerHands().Select(h => (HM3PlayerHand)h.OriginalHand).ToList();
+            object ValueAfter(StatBase stat) { hands.ForEach(stat.ProcessPlayerHand); return stat.Value; }
+
+            Assert.Equal(8, hands.Count);
+            Assert.Equal(0.5m, ValueAfter(new StatFlopCBetRsdPotVsHero()));           // 2 c-bets of 4 raised-pot chances
+            Assert.Equal(0.5m, ValueAfter(new StatFlopCBetThreeBetPotIPVsHero()));    // 1 of 2 in position
+            Assert.Equal(0.5m, ValueAfter(new StatFlopCBetThreeBetPotOOPVsHero()));   // 1 of 2 out of position
+        }
     }
 }
