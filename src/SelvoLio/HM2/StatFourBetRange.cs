@@ -14,7 +14,8 @@ namespace SelvoLio.HM2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
 		{
-			if (!playerhand.IsHandPlayable)
+			// Big blind hands are left out of every counter, as the stat's name says.
+			if (!playerhand.IsHandPlayable || playerhand.Position == PositionType.BigBlind)
 			{
 				return;
 			}

@@ -322,5 +322,19 @@ namespace LeakBuster.Tests.HM2
             Assert.Equal(0.5m, ValueAfter(new StatFlopCBetFourBetPotIPVsHero(), hands));
             Assert.Equal(0.5m, ValueAfter(new StatFlopCBetFourBetPotOOPVsHero(), hands));
         }
+
+        [Fact]
+        public void FourBetRangeLeavesOutTheBigBlind()
+        {
+            // The button opens an unraised pot and 4-bets a 3-bet; the big blind does not 4-bet a
+            // 3-bet: 1 of 1 4-bets times 1 of 1 opens.
+            IHM2PlayerHand Hand(PositionType position, bool unraised, bool threeBet, bool fourBet) => FakeHand.With(
+                ("IsHandPlayable", true), ("Position", position), ("FacingUnraisedPotPreflop", unraised), ("DidPFR", unraised),
+                ("FacingPreflopThreeBet", threeBet), ("CouldFourBet", threeBet), ("DidFourBet", fourBet));
+
+            Assert.Equal(1m, ValueAfter(new StatFourBetRange(), new[] {
+                Hand(PositionType.Button, true, false, false), Hand(PositionType.Button, false, true, true),
+                Hand(PositionType.BigBlind, false, true, false) }));
+        }
     }
 }
