@@ -47,58 +47,58 @@ namespace SelvoLio.HM2
                 // fires per street: 80 and up, 55 to under 80, 45 to under 55, 20 to under 45,
                 // under 20.
                 if (Equity >= 80.0)
-                    raceIndex = 1;
+                    raceIndex = 5;
 
-                // The 55 to 80 band gets the "Underdog" label and under 20 the "Huge Favorite"
-                // label; labels are shown as stored, so the index mapping must not be reordered
-                // without changing the array.
+                // The index rises with the equity, as the labels run from the huge underdog to the
+                // huge favorite; labels are shown as stored, so the index mapping must not be
+                // reordered without changing the array.
                 if ((Equity < 80.0) && (Equity >= 55.0))
-                    raceIndex = 2;
+                    raceIndex = 4;
 
                 if ((Equity >= 45.0) && (Equity < 55.0))
                     raceIndex = 3;
 
                 if ((Equity < 45.0) && (Equity >= 20.0))
-                    raceIndex = 4;
+                    raceIndex = 2;
 
                 if (Equity < 20.0)
-                    raceIndex = 5;
+                    raceIndex = 1;
             }
 
             if ((playerhand.StreetWentAllIn == StreetType.Flop) && (playerhand.EquityPCTWhenAllin != -1000))
             {
                 if (Equity >= 80.0)
-                    raceIndex = 6;
+                    raceIndex = 10;
 
                 if ((Equity < 80.0) && (Equity >= 55.0))
-                    raceIndex = 7;
+                    raceIndex = 9;
 
                 if ((Equity >= 45.0) && (Equity < 55.0))
                     raceIndex = 8;
 
                 if ((Equity < 45.0) && (Equity >= 20.0))
-                    raceIndex = 9;
+                    raceIndex = 7;
 
                 if (Equity < 20.0)
-                    raceIndex = 10;
+                    raceIndex = 6;
             }
 
             if ((playerhand.StreetWentAllIn == StreetType.Turn) && (playerhand.EquityPCTWhenAllin != -1000))
             {
                 if (Equity >= 80.0)
-                    raceIndex = 11;
+                    raceIndex = 15;
 
                 if ((Equity < 80.0) && (Equity >= 55.0))
-                    raceIndex = 12;
+                    raceIndex = 14;
 
                 if ((Equity >= 45.0) && (Equity < 55.0))
                     raceIndex = 13;
 
                 if ((Equity < 45.0) && (Equity >= 20.0))
-                    raceIndex = 14;
+                    raceIndex = 12;
 
                 if (Equity < 20.0)
-                    raceIndex = 15;
+                    raceIndex = 11;
             }
         }
 

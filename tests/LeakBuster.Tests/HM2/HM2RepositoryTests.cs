@@ -336,5 +336,23 @@ namespace LeakBuster.Tests.HM2
                 Hand(PositionType.Button, true, false, false), Hand(PositionType.Button, false, true, true),
                 Hand(PositionType.BigBlind, false, true, false) }));
         }
+
+        [Fact]
+        public void RacesLabelTheAllInEquityBandFromUnderdogToFavorite()
+        {
+            // Equity in tenths of a percent, all in preflop, on the flop or on the turn.
+            object Label(StreetType street, short equity) => ValueAfter(new StatRaces(), new[] {
+                FakeHand.With(("StreetWentAllIn", street), ("EquityPCTWhenAllin", equity)) });
+
+            Assert.Equal("1-Huge Preflop", Label(StreetType.Preflop, 150));
+            Assert.Equal("2-Preflop Underdog", Label(StreetType.Preflop, 300));
+            Assert.Equal("3-Preflop Coinflip", Label(StreetType.Preflop, 500));
+            Assert.Equal("4-Preflop Favorite", Label(StreetType.Preflop, 725));
+            Assert.Equal("5-Huge Favorite", Label(StreetType.Preflop, 850));
+            Assert.Equal("7-Flop Pre:F Underdog", Label(StreetType.Flop, 300));
+            Assert.Equal("10-Huge Favorite", Label(StreetType.Flop, 900));
+            Assert.Equal("11-Huge Turn Pre:F", Label(StreetType.Turn, 100));
+            Assert.Equal("14-Turn Pre:F Favorite", Label(StreetType.Turn, 600));
+        }
     }
 }
