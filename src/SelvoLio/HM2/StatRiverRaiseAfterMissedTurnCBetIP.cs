@@ -8,7 +8,7 @@ namespace SelvoLio.HM2
 	/// <summary>
 	/// Counts river spots where the turn c-bet was possible but the player only checked the turn,
 	/// then faced a river bet with a raise still possible; the numerator is those river lines
-	/// starting with the two raise codes.
+	/// starting with the postflop raise code.
 	/// </summary>
 	public class StatRiverRaiseAfterMissedTurnCBetIP : StatBase
 	{
@@ -29,9 +29,9 @@ namespace SelvoLio.HM2
             // denominator is bumped before the numerator test, so numerator never exceeds
             // denominator.
             Interlocked.Increment(ref _denominatorProcessHand);
-            // The prefix is the concatenation of the two action constants, not a single code;
-            // changing either constant changes what counts as a raise here.
-            if (!playerhand.RiverActionsString.StartsWith(HandActions.PREFLOP_RAISE + HandActions.POSTFLOP_RAISE))
+            // Only a raise as the player's first river action counts; a call followed by a later
+            // raise does not.
+            if (!playerhand.RiverActionsString.StartsWith(HandActions.POSTFLOP_RAISE))
             {
                 return;
             }

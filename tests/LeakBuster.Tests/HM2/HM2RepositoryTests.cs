@@ -282,7 +282,7 @@ namespace LeakBuster.Tests.HM2
             }
         }
 
-        private static object ValueAfter(StatBase stat, IEnumerable<IHM2PlayerHand> hands)
+        private static object ValueAfter(StatBase stat, params IHM2PlayerHand[] hands)
         {
             foreach (IHM2PlayerHand hand in hands)
             {
@@ -353,6 +353,18 @@ namespace LeakBuster.Tests.HM2
             Assert.Equal("10-Huge Favorite", Label(StreetType.Flop, 900));
             Assert.Equal("11-Huge Turn Pre:F", Label(StreetType.Turn, 100));
             Assert.Equal("14-Turn Pre:F Favorite", Label(StreetType.Turn, 600));
+        }
+
+        [Fact]
+        public void RiverRaiseAfterMissedTurnCBetCountsASingleRiverRaise()
+        {
+            // The turn c-bet was possible and the player only checked the turn, then faced a river
+            // bet: raised it once (the hand ends there), or called.
+            Func<string, IHM2PlayerHand> facingRiverBet = river => FakeHand.With(("TurnContinuationBetPossible", true), ("CheckTurn", true),
+                ("TurnActionsString", "X"), ("RiverFacingBet", true), ("RiverActionsString", river));
+
+            Assert.Equal(0.5m, ValueAfter(new StatRiverRaiseAfterMissedTurnCBetIP(),
+                facingRiverBet(HandActions.POSTFLOP_RAISE), facingRiverBet("C")));   // raised 1 of 2
         }
     }
 }
