@@ -61,7 +61,7 @@ namespace SelvoLio.HM2
         public override string UserStatname
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return "TurnAggPct"; }
+            get { return "TurnAgg"; }
 
         }
 

@@ -366,5 +366,11 @@ namespace LeakBuster.Tests.HM2
             Assert.Equal(0.5m, ValueAfter(new StatRiverRaiseAfterMissedTurnCBetIP(),
                 facingRiverBet(HandActions.POSTFLOP_RAISE), facingRiverBet("C")));   // raised 1 of 2
         }
+
+        [Fact]
+        public void TurnAggressionFactorAndPercentHaveTheirOwnNames()
+        {
+            Assert.NotEqual(new StatTurnAggPct().UserStatname, new StatTurnAgg().UserStatname);
+        }
     }
 }
