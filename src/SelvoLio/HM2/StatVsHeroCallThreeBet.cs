@@ -24,10 +24,10 @@ namespace SelvoLio.HM2
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override void ProcessPlayerHand( IHM2PlayerHand playerhand )
 		{
-			// The three-bettor is matched as "name#site" against the hero list, so the same name
+			// The three-bettor is matched as "name_site" against the hero list, so the same name
 			// on another site does not count. Hands where the three-bet came from anyone else are
 			// skipped entirely.
-			if(playerhand.FacingPreflopThreeBet == false || PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstThreeBetPlayerName + "#" + playerhand.PokerSite.ToString()) == false)
+			if(playerhand.FacingPreflopThreeBet == false || PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstThreeBetPlayerName + "_" + playerhand.PokerSite.ToString()) == false)
 			{
 				return;
 			}

@@ -25,8 +25,8 @@ namespace SelvoLio.HM2
 		public override void ProcessPlayerHand( IHM2PlayerHand playerhand )
 		{
 			// Only three-bets made by a hero are counted. The key is the three-bettor's name
-			// joined to the site with "#" and must match that format in the hero list.
-			if(playerhand.FacingPreflopThreeBet == false || PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstThreeBetPlayerName + "#" + playerhand.PokerSite.ToString()) == false)
+			// joined to the site with "_" and must match that format in the hero list.
+			if(playerhand.FacingPreflopThreeBet == false || PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstThreeBetPlayerName + "_" + playerhand.PokerSite.ToString()) == false)
 			{
 				return;
 			}

@@ -25,9 +25,9 @@ namespace SelvoLio.HM2
 		public override void ProcessPlayerHand( IHM2PlayerHand playerhand )
 		{
 			// Three conditions: a three-bet was faced, stacks allow a four-bet, and the
-			// three-bettor is a hero matched as "name#site". Any failure leaves both counters
+			// three-bettor is a hero matched as "name_site". Any failure leaves both counters
 			// unchanged.
-			if(playerhand.FacingPreflopThreeBet == false || playerhand.No4BetPossibleDueToStackSizes == true || PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstThreeBetPlayerName + "#" + playerhand.PokerSite.ToString()) == false)
+			if(playerhand.FacingPreflopThreeBet == false || playerhand.No4BetPossibleDueToStackSizes == true || PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstThreeBetPlayerName + "_" + playerhand.PokerSite.ToString()) == false)
 			{
 				return;
 			}

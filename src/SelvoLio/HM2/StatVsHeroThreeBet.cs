@@ -16,9 +16,9 @@ namespace SelvoLio.HM2
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
             // Only hands where this player could three-bet and the first raiser, keyed as name
-            // "^^" site, is in the current player set count as opportunities; all other hands
+            // "_" site, is in the current player set count as opportunities; all other hands
             // leave both counters untouched.
-            if (!playerhand.CouldThreeBet || !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "^^" + playerhand.PokerSite.ToString())) return;
+            if (!playerhand.CouldThreeBet || !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite.ToString())) return;
             // Interlocked keeps the counts exact when several threads feed hands into one
             // instance, since a plain ++ could lose increments.
             System.Threading.Interlocked.Increment(ref this.threeBetOpportunities);

@@ -372,5 +372,28 @@ namespace LeakBuster.Tests.HM2
         {
             Assert.NotEqual(new StatTurnAggPct().UserStatname, new StatTurnAgg().UserStatname);
         }
+
+        [Fact]
+        public void VsHeroThreeBetStatsFindTheHeroUnderTheCurrentPlayerKey()
+        {
+            string currentPlayer = PokerManager.Instance.CurrentPlayer;
+            PokerManager.Instance.CurrentPlayer = "Hero_2";   // the CurrentPlayer setting: name_site
+            try
+            {
+                // Facing Hero's 3-bet: 4-bet, called or folded; facing Hero's open: 3-bet.
+                Func<string, IHM2PlayerHand> facingHeroThreeBet = answer => FakeHand.With(("FacingPreflopThreeBet", true),
+                    ("FirstThreeBetPlayerName", "Hero"), ("PokerSite", (short)2), (answer, true));
+
+                Assert.Equal(1m, ValueAfter(new StatVsHeroRaiseThreeBet(), facingHeroThreeBet("RaisedPreflopThreeBet")));
+                Assert.Equal(1m, ValueAfter(new StatVsHeroCallThreeBet(), facingHeroThreeBet("CalledPreflopThreeBet")));
+                Assert.Equal(1m, ValueAfter(new StatVsHeroFoldToThreeBet(), facingHeroThreeBet("FoldedToPreflopThreeBet")));
+                Assert.Equal(1m, ValueAfter(new StatVsHeroThreeBet(), FakeHand.With(("CouldThreeBet", true),
+                    ("FirstRaiserPlayerName", "Hero"), ("PokerSite", (short)2), ("DidThreeBet", true))));
+            }
+            finally
+            {
+                PokerManager.Instance.CurrentPlayer = currentPlayer;
+            }
+        }
     }
 }
