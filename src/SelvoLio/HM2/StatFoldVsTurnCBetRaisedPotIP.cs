@@ -5,7 +5,7 @@ namespace SelvoLio.HM2
 {
     /// <summary>
     /// Fold rate against a turn continuation bet in a single-raised pot. Three-bet and four-bet
-    /// hands are excluded, including the "B-f-f" three-bet case, so this stat does not overlap the
+    /// hands are excluded, including the "c" three-bet case, so this stat does not overlap the
     /// other turn stats.
     /// </summary>
     public class StatFoldVsTurnCBetRaisedPotIP : StatBase
@@ -21,7 +21,7 @@ namespace SelvoLio.HM2
                 || playerhand.NoFlopFirstRaisePossibleDueToStackSizes == true
                 || playerhand.FacingPreflopThreeBet == true
                 || playerhand.DidThreeBet == true
-                || (playerhand.CouldThreeBet == true && playerhand.PreflopActionsString == "B-f-f")
+                || (playerhand.CouldThreeBet == true && playerhand.PreflopActionsString == "c")
                 || playerhand.FacingPreflopFourBet == true
                 || playerhand.DidFourBet == true
                 || playerhand.PreflopActionsString.Length > 2

@@ -24,9 +24,9 @@ namespace SelvoLio.HM3
         public override void ProcessPlayerHand(HM3PlayerHand playerhand)
         {
             // The pot counts as three-bet if the player faced or made a three-bet, or could
-            // three-bet with preflop actions exactly "h"; four-bet pots, preflop strings longer
+            // three-bet with preflop actions exactly "C"; four-bet pots, preflop strings longer
             // than two, and a river check followed by more action are all excluded.
-            if (playerhand.FacingRiverContinuationBet && ((playerhand.FacingPreFlopThreeBet || playerhand.DidThreeBet || (playerhand.CouldThreeBet && playerhand.PreFlopActionsString == "h")) && !(playerhand.FacingPreFlopFourBet || playerhand.DidFourBet || playerhand.PreFlopActionsString.Length > 2 || playerhand.CheckRiver && playerhand.RiverActionsString.Length > 1)))
+            if (playerhand.FacingRiverContinuationBet && ((playerhand.FacingPreFlopThreeBet || playerhand.DidThreeBet || (playerhand.CouldThreeBet && playerhand.PreFlopActionsString == "C")) && !(playerhand.FacingPreFlopFourBet || playerhand.DidFourBet || playerhand.PreFlopActionsString.Length > 2 || playerhand.CheckRiver && playerhand.RiverActionsString.Length > 1)))
             {
                 // Fold, call and raise all count toward the total, so a hand that met the filter
                 // but recorded none of them adds nothing.

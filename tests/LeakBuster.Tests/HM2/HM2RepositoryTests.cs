@@ -395,5 +395,17 @@ namespace LeakBuster.Tests.HM2
                 PokerManager.Instance.CurrentPlayer = currentPlayer;
             }
         }
+
+        [Fact]
+        public void TurnCBetFoldStatsCountTheThreeBetPotCaseOnlyThere()
+        {
+            // Could 3-bet with the preflop line the 3-bet-pot stat claims ("c"), folded to the turn
+            // c-bet: a 3-bet pot, not a single-raised one.
+            IHM2PlayerHand hand = FakeHand.With(("FacingTurnContinuationBet", true), ("CouldThreeBet", true),
+                ("PreflopActionsString", "c"), ("FoldedToTurnContinuationBet", true));
+
+            Assert.Equal(1m, ValueAfter(new StatFoldVsTurnCBetThreeBetPotIP(), hand));
+            Assert.Equal(decimal.MinValue, ValueAfter(new StatFoldVsTurnCBetRaisedPotIP(), hand));
+        }
     }
 }

@@ -207,6 +207,47 @@ namespace LeakBuster.Tests.HM3
             Assert.Equal(1m / 3m, stats[1].Value);       // called 1 of 3
         }
 
+        // TurnRecord's hand carried to the river: the BTN player called a CO raise preflop (facing
+        // one raiser, so a 3-bet was possible), checked flop and turn and called a river c-bet
+        // (c-bet situation 4) on a five-card board.
+        private static byte[] RiverCBetCallRecord(string gameNumber)
+        {
+            const byte X = 2;
+            var stream = new System.IO.MemoryStream();
+            var w = new System.IO.BinaryWriter(stream);
+            w.Write((short)14); w.Write(1 | 8 | 16); w.Write(new DateTime(2026, 1, 2).Ticks); w.Write(gameNumber);
+            w.Write((byte)2); w.Write(HM3StoreFile.GameTypeId); w.Write(0); w.Write(1);
+            w.Write(new byte[] { 4, 0, 1, 4 }); w.Write(10000L); w.Write(0L); w.Write(0L);
+            w.Write(new byte[] { 4, 0, 3, 0, 0, 4 });                           // facing a raiser (CO), ..., max street: river
+            w.Write(4); w.Write(new byte[] { Call, X, X, Call });
+            for (int i = 0; i < 3; i++) { w.Write(1); w.Write(0L); }            // preflop bets, raises, calls
+            w.Write(3); w.Write(new byte[] { 0, 0, 4 }); w.Write(0);            // river c-bet called; no relative positions
+            w.Write(0); w.Write(0); w.Write(0); w.Write(0); w.Write(0);
+            w.Write((byte)2); w.Write(150L); w.Write((byte)2); w.Write(0L); w.Write((byte)0); w.Write("");
+            w.Write((byte)2); w.Write(0L); w.Write("");
+            w.Write((byte)2); w.Write(0L); w.Write(""); w.Write((byte)0);
+            w.Write(0L); w.Write(new byte[4]); w.Write(0L); w.Write(""); w.Write(0);
+            w.Write(new byte[] { 0, 0, 0, 1, 12, 25 });                         // ..., hole cards
+            w.Write(5); w.Write(new byte[] { 0, 14, 28, 42, 3 });               // board
+            w.Write(0L); w.Write((byte)0); w.Write((byte)0);
+            for (int i = 0; i < 5; i++) w.Write(0L);
+            return stream.ToArray();
+        }
+
+        [Fact]
+        public void RiverCBetCallStatsCountTheThreeBetPotCaseOnlyThere()
+        {
+            // The lone preflop call with a 3-bet possible is the line the raised-pot stat leaves
+            // to the 3-bet-pot stat.
+            var repository = RepositoryOver(HM3StoreFile.Create("hm3-river-cbet-call", RiverCBetCallRecord("6201")));
+
+            var stats = Assert.Single(repository.ProcessPlayerHands(repository.GetCurrentPlayerHands(),
+                "Stats: Stat.CallVsRiverCBetRaisedPotIP, Stat.CallVsRiverCBetThreeBetPotIP")).Item2;
+
+            Assert.Equal(decimal.MinValue, stats[0].Value);
+            Assert.Equal(1m, stats[1].Value);            // called 1 of 1 river c-bets
+        }
+
         [Fact]
         public void FlopRaiseVsCBetStatsCountTheActionAfterTheRaise()
         {
