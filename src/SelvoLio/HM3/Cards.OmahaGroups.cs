@@ -220,8 +220,8 @@ namespace SelvoLio.HM3
         {
             get
             {
-                // This is true whenever exactly two distinct suits are present.
-                return GetSuitCounts().Count == 2;
+                // True when two suits are each held by exactly two cards (a 2-2 split, not 3-1).
+                return GetSuitCounts().Values.Count(n => n == 2) == 2;
             }
         }
 

@@ -310,5 +310,12 @@ namespace LeakBuster.Tests.HM3
             Assert.Equal(0.5m, ValueAfter(new StatFlopCBetThreeBetPotIPVsHero()));    // 1 of 2 in position
             Assert.Equal(0.5m, ValueAfter(new StatFlopCBetThreeBetPotOOPVsHero()));   // 1 of 2 out of position
         }
+
+        [Fact]
+        public void OmahaDoubleSuitedNeedsTwoSuitsOfTwoCards()
+        {
+            Assert.True(new Cards("AsKs9d8d").IsOmahaDoubleSuited);
+            Assert.False(new Cards("AsKsQs2d").IsOmahaDoubleSuited);     // 3-1: one suited pair only
+        }
     }
 }
