@@ -28,13 +28,13 @@ namespace SelvoLio.HM3
 					case "KK":
 					case "QQ":
 					case "JJ":
+						return 1;
 					case "AQs":
 					case "AKo":
 					case "1010":
 					case "TT":
 					case "AJs":
 					case "KQs":
-						return 1;
 					case "KJs":
 					case "QJs":
 					case "JTs":

@@ -317,5 +317,12 @@ namespace LeakBuster.Tests.HM3
             Assert.True(new Cards("AsKs9d8d").IsOmahaDoubleSuited);
             Assert.False(new Cards("AsKsQs2d").IsOmahaDoubleSuited);     // 3-1: one suited pair only
         }
+
+        [Fact]
+        public void SklanskyGroupsOneAndTwoFollowSklanskysTable()
+        {
+            Assert.All(new[] { "AsAd", "AsKs", "KsKd", "QsQd", "JsJd" }, h => Assert.Equal(1, new Cards(h).SklanskyHandGroup));
+            Assert.All(new[] { "TsTd", "AsQs", "AsKd", "AsJs", "KsQs" }, h => Assert.Equal(2, new Cards(h).SklanskyHandGroup));
+        }
     }
 }
