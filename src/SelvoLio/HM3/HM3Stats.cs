@@ -155,12 +155,12 @@ namespace SelvoLio.HM3
     }
 
     /// <summary>
-    /// Turn action stat: the share of turn hands with recorded actions that include a check or a
-    /// call.
+    /// Turn aggression: the share of turn hands with recorded actions that include a bet or a
+    /// raise.
     /// </summary>
     public class StatTurnAggPct : StatBase
     {
-        int _passiveActions;
+        int _aggressiveActions;
         int _total;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -174,21 +174,21 @@ namespace SelvoLio.HM3
             // The total is counted before the action test, so it holds every turn hand that has at
             // least one recorded action.
             Interlocked.Increment(ref _total);
-            // A hand is counted at most once, even when its turn actions contain both a check and
-            // a call.
-            if (playerhand.TurnActionsString.Contains(ExtractedActionType.Check) || playerhand.TurnActionsString.Contains(ExtractedActionType.Call)) Interlocked.Increment(ref _passiveActions);
+            // A hand is counted at most once, even when its turn actions contain both a bet and a
+            // raise.
+            if (playerhand.TurnActionsString.Contains(Actions.Bet) || playerhand.TurnActionsString.Contains(Actions.Raise)) Interlocked.Increment(ref _aggressiveActions);
         }
 
         public override string Header { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Turn Agg %"; } }
-        public override string SearchTerms { [MethodImpl(MethodImplOptions.NoInlining)] get { return ExtractedActionType.Check + " " + ExtractedActionType.Call; } }
+        public override string SearchTerms { [MethodImpl(MethodImplOptions.NoInlining)] get { return Actions.Bet + " " + Actions.Raise; } }
         public override string UserStatname { [MethodImpl(MethodImplOptions.NoInlining)] get { return "Aggression percentage on turn"; } }
         public override StatCategories Category { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatCategories.Aggression; } }
-        public override string NumericalSortKey1 { [MethodImpl(MethodImplOptions.NoInlining)] get { return ExtractedActionType.Check + " or " + ExtractedActionType.Call; } }
+        public override string NumericalSortKey1 { [MethodImpl(MethodImplOptions.NoInlining)] get { return Actions.Bet + " or " + Actions.Raise; } }
         public override string HeaderMouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "TA"; } }
 
-        public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "aggressed " + _passiveActions + " out of " + _total; } }
+        public override string MouseOverText { [MethodImpl(MethodImplOptions.NoInlining)] get { return "aggressed " + _aggressiveActions + " out of " + _total; } }
 
-        public override object Value { [MethodImpl(MethodImplOptions.NoInlining)] get { return (_total > 0 ? (decimal)_passiveActions * 1.0M / _total : decimal.MinValue); } }
+        public override object Value { [MethodImpl(MethodImplOptions.NoInlining)] get { return (_total > 0 ? (decimal)_aggressiveActions * 1.0M / _total : decimal.MinValue); } }
         public override object Denominator { [MethodImpl(MethodImplOptions.NoInlining)] get { return _total; } }
         public override StatAggregators Aggregator { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatAggregators.Average; } }
         public override StatDataTypes DataType { [MethodImpl(MethodImplOptions.NoInlining)] get { return StatDataTypes.Percentage; } }

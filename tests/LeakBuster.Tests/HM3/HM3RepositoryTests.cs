@@ -249,6 +249,19 @@ namespace LeakBuster.Tests.HM3
         }
 
         [Fact]
+        public void TurnAggressionCountsBetsAndRaises()
+        {
+            const byte X = 2, Bet = 4, XC = 13;                                 // flop checked; turn B, XC, C
+            var repository = RepositoryOver(HM3StoreFile.Create("hm3-turn-agg",
+                TurnRecord("6201", X, Bet), TurnRecord("6202", X, XC), TurnRecord("6203", X, Call)));
+
+            var stats = Assert.Single(repository.ProcessPlayerHands(repository.GetCurrentPlayerHands(),
+                "Stats: Stat.TurnAggPct")).Item2;
+
+            Assert.Equal(1m / 3m, stats[0].Value);       // bet 1 of 3 turns
+        }
+
+        [Fact]
         public void FlopRaiseVsCBetStatsCountTheActionAfterTheRaise()
         {
             const byte RF = 26, RC = 28, RR = 30, RaisedCBet = 5;               // flop raised the c-bet, then F, C, R
