@@ -78,9 +78,10 @@ namespace SelvoLio.HM3
             {
                 if (FacingBetAndRaiseWithCallers || FacingBetAndRaise || FacingDonkBet || FacingSingleBet)
                     return true;
-                // Beyond the situation ids, an action string starting with "checkcallc" also
-                // counts as having faced a bet; the length test is then always true.
-                if (!ActionString.StartsWith("checkcallc"))
+                // Beyond the situation ids, a check followed by another action (XC, XF, XR) also
+                // counts as having faced a bet: only a bet after the check lets the player act
+                // again.
+                if (!ActionString.StartsWith("X"))
                     return false;
                 return ActionString.Length > 1;
             }

@@ -337,5 +337,13 @@ namespace LeakBuster.Tests.HM3
             Assert.All(new[] { "AsAd", "AsKs", "KsKd", "QsQd", "JsJd" }, h => Assert.Equal(1, new Cards(h).SklanskyHandGroup));
             Assert.All(new[] { "TsTd", "AsQs", "AsKd", "AsJs", "KsQs" }, h => Assert.Equal(2, new Cards(h).SklanskyHandGroup));
         }
+
+        [Fact]
+        public void PostflopStreetOpenedWithACheckThenActingAgainFacedABet()
+        {
+            const byte X = 2, XF = 11, XC = 13, XR = 15;                        // situation 0: none of the bet-facing ids
+            Assert.All(new[] { XC, XF, XR }, code => Assert.True(new HmPostflopStreet(code).WasBet));
+            Assert.False(new HmPostflopStreet(X).WasBet);
+        }
     }
 }
