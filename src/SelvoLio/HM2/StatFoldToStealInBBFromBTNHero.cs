@@ -20,10 +20,10 @@ namespace SelvoLio.HM2
             if (playerhand.Position != PositionType.BigBlind) return;
             if (!playerhand.FacingSteal) return;
             if (playerhand.FirstRaiserPositionType != (short)PositionType.Button) return;
-            // The raiser is matched by building the text FirstRaiserPlayerName + " (F2P" + site +
-            // ")" and searching CurrentPlayer for it. A name stored in any other format never
+            // The raiser is matched by building the text FirstRaiserPlayerName + "_" + site
+            // and searching CurrentPlayer for it. A name stored in any other format never
             // matches, so the hand is not counted.
-            if (!PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + " (F2P" + playerhand.PokerSite.ToString() + ")")) return;
+            if (!PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite.ToString())) return;
 
             // Only hands that pass all four filters reach here, which makes this counter a subset
             // of what the plain button stat counts.

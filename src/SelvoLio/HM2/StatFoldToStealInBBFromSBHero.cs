@@ -17,9 +17,9 @@ namespace SelvoLio.HM2
 		public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
 		{
 			// All four conditions must hold before the hand counts. The raiser key is built as
-			// name + "#" + site, so it must match the format stored in CurrentPlayer exactly, or
+			// name + "_" + site, so it must match the format stored in CurrentPlayer exactly, or
 			// no hand ever qualifies.
-			if (playerhand.Position != PositionType.BigBlind || !playerhand.FacingSteal || playerhand.FirstRaiserPositionType != (short)PositionType.SmallBlind || !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "#" + playerhand.PokerSite.ToString()))
+			if (playerhand.Position != PositionType.BigBlind || !playerhand.FacingSteal || playerhand.FirstRaiserPositionType != (short)PositionType.SmallBlind || !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite.ToString()))
 			{
 				return;
 			}

@@ -15,9 +15,9 @@ namespace SelvoLio.HM2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
 		{
-			// The raiser key format name + "#" + site must match what CurrentPlayer holds, or this
+			// The raiser key format name + "_" + site must match what CurrentPlayer holds, or this
 			// check filters out every hand.
-			if (playerhand.Position != PositionType.SmallBlind || !playerhand.FacingSteal || playerhand.FirstRaiserPositionType != (short)PositionType.Button || !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "#" + playerhand.PokerSite.ToString()))
+			if (playerhand.Position != PositionType.SmallBlind || !playerhand.FacingSteal || playerhand.FirstRaiserPositionType != (short)PositionType.Button || !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite.ToString()))
 			{
 				return;
 			}

@@ -14,9 +14,9 @@ namespace SelvoLio.HM2
 
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
-            // Only hands whose first raiser matches an entry "name|site" in the current player set
+            // Only hands whose first raiser matches an entry "name_site" in the current player set
             // are counted; the site suffix keeps same-named players on different sites apart.
-            if (!PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "|" + playerhand.PokerSite.ToString())) return;
+            if (!PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite.ToString())) return;
 
 
             if ((playerhand.FirstRaiserPositionType != (short)PositionType.EarlyPosition &&

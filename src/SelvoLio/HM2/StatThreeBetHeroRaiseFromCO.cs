@@ -15,8 +15,8 @@ namespace SelvoLio.HM2
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
             // The tracked player must be the first raiser; the key is the name and site joined by
-            // "|".
-            if (!PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "|" + playerhand.PokerSite.ToString())) return;
+            // "_".
+            if (!PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite.ToString())) return;
 
             if ((playerhand.FirstRaiserPositionType != (short)PositionType.EarlyPosition &&
                 playerhand.FirstRaiserPositionType != (short)PositionType.MiddlePosition)

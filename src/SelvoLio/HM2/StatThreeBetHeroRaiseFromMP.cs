@@ -14,9 +14,9 @@ namespace SelvoLio.HM2
 
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
-            // The player key is name plus "|" plus site, so the lookup fails if either part
+            // The player key is name plus "_" plus site, so the lookup fails if either part
             // differs.
-            if (!PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "|" + playerhand.PokerSite.ToString()))
+            if (!PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite.ToString()))
                 return;
 
             // A middle-position opener is accepted here as well as an early one.

@@ -14,8 +14,8 @@ namespace SelvoLio.HM2
 
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
-            // The first raiser must be in the current player set under the key "name|site".
-            if (!PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "|" + playerhand.PokerSite.ToString())) return;
+            // The first raiser must be in the current player set under the key "name_site".
+            if (!PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite.ToString())) return;
 
             // Opens from any non-blind position count; the hand's owner must be in the small blind
             // with a three-bet option.

@@ -23,9 +23,9 @@ namespace SelvoLio.HM2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
-            // The hero lookup key is the first raiser's name and the poker site joined by a comma,
+            // The hero lookup key is the first raiser's name and the poker site joined by "_",
             // so both must match an entry in CurrentPlayer.
-            if (!playerhand.CouldThreeBet || playerhand.FirstRaiserPositionType != (short)PositionType.Button || !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "," + playerhand.PokerSite))
+            if (!playerhand.CouldThreeBet || playerhand.FirstRaiserPositionType != (short)PositionType.Button || !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite))
             {
                 return;
             }

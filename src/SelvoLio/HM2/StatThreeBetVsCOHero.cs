@@ -34,7 +34,7 @@ namespace SelvoLio.HM2
             }
             // Stack is converted to cents to compare with the call amount. For example, a 40.00
             // stack is 4000, so a total of 4000 or more skips the hand.
-            if ((decimal)dblPreflopCallAmountInCents < playerhand.StackSize * 100m && playerhand.FirstRaiserPositionType == (short)PositionType.Cutoff && playerhand.CouldThreeBet && PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "," + playerhand.PokerSite))
+            if ((decimal)dblPreflopCallAmountInCents < playerhand.StackSize * 100m && playerhand.FirstRaiserPositionType == (short)PositionType.Cutoff && playerhand.CouldThreeBet && PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite))
             {
                 // The opportunity is counted before checking the three-bet, so the three-bet count
                 // can never exceed the opportunity count.

@@ -23,9 +23,9 @@ namespace SelvoLio.HM2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
-            // The hero key is the first raiser's name and the poker site joined by a comma, so a
+            // The hero key is the first raiser's name and the poker site joined by "_", so a
             // name matching on another site does not count.
-            if (!playerhand.CouldThreeBet || playerhand.FirstRaiserPositionType != (short)PositionType.MiddlePosition || !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "," + playerhand.PokerSite))
+            if (!playerhand.CouldThreeBet || playerhand.FirstRaiserPositionType != (short)PositionType.MiddlePosition || !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite))
             {
                 return;
             }

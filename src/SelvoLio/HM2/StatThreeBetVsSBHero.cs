@@ -25,8 +25,8 @@ namespace SelvoLio.HM2
         public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
         {
             // The site is turned into a string explicitly to build the name-and-site key. The key
-            // uses the same comma-joined shape as in the other variants.
-            if (!playerhand.CouldThreeBet || playerhand.NoFlopFirstRaisePossibleDueToStackSizes || (!PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "," + playerhand.PokerSite.ToString()) || playerhand.FirstRaiserPositionType != (short)PositionType.SmallBlind))
+            // uses the same "_"-joined shape as in the other variants.
+            if (!playerhand.CouldThreeBet || playerhand.NoFlopFirstRaisePossibleDueToStackSizes || (!PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite.ToString()) || playerhand.FirstRaiserPositionType != (short)PositionType.SmallBlind))
             {
                 return;
             }

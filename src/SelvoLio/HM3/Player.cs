@@ -112,7 +112,7 @@ namespace SelvoLio.HM3
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				// Builds a key like "name|3"; a name containing "|" makes the split point
+				// Builds a key like "name_3"; a name containing "_" makes the split point
 				// ambiguous.
 				string playerName = PlayerName;
 				short pokerSiteId = PokerSiteId;

@@ -33,10 +33,10 @@ namespace SelvoLio.HM3
         {
           if (playerhand.FirstRaiserPositionType == PositionType.Button)
           {
-            // The key is the raiser's name, then " (", then the site name, and it is passed to
+            // The key is the raiser's name, then "_", then the site, and it is passed to
             // CurrentPlayer.Contains. A change to the format of the CurrentPlayer entries or of
             // PokerSite.ToString() changes which hands count.
-            if (PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + " (" + playerhand.PokerSite.ToString()))
+            if (PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite.ToString()))
             {
               Interlocked.Increment(ref faced);
               // The fold check sits inside the hero filter, so folded/faced stays between 0 and 1.

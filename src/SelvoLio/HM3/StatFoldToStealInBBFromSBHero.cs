@@ -33,10 +33,10 @@ namespace SelvoLio.HM3
         {
           if (playerhand.FirstRaiserPositionType == PositionType.SmallBlind)
           {
-            // The key is the raiser's name, then " (", then the site name, and it is passed to
+            // The key is the raiser's name, then "_", then the site, and it is passed to
             // CurrentPlayer.Contains. Changing the format of either side changes which hands are
             // counted.
-            if (PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + " (" + playerhand.PokerSite.ToString()))
+            if (PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite.ToString()))
             {
               Interlocked.Increment(ref faced);
               // The fold check is nested under the hero filter, keeping folded/faced between 0 and

@@ -9,7 +9,7 @@ namespace SelvoLio.HM3
 {
     /// <summary>
     /// Counts how often the player in the small blind folds to a steal from the button, but only
-    /// when the button raiser is listed in PokerManager's current player set as "name|site".
+    /// when the button raiser is listed in PokerManager's current player set as "name_site".
     /// </summary>
     public class StatFoldToStealInSBFromBTNHero : StatBase
     {
@@ -26,9 +26,9 @@ namespace SelvoLio.HM3
             if (playerhand.FirstRaiserPositionType != PositionType.Button)
                 return;
 
-            // The key must match the "name|site" format of CurrentPlayer entries exactly; with any
+            // The key must match the "name_site" format of CurrentPlayer entries exactly; with any
             // other separator or site spelling, no hand passes this check.
-            if (PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "|" + playerhand.PokerSite.ToString()) == false)
+            if (PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite.ToString()) == false)
                 return;
 
 

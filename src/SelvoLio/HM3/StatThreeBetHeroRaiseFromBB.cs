@@ -20,9 +20,9 @@ namespace SelvoLio.HM3
 
         public override void ProcessPlayerHand(HM3PlayerHand playerhand)
         {
-            // The first raiser's name joined with "::" and the site name must match an entry in
+            // The first raiser's name joined with "_" and the site must match an entry in
             // CurrentPlayer, so the same name on another site does not count.
-            if (PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "::" + playerhand.PokerSite.ToString()) 
+            if (PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite.ToString()) 
                 && (playerhand.FirstRaiserPositionType == PositionType.EarlyPosition
                     || playerhand.FirstRaiserPositionType == PositionType.MiddlePosition
                     || playerhand.FirstRaiserPositionType == PositionType.Cutoff

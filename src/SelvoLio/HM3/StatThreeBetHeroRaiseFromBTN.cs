@@ -20,9 +20,9 @@ namespace SelvoLio.HM3
 
         public override void ProcessPlayerHand(HM3PlayerHand playerhand)
         {
-            // The "::" key joins player name and site, matching how entries in CurrentPlayer are
+            // The "_" key joins player name and site, matching how entries in CurrentPlayer are
             // built; only seats before the button are listed as opener positions.
-            if (PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "::" + playerhand.PokerSite.ToString()) 
+            if (PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite.ToString()) 
                 && (playerhand.FirstRaiserPositionType == PositionType.EarlyPosition
                     || playerhand.FirstRaiserPositionType == PositionType.MiddlePosition
                     || playerhand.FirstRaiserPositionType == PositionType.Cutoff)

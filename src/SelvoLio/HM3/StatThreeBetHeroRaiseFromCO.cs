@@ -20,9 +20,9 @@ namespace SelvoLio.HM3
 
         public override void ProcessPlayerHand(HM3PlayerHand playerhand)
         {
-            // The user is matched by name and site joined with "::"; only openers seated before
+            // The user is matched by name and site joined with "_"; only openers seated before
             // the cutoff qualify.
-            if (PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "::" + playerhand.PokerSite.ToString()) 
+            if (PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite.ToString()) 
                 && (playerhand.FirstRaiserPositionType == PositionType.EarlyPosition
                     || playerhand.FirstRaiserPositionType == PositionType.MiddlePosition)
                 && playerhand.Position == PositionType.Cutoff

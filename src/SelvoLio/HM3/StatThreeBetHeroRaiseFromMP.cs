@@ -20,9 +20,9 @@ namespace SelvoLio.HM3
 
         public override void ProcessPlayerHand(HM3PlayerHand playerhand)
         {
-            // The user is matched by name and site joined with "::"; a middle-position opener
+            // The user is matched by name and site joined with "_"; a middle-position opener
             // qualifies because the table can hold more than one middle seat.
-            if (PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "::" + playerhand.PokerSite.ToString()) 
+            if (PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite.ToString()) 
                 && (playerhand.FirstRaiserPositionType == PositionType.EarlyPosition
                     || playerhand.FirstRaiserPositionType == PositionType.MiddlePosition)
                 && playerhand.Position == PositionType.MiddlePosition

@@ -11,9 +11,9 @@ namespace SelvoLio.HM3 {
 		int threeBetCount;
 
 		public override void ProcessPlayerHand(HM3PlayerHand/*!*/ playerhand) {
-			// The user is identified by name, a fixed suffix and the site, so the same name on
+			// The user is identified by name, "_" and the site, so the same name on
 			// another site does not match.
-			if ( !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "handPlayerSuffix|8f8d78b5|" + playerhand.PokerSite.ToString()) ) {
+			if ( !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite.ToString()) ) {
 				return;
 			} // end if
 			if ( playerhand.FirstRaiserPositionType != PositionType.EarlyPosition && playerhand.FirstRaiserPositionType != PositionType.MiddlePosition && playerhand.FirstRaiserPositionType != PositionType.Cutoff && playerhand.FirstRaiserPositionType != PositionType.Button ) {

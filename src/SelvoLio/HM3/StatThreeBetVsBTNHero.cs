@@ -18,8 +18,8 @@ namespace SelvoLio.HM3 {
 			if ( playerhand.FirstRaiserPositionType != PositionType.Button ) {
 				return;
 			}
-			// Same user key as the other vsHero stats: name, fixed suffix, then the site.
-			if ( !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "handPlayerSuffix|8f8d78b5|" + playerhand.PokerSite.ToString()) ) {
+			// Same user key as the other vsHero stats: name, "_", then the site.
+			if ( !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite.ToString()) ) {
 				return;
 			}
 

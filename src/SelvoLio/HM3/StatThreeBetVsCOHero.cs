@@ -30,7 +30,7 @@ namespace SelvoLio.HM3 {
 			if ( !playerhand.CouldThreeBet ) {
 				return;
 			}
-			if ( !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "handPlayerSuffix|8f8d78b5|" + playerhand.PokerSite.ToString()) ) {
+			if ( !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite.ToString()) ) {
 				return;
 			}
 

@@ -19,8 +19,8 @@ namespace SelvoLio.HM3 {
 			if ( playerhand.FirstRaiserPositionType != PositionType.EarlyPosition ) {
 				return;
 			}
-			// The user key joins name, fixed suffix and site, as in the other vsHero stats.
-			if ( !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "handPlayerSuffix|8f8d78b5|" + playerhand.PokerSite.ToString()) ) {
+			// The user key joins name, "_" and site, as in the other vsHero stats.
+			if ( !PokerManager.Instance.CurrentPlayer.Contains(playerhand.FirstRaiserPlayerName + "_" + playerhand.PokerSite.ToString()) ) {
 				return;
 			}
 

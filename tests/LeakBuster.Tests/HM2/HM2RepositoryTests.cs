@@ -389,6 +389,13 @@ namespace LeakBuster.Tests.HM2
                 Assert.Equal(1m, ValueAfter(new StatVsHeroFoldToThreeBet(), facingHeroThreeBet("FoldedToPreflopThreeBet")));
                 Assert.Equal(1m, ValueAfter(new StatVsHeroThreeBet(), FakeHand.With(("CouldThreeBet", true),
                     ("FirstRaiserPlayerName", "Hero"), ("PokerSite", (short)2), ("DidThreeBet", true))));
+                // Hero opened: 3-bet from any seat; stole from the button: the blinds fold.
+                Func<PositionType, PositionType, string, IHM2PlayerHand> facingHeroOpen = (position, opener, answer) => FakeHand.With(
+                    ("CouldThreeBet", true), ("FacingSteal", true), ("Position", position), ("FirstRaiserPositionType", (short)opener),
+                    ("FirstRaiserPlayerName", "Hero"), ("PokerSite", (short)2), (answer, true));
+                Assert.Equal(1m, ValueAfter(new StatThreeBetVsEPHero(), facingHeroOpen(PositionType.Button, PositionType.EarlyPosition, "DidThreeBet")));
+                Assert.Equal(1m, ValueAfter(new StatFoldToStealInSBFromBTNHero(), facingHeroOpen(PositionType.SmallBlind, PositionType.Button, "FacingStealFolded")));
+                Assert.Equal(1m, ValueAfter(new StatFoldToStealInBBFromBTNHero(), facingHeroOpen(PositionType.BigBlind, PositionType.Button, "FacingStealFolded")));
             }
             finally
             {
