@@ -152,9 +152,8 @@ namespace HorizonHandHistoryParser
             string headerLine = handLines[0];
 
 
-            // The checks run in order and the first match wins. Later checks that repeat an
-            // earlier text can never be reached, so a new game type must be placed before any
-            // broader phrase it contains.
+            // The checks run in order and the first match wins, so a check whose text is part of
+            // another game's header excludes that game (the hi-lo checks need "Hi Lo").
             if (headerLine.Contains("Holdem - No Limit"))
                 return GameType.NoLimitHoldem;
             if (headerLine.Contains("Holdem Pot Limit"))
