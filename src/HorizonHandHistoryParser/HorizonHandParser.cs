@@ -152,18 +152,17 @@ namespace HorizonHandHistoryParser
             string headerLine = handLines[0];
 
 
-            // The checks run in order and the first match wins. Later checks that repeat an
-            // earlier text can never be reached, so a new game type must be placed before any
-            // broader phrase it contains.
+            // The checks run in order and the first match wins, so a check whose text is part of
+            // another game's header excludes that game (the hi-lo checks need "Hi Lo").
             if (headerLine.Contains("Holdem - No Limit"))
                 return GameType.NoLimitHoldem;
-            if (headerLine.Contains("Omaha Pot Limit"))
+            if (headerLine.Contains("Holdem Pot Limit"))
                 return GameType.PotLimitHoldem;
             if (headerLine.Contains("FL Holdem"))
                 return GameType.FixedLimitHoldem;
-            if (headerLine.Contains("Omaha Hi Lo") || headerLine.Contains("Omaha - No Limit"))
+            if ((headerLine.Contains("Omaha Hi Lo") && !headerLine.Contains("FL Omaha")) || (headerLine.Contains("Omaha - No Limit") && headerLine.Contains("Hi Lo")))
                 return GameType.NoLimitOmahaHiLo;
-            if (headerLine.Contains("Omaha Pot Limit") || headerLine.Contains("Omaha Pot  Limit"))
+            if ((headerLine.Contains("Omaha Pot Limit") || headerLine.Contains("Omaha Pot  Limit")) && headerLine.Contains("Hi Lo"))
                 return GameType.PotLimitOmahaHiLo;
             if (headerLine.Contains("FL Omaha Hi Lo") || headerLine.Contains("FL Omaha - Hi Lo"))
                 return GameType.FixedLimitOmahaHiLo;

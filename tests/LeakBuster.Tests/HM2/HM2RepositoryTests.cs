@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Npgsql;
 using SelvoLio;
 using SelvoLio.HM2;
@@ -253,6 +254,165 @@ namespace LeakBuster.Tests.HM2
             // fraction 0.25, which the display shows as 25%.
             Assert.Equal(4, hands.Count);
             Assert.Equal(new object[] { 50d, 0.25m }, stats.Select(s => s.Value).ToArray());
+        }
+
+        /// <summary>
+        /// An HM2 player hand whose members read the given values, every other member its type's
+        /// default (strings empty): the input of one stat's ProcessPlayerHand.
+        /// </summary>
+        public class FakeHand : DispatchProxy
+        {
+            private Dictionary<string, object> values;
+
+            public static IHM2PlayerHand With(params (string Name, object Value)[] values)
+            {
+                IHM2PlayerHand hand = Create<IHM2PlayerHand, FakeHand>();
+                ((FakeHand)(object)hand).values = values.ToDictionary(v => v.Name, v => v.Value);
+                return hand;
+            }
+
+            protected override object Invoke(MethodInfo method, object[] args)
+            {
+                if (values.TryGetValue(method.Name.Substring("get_".Length), out object value))
+                {
+                    return value;
+                }
+                return method.ReturnType == typeof(string) ? string.Empty
+                    : method.ReturnType.IsValueType ? Activator.CreateInstance(method.ReturnType) : null;
+            }
+        }
+
+        private static object ValueAfter(StatBase stat, params IHM2PlayerHand[] hands)
+        {
+            foreach (IHM2PlayerHand hand in hands)
+            {
+                stat.ProcessPlayerHand(hand);
+            }
+            return stat.Value;
+        }
+
+        [Fact]
+        public void EarlyPositionFoldToSqueezeStatsReadThePlayersOwnActionLetters()
+        {
+            // Facing a squeeze after calling ("CF" folds) or after raising ("RF" folds); a call or
+            // raise all in ("C" / "R") leaves no decision and is no attempt.
+            IHM2PlayerHand Hand(string facing, string actions, bool allIn = false) => FakeHand.With(
+                (facing, true), ("Position", PositionType.EarlyPosition), ("PreflopActionsString", actions), ("AllInOnPreflop", allIn));
+
+            Assert.Equal(1m / 3m, ValueAfter(new StatEPFoldToSqueezeAsCaller(), new[] {
+                Hand("FacingSqueezeAsCaller", "CF"), Hand("FacingSqueezeAsCaller", "CC"),
+                Hand("FacingSqueezeAsCaller", "CR"), Hand("FacingSqueezeAsCaller", "C", true) }));
+            Assert.Equal(0.5m, ValueAfter(new StatEPFoldToSqueezeAsRaiser(), new[] {
+                Hand("FacingSqueezeAsRaiser", "RF"), Hand("FacingSqueezeAsRaiser", "RC"), Hand("FacingSqueezeAsRaiser", "R", true) }));
+        }
+
+        [Fact]
+        public void FlopCBetVsHeroStatsCountTheCBetTheHeroFoldedTo()
+        {
+            // Heads-up flops of the hero's opponent after a preflop 4-bet: a c-bet the hero folds
+            // to (the hand ends on the flop) and a check back to the turn, in and out of position.
+            IHM2PlayerHand Hand(bool inPosition, bool cbet) => FakeHand.With(
+                ("NumberOfPlayersSawFlop", 2), ("MaxStreetSeenByOpponentHero", cbet ? StreetType.Flop : StreetType.Turn),
+                ("FlopContinuationBetPossible", true), ("FlopContinuationBetMade", cbet), ("DidFourBet", true),
+                ("InPositionOnFlop", inPosition), ("OutOfPositionOnFlop", !inPosition));
+            var hands = new[] { Hand(true, true), Hand(true, false), Hand(false, true), Hand(false, false) };
+
+            Assert.Equal(0.5m, ValueAfter(new StatFlopCBetIPVsHero(), hands));
+            Assert.Equal(0.5m, ValueAfter(new StatFlopCBetFourBetPotVsHero(), hands));
+            Assert.Equal(0.5m, ValueAfter(new StatFlopCBetFourBetPotIPVsHero(), hands));
+            Assert.Equal(0.5m, ValueAfter(new StatFlopCBetFourBetPotOOPVsHero(), hands));
+        }
+
+        [Fact]
+        public void FourBetRangeLeavesOutTheBigBlind()
+        {
+            // The button opens an unraised pot and 4-bets a 3-bet; the big blind does not 4-bet a
+            // 3-bet: 1 of 1 4-bets times 1 of 1 opens.
+            IHM2PlayerHand Hand(PositionType position, bool unraised, bool threeBet, bool fourBet) => FakeHand.With(
+                ("IsHandPlayable", true), ("Position", position), ("FacingUnraisedPotPreflop", unraised), ("DidPFR", unraised),
+                ("FacingPreflopThreeBet", threeBet), ("CouldFourBet", threeBet), ("DidFourBet", fourBet));
+
+            Assert.Equal(1m, ValueAfter(new StatFourBetRange(), new[] {
+                Hand(PositionType.Button, true, false, false), Hand(PositionType.Button, false, true, true),
+                Hand(PositionType.BigBlind, false, true, false) }));
+        }
+
+        [Fact]
+        public void RacesLabelTheAllInEquityBandFromUnderdogToFavorite()
+        {
+            // Equity in tenths of a percent, all in preflop, on the flop or on the turn.
+            object Label(StreetType street, short equity) => ValueAfter(new StatRaces(), new[] {
+                FakeHand.With(("StreetWentAllIn", street), ("EquityPCTWhenAllin", equity)) });
+
+            Assert.Equal("1-Huge Preflop", Label(StreetType.Preflop, 150));
+            Assert.Equal("2-Preflop Underdog", Label(StreetType.Preflop, 300));
+            Assert.Equal("3-Preflop Coinflip", Label(StreetType.Preflop, 500));
+            Assert.Equal("4-Preflop Favorite", Label(StreetType.Preflop, 725));
+            Assert.Equal("5-Huge Favorite", Label(StreetType.Preflop, 850));
+            Assert.Equal("7-Flop Pre:F Underdog", Label(StreetType.Flop, 300));
+            Assert.Equal("10-Huge Favorite", Label(StreetType.Flop, 900));
+            Assert.Equal("11-Huge Turn Pre:F", Label(StreetType.Turn, 100));
+            Assert.Equal("14-Turn Pre:F Favorite", Label(StreetType.Turn, 600));
+        }
+
+        [Fact]
+        public void RiverRaiseAfterMissedTurnCBetCountsASingleRiverRaise()
+        {
+            // The turn c-bet was possible and the player only checked the turn, then faced a river
+            // bet: raised it once (the hand ends there), or called.
+            Func<string, IHM2PlayerHand> facingRiverBet = river => FakeHand.With(("TurnContinuationBetPossible", true), ("CheckTurn", true),
+                ("TurnActionsString", "X"), ("RiverFacingBet", true), ("RiverActionsString", river));
+
+            Assert.Equal(0.5m, ValueAfter(new StatRiverRaiseAfterMissedTurnCBetIP(),
+                facingRiverBet(HandActions.POSTFLOP_RAISE), facingRiverBet("C")));   // raised 1 of 2
+        }
+
+        [Fact]
+        public void TurnAggressionFactorAndPercentHaveTheirOwnNames()
+        {
+            Assert.NotEqual(new StatTurnAggPct().UserStatname, new StatTurnAgg().UserStatname);
+        }
+
+        [Fact]
+        public void VsHeroThreeBetStatsFindTheHeroUnderTheCurrentPlayerKey()
+        {
+            string currentPlayer = PokerManager.Instance.CurrentPlayer;
+            PokerManager.Instance.CurrentPlayer = "Hero_2";   // the CurrentPlayer setting: name_site
+            try
+            {
+                // Facing Hero's 3-bet: 4-bet, called or folded; facing Hero's open: 3-bet.
+                Func<string, IHM2PlayerHand> facingHeroThreeBet = answer => FakeHand.With(("FacingPreflopThreeBet", true),
+                    ("FirstThreeBetPlayerName", "Hero"), ("PokerSite", (short)2), (answer, true));
+
+                Assert.Equal(1m, ValueAfter(new StatVsHeroRaiseThreeBet(), facingHeroThreeBet("RaisedPreflopThreeBet")));
+                Assert.Equal(1m, ValueAfter(new StatVsHeroCallThreeBet(), facingHeroThreeBet("CalledPreflopThreeBet")));
+                Assert.Equal(1m, ValueAfter(new StatVsHeroFoldToThreeBet(), facingHeroThreeBet("FoldedToPreflopThreeBet")));
+                Assert.Equal(1m, ValueAfter(new StatVsHeroThreeBet(), FakeHand.With(("CouldThreeBet", true),
+                    ("FirstRaiserPlayerName", "Hero"), ("PokerSite", (short)2), ("DidThreeBet", true))));
+                // Hero opened: 3-bet from any seat; stole from the button: the blinds fold.
+                Func<PositionType, PositionType, string, IHM2PlayerHand> facingHeroOpen = (position, opener, answer) => FakeHand.With(
+                    ("CouldThreeBet", true), ("FacingSteal", true), ("Position", position), ("FirstRaiserPositionType", (short)opener),
+                    ("FirstRaiserPlayerName", "Hero"), ("PokerSite", (short)2), (answer, true));
+                Assert.Equal(1m, ValueAfter(new StatThreeBetVsEPHero(), facingHeroOpen(PositionType.Button, PositionType.EarlyPosition, "DidThreeBet")));
+                Assert.Equal(1m, ValueAfter(new StatFoldToStealInSBFromBTNHero(), facingHeroOpen(PositionType.SmallBlind, PositionType.Button, "FacingStealFolded")));
+                Assert.Equal(1m, ValueAfter(new StatFoldToStealInBBFromBTNHero(), facingHeroOpen(PositionType.BigBlind, PositionType.Button, "FacingStealFolded")));
+            }
+            finally
+            {
+                PokerManager.Instance.CurrentPlayer = currentPlayer;
+            }
+        }
+
+        [Fact]
+        public void TurnCBetFoldStatsCountTheThreeBetPotCaseOnlyThere()
+        {
+            // Could 3-bet with the preflop line the 3-bet-pot stat claims ("c"), folded to the turn
+            // c-bet: a 3-bet pot, not a single-raised one.
+            IHM2PlayerHand hand = FakeHand.With(("FacingTurnContinuationBet", true), ("CouldThreeBet", true),
+                ("PreflopActionsString", "c"), ("FoldedToTurnContinuationBet", true));
+
+            Assert.Equal(1m, ValueAfter(new StatFoldVsTurnCBetThreeBetPotIP(), hand));
+            Assert.Equal(decimal.MinValue, ValueAfter(new StatFoldVsTurnCBetRaisedPotIP(), hand));
         }
     }
 }

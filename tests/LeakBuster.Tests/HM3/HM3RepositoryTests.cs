@@ -207,6 +207,60 @@ namespace LeakBuster.Tests.HM3
             Assert.Equal(1m / 3m, stats[1].Value);       // called 1 of 3
         }
 
+        // TurnRecord's hand carried to the river: the BTN player called a CO raise preflop (facing
+        // one raiser, so a 3-bet was possible), checked flop and turn and called a river c-bet
+        // (c-bet situation 4) on a five-card board.
+        private static byte[] RiverCBetCallRecord(string gameNumber)
+        {
+            const byte X = 2;
+            var stream = new System.IO.MemoryStream();
+            var w = new System.IO.BinaryWriter(stream);
+            w.Write((short)14); w.Write(1 | 8 | 16); w.Write(new DateTime(2026, 1, 2).Ticks); w.Write(gameNumber);
+            w.Write((byte)2); w.Write(HM3StoreFile.GameTypeId); w.Write(0); w.Write(1);
+            w.Write(new byte[] { 4, 0, 1, 4 }); w.Write(10000L); w.Write(0L); w.Write(0L);
+            w.Write(new byte[] { 4, 0, 3, 0, 0, 4 });                           // facing a raiser (CO), ..., max street: river
+            w.Write(4); w.Write(new byte[] { Call, X, X, Call });
+            for (int i = 0; i < 3; i++) { w.Write(1); w.Write(0L); }            // preflop bets, raises, calls
+            w.Write(3); w.Write(new byte[] { 0, 0, 4 }); w.Write(0);            // river c-bet called; no relative positions
+            w.Write(0); w.Write(0); w.Write(0); w.Write(0); w.Write(0);
+            w.Write((byte)2); w.Write(150L); w.Write((byte)2); w.Write(0L); w.Write((byte)0); w.Write("");
+            w.Write((byte)2); w.Write(0L); w.Write("");
+            w.Write((byte)2); w.Write(0L); w.Write(""); w.Write((byte)0);
+            w.Write(0L); w.Write(new byte[4]); w.Write(0L); w.Write(""); w.Write(0);
+            w.Write(new byte[] { 0, 0, 0, 1, 12, 25 });                         // ..., hole cards
+            w.Write(5); w.Write(new byte[] { 0, 14, 28, 42, 3 });               // board
+            w.Write(0L); w.Write((byte)0); w.Write((byte)0);
+            for (int i = 0; i < 5; i++) w.Write(0L);
+            return stream.ToArray();
+        }
+
+        [Fact]
+        public void RiverCBetCallStatsCountTheThreeBetPotCaseOnlyThere()
+        {
+            // The lone preflop call with a 3-bet possible is the line the raised-pot stat leaves
+            // to the 3-bet-pot stat.
+            var repository = RepositoryOver(HM3StoreFile.Create("hm3-river-cbet-call", RiverCBetCallRecord("6201")));
+
+            var stats = Assert.Single(repository.ProcessPlayerHands(repository.GetCurrentPlayerHands(),
+                "Stats: Stat.CallVsRiverCBetRaisedPotIP, Stat.CallVsRiverCBetThreeBetPotIP")).Item2;
+
+            Assert.Equal(decimal.MinValue, stats[0].Value);
+            Assert.Equal(1m, stats[1].Value);            // called 1 of 1 river c-bets
+        }
+
+        [Fact]
+        public void TurnAggressionCountsBetsAndRaises()
+        {
+            const byte X = 2, Bet = 4, XC = 13;                                 // flop checked; turn B, XC, C
+            var repository = RepositoryOver(HM3StoreFile.Create("hm3-turn-agg",
+                TurnRecord("6201", X, Bet), TurnRecord("6202", X, XC), TurnRecord("6203", X, Call)));
+
+            var stats = Assert.Single(repository.ProcessPlayerHands(repository.GetCurrentPlayerHands(),
+                "Stats: Stat.TurnAggPct")).Item2;
+
+            Assert.Equal(1m / 3m, stats[0].Value);       // bet 1 of 3 turns
+        }
+
         [Fact]
         public void FlopRaiseVsCBetStatsCountTheActionAfterTheRaise()
         {
@@ -218,6 +272,78 @@ namespace LeakBuster.Tests.HM3
                 "Stats: Stat.TotalRaiseFoldVsFlopCBet, Stat.TotalRaiseCallVsFlopCBet, Stat.TotalRaiseRaiseVsFlopCBet")).Item2;
 
             Assert.Equal(new object[] { 1m / 3m, 1m / 3m, 1m / 3m }, stats.Select(s => s.Value));   // 1 of 3 raises each
+        }
+
+        // A cash hand of a player who is not the hero, heads up on the flop with the hero: in
+        // position on the button or out of position in the big blind, a flop c-bet the hero folds
+        // to (the hand ends on the flop: B, c-bet situation 1) or a c-bet chance checked back to
+        // the turn (X, situation 2), in a raised pot or a 3-bet pot (the store's player named as
+        // the first 3-bettor in the hand strings). Field order as TurnRecord's.
+        private static byte[] FlopVsHeroRecord(string gameNumber, bool inPosition, bool cbet, bool threeBetPot)
+        {
+            const byte Bet = 4, Check = 2;
+            byte street = cbet ? (byte)2 : (byte)3;                             // flop, or turn
+            var stream = new System.IO.MemoryStream();
+            var w = new System.IO.BinaryWriter(stream);
+            w.Write((short)14); w.Write(8 | 16); w.Write(new DateTime(2026, 1, 2).Ticks); w.Write(gameNumber);
+            w.Write((byte)2); w.Write(HM3StoreFile.GameTypeId); w.Write(0); w.Write(1);
+            w.Write(inPosition ? new byte[] { 4, 0, 1, 1 } : new byte[] { 6, 0, 1, 4 });   // seat, button seat 1
+            w.Write(10000L); w.Write(0L); w.Write(0L);
+            w.Write(new byte[] { 1, 0, 0, 0, 0, street });                      // unopened, ..., max street
+            w.Write(2); w.Write(new byte[] { Raise, cbet ? Bet : Check });
+            for (int i = 0; i < 3; i++) { w.Write(1); w.Write(0L); }            // preflop bets, raises, calls
+            w.Write(1); w.Write(cbet ? (byte)1 : (byte)2); w.Write(0);          // c-bet situation; no relative positions
+            for (int i = 0; i < 5; i++) w.Write(0);
+            w.Write((byte)2); w.Write(150L); w.Write((byte)2); w.Write(0L); w.Write((byte)0); w.Write("");   // 2 players
+            w.Write((byte)0); w.Write(0L); w.Write("");
+            w.Write((byte)0); w.Write(0L); w.Write(""); w.Write((byte)0);
+            w.Write(0L); w.Write(new byte[4]); w.Write(0L);
+            w.Write("<separator><separator>" + (threeBetPot ? "Hero" : "") + "<separator><separator>"); w.Write(0);
+            w.Write(new byte[] { 0, 0, 0, street, 12, 25 });                    // max street seen by the hero's opponent, hole cards
+            w.Write((int)street + 1); w.Write(new byte[] { 0, 14, 28, 42 }, 0, street + 1);   // board
+            w.Write(0L); w.Write((byte)0); w.Write((byte)0);
+            for (int i = 0; i < 5; i++) w.Write(0L);
+            return stream.ToArray();
+        }
+
+        [Fact]
+        public void FlopCBetVsHeroStatsCountTheCBetTheHeroFoldedTo()
+        {
+            var records = new System.Collections.Generic.List<byte[]>();
+            foreach (bool threeBetPot in new[] { false, true })
+                foreach (bool inPosition in new[] { true, false })
+                    foreach (bool cbet in new[] { true, false })
+                        records.Add(FlopVsHeroRecord((7000 + records.Count).ToString(), inPosition, cbet, threeBetPot));
+            var repository = RepositoryOver(HM3StoreFile.Create("hm3-cbet-vs-hero", records.ToArray()));
+            var hands = repository.GetCurrentPlayerHands().Select(h => (HM3PlayerHand)h.OriginalHand).ToList();
+            object ValueAfter(StatBase stat) { hands.ForEach(stat.ProcessPlayerHand); return stat.Value; }
+
+            Assert.Equal(8, hands.Count);
+            Assert.Equal(0.5m, ValueAfter(new StatFlopCBetRsdPotVsHero()));           // 2 c-bets of 4 raised-pot chances
+            Assert.Equal(0.5m, ValueAfter(new StatFlopCBetThreeBetPotIPVsHero()));    // 1 of 2 in position
+            Assert.Equal(0.5m, ValueAfter(new StatFlopCBetThreeBetPotOOPVsHero()));   // 1 of 2 out of position
+        }
+
+        [Fact]
+        public void OmahaDoubleSuitedNeedsTwoSuitsOfTwoCards()
+        {
+            Assert.True(new Cards("AsKs9d8d").IsOmahaDoubleSuited);
+            Assert.False(new Cards("AsKsQs2d").IsOmahaDoubleSuited);     // 3-1: one suited pair only
+        }
+
+        [Fact]
+        public void SklanskyGroupsOneAndTwoFollowSklanskysTable()
+        {
+            Assert.All(new[] { "AsAd", "AsKs", "KsKd", "QsQd", "JsJd" }, h => Assert.Equal(1, new Cards(h).SklanskyHandGroup));
+            Assert.All(new[] { "TsTd", "AsQs", "AsKd", "AsJs", "KsQs" }, h => Assert.Equal(2, new Cards(h).SklanskyHandGroup));
+        }
+
+        [Fact]
+        public void PostflopStreetOpenedWithACheckThenActingAgainFacedABet()
+        {
+            const byte X = 2, XF = 11, XC = 13, XR = 15;                        // situation 0: none of the bet-facing ids
+            Assert.All(new[] { XC, XF, XR }, code => Assert.True(new HmPostflopStreet(code).WasBet));
+            Assert.False(new HmPostflopStreet(X).WasBet);
         }
     }
 }

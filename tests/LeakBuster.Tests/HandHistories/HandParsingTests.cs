@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using HandHistories.Objects.Actions;
 using HandHistories.Objects.Cards;
 using HandHistories.Objects.GameDescription;
 using HandHistories.Objects.Hand;
+using HandHistories.Objects.Players;
 using HandHistories.Parser.Parsers.Exceptions;
 using HandHistories.Parser.Parsers.Factory;
 using LeakBuster.Entities;
@@ -192,6 +194,31 @@ Alice collected $0.13";
             Assert.Equal(0.13m, hand.WinningActions.Single().Amount);
         }
     
+        [Theory]
+        [InlineData("Omaha Pot Limit", GameType.PotLimitOmaha)]
+        [InlineData("Holdem Pot Limit", GameType.PotLimitHoldem)]
+        [InlineData("Omaha - No Limit", GameType.NoLimitOmaha)]
+        [InlineData("FL Omaha Hi Lo", GameType.FixedLimitOmahaHiLo)]
+        [InlineData("Omaha Hi Lo", GameType.NoLimitOmahaHiLo)]
+        [InlineData("Omaha Pot Limit Hi Lo", GameType.PotLimitOmahaHiLo)]
+        [InlineData("FL Omaha", GameType.FixedLimitOmaha)]
+        public void HorizonHeaderGivesItsOwnGame(string game, GameType gameType)
+        {
+            const string text =
+@"Hand:4002 Game: ""GAME - Paris - $0.01/$0.02 USD - CEST[2020/01/02: 10:11:12
+Button at seat 1
+Seat 1: Alice ($2.00)
+Seat 2: Bob ($2.00)
+Bob: posts the small blind $0.01
+Alice: posts the big blind $0.02
+Bob folds
+Alice collected $0.03";
+
+            HandHistory hand = Parse(EnumPokerSites.Horizon, text.Replace("GAME", game));
+
+            Assert.Equal(gameType, hand.GameDescription.GameType);
+        }
+
         [Fact]
         public void RoomMappedHandTakesNicknamesAndSiteFromItsMetadata()
         {
@@ -376,6 +403,86 @@ Bob: wins [15";
             Assert.Equal(new DateTime(2020, 1, 2, 13, 11, 12), hand.DateOfHandUtc);
             Assert.Equal(new[] { "Ali", "Bobby" }, hand.Players.Select(p => p.PlayerName));
             Assert.Contains(hand.HandActions, a => a.PlayerName == "Ali" && a.HandActionType == HandActionType.FOLD);
+        }
+
+        [Theory]
+        [InlineData("Alice", "Ali")]
+        [InlineData("Bob", "Bobby")]
+        public void Pocket52HeroLineSetsTheHeroAndTheHoleCards(string hero, string heroNick)
+        {
+            string text =
+@"Game Hand #1004 - Hold'em No Limit - Blind 5/10) - 2020/01/02 10:11:12]}
+Table: Delhi (6-max)
+Hand Id [1004
+Seat button number is Seat Alice
+Seat 1: Alice (1000.0 in chips) Ali) : 1000 (
+Seat 2: Bob (1000.0 in chips) Bobby) : 1000 (
+Seat 1: " + hero + @" : [As Kd
+Alice: posted small blind [5
+Bob: posted big blind [10
+Alice: folds
+Bob: wins [15";
+
+            HandHistory hand = Parse(EnumPokerSites.Pocket52, text);
+
+            Assert.Null(hand.Exception);
+            Assert.Equal(heroNick, hand.HeroName);
+            Assert.Equal("AsKd", hand.Hero.HoleCards.ToString());
+            Assert.Equal(4, hand.HandActions.Count);
+        }
+
+        private sealed class FastFoldSite : IgnitionSites.IgnitionSite
+        {
+            public void Normalize(HandHistory hand)
+            {
+                NormalizeHandActions(hand);
+            }
+        }
+
+        [Fact]
+        public void FastFoldHeroFoldAddsAFoldOnlyForPlayersWhoHaveNotActed()
+        {
+            var hand = new HandHistory
+            {
+                HeroName = "Hero",
+                Players = new PlayerList { new Player("Hero", 100m, 1), new Player("Ann", 100m, 2), new Player("Ben", 100m, 3), new Player("Cal", 100m, 4) },
+                HandActions = new List<HandAction>
+                {
+                    new HandAction("Ben", HandActionType.SMALL_BLIND, -0.5m, Street.Preflop),
+                    new HandAction("Ann", HandActionType.RAISE, -3m, Street.Preflop),
+                    new HandAction("Hero", HandActionType.FOLD, 0m, Street.Preflop),
+                }
+            };
+
+            new FastFoldSite().Normalize(hand);
+
+            Assert.Equal(new[] { "Hero", "Ben", "Cal" }, hand.HandActions.Where(a => a.IsFold).Select(a => a.PlayerName));
+            Assert.Equal(5, hand.HandActions.Count);
+        }
+
+        [Theory]
+        [InlineData("PLO", GameType.PotLimitOmaha)]
+        [InlineData("5-Card PLO", GameType.FiveCardPotLimitOmaha)]
+        public void Adda52GameLineGivesItsOwnGame(string game, GameType gameType)
+        {
+            const string text =
+@"GAME #5003
+2020/01/02 10:11:12 ET
+Table ID - Delhi #6
+Game - GAME
+Stakes - ₹1/₹2
+gamecode: GAME-5003
+Bob is the button
+Bob : Small blind of ₹1
+Carol : Big blind of ₹2
+Alice: raises ₹6
+Bob: folds
+Carol: folds
+(Alice collects ₹9";
+
+            HandHistory hand = Parse(EnumPokerSites.Adda52, text.Replace("Game - GAME", "Game - " + game));
+
+            Assert.Equal(gameType, hand.GameDescription.GameType);
         }
 
         [Fact]
