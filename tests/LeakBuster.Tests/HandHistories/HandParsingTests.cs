@@ -320,10 +320,7 @@ Hero folds";
             Assert.Equal("Alice", tournament.TournamentPlayers.Single(p => p.FinishPosition == 1).PlayerName);
         }
 
-        [Fact]
-        public void Adda52HandParsesAndKeepsItselfAsJson()
-        {
-            const string text =
+        private const string Adda52Hand =
 @"GAME #5001
 2020/01/02 10:11:12 ET
 Table ID - Delhi 6-max #12
@@ -339,7 +336,10 @@ Bob: folds
 Carol: folds
 (Alice collects ₹9";
 
-            HandHistory hand = Parse(EnumPokerSites.Adda52, text);
+        [Fact]
+        public void Adda52HandParsesAndKeepsItselfAsJson()
+        {
+            HandHistory hand = Parse(EnumPokerSites.Adda52, Adda52Hand);
 
             Assert.Equal("5001", hand.HandId);
             Assert.Equal("Delhi 6-max #12", hand.TableName);
@@ -465,22 +465,7 @@ Bob: wins [15";
         [InlineData("5-Card PLO", GameType.FiveCardPotLimitOmaha)]
         public void Adda52GameLineGivesItsOwnGame(string game, GameType gameType)
         {
-            const string text =
-@"GAME #5003
-2020/01/02 10:11:12 ET
-Table ID - Delhi #6
-Game - GAME
-Stakes - ₹1/₹2
-gamecode: GAME-5003
-Bob is the button
-Bob : Small blind of ₹1
-Carol : Big blind of ₹2
-Alice: raises ₹6
-Bob: folds
-Carol: folds
-(Alice collects ₹9";
-
-            HandHistory hand = Parse(EnumPokerSites.Adda52, text.Replace("Game - GAME", "Game - " + game));
+            HandHistory hand = Parse(EnumPokerSites.Adda52, Adda52Hand.Replace("Game - TexasHoldem", "Game - " + game));
 
             Assert.Equal(gameType, hand.GameDescription.GameType);
         }
