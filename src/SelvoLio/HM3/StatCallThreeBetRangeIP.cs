@@ -96,9 +96,9 @@ namespace SelvoLio.HM3
                 if( facedThreeBetCount <= 0 || playableUnopenedCount <= 0) 
                     return 0M;
 
-                // Each rate is scaled by 0.1; for example 3 of 10 calls and 4 of 20 limps gives
-                // 0.03 * 0.02 = 0.0006.
-                return ((decimal)calledThreeBetCount * 0.1M) / ((decimal)facedThreeBetCount) * (((decimal)callFirstUnopenedCount * 0.1M) / ((decimal)playableUnopenedCount)); 
+                // The product of the two rates; for example 3 of 10 calls and 4 of 20 limps gives
+                // 0.3 * 0.2 = 0.06.
+                return ((decimal)calledThreeBetCount * 1.0M) / ((decimal)facedThreeBetCount) * (((decimal)callFirstUnopenedCount * 1.0M) / ((decimal)playableUnopenedCount)); 
             }
         }
 

@@ -92,9 +92,9 @@ namespace SelvoLio.HM3
                 if( facedThreeBetCount <= 0 || playableUnopenedCount <= 0) 
                     return 0M;
 
-                // Same product of two rates, each scaled by 0.1: 2 of 8 calls and 5 of 25 limps
-                // gives 0.025 * 0.02 = 0.0005.
-                return ((decimal)calledThreeBetCount * 0.1M) / ((decimal)facedThreeBetCount) * (((decimal)callFirstUnopenedCount * 0.1M) / ((decimal)playableUnopenedCount)); 
+                // Same product of two rates: 2 of 8 calls and 5 of 25 limps gives 0.25 * 0.2 =
+                // 0.05.
+                return ((decimal)calledThreeBetCount * 1.0M) / ((decimal)facedThreeBetCount) * (((decimal)callFirstUnopenedCount * 1.0M) / ((decimal)playableUnopenedCount)); 
             }
         }
 

@@ -64,15 +64,17 @@ namespace LeakBuster.Tests.HM3
         }
 
         // A cash record of HM3StoreFile.HandRecord with the fields these stats read set: the first
-        // raiser's seat, the preflop raise amount, the steal situation (1 = steal possible and
+        // raiser's and first 3-bettor's seats, the preflop raise amount, the steal situation (1 = steal possible and
         // made), the squeeze details and the hole-card codes (12, 25: Kd, Kc) (offsets follow
         // HandRecord's field order; n is the game number's length).
         private static byte[] PreflopRecord(string gameNumber, byte actionCode, byte position, byte facing,
-            byte firstRaiser = 0, byte steal = 0, byte squeeze = 0, byte raiseCents = 0, byte card1 = 12, byte card2 = 25)
+            byte firstRaiser = 0, byte steal = 0, byte squeeze = 0, byte raiseCents = 0, byte card1 = 12, byte card2 = 25,
+            byte threeBettor = 0)
         {
             var record = HM3StoreFile.HandRecord(14, gameNumber, actionCode, 0, position, facing);
             int n = gameNumber.Length;
             record[58 + n] = firstRaiser;
+            record[59 + n] = threeBettor;
             record[83 + n] = raiseCents;
             record[record.Length - 76] = steal;
             record[record.Length - 58] = squeeze;
@@ -120,6 +122,23 @@ namespace LeakBuster.Tests.HM3
             var stats = Assert.Single(groups).Item2;
             Assert.Equal(1m, stats[0].Value);
             Assert.Equal(0m, stats[1].Value);
+        }
+
+        [Fact]
+        public void CallThreeBetRangeStatsMultiplyTheCallAndLimpRates()
+        {
+            const byte C = 3, RF = 26, RC = 28, CO = 3, BTN = 4, SB = 5;
+            var repository = RepositoryOver(HM3StoreFile.Create("hm3-call-3bet-range",
+                PreflopRecord("4101", RC, BTN, 1, threeBettor: SB), PreflopRecord("4102", RF, BTN, 1, threeBettor: SB),
+                PreflopRecord("4103", RC, SB, 1, threeBettor: BTN), PreflopRecord("4104", RF, SB, 1, threeBettor: BTN),
+                PreflopRecord("4105", C, CO, 1), PreflopRecord("4106", C, CO, 1),
+                PreflopRecord("4107", C, CO, 1), PreflopRecord("4108", C, CO, 1)));
+
+            var stats = Assert.Single(repository.ProcessPlayerHands(repository.GetCurrentPlayerHands(),
+                "Stats: Stat.CallThreeBetRangeIP, Stat.CallThreeBetRangeOOP")).Item2;
+
+            // Called 1 of 2 3-bets (BTN in position, SB out of it), limped 4 of 8 unopened pots.
+            Assert.Equal(new object[] { 0.25m, 0.25m }, stats.Select(s => s.Value));
         }
 
         [Fact]
