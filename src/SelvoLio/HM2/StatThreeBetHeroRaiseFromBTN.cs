@@ -29,8 +29,8 @@ namespace SelvoLio.HM2
             // Interlocked keeps counts correct if hands are processed on several threads at once.
             System.Threading.Interlocked.Increment(ref denom);
 
-            // A three-bet is inferred when the preflop action string begins with the hero's name.
-            if (playerhand.PreflopActionsString.StartsWith(PokerManager.Instance.CurrentPlayer))
+            // A three-bet is inferred when the preflop action string begins with a raise.
+            if (playerhand.PreflopActionsString.StartsWith("R"))
             {
                 System.Threading.Interlocked.Increment(ref num);
             }

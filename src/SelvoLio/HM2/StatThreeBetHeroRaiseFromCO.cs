@@ -27,9 +27,8 @@ namespace SelvoLio.HM2
             // Interlocked allows hands to be fed from parallel workers without losing increments.
             System.Threading.Interlocked.Increment(ref denom);
 
-            // Counted as a three-bet only when the preflop action string starts with the hero's
-            // name.
-            if (playerhand.PreflopActionsString.StartsWith(PokerManager.Instance.CurrentPlayer))
+            // Counted as a three-bet only when the preflop action string starts with a raise.
+            if (playerhand.PreflopActionsString.StartsWith("R"))
             {
                 System.Threading.Interlocked.Increment(ref num);
             }

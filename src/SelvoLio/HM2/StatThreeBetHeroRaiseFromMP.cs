@@ -29,9 +29,9 @@ namespace SelvoLio.HM2
             // Interlocked increment lets several threads process hands at the same time.
             System.Threading.Interlocked.Increment(ref denom);
 
-            // Whether a three-bet happened is judged by the action string beginning with the
-            // hero's name.
-            if (playerhand.PreflopActionsString.StartsWith(PokerManager.Instance.CurrentPlayer))
+            // Whether a three-bet happened is judged by the action string beginning with a
+            // raise.
+            if (playerhand.PreflopActionsString.StartsWith("R"))
             {
                 System.Threading.Interlocked.Increment(ref num);
             }

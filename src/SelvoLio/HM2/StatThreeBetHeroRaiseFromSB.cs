@@ -30,9 +30,9 @@ namespace SelvoLio.HM2
             // Interlocked keeps the opportunity count right under concurrent processing.
             System.Threading.Interlocked.Increment(ref denom);
 
-            // The hero is taken to have three-bet when the preflop action string starts with its
-            // name.
-            if (playerhand.PreflopActionsString.StartsWith(PokerManager.Instance.CurrentPlayer))
+            // The hero is taken to have three-bet when the preflop action string starts with a
+            // raise.
+            if (playerhand.PreflopActionsString.StartsWith("R"))
             {
                 System.Threading.Interlocked.Increment(ref num);
             }

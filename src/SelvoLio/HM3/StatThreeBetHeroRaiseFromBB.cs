@@ -4,8 +4,8 @@ using System.Threading;
 namespace SelvoLio.HM3
 {
     /// <summary>
-    /// Counts how often a big-blind player folded when the user's own opening raise came from any
-    /// seat from early position to the small blind.
+    /// Counts how often a big-blind player three-bet when the user's own opening raise came from
+    /// any seat from early position to the small blind.
     /// </summary>
     public class StatThreeBetHeroRaiseFromBB : StatBase
     {
@@ -34,9 +34,9 @@ namespace SelvoLio.HM3
                 // Interlocked keeps the count exact under concurrent processing.
                 Interlocked.Increment(ref threeBettableHandsCount);
 
-                // A preflop action string starting with "f" means the first preflop action was a
-                // fold, so despite its name this count holds folds, not re-raises.
-                if (playerhand.PreFlopActionsString.StartsWith("f"))
+                // A preflop action string starting with "R" means the first preflop action was a
+                // raise, a three-bet of the user's open.
+                if (playerhand.PreFlopActionsString.StartsWith("R"))
                 {
                     Interlocked.Increment(ref threeBettedHandsCount);
                 }

@@ -4,7 +4,7 @@ using System.Threading;
 namespace SelvoLio.HM3
 {
     /// <summary>
-    /// Counts how often a button player folded to the user's opening raise from early position,
+    /// Counts how often a button player three-bet the user's opening raise from early position,
     /// middle position or the cutoff.
     /// </summary>
     public class StatThreeBetHeroRaiseFromBTN : StatBase
@@ -32,8 +32,8 @@ namespace SelvoLio.HM3
                 // Interlocked keeps the chance count exact under concurrent processing.
                 Interlocked.Increment(ref threeBettableHandsCount);
 
-                // A leading "f" in the preflop actions counts a fold, despite the field's name.
-                if (playerhand.PreFlopActionsString.StartsWith("f"))
+                // A leading "R" in the preflop actions counts a three-bet.
+                if (playerhand.PreFlopActionsString.StartsWith("R"))
                 {
                     Interlocked.Increment(ref threeBettedHandsCount);
                 }

@@ -4,7 +4,7 @@ using System.Threading;
 namespace SelvoLio.HM3
 {
     /// <summary>
-    /// Counts how often a cutoff player folded to the user's opening raise from early or middle
+    /// Counts how often a cutoff player three-bet the user's opening raise from early or middle
     /// position.
     /// </summary>
     public class StatThreeBetHeroRaiseFromCO : StatBase
@@ -31,9 +31,8 @@ namespace SelvoLio.HM3
                 // Interlocked keeps the count exact when hands are processed in parallel.
                 Interlocked.Increment(ref threeBettableHandsCount);
 
-                // A preflop action string starting with "f" counts as a fold, so this field holds
-                // folds.
-                if (playerhand.PreFlopActionsString.StartsWith("f"))
+                // A preflop action string starting with "R" counts as a three-bet.
+                if (playerhand.PreFlopActionsString.StartsWith("R"))
                 {
                     Interlocked.Increment(ref threeBettedHandsCount);
                 }

@@ -4,7 +4,7 @@ using System.Threading;
 namespace SelvoLio.HM3
 {
     /// <summary>
-    /// Counts how often a middle-position player folded to the user's opening raise from early or
+    /// Counts how often a middle-position player three-bet the user's opening raise from early or
     /// middle position.
     /// </summary>
     public class StatThreeBetHeroRaiseFromMP : StatBase
@@ -31,8 +31,8 @@ namespace SelvoLio.HM3
                 // Interlocked keeps the chance count exact under concurrent processing.
                 Interlocked.Increment(ref threeBettableHandsCount);
 
-                // A leading "f" in the preflop action string is counted as a fold.
-                if (playerhand.PreFlopActionsString.StartsWith("f"))
+                // A leading "R" in the preflop action string is counted as a three-bet.
+                if (playerhand.PreFlopActionsString.StartsWith("R"))
                 {
                     Interlocked.Increment(ref threeBettedHandsCount);
                 }

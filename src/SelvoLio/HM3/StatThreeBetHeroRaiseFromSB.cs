@@ -29,7 +29,7 @@ namespace SelvoLio.HM3 {
 
 			// A three-bet is read from the first preflop action being a raise, not from
 			// DidThreeBet as the other stats do.
-			if ( !playerhand.PreFlopActionsString.StartsWith("'R'") ) {
+			if ( !playerhand.PreFlopActionsString.StartsWith("R") ) {
 				return;
 			} // end if
 

@@ -404,6 +404,29 @@ namespace LeakBuster.Tests.HM2
         }
 
         [Fact]
+        public void ThreeBetHeroRaiseStatsCountTheThreeBetsOfTheHerosOpen()
+        {
+            string currentPlayer = PokerManager.Instance.CurrentPlayer;
+            PokerManager.Instance.CurrentPlayer = "Hero_2";
+            try
+            {
+                // Hero opened from early position; the hand's owner 3-bets ("R") or folds ("F").
+                IHM2PlayerHand[] Hands(PositionType position) => new[] { "R", "F" }.Select(actions => FakeHand.With(("CouldThreeBet", true),
+                    ("Position", position), ("FirstRaiserPositionType", (short)PositionType.EarlyPosition), ("FirstRaiserPlayerName", "Hero"),
+                    ("PokerSite", (short)2), ("PreflopActionsString", actions))).ToArray();
+
+                Assert.Equal(0.5m, ValueAfter(new StatThreeBetHeroRaiseFromMP(), Hands(PositionType.MiddlePosition)));
+                Assert.Equal(0.5m, ValueAfter(new StatThreeBetHeroRaiseFromCO(), Hands(PositionType.Cutoff)));
+                Assert.Equal(0.5m, ValueAfter(new StatThreeBetHeroRaiseFromBTN(), Hands(PositionType.Button)));
+                Assert.Equal(0.5m, ValueAfter(new StatThreeBetHeroRaiseFromSB(), Hands(PositionType.SmallBlind)));
+            }
+            finally
+            {
+                PokerManager.Instance.CurrentPlayer = currentPlayer;
+            }
+        }
+
+        [Fact]
         public void TurnCBetFoldStatsCountTheThreeBetPotCaseOnlyThere()
         {
             // Could 3-bet with the preflop line the 3-bet-pot stat claims ("c"), folded to the turn

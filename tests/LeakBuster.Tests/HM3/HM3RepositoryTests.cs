@@ -167,6 +167,30 @@ namespace LeakBuster.Tests.HM3
         }
 
         [Fact]
+        public void ThreeBetHeroRaiseStatsCountTheThreeBetsOfTheHerosOpen()
+        {
+            // Hero (the current player) opened from early position; the hand's owner in MP, CO,
+            // BTN, SB and BB 3-bets ("R") or folds ("F").
+            const byte R = 5, F = 1, EP = 1, Raiser = 4;
+            var records = new System.Collections.Generic.List<byte[]>();
+            foreach (byte seat in new byte[] { 2, 3, 4, 5, 6 })
+                foreach (byte action in new[] { R, F })
+                {
+                    string game = (8000 + records.Count).ToString();
+                    var record = HM3StoreFile.HandRecord(14, game, action, 0, seat, Raiser, "<separator>Hero");
+                    record[58 + game.Length] = EP;                              // first raiser's seat
+                    records.Add(record);
+                }
+            var repository = RepositoryOver(HM3StoreFile.Create("hm3-3bet-hero-raise", records.ToArray()));
+
+            var stats = Assert.Single(repository.ProcessPlayerHands(repository.GetCurrentPlayerHands(),
+                "Stats: Stat.ThreeBetHeroRaiseFromMP, Stat.ThreeBetHeroRaiseFromCO, Stat.ThreeBetHeroRaiseFromBTN, " +
+                "Stat.ThreeBetHeroRaiseFromSB, Stat.ThreeBetHeroRaiseFromBB")).Item2;
+
+            Assert.Equal(new object[] { 0.5m, 0.5m, 0.5m, 0.5m, 0.5m }, stats.Select(s => s.Value));   // 3-bet 1 of 2 each
+        }
+
+        [Fact]
         public void LimpedPotHoverTextsGiveRaisesBeforeChances()
         {
             const byte R = 5, X = 2, BB = 6, OneLimper = 2, Limpers = 3;

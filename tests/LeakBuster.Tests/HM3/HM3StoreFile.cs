@@ -39,9 +39,11 @@ namespace LeakBuster.Tests.HM3
 
         /// <summary>
         /// One cash hand record of the given version in the field order HM3PlayerHand reads:
-        /// preflop only, hole cards, the given preflop action code and net result in cents.
+        /// preflop only, hole cards, the given preflop action code and net result in cents, and the
+        /// hand strings ("&lt;separator&gt;"-joined: slot 1 the first raiser's name).
         /// </summary>
-        public static byte[] HandRecord(short version, string gameNumber, byte preflopActionCode, long netWonInCents, byte position = 3, byte facing = 1)
+        public static byte[] HandRecord(short version, string gameNumber, byte preflopActionCode, long netWonInCents, byte position = 3, byte facing = 1,
+            string handStrings = "")
         {
             var stream = new MemoryStream();
             var w = new BinaryWriter(stream);
@@ -73,7 +75,7 @@ namespace LeakBuster.Tests.HM3
             w.Write((byte)0);
             w.Write(0L);                        // rake
             w.Write((byte)0); w.Write((byte)0); w.Write((short)0); w.Write(0L);
-            w.Write("");                        // hand string values
+            w.Write(handStrings);               // hand string values
             w.Write(0);                         // subsite
             w.Write((byte)0); w.Write((byte)0); w.Write((byte)0); w.Write((byte)1);
             w.Write((byte)12); w.Write((byte)25);   // hole cards
