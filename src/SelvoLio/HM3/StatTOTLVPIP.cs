@@ -99,14 +99,14 @@ namespace SelvoLio.HM3
             if(!playerhand.FacingSqueezeAsCaller)
                 return;
             // && binds tighter than ||, so the hand is skipped either when stacks rule out a 4-bet
-            // or when the player was all in preflop with the action string "X".
-            if(playerhand.No4BetPossibleDueToStackSizes || playerhand.AllInOnPreFlop && playerhand.PreFlopActionsString == "X" //all in with (hero or villain)
+            // or when the player was all in preflop with the action string "C".
+            if(playerhand.No4BetPossibleDueToStackSizes || playerhand.AllInOnPreFlop && playerhand.PreFlopActionsString == "C" //all in with (hero or villain)
                 )
                 return;
             // The denominator counts every qualifying squeeze spot before the action pattern is
-            // checked. Only hands whose preflop actions start with "XCRX" reach the numerator.
+            // checked. Only hands whose preflop actions start with "CR" reach the numerator.
             Interlocked.Increment(ref _faciSqueezeAsCaller);
-            if (!playerhand.PreFlopActionsString.StartsWith("XCRX")) // restricted to how someone with x cx r squeezes
+            if (!playerhand.PreFlopActionsString.StartsWith("CR")) // restricted to a call, then the re-raise of the squeeze
                 return;
             Interlocked.Increment(ref _faciSqueezeAsCallerCount);
         }
@@ -145,7 +145,7 @@ namespace SelvoLio.HM3
         }
         public override object Value
         {
-            // For example, 10 qualifying spots with 3 matching "XCRX" give 0.3. decimal.MinValue
+            // For example, 10 qualifying spots with 3 matching "CR" give 0.3. decimal.MinValue
             // marks the absence of any spot, so callers can tell it apart from a real 0%.
             get { return _faciSqueezeAsCaller > 0 ? (_faciSqueezeAsCallerCount*1.0M)/_faciSqueezeAsCaller : decimal.MinValue; }
         }
@@ -184,15 +184,15 @@ namespace SelvoLio.HM3
         {
             if (!playerhand.FacingSqueezeAsRaiser)
                 return;
-            // Same exclusion as the caller variant, with the operands of || swapped; precedence
-            // makes the all-in test a single && pair.
-            if (playerhand.AllInOnPreFlop && playerhand.PreFlopActionsString == "X" //all in with (hero or villain)
+            // The caller variant's exclusion for the all-in raise "R", with the operands of ||
+            // swapped; precedence makes the all-in test a single && pair.
+            if (playerhand.AllInOnPreFlop && playerhand.PreFlopActionsString == "R" //all in with (hero or villain)
                 || playerhand.No4BetPossibleDueToStackSizes)
                 return;
-            // Counted before the "XCRXRX" prefix test, so non-matching lines still count toward
-            // the denominator.
+            // Counted before the "RR" prefix test, so non-matching lines still count toward the
+            // denominator.
             Interlocked.Increment(ref _faciSqueezeAsRaiser);
-            if (!playerhand.PreFlopActionsString.StartsWith("XCRXRX"))
+            if (!playerhand.PreFlopActionsString.StartsWith("RR"))
                 return;
             Interlocked.Increment(ref _faciSqueezeAsRaiserCount);
         }

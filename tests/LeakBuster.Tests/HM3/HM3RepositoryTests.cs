@@ -108,6 +108,20 @@ namespace LeakBuster.Tests.HM3
         }
 
         [Fact]
+        public void SqueezeReraiseStatsCountTheReraiseAfterTheCallOrRaise()
+        {
+            const byte CF = 16, CR = 20, RF = 26, RR = 30, BTN = 4, Raiser = 4, AsRaiser = 1, AsCaller = 2;
+            var repository = RepositoryOver(HM3StoreFile.Create("hm3-squeeze-reraise",
+                PreflopRecord("4201", CR, BTN, Raiser, squeeze: AsCaller), PreflopRecord("4202", CF, BTN, Raiser, squeeze: AsCaller),
+                PreflopRecord("4203", RR, BTN, 1, squeeze: AsRaiser), PreflopRecord("4204", RF, BTN, 1, squeeze: AsRaiser)));
+
+            var stats = Assert.Single(repository.ProcessPlayerHands(repository.GetCurrentPlayerHands(),
+                "Stats: Stat.TOTReraiseSqueezeAsCaller, Stat.TOTReraiseSqueezeAsRaiser")).Item2;
+
+            Assert.Equal(new object[] { 0.5m, 0.5m }, stats.Select(s => s.Value));   // re-raised 1 of 2 squeezes each
+        }
+
+        [Fact]
         public void ReportSurvivesUnlistedGroupAndFiveBetWithNoThreeBetSeat()
         {
             // Raise, 4-bet, call the 5-bet ("RRC", code 153) with no 3-bettor seat recorded: a 5-bet
