@@ -247,8 +247,8 @@ namespace SelvoLio.HM3
                 // A hand with four different suits has no suited cards.
                 if (GetSuitCounts().Count == 4) return false;
                 int[] cardValues = GetSortedIntValues();
-                // Any card value of 14 makes this false.
-                if (cardValues.Contains(14)) return false;
+                // With an ace, this is true only when two of the other cards share a suit.
+                if (cardValues.Contains(14) && !_myCards.Where(card => card.CardType() != CardTypeEnum.CardAce).GroupBy(card => card.SuitType()).Any(suit => suit.Count() > 1)) return false;
                 return true;
             }
         }

@@ -389,6 +389,13 @@ namespace LeakBuster.Tests.HM3
         }
 
         [Fact]
+        public void OmahaNonAceSuitedNeedsTwoSuitedCardsBesideTheAces()
+        {
+            Assert.True(new Cards("AhKsQs7d").IsOmahaNonAceSuited);      // offsuit ace, kings and queens suited
+            Assert.False(new Cards("AsKs7d2c").IsOmahaNonAceSuited);     // only the ace shares a suit
+        }
+
+        [Fact]
         public void SklanskyGroupsOneAndTwoFollowSklanskysTable()
         {
             Assert.All(new[] { "AsAd", "AsKs", "KsKd", "QsQd", "JsJd" }, h => Assert.Equal(1, new Cards(h).SklanskyHandGroup));
