@@ -35,30 +35,12 @@ namespace SelvoLio.HM3
 					case "TT":
 					case "AJs":
 					case "KQs":
-					case "KJs":
-					case "QJs":
-					case "JTs":
-					case "99":
-					case "ATs":
-					case "AQo":
-					case "KTs":
-					case "QTs":
-					case "88":
 					case "A88":
-					case "AJo":
-					case "KQo":
 					case "T98s":
 					case "T9os":
-					case "98s":
 					case "98os":
-					case "76s":
-					case "KJo":
 					case "J98s":
-					case "87s":
 					case "87os":
-					case "KTo":
-					case "QJo":
-					case "QTo":
 					case "TT98s":
 					case "TT98os":
 					case "J10":
@@ -73,29 +55,12 @@ namespace SelvoLio.HM3
 
 
 						return 2;
-					case "JTo":
-					case "77":
-					case "A7s":
-					case "A6s":
-					case "A5s":
-					case "A4s":
-					case "K9s":
-					case "K8s":
-					case "K7s":
-					case "Q9s":
-					case "Q8s":
-					case "J9s":
-					case "J8s":
-					case "T9s":
 					case "98":
-					case "ATo":
 					case "J10o":
 					case "T10o":
 					case "1010s":
 					case "T87s":
 					case "T87os":
-					case "86s":
-					case "97s":
 					case "97os":
 					case "A910s":
 					case "K98s":
@@ -113,14 +78,17 @@ namespace SelvoLio.HM3
 					case "QT98s":
 					case "QT98os":
 					case "J98":
-					case "65s":
 					case "10109o":
+					case "99":
+					case "JTs":
+					case "QJs":
+					case "KJs":
+					case "ATs":
+					case "AQo":
 						return 3;
 					case "K10o":
 					case "K109o":
 					case "J9os":
-					case "64s":
-					case "54s":
 					case "87":
 					case "L":
 					case "T109":
@@ -147,7 +115,6 @@ namespace SelvoLio.HM3
 					case "Q9os":
 					case "76":
 					case "J8os":
-					case "K9o":
 					case "65":
 					case "1075":
 					case "1064":
@@ -180,7 +147,6 @@ namespace SelvoLio.HM3
 					case "Q104s":
 					case "Q103":
 					case "Q103s":
-					case "J9o":
 					case "J98o":
 					case "T89":
 					case "T89s":
@@ -193,11 +159,16 @@ namespace SelvoLio.HM3
 					case "1096":
 					case "1095":
 					case "1094":
+					case "T9s":
+					case "KQo":
+					case "88":
+					case "QTs":
+					case "98s":
+					case "J9s":
+					case "AJo":
+					case "KTs":
 						return 4;
-					case "Q9o":
 					case "K87":
-					case "43s":
-					case "53s":
 					case "T9":
 					case "T8":
 					case "K7":
@@ -236,16 +207,30 @@ namespace SelvoLio.HM3
 					case "K78":
 					case "Q64":
 					case "Q63":
+					case "77":
+					case "87s":
+					case "Q9s":
+					case "T8s":
+					case "KJo":
+					case "QJo":
+					case "JTo":
+					case "76s":
+					case "97s":
+					case "A9s":
+					case "A8s":
+					case "A7s":
+					case "A6s":
+					case "A5s":
+					case "A4s":
+					case "A3s":
+					case "A2s":
+					case "65s":
                         return 5;
 					case "5":
 					case "4":
-					case "32s":
 					case "3":
 					case "2":
 					case "32":
-					case "J4s":
-					case "J3s":
-					case "J2s":
 					case "5432s":
 					case "17s":
 					case "Q3":
@@ -259,9 +244,17 @@ namespace SelvoLio.HM3
 					case "J86":
 					case "J54":
 					case "KT":
-					case "T4s":
-					case "T3s":
 					case "6543s":
+					case "66":
+					case "ATo":
+					case "55":
+					case "86s":
+					case "KTo":
+					case "QTo":
+					case "54s":
+					case "K9s":
+					case "J8s":
+					case "75s":
 						return 6;
 					case "T75":
 					case "T76":
@@ -279,10 +272,43 @@ namespace SelvoLio.HM3
 					case "K2":
 					case "A3":
 					case "A4":
+					case "44":
+					case "J9o":
+					case "64s":
+					case "T9o":
+					case "53s":
+					case "33":
+					case "98o":
+					case "43s":
+					case "22":
+					case "K8s":
+					case "K7s":
+					case "K6s":
+					case "K5s":
+					case "K4s":
+					case "K3s":
+					case "K2s":
+					case "T7s":
+					case "Q8s":
 						return 7;
+					case "87o":
+					case "A9o":
+					case "Q9o":
+					case "76o":
+					case "42s":
+					case "32s":
+					case "96s":
+					case "85s":
+					case "J8o":
+					case "J7s":
+					case "65o":
+					case "54o":
+					case "74s":
+					case "K9o":
+					case "T8o":
+						return 8;
 				}
-                // 9 means the hand is in no group; the switch never returns 8, so any value from 1
-                // to 7 is a ranked group and 9 is the only other result.
+                // 9 means the hand is in no group; any value from 1 to 8 is a ranked group.
                 return 9;
 			}
 		}

@@ -403,6 +403,14 @@ namespace LeakBuster.Tests.HM3
         }
 
         [Fact]
+        public void SklanskyGroupsThreeToEightFollowSklanskysTableAndTheRestIsUnranked()
+        {
+            var groups = new[] { ("9s9d", 3), ("8s8d", 4), ("9s8s", 4), ("7s7d", 5), ("6s5s", 5), ("As2s", 5), ("5s4s", 6), ("AsTd", 6),
+                ("2s2d", 7), ("4s3s", 7), ("Ks2s", 7), ("8s7d", 8), ("3s2s", 8), ("7s2d", 9) };
+            Assert.All(groups, g => Assert.Equal(g.Item2, new Cards(g.Item1).SklanskyHandGroup));
+        }
+
+        [Fact]
         public void PostflopStreetOpenedWithACheckThenActingAgainFacedABet()
         {
             const byte X = 2, XF = 11, XC = 13, XR = 15;                        // situation 0: none of the bet-facing ids
