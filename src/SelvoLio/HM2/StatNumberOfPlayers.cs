@@ -2,25 +2,26 @@ using SelvoLio.HM3;
 namespace SelvoLio.HM2
 {
   /// <summary>
-  /// Keeps one player count as a string. Each processed hand overwrites it, so only the last hand's
-  /// count remains.
+  /// Averages the number of players dealt in over the processed hands.
   /// </summary>
   public class StatNumberOfPlayers : StatBase
   {
-    private string _value;
+    private int _players;
+    private int _hands;
 
     #region implementation of ALeakBusterStat
 
     public StatNumberOfPlayers()
     {
-      // Before any hand is processed, Value is an empty string.
-      _value = "";
+      // Before any hand is processed, Value is decimal.MinValue (no sample).
+      _players = 0;
+      _hands = 0;
     }
 
     public override void ProcessPlayerHand(IHM2PlayerHand playerhand)
     {
-      // Concatenating with "" turns the count into text, so 6 becomes "6".
-      _value = "" + playerhand.NumberOfPlayers;
+      _players += playerhand.NumberOfPlayers;
+      _hands++;
     }
 
     public override string Header
@@ -62,15 +63,12 @@ namespace SelvoLio.HM2
     {
       get
       {
-        return _value;
+        return _hands > 0 ? (decimal)_players / _hands : decimal.MinValue;
       }
     }
 
     public override object Denominator { get { return null; } }
 
-    /// <summary>
-    /// The summary is set to Average, although the stored value is text.
-    /// </summary>
     public override StatAggregators Aggregator { get { return StatAggregators.Average; } }
 
     public override StatDataTypes DataType { get { return StatDataTypes.Count; } }

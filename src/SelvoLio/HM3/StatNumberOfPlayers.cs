@@ -1,20 +1,20 @@
 namespace SelvoLio.HM3
 {
     /// <summary>
-    /// Reports the table size of a hand as text; each processed hand overwrites the previous value,
-    /// so only the last hand processed is kept.
+    /// Averages the table size over the processed hands.
     /// </summary>
     public class StatNumberOfPlayers : StatBase
     {
-        private string m_value;
+        private int m_players;
+        private int m_hands;
 
         /// <summary>
-        /// Plain assignment with no Interlocked, so with concurrent calls whichever write lands
-        /// last wins.
+        /// Plain additions with no Interlocked, so concurrent calls can lose a hand.
         /// </summary>
         public override void ProcessPlayerHand(HM3PlayerHand playerhand)
         {
-            m_value = playerhand.NumberOfPlayers.ToString();
+            m_players += playerhand.NumberOfPlayers;
+            m_hands++;
         }
 
         public override string Header
@@ -68,11 +68,10 @@ namespace SelvoLio.HM3
         }
         public override object Value
         {
-            // An empty string until a hand has been processed, because the constructor sets it
-            // that way.
+            // decimal.MinValue (no sample) until a hand has been processed.
             get
             {
-                return m_value;
+                return m_hands > 0 ? (decimal)m_players / m_hands : decimal.MinValue;
             }
         }
         public override object Denominator
@@ -105,7 +104,8 @@ namespace SelvoLio.HM3
         }
         public StatNumberOfPlayers()
         {
-            m_value="";
+            m_players=0;
+            m_hands=0;
         }
 
     } // class StatNumberOfPlayers

@@ -437,5 +437,11 @@ namespace LeakBuster.Tests.HM2
             Assert.Equal(1m, ValueAfter(new StatFoldVsTurnCBetThreeBetPotIP(), hand));
             Assert.Equal(decimal.MinValue, ValueAfter(new StatFoldVsTurnCBetRaisedPotIP(), hand));
         }
+
+        [Fact]
+        public void NumberOfPlayersIsTheAverageOverTheHands()
+        {
+            Assert.Equal(4m, ValueAfter(new StatNumberOfPlayers(), FakeHand.With(("NumberOfPlayers", 6)), FakeHand.With(("NumberOfPlayers", 2))));
+        }
     }
 }

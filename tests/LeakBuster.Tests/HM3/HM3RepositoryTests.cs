@@ -156,6 +156,18 @@ namespace LeakBuster.Tests.HM3
         }
 
         [Fact]
+        public void NumberOfPlayersIsTheAverageOverTheHands()
+        {
+            var headsUp = HM3StoreFile.HandRecord(14, "5102", Call, 0);
+            headsUp[headsUp.Length - 126] = 2;                               // players dealt in (HandRecord: 6)
+            var repository = RepositoryOver(HM3StoreFile.Create("hm3-players", HM3StoreFile.HandRecord(14, "5101", Call, 0), headsUp));
+
+            var stats = Assert.Single(repository.ProcessPlayerHands(repository.GetCurrentPlayerHands(), "Stats: Stat.NumberOfPlayers")).Item2;
+
+            Assert.Equal(4m, Assert.Single(stats).Value);
+        }
+
+        [Fact]
         public void PreflopRaiseAndRestealStatsReadHM3ActionLetters()
         {
             const byte RaiseFold = 26, RaiseRaise = 30;         // action codes of "RF" and "RR"
