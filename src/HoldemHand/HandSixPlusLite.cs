@@ -245,8 +245,13 @@ public class HandSixPlusLite : Hand
             case HandTypes.Straight:  // Our own special Ace-low, Straight
             case HandTypes.StraightFlush:
             // The base already found a regular straight or straight flush, which ranks at least as
-            // high as A-6-7-8-9, so only the type is remapped.
-            return (h6PlusHandTypeMap[(int)handType] + cardsMask);  // NON Adjusted case
+            // high as A-6-7-8-9, so the type is remapped; trips beside it (ranks held in three
+            // suits) are valued as the base values trips, and the better of the two is kept, so in
+            // the standard variant trips stay trips.
+            uint tripsBits = (clubs & diamonds & (hearts | spades)) | (hearts & spades & (clubs | diamonds));
+            uint tripsValue = tripsBits == 0 ? 0 : HANDTYPE_VALUE(HandTypes6Plus.Trips) + topFiveCardsTable[(int)tripsBits] + ((topFiveCardsTable[(int)(combined & ~tripsBits)] >> 4) & 0xFF00);
+            uint straightValue = h6PlusHandTypeMap[(int)handType] + cardsMask;
+            return (tripsValue > straightValue ? tripsValue : straightValue);
 
             /////////////////////////////////////////////////////////////////
             default:

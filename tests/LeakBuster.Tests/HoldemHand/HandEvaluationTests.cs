@@ -43,17 +43,22 @@ namespace LeakBuster.Tests.HoldemHandTests
         }
 
         [Fact]
-        public void ShortDeckTripsBesideAceSixToNineKeepTheBetterHand()
+        public void ShortDeckTripsBesideAStraightKeepTheBetterHand()
         {
-            // Seven cards holding trip aces and an unsuited A-6-7-8-9: Std ranks the trips above
-            // the straight, so they stay trips and beat lesser trips; Lite keeps the straight.
+            // Seven cards holding trips and an unsuited straight (A-6-7-8-9 or 6-to-T): Std ranks
+            // the trips above the straight, so they stay trips and beat lesser trips and any
+            // straight; Lite keeps the straight.
             var std = new HandSixPlusStd("AhAc", "As6c7d8s9h");
             var lite = new HandSixPlusLite("AhAc", "As6c7d8s9h");
+            var stdSixes = new HandSixPlusStd("6h6c", "6s7d8c9hTd");
 
             Assert.Equal(Hand.HandTypes.Trips, std.HandTypeValue);
             Assert.True(std.HandValue > new HandSixPlusStd("KhKc", "Ks6c7d8sJd").HandValue);
             Assert.Equal(Hand.HandTypes.Straight, lite.HandTypeValue);
             Assert.True(lite.HandValue > new HandSixPlusLite("KhKc", "Ks6c7d8sJd").HandValue);
+            Assert.Equal(Hand.HandTypes.Trips, stdSixes.HandTypeValue);
+            Assert.True(stdSixes.HandValue > new HandSixPlusStd("JcQd", "6s7d8c9hTd").HandValue);
+            Assert.Equal(Hand.HandTypes.Straight, new HandSixPlusLite("6h6c", "6s7d8c9hTd").HandTypeValue);
         }
     }
 }
