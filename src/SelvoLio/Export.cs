@@ -115,7 +115,7 @@ namespace SelvoLio
                     sw.Write(String.Format("{0};", hand.FlopFacingRaise));
                     sw.Write(String.Format("{0};", hand.NumberOfPlayersSawFlop));
                     sw.Write(hand.StakesString + ";");
-                    sw.Write(String.Format("{0};", hand.HoleCardsAsIntArray));
+                    sw.Write(String.Format("{0};", String.Join(",", hand.HoleCardsAsIntArray ?? new short[0])));
                     sw.Write(String.Format("{0};", hand.FlopHappened));
                     sw.Write(String.Format("{0};", hand.TurnHappened));
                     sw.Write(String.Format("{0};", hand.RiverHappened));

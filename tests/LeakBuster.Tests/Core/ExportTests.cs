@@ -66,6 +66,31 @@ namespace LeakBuster.Tests.Core
             }
         }
 
+        [Fact]
+        public void ToCsvWritesCardArraysAsCardCodesLikeTheTurnAndRiverCards()
+        {
+            var hands = new List<ILeakBusterHand>
+            {
+                new LeakBusterHand { HoleCardsAsIntArray = new short[] { 13, 26 }, TurnCard = 7, GameInfo = new GameInfo() },
+                new LeakBusterHand { HoleCardsAsIntArray = new short[0], GameInfo = new GameInfo() },
+            };
+            string path = Path.Combine(Path.GetTempPath(), "core004-export-" + Guid.NewGuid() + ".csv");
+            try
+            {
+                Export.ToCsv(hands, path);
+
+                string[] lines = File.ReadAllLines(path);
+                var header = new List<string>(lines[0].Split(';'));
+                Assert.Equal("7", lines[1].Split(';')[header.IndexOf("Turn card")]);
+                Assert.Equal("13,26", lines[1].Split(';')[header.IndexOf("Hole card array")]);
+                Assert.Equal("", lines[2].Split(';')[header.IndexOf("Hole card array")]);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
         [Theory]
         [InlineData(GameType.OmahaHiLoNLFast, "NL Omaha H/L Fast")]
         [InlineData(GameType.OmahaHiLoPLFast, "PL Omaha H/L Fast")]
