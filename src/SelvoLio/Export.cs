@@ -101,7 +101,7 @@ namespace SelvoLio
                     sw.Write(String.Format("{0};", hand.FlopMadeHandValue));
                     sw.Write(String.Format("{0};", hand.TurnMadeHandValue));
                     sw.Write(String.Format("{0};", hand.RiverMadeHandValue));
-                    sw.Write(String.Format("{0};", hand.FlopCardsAsIntArray));
+                    sw.Write(String.Format("{0};", String.Join(",", hand.FlopCardsAsIntArray ?? new short[0])));
                     sw.Write(String.Format("{0};", hand.FirstRaiserPositionType));
                     sw.Write(String.Format("{0};", hand.FacingPreflopFourBet));
                     sw.Write(String.Format("{0};", hand.RiverContinuationBetPossible));

@@ -71,7 +71,7 @@ namespace LeakBuster.Tests.Core
         {
             var hands = new List<ILeakBusterHand>
             {
-                new LeakBusterHand { HoleCardsAsIntArray = new short[] { 13, 26 }, TurnCard = 7, GameInfo = new GameInfo() },
+                new LeakBusterHand { HoleCardsAsIntArray = new short[] { 13, 26 }, FlopCardsAsIntArray = new short[] { 1, 2, 3 }, TurnCard = 7, GameInfo = new GameInfo() },
                 new LeakBusterHand { HoleCardsAsIntArray = new short[0], GameInfo = new GameInfo() },
             };
             string path = Path.Combine(Path.GetTempPath(), "core004-export-" + Guid.NewGuid() + ".csv");
@@ -83,7 +83,9 @@ namespace LeakBuster.Tests.Core
                 var header = new List<string>(lines[0].Split(';'));
                 Assert.Equal("7", lines[1].Split(';')[header.IndexOf("Turn card")]);
                 Assert.Equal("13,26", lines[1].Split(';')[header.IndexOf("Hole card array")]);
+                Assert.Equal("1,2,3", lines[1].Split(';')[header.IndexOf("Flop card array")]);
                 Assert.Equal("", lines[2].Split(';')[header.IndexOf("Hole card array")]);
+                Assert.Equal("", lines[2].Split(';')[header.IndexOf("Flop card array")]);
             }
             finally
             {
