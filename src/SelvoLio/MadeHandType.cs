@@ -100,9 +100,9 @@ namespace SelvoLio
         TripsOnBoard = 69,
         [Description("Straight - Two Card Nut Straight")]
         TwoCardNutStraight = 80, 
-        [Description("Straight - Two Card Straight")]
-        OneCardNutStraight = 81, 
         [Description("Straight - One Card Nut Straight")]
+        OneCardNutStraight = 81, 
+        [Description("Straight - Two Card Straight")]
         TwoCardStraight = 82, 
         [Description("Straight - One Card Straight")]
         OneCardStraight = 83,

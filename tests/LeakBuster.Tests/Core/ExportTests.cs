@@ -101,5 +101,13 @@ namespace LeakBuster.Tests.Core
         {
             Assert.Equal(description, typeof(GameType).GetField(gameType.ToString()).GetCustomAttribute<DescriptionAttribute>().Description);
         }
+
+        [Theory]
+        [InlineData(MadeHandType.OneCardNutStraight, "Straight - One Card Nut Straight")]
+        [InlineData(MadeHandType.TwoCardStraight, "Straight - Two Card Straight")]
+        public void MadeHandTypeDescriptionNamesTheMember(MadeHandType madeHand, string description)
+        {
+            Assert.Equal(description, typeof(MadeHandType).GetField(madeHand.ToString()).GetCustomAttribute<DescriptionAttribute>().Description);
+        }
     }
 }
