@@ -1865,7 +1865,7 @@ namespace HandHistoryParsers
             {
                 var line = handLines[i];
 
-                if (line.StartsWithIgnoreCase("***"))
+                if (line.StartsWithIgnoreCase("*** SUMMARY"))
                 {
                     break;
                 }

@@ -102,6 +102,18 @@ Seat 3: Carol (big blind) folded on the Flop";
         }
 
         [Fact]
+        public void PokerStarsHandRunTwiceKeepsBothRuns()
+        {
+            string text = StarsStyleHand("PokerStars Game #2003: No Limit Hold'em ($0.01/$0.02 USD) - 10:11:12 UTC 2020/01/02",
+                "Table 'Alpha' 6-max Seat #1 is the button").Replace("Board [2c 7h Qs]",
+                "*** FIRST Run it [2c 7h Qs 3d 4d]\n*** SECOND Run it [2c 7h Qs 5s 6s]\nBoard [2c 7h Qs]");
+
+            HandHistory hand = Parse(EnumPokerSites.PokerStars, text);
+
+            Assert.Equal(new[] { "3d4d", "5s6s" }, hand.CommunityCardsMultipleRun.Select(b => b.ToString()));
+        }
+
+        [Fact]
         public void RunItOnceHandParses()
         {
             string text = StarsStyleHand("PokerStars Game #2002: No Limit Hold'em ($0.01/$0.02 USD) - 20200102 1011:America/Adak",
