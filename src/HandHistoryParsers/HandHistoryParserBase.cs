@@ -601,8 +601,8 @@ namespace HandHistoryParsers
 
         /// <summary>
         /// Sit &amp; go headers always map to six-handed hold'em. The other checks run in order,
-        /// and the first phrase found decides, so reordering changes the result when a header
-        /// contains several of them.
+        /// and the first phrase found decides, so a check whose phrase is part of another game's
+        /// header excludes that game (five-card pot-limit Omaha needs "5 Card").
         /// </summary>
         protected override GameType ParseGameType(string[] handLines)
         {
@@ -618,7 +618,7 @@ namespace HandHistoryParsers
                 return GameType.NoLimitHoldem;
             }
 
-            if (gameString.ContainsIgnoreCase("Limit Hold'em"))
+            if (gameString.ContainsIgnoreCase("Limit Hold'em") && !gameString.ContainsIgnoreCase("Pot Limit Hold'em"))
             {
                 return GameType.FixedLimitHoldem;
             }
@@ -628,17 +628,17 @@ namespace HandHistoryParsers
                 return GameType.PotLimitHoldem;
             }
 
-            if (gameString.ContainsIgnoreCase("Pot Limit Omaha"))
+            if (gameString.ContainsIgnoreCase("Pot Limit Omaha") && gameString.ContainsIgnoreCase("5 Card") && !gameString.ContainsIgnoreCase("Hi/Lo"))
             {
                 return GameType.FiveCardPotLimitOmaha;
             }
 
-            if (gameString.ContainsIgnoreCase("Pot Limit Omaha Hi/Lo"))
+            if (gameString.ContainsIgnoreCase("Pot Limit Omaha Hi/Lo") && gameString.ContainsIgnoreCase("5 Card"))
             {
                 return GameType.FiveCardPotLimitOmahaHiLo;
             }
 
-            if (gameString.ContainsIgnoreCase("Fixed Limit Omaha 5 Card"))
+            if (gameString.ContainsIgnoreCase("Fixed Limit Omaha 5 Card") && !gameString.ContainsIgnoreCase("Hi/Lo"))
             {
                 return GameType.FiveCardFixedLimitOmaha;
             }
@@ -668,7 +668,7 @@ namespace HandHistoryParsers
                 return GameType.SixCardFixedLimitOmahaHiLo;
             }
 
-            if (gameString.ContainsIgnoreCase("Omaha Hi/Lo"))
+            if (gameString.ContainsIgnoreCase("Omaha Hi/Lo") && !gameString.ContainsIgnoreCase("Fixed Limit Omaha") && !gameString.ContainsIgnoreCase("Pot Limit Omaha"))
             {
                 if (gameString.Contains("Cap"))
                 {

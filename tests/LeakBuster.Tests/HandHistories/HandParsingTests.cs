@@ -113,6 +113,24 @@ Seat 3: Carol (big blind) folded on the Flop";
             Assert.Equal(new[] { "3d4d", "5s6s" }, hand.CommunityCardsMultipleRun.Select(b => b.ToString()));
         }
 
+        [Theory]
+        [InlineData("Pot Limit Hold'em", GameType.PotLimitHoldem)]
+        [InlineData("Fixed Limit Hold'em", GameType.FixedLimitHoldem)]
+        [InlineData("Pot Limit Omaha", GameType.PotLimitOmaha)]
+        [InlineData("Pot Limit Omaha Hi/Lo", GameType.PotLimitOmahaHiLo)]
+        [InlineData("Fixed Limit Omaha Hi/Lo", GameType.FixedLimitOmahaHiLo)]
+        [InlineData("Pot Limit Omaha 5 Card", GameType.FiveCardPotLimitOmaha)]
+        [InlineData("Pot Limit Omaha Hi/Lo 5 Card", GameType.FiveCardPotLimitOmahaHiLo)]
+        [InlineData("Fixed Limit Omaha 5 Card Hi/Lo", GameType.FiveCardFixedLimitOmahaHiLo)]
+        [InlineData("Pot Limit Omaha 6 Card", GameType.SixCardPotLimitOmaha)]
+        public void PokerStarsHeaderGivesItsOwnGame(string game, GameType gameType)
+        {
+            string text = StarsStyleHand("PokerStars Game #2004: " + game + " ($0.01/$0.02 USD) - 10:11:12 UTC 2020/01/02",
+                "Table 'Alpha' 6-max Seat #1 is the button");
+
+            Assert.Equal(gameType, Parse(EnumPokerSites.PokerStars, text).GameDescription.GameType);
+        }
+
         [Fact]
         public void RunItOnceHandParses()
         {
