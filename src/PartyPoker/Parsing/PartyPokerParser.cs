@@ -294,11 +294,10 @@ namespace PartyPoker.Parsing
             string[] words = Regex.Split(line, "\\s(?=(?:[^']*'[^']*')*[^']*$)");
             string playerName = words[nameIndex];
             // An amount index of -1 marks actions with no amount, which get zero; otherwise the
-            // first number with a decimal point and one or two digits after it is taken from that
-            // word.
+            // first number, with any group commas and up to two decimals, is taken from that word.
             decimal amount = amountIndex == -1
                 ? decimal.Zero
-                : decimal.Parse(Regex.Match(words[amountIndex], "\\d+\\.+\\d{1,2}").Value,
+                : decimal.Parse(Regex.Match(words[amountIndex], "\\d+(,\\d{3})*(\\.+\\d{1,2})?").Value,
                     culture);
             switch (actionType)
             {
@@ -348,8 +347,8 @@ namespace PartyPoker.Parsing
             // Stakes come from the parenthesised part of line 1; the first number is the small
             // blind and the second the big blind.
             string stakes = Regex.Match(handLines[1], "\\(.+\\)").Value.Trim();
-            return Limit.FromSmallBlindBigBlind(decimal.Parse(Regex.Match(stakes, "\\d+.\\d+").Value, culture),
-                decimal.Parse(Regex.Match(stakes, "\\d+.\\d+").NextMatch().Value, culture), Currency.USD, false);
+            return Limit.FromSmallBlindBigBlind(decimal.Parse(Regex.Match(stakes, "\\d+(,\\d{3})*(\\.\\d+)?").Value, culture),
+                decimal.Parse(Regex.Match(stakes, "\\d+(,\\d{3})*(\\.\\d+)?").NextMatch().Value, culture), Currency.USD, false);
         }
 
         protected override PlayerList ParsePlayers(string[] handLines)
@@ -593,9 +592,8 @@ namespace PartyPoker.Parsing
                 // starting stack from the fourth.
                 player.SeatNumber = int.Parse(Regex.Match(words[1], "\\d+").Value);
                 player.PlayerName = words[2];
-                // Stacks must have a decimal point and one or two decimals; a whole-number stack
-                // yields an empty match and the parse fails.
-                player.StartingStack = decimal.Parse(Regex.Match(words[3], "\\d+\\.+\\d{1,2}").Value,
+                // Stacks may be whole numbers, as chip stacks are, or have one or two decimals.
+                player.StartingStack = decimal.Parse(Regex.Match(words[3], "\\d+(,\\d{3})*(\\.+\\d{1,2})?").Value,
                     parser.culture);
                 players.Add(player);
             }

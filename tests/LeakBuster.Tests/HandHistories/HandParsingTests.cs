@@ -339,6 +339,31 @@ Hero folds";
         }
 
         [Fact]
+        public void PartyPokerChipHandTakesWholeAmounts()
+        {
+            const string text =
+@"PartyPoker Hand History for Game 78 Hand Id: 6002 (Play Money)
+No Limit Hold'em (10/20) - 2020/01/02 - 10:11:12 ET
+Oslo #1 is the button
+6 seats
+Seat 1: Alice (1,500)
+Seat 2: Bob (1500)
+Seat 3: Hero (1500)
+Bob posts the small blind 10
+Hero posts the big blind 20
+Dealt to Hero [As Kd]
+Alice raises 60
+Bob folds
+Hero folds";
+
+            HandHistory hand = Parse(EnumPokerSites.PartyPoker, text);
+
+            Assert.Equal(20m, hand.GameDescription.Limit.BigBlind);
+            Assert.Equal(1500m, hand.Players[0].StartingStack);
+            Assert.Contains(hand.HandActions, a => a.PlayerName == "Alice" && a.HandActionType == HandActionType.RAISE && a.Amount == -60m);
+        }
+
+        [Fact]
         public void WinningPokerJsonSummaryParses()
         {
             const string text = "{\"tournament_number\":\"7001\",\"player_count\":9,\"prize_pool\":90,\"tournament_finishes_and_winnings\":[{\"player_name\":\"Alice\",\"finish_position\":1,\"prize\":45}]}";
