@@ -57,7 +57,7 @@ namespace NormalizationHelpers
                         id = "Stockholm";
                         break;
                     case TimeZoneName.IST:
-                        id = "Indian Standard Time";
+                        id = "India Standard Time";
                         break;
                     // Resolves again by the local zone's id, so the result follows the machine's
                     // current setting.

@@ -9,6 +9,8 @@ using HandHistories.Objects.Players;
 using HandHistories.Parser.Parsers.Exceptions;
 using HandHistories.Parser.Parsers.Factory;
 using LeakBuster.Entities;
+using NormalizationHelpers;
+using TimeZones;
 using Xunit;
 
 namespace LeakBuster.Tests.HandHistories
@@ -361,6 +363,13 @@ Hero folds";
             Assert.Equal(20m, hand.GameDescription.Limit.BigBlind);
             Assert.Equal(1500m, hand.Players[0].StartingStack);
             Assert.Contains(hand.HandActions, a => a.PlayerName == "Alice" && a.HandActionType == HandActionType.RAISE && a.Amount == -60m);
+        }
+
+        [Theory]
+        [InlineData(TimeZoneName.IST, 5.5)]
+        public void ZoneChoiceFindsItsSystemZone(TimeZoneName zone, double utcOffsetHours)
+        {
+            Assert.Equal(TimeSpan.FromHours(utcOffsetHours), TimeZoneHelper.FindTimeZone(zone).BaseUtcOffset);
         }
 
         [Fact]
