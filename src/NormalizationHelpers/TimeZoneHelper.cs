@@ -45,7 +45,7 @@ namespace NormalizationHelpers
                         id = "Pacific Standard Time";
                         break;
                     case TimeZoneName.CET:
-                        id = "Swedish Standard Time";
+                        id = "Central Europe Standard Time";
                         break;
                     case TimeZoneName.GMT:
                         id = "GMT Standard Time";
@@ -54,7 +54,7 @@ namespace NormalizationHelpers
                         id = "GMT Time";
                         break;
                     case TimeZoneName.CEST:
-                        id = "Stockholm";
+                        id = "Central Europe Standard Time";
                         break;
                     case TimeZoneName.IST:
                         id = "India Standard Time";

@@ -367,6 +367,8 @@ Hero folds";
 
         [Theory]
         [InlineData(TimeZoneName.IST, 5.5)]
+        [InlineData(TimeZoneName.CEST, 1)]
+        [InlineData(TimeZoneName.CET, 1)]
         public void ZoneChoiceFindsItsSystemZone(TimeZoneName zone, double utcOffsetHours)
         {
             Assert.Equal(TimeSpan.FromHours(utcOffsetHours), TimeZoneHelper.FindTimeZone(zone).BaseUtcOffset);
