@@ -14,12 +14,11 @@ namespace PokerLeakRules
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool IsShortStackThreeBetOutOfPosition(ILeakBusterHand hand)
 		{
-			// The stack depth is computed as 100 * effective stack in cents / big blind size, and
-			// it must fall in [0.01, 85.0). With a 100 cent big blind and a 5000 cent effective
-			// stack, that gives 5000, which is outside the range. A zero big blind makes the
-			// division infinite or NaN, and both fail the checks. The 100L multiplier keeps the
-			// product in long arithmetic before it is converted to double.
-			if ((double)(100L * hand.EffectiveStackSizeInCents) / (double)hand.HandBigBlindSize >= 0.01 && (double)(100L * hand.EffectiveStackSizeInCents) / (double)hand.HandBigBlindSize < 85.0 && CardTextMatcher.IsOneOf(hand.HoleCardString, new string[]
+			// The stack depth in big blinds is the effective stack in cents / 100 / big blind size
+			// (kept in currency units), and it must fall in [0.01, 85.0). A 5000 cent effective
+			// stack at a 1.00 big blind gives 50, which is inside the range. A zero big blind
+			// makes the division infinite or NaN, and both fail the checks.
+			if ((double)hand.EffectiveStackSizeInCents / 100.0 / (double)hand.HandBigBlindSize >= 0.01 && (double)hand.EffectiveStackSizeInCents / 100.0 / (double)hand.HandBigBlindSize < 85.0 && CardTextMatcher.IsOneOf(hand.HoleCardString, new string[]
 			{
 				StringTable.Lookup(29038),
 				StringTable.Lookup(22922),

@@ -46,11 +46,11 @@ namespace PokerLeakRules
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsDeepStackedThreeBetCallSpot(ILeakBusterHand hand)
         {
-            // The stack is multiplied by 100 in long arithmetic before the cast, and the division
-            // is done in decimal, so the fraction is kept. For example, 30000 * 100 / 200 gives
-            // 15000, which passes the 130 threshold. A HandBigBlindSize of zero throws
-            // DivideByZeroException, because decimal division does not return infinity.
-            return ((decimal)(hand.EffectiveStackSizeInCents * 100L) / hand.HandBigBlindSize > new decimal(130) && hand.CalledPreflopThreeBet && CardTextMatcher.IsOneOf(hand.HoleCardString, Lookup(22922), Lookup(22914), Lookup(22906), Lookup(22898), Lookup(22890), Lookup(22882))) && !hand.InPositionOnFlop;
+            // The stack in cents is divided by 100 and by the big blind (kept in currency units)
+            // in decimal, so the fraction is kept. For example, 30000 cents at a 2.00 big blind
+            // gives 150 big blinds, which passes the 130 threshold. A HandBigBlindSize of zero
+            // throws DivideByZeroException, because decimal division does not return infinity.
+            return ((decimal)hand.EffectiveStackSizeInCents / 100m / hand.HandBigBlindSize > new decimal(130) && hand.CalledPreflopThreeBet && CardTextMatcher.IsOneOf(hand.HoleCardString, Lookup(22922), Lookup(22914), Lookup(22906), Lookup(22898), Lookup(22890), Lookup(22882))) && !hand.InPositionOnFlop;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -32,5 +32,18 @@ namespace LeakBuster.Tests.Core
             Assert.True(hand.Invalid);
             Assert.Equal(9, hand.GameNumber);
         }
+
+        [Fact]
+        public void ThreeBetCallChecksReadTheStackInBigBlinds()
+        {
+            // A three-bet called out of position with a listed hand; the stack is in cents, the
+            // big blind in currency units.
+            LeakBusterHand Hand(long stackInCents, decimal bigBlind) => new LeakBusterHand { EffectiveStackSizeInCents = stackInCents, HandBigBlindSize = bigBlind, CalledPreflopThreeBet = true, HoleCardString = StringLookup.StringTable.Lookup(22922) };
+
+            Assert.True(PokerLeakRules.PreflopLeakChecks.IsShortStackThreeBetOutOfPosition(Hand(5000, 1m)));    // 50 big blinds
+            Assert.False(PokerLeakRules.PreflopLeakChecks.IsShortStackThreeBetOutOfPosition(Hand(20000, 1m)));  // 200
+            Assert.True(PokerLeakRules.PreflopLeakChecks.IsDeepStackedThreeBetCallSpot(Hand(30000, 2m)));       // 150
+            Assert.False(PokerLeakRules.PreflopLeakChecks.IsDeepStackedThreeBetCallSpot(Hand(10000, 1m)));      // 100
+        }
     }
 }
