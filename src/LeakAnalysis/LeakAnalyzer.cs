@@ -751,8 +751,9 @@ namespace LeakAnalysis
             }
 
             // The rules below index EAUOPFR, MDUOPFR, COUOPFR and BTUOPFR directly. Those keys
-            // must be present whenever the combined BTN entry exists and has ranges.
-            if (statLeaks.TryGetValue(Stat.EAUOPFRBTNUOPFR, out StatResults.HandStatistics UOPFRBTN) && UOPFRBTN.Check_RangesExists())
+            // are present whenever the combined BTN entry exists and has ranges, except EAUOPFR on
+            // five-max tables, where the rules, which all read it, are skipped.
+            if (statLeaks.TryGetValue(Stat.EAUOPFRBTNUOPFR, out StatResults.HandStatistics UOPFRBTN) && UOPFRBTN.Check_RangesExists() && statLeaks.ContainsKey(Stat.EAUOPFR))
             {
                 // The rules are checked in order and each overwrites AdviceLink, so when several
                 // match, the last one wins.

@@ -29,12 +29,14 @@ namespace LeakBuster.Tests.Analysis
     {
         // The stat reference ranges ship in encrypted files whose paths and key are hidden strings,
         // so the test gives the analysis a table of its own: every stat is optimal between 10 and 20
-        // and acceptable between 5 and 30 on six-max tables, at every seat.
+        // and acceptable between 5 and 30 on six-max tables, at every seat. The combined BTN UOPFR
+        // stat also has a winrate range, which brings in the rules weighing it against the seat
+        // UOPFR stats.
         private class ReferenceRanges : LeakCalculation.IStatLeakFinder
         {
             public StatResults.HandStatistics FindLeaks(Stat stat, MostPlayedStakeLevel stakeLevel, Position position)
             {
-                return new StatResults.HandStatistics
+                var ranges = new StatResults.HandStatistics
                 {
                     // Seat entries are named "stat<separator>seat" in the reference files.
                     Name = position == Position.All ? stat.ToString() : stat + StringLookup.StringTable.Lookup(21282) + position,
@@ -42,6 +44,12 @@ namespace LeakBuster.Tests.Analysis
                     OptimalMinSH = 10, OptimalMaxSH = 20, LowerLimitSH = 5, HigherLimitSH = 30,
                     OptimalInterpolationMinSH = 10, OptimalInterpolationMaxSH = 10
                 };
+                if (stat == Stat.EAUOPFRBTNUOPFR)
+                {
+                    ranges.BestSideMaxRange.Add(new double[] { 10, 20 });
+                    ranges.BestSideMaxScore.Add(5);
+                }
+                return ranges;
             }
         }
 
@@ -135,6 +143,17 @@ namespace LeakBuster.Tests.Analysis
             positional.Position = Position.CO;
             Assert.True(atCutoff > 0 && System.Threading.SpinWait.SpinUntil(() => positional.Stats.Count == atCutoff, 10000));
             Assert.Equal(0.5, positional.Stats.Single(s => s.Stat == Stat.PFR).StatValue);
+        }
+
+        [Fact]
+        public void FiveMaxTableStatsLeaveOutEarlyPositionOpens()
+        {
+            Program(SelvoLioType.HM3);
+            var stats = new[] { Stat.EAUOPFR, Stat.MDUOPFR, Stat.COUOPFR, Stat.BTUOPFR, Stat.EAUOPFRBTNUOPFR }.Select(s => (ILeakBusterStat)new LeakBusterStat { ClassName = "Stat" + s, Value = 0.15m }).ToList();
+
+            var leaks = new LeakAnalysis.LeakAnalyzer().AnalyzeStatsByTable(stats, TableType.ShortHanded, TableSubType.FiveMax, MostPlayedStakeLevel.NL25AndLower);
+
+            Assert.Equal(new[] { Stat.MDUOPFR, Stat.COUOPFR, Stat.BTUOPFR, Stat.EAUOPFRBTNUOPFR }, leaks.Keys);
         }
 
         [Fact]
