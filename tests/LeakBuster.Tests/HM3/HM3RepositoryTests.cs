@@ -64,15 +64,17 @@ namespace LeakBuster.Tests.HM3
         }
 
         // A cash record of HM3StoreFile.HandRecord with the fields these stats read set: the first
-        // raiser's seat, the preflop raise amount, the steal situation (1 = steal possible and
+        // raiser's and first 3-bettor's seats, the preflop raise amount, the steal situation (1 = steal possible and
         // made), the squeeze details and the hole-card codes (12, 25: Kd, Kc) (offsets follow
         // HandRecord's field order; n is the game number's length).
         private static byte[] PreflopRecord(string gameNumber, byte actionCode, byte position, byte facing,
-            byte firstRaiser = 0, byte steal = 0, byte squeeze = 0, byte raiseCents = 0, byte card1 = 12, byte card2 = 25)
+            byte firstRaiser = 0, byte steal = 0, byte squeeze = 0, byte raiseCents = 0, byte card1 = 12, byte card2 = 25,
+            byte threeBettor = 0)
         {
             var record = HM3StoreFile.HandRecord(14, gameNumber, actionCode, 0, position, facing);
             int n = gameNumber.Length;
             record[58 + n] = firstRaiser;
+            record[59 + n] = threeBettor;
             record[83 + n] = raiseCents;
             record[record.Length - 76] = steal;
             record[record.Length - 58] = squeeze;
@@ -106,6 +108,20 @@ namespace LeakBuster.Tests.HM3
         }
 
         [Fact]
+        public void SqueezeReraiseStatsCountTheReraiseAfterTheCallOrRaise()
+        {
+            const byte CF = 16, CR = 20, RF = 26, RR = 30, BTN = 4, Raiser = 4, AsRaiser = 1, AsCaller = 2;
+            var repository = RepositoryOver(HM3StoreFile.Create("hm3-squeeze-reraise",
+                PreflopRecord("4201", CR, BTN, Raiser, squeeze: AsCaller), PreflopRecord("4202", CF, BTN, Raiser, squeeze: AsCaller),
+                PreflopRecord("4203", RR, BTN, 1, squeeze: AsRaiser), PreflopRecord("4204", RF, BTN, 1, squeeze: AsRaiser)));
+
+            var stats = Assert.Single(repository.ProcessPlayerHands(repository.GetCurrentPlayerHands(),
+                "Stats: Stat.TOTReraiseSqueezeAsCaller, Stat.TOTReraiseSqueezeAsRaiser")).Item2;
+
+            Assert.Equal(new object[] { 0.5m, 0.5m }, stats.Select(s => s.Value));   // re-raised 1 of 2 squeezes each
+        }
+
+        [Fact]
         public void ReportSurvivesUnlistedGroupAndFiveBetWithNoThreeBetSeat()
         {
             // Raise, 4-bet, call the 5-bet ("RRC", code 153) with no 3-bettor seat recorded: a 5-bet
@@ -120,6 +136,35 @@ namespace LeakBuster.Tests.HM3
             var stats = Assert.Single(groups).Item2;
             Assert.Equal(1m, stats[0].Value);
             Assert.Equal(0m, stats[1].Value);
+        }
+
+        [Fact]
+        public void CallThreeBetRangeStatsMultiplyTheCallAndLimpRates()
+        {
+            const byte C = 3, RF = 26, RC = 28, CO = 3, BTN = 4, SB = 5;
+            var repository = RepositoryOver(HM3StoreFile.Create("hm3-call-3bet-range",
+                PreflopRecord("4101", RC, BTN, 1, threeBettor: SB), PreflopRecord("4102", RF, BTN, 1, threeBettor: SB),
+                PreflopRecord("4103", RC, SB, 1, threeBettor: BTN), PreflopRecord("4104", RF, SB, 1, threeBettor: BTN),
+                PreflopRecord("4105", C, CO, 1), PreflopRecord("4106", C, CO, 1),
+                PreflopRecord("4107", C, CO, 1), PreflopRecord("4108", C, CO, 1)));
+
+            var stats = Assert.Single(repository.ProcessPlayerHands(repository.GetCurrentPlayerHands(),
+                "Stats: Stat.CallThreeBetRangeIP, Stat.CallThreeBetRangeOOP")).Item2;
+
+            // Called 1 of 2 3-bets (BTN in position, SB out of it), limped 4 of 8 unopened pots.
+            Assert.Equal(new object[] { 0.25m, 0.25m }, stats.Select(s => s.Value));
+        }
+
+        [Fact]
+        public void NumberOfPlayersIsTheAverageOverTheHands()
+        {
+            var headsUp = HM3StoreFile.HandRecord(14, "5102", Call, 0);
+            headsUp[headsUp.Length - 126] = 2;                               // players dealt in (HandRecord: 6)
+            var repository = RepositoryOver(HM3StoreFile.Create("hm3-players", HM3StoreFile.HandRecord(14, "5101", Call, 0), headsUp));
+
+            var stats = Assert.Single(repository.ProcessPlayerHands(repository.GetCurrentPlayerHands(), "Stats: Stat.NumberOfPlayers")).Item2;
+
+            Assert.Equal(4m, Assert.Single(stats).Value);
         }
 
         [Fact]
@@ -145,6 +190,30 @@ namespace LeakBuster.Tests.HM3
             Assert.Equal(1m, stats[5].Value);            // CO re-raised its resteal
             Assert.Equal(1m / 3m, stats[6].Value);       // folded to 1 of 3 resteals (CO, BTN)
             Assert.Equal(1m, stats[7].Value);            // both 4-bets held KK / QQ
+        }
+
+        [Fact]
+        public void ThreeBetHeroRaiseStatsCountTheThreeBetsOfTheHerosOpen()
+        {
+            // Hero (the current player) opened from early position; the hand's owner in MP, CO,
+            // BTN, SB and BB 3-bets ("R") or folds ("F").
+            const byte R = 5, F = 1, EP = 1, Raiser = 4;
+            var records = new System.Collections.Generic.List<byte[]>();
+            foreach (byte seat in new byte[] { 2, 3, 4, 5, 6 })
+                foreach (byte action in new[] { R, F })
+                {
+                    string game = (8000 + records.Count).ToString();
+                    var record = HM3StoreFile.HandRecord(14, game, action, 0, seat, Raiser, "<separator>Hero");
+                    record[58 + game.Length] = EP;                              // first raiser's seat
+                    records.Add(record);
+                }
+            var repository = RepositoryOver(HM3StoreFile.Create("hm3-3bet-hero-raise", records.ToArray()));
+
+            var stats = Assert.Single(repository.ProcessPlayerHands(repository.GetCurrentPlayerHands(),
+                "Stats: Stat.ThreeBetHeroRaiseFromMP, Stat.ThreeBetHeroRaiseFromCO, Stat.ThreeBetHeroRaiseFromBTN, " +
+                "Stat.ThreeBetHeroRaiseFromSB, Stat.ThreeBetHeroRaiseFromBB")).Item2;
+
+            Assert.Equal(new object[] { 0.5m, 0.5m, 0.5m, 0.5m, 0.5m }, stats.Select(s => s.Value));   // 3-bet 1 of 2 each
         }
 
         [Fact]
@@ -332,10 +401,25 @@ namespace LeakBuster.Tests.HM3
         }
 
         [Fact]
+        public void OmahaNonAceSuitedNeedsTwoSuitedCardsBesideTheAces()
+        {
+            Assert.True(new Cards("AhKsQs7d").IsOmahaNonAceSuited);      // offsuit ace, kings and queens suited
+            Assert.False(new Cards("AsKs7d2c").IsOmahaNonAceSuited);     // only the ace shares a suit
+        }
+
+        [Fact]
         public void SklanskyGroupsOneAndTwoFollowSklanskysTable()
         {
             Assert.All(new[] { "AsAd", "AsKs", "KsKd", "QsQd", "JsJd" }, h => Assert.Equal(1, new Cards(h).SklanskyHandGroup));
             Assert.All(new[] { "TsTd", "AsQs", "AsKd", "AsJs", "KsQs" }, h => Assert.Equal(2, new Cards(h).SklanskyHandGroup));
+        }
+
+        [Fact]
+        public void SklanskyGroupsThreeToEightFollowSklanskysTableAndTheRestIsUnranked()
+        {
+            var groups = new[] { ("9s9d", 3), ("8s8d", 4), ("9s8s", 4), ("7s7d", 5), ("6s5s", 5), ("As2s", 5), ("5s4s", 6), ("AsTd", 6),
+                ("2s2d", 7), ("4s3s", 7), ("Ks2s", 7), ("8s7d", 8), ("3s2s", 8), ("7s2d", 9) };
+            Assert.All(groups, g => Assert.Equal(g.Item2, new Cards(g.Item1).SklanskyHandGroup));
         }
 
         [Fact]

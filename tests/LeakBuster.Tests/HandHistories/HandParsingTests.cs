@@ -9,6 +9,8 @@ using HandHistories.Objects.Players;
 using HandHistories.Parser.Parsers.Exceptions;
 using HandHistories.Parser.Parsers.Factory;
 using LeakBuster.Entities;
+using NormalizationHelpers;
+using TimeZones;
 using Xunit;
 
 namespace LeakBuster.Tests.HandHistories
@@ -99,6 +101,36 @@ Seat 3: Carol (big blind) folded on the Flop";
             AssertStarsStyleHand(hand, "2001");
             Assert.Equal("Alpha", hand.TableName);
             Assert.Equal(new DateTime(2020, 1, 2, 10, 11, 12), hand.DateOfHandUtc);
+        }
+
+        [Fact]
+        public void PokerStarsHandRunTwiceKeepsBothRuns()
+        {
+            string text = StarsStyleHand("PokerStars Game #2003: No Limit Hold'em ($0.01/$0.02 USD) - 10:11:12 UTC 2020/01/02",
+                "Table 'Alpha' 6-max Seat #1 is the button").Replace("Board [2c 7h Qs]",
+                "*** FIRST Run it [2c 7h Qs 3d 4d]\n*** SECOND Run it [2c 7h Qs 5s 6s]\nBoard [2c 7h Qs]");
+
+            HandHistory hand = Parse(EnumPokerSites.PokerStars, text);
+
+            Assert.Equal(new[] { "3d4d", "5s6s" }, hand.CommunityCardsMultipleRun.Select(b => b.ToString()));
+        }
+
+        [Theory]
+        [InlineData("Pot Limit Hold'em", GameType.PotLimitHoldem)]
+        [InlineData("Fixed Limit Hold'em", GameType.FixedLimitHoldem)]
+        [InlineData("Pot Limit Omaha", GameType.PotLimitOmaha)]
+        [InlineData("Pot Limit Omaha Hi/Lo", GameType.PotLimitOmahaHiLo)]
+        [InlineData("Fixed Limit Omaha Hi/Lo", GameType.FixedLimitOmahaHiLo)]
+        [InlineData("Pot Limit Omaha 5 Card", GameType.FiveCardPotLimitOmaha)]
+        [InlineData("Pot Limit Omaha Hi/Lo 5 Card", GameType.FiveCardPotLimitOmahaHiLo)]
+        [InlineData("Fixed Limit Omaha 5 Card Hi/Lo", GameType.FiveCardFixedLimitOmahaHiLo)]
+        [InlineData("Pot Limit Omaha 6 Card", GameType.SixCardPotLimitOmaha)]
+        public void PokerStarsHeaderGivesItsOwnGame(string game, GameType gameType)
+        {
+            string text = StarsStyleHand("PokerStars Game #2004: " + game + " ($0.01/$0.02 USD) - 10:11:12 UTC 2020/01/02",
+                "Table 'Alpha' 6-max Seat #1 is the button");
+
+            Assert.Equal(gameType, Parse(EnumPokerSites.PokerStars, text).GameDescription.GameType);
         }
 
         [Fact]
@@ -306,6 +338,40 @@ Hero folds";
             Assert.Contains(hand.HandActions, a => a.PlayerName == "Hero" && a.HandActionType == HandActionType.BIG_BLIND && a.Amount == -0.02m);
             Assert.Contains(hand.HandActions, a => a.PlayerName == "Bob" && a.HandActionType == HandActionType.FOLD && a.Street == Street.Preflop);
             Assert.Contains(hand.HandActions, a => a.PlayerName == "Hero" && a.HandActionType == HandActionType.CHECK && a.Street == Street.Flop);
+        }
+
+        [Fact]
+        public void PartyPokerChipHandTakesWholeAmounts()
+        {
+            const string text =
+@"PartyPoker Hand History for Game 78 Hand Id: 6002 (Play Money)
+No Limit Hold'em (10/20) - 2020/01/02 - 10:11:12 ET
+Oslo #1 is the button
+6 seats
+Seat 1: Alice (1,500)
+Seat 2: Bob (1500)
+Seat 3: Hero (1500)
+Bob posts the small blind 10
+Hero posts the big blind 20
+Dealt to Hero [As Kd]
+Alice raises 60
+Bob folds
+Hero folds";
+
+            HandHistory hand = Parse(EnumPokerSites.PartyPoker, text);
+
+            Assert.Equal(20m, hand.GameDescription.Limit.BigBlind);
+            Assert.Equal(1500m, hand.Players[0].StartingStack);
+            Assert.Contains(hand.HandActions, a => a.PlayerName == "Alice" && a.HandActionType == HandActionType.RAISE && a.Amount == -60m);
+        }
+
+        [Theory]
+        [InlineData(TimeZoneName.IST, 5.5)]
+        [InlineData(TimeZoneName.CEST, 1)]
+        [InlineData(TimeZoneName.CET, 1)]
+        public void ZoneChoiceFindsItsSystemZone(TimeZoneName zone, double utcOffsetHours)
+        {
+            Assert.Equal(TimeSpan.FromHours(utcOffsetHours), TimeZoneHelper.FindTimeZone(zone).BaseUtcOffset);
         }
 
         [Fact]
