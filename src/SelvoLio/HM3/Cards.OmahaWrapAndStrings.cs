@@ -218,8 +218,9 @@ namespace SelvoLio.HM3
 
         private bool IsSet(int[] pSortedCardValues)
         {
-            // This finds three equal values only in positions 0-2 or 1-3. Positions 0,1,3 or 0,2,3
-            // are not matched.
+            // The values come in hand order, so a sorted copy is tested: three equal values then
+            // stand in positions 0-2 or 1-3.
+            pSortedCardValues = pSortedCardValues.OrderBy(v => v).ToArray();
             if ((pSortedCardValues.Length > 2) &&
                 (pSortedCardValues[0] == pSortedCardValues[1] &&
                 pSortedCardValues[0] == pSortedCardValues[2]))

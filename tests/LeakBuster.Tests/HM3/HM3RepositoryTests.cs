@@ -401,6 +401,13 @@ namespace LeakBuster.Tests.HM3
         }
 
         [Fact]
+        public void OmahaTripsAreFoundWhereverTheOddCardSits()
+        {
+            Assert.True(new Cards("7s2h7d7c").IsOmahaTrips);
+            Assert.True(new Cards("7s7h2d7c").IsOmahaTrips);
+        }
+
+        [Fact]
         public void OmahaNonAceSuitedNeedsTwoSuitedCardsBesideTheAces()
         {
             Assert.True(new Cards("AhKsQs7d").IsOmahaNonAceSuited);      // offsuit ace, kings and queens suited
