@@ -223,7 +223,7 @@ namespace PartyPoker.Parsing
                     HandActionType.RAISE, street);
             }
 
-            if (line.Contains(" sets "))
+            if (line.Contains(" bets "))
             {
                 return CreateAction(line, 0, 2,
                     HandActionType.BET, street);
