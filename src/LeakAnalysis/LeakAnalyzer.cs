@@ -1834,7 +1834,7 @@ namespace LeakAnalysis
 
                             adviceItems.Add(new Advice(advice2));
                         }
-                        else if (one.GetMinimum() >= 0)
+                        else
                         {
                             stat = one;
 
