@@ -51,7 +51,7 @@ namespace NormalizationHelpers
                         id = "GMT Standard Time";
                         break;
                     case TimeZoneName.GMT1:
-                        id = "GMT Time";
+                        id = "W. Central Africa Standard Time";
                         break;
                     case TimeZoneName.CEST:
                         id = "Central Europe Standard Time";
