@@ -1740,7 +1740,7 @@ namespace HandHistoryParsers
                                 var player = players.FirstOrDefault(x => x.SeatNumber == holeCardsSeat);
                                 if (player != null)
                                 {
-                                    var bracketStart = idIndex + 8;
+                                    var bracketStart = secondline.IndexOf('[', idIndex) + 1;
                                     var bracketEnd = secondline.IndexOf(']', bracketStart);
                                     var holeCardString = secondline.Substring(bracketStart, bracketEnd - bracketStart);
                                     player.HoleCards = HoleCards.FromCards(holeCardString, true);
