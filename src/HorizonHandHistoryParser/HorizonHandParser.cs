@@ -121,8 +121,8 @@ namespace HorizonHandHistoryParser
             else
                 throw new ParseHandDateException(handLines[0], "Failed to parse utc hand date. Invalid string format.");
 
-            // The header time is treated as local time and converted to UTC using this machine's
-            // time zone. The date parts are read in year, month, day order.
+            // The header time is in the zone it names (CEST) and is converted to UTC from that
+            // zone. The date parts are read in year, month, day order.
             return System.DateTime.SpecifyKind(System.TimeZoneInfo.ConvertTimeToUtc(
                 new DateTime(
                     int.Parse(shortDates[0]),
@@ -130,7 +130,7 @@ namespace HorizonHandHistoryParser
                     int.Parse(shortDates[2]),
                     int.Parse(timeParts[0]),
                     int.Parse(timeParts[1]),
-                    int.Parse(timeParts[2]))), DateTimeKind.Utc);
+                    int.Parse(timeParts[2])), NormalizationHelpers.TimeZoneHelper.FindTimeZone(TimeZones.TimeZoneName.CEST)), DateTimeKind.Utc);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
