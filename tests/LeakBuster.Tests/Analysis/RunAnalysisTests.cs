@@ -157,6 +157,21 @@ namespace LeakBuster.Tests.Analysis
         }
 
         [Fact]
+        public void LosingFlopRaiseCallsWithFewOverpairsReportTheWholeSpot()
+        {
+            var all = new HandStatisticsModels.HandStatistics { Hands = { new LeakBusterHand { NetAmountWon = -2 }, new LeakBusterHand { NetAmountWon = -3 } } };
+            all.SetMinimum(-40);
+            var spots = new System.Collections.Generic.Dictionary<PostflopAnalysisStepSpot, System.Collections.Generic.List<HandStatisticsModels.HandStatistics>>
+            {
+                [PostflopAnalysisStepSpot.Flop_2_CallingAFlopRaiseWithOverPairsOnCoordinatedBoards] = new() { all, new HandStatisticsModels.HandStatistics() }
+            };
+
+            var leak = new LeakAnalysis.LeakAnalyzer().AnalyzePostflop(spots, null).Single();
+
+            Assert.Equal(2, leak.CachedHands.Count);
+        }
+
+        [Fact]
         public void FullRingAnalysisOfSixMaxHandsFindsNoHands()
         {
             IUnityContainer container = AnalysisOverStore();

@@ -104,6 +104,17 @@ Seat 3: Carol (big blind) folded on the Flop";
         }
 
         [Fact]
+        public void SeatHoleCardsLineAfterTheActionsGivesThatSeatsCards()
+        {
+            string text = StarsStyleHand("PokerStars Game #2005: No Limit Hold'em ($0.01/$0.02 USD) - 10:11:12 UTC 2020/01/02",
+                "Table 'Alpha' 6-max Seat #1 is the button") + "\nSeat 3: Hole cards: [Jh Jd]";
+
+            HandHistory hand = Parse(EnumPokerSites.PokerStars, text);
+
+            Assert.Equal("JhJd", hand.Players["Carol"].HoleCards.ToString());
+        }
+
+        [Fact]
         public void PokerStarsHandRunTwiceKeepsBothRuns()
         {
             string text = StarsStyleHand("PokerStars Game #2003: No Limit Hold'em ($0.01/$0.02 USD) - 10:11:12 UTC 2020/01/02",
@@ -216,7 +227,7 @@ Alice collected $0.13";
 
             Assert.Equal("4001", hand.HandId);
             Assert.Equal("Paris", hand.TableName);
-            Assert.Equal(new DateTime(2020, 1, 2, 10, 11, 12), hand.DateOfHandUtc);
+            Assert.Equal(new DateTime(2020, 1, 2, 9, 11, 12), hand.DateOfHandUtc);     // 10:11:12 Central European time
             Assert.Equal(1, hand.DealerButtonPosition);
             Assert.Equal(GameType.NoLimitHoldem, hand.GameDescription.GameType);
             Assert.Equal(0.02m, hand.GameDescription.Limit.BigBlind);
@@ -327,7 +338,7 @@ Hero calls $0.04
 ** Dealing Flop **
 Flop [2c 7h Qs]
 Hero checks
-Alice sets $0.08
+Alice bets $0.08
 Hero folds";
 
             HandHistory hand = Parse(EnumPokerSites.PartyPoker, text);
@@ -338,6 +349,7 @@ Hero folds";
             Assert.Contains(hand.HandActions, a => a.PlayerName == "Hero" && a.HandActionType == HandActionType.BIG_BLIND && a.Amount == -0.02m);
             Assert.Contains(hand.HandActions, a => a.PlayerName == "Bob" && a.HandActionType == HandActionType.FOLD && a.Street == Street.Preflop);
             Assert.Contains(hand.HandActions, a => a.PlayerName == "Hero" && a.HandActionType == HandActionType.CHECK && a.Street == Street.Flop);
+            Assert.Contains(hand.HandActions, a => a.PlayerName == "Alice" && a.HandActionType == HandActionType.BET && a.Amount == -0.08m && a.Street == Street.Flop);
         }
 
         [Fact]
@@ -369,6 +381,7 @@ Hero folds";
         [InlineData(TimeZoneName.IST, 5.5)]
         [InlineData(TimeZoneName.CEST, 1)]
         [InlineData(TimeZoneName.CET, 1)]
+        [InlineData(TimeZoneName.GMT1, 1)]
         public void ZoneChoiceFindsItsSystemZone(TimeZoneName zone, double utcOffsetHours)
         {
             Assert.Equal(TimeSpan.FromHours(utcOffsetHours), TimeZoneHelper.FindTimeZone(zone).BaseUtcOffset);
