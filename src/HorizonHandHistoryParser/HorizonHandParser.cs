@@ -123,14 +123,14 @@ namespace HorizonHandHistoryParser
 
             // The header time is in the zone it names (CEST) and is converted to UTC from that
             // zone. The date parts are read in year, month, day order.
-            return System.DateTime.SpecifyKind(System.TimeZoneInfo.ConvertTimeToUtc(
+            return NormalizationHelpers.TimeZoneHelper.ConvertToUtc(
                 new DateTime(
                     int.Parse(shortDates[0]),
                     int.Parse(shortDates[1]),
                     int.Parse(shortDates[2]),
                     int.Parse(timeParts[0]),
                     int.Parse(timeParts[1]),
-                    int.Parse(timeParts[2])), NormalizationHelpers.TimeZoneHelper.FindTimeZone(TimeZones.TimeZoneName.CEST)), DateTimeKind.Utc);
+                    int.Parse(timeParts[2])), TimeZones.TimeZoneName.CEST);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
